@@ -1,0 +1,81 @@
+using DataAnnotationsExtensions;
+using MvcSiteMapProvider;
+using MvcSiteMapProvider.Extensibility;
+using MvcSiteMapProvider.Web.Html;
+using MvcSiteMapProvider.Web.Html.Models;
+using Requestor.Application.Abstract.Validator;
+using Requestor.Application.Core.Config;
+using Requestor.Application.Core.Localization;
+using Requestor.Application.Core.Models;
+using Requestor.Application.Core.Rights.ProductField;
+using Requestor.Application.CustomAttributes.Helpers;
+using Requestor.Domain.Enumerations;
+using RequestorLicense.Helpers;
+using RequestorWebMVC.Models.Shared;
+using System.Collections.Generic;
+using System.Web.Mvc;
+
+namespace RequestorWebMVC.Areas.Admin.Models
+{
+    /// <summary>
+    /// Edit form for a single product field, including its selectable options in Items.
+    /// </summary>
+    public class ProductFieldSettingsModel
+    {
+        public int Id { get; set; }
+        public CustomFieldTypeEnum? CustomFieldType { get; set; }
+        public Requestor.Domain.Model.Enumerations.ProductFieldTypeEnum FieldType { get; set; }
+        public string CustomFieldTitle { get; set; }
+        public int Index { get; set; }
+        public bool ShowInSelect { get; set; }
+        public bool DoNotShowInTicket { get; set; }
+        public bool Required { get; set; }
+        public bool IsUnique { get; set; }
+        public bool PleaseSelect { get; set; }
+        /// <summary>
+        /// Both limits are nullable and carry no validation attributes here. A value that was never
+        /// set stays null rather than zero.
+        /// </summary>
+        public int? MinLength { get; set; }
+        public int? MaxLength { get; set; }
+        public string HintText { get; set; }
+        public string Description { get; set; }
+        /// <summary>
+        /// Not initialised by this class, so it is null until the caller assigns it.
+        /// </summary>
+        public List<ProductFieldItemSettingsModel> Items { get; set; }
+
+        /// <summary>
+        /// Same type-to-icon mapping as ProductFieldModel.GetCssClass. Keep both lists in step, or
+        /// the same field shows different icons on the list and edit pages. Null or unlisted types
+        /// give an empty string.
+        /// </summary>
+        public string GetCssClass()
+        {
+            switch (CustomFieldType)
+            {
+                case CustomFieldTypeEnum.singleLine: return "fa-font";
+                case CustomFieldTypeEnum.checkbox: return "fa-check-square-o";
+                case CustomFieldTypeEnum.multiLine: return "fa-text-width";
+                case CustomFieldTypeEnum.number: return "fa-sort-numeric-desc";
+                case CustomFieldTypeEnum.select: return "fa-list-ol";
+                case CustomFieldTypeEnum.url: return "fa-external-link";
+                case CustomFieldTypeEnum.date: return "fa-calendar-o";
+                case CustomFieldTypeEnum.radio: return "fa-caret-square-o-down";
+                case CustomFieldTypeEnum.ipAddress: return "fa-id-card-o";
+                default: return "";
+            }
+        }
+    }
+
+    /// <summary>
+    /// One option of a field's Items list.
+    /// </summary>
+    public class ProductFieldItemSettingsModel
+    {
+        public int Id { get; set; }
+        public bool IsNew { get; set; }
+        public string Title { get; set; }
+        public int Index { get; set; }
+    }
+}

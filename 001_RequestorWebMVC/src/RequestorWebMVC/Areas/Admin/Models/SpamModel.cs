@@ -1,0 +1,24 @@
+using Requestor.Application.Core.Config;
+using Requestor.Application.Core.Models;
+using Requestor.Application.Core.Rights.SpamSettings;
+using Requestor.Application.CustomAttributes.Helpers;
+using Requestor.Domain.Enumerations;
+using RequestorLicense;
+using RequestorLicense.Helpers;
+using RequestorWebMVC.Models.Shared;
+using System.ComponentModel.DataAnnotations;
+using System.Web.Mvc;
+using RequestorResources = Localization.Languages.Administration.Spam;
+
+namespace RequestorWebMVC.Areas.Admin.Models
+{
+    /// <summary>
+    /// DeleteSpamAfterDays has no range attribute, so null, zero and negative values all pass model
+    /// validation.
+    /// </summary>
+    public class SpamModel
+    {
+        public SpamActionEnum SpamAction { get; set; }
+        public int? DeleteSpamAfterDays { get; set; }
+    }
+}

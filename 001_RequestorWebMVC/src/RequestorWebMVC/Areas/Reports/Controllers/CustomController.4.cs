@@ -1,0 +1,38 @@
+using System;
+using System.Web;
+using System.Web.Mvc;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using Requestor.Application.Core.Config;
+using Requestor.Application.Core.Cryptography;
+using Requestor.Application.Core.Entity;
+using Requestor.Application.Core.FileSys;
+using Requestor.Application.Core.Logging;
+using Requestor.Application.Core.Sla;
+using Requestor.Application.Core.Tasks;
+using Requestor.Application.Core.Users;
+using Requestor.Application.Interfaces.Core;
+using Requestor.Domain.Model.Entities;
+using Requestor.Domain.Model.Enumerations;
+using Requestor.Domain.Repository.UnitOfWork;
+using RequestorWebMVC.Controllers;
+using RequestorWebMVC.Models.Attributes;
+using RequestorWebMVC.Models.Reports;
+using RequestorWebMVC.Models.Tickets;
+
+namespace RequestorWebMVC.Areas.Reports.Controllers
+{
+    public partial class CustomController : Controller
+    {
+		/// <summary>
+		/// Returns the UTC offset for a report's end date in the current user's time zone.
+		/// </summary>
+		private TimeSpan GetOffsetForUntil(DateTime until)
+		{
+			// Falls back to the configured default when no user is signed in or the user's
+			// TimeZone is null. The offset is taken at the until date itself, so seasonal clock
+			// changes can make it differ from today's offset.
+			return (MembershipR.GetUser()?.TimeZone ?? RequestorConfig.loadedConfig.DefaultTimeZone).GetUtcOffset(until); 
+		}
+	}
+}

@@ -1,0 +1,23 @@
+using Requestor.Application.Interfaces.Repository;
+using Requestor.Application.Security;
+using Requestor.Domain.Model;
+using Requestor.Domain.Model.Entities;
+using RequestorWebMVC.Controllers;
+using RequestorWebMVC.Models.Attributes;
+using System.Web.Mvc;
+using X.PagedList;
+using RequestorWebMVC.Helpers;
+using Requestor.Application.Core;
+using Requestor.Domain.Model.Lookups;
+using Requestor.Domain.Repository;
+using Requestor.Domain.Model.Enumerations;
+using System.Data.SqlClient;
+
+namespace RequestorWebMVC.Areas.Reports.Controllers
+{
+    [ExtendedAuthorize]
+    [RequestorModuleAuthorize]
+    public partial class CustomController : Controller
+    {
+    }
+}

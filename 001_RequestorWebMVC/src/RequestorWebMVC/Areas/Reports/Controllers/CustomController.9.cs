@@ -1,0 +1,14 @@
+using System.Web;
+using System.Web.Mvc;
+using Requestor.Application.Interfaces;
+using RequestorWebMVC.Models;
+using LinqKit;
+using Requestor.Application.Core.Extensions;
+using RequestorWebMVC.Models.Attributes;
+
+namespace RequestorWebMVC.Areas.Reports.Controllers
+{
+    public partial class CustomController : Controller
+    {
+    }
+}

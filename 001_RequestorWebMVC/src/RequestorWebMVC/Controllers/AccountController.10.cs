@@ -1,0 +1,6 @@
+namespace RequestorWebMVC.Controllers
+{
+    public partial class AccountController : AccountBaseController
+    {
+    }
+}

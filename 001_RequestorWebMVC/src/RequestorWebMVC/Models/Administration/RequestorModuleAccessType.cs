@@ -1,0 +1,29 @@
+using Requestor.Domain.Model;
+using Requestor.Domain.Model.Service;
+using Requestor.Domain.Model.Operators;
+using Requestor.Domain.Model.Portals;
+using System.Web;
+using System.Web.Mvc;
+using System.ComponentModel.DataAnnotations;
+using Requestor.Domain.Model.Ext;
+using System.Data.Entity;
+using System.Web.Helpers;
+using Requestor.Application.Core.CustomLook;
+using Requestor.Domain.Model.WebAdminSettings;
+using Requestor.Domain.Model.Tickets;
+using Requestor.Domain.Model.Administration;
+
+namespace RequestorWebMVC.Models.Administration
+{
+    /// <summary>
+    /// Values run 1 to 3; the member name Individualy is part of the enum's identity and changing
+    /// it renames the member for all callers.
+    /// </summary>
+    public enum RequestorModuleAccessType
+    {
+        Administrator = 1,
+        Operators = 2,
+        Individualy = 3,
+    }
+
+}

@@ -1,0 +1,119 @@
+using System.Collections.Generic;
+using System.ComponentModel.DataAnnotations;
+using System.Web;
+using Requestor.Application.Core.Config;
+using Requestor.Domain.Model.Entities;
+using ModelResources;
+
+namespace RequestorWebMVC.Models
+{
+    /// <summary>
+    /// Everything the knowledge-base page can show; lists not in use stay null.
+    /// </summary>
+    public class KnowledgeBaseIndexModel
+    {
+        public KnowledgeBaseCategoriesModel Categories;
+        public KnowledgeBaseArticlesModel LatestArticles;
+        public KnowledgeBaseArticlesModel CategoryArticles;
+        public KnowledgeBaseArticlesModel TopArticles;
+        public KnowledgeBaseArticlesModel SearchForArticles;
+        public KbArticle ShowArticle;
+        public KnowledgeBaseArticlesModel RecommendedArticles;
+        public RequestorConfig.KnowledgeBaseSettings DefaulData { get; set; }
+
+        public List<KbCategory> CategoriesTree { get; set; }
+        public bool Search { get; set; }
+    }
+
+    public class KnowledgeBaseCategoriesModel
+    {
+        public List<KbCategory> CategoriesAlphabet;
+        public List<KbCategory> Categories;
+        public int? SelectedCategoryId;
+        public int? SelectedArticleId;
+    }
+
+    public class KnowledgeBaseArticlesModel
+    {
+        public List<KbArticle> Articles;
+        /// <summary>
+        /// Search relevance by article id, set only for search results.
+        /// </summary>
+        public Dictionary<int, float> SearchScore { get; set; }
+    }
+
+    /// <summary>
+    /// Create or edit form for a knowledge-base category.
+    /// </summary>
+    public class KnowledgeBaseCategoryModel
+    {
+        private List<KbCategory> parentCategories;
+
+        public int Id { get; set; }
+
+        [Display(Name= "ParentCategory", ResourceType = typeof(Localization))]
+        public int ParentCategoryId { get; set; }
+
+        public Dictionary<int, string> ParentCategoriesDDL { get; set; }
+        /// <summary>
+        /// Setting the list rebuilds ParentCategoriesDDL, so set Id before this or the category can
+        /// be offered as its own parent.
+        /// </summary>
+        public List<KbCategory> ParentCategories
+        {
+            get
+            {
+                return parentCategories;
+            }
+            set
+            {
+                parentCategories = value;
+                // Starts with -1 shown as "-" for choosing no parent.
+                ParentCategoriesDDL = new Dictionary<int, string>();
+                ParentCategoriesDDL.Add(-1, "-");
+                int plunge = 0;
+                // A null value throws here.
+                foreach (var category in value)
+                {
+                    GetChildern(category, plunge);
+                }
+                // Drops the category itself from the parent options; Remove does nothing if the id
+                // is not there.
+                ParentCategoriesDDL.Remove(Id);
+            }
+        }
+
+
+        /// <summary>
+        /// Name is required and at most 20 characters.
+        /// </summary>
+        [Required]
+        [StringLength(20), Display(Name = "CategoryName", ResourceType = typeof(Localization))]
+        public string Name { get; set; }
+
+
+        [Display(Name = "Icon", ResourceType = typeof(Localization))]
+        public HttpPostedFileBase File { get; set; }
+
+        /// <summary>
+        /// When set, the icon goes back to the default icon instead of a custom one.
+        /// </summary>
+        [Display(Name = "reset", ResourceType = typeof(Localization))]
+        public bool ResetIcon { get; set; }
+
+        [Display(Name = "Description", ResourceType = typeof(Localization))]
+        public string Description { get; set; }
+
+        public bool IsCustomIcon { get; set; }
+
+        private void GetChildern(KbCategory category, int plunge)
+        {
+            foreach (var chilern in category.Children)
+            {
+                plunge += 1;
+                GetChildern(chilern, plunge);
+                plunge -= 1;
+            }
+        }
+    }
+}

@@ -1,0 +1,19 @@
+using Requestor.Domain.Enumerations;
+using Requestor.Domain.Model.ViewData;
+using Requestor.Domain.Model.Activity;
+using Requestor.Domain.Model.Tickets;
+
+namespace RequestorWebMVC.Models
+{
+    /// <summary>
+    /// Numbering starts at 1; the default value 0 names no chart type.
+    /// </summary>
+    public enum NewTicketsChartType
+    {
+        Line = 1,
+        Bar = 2,
+        Table = 3,
+        SemiCircleDonut = 4
+    }
+
+}

@@ -1,0 +1,28 @@
+using Requestor.Application.Core.LuceneStuff;
+using Requestor.Application.Core.Users;
+using RequestorApi.Helpers;
+using System;
+using System.Collections.Generic;
+using System.Web;
+using static Requestor.Application.Core.LuceneStuff.LuceneKnowledgeBase;
+using static Requestor.Application.Core.LuceneStuff.LuceneTickets;
+
+namespace RequestorWebMVC.Models
+{
+    /// <summary>
+    /// Public fields for rendering only; the MVC model binder does not fill fields, so this model
+    /// is not fit for posts.
+    /// </summary>
+    public class SearchForTicketsPartialModel
+    {
+        public MembershipUserR User;
+        public string SearchText;
+        public List<SearchForTicketsResult> Tickets;
+        public int PageIndex;
+        public int PageSize;
+        public int TotalPages;
+        public int TotalItems;
+        public bool MoreItems; 
+        public TimeSpan Duration;
+    }
+}

@@ -1,0 +1,22 @@
+using System;
+using System.Collections.Generic;
+using Requestor.Application.Core.LuceneStuff.LuceneUsers;
+
+namespace RequestorWebMVC.Models
+{
+    /// <summary>
+    /// One page of user search results; same paging fields as the customer search.
+    /// </summary>
+    public class SearchForUsersPartialModel
+    {
+        public string SearchText;
+        public List<SearchForUsersResult> Users;
+
+        public int PageIndex;
+        public int PageSize;
+        public int TotalPages;
+        public int TotalItems;
+        public bool MoreItems;
+        public TimeSpan Duration;
+    }
+}

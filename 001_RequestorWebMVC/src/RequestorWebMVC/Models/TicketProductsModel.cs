@@ -1,0 +1,60 @@
+using Requestor.Application.Interfaces;
+using Requestor.Domain.Enumerations;
+using Requestor.Domain.Model.Entities;
+using System;
+using System.Collections.Generic;
+
+namespace RequestorWebMVC.Models {
+    public class TicketProductsModel {
+        public String UserProviderKey { get; set; }
+
+        public List<TicketProductItemModel> ProductItems { get; set; }
+
+        /// <summary>
+        /// Returns display text for a product field by its type. It returns "" when the field, its
+        /// data or the type is not handled. Text, area and hyperlink types return TextBoxValue as
+        /// is, which can be null. Dates use the current culture's short date pattern.
+        /// </summary>
+        public string GetField(TicketProductItemFieldWithDataModel field) {
+            if (field == null || field.ProductFieldData == null)
+                return "";
+
+            switch (field.CustomFieldType) {
+                case CustomFieldTypeEnum.TextBox:
+                case CustomFieldTypeEnum.TextArea:
+                case CustomFieldTypeEnum.Hyperlink:
+                    return field.ProductFieldData?.TextBoxValue;
+                case CustomFieldTypeEnum.IntegerValue:
+                    return field.ProductFieldData?.LongValue?.ToString() ?? "";
+                case CustomFieldTypeEnum.DecimalValue:
+                    return field.ProductFieldData?.DoubleValue?.ToString() ?? "";
+                case CustomFieldTypeEnum.ComboBox:
+                    return field.ProductFieldData?.ProductFieldItem?.Title.ToString() ?? "";
+                case CustomFieldTypeEnum.CheckBox:
+                    return field.ProductFieldData?.CheckBoxValue?.ToString() ?? "";
+                case CustomFieldTypeEnum.DatePicker:
+                    return field.ProductFieldData?.DateValue?.ToString("d") ?? "";
+            }
+            return "";
+        }
+
+
+        /// <summary>
+        /// Only Hyperlink fields yield a URL. A value without "://" gets a "//" prefix so it is
+        /// treated as protocol-relative, for example "host/path" becomes "//host/path".
+        /// </summary>
+        public string GetFieldUrl(TicketProductItemFieldWithDataModel field) {
+            if (field == null || field.ProductFieldData == null)
+                return "";
+
+            switch (field.CustomFieldType) {             
+                case CustomFieldTypeEnum.Hyperlink:
+                    if(field.ProductFieldData?.TextBoxValue?.IndexOf("://") != -1)
+                    return field.ProductFieldData?.TextBoxValue;
+                    else 
+                        return "//" + field.ProductFieldData?.TextBoxValue;
+            }
+            return "";
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Requestor.Domain.Model.Entities
+{
+    /// <summary>
+    /// Represents a ApprovalItemGroup Type
+    /// </summary>
+    public class ApprovalItemGroup : ApprovalItem
+    {
+    }
+
+}

@@ -1,0 +1,269 @@
+using Requestor.Domain.Enumerations;
+using Requestor.Domain.Model.Enumerations;
+using System;
+using System.Collections.Generic;
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+
+namespace Requestor.Domain.Model.Entities
+{
+    /// <summary>
+    /// A service-level agreement. Its flags decide which ticket and escalation states pause its
+    /// timer. Its goals and escalations hang off SlaGoals and SlaEscalations.
+    /// </summary>
+    public class Sla : EntityBase
+    {
+        /// <summary>
+        /// Уникальный идентификатор записи.
+        /// </summary>
+        [Key]
+        public int Id { get; set; }
+
+        /// <summary>
+        /// Название SLA.
+        /// </summary>
+        [Required]
+        [MaxLength(256)]
+        public string Name { get; set; }
+
+        /// <summary>
+        /// Текстовое описание SLA.
+        /// </summary>
+        public string Description { get; set; }
+
+        /// <summary>
+        /// Отключено или нет.
+        /// </summary>
+        public bool Disabled { get; set; }
+
+        #region SLA history settings
+
+        /// <summary>
+        /// Тип SLA (учитывающей всю историю тикета или только его текущее состояние).
+        /// </summary>
+        public SlaTypeEnum SlaType { get; set; }
+
+        /// <summary>
+        /// Имя пользователя обслуживающего данный SLA
+        /// </summary>
+        public string SlaManager { get; set; }
+
+        /// <summary>
+        /// Stored as whole seconds. Null means no minimum is set.
+        /// </summary>
+        public long? MinimumCounterLimitInSeconds { get; set; }
+
+        /// <summary>
+        /// Not mapped. Converts to and from MinimumCounterLimitInSeconds.
+        /// </summary>
+        [NotMapped]
+        public TimeSpan? MinimumCounterLimit
+        {
+            get => MinimumCounterLimitInSeconds.HasValue 
+                    ? (TimeSpan?)TimeSpan.FromSeconds(MinimumCounterLimitInSeconds.Value)
+                    : null;
+            // The cast drops any fraction, so 90.7 seconds is stored as 90 and reads back as
+            // 00:01:30.
+            set => MinimumCounterLimitInSeconds = value.HasValue
+                ? (long?)value.Value.TotalSeconds
+                : null;
+        }
+
+        /// <summary>
+        /// Если этот параметр равен true – то счётчик считает только рабочее время,
+        /// в противном случае включает как время операторов, так и время клиентов.
+        /// </summary>
+        public bool OperatorsOnly { get; set; }
+        #endregion
+
+        #region SLA counter of Resolution Time
+
+        /// <summary>
+        /// Если установлен в true – приостановка счетчика SLA, пока тикет в каком-либо из состояний Postponed.
+        /// </summary>
+        public bool StopInPosponedState { get; set; }
+
+        /// <summary>
+        /// Если установлен в true – приостановка счетчика SLA, если ни один солвер не назначен на TAKEN.
+        /// </summary>
+        public bool StopIfNoSolverIsAssigned { get; set; }
+
+        /// <summary>
+        /// Если установлен в true – счетчик SLA не учитывает, приняты ли тикет решатели или нет.
+        /// Если нет – значит, приостановка счетчика SLA производится, когда ни один солвер не ACCEPTED.
+        /// </summary>
+        public bool StopIfSolvedEvenIfSubmitterWillNotAcceptSolution { get; set; }
+
+        /// <summary>
+        /// Если установлен в true – приостановка счетчика SLA, если ни один солвер не ACCEPTED.
+        /// </summary>
+        public bool StopIfNoSolverHasAccepted { get; set; }
+
+        /// <summary>
+        /// Если установлен в true – приостановка счетчика SLA, если Эскалация будет в любом состоянии.
+        /// </summary>
+        public bool StopIfEscalated { get; set; }
+        #endregion
+
+        /// <summary>
+        /// Stored as a flag. Nothing in this class reads it.
+        /// </summary>
+        public bool FocusedOnOperator { get; set; }
+
+        /// <summary>
+        /// Режим счетчика  SLA.
+        /// </summary>
+        public SlaCounterModeEnum CounterMode { get; set; }
+
+        /// <summary>
+        /// Навигационное свойство.
+        /// </summary>
+        public virtual ICollection<SlaGoal> SlaGoals { get; set; }
+
+        /// <summary>
+        /// Навигационное свойство.
+        /// </summary>
+        public virtual ICollection<SlaEscalation> SlaEscalations { get; set; }
+
+        /// <summary>
+        /// Навигационное свойство.
+        /// </summary>
+        public virtual ICollection<TicketSla> TicketSlas { get; set; }
+
+        #region Calculated properties
+
+        /// <summary>
+        /// Возвращает список состояний заявок, при которых расчет времени эскалации приостанавливается.
+        /// </summary>
+        [NotMapped]
+        public List<TicketStateEnum> SlaResolutionPausedStates
+        {
+            // Builds a new list on every call, so adding to the returned list does not change the
+            // SLA. The final, declined and historical states always pause the timer. Each flag
+            // below adds more states.
+            get
+            {
+                var slaResolutionPausedStates = new List<TicketStateEnum>()
+                {
+                    TicketStateEnum.Declined,
+                    TicketStateEnum.ClientDeclined,
+                    TicketStateEnum.ClientDeclinedKeepTaken,
+
+                    TicketStateEnum.Solved,
+                    TicketStateEnum.ClientResolved,
+                    TicketStateEnum.ClientResolvedKeepTaken,
+
+                    TicketStateEnum.Closed,
+                    TicketStateEnum.ClosedUnsatisfied,
+                    TicketStateEnum.ClosedUnreachable,
+                    TicketStateEnum.ClosedResolved,
+
+                    TicketStateEnum.Historical,
+                    TicketStateEnum.HistoricalDeclined,
+                    TicketStateEnum.HistoricalResolved,
+                    TicketStateEnum.HistoricalClosed,
+                };
+
+                if (StopInPosponedState)
+                {
+                    slaResolutionPausedStates.Add(TicketStateEnum.FocusedPostponed);
+                    slaResolutionPausedStates.Add(TicketStateEnum.ClientPostponed);
+                    slaResolutionPausedStates.Add(TicketStateEnum.ClientPostponedKeepTaken);
+                }
+
+                if (StopIfNoSolverIsAssigned)
+                {
+                    slaResolutionPausedStates.Add(TicketStateEnum.FocusedNew);
+                    slaResolutionPausedStates.Add(TicketStateEnum.ClientAccepted);
+                    slaResolutionPausedStates.Add(TicketStateEnum.ClientDeclinedTransferred);
+                    slaResolutionPausedStates.Add(TicketStateEnum.ClientResolvedTransferred);
+                }
+
+                if (StopIfNoSolverHasAccepted)
+                {
+                    slaResolutionPausedStates.Add(TicketStateEnum.TakenSelected);
+                    slaResolutionPausedStates.Add(TicketStateEnum.TakenApproved);
+                    slaResolutionPausedStates.Add(TicketStateEnum.ClientSelected);
+                    slaResolutionPausedStates.Add(TicketStateEnum.ClientApproved);
+                    slaResolutionPausedStates.Add(TicketStateEnum.ApprovedByManager);
+                    slaResolutionPausedStates.Add(TicketStateEnum.AssignedToManager);
+                }
+
+                // Resolved and ServiceResolved go into exactly one of two lists. With this flag on
+                // they always pause the timer. With it off they go to
+                // SlaResolutionPausedStatesDependedOnHistory.
+                if (StopIfSolvedEvenIfSubmitterWillNotAcceptSolution)
+                {
+                    slaResolutionPausedStates.Add(TicketStateEnum.Resolved);
+                    slaResolutionPausedStates.Add(TicketStateEnum.ServiceResolved);
+                }
+
+                // A response-time SLA also pauses once work has started or the ticket was refused
+                // or canceled.
+                if (SlaType == SlaTypeEnum.SlaResponseTime)
+                {
+                    slaResolutionPausedStates.Add(TicketStateEnum.TakenProcessed);
+                    slaResolutionPausedStates.Add(TicketStateEnum.TakenResolved);
+                    slaResolutionPausedStates.Add(TicketStateEnum.FocusedProcessed);
+                    slaResolutionPausedStates.Add(TicketStateEnum.FocusedResolved);
+                    slaResolutionPausedStates.Add(TicketStateEnum.ClientProcessed);
+                    slaResolutionPausedStates.Add(TicketStateEnum.ClientServiceResolved);
+                    slaResolutionPausedStates.Add(TicketStateEnum.Refused);
+                    slaResolutionPausedStates.Add(TicketStateEnum.RefusedApproved);
+                    slaResolutionPausedStates.Add(TicketStateEnum.ManagerCanceled);
+                    slaResolutionPausedStates.Add(TicketStateEnum.ClientCanceled);
+                    slaResolutionPausedStates.Add(TicketStateEnum.RequestCanceled);
+                    slaResolutionPausedStates.Add(TicketStateEnum.Canceled);
+                    slaResolutionPausedStates.Add(TicketStateEnum.HistoricalRefused);
+                }
+
+                return slaResolutionPausedStates;
+            }
+        }
+
+        /// <summary>
+        /// Возвращает список состояний заявок, при которых расчет времени эскалации приостанавливается и зависит от истории ЗНО.
+        /// </summary>
+        [NotMapped]
+        public List<TicketStateEnum> SlaResolutionPausedStatesDependedOnHistory
+        {
+            // The opposite of the Resolved branch above. Whether these states pause the timer
+            // depends on the ticket's history, not on the state alone. The list is empty when the
+            // flag is set.
+            get
+            {
+                var states = new List<TicketStateEnum>();
+
+                if (!StopIfSolvedEvenIfSubmitterWillNotAcceptSolution)
+                {
+                    states.Add(TicketStateEnum.Resolved);
+                    states.Add(TicketStateEnum.ServiceResolved);
+                }
+
+                return states;
+            }
+        }
+
+        /// <summary>
+        /// Возвращает список состояний эскалации заявок, при которых расчет времени эскалации приостанавливается.
+        /// </summary>
+        [NotMapped]
+        public List<TicketEscalationStateEnum> SlaResolutionPausedEscalationStates
+        {
+            // Returns an empty list unless StopIfEscalated is set. Built fresh on every call.
+            get
+            {
+                var states = new List<TicketEscalationStateEnum>();
+
+                if (StopIfEscalated)
+                {
+                    states.Add(TicketEscalationStateEnum.InQueue);
+                    states.Add(TicketEscalationStateEnum.InSolution);
+                }
+
+                return states;
+            }
+        }
+        #endregion
+    }
+}

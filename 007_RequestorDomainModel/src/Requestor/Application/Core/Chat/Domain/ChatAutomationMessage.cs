@@ -1,0 +1,18 @@
+using System;
+
+namespace Requestor.Application.Core.Chat.Domain
+{
+    /// <summary>
+    /// Always of type Automation, which ChatGuestSession skips when it updates the waiting message.
+    /// </summary>
+    public class ChatAutomationMessage : ChatTextMessage
+    {
+        public ChatAutomationMessage(int id, string text, string plainText, DateTime date, string userProviderKey, string sessionId, int automationId)
+            : base(id, text, plainText, date, userProviderKey, sessionId, ChatMessageType.Automation)
+        {
+            AutomationId = automationId;
+        }
+
+        public int AutomationId { get; private set; }
+    }
+}

@@ -1,0 +1,33 @@
+using System;
+
+namespace Requestor.Application.Core.Chat.Domain
+{
+    /// <summary>
+    /// Common message data; the id and type are fixed after creation, and only the date can be
+    /// changed.
+    /// </summary>
+    public abstract class ChatBaseMessage : IChatBaseMessage
+    {
+        protected ChatBaseMessage(int id, DateTime date, string userProviderKey, string sessionId, ChatMessageType type)
+        {
+            Id = id;
+            Date = date;
+            UserProviderKey = userProviderKey;
+            SessionId = sessionId;
+            Type = type;
+        }
+
+        public int Id { get; private set; }
+
+        /// <summary>
+        /// Writable so ChatGuestSession.ResetWaitingMessage can move a waiting message's date.
+        /// </summary>
+        public DateTime Date { get; set; }
+
+        public string UserProviderKey { get; private set; }
+
+        public string SessionId { get; private set; }
+
+        public ChatMessageType Type { get; private set; }
+    }
+}

@@ -1,0 +1,23 @@
+using System;
+
+namespace Requestor.Application.Core.Chat.Domain
+{
+    /// <summary>
+    /// Text falls back to PlainText when no rich text is supplied.
+    /// </summary>
+    public class ChatTextMessage : ChatBaseMessage, IChatTextMessage
+    {
+        private string _text;
+
+        public ChatTextMessage(int id, string text, string plainText, DateTime date, string userProviderKey, string sessionId, ChatMessageType type)
+            : base(id, date, userProviderKey, sessionId, type)
+        {
+            _text = text;
+            PlainText = plainText;
+        }
+
+        public string Text => _text ?? PlainText;
+
+        public string PlainText { get; private set; }
+    }
+}

@@ -1,0 +1,15 @@
+using Requestor.Domain.Model.Entities;
+
+namespace Requestor.Domain.Repository
+{
+  /// <summary>
+  /// Saved ticket views.
+  /// </summary>
+  public interface IViewRepository : IGenericRepository<View>
+  {
+    /// <summary>
+    /// Delete all drafts
+    /// </summary>
+    void DeleteDrafts();
+  }
+}

@@ -1,0 +1,13 @@
+using Requestor.Domain.Model.Entities;
+using Requestor.Domain.Repository;
+
+namespace Requestor.Infrastructure.Repository.EF
+{
+    /// <summary>
+    /// Uses only the generic repository operations.
+    /// </summary>
+    public class AdUserGroupRepository : GenericRepository<AdUserGroup>, IAdUserGroupRepository
+    {
+
+    }
+}

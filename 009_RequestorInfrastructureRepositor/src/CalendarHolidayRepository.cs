@@ -1,0 +1,9 @@
+using Requestor.Domain.Model.Entities;
+using Requestor.Domain.Repository;
+
+namespace Requestor.Infrastructure.Repository.EF
+{
+    public class CalendarHolidayRepository : GenericRepository<CalendarHoliday>, ICalendarHolidayRepository
+    {
+    }
+}

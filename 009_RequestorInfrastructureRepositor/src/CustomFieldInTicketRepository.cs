@@ -1,0 +1,13 @@
+using System.Linq.Expressions;
+using Requestor.Domain.Model.Entities;
+using Requestor.Domain.Repository;
+
+namespace Requestor.Infrastructure.Repository.EF
+{
+    /// <summary>
+    /// Uses the generic repository unchanged for custom field values stored on tickets.
+    /// </summary>
+    public class CustomFieldInTicketRepository : GenericRepository<CustomFieldInTicket>, ICustomFieldInTicketRepository
+    {
+    }
+}

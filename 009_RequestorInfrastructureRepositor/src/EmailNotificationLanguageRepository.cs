@@ -1,0 +1,13 @@
+using System.Linq.Expressions;
+using Requestor.Domain.Model.Entities;
+using Requestor.Domain.Repository;
+
+namespace Requestor.Infrastructure.Repository.EF
+{
+    /// <summary>
+    /// Uses the generic repository unchanged for notification language entries.
+    /// </summary>
+    public class EmailNotificationLanguageRepository : GenericRepository<EmailNotificationLanguage>, IEmailNotificationLanguageRepository
+    {
+    }
+}

@@ -1,0 +1,13 @@
+namespace Requestor.Infrastructure.Repository.EF
+{
+    using Domain.Model.Entities;
+    using Domain.Repository;
+    
+    /// <summary>
+    /// Binds GenericRepository for knowledge-base attachments to its repository interface, adding
+    /// no queries of its own.
+    /// </summary>
+    public class KbArticleAttachmentRepository : GenericRepository<KbArticleAttachment>, IKbArticleAttachmentRepository
+    {
+    }
+}

@@ -1,0 +1,19 @@
+namespace Requestor.Infrastructure.Repository.EF.Migrations
+{
+    using System;
+    using System.Data.Entity.Migrations;
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("EntityFramework.Migrations", "6.2.0-61023")]
+    public sealed partial class ActiveDirectoryUserAttributes : DbMigration
+    {
+        public override void Up()
+        {
+            AddColumn("dbo.UserDetails", "PhotoHash", c => c.String());
+        }
+        
+        public override void Down()
+        {
+            DropColumn("dbo.UserDetails", "PhotoHash");
+        }
+    }
+}

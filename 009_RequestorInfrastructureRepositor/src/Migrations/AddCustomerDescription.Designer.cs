@@ -1,0 +1,23 @@
+namespace Requestor.Infrastructure.Repository.EF.Migrations {
+    using System.CodeDom.Compiler;
+    using System.Data.Entity.Migrations;
+    using System.Data.Entity.Migrations.Infrastructure;
+    using System.Resources;
+    
+    [GeneratedCode("EntityFramework.Migrations", "6.1.1-30610")]
+    public sealed partial class AddCustomerDescription : IMigrationMetadata {
+        private readonly ResourceManager Resources = new ResourceManager(typeof(AddCustomerDescription));
+
+        string IMigrationMetadata.Id {
+            get { return "201411280912229_AddCustomerDescription"; }
+        }
+
+        string IMigrationMetadata.Source {
+            get { return null; }
+        }
+
+        string IMigrationMetadata.Target {
+            get { return Resources.GetString("Target"); }
+        }
+    }
+}

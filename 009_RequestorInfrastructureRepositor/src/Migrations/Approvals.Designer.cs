@@ -1,0 +1,22 @@
+namespace Requestor.Infrastructure.Repository.EF.Migrations {
+    using System.CodeDom.Compiler;
+    using System.Data.Entity.Migrations.Infrastructure;
+    using System.Resources;
+    
+    [GeneratedCode("EntityFramework.Migrations", "6.1.1-30610")]
+    public sealed partial class Approvals : IMigrationMetadata {
+        private readonly ResourceManager Resources = new ResourceManager(typeof(Approvals));
+        
+        string IMigrationMetadata.Id {
+            get { return "201410161928385_Approvals"; }
+        }
+        
+        string IMigrationMetadata.Source {
+            get { return null; }
+        }
+        
+        string IMigrationMetadata.Target {
+            get { return Resources.GetString("Target"); }
+        }
+    }
+}

@@ -1,0 +1,24 @@
+namespace Requestor.Infrastructure.Repository.EF.Migrations
+{
+    using System;
+    using System.Data.Entity.Migrations;
+    
+    public partial class CallUserBoxChanges : DbMigration
+    {
+        public override void Up()
+        {
+            AddColumn("dbo.CallUserBoxFields", "UserSimpleRoleSpecificType", c => c.Int());
+
+            // This is the same remap as for display form fields. 2 and 4 become 1000, split by
+            // role-specific type, and only then does 3 become 2.
+            Sql($"UPDATE dbo.CallUserBoxFields SET Type = {1000}, UserSimpleRoleSpecificType = {(int)Enumerations.UserSimpleRoleSpecificType.User} WHERE Type = 2");
+            Sql($"UPDATE dbo.CallUserBoxFields SET Type = {1000}, UserSimpleRoleSpecificType = {(int)Enumerations.UserSimpleRoleSpecificType.Administrator} WHERE Type = 4");
+            Sql($"UPDATE dbo.CallUserBoxFields SET Type = {2} WHERE Type = 3");
+        }
+        
+        public override void Down()
+        {
+            DropColumn("dbo.CallUserBoxFields", "UserSimpleRoleSpecificType");
+        }
+    }
+}

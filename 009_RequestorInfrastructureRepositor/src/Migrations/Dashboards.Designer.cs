@@ -1,0 +1,28 @@
+namespace Requestor.Infrastructure.Repository.EF.Migrations
+{
+    using System.CodeDom.Compiler;
+    using System.Data.Entity.Migrations;
+    using System.Data.Entity.Migrations.Infrastructure;
+    using System.Resources;
+    
+    [GeneratedCode("EntityFramework.Migrations", "6.1.3-40302")]
+    public sealed partial class Dashboards : IMigrationMetadata
+    {
+        private readonly ResourceManager Resources = new ResourceManager(typeof(Dashboards));
+        
+        string IMigrationMetadata.Id
+        {
+            get { return "201703151152050_Dashboards"; }
+        }
+        
+        string IMigrationMetadata.Source
+        {
+            get { return null; }
+        }
+        
+        string IMigrationMetadata.Target
+        {
+            get { return Resources.GetString("Target"); }
+        }
+    }
+}

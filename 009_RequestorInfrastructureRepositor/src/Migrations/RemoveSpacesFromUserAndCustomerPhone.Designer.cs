@@ -1,0 +1,23 @@
+namespace Requestor.Infrastructure.Repository.EF.Migrations {
+    using System.CodeDom.Compiler;
+    using System.Data.Entity.Migrations;
+    using System.Data.Entity.Migrations.Infrastructure;
+    using System.Resources;
+    
+    [GeneratedCode("EntityFramework.Migrations", "6.1.3-40302")]
+    public sealed partial class RemoveSpacesFromUserAndCustomerPhone : IMigrationMetadata {
+        private readonly ResourceManager Resources = new ResourceManager(typeof(RemoveSpacesFromUserAndCustomerPhone));
+        
+        string IMigrationMetadata.Id {
+            get { return "201708011112284_RemoveSpacesFromUserAndCustomerPhone"; }
+        }
+        
+        string IMigrationMetadata.Source {
+            get { return null; }
+        }
+        
+        string IMigrationMetadata.Target {
+            get { return Resources.GetString("Target"); }
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using Requestor.Domain.Repository;
+using Requestor.Domain.Model.Entities;
+
+namespace Requestor.Infrastructure.Repository.EF
+{
+    /// <summary>
+    /// Adds no members; all storage behaviour comes from GenericRepository.
+    /// </summary>
+    public class ProductFieldItemRepository : GenericRepository<ProductFieldItem>, IProductFieldItemRepository
+    {
+    }
+}

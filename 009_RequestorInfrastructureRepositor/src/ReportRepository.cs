@@ -1,0 +1,13 @@
+using Requestor.Domain.Model.Entities;
+using LinqKit;
+using Requestor.Domain.Repository;
+
+namespace Requestor.Infrastructure.Repository.EF
+{
+    /// <summary>
+    /// Adds no members; all storage behaviour comes from GenericRepository.
+    /// </summary>
+    public class ReportRepository : GenericRepository<Report>, IReportRepository
+    {
+    }
+}

@@ -1,0 +1,13 @@
+using Requestor.Domain.Model.Entities;
+using Requestor.Domain.Model.Enumerations;
+using Requestor.Domain.Repository;
+
+namespace Requestor.Infrastructure.Repository.EF
+{
+    /// <summary>
+    /// Approvals need no queries beyond the generic repository's.
+    /// </summary>
+    public class TicketApprovalRepository : GenericRepository<TicketApproval>, ITicketApprovalRepository
+    {
+    }
+}

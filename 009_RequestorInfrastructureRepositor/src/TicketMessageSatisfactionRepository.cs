@@ -1,0 +1,13 @@
+using Requestor.Domain.Model.Entities;
+using Requestor.Domain.Model.Enumerations;
+using Requestor.Domain.Repository;
+
+namespace Requestor.Infrastructure.Repository.EF
+{
+    /// <summary>
+    /// Satisfaction ratings need no queries beyond the generic repository's.
+    /// </summary>
+    public class TicketMessageSatisfactionRepository : GenericRepository<TicketMessageSatisfaction>, ITicketMessageSatisfactionRepository
+    {
+    }
+}

@@ -1,0 +1,95 @@
+namespace ASP
+{
+    using System;
+    using System.Security.Principal;
+    using System.Web;
+    using System.Web.Caching;
+    using System.Web.DynamicData;
+    using System.Web.Mvc;
+    using System.Web.Mvc.Html;
+    using System.Web.Profile;
+    using System.Web.Security;
+    using System.Web.UI;
+    using System.Web.UI.HtmlControls;
+    using System.Web.UI.WebControls;
+    using System.Web.UI.WebControls.WebParts;
+    using Microsoft.CSharp.RuntimeBinder;
+    
+    
+    #line 4 "..\..\Pages\SupportCentre\Article.cshtml"
+    using RequestorWebMVC
+    
+    #line default
+    #line hidden
+    ;
+    
+    
+    #line 5 "..\..\Pages\SupportCentre\Article.cshtml"
+    using RequestorWebMVC.Models
+    
+    #line default
+    #line hidden
+    ;
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("RazorGenerator", "2.0.0.0")]
+    [System.Web.WebPages.PageVirtualPathAttribute("~/Views/SupportCentre/Article.cshtml")]
+    public class _Page_Views_SupportCentre_Article_cshtml : System.Web.Mvc.WebViewPage<RequestorWebMVC.Models.BaseSupportCentreModel>
+    {
+        public _Page_Views_SupportCentre_Article_cshtml()
+        {
+        }
+        protected global_asax ApplicationInstance
+        {
+            get
+            {
+                return ((global_asax)(Context.ApplicationInstance));
+            }
+        }
+        public override void Execute()
+        {
+            
+            #line 10 "..\..\Pages\SupportCentre\Article.cshtml"
+  
+    ViewBag.Title = "Index";
+    Layout = "~/Views/Shared/_LayoutSupportCentre.cshtml";
+
+            
+            #line default
+            #line hidden
+            WriteLiteral("\r\n\r\n");
+            
+            #line 13 "..\..\Pages\SupportCentre\Article.cshtml"
+Write(Html.Raw(Model.Header));
+
+            
+            #line default
+            #line hidden
+            WriteLiteral("\r\n");
+            
+            #line 14 "..\..\Pages\SupportCentre\Article.cshtml"
+Html.RenderPartial("_SystemMessages");
+
+            
+            #line default
+            #line hidden
+            WriteLiteral("\r\n");
+            
+            #line 15 "..\..\Pages\SupportCentre\Article.cshtml"
+Write(Html.Raw(Model.Body));
+
+            
+            #line default
+            #line hidden
+            WriteLiteral("\r\n");
+            
+            #line 16 "..\..\Pages\SupportCentre\Article.cshtml"
+Write(Html.Raw(Model.Footer));
+
+            
+            #line default
+            #line hidden
+            WriteLiteral("\r\n");
+        }
+    }
+}
+#pragma warning restore 1591

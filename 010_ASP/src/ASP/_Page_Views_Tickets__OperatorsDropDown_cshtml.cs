@@ -1,0 +1,117 @@
+#pragma warning disable 1591
+
+namespace ASP
+{
+    #line hidden
+    using System.Collections.Generic;
+    using System.Data.Common;
+    using System.Data.SqlClient;
+    using System.Web;
+    using System.Web.Helpers;
+    using System.Web.Mvc;
+    using System.Web.Mvc.Ajax;
+    using System.Web.Mvc.Html;
+    using System.Web.Optimization;
+    using System.Web.Routing;
+    using System.Web.Security;
+    using System.Web.UI;
+    using System.Web.WebPages;
+    using Infragistics.Web.UI;
+    using Infragistics.Web.UI.ListControls;
+    using Infragistics.Web.UI.LayoutControls;
+    using Infragistics.Web.UI.GridControls;
+    using Infragistics.Web.Mvc;
+    using MvcCheckBoxList.Models;
+    using MvcCheckBoxList.Model;
+    using MvcCheckBoxList.HtmlHelpers;
+    using Trirand.Web.Mvc;
+    using Microsoft.AspNet.Identity;
+    using Requestor.Application.Core;
+    using Requestor.Domain.Enumerations;
+    using Requestor.Domain.Model;
+    using Requestor.Repository.Interfaces;
+    using Requestor.Mvc.SecurityExt;
+    using RequestorWebMVC.Extensions;
+    #line hidden
+    using System.Web;
+    using System.Web.Helpers;
+    using System.Web.Mvc;
+    using System.Web.Mvc.Ajax;
+    using System.Web.Mvc.Html;
+    using System.Web.Optimization;
+    using System.Web.Routing;
+    using System.Web.Security;
+    using System.Web.UI;
+    using System.Web.WebPages;
+    using Infragistics.Web.UI;
+    using Infragistics.Web.UI.ListControls;
+    using Infragistics.Web.UI.LayoutControls;
+    using Infragistics.Web.UI.GridControls;
+    using Infragistics.Web.Mvc;
+    using MvcCheckBoxList.Models;
+    using MvcCheckBoxList.Model;
+    using MvcCheckBoxList.HtmlHelpers;
+    using Trirand.Web.Mvc;
+    using RequestorWebMVC.AppStarts;
+    using RequestorWebMVC.Security;
+    
+    #line 1 "..\..\Views\Tickets\_OperatorsDropDown.cshtml"
+    using System.ServiceModel;
+    
+    #line default
+    #line hidden
+    using System.Collections.Generic;
+    using System.Net.Http;
+    using System.Web;
+    using System.Web.Http;
+    using System.Web.Optimization;
+    using System.Web.Routing;
+    using System.Web.Security;
+    using Microsoft.AspNet.Identity;
+    using Microsoft.AspNet.Identity.EntityFramework;
+    using Requestor.Application.Core;
+    using Requestor.Application.Interfaces.Lists;
+    using Requestor.Application.Interfaces.Tickets;
+    using System.Web.UI.WebControls;
+    using Newtonsoft.Json;
+    using Requestor.Application.Interfaces.Management;
+    using Requestor.Domain.Enumerations;
+    using RequestorWebMVC.Extensions;
+    using RequestorWebMVC.Models;
+    using RequestorWebMVC.Models.Account;
+    using Requestor.Domain.Model.Lists;
+    using Requestor.Domain.Model.Management;
+    using Requestor.Mvc.SecurityExt;
+    using Requestor.Domain.Model.Tickets;
+    using Trirand.Web.Mvc;
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("RazorGenerator", "2.0.0.0")]
+    [System.Web.WebPages.PageVirtualPathAttribute("~/Views/Tickets/_OperatorsDropDown.cshtml")]
+    public partial class _Page_Views_Tickets__OperatorsDropDown_cshtml : System.Web.Mvc.WebViewPage<System.Collections.Generic.List<System.Web.Mvc.SelectListItem>>
+    {
+        public _Page_Views_Tickets__OperatorsDropDown_cshtml()
+        {
+        }
+
+        protected global_asax ApplicationInstance
+        {
+            get
+            {
+                return ((global_asax)(Context.ApplicationInstance));
+            }
+        }
+
+        public override void Execute()
+        {
+
+#line 4 "..\..\Views\Tickets\_OperatorsDropDown.cshtml"
+Write(Html.DropDownList("SubmitterUserName_Operator", Model, new { id = "ddlSubmitterUserName_Operator" }));
+
+#line default
+#line hidden
+WriteLiteral("\r\n");
+
+        }
+    }
+}
+#pragma warning restore 1591

@@ -1,0 +1,11 @@
+namespace RequestorApiDataStructures.Posts
+{
+	/// <summary>
+	/// Article search by text, optionally limited to one category.
+	/// </summary>
+	public class SearchForArticlesPost
+	{
+		public string Text { get; set; }
+		public int? CategoryId { get; set; }
+	}
+}
