@@ -8,7 +8,6 @@ using Requestor.Domain.Model.Chat;
 using Requestor.Domain.Repository;
 using System.Web;
 using System.Linq.Expressions;
-using Requestor.Domain.Model.Chat.Guest;
 
 namespace Requestor.Application.Interfaces
 {

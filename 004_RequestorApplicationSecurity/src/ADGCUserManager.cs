@@ -1,8 +1,6 @@
 using Microsoft.AspNet.Identity;
 using Requestor.Application.Interfaces;
-using Requestor.Domain.Model.Interfaces.Security;
 using Requestor.Domain.Model.Enumerations;
-using Requestor.Infrastructure.Repository.EF.Security;
 using System;
 using System.Collections.Generic;
 using System.DirectoryServices.AccountManagement;

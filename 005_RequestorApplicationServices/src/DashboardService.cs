@@ -5,7 +5,6 @@ using Requestor.Domain.Model.Entities;
 using Requestor.Domain.Repository;
 using Requestor.Application.Core.Utils;
 using Requestor.Application.Interfaces;
-using Requestor.Application.Interfaces.ViewModel;
 using System.Linq.Expressions;
 using Requestor.Application.Core.Users;
 using Requestor.Domain.Enumerations;

@@ -9,7 +9,6 @@ using System.Web;
 using Requestor.Application.Core.Users;
 using Requestor.Application.Core.Utils;
 using Requestor.Application.Interfaces;
-using Requestor.Application.Services.Core;
 using Requestor.Domain.Enumerations;
 using Requestor.Domain.Model.Entities;
 using Requestor.Domain.Model.Enumerations;

@@ -1,4 +1,3 @@
-using Requestor.Application.Core.Util;
 using Requestor.Application.Interfaces;
 using Requestor.Domain.Model.Entities;
 using Requestor.Domain.Model.Enumerations;

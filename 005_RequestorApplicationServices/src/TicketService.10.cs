@@ -8,19 +8,15 @@ using Requestor.Domain.Model.Enumerations;
 using Requestor.Domain.Model.OperationMessages;
 using Requestor.Application.Interfaces;
 using Requestor.Domain.Model.Helpers;
-using Requestor.Domain.Model.Emailing;
 using Requestor.Application.Core.Config;
 using Requestor.Application.Core;
-using Requestor.Domain.Model.CustomGridModels;
 using Rebex.Mail;
 using Rebex.Mime.Headers;
-using Requestor.Application.Interfaces.DTOs;
 using System.Web;
 using Requestor.Domain.Exceptions;
 using System.Linq.Expressions;
 using LinqKit;
 using System.Collections.Concurrent;
-using Requestor.Domain.Model.Helpers.Email;
 using PhoneNumbers;
 
 

@@ -6,7 +6,6 @@ using Requestor.Application.Core.Hubs;
 using Requestor.Application.Core.LuceneStuff;
 using Requestor.Application.Core.Users;
 using Requestor.Application.Core.Utils;
-using Requestor.Application.Core.Validations;
 using Requestor.Application.Interfaces;
 using Requestor.Domain.Model.DataTypes;
 using Requestor.Domain.Model.Entities;

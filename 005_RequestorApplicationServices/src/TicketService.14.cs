@@ -6,7 +6,6 @@ using Requestor.Application.Core.Utils;
 using Requestor.Application.Interfaces;
 using Requestor.Domain.Enumerations;
 using Requestor.Domain.Model;
-using Requestor.Domain.Model.Base;
 using Requestor.Domain.Model.Entities;
 using Requestor.Domain.Model.Enumerations;
 using Requestor.Domain.Model.OperationMessages;

@@ -3,9 +3,7 @@ namespace Requestor.Application.Services
     #region Using
 
     using Requestor.Application.Core;
-    using Requestor.Application.Core.Derivations;
     using Requestor.Application.Core.Emails;
-    using Requestor.Application.Core.PredicateBuilder;
     using Requestor.Application.Core.Security;
     using Requestor.Application.Core.Utils;
     using Requestor.Application.Interfaces;
@@ -14,7 +12,6 @@ namespace Requestor.Application.Services
     using Requestor.Domain.Model.Entities;
     using Requestor.Domain.Model.Enumerations;
     using Requestor.Domain.Model.OperationMessages;
-    using Requestor.Domain.Model.ViewModels;
     using Requestor.Domain.Repository;
     using System;
     using System.Collections.Generic;

@@ -8,24 +8,12 @@ using Requestor.Domain.Repository;
 using Requestor.Domain.Model.Entities;
 using Requestor.Domain.Model.OperationMessages;
 using OS = Requestor.Application.Core.Operations.OperationService;
-using Requestor.Domain.Resources;
-using Requestor.Application.Core.Mails;
-using Requestor.Application.Core.Satisfaction;
 using Requestor.Application.Core.Tickets;
 using Requestor.Application.Core.Users;
-using Requestor.Application.Core.Jobs.RecurringJobs;
 using Requestor.Application.Core.Services;
-using Requestor.Application.Core.Organizations;
-using Requestor.Application.Core.CustomFields;
 using System.Data.Entity;
-using Requestor.Application.Core.WebsiteSettings;
-using Requestor.Application.Core.UserR;
 
 using Requestor.Application.Core.LuceneStuff;
-using Requestor.Application.Core.SkillStuff;
-using Requestor.Application.Core.TimeRecords;
-using Requestor.Controllers.Core.Attachments;
-using Requestor.Application.Core.Classifications;
 
 namespace Requestor.Application.Services
 {

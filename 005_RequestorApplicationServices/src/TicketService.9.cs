@@ -1,13 +1,11 @@
 using LinqKit;
 using PhoneNumbers;
-using Requestor.Application.Core.Core;
 using Requestor.Application.Core.Utils;
 using Requestor.Application.Interfaces;
 using Requestor.Domain.Enumerations;
 using Requestor.Domain.Model.DataTypes;
 using Requestor.Domain.Model.Entities;
 using Requestor.Domain.Model.Enumerations;
-using Requestor.Domain.Model.ModelsForQuery;
 using Requestor.Domain.Model.OperationMessages;
 using Requestor.Domain.Repository;
 using System;

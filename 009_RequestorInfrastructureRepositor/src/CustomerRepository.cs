@@ -1,8 +1,6 @@
 using Requestor.Domain.Model.Entities;
 using Requestor.Domain.Model.Enumerations;
 using Requestor.Domain.Repository;
-using Requestor.Domain.Repository.Core.Results;
-using RequestorCore;
 using System;
 using System.Data.SqlClient;
 using System.Linq;

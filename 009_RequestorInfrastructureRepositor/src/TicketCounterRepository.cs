@@ -4,7 +4,6 @@ using System.Linq;
 using Requestor.Domain.Model.Entities;
 using Requestor.Domain.Model.Enumerations;
 using Requestor.Domain.Repository;
-using Requestor.Domain.Repository.Exceptions;
 
 namespace Requestor.Infrastructure.Repository.EF
 {

@@ -1,7 +1,6 @@
 using Requestor.Domain.Enumerations;
 using Requestor.Domain.Model.DataTypes;
 using Requestor.Domain.Model.Entities;
-using Requestor.Domain.Model.Mapping;
 using Requestor.Domain.Repository;
 using System;
 using System.Collections.Generic;
@@ -12,13 +11,9 @@ using LinqKit;
 using EntityFramework.BulkInsert.Extensions;
 using Requestor.Domain.Model.Exceptions;
 using Requestor.IoC;
-using static Requestor.Infrastructure.Repository.EF.Helper.QueryableHelper;
 using System.Data.SqlClient;
 using System.Data;
-using Requestor.Domain.Repository.Extensions;
-using Requestor.Domain.Repository.Filters;
 using Z.EntityFramework.Plus;
-using Requestor.Domain.Repository.Extensions.Models;
 
 namespace Requestor.Infrastructure.Repository.EF
 {

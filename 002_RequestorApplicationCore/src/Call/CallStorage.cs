@@ -8,7 +8,6 @@ using Requestor.Domain.Enumerations;
 using Requestor.Domain.Model.DataTypes;
 using Requestor.Domain.Model.Entities;
 using Requestor.Domain.Model.Enumerations;
-using Requestor.Domain.Model.InfrastructureEntities;
 using Requestor.Domain.Repository;
 using Requestor.IoC;
 using System;

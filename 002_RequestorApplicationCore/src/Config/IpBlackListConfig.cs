@@ -8,7 +8,6 @@ using System.IO;
 using System.Linq;
 using System.Web.Hosting;
 using System.Xml.Serialization;
-using Requestor.Application.Core.Utils.IpAddressUtils;
 
 namespace Requestor.Application.Core.Config
 {

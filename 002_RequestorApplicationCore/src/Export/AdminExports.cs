@@ -5,7 +5,6 @@ using Requestor.Application.Core.Localization;
 using Requestor.Domain.Model;
 using Requestor.Domain.Model.Enumerations;
 using Requestor.IoC;
-using Requestor.Resources.Localization;
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -8,7 +8,6 @@ using System.Linq;
 using System.Text;
 using System.Web;
 using System.Web.Mvc;
-using Requestor.Domain.Model.ModelExtensions.Users;
 
 namespace Requestor.Application.Core.Export
 {

@@ -8,7 +8,6 @@ using Requestor.Application.Core.Call;
 using Requestor.Application.Core.Call.Domain;
 using Requestor.Application.Core.Users;
 using Requestor.Application.Interfaces;
-using Requestor.Application.Security.Authorizations;
 using Requestor.Domain.Model.Entities;
 using Requestor.Infrastructure.Repository.EF;
 

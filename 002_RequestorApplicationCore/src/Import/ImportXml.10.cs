@@ -10,7 +10,6 @@ using Requestor.IoC;
 using Requestor.Application.Core.Users;
 using Requestor.Domain.Repository;
 using Requestor.Application.Security;
-using Requestor.Application.Core.Portal;
 
 #endregion
 

@@ -1,27 +1,18 @@
 using Requestor.Application.Core.Utils;
 using Requestor.Application.Core.Config;
 using Requestor.Application.Core.Users;
-using Requestor.Application.Interfaces.Friendly;
 using Requestor.Application.Security;
 using Requestor.Domain.Enumerations;
-using Requestor.Domain.Model.Entities.Friendly;
 using System;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Serialization;
-using Requestor.Application.Core.Serialization;
 using Requestor.Application.Interfaces;
-using Requestor.Domain.Enumerations.Friendly;
 using Requestor.Domain.Model.Entities;
 using Requestor.Domain.Model.Enumerations;
 using Requestor.Domain.Repository;
-using Requestor.Domain.Enumerations.TableManagement;
-using Requestor.Domain.Model.Entities.Friendly.CustomerApproveWorkflowModel;
-using Requestor.Domain.Model.Entities.Friendly.RequestInstanceAttribute;
-using Requestor.Domain.Model.Entities.TableManagement;
-using Requestor.Domain.Model.Entities.WorkflowTemplate;
 
 namespace Requestor.Application.Core.Import
 {

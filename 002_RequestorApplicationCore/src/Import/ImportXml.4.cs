@@ -8,7 +8,6 @@ using Requestor.Domain.Repository;
 using HtmlAgilityPack;
 using Requestor.Domain.Model.Enumerations;
 using Requestor.Application.Core.Users;
-using Requestor.Application.Core.QueueProcessing;
 using Newtonsoft.Json;
 using Requestor.Domain.Model.OperationMessages;
 using Newtonsoft.Json.Serialization;

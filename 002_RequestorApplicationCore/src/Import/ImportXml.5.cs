@@ -6,24 +6,15 @@ using System.Web;
 using System.Web.Hosting;
 using System.Xml.Serialization;
 using Requestor.Application.Core.Config;
-using Requestor.Application.Core.ExportImport;
-using Requestor.Application.Core.Imap;
 using Requestor.Application.Core.KnowledgeBase;
 using Requestor.Application.Interfaces;
 using Requestor.Application.Security.Authorization;
 using Requestor.Domain.Enumerations;
-using Requestor.Domain.Enumerations.Identity;
 using Requestor.Domain.Model.DataTypes;
-using Requestor.Domain.Model.DbIdentity;
 using Requestor.Domain.Model.Entities;
 using Requestor.Domain.Repository;
 using System.Data.Entity.Validation;
 using System.Data.Entity;
-using Requestor.Domain.Model.Entities.Extensions;
-using Requestor.Domain.Model.Entities.Main;
-using Requestor.Domain.Model.Entities.Main.Base;
-using Requestor.Domain.Model.Entities.Main.Extensions;
-using Requestor.Domain.Model.Entities.Main.RequestTypes;
 
 namespace Requestor.Application.Core.Import
 {

@@ -1,10 +1,5 @@
 using Microsoft.AspNet.SignalR;
 using Requestor.Application.Core.Config;
-using Requestor.Application.Core.Import.BackgroundImportJob;
-using Requestor.Application.Core.Import.BackgroundImportJob.CsvMapping;
-using Requestor.Application.Core.Mvc.Validation;
-using Requestor.Application.Core.Request;
-using Requestor.Application.Core.Request.WorkflowModels;
 using Requestor.Application.Core.Users;
 using Requestor.Application.Core.Utils;
 using Requestor.Application.Interfaces;

@@ -8,7 +8,6 @@ using Requestor.Application.Core.Log;
 using Requestor.Domain.Enumerations;
 using Requestor.Domain.Model.DataTypes;
 using System.Net.Mime;
-using Requestor.Application.Core.Importing;
 using Requestor.Application.Core.Mime;
 using System.Web.Hosting;
 

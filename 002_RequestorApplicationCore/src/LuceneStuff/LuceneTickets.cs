@@ -10,7 +10,6 @@ using Lucene.Net.Support;
 using Requestor.Application.Core.Config;
 using Requestor.Application.Core.Log;
 using Requestor.Application.Core.Utils;
-using Requestor.Application.Core.ViewModels;
 using Requestor.Application.Interfaces;
 using Requestor.Domain.Model.Entities;
 using Requestor.Domain.Model.Enumerations;

@@ -1,7 +1,6 @@
 using Requestor.Application.Core.Localization;
 using Requestor.Application.Core.Priorities;
 using Requestor.Application.Core.Roles;
-using Requestor.Application.Core.Users.EventArgs;
 using Requestor.Application.Interfaces;
 using Requestor.Domain.Model.Enumerations;
 using Requestor.IoC;

@@ -6,10 +6,8 @@ using Requestor.Domain.Model.Entities;
 using Requestor.Domain.Model.Enumerations;
 using Requestor.IoC;
 using Requestor.Application.Interfaces;
-using Requestor.Cross.Extensions;
 using Requestor.Domain.Model.Query;
 using Requestor.Application.Core.Localization;
-using Requestor.Domain.Model.QueryResults;
 using Requestor.Domain.Enumerations;
 
 namespace Requestor.Application.Core.Reports

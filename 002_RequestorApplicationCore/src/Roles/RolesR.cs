@@ -1,4 +1,3 @@
-using Requestor.Application.Core.Communication;
 using Requestor.Application.Core.Localization;
 using Requestor.Application.Core.Users;
 using Requestor.Application.Interfaces;

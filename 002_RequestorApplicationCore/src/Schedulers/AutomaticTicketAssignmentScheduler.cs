@@ -3,7 +3,6 @@ using Requestor.Application.Core.Chat;
 using Requestor.Application.Core.Config;
 using Requestor.Application.Core.Log;
 using Requestor.Application.Core.Notifications;
-using Requestor.Application.Core.ScriptExecution;
 using Requestor.Application.Core.Tickets;
 using Requestor.Application.Core.Users;
 using Requestor.Domain.Enumerations;

@@ -5,7 +5,6 @@ using Requestor.Application.Core.Users;
 using Requestor.Domain.Enumerations;
 using Requestor.Domain.Model.Entities;
 using Requestor.Domain.Model.Enumerations;
-using Requestor.Domain.Model.Notifications;
 using Requestor.IoC;
 using System;
 using System.Collections.Generic;

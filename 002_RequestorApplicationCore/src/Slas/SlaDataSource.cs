@@ -4,7 +4,6 @@ using System.Linq;
 using System.Web;
 using System.Web.Mvc;
 using Requestor.Application.Core.Localization;
-using Requestor.Application.Core.Rules.GoalConditions;
 using Requestor.Application.Core.Roles;
 using Requestor.Application.Interfaces;
 using Requestor.Domain.Model.Entities;

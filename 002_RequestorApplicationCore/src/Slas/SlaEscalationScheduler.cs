@@ -4,7 +4,6 @@ using System.Linq;
 using System.Web.WebSockets;
 using Requestor.Application.Core.Log;
 using Requestor.Application.Core.Notifications;
-using Requestor.Application.Core.Rules.GoalConditions;
 using Requestor.Application.Core.Tickets;
 using Requestor.Application.Core.Users;
 using Requestor.Application.Interfaces;

@@ -7,7 +7,6 @@ using Requestor.Application.Security;
 using Requestor.Domain.Enumerations;
 using Requestor.Domain.Model.Entities;
 using Requestor.Domain.Model.Enumerations;
-using Requestor.Domain.Model.Requestor;
 using Requestor.Domain.Repository;
 using Requestor.Infrastructure.Repository.EF;
 using Requestor.IoC;

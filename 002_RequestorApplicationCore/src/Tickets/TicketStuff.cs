@@ -1,12 +1,10 @@
 using Requestor.Application.Interfaces;
-using Requestor.Application.Interfaces.DataTypes;
 using Requestor.Domain.Enumerations;
 using Requestor.Domain.Model;
 using Requestor.Domain.Model.DataTypes;
 using Requestor.Domain.Model.Entities;
 using Requestor.IoC;
 using System.Web.Mvc;
-using static Requestor.Application.Core.Tickets.TicketStuff;
 
 namespace Requestor.Application.Core.Tickets
 {

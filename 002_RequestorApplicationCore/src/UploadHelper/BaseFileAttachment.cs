@@ -7,17 +7,13 @@ using System.Web;
 using System.Web.Hosting;
 using CsvHelper;
 using CsvHelper.Configuration;
-using Requestor.Application.Core.IpTools;
 using Requestor.Application.Core.Log;
 using Requestor.Application.Core.Mime;
-using Requestor.Application.Core.Paging;
-using Requestor.Application.Core.Tickets.Gantt;
 using Requestor.Application.Interfaces;
 using Requestor.Domain.Enumerations;
 using Requestor.Domain.Model.DataTypes;
 using Requestor.Domain.Model.Entities;
 using Requestor.Domain.Model.Enumerations;
-using Requestor.Domain.Model.SearchFilters.Tickets;
 using Requestor.IoC;
 
 namespace Requestor.Application.Core.UploadHelper

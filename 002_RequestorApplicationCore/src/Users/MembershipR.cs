@@ -23,14 +23,10 @@ using Requestor.Application.Core.Utils;
 using Requestor.Application.Interfaces;
 using Requestor.Application.Security;
 using Requestor.Domain.Enumerations;
-using Requestor.Domain.Logging;
 using Requestor.Domain.Model.DataTypes;
 using Requestor.Domain.Model.Entities;
 using Requestor.Domain.Model.Enumerations;
-using Requestor.Domain.Model.FieldSearch;
-using Requestor.Domain.Model.Grid;
 using Requestor.Domain.Model.OperationMessages;
-using Requestor.Domain.Model.Parameters;
 using Requestor.Domain.Repository;
 using Requestor.Infrastructure.Repository.EF;
 using Requestor.IoC;
@@ -38,7 +34,6 @@ using Requestor.Application.Core.Log;
 using Requestor.Application.Core.Emails;
 using Requestor.Application.Core.Notifications;
 using Requestor.Application.Core.AutomationEvent;
-using Requestor.Application.Core.Users.AccountRecovery;
 using Microsoft.AspNet.Identity.EntityFramework;
 
 

@@ -1,5 +1,4 @@
 using System.Web;
-using Requestor.Application.Core.Ip;
 
 namespace Requestor.Application.Core.Utils
 {

@@ -8,7 +8,6 @@ using System.Web.SessionState;
 using System.Transactions;
 using Requestor.Domain.Model;
 using Requestor.Domain.Enumerations;
-using Requestor.Domain.Model.Abstracts;
 using Microsoft.AspNet.Identity.EntityFramework;
 
 using System.Data.Entity.Infrastructure.Annotations;

@@ -19,8 +19,6 @@ namespace ASP
     
     #line default
     #line hidden
-    using Requestor.Application.Security.Identity;
-    using Requestor.Domain.Enumerations.Filters;
     
     #line 1 "..\..\Views\Tickets\_NewAnonymous.cshtml"
     using RequestorWebMVC;
@@ -41,8 +39,6 @@ namespace ASP
     using Trirand.Web.UI.WebControls;
     using Requestor.Application.Core.Config;
     using Requestor.Domain.Model.Enumerations;
-    using Requestor.Domain.Model.LDAP.Attributes;
-    using Requestor.Domain.Model.Filters;
     using Requestor.Application.Core.Extensions;
     using Requestor.Application.Core.Utilities;
     

@@ -17,13 +17,10 @@ namespace ASP
 	using System.Web.UI.WebControls.WebParts;
 	using System.Web.WebPages;
 	using System.Web.WebPages.Html;
-	using Requestor.Application.Core.Enums;
-	using Requestor.Application.Interfaces.Data;
 	using Requestor.Application.Security;
 	using Requestor.Domain.Enumerations;
 	using Requestor.Domain.Model;
 	using Requestor.Domain.Model.Enumerations;
-	using Requestor.Domain.Model.Localization;
 	using Requestor.Domain.Repository;
 	using Trirand.Web.Mvc;
 	using Trirand.Mvc;
@@ -32,7 +29,6 @@ namespace ASP
 	using System.Net.Http.Headers;
 	using System.Web.Http.Cors;
 	using Newtonsoft.Json;
-	using Requestor.Application.Security.Enums;
 	using MvcSiteMapProvider.Web.Html;
 	using System.Web.Mvc;
 	using System.Web.Mvc.Ajax;
@@ -41,7 +37,6 @@ namespace ASP
 	using MvcCheckBoxList.Model;
 	using RequestorWebMVC;
 	using RequestorWebMVC.Models;
-	using Requestor.Application.Localization.Extensions;
 	
 	public class _Page_Views_Dashboard__ChatLengthTime_cshtml : System.Web.Mvc.WebViewPage<RequestorWebMVC.Models.DashboardItemModel>
     {

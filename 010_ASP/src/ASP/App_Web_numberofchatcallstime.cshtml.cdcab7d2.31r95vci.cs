@@ -44,7 +44,6 @@ namespace ASP {
     #line hidden
     
     #line 7 "..\..\Views\Dashboard\_NumberOfChatCallsTime.cshtml"
-    using Requestor.Domain.Model.Loggers.Specifications;
 
     #line default
     #line hidden
@@ -55,13 +54,11 @@ namespace ASP {
     #line hidden
     
     #line 10 "..\..\Views\Dashboard\_NumberOfChatCallsTime.cshtml"
-    using RequestorWebMVC.Models.Dashboard;
 
     #line default
     #line hidden
     
     #line 11 "..\..\Views\Dashboard\_NumberOfChatCallsTime.cshtml"
-    using Requestor.Domain.Model.Loggers;
 
     #line default
     #line hidden
@@ -86,7 +83,6 @@ namespace ASP {
     using System.Web.UI.HtmlControls;
     
     #line 15 "..\..\Views\Dashboard\_NumberOfChatCallsTime.cshtml"
-    using Requestor.Domain.Model.Tickets.Specifications;
 
     #line default
     #line hidden
@@ -98,44 +94,37 @@ namespace ASP {
     #line hidden
     
     #line 17 "..\..\Views\Dashboard\_NumberOfChatCallsTime.cshtml"
-    using Requestor.Domain.Model.UserAccounts.Specifications;
 
     #line default
     #line hidden
     using System.Web.UI.WebControls;
     
     #line 18 "..\..\Views\Dashboard\_NumberOfChatCallsTime.cshtml"
-    using Requestor.Domain.Model.UserAccounts;
 
     #line default
     #line hidden
     
     #line 19 "..\..\Views\Dashboard\_NumberOfChatCallsTime.cshtml"
-    using RequestorWebMVC.Models.Preferences;
 
     #line default
     #line hidden
     
     #line 20 "..\..\Views\Dashboard\_NumberOfChatCallsTime.cshtml"
-    using Requestor.Domain.Model.Graphics;
 
     #line default
     #line hidden
     
     #line 21 "..\..\Views\Dashboard\_NumberOfChatCallsTime.cshtml"
-    using Requestor.Domain.Model.HistoryAggregators;
 
     #line default
     #line hidden
     
     #line 22 "..\..\Views\Dashboard\_NumberOfChatCallsTime.cshtml"
-    using Requestor.Domain.Model.Helpers.Loggers;
 
     #line default
     #line hidden
     
     #line 23 "..\..\Views\Dashboard\_NumberOfChatCallsTime.cshtml"
-    using Requestor.Domain.Model.Organizations;
 
     #line default
     #line hidden
@@ -148,109 +137,91 @@ namespace ASP {
     using System.IO;
     
     #line 25 "..\..\Views\Dashboard\_NumberOfChatCallsTime.cshtml"
-    using Requestor.Domain.Model.Tickets.HistoryProperties;
 
     #line default
     #line hidden
     
     #line 26 "..\..\Views\Dashboard\_NumberOfChatCallsTime.cshtml"
-    using Requestor.Domain.Model.ProcessFlow.Indicators;
 
     #line default
     #line hidden
     
     #line 27 "..\..\Views\Dashboard\_NumberOfChatCallsTime.cshtml"
-    using Requestor.Domain.Model.EmailQueues;
 
     #line default
     #line hidden
     
     #line 28 "..\..\Views\Dashboard\_NumberOfChatCallsTime.cshtml"
-    using Requestor.Domain.Model.Customizations;
 
     #line default
     #line hidden
     
     #line 29 "..\..\Views\Dashboard\_NumberOfChatCallsTime.cshtml"
-    using Requestor.Domain.Model.Files;
 
     #line default
     #line hidden
     
     #line 30 "..\..\Views\Dashboard\_NumberOfChatCallsTime.cshtml"
-    using Requestor.Domain.Model.Matrices;
 
     #line default
     #line hidden
     
     #line 31 "..\..\Views\Dashboard\_NumberOfChatCallsTime.cshtml"
-    using Requestor.Domain.Model.TicketTemplates;
 
     #line default
     #line hidden
     
     #line 32 "..\..\Views\Dashboard\_NumberOfChatCallsTime.cshtml"
-    using Requestor.Domain.Model.Dashboards;
 
     #line default
     #line hidden
     
     #line 33 "..\..\Views\Dashboard\_NumberOfChatCallsTime.cshtml"
-    using Requestor.Domain.Model.Tickets.History;
 
     #line default
     #line hidden
     
     #line 34 "..\..\Views\Dashboard\_NumberOfChatCallsTime.cshtml"
-    using RequestorWebMVC.Models.ProcessFlows;
 
     #line default
     #line hidden
     
     #line 35 "..\..\Views\Dashboard\_NumberOfChatCallsTime.cshtml"
-    using Requestor.Domain.Model.ProcessFlow;
 
     #line default
     #line hidden
     
     #line 36 "..\..\Views\Dashboard\_NumberOfChatCallsTime.cshtml"
-    using Requestor.Domain.Model.UserAccounts.Hierarchy;
 
     #line default
     #line hidden
     
     #line 37 "..\..\Views\Dashboard\_NumberOfChatCallsTime.cshtml"
-    using Requestor.Domain.Model.ProcessFlow.Participants;
 
     #line default
     #line hidden
     
     #line 39 "..\..\Views\Dashboard\_NumberOfChatCallsTime.cshtml"
-    using Requestor.Domain.Model.ProcessFlow.Actions;
 
     #line default
     #line hidden
     
     #line 40 "..\..\Views\Dashboard\_NumberOfChatCallsTime.cshtml"
-    using Requestor.Domain.Model.Tickets.Views;
 
     #line default
     #line hidden
     
     #line 42 "..\..\Views\Dashboard\_NumberOfChatCallsTime.cshtml"
-    using Requestor.Domain.Model.UserAccounts.Permissions;
 
     #line default
     #line hidden
     
     #line 43 "..\..\Views\Dashboard\_NumberOfChatCallsTime.cshtml"
-    using RequestorWebMVC.Services;
 
     #line default
     #line hidden
     
     #line 44 "..\..\Views\Dashboard\_NumberOfChatCallsTime.cshtml"
-    using Requestor.Domain.Model.Licenses;
 
     #line default
     #line hidden
@@ -275,19 +246,16 @@ namespace ASP {
     #line hidden
     
     #line 8 "..\..\Views\Dashboard\_NumberOfChatCallsTime.cshtml"
-    using Requestor.Application.Core.Web.Infrastructure.Bootstrap2.Notify.Mvc;
     
     #line default
     #line hidden
     
     #line 9 "..\..\Views\Dashboard\_NumberOfChatCallsTime.cshtml"
-    using Requestor.Application.Interfaces.Contracts;
     
     #line default
     #line hidden
     using RequestorWebMVC.Controllers;
     using RequestorWebMVC.Helpers;
-    using RequestorWebMVC.Services.Attributes;
     using System.Drawing.Imaging;
     
     [System.Runtime.CompilerServices.CompilerGeneratedAttribute()]

@@ -25,7 +25,6 @@ namespace ASP {
     using RequestorWebMVC;
     using RequestorWebMVC.ActionFilters;
     using RequestorWebMVC.LocalResources;
-    using RequestorWebMVC.LocalResources.Site;
     
     #line 4 "..\..\Areas\Admin\Views\Satisfactions\_Satisfaction.cshtml"
     using RequestorWebMVC.Models;

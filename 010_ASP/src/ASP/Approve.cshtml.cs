@@ -109,11 +109,7 @@ namespace ASP {
     using Requestor.Application.Core.Helpers;
     using Requestor.Application.Interfaces;
     using Requestor.Application.Security;
-    using Requestor.Application.Security.Opt;
-    using Requestor.Domain.BusinessClasses;
     using Requestor.Domain.Model;
-    using Requestor.Domain.Repository.Interfaces;
-    using RequestorWebMVC.Attributes;
     using RequestorWebMVC.Models;
     
     #line 416 "..\..\Views\Account\Approve.cshtml"

@@ -27,7 +27,6 @@ namespace ASP {
     
     #line default
     #line hidden
-    using RequestorWebMVC.EventsFilters;
     
     #line 4 "..\..\Views\Chat\_MessengerChatsSettings.cshtml"
     
@@ -39,7 +38,6 @@ namespace ASP {
     
     #line default
     #line hidden
-    using RequestorWebMVC.Authentication;
     
     #line 6 "..\..\Views\Chat\_MessengerChatsSettings.cshtml"
     
@@ -52,11 +50,7 @@ namespace ASP {
     
     #line default
     #line hidden
-    using Requestor.Application.Core.Communications;
-    using Requestor.Application.Core.SuperSearch.Dto;
     using Requestor.Application.Core.Chat;
-    using RequestorWebMVC.ListModels;
-    using RequestorWebMVC.SlickGrid;
     using Requestor.Application.Core.Config;
     
     #line 8 "..\..\Views\Chat\_MessengerChatsSettings.cshtml"
@@ -75,19 +69,14 @@ namespace ASP {
     
     #line default
     #line hidden
-    using Requestor.Application.Core.Dto;
     
     #line 11 "..\..\Views\Chat\_MessengerChatsSettings.cshtml"
     
     #line default
     #line hidden
-    using Requestor.Domain.Business.Chat;
     using Requestor.Domain.Model;
     using Resources;
-    using RequestorWebMVC.ListModels.Controls;
-    using Requestor.Reporting;
     using System.Device.Location;
-    using RequestorWebMVC.ListModels.Routing;
     using Requestor.Domain.Enumerations;
     
     

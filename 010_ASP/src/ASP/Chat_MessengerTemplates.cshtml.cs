@@ -27,7 +27,6 @@ namespace ASP {
     
     #line default
     #line hidden
-    using RequestorWebMVC.EventsFilters;
     
     #line 4 "..\..\Views\_t_13302a7a18572ada0909\Chat\_MessengerTemplates.cshtml"
     
@@ -39,7 +38,6 @@ namespace ASP {
     
     #line default
     #line hidden
-    using RequestorWebMVC.Authentication;
     
     #line 6 "..\..\Views\_t_13302a7a18572ada0909\Chat\_MessengerTemplates.cshtml"
     
@@ -52,17 +50,13 @@ namespace ASP {
     
     #line default
     #line hidden
-    using Requestor.Application.Core.Communications;
     using Requestor.Application.Core.Chat;
-    using RequestorWebMVC.ListModels;
-    using RequestorWebMVC.SlickGrid;
     using Requestor.Application.Core.Config;
     
     #line 8 "..\..\Views\Chat\_MessengerTemplates.cshtml"
     
     #line default
     #line hidden
-    using Requestor.Application.Core.SuperSearch.Dto;
     
     #line 9 "..\..\Views\Chat\_MessengerTemplates.cshtml"
     
@@ -75,14 +69,9 @@ namespace ASP {
     #line default
     #line hidden
     using Requestor.Application.Core;
-    using Requestor.Application.Core.Dto;
-    using Requestor.Domain.Business.Chat;
     using Requestor.Domain.Model;
     using Resources;
-    using RequestorWebMVC.ListModels.Controls;
-    using Requestor.Reporting;
     using System.Device.Location;
-    using RequestorWebMVC.ListModels.Routing;
     using Requestor.Domain.Enumerations;
     
     

@@ -5,7 +5,6 @@ namespace ASP
     using System;
     using System.Linq;
     using System.Web.Mvc.Html;
-    using RequestorWebMVC.Areas.Inventory.Classes;
     using RequestorWebMVC.Areas.Inventory.Models;
 
     [System.Web.WebPages.PageVirtualPathAttribute("~/Areas/Inventory/Views/ConfigurationItem/Detail.cshtml")]

@@ -45,7 +45,6 @@ namespace ASP {
     #line hidden
     
     #line 6 "..\..\Areas\Inventory\Views\Products\Detail.cshtml"
-    using Requestor.Domain.Utilities;
     
     #line default
     #line hidden
@@ -63,43 +62,36 @@ namespace ASP {
     #line hidden
     
     #line 9 "..\..\Areas\Inventory\Views\Products\Detail.cshtml"
-    using RequestorWebMVC.Areas.Helpdesk;
     
     #line default
     #line hidden
     
     #line 10 "..\..\Areas\Inventory\Views\Products\Detail.cshtml"
-    using RequestorWebMVC.Areas.Helpdesk.Controllers;
     
     #line default
     #line hidden
     
     #line 11 "..\..\Areas\Inventory\Views\Products\Detail.cshtml"
-    using RequestorWebMVC.Areas.HelpDesk.Controllers.Api;
     
     #line default
     #line hidden
     
     #line 12 "..\..\Areas\Inventory\Views\Products\Detail.cshtml"
-    using RequestorWebMVC.Areas.Helpdesk.Controllers.Api.Core;
     
     #line default
     #line hidden
     
     #line 13 "..\..\Areas\Inventory\Views\Products\Detail.cshtml"
-    using RequestorWebMVC.Areas.Helpdesk.Controllers.Models;
     
     #line default
     #line hidden
     
     #line 14 "..\..\Areas\Inventory\Views\Products\Detail.cshtml"
-    using RequestorWebMVC.Areas.Helpdesk.Models;
     
     #line default
     #line hidden
     
     #line 15 "..\..\Areas\Inventory\Views\Products\Detail.cshtml"
-    using RequestorWebMVC.Areas.Helpdesk.SignalR;
     
     #line default
     #line hidden
@@ -111,13 +103,11 @@ namespace ASP {
     #line hidden
     
     #line 17 "..\..\Areas\Inventory\Views\Products\Detail.cshtml"
-    using RequestorWebMVC.Controllers.Api;
     
     #line default
     #line hidden
     
     #line 18 "..\..\Areas\Inventory\Views\Products\Detail.cshtml"
-    using RequestorWebMVC.Controllers.openAPI;
     
     #line default
     #line hidden
@@ -129,25 +119,21 @@ namespace ASP {
     #line hidden
     
     #line 20 "..\..\Areas\Inventory\Views\Products\Detail.cshtml"
-    using RequestorWebMVC.Models.vwHelpDestModels;
     
     #line default
     #line hidden
     
     #line 21 "..\..\Areas\Inventory\Views\Products\Detail.cshtml"
-    using RequestorWebMVC.Scripts;
     
     #line default
     #line hidden
     
     #line 22 "..\..\Areas\Inventory\Views\Products\Detail.cshtml"
-    using RequestorWebMVC.Service;
     
     #line default
     #line hidden
     
     #line 23 "..\..\Areas\Inventory\Views\Products\Detail.cshtml"
-    using RequestorWebMVC.Viewmodels;
     
     #line default
     #line hidden

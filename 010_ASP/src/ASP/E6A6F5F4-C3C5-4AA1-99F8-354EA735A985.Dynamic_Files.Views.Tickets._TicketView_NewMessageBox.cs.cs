@@ -63,13 +63,11 @@ namespace ASP
     #line hidden
     
     #line 6 "..\..\Views\Tickets\_TicketView_NewMessageBox.cshtml"
-    using RequestorOpenIdConnectApp.Models;
     
     #line default
     #line hidden
     
     #line 5 "..\..\Views\Tickets\_TicketView_NewMessageBox.cshtml"
-    using RequestorSimpleMVCWebApp.Models;
     
     #line default
     #line hidden

@@ -22,7 +22,6 @@ namespace ASP
     using RequestorWebMVC;
     using RequestorWebMVC.App_Start;
     using RequestorWebMVC.Areas.Admin.Models;
-    using RequestorWebMVC.Areas.Admin.Models.Authorization;
     
     #line 3 "..\..\Areas\Admin\Views\Surveys\Edit.cshtml"
     using Requestor.Domain.Model.Entities;
@@ -59,7 +58,6 @@ namespace ASP
     
     
     #line 6 "..\..\Areas\Admin\Views\Surveys\Edit.cshtml"
-    using Requestor.Application.Interfaces.User;
     
     #line default
     #line hidden

@@ -16,7 +16,6 @@ namespace ASP
     using System.Web.WebPages;
     using MvcSiteMapProvider.Web.Html;
     using Requestor.Application.Security;
-    using Requestor.Application.Security.AuthorizationService;
     using RequestorWebMVC;
     using RequestorWebMVC.App_Start;
     using RequestorWebMVC.Helpers;

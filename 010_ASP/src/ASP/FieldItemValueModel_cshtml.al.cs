@@ -29,8 +29,6 @@ namespace ASP
     using GlobalResources;
     using LocalResources;
     using Requestor;
-    using Requestor.Plugins.Authentication;
-    using Requestor.Plugins.Parser;
 
     using System.Web.UI.WebControls;
     
@@ -40,21 +38,9 @@ namespace ASP
     
     #line default
     #line hidden
-    using RequestorWebMVC.Application.Core.Areas.Base;
-    using RequestorWebMVC.Areas.Interface;
-    using RequestorWebMVC.Areas.Interface.Controllers;
-    using RequestorWebMVC.Areas.KnowledgeBase;
-    using RequestorWebMVC.Areas.KnowledgeBase.Controllers;
-    using RequestorWebMVC.Areas.KnowledgeBase.Models;
-    using RequestorWebMVC.BackgroundTasks;
     using RequestorWebMVC.Controllers;
-    using RequestorWebMVC.CustomizeForm;
-    using RequestorWebMVC.FlangeForm;
-    using RequestorWebMVC.Helper;
     using RequestorWebMVC.Models;
-    using RequestorWebMVC.MvcSiteMapProvider;
     using RequestorWebMVC.Tools;
-    using RequestorWebMVC.WidgetHelper;
     using HtmlHelper = System.Web.Mvc.HtmlHelper;
     using Project.Helpers.Js;
     

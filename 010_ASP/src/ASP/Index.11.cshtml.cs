@@ -32,7 +32,6 @@ namespace ASP {
     #line hidden
     
     #line 5 "..\..\Areas\Admin\Views\CustomerGroups\Index.cshtml"
-    using RequestorWebMVC.Classes.LocalizationClasses;
 
     #line default
     #line hidden
@@ -44,7 +43,6 @@ namespace ASP {
     #line hidden
     
     #line 2 "..\..\Areas\Admin\Views\CustomerGroups\Index.cshtml"
-    using Requestor.Filter;
 
     #line default
     #line hidden
@@ -56,19 +54,16 @@ namespace ASP {
     #line hidden
     
     #line 8 "..\..\Areas\Admin\Views\CustomerGroups\Index.cshtml"
-    using RequestorWebMVC.UsersPermissions;
 
     #line default
     #line hidden
     
     #line 11 "..\..\Areas\Admin\Views\CustomerGroups\Index.cshtml"
-    using RequestorWebMVC.Areas.Admin.App_Resources.Administration.CustomerGroups;
 
     #line default
     #line hidden
     
     #line 9 "..\..\Areas\Admin\Views\CustomerGroups\Index.cshtml"
-    using RequestorWebMVC.NotificationCenter;
 
     #line default
     #line hidden

@@ -33,10 +33,6 @@ namespace ASP
     using Requestor.IoC;
     using Trirand.Web.Mvc;
     using System.Linq.Expressions;
-    using Requestor.Domain.Repository.Fields;
-    using Requestor.Application.Core.Fields;
-    using Requestor.Domain.Repository.Requests.Search;
-    using Requestor.Domain.Repository.Requests.Fields;
     using Requestor.Application.Core;
     
     #line 1 "..\..\Views\Dashboard\Index.cshtml"
@@ -64,31 +60,26 @@ namespace ASP
     using RequestorWebMVC.Models.Extensions;
     
     #line 3 "..\..\Views\Dashboard\Index.cshtml"
-    using RequestorWebMVC.Models.Lookup;
     
     #line default
     #line hidden
     
     #line 4 "..\..\Views\Dashboard\Index.cshtml"
-    using RequestorWebMVC.Models.RequestEdit;
     
     #line default
     #line hidden
     
     #line 5 "..\..\Views\Dashboard\Index.cshtml"
-    using RequestorWebMVC.Models.RequestNew;
     
     #line default
     #line hidden
     
     #line 6 "..\..\Views\Dashboard\Index.cshtml"
-    using RequestorWebMVC.Models.Requests;
     
     #line default
     #line hidden
     
     #line 1 "..\..\Views\ViewPage.cshtml"
-    using RequestorWebMVC.Models.Search;
     
     #line default
     #line hidden

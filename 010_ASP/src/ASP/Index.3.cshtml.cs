@@ -13,7 +13,6 @@ namespace ASP
     using System.Web.UI;
     using System.Web.WebPages;
     using Requestor;
-    using Requestor.Helper;
     using RequestorWebMVC;
     using RequestorWebMVC.App_Start;
     using Trirand.Web.Mvc;
@@ -31,7 +30,6 @@ namespace ASP
     #line hidden
     
     #line 5 "..\..\Views\OperatorGroups\Index.cshtml"
-    using RequestorWebMVC.Code.Helper;
     
     #line default
     #line hidden

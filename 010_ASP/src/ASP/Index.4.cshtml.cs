@@ -15,13 +15,9 @@ namespace ASP
     using System.Web.UI;
     using System.Web.WebPages;
     using System.Web.WebPages.Html;
-    using RequestorWebMVC.Settings.Branding;
     using System.Data.Entity;
-    using Requestor.Application.Interfaces.Services.Inventory;
     using Requestor.Domain.Enumerations;
     using Requestor.Domain.Model.Inventory;
-    using Requestor.Repository;
-    using Requestor.Domain.Enumerations.TokenEnums;
     using System.Web.Mvc;
     using System.Web.Routing;
     using System.Web.Security;
@@ -41,10 +37,7 @@ namespace ASP
     using System.Data.Entity.Infrastructure;
     using RequestorWebMVC.App_Start;
     using System.Web.Mvc.Html;
-    using Requestor.Domain.Enumerations.TicketsEnums;
-    using RequestorWebMVC.Proxy;
     using Requestor.Domain.Model;
-    using RequestorWebMVC.Utilities.LocalResources;
     
     #line 1 "..\..\Areas\Inventory\Views\Products\Index.cshtml"
     using GlobalResources;

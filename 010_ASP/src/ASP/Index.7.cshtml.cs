@@ -20,7 +20,6 @@ namespace ASP
     using Requestor.Application.Interfaces;
     
     #line 2 "Views\ManageShowForService\Index.cshtml"
-    using Requestor.Domain.Model.ManageShowForServiceClasses;
     
     #line 3 "Views\ManageShowForService\Index.cshtml"
     using RequestorWebMVC.App_GlobalResources;
@@ -41,7 +40,6 @@ namespace ASP
     #line hidden
     using Requestor.Domain.Enumerations;
     using RequestorWebMVC.Models.Extensions;
-    using RequestorWebMVC.Models.Initializers;
     using Trirand.Web.Mvc;
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("RazorGenerator", "2.0.0.0")]

@@ -24,7 +24,6 @@ namespace ASP
     using Trirand.Web.Mvc;
     
     #line 4 "..\..\Views\IpBlackList\Index.cshtml"
-    using RequestorWebMVC.Helpers.Extensions;
     
     #line default
     #line hidden

@@ -31,7 +31,6 @@ namespace ASP
     using RequestorWebMVC.Controllers;
     
     #line 3 "..\..\Views\InternalGroups\Index.cshtml"
-    using RequestorWebMVC.GlobalResources;
     
     #line default
     #line hidden
@@ -45,7 +44,6 @@ namespace ASP
     using RequestorWebMVC.Resources;
     
     #line 5 "..\..\Views\InternalGroups\Index.cshtml"
-    using Requestor.Configurator;
     
     #line default
     #line hidden

@@ -10,7 +10,6 @@ using System.Web.Mvc.Html;
 using System.Web.Routing;
 using GlobalResources;
 using LocalResources;
-using Requestor.Domain.Repository.Service;
 
 namespace ASP {
 /// <summary>

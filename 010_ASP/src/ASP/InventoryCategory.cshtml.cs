@@ -1,7 +1,6 @@
 #pragma warning disable 1591
 
 namespace ASP {
-    using RequestorLicense.Web.Library;
     using System;
     using System.IO;
     using System.Linq;
@@ -19,42 +18,15 @@ namespace ASP {
     using GlobalResources;
     using LocalResources.Users;
     using Requestor.Application.Core.Enumerations;
-    using Requestor.Domain.Model.Appointment;
-    using Requestor.Domain.Model.Dashboard;
     using Requestor.Domain.Model.Entities;
     using Requestor.Domain.Model.Enumerations;
-    using Requestor.Domain.Model.Equipment;
-    using Requestor.Domain.Model.General;
     using Requestor.Domain.Model.Inventory;
     using Requestor.Domain.Model.Settings;
-    using Requestor.Domain.Model.Users;
-    using RequestorLicense.Encryption;
-    using RequestorWebMVC.Areas.AppointmentBooking.Models;
-    using RequestorWebMVC.Areas.Dashboard.Models;
-    using RequestorWebMVC.Areas.Equipment.Models;
-    using RequestorWebMVC.Areas.Equipment.Models.Grid;
-    using RequestorWebMVC.Areas.FacilityTransportationManagement.Models;
-    using RequestorWebMVC.Areas.FacilityTransportationManagement.Models.Grid;
-    using RequestorWebMVC.Areas.Housekeeping.Models;
-    using RequestorWebMVC.Areas.Housekeeping.Models.Grid;
     using RequestorWebMVC.Areas.Inventory.Models;
-    using RequestorWebMVC.Areas.Inventory.Models.Grid;
-    using RequestorWebMVC.Areas.MedicalEquipment.Models;
-    using RequestorWebMVC.Areas.MedicalEquipment.Models.Grid;
-    using RequestorWebMVC.Areas.PatientAccess.Models;
-    using RequestorWebMVC.Areas.PatientAccess.Models.Grid;
-    using RequestorWebMVC.Areas.Security.Models;
-    using RequestorWebMVC.Areas.Security.Models.Grid;
-    using RequestorWebMVC.Areas.Transporting.Models;
-    using RequestorWebMVC.Areas.Transporting.Models.Grid;
-    using RequestorWebMVC.Areas.Visitor.Models;
-    using RequestorWebMVC.Areas.Visitor.Models.Grid;
     using RequestorWebMVC.Controllers;
     using RequestorWebMVC.Models;
     using RequestorWebMVC.Models.Extensions;
     using RequestorWebMVC.Models.Grid;
-    using RequestorWebMVC.Properties;
-    using RequestorWebMVC.Services.Repository;
     
     #line 2 "..\..\Areas\Inventory\Views\InventoryAdministration\InventoryCategory.cshtml"
     using System.Web.Mvc.Ajax;

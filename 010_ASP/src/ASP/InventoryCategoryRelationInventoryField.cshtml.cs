@@ -23,7 +23,6 @@ namespace ASP
     #line hidden
     
     #line 4 "..\..\Areas\Inventory\Views\Shared\EditorTemplates\InventoryCategoryRelationInventoryField.cshtml"
-    using Requestor.Application.Core.Util;
     
     #line default
     #line hidden
@@ -36,10 +35,8 @@ namespace ASP
     using Requestor.Application.Interfaces;
     using Requestor.Domain.Enumerations;
     using Requestor.Domain.Model;
-    using Requestor.Domain.Model.Constants;
     using Requestor.Domain.Model.Entities;
     using Requestor.Domain.Model.Entities.Extended;
-    using Requestor.Domain.Model.MailSystem;
     using Requestor.Domain.Repository;
     
     [System.Runtime.CompilerServices.CompilerGeneratedAttribute()]

@@ -32,7 +32,6 @@ namespace ASP
     #line hidden
     
     #line 7 "..\..\Views\Tickets\_Tickets_ChangeSubmitter.cshtml"
-    using Requestor.Application.Security.Users;
     
     #line default
     #line hidden
@@ -385,7 +384,6 @@ namespace ASP
     #line hidden
     
     #line 10 "..\..\Views\Tickets\_Tickets_ChangeSubmitter.cshtml"
-    using Requestor.Application.Security.Users;
     
     #line default
     #line hidden

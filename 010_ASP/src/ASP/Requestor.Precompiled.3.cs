@@ -37,7 +37,6 @@ namespace ASP {
     
     #line default
     #line hidden
-    using RequestorWebMVC.Models.Localization;
     
     #line 4 "..\..\Views\InternalNotifications\_DialogInternalNotificationNewAndEdit.cshtml"
     using LocalResources = LocalResources.InternalNotifications;

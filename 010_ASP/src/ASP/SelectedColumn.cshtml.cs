@@ -40,9 +40,6 @@ namespace ASP
     using MvcSiteMapProvider.Web.Html;
     using MvcSiteMapProvider.Web.Helpers;
     using MvcSiteMapProvider.Web.Html.Models;
-    using RequestorWebMVC.Areas.Reports.GridMvc.Export;
-    using RequestorWebMVC.Areas.Inventory.GridMvc.Export;
-    using RequestorWebMVC.Areas.Itsm.GridMvc.Export;
     using RequestorWebMVC.Controllers;
     using RequestorWebMVC.Helpers;
     using RequestorWebMVC.Areas.Inventory;

@@ -12,28 +12,12 @@ namespace ASP
     using System.Web.Routing;
     using Trirand.Web.Mvc;
     using Requestor.Domain.Model;
-    using Requestor.Services.Interfaces;
     using Requestor.Domain.Enumerations;
     using RequestorWebMVC.App_Start;
-    using RequestorWebMVC.Filters;
     using RequestorWebMVC.Helpers;
     using RequestorWebMVC.Models;
     using RequestorWebMVC.Models.Account;
-    using RequestorWebMVC.Models.Customer;
-    using RequestorWebMVC.Models.Dashboard;
-    using RequestorWebMVC.Models.Product;
-    using RequestorWebMVC.Models.Role;
-    using RequestorWebMVC.Models.Search;
-    using RequestorWebMVC.Models.Services;
     using RequestorWebMVC.Models.Shared;
-    using RequestorWebMVC.Models.TicketServices.Activities;
-    using RequestorWebMVC.Models.TicketServices.Attachments;
-    using RequestorWebMVC.Models.TicketServices.EntryType;
-    using RequestorWebMVC.Models.TicketServices.Monitoring;
-    using RequestorWebMVC.Models.TicketServices.Scheduling;
-    using RequestorWebMVC.Models.TicketServices.SLA;
-    using RequestorWebMVC.Models.TicketServices.WorkSchedules;
-    using Requestor.Domain.SC.Repository.TicketPlugin.ActivityPlugin.Oracle;
     
     
     #line 1 "..\..\Views\Account\User.cshtml"
@@ -43,7 +27,6 @@ namespace ASP
     #line hidden
 
     #line 2 "..\..\Views\Account\User.cshtml"
-    using RequestorWebMVC.Enumerations;
     
     #line default
     #line hidden
@@ -55,25 +38,21 @@ namespace ASP
     #line hidden
     
     #line 4 "..\..\Views\Account\User.cshtml"
-    using Requestor.Domain.Model.TicketServices;
     
     #line default
     #line hidden
     
     #line 5 "..\..\Views\Account\User.cshtml"
-    using Requestor.Domain.Model.TicketServices.Activities;
     
     #line default
     #line hidden
     
     #line 6 "..\..\Views\Account\User.cshtml"
-    using Requestor.Domain.Model.TicketServices.WorkSchedules;
     
     #line default
     #line hidden
     
     #line 7 "..\..\Views\Account\User.cshtml"
-    using RequestorWebMVC.Models.TicketServices.Reports;
     
     #line default
     #line hidden

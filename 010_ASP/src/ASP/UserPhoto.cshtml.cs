@@ -13,10 +13,8 @@ namespace ASP {
     using System.Web.WebPages;
     using System.Web.WebPages.Html;
     using Requestor.Domain.Model.Entities;
-    using Requestor.Properties;
     using RequestorWebMVC.Helpers;
     using RequestorWebMVC.Models;
-    using RequestorWebMVC.ViewModels;
     using Trirand.Web.Mvc;
     using System.Resources;
     

@@ -22,11 +22,9 @@ namespace ASP
     using Requestor.Domain.Model.Enumerations;
     
     #line 2 "..\..\Views\LocalResources_RequestorModule\_AllUsersBase.cshtml"
-    using Requestor.Domain.Model.Models.Entities.Kb;
     
     #line default
     #line hidden
-    using Requestor.Domain.Model.Models.RequestorModule;
     
     #line 3 "..\..\Views\LocalResources_RequestorModule\_AllUsersBase.cshtml"
     using RequestorWebMVC.Models;

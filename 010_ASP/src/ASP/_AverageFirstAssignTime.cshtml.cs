@@ -5,22 +5,14 @@ namespace ASP
     using Newtonsoft.Json;
     using Newtonsoft.Json.Converters;
     using Requestor.Application.Core;
-    using Requestor.Application.Core.Tools;
     using Requestor.Application.Core.Utils;
-    using Requestor.Application.Emails;
     using Requestor.Application.Interfaces.Services;
-    using Requestor.Application.Interfaces.Tools;
-    using Requestor.Application.Security.Account;
-    using Requestor.Domain.Enumerations.Reports;
     using Requestor.Domain.Model;
-    using Requestor.Domain.Model.Errors;
     using Requestor.Domain.Model.Reports;
     using Requestor.IoC;
     using RequestorWebMVC.Controllers;
-    using RequestorWebMVC.Controllers.ApiCore;
     using RequestorWebMVC.Models;
     using RequestorWebMVC.Tools;
-    using RequestorWebMVC.Tools.Permissions;
     using System;
     using System.Collections.Concurrent;
     using System.IO;
@@ -39,7 +31,6 @@ namespace ASP
     using System.Web.WebPages;
     
     #line 1 "..\..\Views\Dashboard\_AverageFirstAssignTime.cshtml"
-    using RequestorWebMVC.LocalResources.Settings;
     
     #line 2 "..\..\Views\Dashboard\_AverageFirstAssignTime.cshtml"
     using LocalResources = LocalResources.Dashboard;

@@ -35,11 +35,8 @@ namespace ASP
     
     #line default
     #line hidden
-    using Requestor.Domain.Model.AuthorizationRules;
-    using Requestor.Application.Core.Procedures;
 
 #line 6 "..\..\Views\Desktop\_DesktopItem.cshtml"
-    using Requestor.Application.Core.Reflection;
     
     #line default
     #line hidden

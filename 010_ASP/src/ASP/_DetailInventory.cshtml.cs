@@ -34,7 +34,6 @@ namespace ASP
     #line hidden
     
     #line 4 "..\..\Views\Account\_DetailInventory.cshtml"
-    using RequestorWebMVC.Models.Statistic;
     
     #line default
     #line hidden
@@ -46,7 +45,6 @@ namespace ASP
     #line hidden
     
     #line 6 "..\..\Views\Account\_DetailInventory.cshtml"
-    using RequestorWebMVC.Scripts._Generated.Resources;
     
     #line default
     #line hidden

@@ -7,7 +7,6 @@ namespace ASP
     using Requestor.Domain.Model.Enumerations;
     using Requestor.Domain.Model.Reports;
     using RequestorWebMVC.Models;
-    using RequestorWebMVC.Models.Statistics;
     using RequestorWebMVC.Utils;
     using System;
     using System.Data;

@@ -33,7 +33,6 @@ namespace ASP
     #line hidden
     
     #line 5 "..\..\Areas\Admin\Views\CustomerGroups\_Group.cshtml"
-    using RequestorWebMVC.Classes.LocalizationClasses;
 
     #line default
     #line hidden
@@ -45,7 +44,6 @@ namespace ASP
     #line hidden
     
     #line 2 "..\..\Areas\Admin\Views\CustomerGroups\_Group.cshtml"
-    using Requestor.Filter;
 
     #line default
     #line hidden
@@ -57,19 +55,16 @@ namespace ASP
     #line hidden
     
     #line 8 "..\..\Areas\Admin\Views\CustomerGroups\_Group.cshtml"
-    using RequestorWebMVC.UsersPermissions;
 
     #line default
     #line hidden
     
     #line 11 "..\..\Areas\Admin\Views\CustomerGroups\_Group.cshtml"
-    using RequestorWebMVC.Areas.Admin.App_Resources.Administration.CustomerGroups;
 
     #line default
     #line hidden
     
     #line 9 "..\..\Areas\Admin\Views\CustomerGroups\_Group.cshtml"
-    using RequestorWebMVC.NotificationCenter;
 
     #line default
     #line hidden

@@ -30,7 +30,6 @@ namespace ASP
     using RequestorWebMVC.Controllers;
     
     #line 3 "..\..\Views\InternalGroups\_InternalGroup.cshtml"
-    using RequestorWebMVC.GlobalResources;
     
     #line default
     #line hidden
@@ -44,7 +43,6 @@ namespace ASP
     using RequestorWebMVC.Resources;
     
     #line 5 "..\..\Views\InternalGroups\_InternalGroup.cshtml"
-    using Requestor.Configurator;
     
     #line default
     #line hidden

@@ -45,7 +45,6 @@ namespace ASP
     #line hidden
     
     #line 6 "..\..\Views\Account\_MultiFactorAuthentication.cshtml"
-    using Requestor.Domain.Enumerations.Identity;
     
     #line default
     #line hidden
@@ -69,7 +68,6 @@ namespace ASP
     #line hidden
     
     #line 10 "..\..\Views\Account\_MultiFactorAuthentication.cshtml"
-    using Requestor.IoC.Interfaces;
     
     #line default
     #line hidden

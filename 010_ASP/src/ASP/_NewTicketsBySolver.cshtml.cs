@@ -20,10 +20,8 @@ namespace ASP
     using Requestor;
     using Requestor.Application;
     using Requestor.Application.Core;
-    using Requestor.Application.Helpers;
     using Requestor.Application.Interfaces;
     using Requestor.Application.Security;
-    using Requestor.Domain.Core;
     using Requestor.Domain.Enumerations;
     using Requestor.Domain.Model;
     using Requestor.Domain.Model.Helpers;

@@ -15,11 +15,9 @@ namespace ASP
     using System.Web.Mvc.Html;
     using System.Web.Optimization;
     using System.Web.Routing;
-    using RequestorInstall.Dal;
     using RequestorWebMVC;
     using RequestorWebMVC.Controllers;
     using RequestorWebMVC.Models;
-    using Requestor.Registration;
     
     #line 1 "..\..\Views\DashboardComponents\_NumberOfChatsTime.cshtml"
     using System.Web.UI.WebControls;
@@ -51,15 +49,9 @@ namespace ASP
     
     
     #line 5 "..\..\Views\DashboardComponents\_NumberOfChatsTime.cshtml"
-    using RequestorInstall;
     
     #line default
     #line hidden
-    using Requestor.Localization;
-    using Requestor.Library;
-    using Requestor.Validations;
-    using Requestor.Installer.Licensing;
-    using Requestor.Library.LinqDataContext;
     
     #line 6 "..\..\Views\DashboardComponents\_NumberOfChatsTime.cshtml"
     
@@ -103,21 +95,18 @@ namespace ASP
     
     
     #line 12 "..\..\Views\DashboardComponents\_NumberOfChatsTime.cshtml"
-    using Requestor.Library.Account;
     
     #line default
     #line hidden
     
     
     #line 13 "..\..\Views\DashboardComponents\_NumberOfChatsTime.cshtml"
-    using RequestorWebMVC.Models.MessengerV2;
     
     #line default
     #line hidden
     
     
     #line 14 "..\..\Views\DashboardComponents\_NumberOfChatsTime.cshtml"
-    using Requestor.Library.Dashboard;
     
     #line default
     #line hidden

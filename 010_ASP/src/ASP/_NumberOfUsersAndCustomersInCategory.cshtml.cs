@@ -18,17 +18,13 @@ namespace ASP
     using Requestor.Application.Interfaces;
     using Requestor.Application;
     using Requestor.Application.Core;
-    using Requestor.Application.Helpers;
     using Requestor.Application.Security;
-    using Requestor.Domain.Core;
     using Requestor.Domain.Enumerations;
     using Requestor.Domain.Model;
     using Requestor.Domain.Model.Helpers;
     using Requestor.Domain.Model.Membership;
     using Requestor.Domain.Model.Security;
     using Requestor.Domain.Model.Tickets;
-    using Requestor.Domain.ReadonlyRepository;
-    using Requestor.WebLicenseFramework;
     
     public class _Page_Views_Dashboard__NumberOfUsersAndCustomersInCategory_cshtml : System.Web.Mvc.WebViewPage<RequestorWebMVC.Models.DashboardItemModel>
     {

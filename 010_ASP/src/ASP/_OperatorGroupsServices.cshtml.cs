@@ -18,7 +18,6 @@ namespace ASP
     using Trirand.Web.Mvc.Models;
     
         using System.Web.UI;
-        using Requestor.Domain.Model.Config;
         using Requestor.Domain.Model.Enumerations;
         using RequestorWebMVC;
         using RequestorWebMVC.Areas.Admin.Controllers;

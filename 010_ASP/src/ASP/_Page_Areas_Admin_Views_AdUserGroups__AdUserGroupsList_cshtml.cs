@@ -72,13 +72,11 @@ namespace ASP
     #line hidden
     
     #line 3 "..\..\Areas\Admin\Views\AdUserGroups\_AdUserGroupsList.cshtml"
-    using Requestor.Domain.Model.CustomTypes;
     
     #line default
     #line hidden
     
     #line 4 "..\..\Areas\Admin\Views\AdUserGroups\_AdUserGroupsList.cshtml"
-    using Requestor.Domain.Model.Entity;
     
     #line default
     #line hidden
@@ -90,7 +88,6 @@ namespace ASP
     #line hidden
     
     #line 6 "..\..\Areas\Admin\Views\AdUserGroups\_AdUserGroupsList.cshtml"
-    using Requestor.Domain.Model.Xml;
     
     #line default
     #line hidden
@@ -110,7 +107,6 @@ namespace ASP
     using System.Web.Routing;
     using System.Web.Security;
     using System.Web.UI;
-    using Requestor.Domain.Model.Entity;
     using Trirand.Web.Mvc;
     
     #line 8 "..\..\Areas\Admin\Views\AdUserGroups\_AdUserGroupsList.cshtml"

@@ -14,7 +14,6 @@ namespace ASP
     using System.Web.UI;
     using Requestor.Application;
     using Requestor.Domain.Model;
-    using Requestor.Application.ExtensionMethods;
     using Requestor.Domain.Entities;
     using Requestor.Security;
     using Requestor.Domain.Enumerations;

@@ -16,15 +16,8 @@ namespace ASP {
     using Requestor.Application.Security;
     using Requestor.Application.Interfaces;
     using Requestor.Application.Services;
-    using Requestor.Domain.Persistence;
-    using Requestor.Domain.Persistence.Context;
-    using Requestor.Domain.Persistence.Repository;
     using Requestor.Domain.Model.Entities;
     using Requestor.Domain.Model.Enumerations;
-    using Requestor.Domain.Model.ModelValidationRules;
-    using Requestor.Web.RequestorModelProvider;
-    using Requestor.Web;
-    using Requestor.Web.Helpers;
     
     
     /// <summary>

@@ -18,19 +18,13 @@ namespace ASP {
     using Requestor.Application.Interfaces;
     using System.Web.Http;
     using System.Net.Http;
-    using RequestorWebMVC.App_Code;
     using System.Web.Security;
     using WebMatrix.WebData;
-    using RequestorAmvcToken;
     using System.Data.Entity;
-    using Requestor.Services;
     using Requestor.Domain.Repository;
     using Requestor.Domain.Model.Entities;
     using Requestor.Domain.Model;
-    using Requestor.Automacao;
     using Requestor.Domain.Model.Enumerations;
-    using Requestor.Requests;
-    using Requestor.Requests.UI.Data;
     using System.Security.Cryptography;
     using System.Web.Configuration;
     using System.Web.Security;
@@ -43,7 +37,6 @@ namespace ASP {
     using MvcCheckBoxList.Model;
     using System.Web.Helpers;
     using RequestorWebMVC.Helpers;
-    using RequestorApp.Code;
     
     #line 1 "..\..\Areas\Admin\Views\Services\_Service_ProblemManagement.cshtml"
    using RequestorWebMVC.Models;
@@ -61,7 +54,6 @@ namespace ASP {
    using Requestor.Domain.Model;
     
     #line 6 "..\..\Areas\Admin\Views\Services\_Service_ProblemManagement.cshtml"
-   using Requestor.Domain.Model.Interfaces.Repositories;
     
     #line 7 "..\..\Areas\Admin\Views\Services\_Service_ProblemManagement.cshtml"
    using Requestor.Domain.Model.Enumerations;
@@ -70,7 +62,6 @@ namespace ASP {
    using Requestor.Domain.Model.Entities;
     
     #line 9 "..\..\Areas\Admin\Views\Services\_Service_ProblemManagement.cshtml"
-   using RequestorWebMVC.Localization;
     
     [System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("RazorGenerator", "2.0.0.0")]

@@ -19,7 +19,6 @@ namespace ASP
     using System.Web.WebPages;
     using Requestor.Domain.Model.Enumerations;
     using RequestorWebMVC;
-    using RequestorWebMVC.LibExtensions;
     using RequestorWebMVC.Models;
     using RequestorWebMVC.Models.Extensions;
     

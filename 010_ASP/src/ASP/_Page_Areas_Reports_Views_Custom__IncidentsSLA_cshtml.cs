@@ -1,6 +1,5 @@
 namespace ASP
 {
-    using RequestorWebMVC.Util;
     using RequestorWebMVC.Controllers;
     using RequestorWebMVC.Models;
     using Trirand.Web.Mvc;
@@ -17,7 +16,6 @@ namespace ASP
     using Microsoft.CSharp.RuntimeBinder;
     using System.Runtime.CompilerServices;
     using Trirand;
-    using Requestor.Application.Core.CSRF;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
     using System;

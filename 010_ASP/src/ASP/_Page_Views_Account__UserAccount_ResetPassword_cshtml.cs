@@ -55,7 +55,6 @@ namespace ASP
     #line hidden
     
     #line 7 "..\..\Account\_UserAccount_ResetPassword.cshtml"
-    using Requestor.Domain.Model.Entities.SqlMembership;
     
     #line default
     #line hidden

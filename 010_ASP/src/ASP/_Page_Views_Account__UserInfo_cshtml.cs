@@ -54,7 +54,6 @@ namespace ASP
     #line hidden
     
     #line 8 "..\..\Views\Account\_UserInfo.cshtml"
-    using Requestor.Application.Interfaces.UserProviders;
     
     #line default
     #line hidden

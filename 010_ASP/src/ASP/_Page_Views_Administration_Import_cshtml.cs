@@ -8,8 +8,6 @@ namespace ASP {
     using System.Web.Routing;
     using System.Web.Security;
     using System.Web.UI;
-    using Requestor.Application.Core.Data;
-    using RequestorWebMVC.MappingProperties;
     
     #line 1 "..\..\Views\_ViewImports.cshtml"
     using RequestorWebMVC.Models;
@@ -27,7 +25,6 @@ namespace ASP {
     #line default
     
     #line 4 "..\..\Views\_ViewImports.cshtml"
-    using RequestorWebMVC.Models.User;
     
     #line default
     
@@ -57,7 +54,6 @@ namespace ASP {
     #line default
     
     #line 10 "..\..\Views\_ViewImports.cshtml"
-    using Requestor.Application.Security.Authentication;
     
     #line default
     
@@ -97,13 +93,10 @@ namespace ASP {
     #line default
     
     #line 18 "..\..\Views\_ViewImports.cshtml"
-    using Requestor.Application.Core.Business;
     
     #line default
     using System.IO;
     using System.Linq;
-    using Requestor.Domain.Core.Translation;
-    using Requestor.Domain.Core.Resources;
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.WebPages.Razor", "3.0.0.0")]
     [System.Web.WebPages.PageVirtualPathAttribute("~/Views/Administration/Import.cshtml")]

@@ -33,10 +33,8 @@ namespace ASP
     
     #line default
     #line hidden
-    using Requestor.Domain.Enumerations.Utils;
     
     #line 4 "..\..\Views\Calendars\_Calendar.cshtml"
-    using RequestorSecurity;
 
     #line default
     #line hidden

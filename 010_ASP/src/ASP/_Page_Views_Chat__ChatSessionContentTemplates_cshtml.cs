@@ -26,10 +26,7 @@ namespace ASP
     using MvcSiteMapProvider.Web.Html.Models;
     using Requestor.Application.Core.Chat;
     using Requestor.Application.Core.Helpers;
-    using Requestor.Application.Core.Logic;
     using Requestor.Domain.Model;
-    using Requestor.Properties;
-    using RequestorWebMVC.Filters;
     
     #line 3 "..\..\Views\Chat\_ChatSessionContentTemplates.cshtml"
     using RequestorWebMVC.Models;

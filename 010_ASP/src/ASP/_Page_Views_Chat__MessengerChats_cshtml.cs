@@ -6,7 +6,6 @@ namespace ASP {
     using System.Web.Mvc.Html;
     
     #line 2 "..\..\Views\Chat\_MessengerChats.cshtml"
-    using Requestor.Application.Core.WebSocket;
     
     #line default
     #line hidden
@@ -24,7 +23,6 @@ namespace ASP {
     #line hidden
     
     #line 5 "..\..\Views\Chat\_MessengerChats.cshtml"
-    using Requestor.Application.Security.Filters;
     
     #line default
     #line hidden
@@ -36,7 +34,6 @@ namespace ASP {
     #line hidden
     
     #line 7 "..\..\Views\Chat\_MessengerChats.cshtml"
-    using Requestor.Domain.Model.Roles;
     
     #line default
     #line hidden
@@ -48,7 +45,6 @@ namespace ASP {
     #line hidden
     
     #line 10 "..\..\Views\Chat\_MessengerChats.cshtml"
-    using Requestor.Domain.Model.Users;
     
     #line default
     #line hidden

@@ -90,19 +90,16 @@ namespace ASP
     #line hidden
 
     #line 4 "Compiled/Views/Customers/Edit/_Page_Views_Customers_Edit_cshtml.cshtml"
-    using RequestorWebMVC.Helpers.ActionButtons;
 
     #line default
     #line hidden
 
     #line 5 "Compiled/Views/Customers/Edit/_Page_Views_Customers_Edit_cshtml.cshtml"
-    using RequestorWebMVC.Helpers.Icons;
 
     #line default
     #line hidden
 
     #line 6 "Compiled/Views/Customers/Edit/_Page_Views_Customers_Edit_cshtml.cshtml"
-    using RequestorWebMVC.Helpers.TicketStateIcon;
 
     #line default
     #line hidden

@@ -5,7 +5,6 @@ namespace ASP
 {
     using System;
     using Requestor;
-    using Requestor.Application.Core.Interfaces.GenericSearch;
     using Requestor.Domain.Model.Entities;
     using RequestorWebMVC.AutoMapper;
     using RequestorWebMVC.HtmlHelpers;

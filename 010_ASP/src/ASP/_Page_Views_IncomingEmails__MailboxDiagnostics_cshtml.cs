@@ -112,7 +112,6 @@ using Requestor;
 #line hidden
 
 #line 22 "..\..\Precompile.cs"
-using Requestor.Domain.Enumerations.Enumerations;
 
 
 #line default
@@ -140,35 +139,30 @@ using RequestorWebMVC.Models;
 #line hidden
 
 #line 26 "..\..\Precompile.cs"
-using RequestorWebMVC.Models.EmailQueue;
 
 
 #line default
 #line hidden
 
 #line 27 "..\..\Precompile.cs"
-using RequestorWebMVC.Models.Requests;
 
 
 #line default
 #line hidden
 
 #line 28 "..\..\Precompile.cs"
-using RequestorWebMVC.Models.TechViewModels;
 
 
 #line default
 #line hidden
 
 #line 29 "..\..\Precompile.cs"
-using Requestor.Application.Interfaces.Technician;
 
 
 #line default
 #line hidden
 
 #line 30 "..\..\Precompile.cs"
-using Requestor.Application.Exceptions;
 
 
 #line default
@@ -670,7 +664,6 @@ namespace ASP
     #line hidden
     using RequestorWebMVC.Resources;
     using Requestor;
-    using Requestor.Application.Core.Interfaces.GenericSearch;
     using Requestor.Domain.Model.Entities;
     using RequestorWebMVC.AutoMapper;
     using RequestorWebMVC.HtmlHelpers;

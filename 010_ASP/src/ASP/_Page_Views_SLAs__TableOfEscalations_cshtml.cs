@@ -24,13 +24,9 @@ namespace ASP
     using Newtonsoft.Json;
     using Requestor;
     using Requestor.Application.Core;
-    using Requestor.Application.Core.Authentication;
-    using Requestor.Application.Core.Authorization;
-    using Requestor.Application.Core.Domain;
     using Requestor.Application.Core.Events;
     using Requestor.Application.Core.ExtensionMethods;
     using Requestor.Application.Core.Files;
-    using Requestor.Application.Core.Licensing;
     using Requestor.Application.Core.Localization;
     using Requestor.Application.Core.Users;
     using Requestor.Application.Core.Utils;
@@ -38,12 +34,9 @@ namespace ASP
     using Requestor.Domain.Enumerations;
     using Requestor.Domain.Model;
     using RequestorWebMVC;
-    using RequestorWebMVC.Alerts;
     using RequestorWebMVC.Areas.Admin.Models;
-    using RequestorWebMVC.Components;
     using RequestorWebMVC.Controllers;
     using RequestorWebMVC.Models;
-    using RequestorWebMVC.Plugins;
 
     /// <summary>
     /// Renders the SLA escalation rules as an editable table. The header holds the add row, and

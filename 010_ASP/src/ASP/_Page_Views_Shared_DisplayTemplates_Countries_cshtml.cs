@@ -12,35 +12,11 @@ namespace ASP {
     using Newtonsoft.Json;
     using Requestor;
     using Requestor.Application.Interfaces;
-    using Requestor.Application.ViewModels.Account;
-    using Requestor.Application.ViewModels.Address;
-    using Requestor.Application.ViewModels.Blog;
-    using Requestor.Application.ViewModels.Chart;
-    using Requestor.Application.ViewModels.Equipment;
-    using Requestor.Application.ViewModels.EventJournal;
-    using Requestor.Application.ViewModels.FailureReason;
-    using Requestor.Application.ViewModels.FormOfPay;
-    using Requestor.Application.ViewModels.Language;
-    using Requestor.Application.ViewModels.Logistics;
-    using Requestor.Application.ViewModels.Note;
-    using Requestor.Application.ViewModels.PaymentTermination;
-    using Requestor.Application.ViewModels.PickupOrder;
-    using Requestor.Application.ViewModels.Place;
-    using Requestor.Application.ViewModels.Report;
-    using Requestor.Application.ViewModels.Role;
-    using Requestor.Application.ViewModels.Store;
-    using Requestor.Application.ViewModels.Tir;
-    using Requestor.Application.ViewModels.User;
-    using Requestor.Application.ViewModels.UserScan;
-    using Requestor.Application.ViewModels.Vehicle;
-    using Requestor.Application.ViewModels.Void;
-    using Requestor.Application.ViewModels.WayBill;
     using Requestor.Domain.Enumerations;
     using Requestor.Domain.Model;
     using Requestor.Domain.Repository;
     using Trirand.Web.Mvc;
     using RequestorWebMVC.ActionResults;
-    using RequestorWebMVC.ExtensionMethods;
     
     
     /// <summary>

@@ -20,7 +20,6 @@ namespace ASP
     #line 4 "..\..\Views\Shared\DisplayTemplates\CustomColumn.cshtml"
     using Requestor.Domain.Model.Enumerations;
     using Requestor.Application.Core;
-    using Requestor.Application.Security.Principal;
     using Requestor.Application.Interfaces;
     using Requestor.Domain.Repository;
     using Requestor.Application.Security;

@@ -30,7 +30,6 @@ using Requestor.Application.Security;
 #line hidden
 
 #line 5 "..\..\Areas\Admin\Views\Shared\EditorTemplates\ColumnModel.cshtml"
-using Requestor.Domain.Model.Core;
 
 #line default
 #line hidden
@@ -42,13 +41,11 @@ using Requestor.Domain.Model.Enumerations;
 #line hidden
 
 #line 7 "..\..\Areas\Admin\Views\Shared\EditorTemplates\ColumnModel.cshtml"
-using Requestor.Domain.Model.Tables;
 
 #line default
 #line hidden
 
 #line 8 "..\..\Areas\Admin\Views\Shared\EditorTemplates\ColumnModel.cshtml"
-using Requestor.Domain.Model.Tables.UI;
 
 #line default
 #line hidden

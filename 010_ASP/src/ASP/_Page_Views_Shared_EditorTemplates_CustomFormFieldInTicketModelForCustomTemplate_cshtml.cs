@@ -38,7 +38,6 @@ namespace ASP {
     #line hidden
     
     #line 1 "\Views\Shared\EditorTemplates\CustomFormFieldInTicketModelForCustomTemplate.cshtml"
-    using Requestor.Domain.Extenders;
     
     #line default
     #line hidden

@@ -31,43 +31,19 @@ namespace ASP
     using Requestor.Application.Core;
     using Requestor.Application.Core.Utilities;
     using Requestor.Application.Interfaces;
-    using Requestor.Application.Interfaces.Admin.Commands;
-    using Requestor.Application.Interfaces.Admin.Queries;
-    using Requestor.Application.Interfaces.CustomerLists.Commands;
-    using Requestor.Application.Interfaces.CustomerLists.Queries;
-    using Requestor.Application.Interfaces.Queries;
-    using Requestor.Application.Interfaces.ViewGroupFolders.Commands;
-    using Requestor.Application.Interfaces.ViewGroupFolders.Queries;
-    using Requestor.Application.Interfaces.ViewGroups.Queries;
     using Requestor.Application.Security;
-    using Requestor.Application.Security.Checkers;
     using Requestor.Application.Services;
-    using Requestor.Application.Services.Cache;
     using Requestor.Domain.Model.Attributes;
-    using Requestor.Domain.Model.AuditTrails;
-    using Requestor.Domain.Model.Balances.Denormalized;
-    using Requestor.Domain.Model.Connectors;
-    using Requestor.Domain.Model.Contacts;
-    using Requestor.Domain.Model.Customers;
     using Requestor.Domain.Model.Entities;
-    using Requestor.Domain.Model.Entities.Denormalized;
-    using Requestor.Domain.Model.Entities.Denormalized.Admin;
     using Requestor.Domain.Model.Enumerations;
-    using Requestor.Domain.Model.Enumerations.Commands;
-    using Requestor.Domain.Model.Enumerations.Queries;
     using Requestor.Domain.Model.Extensions;
-    using Requestor.Domain.Model.Groups;
-    using Requestor.Domain.Model.Requestors;
     using Requestor.Domain.Model.Tickets;
-    using RequestorCommon.Enumerations;
     using RequestorLicense;
     
     #line 1 "..\..\Views\Shared\_ViewGroups.cshtml"
-    using RequestorSecurity;
     
     #line default
     #line hidden
-    using Requestor.Domain.Model.Views;
     using RequestorWebMVC.Helpers;
     using RequestorWebMVC.Models;
     using AuthenticationType = RequestorWebMVC.AuthenticationType;

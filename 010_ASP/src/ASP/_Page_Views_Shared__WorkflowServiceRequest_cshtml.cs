@@ -19,7 +19,6 @@ namespace ASP
     #line hidden
     
     #line 2 "c:\Projects\Requestor\Source\Requestor\RequestorWebMVC\Views\Shared\_WorkflowServiceRequest.cshtml"
-    using Requestor.Application.Core.WorkflowEx;
     
     #line default
     #line hidden
@@ -46,7 +45,6 @@ namespace ASP
     using Requestor.Domain.Repository;
     
     #line 9 "c:\Projects\Requestor\Source\Requestor\RequestorWebMVC\Views\Shared\_WorkflowServiceRequest.cshtml"
-    using Requestor.Cache;
     
     #line 10 "c:\Projects\Requestor\Source\Requestor\RequestorWebMVC\Views\Shared\_WorkflowServiceRequest.cshtml"
     using Requestor.IoC;
@@ -58,22 +56,17 @@ namespace ASP
     using Requestor.Application.Interfaces.Services;
     
     #line 13 "c:\Projects\Requestor\Source\Requestor\RequestorWebMVC\Views\Shared\_WorkflowServiceRequest.cshtml"
-    using Requestor.Application.Interfaces.Events;
     
     #line 14 "c:\Projects\Requestor\Source\Requestor\RequestorWebMVC\Views\Shared\_WorkflowServiceRequest.cshtml"
-    using Requestor.Application.Interfaces.Localization;
     
     #line 15 "c:\Projects\Requestor\Source\Requestor\RequestorWebMVC\Views\Shared\_WorkflowServiceRequest.cshtml"
-    using Requestor.Application.Interfaces.GlobalConfiguration;
     
     #line 16 "c:\Projects\Requestor\Source\Requestor\RequestorWebMVC\Views\Shared\_WorkflowServiceRequest.cshtml"
-    using Requestor.Application.Interfaces.ComponentModel;
     
     #line 17 "c:\Projects\Requestor\Source\Requestor\RequestorWebMVC\Views\Shared\_WorkflowServiceRequest.cshtml"
     using Requestor.Application.Core.Utils;
     
     #line 18 "c:\Projects\Requestor\Source\Requestor\RequestorWebMVC\Views\Shared\_WorkflowServiceRequest.cshtml"
-    using Requestor.Application.Interfaces.Services.Tickets;
     
     #line 19 "c:\Projects\Requestor\Source\Requestor\RequestorWebMVC\Views\Shared\_WorkflowServiceRequest.cshtml"
     
@@ -81,7 +74,6 @@ namespace ASP
     #line hidden
     
     #line 20 "c:\Projects\Requestor\Source\Requestor\RequestorWebMVC\Views\Shared\_WorkflowServiceRequest.cshtml"
-    using Requestor.Domain.Utils;
     
     #line default
     #line hidden
@@ -100,19 +92,16 @@ namespace ASP
     using System.Linq;
     
     #line 23 "c:\Projects\Requestor\Source\Requestor\RequestorWebMVC\Views\Shared\_WorkflowServiceRequest.cshtml"
-    using Requestor.Domain.Model.Constants;
     
     #line default
     #line hidden
     
     #line 24 "c:\Projects\Requestor\Source\Requestor\RequestorWebMVC\Views\Shared\_WorkflowServiceRequest.cshtml"
-    using Requestor.Application.Core.Tickets.Handlers;
     
     #line default
     #line hidden
     
     #line 25 "c:\Projects\Requestor\Source\Requestor\RequestorWebMVC\Views\Shared\_WorkflowServiceRequest.cshtml"
-    using Requestor.Application.Core.WorkflowEx.Tickets;
     
     #line default
     #line hidden
@@ -124,13 +113,11 @@ namespace ASP
     #line hidden
     
     #line 27 "c:\Projects\Requestor\Source\Requestor\RequestorWebMVC\Views\Shared\_WorkflowServiceRequest.cshtml"
-    using Requestor.Extensibility;
     
     #line default
     #line hidden
     
     #line 28 "c:\Projects\Requestor\Source\Requestor\RequestorWebMVC\Views\Shared\_WorkflowServiceRequest.cshtml"
-    using Requestor.Domain.Model.GenericTreeItemProvider;
     
     #line default
     #line hidden
@@ -143,7 +130,6 @@ namespace ASP
     #line hidden
     
     #line 2 "c:\Projects\Requestor\Source\Requestor\RequestorWebMVC\Views\Shared\_WorkflowServiceRequest.cshtml"
-    using Requestor.Application.Core.WorkflowEx.Tickets.ServiceRequests;
     
     #line default
     #line hidden

@@ -29,7 +29,6 @@ namespace ASP
     using Requestor.Application.Core;
     using Requestor.Domain.Enumerations;
     using Requestor.Domain.Model;
-    using Requestor.Repository.Interfaces;
     using Requestor.Mvc.SecurityExt;
     using RequestorWebMVC.Extensions;
     #line hidden
@@ -52,7 +51,6 @@ namespace ASP
     using MvcCheckBoxList.Model;
     using MvcCheckBoxList.HtmlHelpers;
     using Trirand.Web.Mvc;
-    using RequestorWebMVC.AppStarts;
     using RequestorWebMVC.Security;
     
     #line 1 "..\..\Views\Tickets\_OperatorsDropDown.cshtml"
@@ -70,17 +68,12 @@ namespace ASP
     using Microsoft.AspNet.Identity;
     using Microsoft.AspNet.Identity.EntityFramework;
     using Requestor.Application.Core;
-    using Requestor.Application.Interfaces.Lists;
-    using Requestor.Application.Interfaces.Tickets;
     using System.Web.UI.WebControls;
     using Newtonsoft.Json;
-    using Requestor.Application.Interfaces.Management;
     using Requestor.Domain.Enumerations;
     using RequestorWebMVC.Extensions;
     using RequestorWebMVC.Models;
     using RequestorWebMVC.Models.Account;
-    using Requestor.Domain.Model.Lists;
-    using Requestor.Domain.Model.Management;
     using Requestor.Mvc.SecurityExt;
     using Requestor.Domain.Model.Tickets;
     using Trirand.Web.Mvc;

@@ -59,7 +59,6 @@ namespace ASP {
     using RequestorWebMVC.Models;
     
     #line 5 "..\..\Views\Tickets\_TicketView_ChangeRiskPriority.cshtml"
-    using RequestorWebMVC.Models.DynamicResults;
     
     #line default
     #line hidden

@@ -79,7 +79,6 @@ namespace ASP {
     #line hidden
     
     #line 21 "Views\TrackTimeRecords\Index.cshtml"
-    using RequestorWebMVC.Models.Grids;
     
     #line default
     #line hidden
@@ -107,7 +106,6 @@ namespace ASP {
     
     #line default
     #line hidden
-    using Requestor.Application.Security.Authorizations;
     using MvcSiteMapProvider.Web;
     using MvcSiteMapProvider.Web.Html;
     using MvcSiteMapProvider.Web.Html.Models;

@@ -19,7 +19,6 @@ namespace ASP
     using Requestor.Domain.Enumerations;
     using Requestor.Application.Core.Users;
     using Requestor.Application.Interfaces.Users;
-    using Requestor.Application.Core.Operators;
     using Requestor.Application.Core.KnowledgeBase;
     
     

@@ -21,7 +21,6 @@ namespace ASP
     using Requestor.Application;
     using Requestor.Domain.Enumerations;
     using Requestor.Domain.Model;
-    using Requestor.Domain.Validators;
     using Requestor.IoC;
     using RequestorWebMVC;
     using RequestorWebMVC.Models;

@@ -13,7 +13,6 @@ namespace ASP
     using System.ComponentModel.DataAnnotations;
     using Requestor.Domain.Enumerations;
     using Requestor.Domain.Model.Entities;
-    using Requestor.Domain.Model.Entities.Rules;
     using Requestor.Domain.Model.Enums;
     using System.Web.Mvc;
     using System.Web.WebPages;
@@ -59,7 +58,6 @@ namespace ASP
     #line hidden
 
     #line 7 "..\..\KnowledgeBase\_SubArticle.cshtml"
-    using Requestor.Domain.Model.Entities.Rules;
 
     #line default
     #line hidden

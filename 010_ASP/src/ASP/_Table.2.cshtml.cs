@@ -4,7 +4,6 @@ namespace ASP
     using LocalResources;
     using RequestorWebMVC;
     using RequestorWebMVC.Areas.Admin.Models;
-    using RequestorWebMVC.Areas.Admin.Models.AssetModels;
     using System;
     using System.Collections.Generic;
     using System.Linq;

@@ -24,7 +24,6 @@ namespace ASP
     using Requestor.Domain.Model.Enumerations;
     
     #line 2 "..\..\Views\LocalResources_KnowledgeBaseTag\_Table.cshtml"
-    using Requestor.Domain.Model.Models.Entities.KbArticleTag;
     
     #line default
     #line hidden

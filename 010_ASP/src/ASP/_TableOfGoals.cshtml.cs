@@ -39,8 +39,6 @@ namespace ASP
     using Newtonsoft.Json.Linq;
     using Trirand.Web.Mvc;
     using System.Security.Cryptography;
-    using RequestorWebMVC.Constants;
-    using RequestorWebMVC.App_Code;
     using System.Web.Http;
     using Requestor.Domain.Repository;
     using Requestor.IoC;

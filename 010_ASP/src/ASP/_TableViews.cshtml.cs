@@ -24,7 +24,6 @@ namespace ASP
     using Requestor.Domain.Model.Enumerations;
 
 #line 5 "..\..\Views\_TableViews.cshtml"
-    using Requestor.Def.Models;
     
     #line default
     #line hidden
@@ -37,7 +36,6 @@ namespace ASP
     #line hidden
     
     #line 2 "..\..\Views\_TableViews.cshtml"
-    using Requestor.Application.Core.Ticket;
     
     #line default
     #line hidden
@@ -61,7 +59,6 @@ namespace ASP
     #line hidden
     
     #line 5 "..\..\Views\_TableViews.cshtml"
-    using Requestor.Def.Models;
     
     #line default
     #line hidden
@@ -89,13 +86,11 @@ namespace ASP
     #line hidden
     
     #line 3 "..\..\Views\_TableViews.cshtml"
-    using Requestor.Domain.Model.Logic;
     
     #line default
     #line hidden
     
     #line 4 "..\..\Views\_TableViews.cshtml"
-    using Requestor.Def.Resources;
     
     #line default
     #line hidden

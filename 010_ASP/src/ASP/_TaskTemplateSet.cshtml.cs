@@ -17,11 +17,9 @@ namespace ASP
     using System.Web.Routing;
     using Requestor.Application.Core.Localization;
     using Requestor.Application.Security;
-    using Requestor.Application.Web;
     using RequestorWebMVC;
     using RequestorWebMVC.Helpers;
     using RequestorWebMVC.HtmlHelpers;
-    using RequestorWebMVC.Infra.Globalization;
     using RequestorWebMVC.Models;
 
 using Requestor.Application.Core.Extensions;

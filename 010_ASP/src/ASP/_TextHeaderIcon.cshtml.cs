@@ -3,17 +3,9 @@
 namespace ASP
 {
     #line hidden
-    using Requestor.Domain.Configuration.Helpers;
     using Requestor.Domain.Enumerations;
-    using Requestor.Domain.Helpers;
     using Requestor.Domain.Model;
-    using Requestor.Domain.Model.Configuration;
-    using Requestor.Domain.Repository.EntityFramework;
-    using Requestor.Security.Core.CustomTokenProvider;
     using RequestorWebMVC;
-    using RequestorWebMVC.Bundles;
-    using RequestorWebMVC.Captcha;
-    using RequestorWebMVC.Captcha.Web;
     using RequestorWebMVC.Controllers;
     using RequestorWebMVC.Helpers;
     using RequestorWebMVC.Models;
@@ -41,19 +33,16 @@ namespace ASP
     using RequestorWebMVC.Hubs;
     
     #line 1 "..\..\Views\Shared\ChatTemplates\_TextHeaderIcon.cshtml"
-    using Requestor.Application.Core.Core;
     
     #line default
     #line hidden
     
     #line 2 "..\..\Views\Shared\ChatTemplates\_TextHeaderIcon.cshtml"
-    using Requestor.Application.Interfaces.Services.Configuration;
     
     #line default
     #line hidden
     
     #line 3 "..\..\Views\Shared\ChatTemplates\_TextHeaderIcon.cshtml"
-    using Requestor.Application.Security.CustomTokenProvider;
     
     #line default
     #line hidden

@@ -21,11 +21,9 @@ namespace ASP
     using Microsoft.AspNet.Identity.Samples.Models;
     using Newtonsoft.Json;
     using OfficeOpenXml;
-    using RequestorBehavior;
     using RequestorWebMVC;
     using RequestorWebMVC.App_Start;
     using RequestorWebMVC.Classes;
-    using RequestorWebMVC.Common;
     using RequestorWebMVC.Models;
     using RequestorWebMVC.Models.Extensions;
     using Trirand.Web.Mvc;
@@ -62,7 +60,6 @@ namespace ASP
     #line hidden
     
     #line 8 "..\..\Views\Tickets\_TicketView-CalendarsEvents.cshtml"
-    using RequestorWebMVC.Common;
     
     #line default
     #line hidden

@@ -65,8 +65,6 @@ namespace ASP
     #line hidden
     using Requestor.Application.Core.Localization;
     using Requestor.Application.Interfaces;
-    using Requestor.Application.Security.Interfaces;
-    using Requestor.Domain.Repository.Repositories;
     
     /// <summary>
     /// Renders the follow-up part of a ticket view: user replies and system event notes in one

@@ -86,7 +86,6 @@ namespace ASP
     #line hidden
 
     #line 18 "..\..\Views\Tickets\_TicketView-RelationTree.cshtml"
-    using Requestor.Application.Security.Interfaces;
 
     #line default
     #line hidden
@@ -128,19 +127,16 @@ namespace ASP
     #line hidden
 
     #line 25 "..\..\Views\Tickets\_TicketView-RelationTree.cshtml"
-    using Requestor.Modules.Operations;
 
     #line default
     #line hidden
 
     #line 26 "..\..\Views\Tickets\_TicketView-RelationTree.cshtml"
-    using Requestor.Modules.Users;
 
     #line default
     #line hidden
 
     #line 27 "..\..\Views\Tickets\_TicketView-RelationTree.cshtml"
-    using RequestorLicense.Interfaces;
 
     #line default
     #line hidden
@@ -158,7 +154,6 @@ namespace ASP
     #line hidden
 
     #line 30 "..\..\Views\Tickets\_TicketView-RelationTree.cshtml"
-    using RequestorWebMVC.Attributes;
 
     #line default
     #line hidden
@@ -176,7 +171,6 @@ namespace ASP
     #line hidden
 
     #line 33 "..\..\Views\Tickets\_TicketView-RelationTree.cshtml"
-    using RequestorWebMVC.Providers;
 
     #line default
     #line hidden

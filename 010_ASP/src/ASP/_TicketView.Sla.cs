@@ -5,7 +5,6 @@ using System.Text;
 using System.Web.Mvc;
 using System.Web.WebPages;
 using System.Web.WebPages.Instrumentation;
-using Requestor.Application.Core.EntityExtensions;
 using Requestor.Application.Core.Localization;
 using Requestor.Application.Core.Utils;
 using Requestor.Domain.Enumerations;

@@ -21,7 +21,6 @@ namespace ASP
     #line hidden
     using Microsoft.AspNet.Identity;
     using RequestorWebMVC.Code;
-    using RequestorWebMVC.Code.Helpers;
     using Trirand.Web.Mvc;
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.WebPages.Razor", "3.0.0.0")]

@@ -18,7 +18,6 @@ namespace ASP
     using Requestor.Domain.Enumerations;
     using RequestorWebMVC.App_Start;
     using RequestorWebMVC.Models;
-    using RequestorWebMVC.Proxy;
     
     #line 1 "..\..\Views\Tickets\_TicketView_MainEvents.cshtml"
     using LocalResources;
@@ -26,7 +25,6 @@ namespace ASP
     #line default
     #line hidden
     using mvcSiteMapProvider = MvcSiteMapProvider.Web.Html;
-    using RequestorWebMVC.Utilities.LocalResources;
     
     #line 2 "..\..\Views\Tickets\_TicketView_MainEvents.cshtml"
     using Trirand.Web.Mvc;

@@ -19,7 +19,6 @@ namespace ASP {
     #line hidden
     
     #line 3 "..\..\Views\Tickets\_TicketView_MessagesHistoryLine.cshtml"
-    using Requestor.Application.Core.Paginators;
     
     #line default
     #line hidden

@@ -23,7 +23,6 @@ namespace ASP
     using Microsoft.AspNet.Identity;
     using Requestor.Domain.Model.Enumerations;
     using RequestorWebMVC.Code;
-    using RequestorWebMVC.Code.Helpers;
     using Trirand.Web.Mvc;
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.WebPages.Razor", "3.0.0.0")]

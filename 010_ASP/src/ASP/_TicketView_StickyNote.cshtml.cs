@@ -70,13 +70,11 @@ namespace ASP
     #line hidden
     
     #line 7 "..\..\Views\Tickets\_TicketView_StickyNote.cshtml"
-    using Requestor.Application.Interfaces.Cache;
     
     #line default
     #line hidden
     
     #line 8 "..\..\Views\Tickets\_TicketView_StickyNote.cshtml"
-    using Requestor.Application.Interfaces.Database;
     
     #line default
     #line hidden
@@ -88,7 +86,6 @@ namespace ASP
     #line hidden
     
     #line 10 "..\..\Views\Tickets\_TicketView_StickyNote.cshtml"
-    using Requestor.Application.Interfaces.View;
     
     #line default
     #line hidden
@@ -124,13 +121,11 @@ namespace ASP
     #line hidden
     
     #line 16 "..\..\Views\Tickets\_TicketView_StickyNote.cshtml"
-    using RequestorWebMVC.Controllers.Api;
     
     #line default
     #line hidden
     
     #line 17 "..\..\Views\Tickets\_TicketView_StickyNote.cshtml"
-    using RequestorWebMVC.Controllers.webAPI;
     
     #line default
     #line hidden
@@ -142,19 +137,16 @@ namespace ASP
     #line hidden
     
     #line 19 "..\..\Views\Tickets\_TicketView_StickyNote.cshtml"
-    using RequestorWebMVC.Models.API;
     
     #line default
     #line hidden
     
     #line 20 "..\..\Views\Tickets\_TicketView_StickyNote.cshtml"
-    using RequestorWebMVC.Models.Api;
     
     #line default
     #line hidden
     
     #line 21 "..\..\Views\Tickets\_TicketView_StickyNote.cshtml"
-    using RequestorWebMVC.Models.Security;
     
     #line default
     #line hidden
@@ -172,7 +164,6 @@ namespace ASP
     #line hidden
     
     #line 24 "..\..\Views\Tickets\_TicketView_StickyNote.cshtml"
-    using RequestorWebMVC.Models.Api.Logging;
     
     #line default
     #line hidden
@@ -184,13 +175,11 @@ namespace ASP
     #line hidden
     
     #line 2 "..\..\Views\Web.Web.Base.cshtml"
-    using Requestor.Domain.Model.Warehouse;
     
     #line default
     #line hidden
     
     #line 3 "..\..\Views\Web.Web.Base.cshtml"
-    using Requestor.Application.Core.Repositories;
     
     #line default
     #line hidden

@@ -22,22 +22,13 @@ namespace ASP
     using Newtonsoft.Json;
     using Newtonsoft.Json.Linq;
     using Requestor;
-    using Requestor.Application.Core.Properties;
     using Requestor.Application.Core.Security;
     using Requestor.Application.Core.Roles;
     using Requestor.Application.Core.Users;
     using Requestor.Application.Core.Utils;
-    using Requestor.Application.Core.Web;
-    using Requestor.Application.Core.Web.Security;
-    using Requestor.Application.I18N.Services;
     using Requestor.Application.Interfaces.Services;
-    using Requestor.Application.Repository;
-    using Requestor.Application.Security.Handlers;
     using Requestor.Domain.Model.Enumerations;
-    using Requestor.Domain.Repository.ApplicationContext;
-    using Requestor.Domain.Repository.Resources;
     using RequestorWebMVC;
-    using RequestorWebMVC.CustomHelpers;
     using RequestorWebMVC.Models;
     
     #line 1 "..\..\Views\Tickets\_TicketView_TrackTime.cshtml"

@@ -62,7 +62,6 @@ namespace ASP
     
     #line default
     #line hidden
-    using Requestor.Utils;
     
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("RazorGenerator", "2.0.0.0")]

@@ -44,7 +44,6 @@ namespace ASP
     using Requestor.Application.Core;
     using Requestor.Application.Interfaces;
     using Requestor.Application.Security;
-    using Requestor.Application.Security.Roles;
     using Requestor.Application.Services;
     using Requestor.Domain.Enumerations;
     using Requestor.Domain.Model;

@@ -46,7 +46,6 @@ namespace ASP
     #line hidden
     
     #line 10 "..\..\Areas\Inventory\Views\Vendors\_Vendor.cshtml"
-    using RequestorWebMVC.Models.Global;
     
     #line hidden
     
@@ -56,7 +55,6 @@ namespace ASP
     #line hidden
     
     #line 12 "..\..\Areas\Inventory\Views\Vendors\_Vendor.cshtml"
-    using RequestorWebMVC.Areas.Inventory.Models.Vendors;
     
     #line hidden
     

@@ -18,8 +18,6 @@ namespace ASP {
     using System.Web.WebPages;
     using Microsoft.AspNet.Identity;
     using RequestorWebMVC;
-    using RequestorWebMVC.Classes.Controllers;
-    using RequestorWebMVC.Classes.OfflineAPI;
     using RequestorWebMVC.Controllers;
     using RequestorWebMVC.Helpers;
     using RequestorWebMVC.Utils;

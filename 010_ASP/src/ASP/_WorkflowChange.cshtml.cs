@@ -21,36 +21,22 @@ namespace ASP
     using System.Web.Routing;
     using Requestor;
     using Requestor.Application.Core;
-    using Requestor.Application.Core.Exports.Models;
     using Requestor.Application.Core.Localization;
     using Requestor.Application.Core.Tickets;
-    using Requestor.Application.Core.Workflows;
-    using Requestor.Application.Security.Extensions;
     using Requestor.Domain.Model;
     using Requestor.Domain.Model.Enumerations;
-    using Requestor.Domain.Model.ObjectModels;
     using Requestor.Domain.Model.Security;
     using RequestorWebMVC;
     using RequestorWebMVC.ActionFilters;
     using RequestorWebMVC.Controllers;
     using RequestorWebMVC.HtmlHelpers;
     using RequestorWebMVC.Models;
-    using RequestorWebMVC.ViewModels;
     
     #line 2 "..\..\Views\Shared\_WorkflowChange.cshtml"
     using RequestorWebMVC.Models;
     
     #line default
     #line hidden
-    using RequestorWebMVC.Models.Helpers;
-    using RequestorWebMVC.ViewModels.Base;
-    using RequestorWebMVC.ViewModels.Dashboards;
-    using RequestorWebMVC.ViewModels.Exports;
-    using RequestorWebMVC.ViewModels.Indexes;
-    using RequestorWebMVC.ViewModels.Security;
-    using RequestorWebMVC.ViewModels.Settings;
-    using RequestorWebMVC.ViewModels.Ticket;
-    using RequestorWebMVC.ViewModels.Workflows;
     using Trirand.Web.Mvc;
  
     /// <summary>

@@ -1,7 +1,6 @@
 namespace ASP
 {
     #line 4 "..\..\Areas\Admin\Views\SmtpServers\Log.cshtml"
-    using Requestor.Application.Interfaces.Administration;
     
     #line default
     #line hidden
@@ -28,13 +27,11 @@ namespace ASP
     using global::RequestorWebMVC.Models;
     
     #line 1 "..\..\Areas\Admin\Views\SmtpServers\Log.cshtml"
-    using RequestorWebMVC.Areas.Admin.Models.Settings;
     
     #line default
     #line hidden
     
     #line 3 "..\..\Areas\Admin\Views\SmtpServers\Log.cshtml"
-    using Requestor.Application.Core.Constants;
     
     #line default
     #line hidden

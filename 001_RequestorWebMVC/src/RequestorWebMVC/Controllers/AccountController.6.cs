@@ -21,15 +21,11 @@ using Requestor.Application.Core;
 using Requestor.Application.Core.Config;
 using Requestor.Application.Core.Emails;
 using Requestor.Application.Core.Files;
-using Requestor.Application.Core.FileStorage;
-using Requestor.Application.Core.Files.Files;
-using Requestor.Application.Core.FileStorage.Helpers;
 using Requestor.Application.Core.Localization;
 using Requestor.Application.Core.Log;
 using Requestor.Application.Core.Tasks;
 using Requestor.Application.Core.Tickets;
 using Requestor.Application.Core.Users;
-using Requestor.Application.Core.Licenses;
 
 using RequestorWebMVC.Models.Attributes;
 using Requestor.Application.Security;

@@ -5,7 +5,6 @@ using System.Web.Mvc;
 using Requestor.Application.Core.Config;
 using Requestor.Application.Interfaces;
 using Requestor.Domain.Model.Enumerations;
-using RequestorWebMVC.Controllers.Common;
 using RequestorWebMVC.Models;
 using RequestorWebMVC.Models.Attributes;
 using WebActivatorEx;

@@ -1,28 +1,15 @@
 using ControllerResources;
 using GlobalResources;
-using Requestor.Application.Configuration;
 using Requestor.Application.Core;
 using Requestor.Application.Core.Config;
-using Requestor.Application.Core.ImportExport.Base64;
-using Requestor.Application.Core.Organizations;
 using Requestor.Application.Core.Tickets;
 using Requestor.Application.Core.Users;
 using Requestor.Application.Interfaces;
-using Requestor.Application.Reporting.Base64;
-using Requestor.Application.Reporting.Ticket;
-using Requestor.Application.Reporting.Ticketing;
-using Requestor.Application.Resources;
-using RequestorApiDataStructures.org.requestor.www.xsd.BodyDataEntity._2013;
-using RequestorApiDataStructures.org.requestor.www.xsd.Entity._2013;
 using RequestorWebMVC.Models;
 using RequestorWebMVC.Models.Attributes;
-using RequestorWebMVC.Models.Json;
-using RequestorWebMVC.Models.Multitenant;
 using Requestor.Domain.Enumerations;
-using Requestor.Domain.Model.Base;
 using Requestor.Domain.Model.Entities;
 using Requestor.Domain.Model.Enumerations;
-using Requestor.Domain.Model.Filtering;
 using Requestor.Domain.Model.OperationMessages;
 using Requestor.Infrastructure.Repository.EF;
 using Salesforce.Common;
@@ -34,8 +21,6 @@ using System.Linq;
 using System.Web;
 using System.Web.Mvc;
 using System.Linq.Dynamic;
-using Requestor.Domain.Model.Ninja.Entities;
-using Requestor.Domain.Model.Ninja;
 
 
 namespace RequestorWebMVC.Controllers

@@ -10,7 +10,6 @@ using System.Text.RegularExpressions;
 using Requestor.Domain.Model.Entities;
 using Requestor.Application.Core.Utils;
 using Requestor.Application.Core.Users;
-using Requestor.Domain.Model.Resources;
 using Requestor.Domain.Enumerations;
 using Requestor.Application.Core.Customers;
 using System.Web;

@@ -18,12 +18,10 @@ using Requestor.Domain.Model;
 using Requestor.Domain.Model.DataTypes;
 using Requestor.Domain.Model.Entities;
 using Requestor.Domain.Model.Enumerations;
-using Requestor.Domain.Model.ExtentionMethods;
 using Requestor.Domain.Repository;
 using RequestorWebMVC.Models;
 using RequestorWebMVC.Models.Attributes;
 using RequestorWebMVC.Models.Extensions;
-using RequestorWebMVC.Models.PanelViewModels;
 using RequestorWebMVC.Models.Shared;
 
 #endregion

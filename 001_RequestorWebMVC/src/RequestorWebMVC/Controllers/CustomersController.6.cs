@@ -19,7 +19,6 @@ using Requestor.Domain.Model;
 using RequestorWebMVC.Models;
 using CustomerField = Requestor.Domain.Model.Entities.CustomerField;
 using DB = Requestor.Domain.Model;
-using Requestor.Domain.Model.Descriptors;
 using System.ComponentModel;
 using RequestorWebMVC.Models.Attributes;
 using Requestor.Application.Core;

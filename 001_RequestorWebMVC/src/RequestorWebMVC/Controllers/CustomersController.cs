@@ -8,7 +8,6 @@ using System.Web.Mvc;
 using HtmlAgilityPack;
 using Requestor.Application.Core.Config;
 using Requestor.Application.Interfaces;
-using Requestor.Application.Utilities;
 using Requestor.Domain.Model.Entities;
 using Requestor.Domain.Model.Enumerations;
 using RequestorWebMVC.Models;
@@ -16,8 +15,6 @@ using RequestorWebMVC.Models.Attributes;
 using Requestor.Application.Core;
 using Requestor.Application.Core.Roles;
 using Requestor.Application.Core.Users;
-using RequestorWebMVC.Models.Presentation;
-using RequestorWebMVC.Session;
 using RequestorWebMVC.Tools;
 
 namespace RequestorWebMVC.Controllers

@@ -1,17 +1,13 @@
 using System.Collections.Generic;
 using System.Web.Mvc;
 using Newtonsoft.Json;
-using Requestor.Application.Core.Comparators;
 using Requestor.Application.Core.Config;
-using Requestor.Application.Core.Dashboard;
 using Requestor.Application.Core.Localization;
 using Requestor.Application.Core.Logging;
 using Requestor.Application.Core.Utils;
 using Requestor.Application.Interfaces;
 using Requestor.Domain.Model.Entities;
 using Requestor.Domain.Model.Enumerations;
-using Requestor.Domain.Model.Interfaces.Services;
-using Requestor.Domain.Model.Interfaces.Uow;
 using RequestorWebMVC.Models;
 using RequestorAppUser = Requestor.Application.Core.Users;
 using RequestorWebMVC.Models.Attributes;

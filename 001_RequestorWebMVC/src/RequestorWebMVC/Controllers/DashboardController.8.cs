@@ -11,7 +11,6 @@ namespace RequestorWebMVC.Controllers
     using RequestorWebMVC.Models.Attributes;
     using Requestor.Domain.Model;
     using System.Linq.Expressions;
-    using Requestor.Domain.Model.Entities.Results;
     using Newtonsoft.Json;
 
     [ExtendedAuthorize]

@@ -1,6 +1,4 @@
 using Requestor.Application.Core.Emails;
-using Requestor.Application.Interfaces.Services.Forms;
-using Requestor.Application.Interfaces.Services.Requests;
 using RequestorWebMVC.Models.Attributes;
 using System;
 using System.Linq;

@@ -1,9 +1,7 @@
 using Newtonsoft.Json.Linq;
 using Requestor.Application.Core.Config;
-using Requestor.Application.Core.Config.RequestorConfig.AuthentificationModulesConfig;
 using Requestor.Application.Core.Users;
 using Requestor.Application.Interfaces;
-using Requestor.Domain.Interfaces.Repositories;
 using Requestor.Domain.Model.Entities;
 using Requestor.Domain.Model.OperationMessages;
 using Requestor.Infrastructure.Repository.EF;

@@ -2,10 +2,8 @@ using System;
 
 using System.Linq;
 using Newtonsoft.Json;
-using Requestor.Application.Core.Identity;
 using Requestor.Application.Core.Users;
 using Requestor.Application.Interfaces;
-using Requestor.Application.Security.User_Management;
 using Requestor.Domain.Model.Entities;
 using Requestor.Domain.Model.Enumerations;
 using RequestorWebMVC.Models;

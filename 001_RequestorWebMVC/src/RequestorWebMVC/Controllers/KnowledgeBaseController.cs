@@ -1,6 +1,4 @@
-using Requestor.Domain.Enumerations.OperationMessages;
 using Requestor.Domain.Model.Entities;
-using Requestor.Domain.Model.OperationResults;
 using RequestorWebMVC.Models;
 using RequestorWebMVC.Models.Attributes;
 using System;
@@ -19,7 +17,6 @@ using Requestor.Application.Core.Log;
 using Requestor.Application.Core.KnowledgeBase;
 using Requestor.Application.Interfaces;
 using Requestor.Application.Core.LuceneStuff;
-using Requestor.Application.Core.FileHelpers;
 using Requestor.Domain.Model.OperationMessages;
 using Requestor.Application.Core.Config;
 using Requestor.Domain.Model;

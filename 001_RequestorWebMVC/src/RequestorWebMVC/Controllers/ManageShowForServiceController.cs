@@ -6,7 +6,6 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Web.Mvc;
 using Requestor.Application.Core;
-using Requestor.Application.Core.FileOperation;
 using Requestor.Application.Interfaces;
 using Requestor.Domain.Model.Entities;
 using Category = Requestor.Domain.Model.Entities.Category;

@@ -9,7 +9,6 @@ using RequestorWebMVC.Models;
 using RequestorWebMVC.Models.Administration;
 using RequestorWebMVC.Models.Attributes;
 using RequestorWebMVC.Models.Extensions;
-using RequestorWebMVC.Models.WebApiModels;
 using Requestor.Domain.Model.Entities;
 
 namespace RequestorWebMVC.Controllers

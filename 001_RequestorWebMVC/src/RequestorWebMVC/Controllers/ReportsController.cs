@@ -10,7 +10,6 @@ using Requestor.Domain.Model.Entities;
 using RequestorWebMVC.Models;
 using RequestorWebMVC.Models.Attributes;
 using RequestorWebMVC.Models.Filters;
-using RequestorWebMVC.Models.ManageFilter;
 using System;
 using System.Web;
 using System.Web.Mvc;

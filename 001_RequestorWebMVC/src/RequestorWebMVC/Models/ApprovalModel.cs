@@ -5,7 +5,6 @@ using Requestor.Application.Core.Config;
 using Requestor.Application.Core.Localization;
 using Requestor.Domain.Model.Entities;
 using Requestor.Domain.Model.Enumerations;
-using Requestor.Domain.Model.Results;
 using RequestorWebMVC.Models.Extensions;
 
 namespace RequestorWebMVC.Models

@@ -2,9 +2,7 @@ using System.Web;
 using Requestor.Domain.Enumerations;
 using System.Web.Mvc;
 using System.Linq.Expressions;
-using Requestor.Domain.Model.Service;
 using Requestor.Domain.Model.Tickets.Filter;
-using Requestor.Domain.Enumerations.Filter;
 
 namespace RequestorWebMVC.Models
 {

@@ -8,7 +8,6 @@ using Requestor.Application.Core.Users;
 using Requestor.Domain.Model.Entities;
 using Requestor.Domain.Model.Enumerations;
 using Requestor.Domain.Model.Extensions;
-using Requestor.Domain.Model.Queries;
 using RequestorWebMVC.Models.Extensions;
 
 namespace RequestorWebMVC.Models

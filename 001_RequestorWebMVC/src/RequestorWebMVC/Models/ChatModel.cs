@@ -7,7 +7,6 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
-using static Requestor.Application.Core.Chat.ChatUtils;
 
 namespace RequestorWebMVC.Models
 {

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Web;
-using RequestorWebMVC.Resources.Views.Portal;
 using Resources;
-using Requestor.Application.Core.Config.CustomPagesConfig.PortalConfig;
 using Requestor.Application.Core;
 using System.Web.Mvc;
 using Requestor.Domain.Model.Enumerations;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Web.Mvc;
-using Requestor.Application.Core.LuceneStuff.LuceneCustomers;
 using Requestor.Application.Core.Users;
 using Requestor.Domain.Enumerations;
 using Requestor.Domain.Model.Entities;

@@ -2,9 +2,7 @@ using Requestor.Domain.Model.Operators;
 using Requestor.Domain.Model.Tickets;
 using System.Linq.Expressions;
 using Requestor.Domain.Enumerations;
-using Requestor.Domain.Model.Ext;
 using Requestor.Application.Core.Security;
-using Requestor.Application.Core.Communications.Email;
 using Microsoft.Owin.Security.Infrastructure;
 
 namespace RequestorWebMVC.Models

@@ -7,8 +7,6 @@ using Requestor.Application.Core;
 using Requestor.Application.Core.Users;
 using Requestor.Application.Interfaces;
 using Requestor.Application.Security;
-using Requestor.Application.Security.AppConfig;
-using Requestor.Application.Security.RequestorConfigConstants;
 using Requestor.Domain.Enumerations;
 using Requestor.Domain.Model.Entities;
 using Requestor.IoC;

@@ -1,5 +1,4 @@
 using System.Net.Mail;
-using Requestor.Application.Core.Calendar;
 using Requestor.Application.Core.Config;
 using Requestor.Domain.Model;
 using Requestor.Domain.Model.Entities;

@@ -1,5 +1,4 @@
 using Requestor.Domain.Enumerations;
-using Requestor.Domain.Model.ViewData;
 using Requestor.Domain.Model.Activity;
 using Requestor.Domain.Model.Tickets;
 

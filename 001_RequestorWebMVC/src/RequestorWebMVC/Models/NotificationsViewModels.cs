@@ -8,13 +8,11 @@ using RequestorWebMVC.Models.Extensions;
 using System.Web.Mvc;
 using Requestor.Application.Core.Email;
 using Requestor.Domain.Model.Entities;
-using static RequestorWebMVC.Models.Constants;
 using RequestorWebMVC.Controllers;
 using Requestor.Application.Core.Localization;
 using Requestor.Application.Core.Config;
 using Requestor.Domain.Model;
 using Requestor.Application.Interfaces;
-using static Requestor.Application.Core.Notifications.NotificationConstants;
 
 namespace RequestorWebMVC.Models
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Requestor.Application.Core.LuceneStuff.LuceneCustomers;
 
 namespace RequestorWebMVC.Models
 {

@@ -1,11 +1,8 @@
 using Requestor.Application.Core.LuceneStuff;
 using Requestor.Application.Core.Users;
-using RequestorApi.Helpers;
 using System;
 using System.Collections.Generic;
 using System.Web;
-using static Requestor.Application.Core.LuceneStuff.LuceneKnowledgeBase;
-using static Requestor.Application.Core.LuceneStuff.LuceneTickets;
 
 namespace RequestorWebMVC.Models
 {

@@ -6,7 +6,6 @@ using Requestor.Application.Core;
 using Requestor.Application.Core.Utils;
 using Requestor.Application.Interfaces;
 using Requestor.Application.Security;
-using Requestor.Application.Security.AppConfig;
 using Requestor.Domain.Enumerations;
 using Requestor.Domain.Model.Entities;
 using Requestor.IoC;

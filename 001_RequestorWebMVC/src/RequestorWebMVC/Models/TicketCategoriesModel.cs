@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using Requestor.Application.Core.Users;
 using Requestor.Domain.Model.Entities;
 using System.Linq;
-using static Requestor.Service.ApiService;
 
 namespace RequestorWebMVC.Models
 {

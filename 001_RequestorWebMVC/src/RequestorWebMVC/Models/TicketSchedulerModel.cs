@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Requestor.Service;
 using System.Web.Mvc;
 using System.Globalization;
 using Requestor.Application.Core.Users;

@@ -6,7 +6,6 @@ using Requestor.Domain.Model.Enumerations;
 using Requestor.Domain.Model.Entities;
 using Requestor.Domain.Model.Chat;
 using Requestor.IoC;
-using Requestor.Application.Core.DirectorySource;
 
 
 namespace RequestorWebMVC.Models

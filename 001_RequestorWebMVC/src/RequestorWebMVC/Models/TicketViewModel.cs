@@ -15,7 +15,6 @@ using Requestor.Domain.Model.DataTypes;
 using Requestor.Domain.Model.Entities;
 using Requestor.Domain.Model.Enumerations;
 using Requestor.Domain.Model.OperationMessages;
-using RequestorLicense.Configuration;
 using RequestorWebMVC.Models.Extensions;
 using RequestorWebMVC.Views.Call;
 using ModelResources;

@@ -7,9 +7,7 @@ using Requestor.Domain.Model.Operators;
 using Requestor.Domain.Model.Customer;
 using Requestor.Domain.Model.Tickets;
 using System.Linq.Expressions;
-using Requestor.Application.Core.Validator.Tickets;
 using Requestor.Application.Core.Security;
-using Requestor.Application.Core.Collections;
 using System.Data.Entity;
 using Requestor.Domain.Model;
 

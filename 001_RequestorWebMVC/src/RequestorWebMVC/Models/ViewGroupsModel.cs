@@ -9,10 +9,7 @@ using System.Web;
 using System.Web.Mvc;
 using Requestor.Application.Interfaces;
 using Requestor.Application.Core.Users;
-using RequestorApi.Helpers;
 using RequestorApiDataStructures;
-using RequestorApiDataStructures.Bulk;
-using RequestorApi.Controllers;
 
 namespace RequestorWebMVC.Models
 {

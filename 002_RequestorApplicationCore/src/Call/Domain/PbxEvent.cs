@@ -1,9 +1,6 @@
 using Requestor.Application.Core.Log;
-using Requestor.Application.Interfaces.Operation.Parameter.IDataProvider;
-using Requestor.Application.Interfaces.Operation.QueryResult.IDataProvider;
 using Requestor.Domain.Enumerations;
 using Requestor.Domain.Model.Entities;
-using Requestor.Infrastructure.Repository.Core.Contracts;
 using System;
 
 namespace Requestor.Application.Core.Call.Domain

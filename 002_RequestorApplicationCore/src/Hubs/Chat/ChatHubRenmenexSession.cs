@@ -1,4 +1,3 @@
-using Requestor.Domain.Helpers;
 using Requestor.Domain.Model.Chat;
 
 namespace Requestor.Application.Core.Hubs.Chat

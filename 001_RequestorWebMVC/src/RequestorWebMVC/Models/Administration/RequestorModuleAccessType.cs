@@ -1,17 +1,12 @@
 using Requestor.Domain.Model;
-using Requestor.Domain.Model.Service;
 using Requestor.Domain.Model.Operators;
 using Requestor.Domain.Model.Portals;
 using System.Web;
 using System.Web.Mvc;
 using System.ComponentModel.DataAnnotations;
-using Requestor.Domain.Model.Ext;
 using System.Data.Entity;
 using System.Web.Helpers;
-using Requestor.Application.Core.CustomLook;
-using Requestor.Domain.Model.WebAdminSettings;
 using Requestor.Domain.Model.Tickets;
-using Requestor.Domain.Model.Administration;
 
 namespace RequestorWebMVC.Models.Administration
 {

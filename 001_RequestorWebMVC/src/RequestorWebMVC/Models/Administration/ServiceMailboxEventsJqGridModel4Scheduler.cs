@@ -4,9 +4,7 @@ using System.Collections.Generic;
 using System.Web;
 using Resources;
 using System.Web.UI.WebControls;
-using RequestorWebMVC.Areas.Admin.Resources;
 using Trirand.Web.Mvc;
-using Requestor.Infrastructure.Repository.EF.Logging;
 
 namespace RequestorWebMVC.Models.Administration
 {

@@ -6,7 +6,6 @@ using System.Net.Http;
 using System.Threading.Tasks;
 using System.Web;
 using Requestor.Application.Core.Log;
-using static Requestor.Application.Core.Chat.ChatBot.Ixlebex.IxlebexAPI;
 using Requestor.Application.Core.RemoteWebAPI.Exceptions;
 using Requestor.Application.Core.RemoteWebAPI;
 

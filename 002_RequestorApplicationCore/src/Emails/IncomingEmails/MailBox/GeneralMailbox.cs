@@ -8,7 +8,6 @@ using LuceneDocType = Requestor.Application.Core.Services.CustomerTicket.TicketS
 using CJRepSale = Requestor.Application.Core.Services.CustomerJournal.CustomerJournalReportService.TypeSalesDefault;
 using CJRepGen = Requestor.Application.Core.Services.CustomerJournal.CustomerJournalReportService.TypeGeneral;
 using Requestor.Application.Core.Enumerations;
-using Requestor.Application.Core.Services.CommunalServices;
 
 namespace Requestor.Application.Core.Emails.IncomingEmails.MailBox
 {

@@ -1,5 +1,4 @@
 using Requestor.Application.Interfaces;
-using Requestor.Application.Interfaces.Models;
 using Requestor.Domain.Model.Entities;
 using System.Web;
 

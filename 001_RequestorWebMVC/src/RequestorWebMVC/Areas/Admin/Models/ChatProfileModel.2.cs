@@ -7,13 +7,10 @@ using RequestorWebMVC.Helpers;
 using RequestorWebMVC.Models.Extensions;
 using Requestor.Application.Interfaces;
 using DataAnnotationsExtensions;
-using Requestor.Application.Interfaces.Languages;
 using System.ComponentModel.DataAnnotations.Schema;
-using Requestor.Application.Menu;
 using Requestor.Domain.Model.Enumerations;
 using RequestorWebMVC.Controllers;
 using Requestor.Application.Core;
-using Requestor.Application.Interfaces.Calendar;
 using RequestorWebMVC.Areas.Admin.Models;
 
 namespace RequestorWebMVC.Areas.Admin.Models

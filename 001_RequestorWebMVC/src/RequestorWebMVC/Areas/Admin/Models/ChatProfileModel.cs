@@ -1,4 +1,3 @@
-using Requestor.Application.Interfaces.Models;
 using Requestor.Domain.Model.Enumerations;
 using System.ComponentModel.DataAnnotations;
 

@@ -1,5 +1,4 @@
 using Requestor.Application.Core.Config;
-using Requestor.Application.CustomAttributes.Validators;
 using RequestorLicense.Helpers;
 using System.ComponentModel.DataAnnotations;
 using RequestorResources = Localization.Languages.Administration.Security;

@@ -2,17 +2,12 @@ using Requestor.Application.Core.Config;
 using DataAnnotationsExtensions;
 using System.ComponentModel.DataAnnotations;
 using System.Web.Mvc;
-using Requestor.Application.Core.Rights;
-using Requestor.Application.Core.Services.Smtp;
-using Requestor.Application.Core.Rights.SmtpServer;
 using Requestor.Application.Core.Localization;
 using RequestorResources = Localization.Languages.Administration.SmtpServersOverview;
 using Requestor.Domain.Model.Enumerations;
 using System.Collections.Generic;
 using Requestor.Application.CustomAttributes.Helpers;
-using Requestor.Application.CustomAttributes.Rights;
 using Requestor.Application.Core.Models;
-using Requestor.Application.Core.Config.Product;
 using RequestorLicense.Helpers;
 
 namespace RequestorWebMVC.Areas.Admin.Models

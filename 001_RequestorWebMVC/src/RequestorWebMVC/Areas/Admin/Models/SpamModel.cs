@@ -1,6 +1,5 @@
 using Requestor.Application.Core.Config;
 using Requestor.Application.Core.Models;
-using Requestor.Application.Core.Rights.SpamSettings;
 using Requestor.Application.CustomAttributes.Helpers;
 using Requestor.Domain.Enumerations;
 using RequestorLicense;

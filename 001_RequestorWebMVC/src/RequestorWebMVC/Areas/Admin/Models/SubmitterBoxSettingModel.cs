@@ -1,7 +1,6 @@
 using Requestor.Domain.Enumerations;
 using Requestor.Domain.Model.Entities;
 using Requestor.Domain.Model.Enumerations;
-using RequestorWebMVC.Areas.Admin.Resources;
 using System;
 using System.Collections.Generic;
 using System.Linq;

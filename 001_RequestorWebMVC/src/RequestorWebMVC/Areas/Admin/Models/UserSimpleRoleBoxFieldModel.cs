@@ -2,8 +2,6 @@ using MvcSiteMapProvider;
 using MvcSiteMapProvider.Extensibility;
 using MvcSiteMapProvider.Web.Html;
 using MvcSiteMapProvider.Web.Html.Models;
-using Requestor.Application.Core.Rights.TicketDetail;
-using Requestor.Application.CustomAttributes.Validators;
 using Requestor.Domain.Enumerations;
 using Requestor.Domain.Model.Enumerations;
 using RequestorWebMVC.Models.Shared;

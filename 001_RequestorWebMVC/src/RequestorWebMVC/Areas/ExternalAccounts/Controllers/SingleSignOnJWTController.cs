@@ -1,7 +1,6 @@
 using Newtonsoft.Json.Linq;
 using Requestor.Application.Core;
 using Requestor.Domain.Model.Enumerations;
-using RequestorWebMVC.Areas.ExternalAccounts.Models;
 using RequestorWebMVC.Controllers;
 using System;
 using System.Collections.Generic;

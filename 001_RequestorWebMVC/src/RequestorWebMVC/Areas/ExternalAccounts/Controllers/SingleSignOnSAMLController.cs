@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Web;
 using System.Web.Mvc;
-using RequestorWebMVC.Areas.ExternalAccounts.Models;
 using System.Security.Cryptography;
 using System.Security.Cryptography.Xml;
 using System.Xml;

@@ -12,7 +12,6 @@ using RequestorWebMVC.Helpers;
 using RequestorWebMVC.Models.Attributes;
 using RequestorWebMVC.Models.Reports;
 using Trirand.Web.Mvc;
-using RequestorWebMVC.Areas.Reports.Helper;
 using LocalResources;
 
 using System.Collections.Generic;

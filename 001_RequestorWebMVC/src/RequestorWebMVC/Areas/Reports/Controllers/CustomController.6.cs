@@ -1,4 +1,3 @@
-using Requestor.Application.Interfaces.Repository;
 using Requestor.Application.Security;
 using Requestor.Domain.Model;
 using Requestor.Domain.Model.Entities;
@@ -8,7 +7,6 @@ using System.Web.Mvc;
 using X.PagedList;
 using RequestorWebMVC.Helpers;
 using Requestor.Application.Core;
-using Requestor.Domain.Model.Lookups;
 using Requestor.Domain.Repository;
 using Requestor.Domain.Model.Enumerations;
 using System.Data.SqlClient;

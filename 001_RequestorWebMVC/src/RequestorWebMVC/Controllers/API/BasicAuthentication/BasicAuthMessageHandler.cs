@@ -7,7 +7,6 @@ using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Security.Principal;
-using Requestor.Application.Core.Domain;
 using Requestor.Application.Core.Users;
 using Requestor.Application.Core.Services;
 using Requestor.Application.Core.Config;

@@ -13,7 +13,6 @@ using RequestorWebMVC.Models;
 using Requestor.Application.Core;
 using Requestor.Application.Core.Users;
 using Requestor.Application.Core.Config;
-using RequestorWebMVC.Models.Mappers;
 
 
 namespace RequestorWebMVC.Controllers.API.BasicAuthentication
