@@ -1,6 +1,6 @@
 using System;
 
-namespace Requestor.Application.Interfaces
+namespace Requestor.Domain.Model.DataTypes
 {
     /// <summary>
     /// Plain data carrier for one message attachment; fields are public and unchecked, so

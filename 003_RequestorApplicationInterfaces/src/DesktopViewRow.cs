@@ -28,7 +28,7 @@ namespace Requestor.Application.Interfaces
         /// </summary>
         public static int GetTicketsCount(this DesktopView desktopView, string userProviderKey, bool isOperator, bool isSuperOperator, TimeZoneInfo userTimeZoneInfo)
         {
-            return _ticketRepository.QueryWithServiceAndRights(desktopView.ViewId, userProviderKey, isOperator, isSuperOperator, userTimeZoneInfo, recentTickets: false).Count();
+            return _ticketRepository.QueryWithServiceAndRights(desktopView.ViewId, userProviderKey, isOperator, isSuperOperator, userTimeZoneInfo, archived: false).Count();
         }
     }
 }

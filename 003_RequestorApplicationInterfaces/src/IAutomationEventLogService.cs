@@ -10,17 +10,17 @@ namespace Requestor.Application.Interfaces
     /// </summary>
     public interface IAutomationEventLogService
     {
-        void Insert(AutomationEventActionEnum action, int automationEventId, AutomationEventSourceEnum eventSource, Ticket ticket, bool error);
+        void Insert(AutomationEventActionEnum action, int automationEventId, AutomationEventSourceEnum eventSource, Ticket ticket, bool error = false);
 
         /// <summary>
         /// Priority is given both as a type and as the impact, urgency and value names, so the log
         /// keeps the names even if the entries are later renamed.
         /// </summary>
-        void InsertPriority(AutomationEventActionEnum action, int automationEventId, AutomationEventSourceEnum eventSource, Ticket ticket, PriorityTypeEnum? priorityType, string priorityImpactName, string priorityUrgencyName, string priorityValueName, bool error);
+        void InsertPriority(AutomationEventActionEnum action, int automationEventId, AutomationEventSourceEnum eventSource, Ticket ticket, PriorityTypeEnum? priorityType, string priorityImpactName, string priorityUrgencyName, string priorityValueName, bool error = false);
 
-        void InsertService(AutomationEventActionEnum action, int automationEventId, AutomationEventSourceEnum eventSource, Ticket ticket, string serviceName, bool error);
+        void InsertService(AutomationEventActionEnum action, int automationEventId, AutomationEventSourceEnum eventSource, Ticket ticket, string serviceName, bool error = false);
 
-        void InsertTag(AutomationEventActionEnum action, int automationEventId, AutomationEventSourceEnum eventSource, Ticket ticket, string tagName, bool error);
+        void InsertTag(AutomationEventActionEnum action, int automationEventId, AutomationEventSourceEnum eventSource, Ticket ticket, string tagName, bool error = false);
 
         /// <summary>
         /// The general overload: every optional detail of any action type goes through one
@@ -32,26 +32,26 @@ namespace Requestor.Application.Interfaces
             bool? set,
             string response,
             string errorMessage,
-            bool error);
+            bool error = false);
 
-        void InsertSolver(AutomationEventActionEnum action, int automationEventId, AutomationEventSourceEnum eventSource, Ticket ticket, string solverFullName, bool error);
+        void InsertSolver(AutomationEventActionEnum action, int automationEventId, AutomationEventSourceEnum eventSource, Ticket ticket, string solverFullName, bool error = false);
 
-        void InsertTicketType(AutomationEventActionEnum action, int automationEventId, AutomationEventSourceEnum eventSource, Ticket ticket, TicketTypeEnum? value, bool error);
+        void InsertTicketType(AutomationEventActionEnum action, int automationEventId, AutomationEventSourceEnum eventSource, Ticket ticket, TicketTypeEnum? value, bool error = false);
 
-        void InsertEmail(AutomationEventActionEnum action, int automationEventId, AutomationEventSourceEnum eventSource, Ticket ticket, string subject, string email, bool error);
+        void InsertEmail(AutomationEventActionEnum action, int automationEventId, AutomationEventSourceEnum eventSource, Ticket ticket, string subject, string email, bool error = false);
 
-        void InsertNote(AutomationEventActionEnum action, int automationEventId, AutomationEventSourceEnum eventSource, Ticket ticket, string note, bool error);
+        void InsertNote(AutomationEventActionEnum action, int automationEventId, AutomationEventSourceEnum eventSource, Ticket ticket, string note, bool error = false);
 
-        void InsertCategoryItem(AutomationEventActionEnum actionType, int automationEventId, AutomationEventSourceEnum eventSource, Ticket ticket, CategoryItem categoryItem, bool error);
+        void InsertCategoryItem(AutomationEventActionEnum actionType, int automationEventId, AutomationEventSourceEnum eventSource, Ticket ticket, CategoryItem categoryItem, bool error = false);
 
-        void AddPrefixToSubject(AutomationEventActionEnum actionType, int automationEventId, AutomationEventSourceEnum eventSource, Ticket ticket, string subject, bool error);
+        void AddPrefixToSubject(AutomationEventActionEnum actionType, int automationEventId, AutomationEventSourceEnum eventSource, Ticket ticket, string subject, bool error = false);
 
-        void AddSetSubject(AutomationEventActionEnum actionType, int automationEventId, AutomationEventSourceEnum eventSource, Ticket ticket, string subject, bool error);
+        void AddSetSubject(AutomationEventActionEnum actionType, int automationEventId, AutomationEventSourceEnum eventSource, Ticket ticket, string subject, bool error = false);
 
         /// <summary>
         /// The set flag records whether the ticket was marked as spam or unmarked.
         /// </summary>
-        void InsertSpam(AutomationEventActionEnum actionType, int automationEventId, AutomationEventSourceEnum eventSource, Ticket ticket, bool set, bool error);
+        void InsertSpam(AutomationEventActionEnum actionType, int automationEventId, AutomationEventSourceEnum eventSource, Ticket ticket, bool set, bool error = false);
 
         IQueryable<AutomationEventLog> GetAllAsQueryable();
 
@@ -62,9 +62,9 @@ namespace Requestor.Application.Interfaces
             User user,
             Customer customer,
             TrackTimeRecord trackTimeRecord,
-            string response, bool error);
+            string response, bool error = false);
 
         void InsertSetForm(AutomationEventActionEnum actionType, int automationEventId, AutomationEventSourceEnum eventSource, Ticket ticket,
-            CustomForm customFrom, string errorMessage, bool error);
+            CustomForm customFrom, string errorMessage, bool error = false);
     }
 }

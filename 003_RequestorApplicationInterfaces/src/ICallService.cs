@@ -35,7 +35,7 @@ namespace Requestor.Application.Interfaces
         /// <summary>
         /// A null processed value does not filter on processed state; the listed ids are left out.
         /// </summary>
-        IQueryable<CallSession> GetCallSessions(bool? processed, string operatorKey, IEnumerable<string> exceptingUniqueIds);
+        IQueryable<CallSession> GetCallSessions(bool? processed = null, string operatorKey = null, IEnumerable<string> exceptingUniqueIds = null);
         /// <summary>
         /// Uses the same filters as GetCallSessions, so both give the same count.
         /// </summary>

@@ -90,7 +90,7 @@ namespace Requestor.Application.Interfaces
 
         void AddChatMessageToSession(ChatBaseMessage chatMessage);
         void AddChatCallToSession(Requestor.Domain.Model.Chat.ChatCall chatCall);
-        void SetChatFormOfSession(ChatForm chatForm, string sessionId);
+        void SetChatFormOfSession(Requestor.Domain.Model.Chat.ChatForm chatForm, string sessionId);
         void SetGuestConnectionOfSession(ChatGuestConnection guestConnection, string sessionId);
 
         Dictionary<string, string> GetAllOperatorsFullNamesForChatProfile(Guid chatProfileKey);

@@ -14,7 +14,7 @@ namespace Requestor.Application.Interfaces
     /// </summary>
     public interface IEmailQueueService
     {
-        void Insert(string subject, string body, bool html, string toAddress, string toFriendlyName);
+        void Insert(string subject, string body, bool html, string toAddress, string toFriendlyName = null);
         void Insert(string subject, string body, bool html, string toAddress, string toFriendlyName, string fromAddress, string fromFriendlyName);
         /// <summary>
         /// Links the queued mail to a ticket message and to the mailbox it is sent from.

@@ -35,6 +35,6 @@ namespace Requestor.Application.Interfaces
         /// Each list or value given narrows the results further; the ip argument filters by client
         /// address.
         /// </summary>
-        IQueryable<EventListResult> GetAllAsQueryable(string userProviderKey, DateTime? timeFromUtc, DateTime? timeUntilUtc, List<string> userProviderKeys, List<int> customers, List<EventTypeEnum> types, string ip);
+        IQueryable<EventListResult> GetAllAsQueryable(string userProviderKey, DateTime? timeFromUtc, DateTime? timeUntilUtc, List<string> userProviderKeys, List<int> customers, List<EventTypeEnum> types = null, string ip = null);
     }
 }

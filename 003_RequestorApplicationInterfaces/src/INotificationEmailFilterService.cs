@@ -21,7 +21,7 @@ namespace Requestor.Application.Interfaces
         /// <summary>
         /// mailboxId is nullable, so a check can be made without a mailbox.
         /// </summary>
-        bool CanSendNotification(string email, NotificationResourceEnum notificationType, int? mailboxId);
+        bool CanSendNotification(string email, NotificationResourceEnum notificationType, int? mailboxId = null);
 
     }
 }

@@ -17,7 +17,7 @@ namespace Requestor.Application.Interfaces
     {
         void DeleteEmptyTags();
 
-        IQueryable<Tag> AllTagsQueryable(TagTypeEnum? type);
+        IQueryable<Tag> AllTagsQueryable(TagTypeEnum? type = null);
 
         IQueryable<TicketTag> AllTicketTagsQueryable();
 

@@ -127,10 +127,10 @@ namespace Requestor.Application.Interfaces
         System.Collections.Generic.List<Requestor.Domain.Model.Entities.Ticket> GetTickets(System.Collections.Generic.List<int> ticketIds, string userProviderKey, bool isOperator, bool isSuperOperator);
         bool CanAccessTicket(Requestor.Domain.Model.Enumerations.TicketTypeEnum ticketType, int ticketTypeIdREF, string userProviderKey, bool isOperator, bool isSuperOperator);
         /// <summary>
-        /// When baseTicketSet is omitted, the check is made against TicketsISolve, so callers that
+        /// When baseTicketSet is omitted, the check is made against the Standard set, so callers that
         /// need a wider set must pass it explicitly.
         /// </summary>
-        bool CanAccessTicket(int ticketId, string userProviderKey, bool isOperator, bool isSuperOperator, Requestor.Domain.Enumerations.BaseTicketSetEnum baseTicketSet = Requestor.Domain.Enumerations.BaseTicketSetEnum.TicketsISolve);
+        bool CanAccessTicket(int ticketId, string userProviderKey, bool isOperator, bool isSuperOperator, Requestor.Domain.Enumerations.BaseTicketSetEnum baseTicketSet = Requestor.Domain.Enumerations.BaseTicketSetEnum.Standard);
         bool CanAccessTicketMessage(int ticketMessageId, string userProviderKey, bool isOperator, bool isSuperOperator);
         bool CanUserSeePrivateMessages(string userProviderKey, bool isOperator, bool isSuperOperator, Requestor.Domain.Model.Entities.Ticket ticket);
         /// <summary>
@@ -156,14 +156,14 @@ namespace Requestor.Application.Interfaces
         Requestor.Domain.Model.DataTypes.Attachment GetAttachment(string fileNameGuid);
         /// <summary>
         /// Passing null for archived is allowed by the nullable type, as a third choice besides
-        /// true and false. baseTicketSet defaults to TicketsISolve.
+        /// true and false. baseTicketSet defaults to Standard.
         /// </summary>
-        System.Linq.IQueryable<Requestor.Domain.Model.DataTypes.TicketListResult> QueryTicketList(string userProviderKey, bool isOperator, bool isSuperOperator, System.Nullable<bool> archived, Requestor.Domain.Enumerations.BaseTicketSetEnum baseTicketSet = Requestor.Domain.Enumerations.BaseTicketSetEnum.TicketsISolve);
+        System.Linq.IQueryable<Requestor.Domain.Model.DataTypes.TicketListResult> QueryTicketList(string userProviderKey, bool isOperator, bool isSuperOperator, System.Nullable<bool> archived, Requestor.Domain.Enumerations.BaseTicketSetEnum baseTicketSet = Requestor.Domain.Enumerations.BaseTicketSetEnum.Standard);
         /// <summary>
         /// Takes view rules and the user's time zone, so rules based on dates can be read in local
         /// time.
         /// </summary>
-        System.Linq.IQueryable<Requestor.Domain.Model.DataTypes.TicketListResult> QueryTicketList(System.Collections.Generic.List<Requestor.Domain.Model.Entities.ViewRule> viewRules, string userProviderKey, bool isOperator, bool isSuperOperator, System.TimeZoneInfo userTimeZoneInfo, System.Nullable<bool> archived, Requestor.Domain.Enumerations.BaseTicketSetEnum baseTicketSet = Requestor.Domain.Enumerations.BaseTicketSetEnum.TicketsISolve);
+        System.Linq.IQueryable<Requestor.Domain.Model.DataTypes.TicketListResult> QueryTicketList(System.Collections.Generic.List<Requestor.Domain.Model.Entities.ViewRule> viewRules, string userProviderKey, bool isOperator, bool isSuperOperator, System.TimeZoneInfo userTimeZoneInfo, System.Nullable<bool> archived, Requestor.Domain.Enumerations.BaseTicketSetEnum baseTicketSet = Requestor.Domain.Enumerations.BaseTicketSetEnum.Standard);
         /// <summary>
         /// Same as the overload above but takes a stored view by id. This overload has no
         /// baseTicketSet parameter.
@@ -220,7 +220,7 @@ namespace Requestor.Application.Interfaces
         /// perc is an int threshold.
         /// </summary>
         List<Ticket> GetTicketsToSlaNotificate(int perc);
-        OperationMessage DeleteTicket(int ticketId, string userProviderKey);
+        OperationMessage DeleteTicket(int ticketId, string userProviderKey = null);
         /// <summary>
         /// cancellation defaults to false.
         /// </summary>

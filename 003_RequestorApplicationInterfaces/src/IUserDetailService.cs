@@ -86,6 +86,11 @@ namespace Requestor.Application.Interfaces
         void DeleteUserAwaitingForApproval(int id);
 
         void DeleteUserAwaitingForApprovals(List<int> ids);
+        /// <summary>
+        /// Clears the customer from the users awaiting approval, so a deleted customer is no
+        /// longer offered to them.
+        /// </summary>
+        void RemoveCustomerFromUserAwaitingForApproval(int customerId);
 
         /// <summary>
         /// approvalId leaves out that pending entry, so an edit does not clash with its own

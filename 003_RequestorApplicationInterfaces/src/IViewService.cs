@@ -59,7 +59,7 @@ namespace Requestor.Application.Interfaces
         /// <summary>
         /// Copies a view into viewGroupId for the user; the result reports success.
         /// </summary>
-        bool CloneView(int id, string userProviderKey, int? viewGroupId);
+        bool CloneView(int id, string userProviderKey, int? viewGroupId = null);
 
         IQueryable<View> AllViewsForUser(string userProviderKey);
 

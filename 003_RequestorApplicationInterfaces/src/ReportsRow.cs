@@ -73,9 +73,9 @@ namespace Requestor.Application.Interfaces
 
         /// <summary>
         /// Plain tickets use TicketId and other types use TicketTypeIdREF, padded to six digits.
-        /// For example, Ticket 42 gives "TIC-000042". Larger numbers are not cut off.
+        /// For example, EndUserTicket 42 gives "TIC-000042". Larger numbers are not cut off.
         /// </summary>
-        public string TicketREF => string.Format("{0}-{1:000000}", TicketTypeShortcut, TicketType == TicketTypeEnum.Ticket ? TicketId : TicketTypeIdREF);
+        public string TicketREF => string.Format("{0}-{1:000000}", TicketTypeShortcut, TicketType == TicketTypeEnum.EndUserTicket ? TicketId : TicketTypeIdREF);
 
         public int TicketId { get; set; }
 
@@ -90,7 +90,7 @@ namespace Requestor.Application.Interfaces
             {
                 switch (TicketType)
                 {
-                    case TicketTypeEnum.Ticket:
+                    case TicketTypeEnum.EndUserTicket:
                         return "TIC";
                     case TicketTypeEnum.Incident:
                         return "INC";

@@ -9,13 +9,14 @@ using System.Data.Entity.Migrations;
 using System.Linq;
 using System.Text;
 using System.Threading.Tasks;
+using Task = System.Threading.Tasks.Task;
 using System.Web;
 
 namespace Requestor.Application.Security
 {
     /// <summary>
-    /// Identity store for locally held accounts only: lookups filter on AccountStorage Local, and
-    /// create, update and lockout changes stamp users as Local.
+    /// Identity store for Azure accounts only: lookups filter on AccountStorage AZURE, and
+    /// create, update and lockout changes stamp users as AZURE.
     /// </summary>
     public class AzureUserStore :
         IUserStore<User>,
@@ -68,8 +69,8 @@ namespace Requestor.Application.Security
         {
             try
             {
-                // New accounts made through this store are always Local.
-                user.AccountStorage = UserAccountStorageEnum.Local;
+                // New accounts made through this store are always AZURE.
+                user.AccountStorage = UserAccountStorageEnum.AZURE;
 
                 using (var context = new RequestorDBContext())
                 {
@@ -223,13 +224,13 @@ namespace Requestor.Application.Security
 
         /// <summary>
         /// Unlike IncrementAccessFailedCountAsync, this writes the increment straight to the
-        /// database and only finds Local accounts.
+        /// database and only finds AZURE accounts.
         /// </summary>
         public Task AccessFailedAsync(string userId)
         {
             using (var context = new RequestorDBContext())
             {
-                var user = context.Users.Where(c => c.Id == userId && c.AccountStorage == UserAccountStorageEnum.Local).FirstOrDefault();
+                var user = context.Users.Where(c => c.Id == userId && c.AccountStorage == UserAccountStorageEnum.AZURE).FirstOrDefault();
                 user.AccessFailedCount = user.AccessFailedCount + 1;
                 context.SaveChanges();
             }
@@ -352,7 +353,7 @@ namespace Requestor.Application.Security
 
         public Task SetLockoutEndDateAsync(User user, DateTimeOffset lockoutEnd)
         {
-            user.AccountStorage = UserAccountStorageEnum.Local;
+            user.AccountStorage = UserAccountStorageEnum.AZURE;
 
             // Lockout state is judged once, at call time, against the current UTC time.
             user.IsLockedOut = lockoutEnd > DateTimeOffset.UtcNow;
@@ -364,7 +365,7 @@ namespace Requestor.Application.Security
         {
             using (var context = new RequestorDBContext())
             {
-                user.AccountStorage = UserAccountStorageEnum.Local;
+                user.AccountStorage = UserAccountStorageEnum.AZURE;
                 // Every update also counts as activity.
                 user.LastActivityDateUtc = DateTime.UtcNow;
 
@@ -378,24 +379,24 @@ namespace Requestor.Application.Security
 
         public async Task<User> FindByIdAsync(string userId)
         {
-            return await database.Users.Where(c => c.Id == userId && c.AccountStorage == UserAccountStorageEnum.Local).FirstOrDefaultAsync();
+            return await database.Users.Where(c => c.Id == userId && c.AccountStorage == UserAccountStorageEnum.AZURE).FirstOrDefaultAsync();
         }
 
         public async Task<User> FindByNameAsync(string userName)
         {
-            return await database.Users.Where(c => c.UserName == userName && c.AccountStorage == UserAccountStorageEnum.Local).FirstOrDefaultAsync();
+            return await database.Users.Where(c => c.UserName == userName && c.AccountStorage == UserAccountStorageEnum.AZURE).FirstOrDefaultAsync();
         }
 
         public async Task<User> FindByEmailAsync(string email)
         {
             // Matched without regard to case; the primary address is tried first.
-            var user = database.Users.Where(u => u.Email.ToLower() == email.ToLower() && u.AccountStorage == UserAccountStorageEnum.Local).FirstOrDefaultAsync();
+            var user = database.Users.Where(u => u.Email.ToLower() == email.ToLower() && u.AccountStorage == UserAccountStorageEnum.AZURE).FirstOrDefaultAsync();
 
             // Waits for the primary lookup before deciding whether to search secondary addresses.
             if (user.Result == null)
             {
-                // Falls back to any Local user whose secondary addresses contain the e-mail.
-                user = database.Users.Where(u => u.AccountStorage == UserAccountStorageEnum.Local)
+                // Falls back to any AZURE user whose secondary addresses contain the e-mail.
+                user = database.Users.Where(u => u.AccountStorage == UserAccountStorageEnum.AZURE)
                  .Where(u => u.SecondaryEmails.Select(x => x.Email.ToLower()).Contains(email.ToLower())).FirstOrDefaultAsync();
             }
 

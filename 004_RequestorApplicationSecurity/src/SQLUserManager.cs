@@ -15,7 +15,7 @@ namespace Requestor.Application.Security
     /// </summary>
     public class SQLUserManager : UserManager<User>, IUserManager
     {
-        public IUnitOfWork _unitOfWork;
+        public IUnitOfWork _unitOfWork = Requestor.IoC.IoCWorker.Resolve<IUnitOfWork>();
 
         public int MaxFailedAttemptsBeforeLockout
         {
@@ -65,7 +65,7 @@ namespace Requestor.Application.Security
 
                 // Resetting a password moves the account to database storage, since only there is
                 // the hash checked.
-                usr.AccountStorage = Domain.Model.Enumerations.UserAccountStorageEnum.Requestor;
+                usr.AccountStorage = Domain.Model.Enumerations.UserAccountStorageEnum.SQL;
                 usr.PasswordHash = hashedNewPassword;
                 usr.LastPasswordChangedDateUtc = utcNow;
 
@@ -145,7 +145,7 @@ namespace Requestor.Application.Security
         public bool CheckRequiredEmailsInSystem(out string[] userNamesWithoutEmail)
         {
             // Only database-stored accounts need an email; returns true when the list is empty.
-            userNamesWithoutEmail = Users.Where(x => x.AccountStorage == Domain.Model.Enumerations.UserAccountStorageEnum.Requestor && string.IsNullOrEmpty(x.Email)).OrderBy(x => x.UserName).Select(x => x.UserName).ToArray();
+            userNamesWithoutEmail = Users.Where(x => x.AccountStorage == Domain.Model.Enumerations.UserAccountStorageEnum.SQL && string.IsNullOrEmpty(x.Email)).OrderBy(x => x.UserName).Select(x => x.UserName).ToArray();
 
             return !userNamesWithoutEmail.Any();
         }
@@ -158,8 +158,8 @@ namespace Requestor.Application.Security
 
         public bool CheckUniqueEmailsInSystem(out List<DuplicateEmailResult> duplicateEmails)
         {
-            var thingy = Users.Where(x => x.AccountStorage == Domain.Model.Enumerations.UserAccountStorageEnum.Requestor).Select(x => new { username = x.UserName, email = x.Email.ToLower() });
-            var thdingy = Users.Where(x => x.AccountStorage == Domain.Model.Enumerations.UserAccountStorageEnum.Requestor).SelectMany(x => x.SecondaryEmails.Select(y => new { username = y.User.UserName, email = y.Email.ToLower() }));
+            var thingy = Users.Where(x => x.AccountStorage == Domain.Model.Enumerations.UserAccountStorageEnum.SQL).Select(x => new { username = x.UserName, email = x.Email.ToLower() });
+            var thdingy = Users.Where(x => x.AccountStorage == Domain.Model.Enumerations.UserAccountStorageEnum.SQL).SelectMany(x => x.SecondaryEmails.Select(y => new { username = y.User.UserName, email = y.Email.ToLower() }));
 
             // Primary and secondary emails are pooled and lowercased, so "A@x" and "a@x" on one or
             // two users count as a duplicate.
@@ -178,9 +178,9 @@ namespace Requestor.Application.Security
         {
             // First throws on a missing user, so the null test that follows never sees null.
             User usr = Users.First(u => u.Id == userId);
-            if (usr != null && usr.AccountStorage != Domain.Model.Enumerations.UserAccountStorageEnum.Requestor)
+            if (usr != null && usr.AccountStorage != Domain.Model.Enumerations.UserAccountStorageEnum.SQL)
             {
-                usr.AccountStorage = Domain.Model.Enumerations.UserAccountStorageEnum.Requestor;
+                usr.AccountStorage = Domain.Model.Enumerations.UserAccountStorageEnum.SQL;
                 _unitOfWork.SaveChanges();
             }
         }

@@ -7,6 +7,7 @@ using System.Linq;
 using System.Security.Claims;
 using System.Text;
 using System.Threading.Tasks;
+using Task = System.Threading.Tasks.Task;
 using Microsoft.AspNet.Identity;
 using Requestor.Domain.Model.Entities;
 using Requestor.Infrastructure.Repository.EF;
@@ -82,7 +83,7 @@ namespace Requestor.Application.Security
                
                // Every account written through this store is marked as database-stored, which is
                // the storage the lookups filter on.
-               user.AccountStorage = Domain.Model.Enumerations.UserAccountStorageEnum.Database;
+               user.AccountStorage = Domain.Model.Enumerations.UserAccountStorageEnum.SQL;
 
                 if (user.Email != null)
                 {
@@ -225,14 +226,14 @@ namespace Requestor.Application.Security
         public async Task<User> FindByIdAsync(string userId)
         {
             return await database.Users
-                .Where(c => c.Id == userId && c.AccountStorage == Domain.Model.Enumerations.UserAccountStorageEnum.Database)
+                .Where(c => c.Id == userId && c.AccountStorage == Domain.Model.Enumerations.UserAccountStorageEnum.SQL)
                 .FirstOrDefaultAsync();
         }
 
         public async Task<User> FindByNameAsync(string userName)
         {
             return await database.Users
-                .Where(c => c.UserName == userName && c.AccountStorage == Domain.Model.Enumerations.UserAccountStorageEnum.Database)
+                .Where(c => c.UserName == userName && c.AccountStorage == Domain.Model.Enumerations.UserAccountStorageEnum.SQL)
                 .FirstOrDefaultAsync();
         }
 
@@ -242,11 +243,11 @@ namespace Requestor.Application.Security
             // primary address is tried first, and secondary addresses are checked only when that
             // finds nobody.
             var user = await database.Users
-                .FirstOrDefaultAsync(u => u.Email.ToLower() == email.ToLower() && u.AccountStorage == Domain.Model.Enumerations.UserAccountStorageEnum.Database);
+                .FirstOrDefaultAsync(u => u.Email.ToLower() == email.ToLower() && u.AccountStorage == Domain.Model.Enumerations.UserAccountStorageEnum.SQL);
             if (user == null)
             {
                 user = await database.Users
-                    .Where(u => u.AccountStorage == Domain.Model.Enumerations.UserAccountStorageEnum.Database)
+                    .Where(u => u.AccountStorage == Domain.Model.Enumerations.UserAccountStorageEnum.SQL)
                     .FirstOrDefaultAsync(u=> u.SecondaryEmails.Select(x => x.Email.ToLower()).Contains(email.ToLower()) );
                     
             }
@@ -409,7 +410,7 @@ namespace Requestor.Application.Security
                 if (dbUser != null)
                 {
                     DateTime now = DateTime.UtcNow;
-                    dbUser.AccountStorage = Domain.Model.Enumerations.UserAccountStorageEnum.Database;
+                    dbUser.AccountStorage = Domain.Model.Enumerations.UserAccountStorageEnum.SQL;
                     dbUser.PasswordHash = passwordHash;
                     dbUser.LastPasswordChangedDateUtc = now;
                     
@@ -446,7 +447,7 @@ namespace Requestor.Application.Security
                 }
                 // AddOrUpdate writes every mapped property from the passed-in object, so any field
                 // the caller left unset overwrites the stored value.
-                user.AccountStorage = Domain.Model.Enumerations.UserAccountStorageEnum.Database;
+                user.AccountStorage = Domain.Model.Enumerations.UserAccountStorageEnum.SQL;
                 user.LastActivityDateUtc = DateTime.UtcNow;
                 context.Set<User>().AddOrUpdate(user);
                 
@@ -469,7 +470,7 @@ namespace Requestor.Application.Security
             using (RequestorDBContext context = new RequestorDBContext())
             {
                 var dbUser = context.Users
-                    .FirstOrDefault(c => c.Id == userId && c.AccountStorage == Domain.Model.Enumerations.UserAccountStorageEnum.Database);
+                    .FirstOrDefault(c => c.Id == userId && c.AccountStorage == Domain.Model.Enumerations.UserAccountStorageEnum.SQL);
 
                 // The count only grows in the database row, not on the passed-in object. Throws if
                 // no database-stored user has this id.

@@ -1,6 +1,7 @@
 using System.Linq;
 using Requestor.Application.Interfaces;
 using Requestor.Domain.Enumerations;
+using Requestor.Domain.Model.Enumerations;
 using Requestor.Domain.Model.Entities;
 using Requestor.Domain.Repository;
 
@@ -150,7 +151,7 @@ namespace Requestor.Application.Services
 
             if (timeTypeOnly)
             {
-                query = query.Where(x => x.Type == ActivityType.Time);
+                query = query.Where(x => x.Type == ActivityTypeEnum.Time);
 
                 if (query.Any(x => x.Default))
                 {

@@ -55,9 +55,9 @@ namespace Requestor.Application.Services
                     {
                         AdUserGroup = ag,
                         UsersCount = ag.Users.Count,
-                        ErrorsCount = (ag.Type == AdUserGroupTypeEnum.Externo ? 0 : (ag.Type == AdUserGroupTypeEnum.Operador
-                            ? ag.Users.Where(dt => !dt.Roles.Any(r => r.Role.Name == RolesEnum.Operador.ToString())).Count()
-                            : ag.Users.Where(dt => !dt.Roles.Any(r => r.Role.Name == RolesEnum.Supervisor.ToString() || r.Role.Name == RolesEnum.Admin.ToString())).Count()))
+                        ErrorsCount = (ag.Type == AdUserGroupTypeEnum.NotSpecified ? 0 : (ag.Type == AdUserGroupTypeEnum.OperatorGroup
+                            ? ag.Users.Where(dt => !dt.Roles.Any(r => r.Role.Name == RolesEnum.Operator.ToString())).Count()
+                            : ag.Users.Where(dt => !dt.Roles.Any(r => r.Role.Name == RolesEnum.SuperOperator.ToString() || r.Role.Name == RolesEnum.Administrator.ToString())).Count()))
                     });
             }
             else // Gets the children of one Ad Group, with information on users and errors (Users whose roles are not allowed in the group type)
@@ -76,9 +76,9 @@ namespace Requestor.Application.Services
                     {
                         AdUserGroup = ag,
                         UsersCount = ag.Users.Count,
-                        ErrorsCount = (ag.Type == AdUserGroupTypeEnum.Externo ? 0 : (ag.Type == AdUserGroupTypeEnum.Operador
-                            ? ag.Users.Where(dt => !dt.Roles.Any(r => r.Role.Name == RolesEnum.Operador.ToString())).Count()
-                            : ag.Users.Where(dt => !dt.Roles.Any(r => r.Role.Name == RolesEnum.Supervisor.ToString() || r.Role.Name == RolesEnum.Admin.ToString())).Count()))
+                        ErrorsCount = (ag.Type == AdUserGroupTypeEnum.NotSpecified ? 0 : (ag.Type == AdUserGroupTypeEnum.OperatorGroup
+                            ? ag.Users.Where(dt => !dt.Roles.Any(r => r.Role.Name == RolesEnum.Operator.ToString())).Count()
+                            : ag.Users.Where(dt => !dt.Roles.Any(r => r.Role.Name == RolesEnum.SuperOperator.ToString() || r.Role.Name == RolesEnum.Administrator.ToString())).Count()))
                     });
                 }
                 else
@@ -107,7 +107,7 @@ namespace Requestor.Application.Services
             {
                 // The mirrored team is removed before the group itself, so no OperatorGroup or
                 // InternalGroup is left pointing at a deleted group.
-                if (group.Type == AdUserGroupTypeEnum.Operador)
+                if (group.Type == AdUserGroupTypeEnum.OperatorGroup)
                 {
                     OperatorGroup operatorGroup = _operatorGroupService.GetAllAsQueryable().Where(og => og.AdUserGroup.Id == group.Id).FirstOrDefault();
                     if (operatorGroup != null)
@@ -115,7 +115,7 @@ namespace Requestor.Application.Services
                         _operatorGroupService.Delete(operatorGroup.Id);
                     }
                 }
-                else if (group.Type == AdUserGroupTypeEnum.Interno)
+                else if (group.Type == AdUserGroupTypeEnum.InternalGroup)
                 {
                     InternalGroup internalGroup = _internalGroupService.GetAllAsQueryable().Where(ig => ig.AdUserGroup.Id == group.Id).FirstOrDefault();
                     if (internalGroup != null)
@@ -171,7 +171,7 @@ namespace Requestor.Application.Services
                     // Each branch first deletes the team of the other kind, then reuses or creates
                     // the matching team, so a group never keeps both an OperatorGroup and an
                     // InternalGroup.
-                    if (type == AdUserGroupTypeEnum.Operador)
+                    if (type == AdUserGroupTypeEnum.OperatorGroup)
                     {
                         // If any ohter AdUserGroup Type has inserted an InternalGroup in this group type, we must remove it
                         InternalGroup internalGroup = _internalGroupService.GetAllAsQueryable().Where(ig => ig.AdUserGroup.Id == group.Id).FirstOrDefault();
@@ -193,13 +193,13 @@ namespace Requestor.Application.Services
 
                         // Set right type of user for users in this Ad Group
                         groupUsersRight = group.Users
-                            .Where(dt => dt.Roles.Any(r => r.Role.Name == RolesEnum.Operador.ToString()))
+                            .Where(dt => dt.Roles.Any(r => r.Role.Name == RolesEnum.Operator.ToString()))
                             .Select(sl => sl.Id).ToList();
                         // Only members holding the Operador role are assigned to the operator
                         // team; the rest are counted as errors below.
                         _operatorGroupService.SetUsers(operatorGroup, groupUsersRight);
                     }
-                    else if (type == AdUserGroupTypeEnum.Interno)
+                    else if (type == AdUserGroupTypeEnum.InternalGroup)
                     {
                         // If any ohter AdUserGroup Type has inserted an OperatorGroup in this group type, we must remove it
                         OperatorGroup operatorGroup = _operatorGroupService.GetAllAsQueryable().Where(og => og.AdUserGroup.Id == group.Id).FirstOrDefault();
@@ -222,13 +222,13 @@ namespace Requestor.Application.Services
 
                         // Set right type of user for users in this Ad Group
                         groupUsersRight = group.Users
-                            .Where(dt => dt.Roles.Any(r => r.Role.Name == RolesEnum.Supervisor.ToString() || r.Role.Name == RolesEnum.Admin.ToString()))
+                            .Where(dt => dt.Roles.Any(r => r.Role.Name == RolesEnum.SuperOperator.ToString() || r.Role.Name == RolesEnum.Administrator.ToString()))
                             .Select(sl => sl.Id).ToList();
                         // Members holding Supervisor or Admin are assigned; members with neither
                         // are counted as errors.
                         _internalGroupService.SetUsers(internalGroup, groupUsersRight);
                     }
-                    else if (type == AdUserGroupTypeEnum.Externo)
+                    else if (type == AdUserGroupTypeEnum.NotSpecified)
                     {
                         // If any ohter AdUserGroup Type has inserted an Internal or OperatorGroup in this group type, we must remove it
                         InternalGroup internalGroup = _internalGroupService.GetAllAsQueryable().Where(ig => ig.AdUserGroup.Id == group.Id).FirstOrDefault();
@@ -254,17 +254,17 @@ namespace Requestor.Application.Services
                 {
                     // With the type unchanged nothing is written; only the error count is
                     // recomputed. For Externo the list stays empty and the count is zero.
-                    if (type == AdUserGroupTypeEnum.Operador)
+                    if (type == AdUserGroupTypeEnum.OperatorGroup)
                     {
                         groupUsersRight.AddRange(group.Users
-                            .Where(dt => dt.Roles.Any(r => r.Role.Name == RolesEnum.Operador.ToString()))
+                            .Where(dt => dt.Roles.Any(r => r.Role.Name == RolesEnum.Operator.ToString()))
                             .Select(sl => sl.Id));
 
                     }
-                    else if (type == AdUserGroupTypeEnum.Interno)
+                    else if (type == AdUserGroupTypeEnum.InternalGroup)
                     {
                         groupUsersRight.AddRange(group.Users
-                            .Where(dt => dt.Roles.Any(r => r.Role.Name == RolesEnum.Supervisor.ToString() || r.Role.Name == RolesEnum.Admin.ToString()))
+                            .Where(dt => dt.Roles.Any(r => r.Role.Name == RolesEnum.SuperOperator.ToString() || r.Role.Name == RolesEnum.Administrator.ToString()))
                             .Select(sl => sl.Id));
                     }
 
@@ -315,7 +315,7 @@ namespace Requestor.Application.Services
                     Id = id,
                     Name = name,
                     Domain = domain,
-                    Type = AdUserGroupTypeEnum.Externo
+                    Type = AdUserGroupTypeEnum.NotSpecified
                 };
                 _adUserGroupRepository.Insert(adGroup);
             }
@@ -346,9 +346,9 @@ namespace Requestor.Application.Services
                 // depends on the role.
                 adGroup.Users.Add(user);
                 // If the user has any roles, check the AdUserGroup type
-                if ((user.Roles.Any()) && (adGroup.Type != AdUserGroupTypeEnum.Externo))
+                if ((user.Roles.Any()) && (adGroup.Type != AdUserGroupTypeEnum.NotSpecified))
                 {
-                    if (user.Roles.Any(r => r.Role.Name == RolesEnum.Operador.ToString()) && (adGroup.Type == AdUserGroupTypeEnum.Operador))
+                    if (user.Roles.Any(r => r.Role.Name == RolesEnum.Operator.ToString()) && (adGroup.Type == AdUserGroupTypeEnum.OperatorGroup))
                     {
                         OperatorGroup operatorGroup = _operatorGroupService.GetAllAsQueryable().Where(og => og.AdUserGroup.Id == adGroup.Id).FirstOrDefault();
                         if (operatorGroup != null)
@@ -359,8 +359,8 @@ namespace Requestor.Application.Services
                         }
 
                     }
-                    else if ((user.Roles.Any(r => r.Role.Name == RolesEnum.Supervisor.ToString() || r.Role.Name == RolesEnum.Admin.ToString()))
-                        && (adGroup.Type == AdUserGroupTypeEnum.Interno))
+                    else if ((user.Roles.Any(r => r.Role.Name == RolesEnum.SuperOperator.ToString() || r.Role.Name == RolesEnum.Administrator.ToString()))
+                        && (adGroup.Type == AdUserGroupTypeEnum.InternalGroup))
                     {
                         InternalGroup internalGroup = _internalGroupService.GetAllAsQueryable().Where(ig => ig.AdUserGroup.Id == adGroup.Id).FirstOrDefault();
                         if (internalGroup != null)
@@ -395,10 +395,10 @@ namespace Requestor.Application.Services
                 adGroup.Users.Remove(user);
 
                 // If the AdUSerGroup is not external
-                if (adGroup.Type != AdUserGroupTypeEnum.Externo)
+                if (adGroup.Type != AdUserGroupTypeEnum.NotSpecified)
                 {
 
-                    if (adGroup.Type == AdUserGroupTypeEnum.Operador)
+                    if (adGroup.Type == AdUserGroupTypeEnum.OperatorGroup)
                     {
                         OperatorGroup operatorGroup = _operatorGroupService.GetAllAsQueryable().Where(og => og.AdUserGroup.Id == adGroup.Id).FirstOrDefault();
                         if (operatorGroup != null)
@@ -406,7 +406,7 @@ namespace Requestor.Application.Services
                             _operatorGroupService.RemoveUserFromOperatorGroup(user.Id, operatorGroup.Id);
                         }
                     }
-                    else if (adGroup.Type == AdUserGroupTypeEnum.Interno)
+                    else if (adGroup.Type == AdUserGroupTypeEnum.InternalGroup)
                     {
                         InternalGroup internalGroup = _internalGroupService.GetAllAsQueryable().Where(ig => ig.AdUserGroup.Id == adGroup.Id).FirstOrDefault();
                         if (internalGroup != null)

@@ -251,9 +251,9 @@ namespace Requestor.Application.Services
         public IQueryable<AutomaticTicketAssignment> AutomaticTicketAssignmentsForUserQueryable(string userProviderKey)
         {
             return _automaticTicketAssignmentRepository.Query().Where(
-                wh => wh.Enable && ((wh.SolversScope == AutoTicketAssignmentSolversTypeEnum.AllUsers)
-                || (wh.SolversScope == AutoTicketAssignmentSolversTypeEnum.OnlyForOperatorGroups && wh.OperatorGroups.SelectMany(sl => sl.Users).Any(an => an.UserProviderKey == userProviderKey))
-                || (wh.SolversScope == AutoTicketAssignmentSolversTypeEnum.OnlyForSpecificOperators && wh.Users.Any(an => an.Id == userProviderKey))));
+                wh => wh.Enable && ((wh.SolversScope == AutomaticTicketAssignmentSolversScopeEnum.AllOperators)
+                || (wh.SolversScope == AutomaticTicketAssignmentSolversScopeEnum.OperatorsFromGroups && wh.OperatorGroups.SelectMany(sl => sl.Users).Any(an => an.UserProviderKey == userProviderKey))
+                || (wh.SolversScope == AutomaticTicketAssignmentSolversScopeEnum.SelectedOperators && wh.Users.Any(an => an.Id == userProviderKey))));
         }
 
 
@@ -349,7 +349,7 @@ namespace Requestor.Application.Services
             {
                 _eventService.InsertUserActivityLog(new Event
                 {
-                    Type = EventTypeEnum.UserActivityAutomaticTicketAssignment,
+                    Type = EventTypeEnum.ChangeAvailabilityInAutomaticTicketAssignment,
                     UserProviderKey = userProviderKey,
                     FullName = MembershipR.GetUserByUserProviderKey(userProviderKey)?.FullName,
                     IsAvailable = available,

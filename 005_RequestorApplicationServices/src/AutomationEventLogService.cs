@@ -78,16 +78,16 @@ namespace Requestor.Application.Services
                 objectName = StringUtils.Truncate(trackTimeRecord.Description, 256, true);
             }
 
-            // The customer, time-record and user links are dropped for the CustomerCreate,
-            // NoteCreate and WebCreate sources respectively, even when that object is supplied.
+            // The customer, time-record and user links are dropped for the CustomerCreated,
+            // TrackTimeRecordCreated and UserCreated sources respectively, even when that object is supplied.
             // The object's name can still appear in ObjectName when no higher-priority object is
             // given.
             _automationEventLogRepository.Insert(new AutomationEventLog
             {
                 AutomationEventId = automationEventId,
                 Action = action,
-                CustomerId = customer != null && (eventSource != AutomationEventSourceEnum.CustomerCreate) ? (int?)customer.Id : null,
-                TrackTimeRecordId = trackTimeRecord != null && (eventSource != AutomationEventSourceEnum.NoteCreate) ? (int?)trackTimeRecord.Id : null,
+                CustomerId = customer != null && (eventSource != AutomationEventSourceEnum.CustomerCreated) ? (int?)customer.Id : null,
+                TrackTimeRecordId = trackTimeRecord != null && (eventSource != AutomationEventSourceEnum.TrackTimeRecordCreated) ? (int?)trackTimeRecord.Id : null,
                 TicketId = ticket?.Id,
                 CustomFormId = customForm?.Id,
                 ErrorMessage = errorMessage,
@@ -110,7 +110,7 @@ namespace Requestor.Application.Services
                 Error = error,
                 CreatedUtc = DateTime.UtcNow,
                 EventSource = eventSource,
-                UserProviderKey = user != null && eventSource != AutomationEventSourceEnum.WebCreate ? user.Id : null
+                UserProviderKey = user != null && eventSource != AutomationEventSourceEnum.UserCreated ? user.Id : null
             });
 
             // The new row is saved before the purge runs, so a purge failure cannot stop the entry

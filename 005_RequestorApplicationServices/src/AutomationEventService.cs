@@ -93,13 +93,13 @@ namespace Requestor.Application.Services
         /// </returns>
         public OperationMessage Save(AutomationEvent automationEvent, bool newAutomationEvent)
         {
-            // Every CreateForm action is validated before anything is changed. The first failing
+            // Every SetForm action is validated before anything is changed. The first failing
             // result is returned as is, so nothing is inserted, deleted or saved.
             foreach (var action in automationEvent.Actions)
             {
-                if (action.ActionType == AutomationEventActionEnum.CreateForm)
+                if (action.ActionType == AutomationEventActionEnum.SetForm)
                 {
-                    // A CreateForm action must carry a CustomFormId, because Value throws when it
+                    // A SetForm action must carry a CustomFormId, because Value throws when it
                     // is null. Only fields that are not disabled are checked against the submitted
                     // data.
                     var customFormsFields = _customFormFieldRepository.GetCustomFormsFieldsForCustomFormNotDisabled(

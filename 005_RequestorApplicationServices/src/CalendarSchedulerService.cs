@@ -97,7 +97,7 @@ namespace Requestor.Application.Services
 
         public void AddCalendarScheduler(string name)
         {
-            _calendarSchedulerRepository.Insert(new CalendarScheduler() { Name = name, Share = true, ShareType = CalendarSchedulerShareTypeEnum.Everyone, OthersCanAddNewEvent = true, OthersCanEditAllEvents = true, Color = "#ffc" });
+            _calendarSchedulerRepository.Insert(new CalendarScheduler() { Name = name, Share = true, ShareType = CalendarSchedulerShareTypeEnum.AllOperators, OthersCanAddNewEvent = true, OthersCanEditAllEvents = true, Color = "#ffc" });
             _unitOfWork.SaveChanges();
         }
 

@@ -371,7 +371,7 @@ namespace Requestor.Application.Services
                 cf.PleaseSelect = callField.PleaseSelect;
                 // Item edits are applied only to dropdown fields. The items of other field types
                 // are left as they are.
-                if (cf.CustomFieldType == CustomFieldTypeEnum.Dropdown)
+                if (cf.CustomFieldType == CustomFieldTypeEnum.DropDown)
                 {
                     foreach (var callFieldItemm in callField.CallFieldItems)
                     {
@@ -474,13 +474,13 @@ namespace Requestor.Application.Services
                 // Each field type keeps its value in its own column and the others are nulled, so
                 // a row never keeps a stale value from another type. For example, "true" on a
                 // CheckBox field gives CheckBoxValue = true and TextBoxValue = null.
-                fieldData.TextBoxValue = s.CustomFieldType == CustomFieldTypeEnum.Label ? val : null;
+                fieldData.TextBoxValue = s.CustomFieldType == CustomFieldTypeEnum.Textbox ? val : null;
 
                 // Only the exact lowercase strings "true" and "false" are read; any other text,
                 // including "True", stores null.
                 fieldData.CheckBoxValue = s.CustomFieldType == CustomFieldTypeEnum.CheckBox ? (val == "true" ? true : (val == "false" ? false : (bool?)null)) : null;
 
-                if (s.CustomFieldType == CustomFieldTypeEnum.Dropdown)
+                if (s.CustomFieldType == CustomFieldTypeEnum.DropDown)
                 {
                     int i;
 
@@ -717,7 +717,7 @@ namespace Requestor.Application.Services
             {
                 _callGridColumnRepository.Insert(new CallGridColumn
                 {
-                    FieldType = CallGridFieldTypeEnum.CallDateTime,
+                    FieldType = CallGridFieldTypeEnum.RingingDate,
                     Index = 1,
                     Show = true,
                     UserProviderKey = userProviderKey
@@ -731,21 +731,21 @@ namespace Requestor.Application.Services
                 });
                 _callGridColumnRepository.Insert(new CallGridColumn
                 {
-                    FieldType = CallGridFieldTypeEnum.Src,
+                    FieldType = CallGridFieldTypeEnum.PhoneNumber,
                     Index = 3,
                     Show = true,
                     UserProviderKey = userProviderKey
                 });
                 _callGridColumnRepository.Insert(new CallGridColumn
                 {
-                    FieldType = CallGridFieldTypeEnum.Dst,
+                    FieldType = CallGridFieldTypeEnum.Operator,
                     Index = 4,
                     Show = true,
                     UserProviderKey = userProviderKey
                 });
                 _callGridColumnRepository.Insert(new CallGridColumn
                 {
-                    FieldType = CallGridFieldTypeEnum.Disposition,
+                    FieldType = CallGridFieldTypeEnum.Call,
                     Index = 5,
                     Show = true,
                     UserProviderKey = userProviderKey

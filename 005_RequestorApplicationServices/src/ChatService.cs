@@ -24,6 +24,8 @@ using ChatMessengerSession = Requestor.Domain.Model.Entities.ChatMessengerSessio
 using ChatFacebookSession = Requestor.Domain.Model.Entities.ChatFacebookSession;
 using ChatCall = Requestor.Domain.Model.Entities.ChatCall;
 using ChatForm = Requestor.Domain.Model.Entities.ChatForm;
+using ChatConnection = Requestor.Domain.Model.Entities.ChatConnection;
+using ChatMessengerUserSession = Requestor.Domain.Model.Entities.ChatMessengerUserSession;
 
 namespace Requestor.Application.Services
 {
@@ -329,8 +331,8 @@ string color, string buttonBackgroundColor, string buttonColor, string operatorM
                 BorderButtonColor = "#D7D7D7",
                 WindowSize = ChatProfileWindowSizeEnum.Medium,
                 BorderRadius = 10,
-                Position = ChatProfilePositionEnum.Left,
-                DisplayStyle = ChatProfileDisplayStyleTypeEnum.TwoTabsWidgetToggle,
+                Position = ChatProfilePositionEnum.LeftBottom,
+                DisplayStyle = ChatProfileDisplayStyleTypeEnum.Rectangle,
                 Key = guid,
                 Enable = true,
                 CustomFormFields = new List<ChatProfileCustomFormField>(),
@@ -437,7 +439,7 @@ string color, string buttonBackgroundColor, string buttonColor, string operatorM
             if (chatProfile != null)
             {
                 // No call option means audio is off. Video is enabled only together with audio.
-                chatProfile.CallOption = enableAudio ? enableVideo ? ChatProfileCallOptions.Video : ChatProfileCallOptions.Audio : (ChatProfileCallOptions?)null;
+                chatProfile.CallOption = enableAudio ? enableVideo ? ChatProfileCallOptions.VideoAndAudio : ChatProfileCallOptions.Audio : (ChatProfileCallOptions?)null;
                 chatProfile.Name = name;
                 chatProfile.IsInternal = isInternal;
                 chatProfile.EnableHighlighter = enableHighlighter;
@@ -1392,10 +1394,10 @@ string color, string buttonBackgroundColor, string buttonColor, string operatorM
                     // saved with its type and field id but with no value.
                     switch (customField.Type)
                     {
-                        case ChatProfileCustomFormFieldType.String:
+                        case ChatProfileCustomFormFieldType.Text:
                             customFieldEntity.StringValue = (string)customField.Val;
                             break;
-                        case ChatProfileCustomFormFieldType.Bool:
+                        case ChatProfileCustomFormFieldType.Checkbox:
                             customFieldEntity.BoolValue = (bool?)customField.Val;
                             break;
                     }
@@ -1426,7 +1428,7 @@ string color, string buttonBackgroundColor, string buttonColor, string operatorM
                 {
                     if (us.UserProviderKey != chatMessage.UserProviderKey)
                     {
-                        if (addingMessage.Type == ChatMessageType.Text || addingMessage.Type == ChatMessageType.TextMessengerPeer)
+                        if (addingMessage.Type == ChatMessageType.Common)
                         {
                             us.UnspottedMessagesCount++;
                             // Points each recipient's user-session at the message just added, so
@@ -1522,6 +1524,11 @@ string color, string buttonBackgroundColor, string buttonColor, string operatorM
 
 
 
+
+        public TSession GetChatSession<TSession>(string id) where TSession : ChatSession
+        {
+            return _chatSessionRepository.Query().OfType<TSession>().FirstOrDefault(s => s.Id == id);
+        }
 
         public IQueryable<ChatSession> ChatSessionsQuery()
         {

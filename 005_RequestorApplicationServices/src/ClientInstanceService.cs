@@ -93,7 +93,7 @@ namespace Requestor.Application.Services
 						)
 						||
 						(
-							includeWebNotificationTypes && x.Platform == ClientInstancePlatformEnum.FrontEndWeb
+							includeWebNotificationTypes && x.Platform == ClientInstancePlatformEnum.Web
 						)
 					)
 				).ToList();

@@ -46,7 +46,7 @@ namespace Requestor.Application.Services
             {
                 CustomFieldTitle = title,
                 CustomFieldType = type,
-                FieldType = CustomerFieldTypeEnum.CustomType,
+                FieldType = CustomerFieldTypeEnum.Custom,
                 Index = index
             };
             _customerFieldRepository.Insert(customerField);
@@ -62,9 +62,9 @@ namespace Requestor.Application.Services
         public void Delete(int id)
         {
             var field = _customerFieldRepository.Get(id);
-            // Only user-made CustomType fields can be deleted; calls for other field types return
+            // Only user-made Custom fields can be deleted; calls for other field types return
             // without any change.
-            if (field.FieldType != CustomerFieldTypeEnum.CustomType)
+            if (field.FieldType != CustomerFieldTypeEnum.Custom)
                 return;
             // Dependent rows are removed before the field itself so it no longer has references
             // when it goes. The gap left in Index values is not closed.
@@ -118,7 +118,7 @@ namespace Requestor.Application.Services
                 field.MaxLength = customerField.MaxLength;
                 field.CustomFieldTitle = customerField.CustomFieldTitle;
                 field.PleaseSelect = customerField.PleaseSelect;
-                if (field.CustomFieldType == CustomFieldTypeEnum.CustomComboBox)
+                if (field.CustomFieldType == CustomFieldTypeEnum.DropDown)
                 {
                     // Items whose id is not already stored are skipped; brand-new items come only
                     // through news.

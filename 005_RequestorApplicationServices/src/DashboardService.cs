@@ -278,7 +278,7 @@ namespace Requestor.Application.Services
 
         public Dashboard Get(string id)
         {
-            return _dashboardRepository.Query().FirstOrDefault(fr => fr.UniqueId == id && fr.UniqueEnable && fr.ShareType == Requestor.Domain.Enumerations.ShareTypeEnum.Sharing);
+            return _dashboardRepository.Query().FirstOrDefault(fr => fr.UniqueId == id && fr.UniqueEnable && fr.ShareType == DashboardShareEnum.Sharing);
         }
 
 
@@ -390,9 +390,8 @@ namespace Requestor.Application.Services
             {
                 case TagTypeEnum.Ticket:
                     return items.Select(sl => new TagRow { Name = sl.Name, Id = sl.Id, Count = sl.Tickets.Count }).OrderByDescending(o => o.Count).Take(count).ToList();
-                case TagTypeEnum.Customer:
+                case TagTypeEnum.UserAndCompany:
                     return items.Select(sl => new TagRow { Name = sl.Name, Id = sl.Id, Count = sl.Customers.Count + sl.Users.Count }).OrderByDescending(o => o.Count).Take(count).ToList();
-                case TagTypeEnum.User:
                 default:
                     return new List<TagRow>();
             }
@@ -407,7 +406,7 @@ namespace Requestor.Application.Services
 
             switch (source)
             {
-                case CategorySourceEnum.Tickets:
+                case CategorySourceEnum.Ticket:
                     if (services.Any())
                     {
                         return items.Where(wh => wh.ForTickets).SelectMany(sl => sl.CategoryItems).Where(wh => !wh.IsFolder)
@@ -428,7 +427,7 @@ namespace Requestor.Application.Services
                                                    Count = sl.Tickets.Count(cn => !sl.Category.Services.Any() || sl.Category.Services.Any(a => a.Id == cn.ServiceId))
                                                }).OrderByDescending(or => or.Count).Take(count).ToList();
                     }
-                case CategorySourceEnum.Calls:
+                case CategorySourceEnum.Call:
                     return items.Where(wh => wh.ForCalls).SelectMany(sl => sl.CategoryItems).Where(wh=>!wh.IsFolder).Select(sl => 
                     new CategoryItemRow { Id = sl.Id, Name = sl.Name, Count = sl.CallSessions.Count }).OrderByDescending(or=>or.Count).Take(count).ToList();
                 default:

@@ -29,7 +29,7 @@ namespace Requestor.Application.Services
 
         private OperationMessage RecognizeEmailBlackListItemType(string value, out EmailBlackListItemTypeEnum type)
         {
-            type = EmailBlackListItemTypeEnum.Address;
+            type = EmailBlackListItemTypeEnum.EmailAddress;
 
             if (String.IsNullOrEmpty(value))
             {
@@ -37,14 +37,14 @@ namespace Requestor.Application.Services
             }
             if (value.IsValidEmail())
             {
-                type = EmailBlackListItemTypeEnum.Address;
+                type = EmailBlackListItemTypeEnum.EmailAddress;
                 return new OperationMessage("OK", MessageType.Success);
             }
             // The leading '@' is required so the stored domain value matches what
             // CheckEmailInBlacklist extracts from a sender, which keeps the '@'.
             if (System.Text.RegularExpressions.Regex.IsMatch(value, @"^@(?:[a-z0-9](?:[a-z0-9-]*[a-z0-9])?\.)+[a-z0-9](?:[a-z0-9-]*[a-z0-9])?$", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
             {
-                type = EmailBlackListItemTypeEnum.Domain;
+                type = EmailBlackListItemTypeEnum.EmailDomain;
                 return new OperationMessage("OK", MessageType.Success);
             }
             return new OperationMessage("E-mail is not valid.", MessageType.Error);
@@ -130,8 +130,8 @@ namespace Requestor.Application.Services
 
                 var itemsInBlackList = _emailBlackListItemRepository.Query()
                      .Where(i =>
-                               (i.Value == fromAddress && i.Type == EmailBlackListItemTypeEnum.Address) ||
-                               (i.Value == emailDomain && i.Type == EmailBlackListItemTypeEnum.Domain)
+                               (i.Value == fromAddress && i.Type == EmailBlackListItemTypeEnum.EmailAddress) ||
+                               (i.Value == emailDomain && i.Type == EmailBlackListItemTypeEnum.EmailDomain)
                      )
                      .OrderBy(i => i.Action);
 

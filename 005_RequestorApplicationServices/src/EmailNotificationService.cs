@@ -36,6 +36,45 @@ namespace Requestor.Application.Services
         }
 
         /// <summary>
+        /// Adds the notification when it is missing and updates, or adds, its text for the given
+        /// language, mailbox and service. A null unbreakableByUser keeps the stored flag. The caller
+        /// saves.
+        /// </summary>
+        public void InsertOrUpdateEmailNotification(NotificationResourceEnum notificationType, LanguageEnum language, EmailNotificationDependsOnEnum? dependsOn, int? serviceMailboxId, int? serviceId, string subject, string body, bool? unbreakableByUser)
+        {
+            var notification = _emailNotificationRepository.Get(notificationType);
+            if (notification == null)
+            {
+                notification = new EmailNotification() { NotificationResource = notificationType };
+                _emailNotificationRepository.Insert(notification);
+            }
+            notification.DependsOn = dependsOn;
+            if (unbreakableByUser.HasValue) notification.UnbreakableByUser = unbreakableByUser.Value;
+
+            var notificationLanguage = _emailNotificationLanguageRepository.Query().FirstOrDefault(x => x.NotificationResource == notificationType && x.Language == language
+                && x.ServiceMailboxId == serviceMailboxId && x.ServiceId == serviceId);
+            if (notificationLanguage == null)
+            {
+                notificationLanguage = new EmailNotificationLanguage() { NotificationResource = notificationType, Language = language, ServiceMailboxId = serviceMailboxId, ServiceId = serviceId };
+                _emailNotificationLanguageRepository.Insert(notificationLanguage);
+            }
+            notificationLanguage.Subject = subject;
+            notificationLanguage.Body = body;
+        }
+
+        /// <summary>
+        /// Returns false when the notification is not stored.
+        /// </summary>
+        public bool SaveUnbreakableByUser(NotificationResourceEnum notificationType, bool unbreakable)
+        {
+            var notification = _emailNotificationRepository.Get(notificationType);
+            if (notification == null) return false;
+            notification.UnbreakableByUser = unbreakable;
+            _unitOfWork.SaveChanges();
+            return true;
+        }
+
+        /// <summary>
         /// Never returns null; an unsaved new entity is returned when none exists, and it is not
         /// added to the repository here.
         /// </summary>

@@ -496,9 +496,9 @@ namespace Requestor.Application.Services
         /// <param name="item"></param>
         public void InsertConfigurationItemRelationshipType(ConfigurationItemRelationshipType item)
         {
-            // Every relationship type inserted through this method is stored as Main, whatever
+            // Every relationship type inserted through this method is stored as Manual, whatever
             // Type the caller set.
-            item.Type = ConfigurationItemRelationEnum.Main;
+            item.Type = ConfigurationItemRelationEnum.Manual;
             _configurationItemRelationshipTypeRepository.Insert(item);
             _unitOfWork.SaveChanges();
         }
@@ -1016,7 +1016,7 @@ namespace Requestor.Application.Services
         public void UploadImageToCategory(int id, Image thumbnail, ImageFormat imageFormat)
         {
             // The image is stored as a byte array encoded in the given format.
-            _inventoryCategoryRepository.UpdatePhoto(id, thumbnail.ConvertImageToByteArray(imageFormat));
+            _inventoryCategoryRepository.UpdatePhoto(id, ImageUtils.ConvertImageToByteArray(thumbnail, imageFormat));
             _unitOfWork.SaveChanges();
         }
 

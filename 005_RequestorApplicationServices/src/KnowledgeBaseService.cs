@@ -281,7 +281,7 @@ namespace Requestor.Application.Services
 
             if (!isOperator)
             {
-                cat = cat.Where(x => x.Visibility == KbDocumentVisibility.AllUsers);
+                cat = cat.Where(x => x.Visibility == KnowledgeBaseVisibilityTypeEnum.Everyone);
             }
 
             return cat.OrderBy(x => x.Name).ToList();

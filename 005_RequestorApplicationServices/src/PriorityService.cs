@@ -69,7 +69,7 @@ namespace Requestor.Application.Services
                 Priority = priority,
                 Ticket = ticket
             };
-            if (priority.PriorityType == PriorityTypeEnum.Simple)
+            if (priority.PriorityType == PriorityTypeEnum.SimplePriority)
             {
                 // Picks the middle index, rounding down for even counts: 5 values give (4.5/2)=2,
                 // 4 values give (3.5/2)=1, 1 value gives 0. Single throws if no value carries that
@@ -77,7 +77,7 @@ namespace Requestor.Application.Services
                 int pvDefaultIndex = (int)((priority.PriorityValues.Count - 0.5) / 2);
                 tp.PriorityValue = priority.PriorityValues.Single(x => x.Index == pvDefaultIndex);
             }
-            else if (priority.PriorityType == PriorityTypeEnum.Matrix)
+            else if (priority.PriorityType == PriorityTypeEnum.PriorityMatrix)
             {
                 // Same middle-index rule for each axis: 3 urgencies give 1, 2 impacts give 0.
                 int puDefaultIndex = (int)((priority.PriorityUrgencies.Count - 0.5) / 2);
@@ -113,7 +113,7 @@ namespace Requestor.Application.Services
         {
             foreach(TicketPriority ticketPriority in priority.TicketPriorities)
             {
-                if (priority.PriorityType == PriorityTypeEnum.Simple )
+                if (priority.PriorityType == PriorityTypeEnum.SimplePriority )
                 {
                     // When a matrix scheme becomes simple, a ticket keeps the value its
                     // urgency/impact cell mapped to; only tickets with no mapped cell fall back to
@@ -137,7 +137,7 @@ namespace Requestor.Application.Services
                     ticketPriority.PriorityUrgencyId = null;
                     ticketPriority.PriorityImpactId = null;
                 }
-                else if (priority.PriorityType == PriorityTypeEnum.Matrix)
+                else if (priority.PriorityType == PriorityTypeEnum.PriorityMatrix)
                 {
                     if(ticketPriority.PriorityValue != null)
                     {
@@ -273,49 +273,49 @@ namespace Requestor.Application.Services
                             if(pc.IntValue != null)
                             {
                                 TicketTypeEnum ticketTypeDef = (TicketTypeEnum)pc.IntValue.Value;
-                                currList.Add(pc.ConditionOperator == PriorityConditionOperatorEnum.Equals ? ticketType == ticketTypeDef : ticketType != ticketTypeDef);
+                                currList.Add(pc.ConditionOperator == PriorityConditionOperatorEnum.Is ? ticketType == ticketTypeDef : ticketType != ticketTypeDef);
                             }
                             break;
-                        case PriorityConditionFieldEnum.TicketSource:
+                        case PriorityConditionFieldEnum.Source:
                             if(pc.IntValue != null)
                             {
                                 TicketSourceEnum ticketSourceDef = (TicketSourceEnum)pc.IntValue.Value;
-                                currList.Add(pc.ConditionOperator == PriorityConditionOperatorEnum.Equals ? ticketSource == ticketSourceDef : ticketSource != ticketSourceDef);
+                                currList.Add(pc.ConditionOperator == PriorityConditionOperatorEnum.Is ? ticketSource == ticketSourceDef : ticketSource != ticketSourceDef);
                             }
                             break;
-                        case PriorityConditionFieldEnum.Service:
+                        case PriorityConditionFieldEnum.TicketService:
                             if (pc.IntValue != null)
                             {
                                 int ticketServiceIdDef = pc.IntValue.Value;
-                                // Service and customer use the Union operator for "is"; any other
+                                // Service and customer use the Is operator for "is"; any other
                                 // operator means "is not".
-                                currList.Add(pc.ConditionOperator == PriorityConditionOperatorEnum.Union ? ticketServiceId == ticketServiceIdDef : ticketServiceId != ticketServiceIdDef);
+                                currList.Add(pc.ConditionOperator == PriorityConditionOperatorEnum.Is ? ticketServiceId == ticketServiceIdDef : ticketServiceId != ticketServiceIdDef);
                             }
                             else
                             {
                                 // A condition without a service id tests whether the ticket has no
-                                // service (Union) or has one (otherwise).
-                                currList.Add(pc.ConditionOperator == PriorityConditionOperatorEnum.Union ? !ticketServiceId.HasValue : ticketServiceId.HasValue);
+                                // service (Is) or has one (otherwise).
+                                currList.Add(pc.ConditionOperator == PriorityConditionOperatorEnum.Is ? !ticketServiceId.HasValue : ticketServiceId.HasValue);
                             }
                             break;
-                        case PriorityConditionFieldEnum.Submitter:
+                        case PriorityConditionFieldEnum.TicketClient:
                             if(pc.StringValue != null)
                             {
                                 string submitterKeyDef = pc.StringValue;
-                                currList.Add(pc.ConditionOperator == PriorityConditionOperatorEnum.Equals ? submitterKey == submitterKeyDef : submitterKey != submitterKeyDef);
+                                currList.Add(pc.ConditionOperator == PriorityConditionOperatorEnum.Is ? submitterKey == submitterKeyDef : submitterKey != submitterKeyDef);
                             }
                             break;
                         case PriorityConditionFieldEnum.Customer:
                             if (pc.IntValue != null)
                             {
                                 int customerIdDef = pc.IntValue.Value;
-                                currList.Add(pc.ConditionOperator == PriorityConditionOperatorEnum.Union ? customerId == customerIdDef : customerId != customerIdDef);
+                                currList.Add(pc.ConditionOperator == PriorityConditionOperatorEnum.Is ? customerId == customerIdDef : customerId != customerIdDef);
                             }
                             else
                             {
                                 // Same rule as for service: no id set tests whether the ticket has
                                 // a customer.
-                                currList.Add(pc.ConditionOperator == PriorityConditionOperatorEnum.Union ? !customerId.HasValue : customerId.HasValue);
+                                currList.Add(pc.ConditionOperator == PriorityConditionOperatorEnum.Is ? !customerId.HasValue : customerId.HasValue);
                             }
                             break;
                     }

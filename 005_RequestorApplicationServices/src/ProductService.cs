@@ -116,7 +116,7 @@ namespace Requestor.Application.Services
             var product = new Product { Description = description, Name = name, IsDisabled = !active, Code = code, FontIcon = fontIcon, Color = color, ProductCategoryId = productCategoryId, };
 
             // Every new product starts with two built-in fields: Category at index 0, required,
-            // and Notes at index 1, optional. Custom fields are later placed around them by index.
+            // and Description at index 1, optional. Custom fields are later placed around them by index.
             product.ProductFields.Add(new ProductField
             {
                 FieldType = ProductFieldTypeEnum.Category,
@@ -127,7 +127,7 @@ namespace Requestor.Application.Services
 
             product.ProductFields.Add(new ProductField
             {
-                FieldType = ProductFieldTypeEnum.Notes,
+                FieldType = ProductFieldTypeEnum.Description,
                 Index = 1,
                 Required = false,
                 ShowInSelect = true
@@ -444,7 +444,7 @@ namespace Requestor.Application.Services
             {
                 CustomFieldTitle = title,
                 CustomFieldType = type,
-                FieldType = ProductFieldTypeEnum.CustomField,
+                FieldType = ProductFieldTypeEnum.Custom,
                 Index = index,
                 ProductId = productId
             };
@@ -465,7 +465,7 @@ namespace Requestor.Application.Services
             {
                 // Only custom fields can be deleted; the built-in Category and Notes fields added
                 // at creation return here unchanged.
-                if (productField.FieldType != ProductFieldTypeEnum.CustomField)
+                if (productField.FieldType != ProductFieldTypeEnum.Custom)
                 {
                     return;
                 }
@@ -517,11 +517,11 @@ namespace Requestor.Application.Services
                 productField.CustomFieldTitle = product.CustomFieldTitle;
 
                 productField.PleaseSelect = product.PleaseSelect;
-                // Option lists are only touched for Select fields; other types save just the
+                // Option lists are only touched for DropDown fields; other types save just the
                 // settings below, and news is ignored for them.
                 switch (productField.CustomFieldType)
                 {
-                    case CustomFieldTypeEnum.Select:
+                    case CustomFieldTypeEnum.DropDown:
                         foreach (ProductFieldItem item in product.ProductFieldItems)
                         {
                             var productFieldItem = _productFieldItemRepository.Get(item.Id);

@@ -10,6 +10,7 @@ using System.Linq;
 using System.Linq.Dynamic;
 using System.Threading;
 using System.Threading.Tasks;
+using Task = System.Threading.Tasks.Task;
 
 namespace Requestor.Application.Services
 {
@@ -373,7 +374,7 @@ namespace Requestor.Application.Services
 
                                         // GetTicketSlaState is given the unsaved record, so the
                                         // check uses the start time just computed.
-                                        if (GetTicketSlaState(tSla) == TicketSlaStateEnum.Ended) // Ukončení po vyřešení
+                                        if (GetTicketSlaState(tSla) == TicketSlaStateEnum.Finished) // Ukončení po vyřešení
                                         {
                                             if (ticket.StartSolvingUTC.HasValue && !sla.FocusedOnOperator)
                                             {
@@ -750,6 +751,26 @@ namespace Requestor.Application.Services
 
 
             return diff;
+        }
+
+        /// <summary>
+        /// Finished when the record has an end time or its ticket is marked as solved, paused while
+        /// the ticket stands in one of the SLA's paused states, running otherwise.
+        /// </summary>
+        public TicketSlaStateEnum GetTicketSlaState(TicketSla ticketSla)
+        {
+            if (ticketSla.EndUtc.HasValue || ticketSla.Ticket.MarkedAsSolvedUTC != null)
+            {
+                return TicketSlaStateEnum.Finished;
+            }
+
+            var ticketStateLogs = ticketSla.Ticket.TicketStateLogs.OrderByDescending(x => x.EnteredUtc).ToList();
+            if (ticketSla.IsInResolutionPausedTicketState(DateTime.UtcNow, ticketStateLogs))
+            {
+                return TicketSlaStateEnum.Paused;
+            }
+
+            return TicketSlaStateEnum.Running;
         }
 
         public TimeSpan? GetTimeLeft(TicketSla ticketSla)

@@ -40,13 +40,28 @@ namespace Requestor.Application.Services
             this.ReComputeOperatorMessageReplyTimes();
         }
 
+        private void ReComputeTicketFirstResponseTimeAndFirstOperatorMessageReplyTime()
+        {
+            // A ticket is recomputed when it has no first-response row yet or was active after
+            // its row was computed.
+            var ticketsForRecompute = _ticketRepository.Query()
+                .Select(t => new { t = t, tsFR = t.Statistics.FirstOrDefault(x => x.StatisticsType == StatisticsTypeEnum.FirstResponseTime) })
+                .Where(h => h.tsFR == null || h.t.LastActivityDateUtc.HasValue && h.tsFR.ComputedUtc < h.t.LastActivityDateUtc.Value)
+                .Select(h => h.t)
+                .ToList();
+            foreach (var ticketToCompute in ticketsForRecompute)
+                this.ComputeTicketFirstResponseTimeAndFirstOperatorMessageReplyTime(ticketToCompute);
+
+            _unitOfWork.SaveChanges();
+        }
+
         private void ReComputeTicketWithoutOperatorTime()
         {
             // A ticket is recomputed when it was submitted by a user, has a solver, and either has
             // no row yet or was active after its row was computed.
             var ticketsForRecompute = _ticketRepository.Query()
                 .Select(t => new { t = t, tsTWOT = t.Statistics.FirstOrDefault(x => x.StatisticsType == StatisticsTypeEnum.TicketWithoutOperatorTime) })
-                .Where(h => h.t.TicketSubmitMode == TicketSubmitModeEnum.USER && h.t.SolverKey != null &&
+                .Where(h => h.t.TicketSubmitMode == TicketSubmitModeEnum.Standard && h.t.SolverKey != null &&
                     (h.tsTWOT == null || h.t.LastActivityDateUtc.HasValue && h.tsTWOT.ComputedUtc < h.t.LastActivityDateUtc.Value))
                 .Select(h => h.t)
                 .ToList();
@@ -77,7 +92,7 @@ namespace Requestor.Application.Services
         {
 
             var tsFR = _statisticsRepository.Query().Where(x => x.TicketId == ticket.Id && x.StatisticsType == StatisticsTypeEnum.FirstOperatorMessageReplyTime).FirstOrDefault();
-            var tsFM = _statisticsRepository.Query().Where(x => x.TicketId == ticket.Id && x.StatisticsType == StatisticsTypeEnum.TicketFirstResponseTime).FirstOrDefault();
+            var tsFM = _statisticsRepository.Query().Where(x => x.TicketId == ticket.Id && x.StatisticsType == StatisticsTypeEnum.FirstResponseTime).FirstOrDefault();
 
             var firstUserMessage = ticket.TicketMessages.OfType<TicketUserMessage>().Where(x => x.FirstMessage).FirstOrDefault();
 
@@ -147,7 +162,7 @@ namespace Requestor.Application.Services
 
                 var ticketFMTime = tsFM == null ? new Domain.Model.Entities.Statistics()
                 {
-                    StatisticsType = StatisticsTypeEnum.TicketFirstResponseTime,
+                    StatisticsType = StatisticsTypeEnum.FirstResponseTime,
                     TicketId = ticket.Id,
                     ComputedUtc = DateTime.UtcNow,
                 } : tsFM;
@@ -171,7 +186,7 @@ namespace Requestor.Application.Services
         {
             var ts = _statisticsRepository.Query().Where(x => x.TicketId == ticket.Id && x.StatisticsType == StatisticsTypeEnum.TicketWithoutOperatorTime).FirstOrDefault();
 
-            var gettingSolver = new List<TicketSysMessageResourceEnum>() { TicketSysMessageResourceEnum.PetitionAccepted, TicketSysMessageResourceEnum.SolverSelfAssignment, TicketSysMessageResourceEnum.SolverAssignedByAdministrator, TicketSysMessageResourceEnum.Verified, TicketSysMessageResourceEnum.VerifiedBySystemAdministrator, TicketSysMessageResourceEnum.VerifyByUser, TicketSysMessageResourceEnum.QualitySpecialisation_AutoFixed, TicketSysMessageResourceEnum.ExecutorChangedBySubmitterRequestor, TicketSysMessageResourceEnum.ExecutorChangedByAdministratorRequestor };
+            var gettingSolver = new List<TicketSysMessageResourceEnum>() { TicketSysMessageResourceEnum.IncidentAssigned, TicketSysMessageResourceEnum.IncidentAssignedByATA, TicketSysMessageResourceEnum.IncidentAssignedByAutomation, TicketSysMessageResourceEnum.IncidentTakenFromQueue, TicketSysMessageResourceEnum.ServiceRequestAssigned, TicketSysMessageResourceEnum.ServiceRequestAssignedByATA, TicketSysMessageResourceEnum.ServiceRequestAssignedByAutomation, TicketSysMessageResourceEnum.ServiceRequestTakenFromQueue, TicketSysMessageResourceEnum.ProblemAssigned, TicketSysMessageResourceEnum.ProblemAssignedByAutomation, TicketSysMessageResourceEnum.ChangeAssigned, TicketSysMessageResourceEnum.ChangeAssignedByAutomation, TicketSysMessageResourceEnum.ChangeTakenFromQueue, TicketSysMessageResourceEnum.TicketOperatorChanged };
             var ticketWithoutOperatorTime = ts == null ? new Domain.Model.Entities.Statistics()
             {
                 StatisticsType = StatisticsTypeEnum.TicketWithoutOperatorTime,
@@ -264,7 +279,7 @@ namespace Requestor.Application.Services
 
         public List<TicketTimeRow> GetFirstResponseTime(int? ticketId, int? serviceId, TicketTypeEnum? ticketType, DateTime? fromUtc, DateTime? untilUtc)
         {
-            return GetTicketTimes(StatisticsTypeEnum.TicketFirstResponseTime, ticketId, serviceId, ticketType, fromUtc, untilUtc);
+            return GetTicketTimes(StatisticsTypeEnum.FirstResponseTime, ticketId, serviceId, ticketType, fromUtc, untilUtc);
         }
 
         public List<TicketTimeRow> GetTicketWithoutOperatorTime(int? ticketId, int? serviceId, TicketTypeEnum? ticketType, DateTime? fromUtc, DateTime? untilUtc)

@@ -148,7 +148,7 @@ namespace Requestor.Application.Services
                             _tagRepository.Delete(oldTicketTag);
                             _unitOfWork.SaveChanges();
                             break;
-                        case TagTypeEnum.CustomerAndUser:
+                        case TagTypeEnum.UserAndCompany:
                             // Keys are captured before the delete, because the old tag's Users
                             // collection is gone once it is removed.
                             var oldUserProviderKeys = oldTicketTag.Users.Select(u => u.UserProviderKey).ToList();
@@ -315,7 +315,7 @@ namespace Requestor.Application.Services
                         DeleteEmptyTags();
                     }
                     break;
-                case TagTypeEnum.CustomerAndUser:
+                case TagTypeEnum.UserAndCompany:
                     var userData2 = Application.Core.Users.MembershipR.GetUserByUserProviderKey(userProviderKeyWhoSetTheTag);
                     if (tags == null)
                     {
@@ -397,12 +397,12 @@ namespace Requestor.Application.Services
 
         public List<Tag> UserTags(string userProviderKey)
         {
-            return _tagRepository.Query().Where(wh => wh.Users.Any(an => an.UserProviderKey == userProviderKey) && wh.Type == TagTypeEnum.CustomerAndUser).ToList();
+            return _tagRepository.Query().Where(wh => wh.Users.Any(an => an.UserProviderKey == userProviderKey) && wh.Type == TagTypeEnum.UserAndCompany).ToList();
         }
 
         public List<Tag> CustomerTags(int customerId)
         {
-            return _tagRepository.Query().Where(wh => wh.Customers.Any(an => an.CustomerId == customerId) && wh.Type == TagTypeEnum.CustomerAndUser).ToList();
+            return _tagRepository.Query().Where(wh => wh.Customers.Any(an => an.CustomerId == customerId) && wh.Type == TagTypeEnum.UserAndCompany).ToList();
         }
 
         public List<Tag> TicketTags(int ticketId)
@@ -414,7 +414,7 @@ namespace Requestor.Application.Services
         {
             // Returns tags linked either to the customer or to the user, filtered to the
             // CustomerAndUser type.
-            return _tagRepository.Query().Where(wh => (wh.Customers.Any(an => an.CustomerId == customerId) || wh.Users.Any(an => an.UserProviderKey == userProviderKey)) && wh.Type == TagTypeEnum.CustomerAndUser).ToList();
+            return _tagRepository.Query().Where(wh => (wh.Customers.Any(an => an.CustomerId == customerId) || wh.Users.Any(an => an.UserProviderKey == userProviderKey)) && wh.Type == TagTypeEnum.UserAndCompany).ToList();
         }
 
         public bool TagExists(int id)

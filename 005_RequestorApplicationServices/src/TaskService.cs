@@ -70,11 +70,11 @@ namespace Requestor.Application.Services
                 // existing user.
                 if (!String.IsNullOrEmpty(assignedUser.User.Email))
                 {
-                    if (_notificationEmailFilterService.CanSendNotification(assignedUser.User.Email, NotificationResourceEnum.TaskUpdate))
+                    if (_notificationEmailFilterService.CanSendNotification(assignedUser.User.Email, NotificationResourceEnum.TaskAssignedToMe))
                     {
                         // The creator and the assignee are looked up again here and passed
                         // alongside the task for the email content.
-                        NotificationCore.InsertEmailToQueue(assignedUser.User.Email, newTask.AssignedToFullName, NotificationResourceEnum.TaskUpdate, MembershipR.GetUserByUserProviderKey(newTask.UserProviderKey), newTask,
+                        NotificationCore.InsertEmailToQueue(assignedUser.User.Email, newTask.AssignedToFullName, NotificationResourceEnum.TaskAssignedToMe, MembershipR.GetUserByUserProviderKey(newTask.UserProviderKey), newTask,
                             MembershipR.GetUserByUserProviderKey(newTask.AssignedTo));
                     }
                 }
@@ -148,9 +148,9 @@ namespace Requestor.Application.Services
 
                 if (!String.IsNullOrEmpty(assignedUser.User.Email))
                 {
-                    if (_notificationEmailFilterService.CanSendNotification(assignedUser.User.Email, NotificationResourceEnum.TaskUpdate))
+                    if (_notificationEmailFilterService.CanSendNotification(assignedUser.User.Email, NotificationResourceEnum.TaskAssignedToMe))
                     {
-                        NotificationCore.InsertEmailToQueue(assignedUser.User.Email, task.AssignedToFullName, NotificationResourceEnum.TaskUpdate, MembershipR.GetUserByUserProviderKey(task.UserProviderKey), task, MembershipR.GetUserByUserProviderKey(task.AssignedTo));
+                        NotificationCore.InsertEmailToQueue(assignedUser.User.Email, task.AssignedToFullName, NotificationResourceEnum.TaskAssignedToMe, MembershipR.GetUserByUserProviderKey(task.UserProviderKey), task, MembershipR.GetUserByUserProviderKey(task.AssignedTo));
                     }
                 }
             }

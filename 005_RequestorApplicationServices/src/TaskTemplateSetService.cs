@@ -201,10 +201,10 @@ namespace Requestor.Application.Services
 					// A special value other than Submitter or Solver leaves the assignee null.
 					switch (taskTemplate.AssignedSpecialValue.Value)
 					{
-						case TicketActionSpecialValueEnum.Submitter:
+						case TicketActionSpecialValueEnum.TICKET_SUBMITTER:
 							val = ticket.SubmitterKey;
 							break;
-						case TicketActionSpecialValueEnum.Solver:
+						case TicketActionSpecialValueEnum.TICKET_SOLVER:
 							val = ticket.SolverKey;
 							break;
 					}
@@ -219,10 +219,10 @@ namespace Requestor.Application.Services
 				{
 					switch (taskTemplate.UserSpecialValue.Value)
 					{
-						case TicketActionSpecialValueEnum.Submitter:
+						case TicketActionSpecialValueEnum.TICKET_SUBMITTER:
 							user = ticket.SubmitterKey;
 							break;
-						case TicketActionSpecialValueEnum.Solver:
+						case TicketActionSpecialValueEnum.TICKET_SOLVER:
 							user = ticket.SolverKey;
 							break;
 					}

@@ -11,9 +11,7 @@ using Requestor.Domain.Model.Entities;
 using Requestor.Domain.Enumerations;
 using Requestor.Domain.Model.Enumerations;
 using Requestor.Domain.Model.OperationMessages;
-using Requestor.Domain.Model.Settings;
 using System.Data.Entity;
-using Requestor.Domain.Model.Exceptions;
 
 namespace Requestor.Application.Services
 {

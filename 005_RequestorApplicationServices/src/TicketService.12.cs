@@ -12,6 +12,7 @@ using Requestor.Domain.Model.Entities;
 using Requestor.Domain.Model.Enumerations;
 using Requestor.Domain.Model.OperationMessages;
 using Requestor.Application.Core.Emails;
+using Attachment = Requestor.Domain.Model.DataTypes.Attachment;
 using Requestor.Application.Core.Localization;
 using Requestor.Application.Core.LuceneStuff;
 using Requestor.Application.Core.Tickets;
@@ -437,7 +438,7 @@ namespace Requestor.Application.Services
                 Ticket ticketMerged = _ticketRepository.Get(ticketIdMerged);
 
                 // zavrit tiket
-                var closeTicketResult = CloseTicket(ticketIdMerged, userProviderKey, actionInterfaceSource, doNotWriteLogActivity: false, solvingTimeInMinutes: null, suppressSendMail: false, suppressPrimaryUserMessageAndNoSolvingTimeMessage: true);
+                var closeTicketResult = CloseTicket(ticketIdMerged, userProviderKey, actionInterfaceSource);
 
                 #region aktivity v grafu historie
                 // permanentni merge

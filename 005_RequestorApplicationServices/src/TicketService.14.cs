@@ -19,20 +19,6 @@ namespace Requestor.Application.Services
 {
     public partial class TicketService : ITicketService
     {
-        #region Properties variables
-
-        private IUnitOfWork _unitOfWork;
-        private ITicketRepository _ticketRepository;
-        private ITagService _tagService;
-        private ISlaService _slaService;
-        private IGalsabexPackageRepository _galsabexPackageRepository;
-        private ICategoryItemRepository _categoryItemRepository;
-        private IEmailBlackListService _emailBlackListService;
-        private ITicketReminderRepository _ticketReminderRepository;
-        private ICategoryRepository _categoryRepository;
-        private IProductItemRepository _productItemRepository;
-        #endregion
-
         #region GALSABEXPackages
         public int AddGalsabexPackageToTicket(string packageNumber, int ticketId)
         {

@@ -68,7 +68,7 @@ namespace Requestor.Application.Services
 
                 // One save for all links. An empty id list still saves and reports success.
                 _unitOfWork.SaveChanges();
-                return new OperationMessage();
+                return new OperationMessage(MessageType.Success);
             }
             // Both a missing ticket and one that GetTicket does not return for this user end up
             // here with the same message.

@@ -14,6 +14,7 @@ using Requestor.Domain.Model.Entities;
 using Requestor.Domain.Model.DataTypes;
 using Requestor.Domain.Model.Enumerations;
 using Requestor.Application.Core.Emails;
+using Attachment = Requestor.Domain.Model.DataTypes.Attachment;
 using Requestor.Application.Core.Tickets;
 
 namespace Requestor.Application.Services
@@ -233,11 +234,10 @@ namespace Requestor.Application.Services
             // The operator is passed separately only when someone other than the first message
             // author entered the message.
             InsertUserMessage(ticket.Id, firstMessageUserProviderKey, firstMessageUser.FullName, firstMessageUser.NoteBesideName, (operatorKey != firstMessageUserProviderKey ? operatorKey : null), null, bodyPlaintext, bodyHtml, html: html
-                , insertTicketRead: true, isUserNotClient: false, needAnswer: false, isMobileDevice, messageSource
+                , firstMessage: true, isPrivate: false, isForwarded: false, isMobileDevice, messageSource
                 , attachments: attachments, deliveredEmailUniqueId: deliveredEmailUniqueId, deliveredEmailFrom: deliveredEmailFrom, deliveredEmailTo: deliveredEmailTo, deliveredEmailReplyTo: deliveredEmailReplyTo, deliveredEmailCc: deliveredEmailCc, deliveredEmailBcc: deliveredEmailBcc
-                , sentViaOutboundEmail: sentViaOutboundEmail, sentViaOutboundEmailMailboxId: serviceMailboxId , sentViaOutboundEmailFrom: sentViaOutboundEmailFrom, sentViaOutboundEmailTo: sentViaOutboundEmailTo
-                , sentViaOutboundEmailCc: sentViaOutboundEmailCc, sentViaOutboundEmailBcc: sentViaOutboundEmailBcc, actionInterfaceSource: actionInterfaceSource
-                , customEmailReplyTo: null);
+                , sendViaOutboundEmail: sentViaOutboundEmail, serviceMailBoxId: serviceMailboxId , sendViaOutboundEmailFrom: sentViaOutboundEmailFrom, sendViaOutboundEmailTo: sentViaOutboundEmailTo
+                , sendViaOutboundEmailCc: sentViaOutboundEmailCc, sendViaOutboundEmailBcc: sentViaOutboundEmailBcc, actionInterfaceSource: actionInterfaceSource);
 
             #endregion
 

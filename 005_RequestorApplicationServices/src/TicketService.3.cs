@@ -4,7 +4,7 @@ namespace Requestor.Application.Services
 
     using Requestor.Application.Core;
     using Requestor.Application.Core.Emails;
-    using Requestor.Application.Core.Security;
+    using Attachment = Requestor.Domain.Model.DataTypes.Attachment;
     using Requestor.Application.Core.Utils;
     using Requestor.Application.Interfaces;
     using Requestor.Domain.Enumerations;

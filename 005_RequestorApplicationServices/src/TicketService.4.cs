@@ -56,7 +56,7 @@ namespace Requestor.Application.Services /* DO NOT CHANGE */
         {
             // The body is normalised first. The HTML or plain-text flag, the sanitised HTML and
             // the embedded resources all come from this result, not from the html argument.
-            TicketService.ProcessMessageResult processResult = TicketService.ProcessMessage(bodyHtml, bodyPlaintext);
+            TicketService.ProcessMessageResult processResult = ProcessMessage(bodyHtml, bodyPlaintext);
 
             Ticket ticket = _ticketRepository.Get(ticketId);
 

@@ -4,7 +4,6 @@ using System.Data.Entity.Validation;
 using System.Diagnostics.CodeAnalysis;
 using System.IO;
 using System.Linq;
-using Rebex.Mail;
 using LinqKit;
 using Requestor.Application.Core.Utils;
 using Requestor.Application.Interfaces;
@@ -12,7 +11,6 @@ using Requestor.Application.Core.Config;
 using Requestor.Application.Core.LuceneStuff;
 using Requestor.Application.Core.Tickets;
 using Requestor.Application.Core.Users;
-using Requestor.Application.Core.Workflow;
 using Requestor.Domain.Enumerations;
 using Requestor.Domain.Model.DataTypes;
 using Requestor.Domain.Model.Entities;
@@ -20,7 +18,6 @@ using Requestor.Domain.Model.OperationMessages;
 using Requestor.Domain.Repository;
 using Requestor.Domain.Model.Enumerations;
 using Attachment = Requestor.Domain.Model.DataTypes.Attachment;
-using MailMessage = Rebex.Mail.MailMessage;
 using System.IO.Compression;
 
 namespace Requestor.Application.Services

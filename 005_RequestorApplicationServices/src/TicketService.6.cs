@@ -18,8 +18,6 @@ using System.IO;
 using HtmlAgilityPack;
 using Newtonsoft.Json;
 using UAParser;
-using Rebex.Net;
-using Rebex.IO.Compression;
 using File = System.IO.File;
 
 namespace Requestor.Application.Services

@@ -7,7 +7,6 @@ using Requestor.Domain.Model.Enumerations;
 using Requestor.Domain.Repository;
 using Requestor.Domain.Model.Entities;
 using Requestor.Domain.Model.OperationMessages;
-using OS = Requestor.Application.Core.Operations.OperationService;
 using Requestor.Application.Core.Tickets;
 using Requestor.Application.Core.Users;
 using Requestor.Application.Core.Services;

@@ -14,7 +14,6 @@ using Requestor.Domain.Model;
 using Requestor.Domain.Enumerations;
 using Requestor.IoC;
 using Requestor.Application.Core.LuceneStuff;
-using Requestor.Application.Core.Extensions;
 using Requestor.Application.Core.Users;
 using Requestor.Application.Core.Tickets;
 using Requestor.Application.Core.Utils;
@@ -149,7 +148,7 @@ namespace Requestor.Application.Services
                     }
                     else
                     {
-                        InsertSysMessage(ticket, message, false, agent.FullName_PreferDisplayName, agent.UserProviderKey, cancellationReason);
+                        InsertSysMessage(ticket, message, false, agent.FullName_PreferDisplayName, agent.UserProviderKey, cancellationReason, null);
                     }
                 }
             }
@@ -195,7 +194,7 @@ namespace Requestor.Application.Services
                 });
             }
 
-            return new OperationMessage("OK");
+            return new OperationMessage(MessageType.Success);
         }
 
         /// <summary>
@@ -225,6 +224,63 @@ namespace Requestor.Application.Services
             // Passing null for the ticket type fields and false changes only the service; the
             // returned service name is not used.
             return ChangeServiceOrTicketType(ticketId, userProviderKey, userFullName, serviceId, null, null, false, actionInterfaceSource, out serviceName, automation);
+        }
+
+        /// <summary>
+        /// Moves the ticket to another service. A ticketType other than the current one converts
+        /// the ticket through ConvertTicket, which gives it a new per-type number and state. A
+        /// solverKey other than the current solver is set through SetOperator. ticketREF returns
+        /// the REF the ticket has after the change.
+        /// </summary>
+        public OperationMessage ChangeServiceOrTicketType(int ticketId, string userProviderKey, string userFullName, int serviceId, TicketTypeEnum? ticketType, string solverKey, bool forceAssignRight,
+            ActionInterfaceSourceEnum actionInterfaceSource, out string ticketREF, AutomationEvent automation = null)
+        {
+            ticketREF = null;
+            Ticket ticket = _ticketRepository.Get(ticketId);
+            Service service = _serviceRepository.Get(serviceId);
+
+            if (ticket == null || service == null)
+            {
+                return new OperationMessage(string.Format("Ticket Id: {0} or Service Id: {1} does not exist.", ticketId, serviceId), MessageType.Error);
+            }
+
+            if (ticketType.HasValue && ticketType.Value != ticket.TicketType)
+            {
+                ConvertTicket(ticket.TicketREF, ticketType.Value, serviceId, userProviderKey, userFullName, out ticketREF);
+            }
+            else if (ticket.ServiceId != serviceId)
+            {
+                string oldServiceName = ticket.Service != null ? ticket.Service.Name : "–";
+
+                ticket.ServiceId = serviceId;
+                _ticketRepository.Update(ticket);
+
+                if (automation != null)
+                {
+                    InsertSysMessage(ticket, TicketSysMessageResourceEnum.TicketServiceChangedByAutomation, false, oldServiceName, null, service.Name, null, automation.Name, null);
+                }
+                else
+                {
+                    InsertSysMessage(ticket, TicketSysMessageResourceEnum.TicketServiceChanged, false, userFullName, userProviderKey, oldServiceName, null, service.Name, null);
+                }
+
+                _unitOfWork.SaveChanges();
+
+                _priorityService.RefreshPrioritiesForTicket(ticket);
+
+                _slaService.RefreshActiveTicketSlas(ticket);
+
+                LuceneTickets.UpdateTicket(ticket);
+            }
+
+            ticketREF = ticket.TicketREF;
+
+            if (!string.IsNullOrEmpty(solverKey) && solverKey != ticket.SolverKey)
+            {
+                return SetOperator(ticketId, userProviderKey, userFullName, solverKey, forceAssignRight, actionInterfaceSource, automation);
+            }
+
+            return new OperationMessage(MessageType.Success);
         }
 
         /// <summary>
@@ -305,7 +361,7 @@ namespace Requestor.Application.Services
             // Update SLA - refresh active slas
             _slaService.RefreshActiveTicketSlas(ticket);
 
-            return new OperationMessage() { MessageType = MessageType.Information };
+            return new OperationMessage(MessageType.Information);
         }
 
         /// <summary>
@@ -550,7 +606,7 @@ namespace Requestor.Application.Services
                 LuceneTickets.UpdateTicket(ticket);
             }
 
-            return new OperationMessage(message) { MessageType = succeeded ? MessageType.Information : MessageType.Error };
+            return new OperationMessage(message, succeeded ? MessageType.Information : MessageType.Error);
         }
 
         /// <summary>
@@ -594,7 +650,7 @@ namespace Requestor.Application.Services
                 _slaService.RefreshActiveTicketSlas(ticket, SlaTypeEnum.Reaction);
             }
 
-            return new OperationMessage(message) { MessageType = succeeded ? MessageType.Information : MessageType.Error };
+            return new OperationMessage(message, succeeded ? MessageType.Information : MessageType.Error);
         }
     }
 }

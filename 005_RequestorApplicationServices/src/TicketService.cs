@@ -13,16 +13,10 @@ using Requestor.Domain.Model.Enumerations;
 using System.ComponentModel.DataAnnotations;
 using System.Web.Hosting;
 using System.IO;
-using Rebex.Mail;
 using System.Web;
-using Requestor.Application.Core.Files;
-using Rebex.Net;
-using Requestor.Domain.Model.Exceptions;
 using Requestor.Application.Core.Config;
 using System.Data.Entity.Validation;
-using Requestor.Application.Core.Events;
 using PhoneNumbers;
-using Requestor.Application.Core.Extensions;
 using System.Text.RegularExpressions;
 
 namespace Requestor.Application.Services

@@ -7,7 +7,6 @@ using Requestor.Domain.Enumerations;
 using Requestor.Domain.Model.Entities;
 using Requestor.Domain.Model.Enumerations;
 using Requestor.Domain.Repository;
-using Rebex.Mail;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -57,9 +56,9 @@ namespace Requestor.Application.Services
             Activity activity = this._activityRepository.Get(trackTimeRecord.ActivityId);
 
             var trackTimeRecords = new List<TrackTimeRecord>() { trackTimeRecord };
-            // Only AfterPeriod activities are split. Other types are stored as a single record
+            // Only Time activities are split. Other types are stored as a single record
             // even when splitByDays is set.
-            if (splitByDays && activity.Type == ActivityTypeEnum.AfterPeriod)
+            if (splitByDays && activity.Type == ActivityTypeEnum.Time)
             {
                 trackTimeRecords = CreateSplitedTrackTimeRecords(trackTimeRecord, loggedUserProviderKey);
             }
@@ -78,7 +77,7 @@ namespace Requestor.Application.Services
                 this._eventService.InsertUserActivityLog(new Domain.Model.Entities.Event()
                 {
                     DateAddUTC = DateTime.UtcNow,
-                    Type = Domain.Enumerations.EventTypeEnum.TrackTimeCreated,
+                    Type = Domain.Enumerations.EventTypeEnum.NewTrackTimeRecord,
                     UserProviderKey = loggedUserProviderKey,
                     TrackTimeRecordId = tr.Id,
                     TrackTimeRecordDescription = StringUtils.Truncate(tr.Description, 256, true),
@@ -87,7 +86,7 @@ namespace Requestor.Application.Services
 
                 // Automation rules run once per stored record. A split entry therefore fires the
                 // create rules once for each day.
-                AutomationEventActionCore.CheckAndRunAutomationEvents(tr, Domain.Model.Enumerations.AutomationEventSourceEnum.TimeTrackingTrackTimeRecord_Create);
+                AutomationEventActionCore.CheckAndRunAutomationEvents(tr, Domain.Model.Enumerations.AutomationEventSourceEnum.TrackTimeRecordCreated);
             }
 
             return trackTimeRecords;
@@ -424,14 +423,14 @@ namespace Requestor.Application.Services
             this._eventService.InsertUserActivityLog(new Domain.Model.Entities.Event()
             {
                 DateAddUTC = DateTime.UtcNow,
-                Type = Domain.Enumerations.EventTypeEnum.TrackTimeDeleted,
+                Type = Domain.Enumerations.EventTypeEnum.DeleteTrackTimeRecord,
                 UserProviderKey = loggedUserProviderKey,
                 TrackTimeRecordDescription = StringUtils.Truncate(trackTimeRecord.Description, 256, true),
                 TrackTimeRecordDateCreatedUtc = trackTimeRecord.CreatedUTC
             });
 
             // The automation rules receive the entity object after its row has been deleted.
-            AutomationEventActionCore.CheckAndRunAutomationEvents(trackTimeRecord, Domain.Model.Enumerations.AutomationEventSourceEnum.TimeTrackingTrackTimeRecord_Delete);
+            AutomationEventActionCore.CheckAndRunAutomationEvents(trackTimeRecord, Domain.Model.Enumerations.AutomationEventSourceEnum.TrackTimeRecordDeleted);
         }
 
         public TrackTimeRecord GetTrackTimeRecord(int trackTimeRecordId)
@@ -475,7 +474,7 @@ namespace Requestor.Application.Services
                 // starts from the full edited span.
                 trackTimeRecord = this.UpdateTrackTimeRecord(trackTimeRecord, trackTimeRecordDb, loggedUserProviderKey);
 
-                if (splitByDays && activity.Type == ActivityTypeEnum.AfterPeriod)
+                if (splitByDays && activity.Type == ActivityTypeEnum.Time)
                 {
                     trackTimeRecords = this.CreateSplitedTrackTimeRecords(trackTimeRecord, loggedUserProviderKey);
                     // The first piece takes over the existing row's Id. Only the later pieces
@@ -505,28 +504,28 @@ namespace Requestor.Application.Services
                 this._eventService.InsertUserActivityLog(new Domain.Model.Entities.Event()
                 {
                     DateAddUTC = DateTime.UtcNow,
-                    Type = Domain.Enumerations.EventTypeEnum.TrackTimeUpdated,
+                    Type = Domain.Enumerations.EventTypeEnum.UpdateTrackTimeRecord,
                     UserProviderKey = loggedUserProviderKey,
                     TrackTimeRecordId = trackTimeRecord.Id,
                     TrackTimeRecordDescription = StringUtils.Truncate(trackTimeRecord.Description, 256, true),
                     TrackTimeRecordDateCreatedUtc = trackTimeRecord.CreatedUTC
                 });
                 
-                AutomationEventActionCore.CheckAndRunAutomationEvents(trackTimeRecord, Domain.Model.Enumerations.AutomationEventSourceEnum.TimeTrackingTrackTimeRecord_Update);
+                AutomationEventActionCore.CheckAndRunAutomationEvents(trackTimeRecord, Domain.Model.Enumerations.AutomationEventSourceEnum.TrackTimeRecordUpdated);
 
                 foreach (var tr in trackTimeRecords)
                 {
                     this._eventService.InsertUserActivityLog(new Domain.Model.Entities.Event()
                     {
                         DateAddUTC = DateTime.UtcNow,
-                        Type = Domain.Enumerations.EventTypeEnum.TrackTimeCreated,
+                        Type = Domain.Enumerations.EventTypeEnum.NewTrackTimeRecord,
                         UserProviderKey = loggedUserProviderKey,
                         TrackTimeRecordId = tr.Id,
                         TrackTimeRecordDescription = StringUtils.Truncate(tr.Description, 256, true),
                         TrackTimeRecordDateCreatedUtc = tr.CreatedUTC
                     });
 
-                    AutomationEventActionCore.CheckAndRunAutomationEvents(tr, Domain.Model.Enumerations.AutomationEventSourceEnum.TimeTrackingTrackTimeRecord_Create);
+                    AutomationEventActionCore.CheckAndRunAutomationEvents(tr, Domain.Model.Enumerations.AutomationEventSourceEnum.TrackTimeRecordCreated);
                 }
 
                 // The caller gets the edited row first, followed by any new day pieces.
@@ -613,7 +612,7 @@ namespace Requestor.Application.Services
 
             if (stopWatch != null)
             {
-                stopWatch.State = StopWatchStateEnum.Run;
+                stopWatch.State = StopWatchStateEnum.Running;
                 stopWatch.WhenUtc = DateTime.UtcNow;
                 // This adds seconds to the stored total on resume. The difference is taken against
                 // WhenUtc as set just above.
@@ -627,7 +626,7 @@ namespace Requestor.Application.Services
                 {
                     UserId = userProviderKey,
                     Seconds = 0,
-                    State = StopWatchStateEnum.Run,
+                    State = StopWatchStateEnum.Running,
                     WhenUtc = DateTime.UtcNow
                 };
                 this._stopWatchRepository.Insert(stopWatch);
@@ -649,7 +648,7 @@ namespace Requestor.Application.Services
                 // the next span starts at the pause. For example, 100 stored seconds plus 30
                 // seconds of running gives 130.
                 stopWatch.Seconds += (int)(DateTime.UtcNow - stopWatch.WhenUtc).TotalSeconds;
-                stopWatch.State = StopWatchStateEnum.Pause;
+                stopWatch.State = StopWatchStateEnum.Paused;
                 stopWatch.WhenUtc = DateTime.UtcNow;
                 this._stopWatchRepository.Update(stopWatch);
             }

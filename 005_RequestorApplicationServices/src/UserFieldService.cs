@@ -50,7 +50,7 @@ namespace Requestor.Application.Services
             string userDomainProperty = null;
             // Only domain-property fields get a domain and property, taken from the first domain
             // that has one; other types keep both null.
-            if (type == CustomFieldTypeEnum.UserDomainProperty)
+            if (type == CustomFieldTypeEnum.AD)
             {
                 MembershipR.GetFirstDomainWithProperty(out domain, out userDomainProperty);
             }
@@ -59,7 +59,7 @@ namespace Requestor.Application.Services
             {
                 CustomFieldTitle = title,
                 CustomFieldType = type,
-                FieldType = UserFieldTypeEnum.CustomField,
+                FieldType = UserFieldTypeEnum.Custom,
                 Index = index,
                 Show = true,
                 Domain = domain,
@@ -76,7 +76,7 @@ namespace Requestor.Application.Services
             UserField entity = _userFieldRepository.Get(id);
             // Built-in fields are never deleted; only custom fields pass this check. A missing id
             // throws here.
-            if (entity.FieldType != UserFieldTypeEnum.CustomField)
+            if (entity.FieldType != UserFieldTypeEnum.Custom)
             {
                 return;
             }
@@ -140,7 +140,7 @@ namespace Requestor.Application.Services
 
                 // List options are synced in three steps: edit the ones still present, remove the
                 // missing ones, then add the new ones.
-                if (entity.CustomFieldType == CustomFieldTypeEnum.DropDownList)
+                if (entity.CustomFieldType == CustomFieldTypeEnum.DropDown)
                 {
                     foreach (var item in userField.UserFieldItems)
                     {

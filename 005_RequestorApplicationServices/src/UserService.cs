@@ -100,7 +100,7 @@ namespace Requestor.Application.Services
 
         public int CheckNumberOfMigratingUsers()
         {
-            var number = _userRepository.Query().Where(x => x.AccountStorage == UserAccountStorageEnum.ActiveDirectory && x.Domain == null).Count();
+            var number = _userRepository.Query().Where(x => x.AccountStorage == UserAccountStorageEnum.LDAP && x.Domain == null).Count();
             return number;
         }
 
@@ -317,7 +317,7 @@ namespace Requestor.Application.Services
                 var user = _userRepository.Get(userProviderKey);
                 // Only tags of type User are attached, and a tag already on the user is not added
                 // twice.
-                if (tag != null && tag.Type == TagTypeEnum.User && user != null && !user.UserTags.Any(ut => ut.TagId == tagId))
+                if (tag != null && tag.Type == TagTypeEnum.UserAndCompany && user != null && !user.UserTags.Any(ut => ut.TagId == tagId))
                 {
                     user.UserTags.Add(new UserTag() { UserProviderKey = userProviderKey, TagId = tagId, CreationDateUtc = DateTime.UtcNow, OwnerUserProviderKey = whoDidItUserProviderKey });
                     _unitOfWork.SaveChanges();
@@ -331,7 +331,7 @@ namespace Requestor.Application.Services
             {
                 var tag = _tagService.GetTag(tagId);
                 var user = _userRepository.Get(userProviderKey);
-                if (tag != null && tag.Type == TagTypeEnum.User && user != null)
+                if (tag != null && tag.Type == TagTypeEnum.UserAndCompany && user != null)
                 {
                     var usertag = user.UserTags.FirstOrDefault(ut => ut.TagId == tagId);
                     if(usertag != null)

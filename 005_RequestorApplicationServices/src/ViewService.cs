@@ -7,7 +7,6 @@ using Requestor.Domain.Enumerations;
 using Requestor.Domain.Model.Entities;
 using Requestor.Domain.Model.Enumerations;
 using Requestor.Domain.Repository;
-using Requestor.Application.Interfaces.Users;
 using ViewGroupResult = Requestor.Application.Interfaces.ViewGroupResult;
 using Requestor.Application.Core;
 
@@ -151,7 +150,7 @@ namespace Requestor.Application.Services
             int index = GetCountOnlyFavoriteView(userProviderKey);
             foreach (var view in unassignedViews)
             {
-                if (view.ViewGroup.UserProviderKey == userProviderKey || view.ViewGroup.ShareType == ViewGroupShareTypeEnum.Public || view.ViewGroup.ShareType == ViewGroupShareTypeEnum.Personal && view.UserProviderKey == userProviderKey || view.ViewGroup.ShareType == ViewGroupShareTypeEnum.ComplainantUser && (user.IsSmartUser || user.IsEndUser) || view.ViewGroup.ShareType == ViewGroupShareTypeEnum.OperatorUser && user.IsOperator || view.ViewGroup.ShareType == ViewGroupShareTypeEnum.SelectGroups &&
+                if (view.ViewGroup.UserProviderKey == userProviderKey || view.ViewGroup.ShareType == ViewGroupShareTypeEnum.ForEveryone || view.ViewGroup.ShareType == ViewGroupShareTypeEnum.Unshared && view.UserProviderKey == userProviderKey || view.ViewGroup.ShareType == ViewGroupShareTypeEnum.ForEndUsersAndSmartUsers && (user.IsSmartUser || user.IsEndUser) || view.ViewGroup.ShareType == ViewGroupShareTypeEnum.ForOperators && user.IsOperator || view.ViewGroup.ShareType == ViewGroupShareTypeEnum.ForOthers &&
                 (view.ViewGroup.Users.Any(an => an.UserProviderKey == userProviderKey) ||
                 view.ViewGroup.InternalGroups.SelectMany(sl => sl.Users).Any(an => an.UserProviderKey == userProviderKey) ||
                 view.ViewGroup.OperatorGroups.SelectMany(sl => sl.Users).Any(an => an.UserProviderKey == userProviderKey) ||
@@ -196,11 +195,11 @@ namespace Requestor.Application.Services
             var viewsNotAssignedYet = AllViewsForUserWithoutDraft(userProviderKey)
                                                                                 .Where(a => !a.ViewUsers.Any(an => an.UserProviderKey == userProviderKey))
                                                                                 .Where(a => a.ViewGroup.UserProviderKey == userProviderKey
-                            || a.ViewGroup.ShareType == ViewGroupShareTypeEnum.Public
-                            || a.ViewGroup.ShareType == ViewGroupShareTypeEnum.Personal && a.UserProviderKey == userProviderKey
-                            || a.ViewGroup.ShareType == ViewGroupShareTypeEnum.ComplainantUser && (user.IsSmartUser || user.IsEndUser)
-                            || a.ViewGroup.ShareType == ViewGroupShareTypeEnum.OperatorUser && user.IsOperator
-                            || a.ViewGroup.ShareType == ViewGroupShareTypeEnum.SelectGroups &&
+                            || a.ViewGroup.ShareType == ViewGroupShareTypeEnum.ForEveryone
+                            || a.ViewGroup.ShareType == ViewGroupShareTypeEnum.Unshared && a.UserProviderKey == userProviderKey
+                            || a.ViewGroup.ShareType == ViewGroupShareTypeEnum.ForEndUsersAndSmartUsers && (user.IsSmartUser || user.IsEndUser)
+                            || a.ViewGroup.ShareType == ViewGroupShareTypeEnum.ForOperators && user.IsOperator
+                            || a.ViewGroup.ShareType == ViewGroupShareTypeEnum.ForOthers &&
                                                                                 (a.ViewGroup.Users.Any(an => an.UserProviderKey == userProviderKey)
                                                                                 || a.ViewGroup.InternalGroups.SelectMany(sl => sl.Users).Any(an => an.UserProviderKey == userProviderKey)
                                                                                 || a.ViewGroup.OperatorGroups.SelectMany(sl => sl.Users).Any(an => an.UserProviderKey == userProviderKey)
@@ -229,11 +228,11 @@ namespace Requestor.Application.Services
             var notFavorite = AllViewsForUserWithoutDraft(userProviderKey)
                                                                           .Where(a => !a.ViewUsers.Any(an => an.UserProviderKey == userProviderKey))
                                                                           .Where(a => !(a.ViewGroup.UserProviderKey == userProviderKey
-                            || a.ViewGroup.ShareType == ViewGroupShareTypeEnum.Public
-                            || a.ViewGroup.ShareType == ViewGroupShareTypeEnum.Personal && a.UserProviderKey == userProviderKey
-                            || a.ViewGroup.ShareType == ViewGroupShareTypeEnum.ComplainantUser && (user.IsSmartUser || user.IsEndUser)
-                            || a.ViewGroup.ShareType == ViewGroupShareTypeEnum.OperatorUser && user.IsOperator
-                            || a.ViewGroup.ShareType == ViewGroupShareTypeEnum.SelectGroups &&
+                            || a.ViewGroup.ShareType == ViewGroupShareTypeEnum.ForEveryone
+                            || a.ViewGroup.ShareType == ViewGroupShareTypeEnum.Unshared && a.UserProviderKey == userProviderKey
+                            || a.ViewGroup.ShareType == ViewGroupShareTypeEnum.ForEndUsersAndSmartUsers && (user.IsSmartUser || user.IsEndUser)
+                            || a.ViewGroup.ShareType == ViewGroupShareTypeEnum.ForOperators && user.IsOperator
+                            || a.ViewGroup.ShareType == ViewGroupShareTypeEnum.ForOthers &&
                                                                                 (a.ViewGroup.Users.Any(an => an.UserProviderKey == userProviderKey)
                                                                                 || a.ViewGroup.InternalGroups.SelectMany(sl => sl.Users).Any(an => an.UserProviderKey == userProviderKey)
                                                                                 || a.ViewGroup.OperatorGroups.SelectMany(sl => sl.Users).Any(an => an.UserProviderKey == userProviderKey)
@@ -385,11 +384,11 @@ namespace Requestor.Application.Services
             MembershipUserR user = MembershipR.GetUserByUserProviderKey(userProviderKey);
 
             IQueryable<View> views = GetAllAsQueryable().Where(a => !a.Disabled && (a.ViewGroup.UserProviderKey == userProviderKey ||
-                                                                                a.ViewGroup.ShareType == ViewGroupShareTypeEnum.Public
-                                                                                || a.ViewGroup.ShareType == ViewGroupShareTypeEnum.Personal && a.UserProviderKey == userProviderKey
-                                                                                || a.ViewGroup.ShareType == ViewGroupShareTypeEnum.ComplainantUser && (user.IsSmartUser || user.IsEndUser)
-                                                                                || a.ViewGroup.ShareType == ViewGroupShareTypeEnum.OperatorUser && user.IsOperator
-                                                                                || a.ViewGroup.ShareType == ViewGroupShareTypeEnum.SelectGroups &&
+                                                                                a.ViewGroup.ShareType == ViewGroupShareTypeEnum.ForEveryone
+                                                                                || a.ViewGroup.ShareType == ViewGroupShareTypeEnum.Unshared && a.UserProviderKey == userProviderKey
+                                                                                || a.ViewGroup.ShareType == ViewGroupShareTypeEnum.ForEndUsersAndSmartUsers && (user.IsSmartUser || user.IsEndUser)
+                                                                                || a.ViewGroup.ShareType == ViewGroupShareTypeEnum.ForOperators && user.IsOperator
+                                                                                || a.ViewGroup.ShareType == ViewGroupShareTypeEnum.ForOthers &&
                                                                                 (a.ViewGroup.Users.Any(an => an.UserProviderKey == userProviderKey)
                                                                                 || a.ViewGroup.InternalGroups.SelectMany(sl => sl.Users).Any(an => an.UserProviderKey == userProviderKey)
                                                                                 || a.ViewGroup.OperatorGroups.SelectMany(sl => sl.Users).Any(an => an.UserProviderKey == userProviderKey)
@@ -544,7 +543,7 @@ namespace Requestor.Application.Services
                         ModifiedDateUtc = DateTime.UtcNow,
                         Title = "ALL_TICKETS",
                         ViewGroupId = this._viewGroupRepository.Query().FirstOrDefault(fr => fr.UserProviderKey == userProviderKey && fr.IsMain).Id,
-                        BaseTicketSet = BaseTicketSetEnum.ActiveTickets
+                        BaseTicketSet = BaseTicketSetEnum.SuperOperator
                     };
                     this._viewRepository.Insert(viewAll);
                     this._unitOfWork.SaveChanges();
@@ -600,7 +599,7 @@ namespace Requestor.Application.Services
         public void CreateViewGroup(string name, string userProviderKey, string color)
         {
             ReindexForNewViewGroup(userProviderKey);
-            _viewGroupRepository.Insert(new ViewGroup() { Name = name, ViewGroupUsers = new List<ViewGroupUser>() { new ViewGroupUser() { Favorite = true, Index = 1, Open = true, UserProviderKey = userProviderKey } }, UserProviderKey = userProviderKey, Color = color, ShareType = ViewGroupShareTypeEnum.Personal });
+            _viewGroupRepository.Insert(new ViewGroup() { Name = name, ViewGroupUsers = new List<ViewGroupUser>() { new ViewGroupUser() { Favorite = true, Index = 1, Open = true, UserProviderKey = userProviderKey } }, UserProviderKey = userProviderKey, Color = color, ShareType = ViewGroupShareTypeEnum.Unshared });
             _unitOfWork.SaveChanges();
         }
 
@@ -637,7 +636,7 @@ namespace Requestor.Application.Services
         {
             if (!this._viewGroupRepository.Query().Any(an => an.IsMain && an.UserProviderKey == userProviderKey))
             {
-                _viewGroupRepository.Insert(new ViewGroup() { ViewGroupUsers = new List<ViewGroupUser>() { new ViewGroupUser() { Favorite = true, Index = 0, Open = true, UserProviderKey = userProviderKey } }, IsMain = true, Name = "System view group", UserProviderKey = userProviderKey, ShareType = ViewGroupShareTypeEnum.Personal });
+                _viewGroupRepository.Insert(new ViewGroup() { ViewGroupUsers = new List<ViewGroupUser>() { new ViewGroupUser() { Favorite = true, Index = 0, Open = true, UserProviderKey = userProviderKey } }, IsMain = true, Name = "System view group", UserProviderKey = userProviderKey, ShareType = ViewGroupShareTypeEnum.Unshared });
                 _unitOfWork.SaveChanges();
             }
         }
@@ -651,11 +650,11 @@ namespace Requestor.Application.Services
             List<int> viewGroupsNotAssignedYet = AllViewGroupsForUserWithDefaultConditions(userProviderKey, false)
                                                                                 .Where(a => !a.ViewGroupUsers.Any(an => an.UserProviderKey == userProviderKey))
                                                                                 .Where(a => a.UserProviderKey == userProviderKey
-                            || a.ShareType == ViewGroupShareTypeEnum.Public
-                            || a.ShareType == ViewGroupShareTypeEnum.Personal && a.UserProviderKey == userProviderKey
-                            || a.ShareType == ViewGroupShareTypeEnum.ComplainantUser && (user.IsSmartUser || user.IsEndUser)
-                            || a.ShareType == ViewGroupShareTypeEnum.OperatorUser && user.IsOperator
-                            || a.ShareType == ViewGroupShareTypeEnum.SelectGroups &&
+                            || a.ShareType == ViewGroupShareTypeEnum.ForEveryone
+                            || a.ShareType == ViewGroupShareTypeEnum.Unshared && a.UserProviderKey == userProviderKey
+                            || a.ShareType == ViewGroupShareTypeEnum.ForEndUsersAndSmartUsers && (user.IsSmartUser || user.IsEndUser)
+                            || a.ShareType == ViewGroupShareTypeEnum.ForOperators && user.IsOperator
+                            || a.ShareType == ViewGroupShareTypeEnum.ForOthers &&
                                                                                 (a.Users.Any(an => an.UserProviderKey == userProviderKey)
                                                                                 || a.InternalGroups.SelectMany(sl => sl.Users).Any(an => an.UserProviderKey == userProviderKey)
                                                                                 || a.OperatorGroups.SelectMany(sl => sl.Users).Any(an => an.UserProviderKey == userProviderKey)
@@ -682,11 +681,11 @@ namespace Requestor.Application.Services
             var notFavorite = AllViewGroupsForUserWithDefaultConditions(userProviderKey, false)
                                                                           .Where(a => !a.ViewGroupUsers.Any(an => an.UserProviderKey == userProviderKey))
                                                                           .Where(a => !(a.UserProviderKey == userProviderKey
-                            || a.ShareType == ViewGroupShareTypeEnum.Public
-                            || a.ShareType == ViewGroupShareTypeEnum.Personal && a.UserProviderKey == userProviderKey
-                            || a.ShareType == ViewGroupShareTypeEnum.ComplainantUser && (user.IsSmartUser || user.IsEndUser)
-                            || a.ShareType == ViewGroupShareTypeEnum.OperatorUser && user.IsOperator
-                            || a.ShareType == ViewGroupShareTypeEnum.SelectGroups &&
+                            || a.ShareType == ViewGroupShareTypeEnum.ForEveryone
+                            || a.ShareType == ViewGroupShareTypeEnum.Unshared && a.UserProviderKey == userProviderKey
+                            || a.ShareType == ViewGroupShareTypeEnum.ForEndUsersAndSmartUsers && (user.IsSmartUser || user.IsEndUser)
+                            || a.ShareType == ViewGroupShareTypeEnum.ForOperators && user.IsOperator
+                            || a.ShareType == ViewGroupShareTypeEnum.ForOthers &&
                                                                                 (a.Users.Any(an => an.UserProviderKey == userProviderKey)
                                                                                 || a.InternalGroups.SelectMany(sl => sl.Users).Any(an => an.UserProviderKey == userProviderKey)
                                                                                 || a.OperatorGroups.SelectMany(sl => sl.Users).Any(an => an.UserProviderKey == userProviderKey)
@@ -744,17 +743,17 @@ namespace Requestor.Application.Services
                     ShowOnDesktopDefault = a.ShowOnDesktopDefault,
                     Open = a.ViewGroupUsers.Any(fr => fr.UserProviderKey == userProviderKey) ? a.ViewGroupUsers.FirstOrDefault(fr => fr.UserProviderKey == userProviderKey).Open : true,
                     Favorite = a.ViewGroupUsers.Any(fr => fr.UserProviderKey == userProviderKey) ? a.ViewGroupUsers.FirstOrDefault(fr => fr.UserProviderKey == userProviderKey).Favorite : a.UserProviderKey == userProviderKey
-                        || a.ShareType == ViewGroupShareTypeEnum.Public
-                        || a.ShareType == ViewGroupShareTypeEnum.Personal && a.UserProviderKey == userProviderKey
-                        || a.ShareType == ViewGroupShareTypeEnum.ComplainantUser && (user.IsSmartUser || user.IsEndUser)
-                        || a.ShareType == ViewGroupShareTypeEnum.OperatorUser && user.IsOperator
-                        || a.ShareType == ViewGroupShareTypeEnum.SelectGroups &&
+                        || a.ShareType == ViewGroupShareTypeEnum.ForEveryone
+                        || a.ShareType == ViewGroupShareTypeEnum.Unshared && a.UserProviderKey == userProviderKey
+                        || a.ShareType == ViewGroupShareTypeEnum.ForEndUsersAndSmartUsers && (user.IsSmartUser || user.IsEndUser)
+                        || a.ShareType == ViewGroupShareTypeEnum.ForOperators && user.IsOperator
+                        || a.ShareType == ViewGroupShareTypeEnum.ForOthers &&
                                 (a.Users.Any(an => an.UserProviderKey == userProviderKey)
                                 || a.InternalGroups.SelectMany(sl => sl.Users).Any(an => an.UserProviderKey == userProviderKey)
                                 || a.OperatorGroups.SelectMany(sl => sl.Users).Any(an => an.UserProviderKey == userProviderKey)
                                 || a.Customers.SelectMany(sl => sl.Users).Any(an => an.UserProviderKey == userProviderKey)
                                 || a.CustomerGroups.SelectMany(s => s.Customers.SelectMany(x => x.Users)).Any(an => an.UserProviderKey == userProviderKey)),
-                    Views = a.Views.Where(wh => !wh.AllTickets && !wh.Draft).Where(wh => (justFavorite? (wh.ViewUsers.Count == 0 || (wh.ViewUsers.Any(an => an.UserProviderKey == userProviderKey && an.Favorite)) || !wh.ViewUsers.Any(an => an.UserProviderKey == userProviderKey)):true)).Select(x => new ViewGroupResult.ViewExtended() { View = x, DoNotLoadCount = x.ViewRules.Any(r => (r.RuleField == ViewRuleRuleFieldEnum.Body || (r.RuleField == ViewRuleRuleFieldEnum.CustomField && (new CustomFieldTypeEnum[] { CustomFieldTypeEnum.Free, CustomFieldTypeEnum.Date, CustomFieldTypeEnum.Custom, CustomFieldTypeEnum.Url }.Contains(r.CustomField.CustomFieldType))) || (r.RuleField == ViewRuleRuleFieldEnum.CustomFormField && (new CustomFieldTypeEnum[] { CustomFieldTypeEnum.Free, CustomFieldTypeEnum.Date, CustomFieldTypeEnum.Custom, CustomFieldTypeEnum.Url }.Contains(r.CustomFormField.Type)))) && (new ViewRuleOperatorEnum[] { ViewRuleOperatorEnum.Contents, ViewRuleOperatorEnum.ContentsIgnoreCase, ViewRuleOperatorEnum.DoesNotContain }.Contains(r.RuleOperator))) }).ToList()
+                    Views = a.Views.Where(wh => !wh.AllTickets && !wh.Draft).Where(wh => (justFavorite? (wh.ViewUsers.Count == 0 || (wh.ViewUsers.Any(an => an.UserProviderKey == userProviderKey && an.Favorite)) || !wh.ViewUsers.Any(an => an.UserProviderKey == userProviderKey)):true)).Select(x => new ViewGroupResult.ViewExtended() { View = x, DoNotLoadCount = x.ViewRules.Any(r => (r.RuleField == ViewRuleFieldEnum.Subject || (r.RuleField == ViewRuleFieldEnum.CustomField && (new CustomFieldTypeEnum[] { CustomFieldTypeEnum.Textbox, CustomFieldTypeEnum.Date, CustomFieldTypeEnum.MultiLine, CustomFieldTypeEnum.Url }.Contains(r.CustomField.CustomFieldType))) || (r.RuleField == ViewRuleFieldEnum.CustomFormField && (new CustomFieldTypeEnum[] { CustomFieldTypeEnum.Textbox, CustomFieldTypeEnum.Date, CustomFieldTypeEnum.MultiLine, CustomFieldTypeEnum.Url }.Contains(r.CustomFormField.Type)))) && (new ViewRuleOperatorEnum[] { ViewRuleOperatorEnum.Contains, ViewRuleOperatorEnum.DoesNotContain }.Contains(r.RuleOperator))) }).ToList()
                 });
 
             return groups;
@@ -771,11 +770,11 @@ namespace Requestor.Application.Services
             var user = MembershipR.GetUserByUserProviderKey(userProviderKey);
 
             IQueryable<ViewGroup> groups = this._viewGroupRepository.Query().Where(a => a.UserProviderKey == userProviderKey ||
-                                                                                a.ShareType == ViewGroupShareTypeEnum.Public
-                                                                                || a.ShareType == ViewGroupShareTypeEnum.Personal && a.UserProviderKey == userProviderKey
-                                                                                || a.ShareType == ViewGroupShareTypeEnum.ComplainantUser && (user.IsSmartUser || user.IsEndUser)
-                                                                                || a.ShareType == ViewGroupShareTypeEnum.OperatorUser && user.IsOperator
-                                                                                || a.ShareType == ViewGroupShareTypeEnum.SelectGroups &&
+                                                                                a.ShareType == ViewGroupShareTypeEnum.ForEveryone
+                                                                                || a.ShareType == ViewGroupShareTypeEnum.Unshared && a.UserProviderKey == userProviderKey
+                                                                                || a.ShareType == ViewGroupShareTypeEnum.ForEndUsersAndSmartUsers && (user.IsSmartUser || user.IsEndUser)
+                                                                                || a.ShareType == ViewGroupShareTypeEnum.ForOperators && user.IsOperator
+                                                                                || a.ShareType == ViewGroupShareTypeEnum.ForOthers &&
                                                                                 (a.Users.Any(an => an.UserProviderKey == userProviderKey)
                                                                                 || a.InternalGroups.SelectMany(sl => sl.Users).Any(an => an.UserProviderKey == userProviderKey)
                                                                                 || a.OperatorGroups.SelectMany(sl => sl.Users).Any(an => an.UserProviderKey == userProviderKey)

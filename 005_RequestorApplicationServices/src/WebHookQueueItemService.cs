@@ -37,7 +37,7 @@ namespace Requestor.Application.Services
                 CreatedUtc = DateTime.UtcNow,
                 Url = url,
                 Body = body,
-                State = WebHookQueueItemStateEnum.Queue,
+                State = WebHookQueueItemStateEnum.Waiting,
                 Authentication = authentication,
                 ContentType = contentType,
                 Password = password,

@@ -19,7 +19,7 @@ namespace Requestor.Domain.Repository
     /// A null archived flag applies no archive filter; the default ticket set covers users,
     /// operators and super-operators.
     /// </summary>
-    IQueryable<TicketListResult> QueryWithServiceAndRights(string userProviderKey, bool isOperator, bool isSuperOperator, bool? archived, BaseTicketSetEnum baseTicketSet = BaseTicketSetEnum.UsersAndOperatorsAndSuperOperators);
+    IQueryable<TicketListResult> QueryWithServiceAndRights(string userProviderKey, bool isOperator, bool isSuperOperator, bool? archived, BaseTicketSetEnum baseTicketSet = BaseTicketSetEnum.SuperOperator);
 
     /// <summary>
     /// Applies a saved view's rules; the user's time zone is needed to evaluate date-based rules.
@@ -98,7 +98,7 @@ namespace Requestor.Domain.Repository
     bool CanAccessTicket(TicketTypeEnum ticketType, int ticketTypeIdREF, string userProviderKey, bool isOperator,
       bool isSuperOperator);
 
-    bool CanAccessTicket(int ticketId, string userProviderKey, bool isOperator, bool isSuperOperator, BaseTicketSetEnum baseTicketSet = BaseTicketSetEnum.UsersAndOperatorsAndSuperOperators);
+    bool CanAccessTicket(int ticketId, string userProviderKey, bool isOperator, bool isSuperOperator, BaseTicketSetEnum baseTicketSet = BaseTicketSetEnum.SuperOperator);
 
     bool DoesTicketMeetSlaGoal(int ticketId, SlaGoal slaGoal);
 

@@ -25,9 +25,9 @@ namespace Requestor.Infrastructure.Repository.EF
                     (
                   wh.Share == true
                   &&
-                  (((wh.ShareType == (int)CalendarSchedulerShareTypeEnum.Operators) && isOperator)
+                  (((wh.ShareType == CalendarSchedulerShareTypeEnum.AllOperators) && isOperator)
                     ||
-                  (wh.ShareType == (int)CalendarSchedulerShareTypeEnum.Selectively
+                  (wh.ShareType == CalendarSchedulerShareTypeEnum.SelectedOperators
                   &&
                   (wh.OperatorGroups.SelectMany(sl => sl.Users).Any(an => an.UserProviderKey == userProviderKey)
                   || wh.CalendarSchedulerUsers.Any(an => an.UserProviderKey == userProviderKey)))))); ;

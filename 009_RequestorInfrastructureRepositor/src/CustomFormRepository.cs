@@ -1,3 +1,4 @@
+using Requestor.Domain.Model.DataTypes;
 using Requestor.Domain.Model.Entities;
 using Requestor.Domain.Model.Enumerations;
 using Requestor.Domain.Repository;
@@ -47,6 +48,21 @@ namespace Requestor.Infrastructure.Repository.EF
                             (ticketType == TicketTypeEnum.Change && h.cfs.ChangeManagement)))
                 .OrderBy(h => h.cfs.Index)
                 .Select(h => h.cf)
+                .ToList();
+        }
+
+        /// <summary>
+        /// All forms by name, each with whether any ticket holds a value of one of its fields.
+        /// </summary>
+        public List<CustomFormResult> GetCustomFormsWithData()
+        {
+            return context.CustomForms
+                .OrderBy(cf => cf.Name)
+                .Select(cf => new CustomFormResult
+                {
+                    CustomForm = cf,
+                    HasData = context.CustomFormFieldsTicketsData.Any(d => d.CustomFormField.CustomFormId == cf.Id)
+                })
                 .ToList();
         }
 

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Data.Entity;
 using Z.EntityFramework.Plus;
 using Requestor.Domain.Model.Entities;
-using Requestor.Domain.Model.Identity;
 using Requestor.Domain.Enumerations;
 using Requestor.Domain.Repository;
 

@@ -4,6 +4,7 @@
     using LinqKit;
     using Requestor.Domain.Enumerations;
     using Requestor.Domain.Model.Entities;
+    using Requestor.Domain.Model.Enumerations;
     using Requestor.Domain.Repository;
 
     namespace Requestor.Infrastructure.Repository.EF
@@ -28,12 +29,12 @@
                             // whose source matches none of the six columns.
                             Id = customer.Id,
                             Customer = customer.Name,
-                            Web = this.context.Tickets.Where(whereClause).Where(t => t.CustomerId == customer.Id && (int)t.TicketSource == (int)SourcesEnum.Web).Count(),
-                            Email = this.context.Tickets.Where(whereClause).Where(t => t.CustomerId == customer.Id && (int)t.TicketSource == (int)SourcesEnum.Email).Count(),
-                            OperatorPhoneCall = this.context.Tickets.Where(whereClause).Where(t => t.CustomerId == customer.Id && (int)t.TicketSource == (int)SourcesEnum.OperatorPhoneCall).Count(),
-                            OperatorEmail = this.context.Tickets.Where(whereClause).Where(t => t.CustomerId == customer.Id && (int)t.TicketSource == (int)SourcesEnum.OperatorEmail).Count(),
-                            OperatorPersonally = this.context.Tickets.Where(whereClause).Where(t => t.CustomerId == customer.Id && (int)t.TicketSource == (int)SourcesEnum.OperatorPersonally).Count(),
-                            Portal = this.context.Tickets.Where(whereClause).Where(t => t.CustomerId == customer.Id && (int)t.TicketSource == (int)SourcesEnum.Portal).Count(),
+                            Web = this.context.Tickets.Where(whereClause).Where(t => t.CustomerId == customer.Id && (int)t.TicketSource == (int)TicketSourceEnum.Web).Count(),
+                            Email = this.context.Tickets.Where(whereClause).Where(t => t.CustomerId == customer.Id && (int)t.TicketSource == (int)TicketSourceEnum.Email).Count(),
+                            OperatorPhoneCall = this.context.Tickets.Where(whereClause).Where(t => t.CustomerId == customer.Id && (int)t.TicketSource == (int)TicketSourceEnum.OperatorPhoneCall).Count(),
+                            OperatorEmail = this.context.Tickets.Where(whereClause).Where(t => t.CustomerId == customer.Id && (int)t.TicketSource == (int)TicketSourceEnum.OperatorEmail).Count(),
+                            OperatorPersonally = this.context.Tickets.Where(whereClause).Where(t => t.CustomerId == customer.Id && (int)t.TicketSource == (int)TicketSourceEnum.OperatorPersonally).Count(),
+                            Portal = this.context.Tickets.Where(whereClause).Where(t => t.CustomerId == customer.Id && (int)t.TicketSource == (int)TicketSourceEnum.Portal).Count(),
                             Total = this.context.Tickets.Where(whereClause).Where(t => t.CustomerId == customer.Id).Count()
                         };
 

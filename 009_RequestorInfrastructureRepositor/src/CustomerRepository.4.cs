@@ -3,6 +3,7 @@ using System.Data.Entity;
 using System.Linq;
 using System.Linq.Expressions;
 using Requestor.Domain.Model.Entities;
+using Requestor.Domain.Model.Enumerations;
 using Requestor.Domain.Repository;
 
 namespace Requestor.Infrastructure.Repository.EF
@@ -26,9 +27,9 @@ namespace Requestor.Infrastructure.Repository.EF
                         Id = g.Id,
                         Customer = g.Name,
                         SolverFullName = g.SolverFullName,
-                        EndUserTickets = h.Count(x => x.TicketType == Domain.Enumerations.TicketType.EndUserTicket),
-                        Incidents = h.Count(x => x.TicketType == Domain.Enumerations.TicketType.Incident),
-                        ServiceRequests = h.Count(x => x.TicketType == Domain.Enumerations.TicketType.ServiceRequest),
+                        EndUserTickets = h.Count(x => x.TicketType == TicketTypeEnum.EndUserTicket),
+                        Incidents = h.Count(x => x.TicketType == TicketTypeEnum.Incident),
+                        ServiceRequests = h.Count(x => x.TicketType == TicketTypeEnum.ServiceRequest),
                         Total = h.Count()
                     });
 

@@ -8,7 +8,7 @@ using System.Linq.Expressions;
 
 namespace Requestor.Infrastructure.Repository.EF
 {
-    public class CustomerRepository : GenericRepository<Customer>, ICustomerRepository
+    public partial class CustomerRepository : GenericRepository<Customer>, ICustomerRepository
     {
         public IQueryable<CustomersSummaryItem> ReportCustomersSummary(Expression<Func<Ticket, bool>> whereClause)
         {
@@ -19,16 +19,16 @@ namespace Requestor.Infrastructure.Repository.EF
             {
                 Id = c.Id,
                 Customer = c.Name,
-                EndUserTickets = context.Tickets.Where(whereClause).Where(t => t.CustomerId == c.Id && (int)t.TicketType == (int)TicketReason.EndUserSupport).Count(),
-                Incidents = context.Tickets.Where(whereClause).Where(t => t.CustomerId == c.Id && (int)t.TicketType == (int)TicketReason.ProductBug).Count(),
-                ServiceRequests = context.Tickets.Where(whereClause).Where(t => t.CustomerId == c.Id && (int)t.TicketType == (int)TicketReason.ChangeRequest).Count(),
+                EndUserTickets = context.Tickets.Where(whereClause).Where(t => t.CustomerId == c.Id && (int)t.TicketType == (int)TicketTypeEnum.EndUserTicket).Count(),
+                Incidents = context.Tickets.Where(whereClause).Where(t => t.CustomerId == c.Id && (int)t.TicketType == (int)TicketTypeEnum.Incident).Count(),
+                ServiceRequests = context.Tickets.Where(whereClause).Where(t => t.CustomerId == c.Id && (int)t.TicketType == (int)TicketTypeEnum.ServiceRequest).Count(),
                 Total = context.Tickets.Where(whereClause).Where(t => t.CustomerId == c.Id).Count(),
                 Last = context.Tickets.Where(whereClause).Where(t => t.CustomerId == c.Id).Select(t => t.CreatedUTC).Max(),
                 SlaHandledRatio =
-                    context.Tickets.Where(whereClause).Where(t => t.CustomerId == c.Id && (int)t.TicketType == (int)TicketReason.ProductBug).Count() != 0 ?
-                    (double?)(((double)context.Tickets.Where(whereClause).Where(t => t.CustomerId == c.Id && (int)t.TicketType == (int)TicketReason.ProductBug).Count() -
-                    context.Tickets.Where(whereClause).Where(t => t.CustomerId == c.Id && (int)t.TicketType == (int)TicketReason.ProductBug && t.SolverKey != null && t.DeadlineUTC != null &&
-                    (t.MarkedAsSolvedUTC != null && t.MarkedAsSolvedUTC > t.DeadlineUTC || t.MarkedAsSolvedUTC == null && DateTime.UtcNow > t.DeadlineUTC)).Count()) / context.Tickets.Where(whereClause).Where(t => t.CustomerId == c.Id && (int)t.TicketType == (int)TicketReason.ProductBug).Count())
+                    context.Tickets.Where(whereClause).Where(t => t.CustomerId == c.Id && (int)t.TicketType == (int)TicketTypeEnum.Incident).Count() != 0 ?
+                    (double?)(((double)context.Tickets.Where(whereClause).Where(t => t.CustomerId == c.Id && (int)t.TicketType == (int)TicketTypeEnum.Incident).Count() -
+                    context.Tickets.Where(whereClause).Where(t => t.CustomerId == c.Id && (int)t.TicketType == (int)TicketTypeEnum.Incident && t.SolverKey != null && t.DeadlineUTC != null &&
+                    (t.MarkedAsSolvedUTC != null && t.MarkedAsSolvedUTC > t.DeadlineUTC || t.MarkedAsSolvedUTC == null && DateTime.UtcNow > t.DeadlineUTC)).Count()) / context.Tickets.Where(whereClause).Where(t => t.CustomerId == c.Id && (int)t.TicketType == (int)TicketTypeEnum.Incident).Count())
                     : (double?)null
             });
         }

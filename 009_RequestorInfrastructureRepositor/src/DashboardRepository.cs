@@ -1,5 +1,6 @@
 using Requestor.Domain.Enumerations;
 using Requestor.Domain.Model.Entities;
+using Requestor.Domain.Model.Enumerations;
 using Requestor.Domain.Repository;
 using System.Linq;
 
@@ -22,8 +23,8 @@ namespace Requestor.Infrastructure.Repository.EF
         {
             // Membership under RestrictVisibility counts only for "all" dashboards. An "onlyme"
             // dashboard stays private whatever groups are linked to it.
-            return dbSet.Where(wh => wh.ShareType == ItemShareType.onlyme && wh.OwnerKey == userProviderKey
-                            || (wh.ShareType == ItemShareType.all
+            return dbSet.Where(wh => wh.ShareType == DashboardShareEnum.Private && wh.OwnerKey == userProviderKey
+                            || (wh.ShareType == DashboardShareEnum.Sharing
                                 && (wh.OwnerKey == userProviderKey
                                     || (wh.AllOperators && isOperator)
                                     || (wh.AllUsers && isEndOrSmartuser)
@@ -44,8 +45,8 @@ namespace Requestor.Infrastructure.Repository.EF
         /// </summary>
         public IQueryable<Dashboard> WhereRights(string userProviderKey, bool isOperator, bool isEndOrSmartuser, bool isAdministrator)
         {
-            return dbSet.Where(wh => (wh.ShareType == ItemShareType.onlyme && wh.OwnerKey == userProviderKey)
-                                     || (wh.ShareType == ItemShareType.all
+            return dbSet.Where(wh => (wh.ShareType == DashboardShareEnum.Private && wh.OwnerKey == userProviderKey)
+                                     || (wh.ShareType == DashboardShareEnum.Sharing
                                          && (wh.OwnerKey == userProviderKey
                                              || (wh.AllOperators && isOperator)
                                              || (wh.AllUsers && isEndOrSmartuser)
@@ -56,7 +57,7 @@ namespace Requestor.Infrastructure.Repository.EF
                                                   wh.InternalGroups.SelectMany(sl => sl.Users)
                                                       .Any(an => an.UserProviderKey == userProviderKey) ||
                                                   wh.Customers.SelectMany(sl => sl.Users).Select(sl => sl.UserProviderKey)
-                                                      .Any(an => an == userProviderKey)))) || (isAdministrator && wh.ShareType == ItemShareType.all)));
+                                                      .Any(an => an == userProviderKey)))) || (isAdministrator && wh.ShareType == DashboardShareEnum.Sharing)));
 
         }
 
@@ -69,8 +70,8 @@ namespace Requestor.Infrastructure.Repository.EF
             // Negation of the normal rules, limited to "all" dashboards. This yields the shared
             // dashboards the user cannot already see. Anything visible through ownership, a role
             // flag or membership is left out, so this list does not overlap with WhereRights.
-            return dbSet.Where(wh => !((wh.ShareType == ItemShareType.onlyme && wh.OwnerKey == userProviderKey)
-                                       || (wh.ShareType == ItemShareType.all
+            return dbSet.Where(wh => !((wh.ShareType == DashboardShareEnum.Private && wh.OwnerKey == userProviderKey)
+                                       || (wh.ShareType == DashboardShareEnum.Sharing
                                            && (wh.OwnerKey == userProviderKey
                                                || (wh.AllOperators && isOperator)
                                                || (wh.AllUsers && isEndOrSmartuser)
@@ -82,7 +83,7 @@ namespace Requestor.Infrastructure.Repository.EF
                                                         .Any(an => an.UserProviderKey == userProviderKey) ||
                                                     wh.Customers.SelectMany(sl => sl.Users).Select(sl => sl.UserProviderKey)
                                                         .Any(an => an == userProviderKey))))))
-                                     && wh.ShareType == ItemShareType.all);
+                                     && wh.ShareType == DashboardShareEnum.Sharing);
         }
     }
 }

@@ -3,6 +3,7 @@ using System.Data.Entity;
 using System.Linq;
 using Requestor.Domain.Enumerations;
 using Requestor.Domain.Model.Entities;
+using Requestor.Domain.Model.Enumerations;
 using Requestor.Domain.Repository;
 
 namespace Requestor.Infrastructure.Repository.EF
@@ -64,10 +65,10 @@ namespace Requestor.Infrastructure.Repository.EF
             // against null.
             return context.KbArticles.Where(wh => (wh.Draft == false || wh.AuthorUserProviderKey == userProviderKey) &&
                 (isAdministrator
-                || wh.Visibility == KbArticleVisibility.PublicForEveryone  // everybody
-                || wh.Visibility == KbArticleVisibility.LoggedInUsers && userProviderKey != null // all logged in users
-                || wh.Visibility == KbArticleVisibility.Operators && isOperator // all operator
-                || wh.Visibility == KbArticleVisibility.SpecificGroupsOrUsers && (wh.OperatorGroups.SelectMany(sl => sl.Users).Any(us => us.UserProviderKey == userProviderKey)   // ROW: IN OPERATOR GROUP
+                || wh.Visibility == KnowledgeBaseVisibilityTypeEnum.Public  // everybody
+                || wh.Visibility == KnowledgeBaseVisibilityTypeEnum.Everyone && userProviderKey != null // all logged in users
+                || wh.Visibility == KnowledgeBaseVisibilityTypeEnum.OperatorsOnly && isOperator // all operator
+                || wh.Visibility == KnowledgeBaseVisibilityTypeEnum.CustomRights && (wh.OperatorGroups.SelectMany(sl => sl.Users).Any(us => us.UserProviderKey == userProviderKey)   // ROW: IN OPERATOR GROUP
                                                          || wh.InternalGroups.SelectMany(sl=>sl.Users).Any(us => us.UserProviderKey == userProviderKey) // OR: IN INTERNAL GROUP
                                                          || wh.Customers.SelectMany(sl => sl.Users).Any(us => us.UserProviderKey == userProviderKey) // OR: IN CUSTOMER GROUP
                                                          || wh.KbArticleUsers.Any(us => us.UserProviderKey == userProviderKey))));  // OR: DIRECTLY ADDED TO ARTICLE

@@ -20,9 +20,9 @@ namespace Requestor.Infrastructure.Repository.EF
         public List<KbCategory> GetCategoriesForest(bool isAdministrator, bool isOperator, string userProviderKey)
         {
             return context.KbCategories.Include(x => x.Children).Where(c => c.ParentId == null)
-                .Where(wh => isAdministrator || wh.Visibility == KbCategoryVisibilityEnum.AllUsers || wh.Visibility == KbCategoryVisibilityEnum.NotRegistered
-                    || (wh.Visibility == KbCategoryVisibilityEnum.Operators && isOperator)
-                    || (wh.Visibility == KbCategoryVisibilityEnum.SpecifiedGroups
+                .Where(wh => isAdministrator || wh.Visibility == KnowledgeBaseVisibilityTypeEnum.Everyone || wh.Visibility == KnowledgeBaseVisibilityTypeEnum.Public
+                    || (wh.Visibility == KnowledgeBaseVisibilityTypeEnum.OperatorsOnly && isOperator)
+                    || (wh.Visibility == KnowledgeBaseVisibilityTypeEnum.CustomRights
                         && (wh.OperatorGroups.SelectMany(sl => sl.Users).Any(us => us.UserProviderKey == userProviderKey)
                             || wh.InternalGroups.SelectMany(sl => sl.Users).Any(us => us.UserProviderKey == userProviderKey)
                             || wh.Customers.SelectMany(sl => sl.Users).Any(us => us.UserProviderKey == userProviderKey)

@@ -15,7 +15,6 @@ using System.Data;
 using System.Data.Entity.Infrastructure.Annotations;
 using System.Linq.Expressions;
 using Requestor.Domain.Model.Attributes;
-using Requestor.Infrastructure.Repository.EF.Migrations;
 
 namespace Requestor.Infrastructure.Repository.EF
 {
@@ -443,7 +442,7 @@ namespace Requestor.Infrastructure.Repository.EF
 			// type when the model is first built. With useSuppliedContext set to true, migrations
 			// run through this same context instance, so its connection and constructor settings
 			// apply to them.
-			Database.SetInitializer(new MigrateDatabaseToLatestVersion<RequestorDBContext, Configuration>(useSuppliedContext: true));
+			Database.SetInitializer(new MigrateDatabaseToLatestVersion<RequestorDBContext, Migrations.Configuration>(useSuppliedContext: true));
 
 			// Properties marked with CaseSensitiveAttribute get a "CaseSensitive" column
 			// annotation holding IsEnabled, which migrations can read. Single() throws if a

@@ -55,7 +55,7 @@ namespace Requestor.Infrastructure.Repository.EF
                         !s.IsDepartment && 
                         !s.Disabled &&
                         !s.Deleted &&
-                        (ticketType == null || ticketType == TicketTypeEnum.Request || s.TicketTypeParams.Any(x => x.EnableManagement && x.TicketType == ticketType)) &&
+                        (ticketType == null || ticketType == TicketTypeEnum.ServiceRequest || s.TicketTypeParams.Any(x => x.EnableManagement && x.TicketType == ticketType)) &&
                         ((!isOperator && ( 
                             !s.NewTicketLimitedAccess || 
                             s.Users.Any(x => x.UserProviderKey == userProviderKey && !x.IsOperator) 
@@ -363,9 +363,9 @@ namespace Requestor.Infrastructure.Repository.EF
                         s =>
                         (incidentManagementEnabled && 
                             s.TicketTypeParams.Any(x => x.TicketType == TicketTypeEnum.Incident && x.EnableManagement) &&
-                        (s.TicketTypeSupportLineParams.Where(x => x.TicketType == TicketTypeEnum.Incident && x.SupportLine == 1).FirstOrDefault().ReadOnlyAccessMode == AccessModeToReadOnlyTicketEnum.AllTickets 
+                        (s.TicketTypeSupportLineParams.Where(x => x.TicketType == TicketTypeEnum.Incident && x.SupportLine == 1).FirstOrDefault().ReadOnlyAccessMode == TicketReadOnlyAccessModeEnum.AllOperators 
                         ||
-                        (s.TicketTypeSupportLineParams.Where(x => x.TicketType == TicketTypeEnum.Incident && x.SupportLine == 1).FirstOrDefault().ReadOnlyAccessMode == AccessModeToReadOnlyTicketEnum.AssignedToAssigeesOrGroup
+                        (s.TicketTypeSupportLineParams.Where(x => x.TicketType == TicketTypeEnum.Incident && x.SupportLine == 1).FirstOrDefault().ReadOnlyAccessMode == TicketReadOnlyAccessModeEnum.Listed
                         &&
                         (
                         s.Operators.Any(x => x.TicketType == TicketTypeEnum.Incident && x.SupportLine == 1 && x.ReadOnly && x.UserProviderKey == userProviderKey)
@@ -375,9 +375,9 @@ namespace Requestor.Infrastructure.Repository.EF
                         ||
                         (requestFulfillmentEnabled && 
                             s.TicketTypeParams.Any(x => x.TicketType == TicketTypeEnum.ServiceRequest && x.EnableManagement) &&
-                        (s.TicketTypeSupportLineParams.Where(x => x.TicketType == TicketTypeEnum.ServiceRequest && x.SupportLine == 1).FirstOrDefault().ReadOnlyAccessMode == AccessModeToReadOnlyTicketEnum.AllTickets 
+                        (s.TicketTypeSupportLineParams.Where(x => x.TicketType == TicketTypeEnum.ServiceRequest && x.SupportLine == 1).FirstOrDefault().ReadOnlyAccessMode == TicketReadOnlyAccessModeEnum.AllOperators 
                         ||
-                        (s.TicketTypeSupportLineParams.Where(x => x.TicketType == TicketTypeEnum.ServiceRequest && x.SupportLine == 1).FirstOrDefault().ReadOnlyAccessMode == AccessModeToReadOnlyTicketEnum.AssignedToAssigeesOrGroup
+                        (s.TicketTypeSupportLineParams.Where(x => x.TicketType == TicketTypeEnum.ServiceRequest && x.SupportLine == 1).FirstOrDefault().ReadOnlyAccessMode == TicketReadOnlyAccessModeEnum.Listed
                         &&
                         (
                         s.Operators.Any(x => x.TicketType == TicketTypeEnum.ServiceRequest && x.SupportLine == 1 && x.ReadOnly && x.UserProviderKey == userProviderKey)
@@ -627,18 +627,18 @@ namespace Requestor.Infrastructure.Repository.EF
                         s =>
                         (incidentManagementEnabled && 
                             s.TicketTypeParams.Any(x => x.TicketType == TicketTypeEnum.Incident && x.EnableManagement) &&
-                        (s.TicketTypeSupportLineParams.Where(x => x.TicketType == TicketTypeEnum.Incident && x.SupportLine == 1).FirstOrDefault().ReadOnlyAccessMode == AccessModeToReadOnlyTicketEnum.AllTickets 
+                        (s.TicketTypeSupportLineParams.Where(x => x.TicketType == TicketTypeEnum.Incident && x.SupportLine == 1).FirstOrDefault().ReadOnlyAccessMode == TicketReadOnlyAccessModeEnum.AllOperators 
                         ||
-                        (s.TicketTypeSupportLineParams.Where(x => x.TicketType == TicketTypeEnum.Incident && x.SupportLine == 1).FirstOrDefault().ReadOnlyAccessMode == AccessModeToReadOnlyTicketEnum.AssignedToAssigeesOrGroup
+                        (s.TicketTypeSupportLineParams.Where(x => x.TicketType == TicketTypeEnum.Incident && x.SupportLine == 1).FirstOrDefault().ReadOnlyAccessMode == TicketReadOnlyAccessModeEnum.Listed
                         &&
                         s.ServiceOperatorGroups.Any(x => x.TicketType == TicketTypeEnum.Incident && x.SupportLine == 1 && x.ReadOnly && x.OperatorGroup.Id == operatorGroupId)
                         )))
                         ||
                         (requestFulfillmentEnabled && 
                             s.TicketTypeParams.Any(x => x.TicketType == TicketTypeEnum.ServiceRequest && x.EnableManagement) &&
-                        (s.TicketTypeSupportLineParams.Where(x => x.TicketType == TicketTypeEnum.ServiceRequest && x.SupportLine == 1).FirstOrDefault().ReadOnlyAccessMode == AccessModeToReadOnlyTicketEnum.AllTickets 
+                        (s.TicketTypeSupportLineParams.Where(x => x.TicketType == TicketTypeEnum.ServiceRequest && x.SupportLine == 1).FirstOrDefault().ReadOnlyAccessMode == TicketReadOnlyAccessModeEnum.AllOperators 
                         ||
-                        (s.TicketTypeSupportLineParams.Where(x => x.TicketType == TicketTypeEnum.ServiceRequest && x.SupportLine == 1).FirstOrDefault().ReadOnlyAccessMode == AccessModeToReadOnlyTicketEnum.AssignedToAssigeesOrGroup
+                        (s.TicketTypeSupportLineParams.Where(x => x.TicketType == TicketTypeEnum.ServiceRequest && x.SupportLine == 1).FirstOrDefault().ReadOnlyAccessMode == TicketReadOnlyAccessModeEnum.Listed
                         &&
                         s.ServiceOperatorGroups.Any(x => x.TicketType == TicketTypeEnum.ServiceRequest && x.SupportLine == 1 && x.ReadOnly && x.OperatorGroup.Id == operatorGroupId)
                         ))))

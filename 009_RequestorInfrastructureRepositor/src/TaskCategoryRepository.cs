@@ -19,9 +19,9 @@ namespace Requestor.Infrastructure.Repository.EF
             return dbSet.Where(wh => wh.UserProviderKey == userProviderKey
             || (wh.Share
                 // Shared with all operators
-                && ((wh.ShareType == (int)TaskCategoryShareTypeEnum.All && isOperator)
+                && ((wh.ShareType == TaskCategoryShareTypeEnum.AllOperators && isOperator)
                 // Shared with particular operator
-                || (wh.ShareType == (int)TaskCategoryShareTypeEnum.Requestors
+                || (wh.ShareType == TaskCategoryShareTypeEnum.SelectedOperators
                     && (wh.OperatorGroups.SelectMany(sl => sl.Users).Any(an => an.UserProviderKey == userProviderKey)
                     || wh.TaskCategoryUsers.Any(an => an.UserProviderKey == userProviderKey))))));
         }

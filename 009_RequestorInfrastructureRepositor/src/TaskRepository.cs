@@ -1,7 +1,6 @@
 using System.Data.Entity;
 using System.Linq;
 using System.Linq.Expressions;
-using EntityFramework.BulkInsert.Extensions;
 using Requestor.Domain.Model.Entities;
 using Requestor.Domain.Model.Enumerations;
 using Requestor.Domain.Repository;

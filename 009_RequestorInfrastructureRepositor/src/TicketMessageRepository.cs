@@ -30,15 +30,15 @@ namespace Requestor.Infrastructure.Repository.EF
             return x => isSuperOperator ||
                     false == x.Private ||
                     isOperator && (
-                    x.Ticket.TicketType == Requestor.Domain.Model.Enumerations.TicketTypeEnum.NonTechnicalRequest && x.Ticket.Service == null ||
+                    x.Ticket.TicketType == Requestor.Domain.Model.Enumerations.TicketTypeEnum.EndUserTicket && x.Ticket.Service == null ||
                     x.Ticket.Service.PrivateMessagesForFolderOperatorsOnly == false ||
                 //Operator is directly assigned or is member of an Operator Group that is assigned to the processed ticket's service as the SupportLine 1 operator for this ticketType
                 (x.Ticket.Service.Managers.Where(y => y.TicketType == x.Ticket.TicketType).Any(y => y.UserProviderKey == userProviderKey) ||
                 x.Ticket.Service.TicketTypeSupportLineParams.Any(y => y.TicketType == x.Ticket.TicketType && y.SupportLine == 1 && !y.LimitedAccess) ||
                 x.Ticket.Service.Operators.Any(y => y.TicketType == x.Ticket.TicketType && y.UserProviderKey == userProviderKey && y.SupportLine == 1 && !y.ReadOnly) ||
                 x.Ticket.Service.ServiceOperatorGroups.Where(y => y.TicketType == x.Ticket.TicketType && y.SupportLine == 1 && !y.ReadOnly).SelectMany(y => y.OperatorGroup.Users).Any(y => y.UserProviderKey == userProviderKey) ||
-                x.Ticket.Service.TicketTypeSupportLineParams.Any(y => y.TicketType == x.Ticket.TicketType && y.SupportLine == 1 && y.ReadOnlyAccessMode == Domain.Model.Enumerations.TicketReadOnlyAccessModeEnum.ReadOnlyAfterSolvedByCustomer) ||
-                x.Ticket.Service.TicketTypeSupportLineParams.Any(y => y.TicketType == x.Ticket.TicketType && y.SupportLine == 1 && y.ReadOnlyAccessMode == Domain.Model.Enumerations.TicketReadOnlyAccessModeEnum.FullAccessAll)
+                x.Ticket.Service.TicketTypeSupportLineParams.Any(y => y.TicketType == x.Ticket.TicketType && y.SupportLine == 1 && y.ReadOnlyAccessMode == Domain.Model.Enumerations.TicketReadOnlyAccessModeEnum.AllOperators) ||
+                x.Ticket.Service.TicketTypeSupportLineParams.Any(y => y.TicketType == x.Ticket.TicketType && y.SupportLine == 1 && y.ReadOnlyAccessMode == Domain.Model.Enumerations.TicketReadOnlyAccessModeEnum.Listed)
                 && (x.Ticket.Service.Operators.Any(so => so.TicketType == x.Ticket.TicketType && so.UserProviderKey == userProviderKey && so.SupportLine == 1 && so.ReadOnly) ||
                 x.Ticket.Service.ServiceOperatorGroups.Where(y => y.TicketType == x.Ticket.TicketType && y.SupportLine == 1 && y.ReadOnly).SelectMany(y => y.OperatorGroup.Users).Any(y => y.UserProviderKey == userProviderKey))
                 )
@@ -65,7 +65,7 @@ namespace Requestor.Infrastructure.Repository.EF
             // A non-technical request with no service has no service rules to check, so any
             // operator may see it; the check keeps ticket.Service from being dereferenced when it
             // is null.
-            if (!isSuperOperator && isOperator && !(ticket.TicketType == Requestor.Domain.Model.Enumerations.TicketTypeEnum.NonTechnicalRequest && ticket.Service is null))
+            if (!isSuperOperator && isOperator && !(ticket.TicketType == Requestor.Domain.Model.Enumerations.TicketTypeEnum.EndUserTicket && ticket.Service is null))
             {
                 // When this flag is off every operator sees private messages; the long test below
                 // only applies when it is on.
@@ -76,8 +76,8 @@ namespace Requestor.Infrastructure.Repository.EF
                     !ticket.Service.TicketTypeSupportLineParams.Any(y => y.TicketType == ticket.TicketType && y.SupportLine == 1 && !y.LimitedAccess) &&
                     !ticket.Service.Operators.Any(y => y.TicketType == ticket.TicketType && y.UserProviderKey == userProviderKey && y.SupportLine == 1 && !y.ReadOnly) &&
                  !ticket.Service.ServiceOperatorGroups.Where(y => y.TicketType == ticket.TicketType && y.SupportLine == 1 && !y.ReadOnly).SelectMany(y => y.OperatorGroup.Users).Any(y => y.UserProviderKey == userProviderKey) &&
-                 !ticket.Service.TicketTypeSupportLineParams.Any(y => y.TicketType == ticket.TicketType && y.SupportLine == 1 && y.ReadOnlyAccessMode == Domain.Model.Enumerations.TicketReadOnlyAccessModeEnum.ReadOnlyAfterSolvedByCustomer) &&
-                !(ticket.Service.TicketTypeSupportLineParams.Any(y => y.TicketType == ticket.TicketType && y.SupportLine == 1 && y.ReadOnlyAccessMode == Domain.Model.Enumerations.TicketReadOnlyAccessModeEnum.FullAccessAll) &&
+                 !ticket.Service.TicketTypeSupportLineParams.Any(y => y.TicketType == ticket.TicketType && y.SupportLine == 1 && y.ReadOnlyAccessMode == Domain.Model.Enumerations.TicketReadOnlyAccessModeEnum.AllOperators) &&
+                !(ticket.Service.TicketTypeSupportLineParams.Any(y => y.TicketType == ticket.TicketType && y.SupportLine == 1 && y.ReadOnlyAccessMode == Domain.Model.Enumerations.TicketReadOnlyAccessModeEnum.Listed) &&
                  (ticket.Service.Operators.Any(so => so.TicketType == ticket.TicketType && so.UserProviderKey == userProviderKey && so.SupportLine == 1 && so.ReadOnly) ||
                  ticket.Service.ServiceOperatorGroups.Where(y => y.TicketType == ticket.TicketType && y.SupportLine == 1 && y.ReadOnly).SelectMany(y => y.OperatorGroup.Users).Any(y => y.UserProviderKey == userProviderKey))) &&
                    //This operator is allowed to see private ticket messages because he's the 2nd line operator of an escalated ticket

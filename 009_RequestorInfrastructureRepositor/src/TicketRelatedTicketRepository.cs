@@ -17,10 +17,10 @@ namespace Requestor.Infrastructure.Repository.EF
         public List<TicketRelatedTicket> GetTicketRelatedTickets(int ticketId, bool onlyTreeRelations)
         {
             return this.dbSet.Include(x => x.TicketTo).Where(trt =>
-                (onlyTreeRelations ? trt.RelationType == TicketRelationTypeEnum.ParentSubticket : true)
+                (onlyTreeRelations ? trt.RelationType == TicketRelationTypeEnum.TreeRelation : true)
                 && trt.TicketIdFrom == ticketId
                 ||
-                (trt.TicketIdTo == ticketId && trt.RelationType == TicketRelationTypeEnum.ParentSubticket))
+                (trt.TicketIdTo == ticketId && trt.RelationType == TicketRelationTypeEnum.TreeRelation))
                 .OrderBy(trt => trt.CreatedUTC).ToList();
         }
 

@@ -4,10 +4,10 @@ using System.Data.Entity;
 using System.Linq;
 using System.Linq.Expressions;
 using LinqKit;
+using LinqKit.Core;
 using Microsoft.AspNet.Identity;
 using Requestor.Domain.Model.Entities;
 using Requestor.Domain.Model.Enumerations;
-using Requestor.Domain.Model.Extensions;
 using Requestor.Domain.Repository;
 
 namespace Requestor.Infrastructure.Repository.EF
@@ -40,7 +40,7 @@ namespace Requestor.Infrastructure.Repository.EF
                             // The stored int is cast to the enum unchecked. An undefined number
                             // simply matches no ticket under Equal.
                             var ticketType = (TicketTypeEnum) condition.IntValue.Value;
-                            if (condition.ConditionOperator == SlaGoalConditionOperatorEnum.Equal)
+                            if (condition.ConditionOperator == SlaGoalConditionOperatorEnum.Is)
                             {
                                 wheres.Add(x => x.TicketType == ticketType);
                             }
@@ -50,11 +50,11 @@ namespace Requestor.Infrastructure.Repository.EF
                             }
                         }
                         break;
-                    case SlaGoalConditionFieldEnum.State:
+                    case SlaGoalConditionFieldEnum.TicketSummaryState:
                         if (condition.IntValue.HasValue)
                         {
                             var ticketSummaryState = (TicketSummaryStateEnum) condition.IntValue.Value;
-                            if (condition.ConditionOperator == SlaGoalConditionOperatorEnum.Equal)
+                            if (condition.ConditionOperator == SlaGoalConditionOperatorEnum.Is)
                             {
                                 wheres.Add(x => x.TicketSummaryState == ticketSummaryState);
                             }
@@ -68,7 +68,7 @@ namespace Requestor.Infrastructure.Repository.EF
                         if (condition.IntValue.HasValue)
                         {
                             var ticketSource = (TicketSourceEnum) condition.IntValue.Value;
-                            if (condition.ConditionOperator == SlaGoalConditionOperatorEnum.Equal)
+                            if (condition.ConditionOperator == SlaGoalConditionOperatorEnum.Is)
                             {
                                 wheres.Add(x => x.TicketSource == ticketSource);
                             }
@@ -78,11 +78,11 @@ namespace Requestor.Infrastructure.Repository.EF
                             }
                         }
                         break;
-                    case SlaGoalConditionFieldEnum.Service:
+                    case SlaGoalConditionFieldEnum.TicketService:
                         // IntValue is not checked for a value here, so a condition without one
                         // still adds a filter that compares ServiceId to null.
                         var serviceId = condition.IntValue;
-                        if (condition.ConditionOperator == SlaGoalConditionOperatorEnum.Equal)
+                        if (condition.ConditionOperator == SlaGoalConditionOperatorEnum.Is)
                         {
                             wheres.Add(x => x.ServiceId == serviceId);
                         }
@@ -91,11 +91,11 @@ namespace Requestor.Infrastructure.Repository.EF
                             wheres.Add(x => x.ServiceId != serviceId);
                         }
                         break;
-                    case SlaGoalConditionFieldEnum.Submitter:
+                    case SlaGoalConditionFieldEnum.TicketClient:
                         if (condition.StringValue != null)
                         {
                             var submitter = condition.StringValue;
-                            if (condition.ConditionOperator == SlaGoalConditionOperatorEnum.Equal)
+                            if (condition.ConditionOperator == SlaGoalConditionOperatorEnum.Is)
                             {
                                 wheres.Add(x => x.SubmitterKey == submitter);
                             }
@@ -105,16 +105,16 @@ namespace Requestor.Infrastructure.Repository.EF
                             }
                         }
                         break;
-                    case SlaGoalConditionFieldEnum.Solver:
+                    case SlaGoalConditionFieldEnum.TicketOperator:
                         if (condition.SpecialValue.HasValue)
                         {
-                            // Only NOT_ASSIGNED is handled. Any other special value adds no
+                            // Only EMPTY_VALUE is handled. Any other special value adds no
                             // filter, and StringValue is then ignored.
-                            if (condition.SpecialValue.Value == TicketConditionSpecialValueEnum.NOT_ASSIGNED)
+                            if (condition.SpecialValue.Value == TicketConditionSpecialValueEnum.EMPTY_VALUE)
                             {
-                                if (condition.ConditionOperator == SlaGoalConditionOperatorEnum.Equal)
+                                if (condition.ConditionOperator == SlaGoalConditionOperatorEnum.Is)
                                 {
-                                    // NOT_ASSIGNED means the ticket has no solver.
+                                    // EMPTY_VALUE means the ticket has no solver.
                                     wheres.Add(x => x.SolverKey == null);
                                 }
                                 else
@@ -126,7 +126,7 @@ namespace Requestor.Infrastructure.Repository.EF
                         else if (condition.StringValue != null)
                         {
                             var solver = condition.StringValue;
-                            if (condition.ConditionOperator == SlaGoalConditionOperatorEnum.Equal)
+                            if (condition.ConditionOperator == SlaGoalConditionOperatorEnum.Is)
                             {
                                 wheres.Add(x => x.SolverKey == solver);
                             }
@@ -139,7 +139,7 @@ namespace Requestor.Infrastructure.Repository.EF
                     case SlaGoalConditionFieldEnum.Customer:
                         // Like the service filter, this is added even when IntValue has no value.
                         var customerId = condition.IntValue;
-                        if (condition.ConditionOperator == SlaGoalConditionOperatorEnum.Equal)
+                        if (condition.ConditionOperator == SlaGoalConditionOperatorEnum.Is)
                         {
                             wheres.Add(x => x.CustomerId == customerId);
                         }
@@ -152,7 +152,7 @@ namespace Requestor.Infrastructure.Repository.EF
                         if (condition.IntValue.HasValue)
                         {
                             var customerGroupId = condition.IntValue.Value;
-                            if (condition.ConditionOperator == SlaGoalConditionOperatorEnum.Equal)
+                            if (condition.ConditionOperator == SlaGoalConditionOperatorEnum.Is)
                             {
                                 // Matches when the ticket's customer is in the given group. The
                                 // negated form matches when the customer is not in it.
@@ -169,28 +169,28 @@ namespace Requestor.Infrastructure.Repository.EF
                         {
                             switch (condition.ConditionOperator)
                             {
-                                case SlaGoalConditionOperatorEnum.Equal:
+                                case SlaGoalConditionOperatorEnum.Is:
                                     // Only the ticket's row for the condition's PriorityId is
                                     // checked. A simple priority compares the stored value id; a
                                     // matrix priority compares the value of the matching
                                     // urgency/impact record.
                                     wheres.Add(x => x.TicketPriorities.Any(y =>
                                             y.PriorityId == condition.PriorityId &&
-                                            ((y.Priority.PriorityType == PriorityTypeEnum.Simple && y.PriorityValueId == condition.IntValue) ||
-                                            (y.Priority.PriorityType == PriorityTypeEnum.Matrix && y.Priority.PriorityMatrixRecords.Any(z =>
+                                            ((y.Priority.PriorityType == PriorityTypeEnum.SimplePriority && y.PriorityValueId == condition.IntValue) ||
+                                            (y.Priority.PriorityType == PriorityTypeEnum.PriorityMatrix && y.Priority.PriorityMatrixRecords.Any(z =>
                                                 z.PriorityValueId == condition.IntValue &&
                                                 z.PriorityUrgencyId == y.PriorityUrgencyId &&
                                                 z.PriorityImpactId == y.PriorityImpactId)))
                                     ));
                                     break;
-                                case SlaGoalConditionOperatorEnum.NotEqual:
+                                case SlaGoalConditionOperatorEnum.IsNot:
                                     // Like every priority operator, NotEqual needs the ticket to
                                     // have a row for this priority. A ticket without one fails the
                                     // condition instead of counting as "not equal".
                                     wheres.Add(x => x.TicketPriorities.Any(y =>
                                             y.PriorityId == condition.PriorityId &&
-                                            ((y.Priority.PriorityType == PriorityTypeEnum.Simple && y.PriorityValueId != condition.IntValue) ||
-                                            (y.Priority.PriorityType == PriorityTypeEnum.Matrix && y.Priority.PriorityMatrixRecords.Any(z =>
+                                            ((y.Priority.PriorityType == PriorityTypeEnum.SimplePriority && y.PriorityValueId != condition.IntValue) ||
+                                            (y.Priority.PriorityType == PriorityTypeEnum.PriorityMatrix && y.Priority.PriorityMatrixRecords.Any(z =>
                                                  z.PriorityValueId != condition.IntValue &&
                                                  z.PriorityUrgencyId == y.PriorityUrgencyId &&
                                                  z.PriorityImpactId == y.PriorityImpactId)))
@@ -200,14 +200,14 @@ namespace Requestor.Infrastructure.Repository.EF
                                 // have indexes 0, 1 and 2 and the condition's value has index 1. A
                                 // ticket whose value has index 0 is "Higher"; one with index 2 is
                                 // "Lower".
-                                case SlaGoalConditionOperatorEnum.Higher:
+                                case SlaGoalConditionOperatorEnum.IsGreaterThan:
                                     wheres.Add(x => x.TicketPriorities.Any(y =>
                                             y.PriorityId == condition.PriorityId &&
                                             y.Priority.PriorityValues.Any(z => z.Id == condition.IntValue) &&
                                             (
-                                                (y.Priority.PriorityType == PriorityTypeEnum.Simple && 
+                                                (y.Priority.PriorityType == PriorityTypeEnum.SimplePriority && 
                                                 y.PriorityValue != null && y.PriorityValue.Index < y.Priority.PriorityValues.FirstOrDefault(p => p.Id == condition.IntValue).Index) ||
-                                                (y.Priority.PriorityType == PriorityTypeEnum.Matrix &&
+                                                (y.Priority.PriorityType == PriorityTypeEnum.PriorityMatrix &&
                                                 y.Priority.PriorityMatrixRecords.Any(z =>
                                                     z.PriorityUrgencyId == y.PriorityUrgencyId &&
                                                     z.PriorityImpactId == y.PriorityImpactId) &&
@@ -216,14 +216,14 @@ namespace Requestor.Infrastructure.Repository.EF
                                                     z.PriorityImpactId == y.PriorityImpactId).PriorityValue.Index < y.Priority.PriorityValues.FirstOrDefault(p => p.Id == condition.IntValue).Index))
                                     ));
                                     break;
-                                case SlaGoalConditionOperatorEnum.Lower:
+                                case SlaGoalConditionOperatorEnum.IsLessThan:
                                     wheres.Add(x => x.TicketPriorities.Any(y =>
                                             y.PriorityId == condition.PriorityId &&
                                             y.Priority.PriorityValues.Any(z => z.Id == condition.IntValue) &&
                                             (
-                                                (y.Priority.PriorityType == PriorityTypeEnum.Simple && 
+                                                (y.Priority.PriorityType == PriorityTypeEnum.SimplePriority && 
                                                 y.PriorityValue != null && y.PriorityValue.Index > y.Priority.PriorityValues.FirstOrDefault(p => p.Id == condition.IntValue).Index) ||
-                                                (y.Priority.PriorityType == PriorityTypeEnum.Matrix &&
+                                                (y.Priority.PriorityType == PriorityTypeEnum.PriorityMatrix &&
                                                 y.Priority.PriorityMatrixRecords.Any(z =>
                                                     z.PriorityUrgencyId == y.PriorityUrgencyId &&
                                                     z.PriorityImpactId == y.PriorityImpactId) &&
@@ -240,7 +240,7 @@ namespace Requestor.Infrastructure.Repository.EF
                         {
                             switch (condition.ConditionOperator)
                             {
-                                case SlaGoalConditionOperatorEnum.Equal:
+                                case SlaGoalConditionOperatorEnum.Is:
                                     // A category item counts only if its category has no services
                                     // or includes the ticket's service.
                                     wheres.Add(x => 
@@ -249,7 +249,7 @@ namespace Requestor.Infrastructure.Repository.EF
                                             (!y.Category.Services.Any() || y.Category.Services.Any(s => s.Id == x.ServiceId)) && 
                                             y.Id == condition.IntValue));
                                     break;
-                                case SlaGoalConditionOperatorEnum.NotEqual:
+                                case SlaGoalConditionOperatorEnum.IsNot:
                                     // NotEqual still needs the ticket to have an item in the
                                     // condition's category. Tickets with no item there do not
                                     // match.
@@ -329,7 +329,7 @@ namespace Requestor.Infrastructure.Repository.EF
                         if (condition.IntValue.HasValue)
                         {
                             var tt = (TicketTypeEnum)condition.IntValue.Value;
-                            if (condition.ConditionOperator == PriorityConditionOperatorEnum.Equal)
+                            if (condition.ConditionOperator == PriorityConditionOperatorEnum.Is)
                             {
                                 wheres.Add(x => x.TicketType == tt);
                             }
@@ -343,7 +343,7 @@ namespace Requestor.Infrastructure.Repository.EF
                         if (condition.IntValue.HasValue)
                         {
                             var ts = (TicketSourceEnum)condition.IntValue.Value;
-                            if (condition.ConditionOperator == PriorityConditionOperatorEnum.Equal)
+                            if (condition.ConditionOperator == PriorityConditionOperatorEnum.Is)
                             {
                                 wheres.Add(x => x.TicketSource == ts);
                             }
@@ -353,11 +353,11 @@ namespace Requestor.Infrastructure.Repository.EF
                             }
                         }
                         break;
-                    case PriorityConditionFieldEnum.Service:
+                    case PriorityConditionFieldEnum.TicketService:
                         // As with the SLA service filter, a missing IntValue compares ServiceId to
                         // null.
                         int? sId = condition.IntValue;
-                        if (condition.ConditionOperator == PriorityConditionOperatorEnum.Equal)
+                        if (condition.ConditionOperator == PriorityConditionOperatorEnum.Is)
                         {
                             wheres.Add(x => x.ServiceId == sId);
                         }
@@ -366,11 +366,11 @@ namespace Requestor.Infrastructure.Repository.EF
                             wheres.Add(x => x.ServiceId != sId);
                         }
                         break;
-                    case PriorityConditionFieldEnum.Submitter:
+                    case PriorityConditionFieldEnum.TicketClient:
                         if (condition.StringValue != null)
                         {
                             var sKey = condition.StringValue;
-                            if (condition.ConditionOperator == PriorityConditionOperatorEnum.Equal)
+                            if (condition.ConditionOperator == PriorityConditionOperatorEnum.Is)
                             {
                                 wheres.Add(x => x.SubmitterKey == sKey);
                             }
@@ -382,7 +382,7 @@ namespace Requestor.Infrastructure.Repository.EF
                         break;
                     case PriorityConditionFieldEnum.Customer:
                         int? cId = condition.IntValue;
-                        if (condition.ConditionOperator == PriorityConditionOperatorEnum.Equal)
+                        if (condition.ConditionOperator == PriorityConditionOperatorEnum.Is)
                         {
                             wheres.Add(x => x.CustomerId == cId);
                         }

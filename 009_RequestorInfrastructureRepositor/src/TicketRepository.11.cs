@@ -8,7 +8,6 @@ using System.Linq;
 using Z.EntityFramework.Plus;
 using LinqKit;
 using EntityFramework.BulkInsert.Extensions;
-using EntityFramework.BulkInsert.Providers;
 using Requestor.Domain.Model.Enumerations;
 using Requestor.Domain.Model.DataTypes;
 
@@ -39,7 +38,7 @@ namespace Requestor.Infrastructure.Repository.EF
                             TicketId = ticket.Id,
                             CreatedUTC = DateTime.UtcNow,
                             Private = false,
-                            Resource = TicketSysMessageResourceEnum.NoteArchivated
+                            Resource = TicketSysMessageResourceEnum.TicketArchived
                         });
                     }
                 }

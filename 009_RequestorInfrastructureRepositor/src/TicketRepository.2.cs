@@ -20,7 +20,7 @@ namespace Requestor.Infrastructure.Repository.EF
 		/// time totals, products and categories; a null archived value keeps archived and active
 		/// tickets alike.
 		/// </summary>
-		public IQueryable<TicketListResult> QueryWithServiceAndRights(string userProviderKey, bool isOperator, bool isSuperOperator, bool? archived, BaseTicketSetEnum baseTicketSet = BaseTicketSetEnum.All)
+		public IQueryable<TicketListResult> QueryWithServiceAndRights(string userProviderKey, bool isOperator, bool isSuperOperator, bool? archived, BaseTicketSetEnum baseTicketSet = BaseTicketSetEnum.SuperOperator)
 		{
 			var whereRights = WhereRights(userProviderKey, isOperator, isSuperOperator, baseTicketSet, true);
 
@@ -38,7 +38,7 @@ namespace Requestor.Infrastructure.Repository.EF
 				unread = !t.TicketReads.Any(x => x.UserProviderKey == userProviderKey),
 				userMessagesCount = t.TicketMessages.AsQueryable().OfType<TicketUserMessage>().Where(tum => tum.Deleted == false && tum.Private == false).Count(),
 				attachmentsCount = t.TicketMessages.OfType<TicketUserMessage>().Where(x => x.Private == false).SelectMany(x => x.TicketUserMessageAttachments).Where(x => x.Embedded == false || x.TicketUserMessage.Html == false).Count(),
-				relatedTicketsCount = this.context.TicketRelatedTickets.Where(trt => trt.TicketIdFrom == t.Id || (trt.TicketIdTo == t.Id && trt.RelationType == 2)).Count(),
+				relatedTicketsCount = this.context.TicketRelatedTickets.Where(trt => trt.TicketIdFrom == t.Id || (trt.TicketIdTo == t.Id && trt.RelationType == Domain.Model.Enumerations.TicketRelationTypeEnum.TreeRelation)).Count(),
 				approval = t.TicketApprovals.Any(),
 				stickyNotesCount = t.TicketStickyNotes.Where(wh => (wh.IsPrivate && wh.UserProviderKey == userProviderKey) || !wh.IsPrivate && isOperator).Count(),
 				trackTimeSumInSeconds = t.TrackTimeRecords.Sum(x => x.DurationInSeconds),

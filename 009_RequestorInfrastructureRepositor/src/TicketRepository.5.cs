@@ -8,7 +8,6 @@ using Requestor.Infrastructure.Repository.EF;
 using System.Data.Entity;
 using System.Linq.Expressions;
 using System.Transactions;
-using EntityFramework.BulkInsert.Extensions;
 using LinqKit;
 using Requestor.Domain.Enumerations;
 using Requestor.Domain.Model;

@@ -52,20 +52,16 @@ namespace Requestor.Infrastructure.Repository.EF
             }
         }
 
+        private delegate Expression<Func<TicketListResult, bool>> AndOrOr(Expression<Func<TicketListResult, bool>> exp1, Expression<Func<TicketListResult, bool>> exp2);
+
         private void PrepareFunctionForRuleAndSetOperator(ViewRule viewRule, ref AndOrOr andOrOr, ref Expression<Func<TicketListResult, bool>> function)
         {
             // Negative operators flip the seed and combinator: these start from false and are
-            // joined with Or, while DoesNotStartWith starts from true and is joined with And.
-            // Other operators keep the values passed in.
-            if (viewRule.RuleOperator == ViewRuleOperatorEnum.DoesNotContain || viewRule.RuleOperator == ViewRuleOperatorEnum.NotEqual || viewRule.RuleOperator == ViewRuleOperatorEnum.NotOneOf)
+            // joined with Or. Other operators keep the values passed in.
+            if (viewRule.RuleOperator == ViewRuleOperatorEnum.DoesNotContain || viewRule.RuleOperator == ViewRuleOperatorEnum.IsNot)
             {
                 andOrOr = PredicateBuilder.Or<TicketListResult>;
                 function = x => false;
-            }
-            else if (viewRule.RuleOperator == ViewRuleOperatorEnum.DoesNotStartWith)
-            {
-                andOrOr = PredicateBuilder.And<TicketListResult>;
-                function = x => true;
             }
         }
 

@@ -65,8 +65,8 @@ namespace Requestor.Infrastructure.Repository.EF
 
                 // Is 1st line ticket
                 if (
-                    ((ticket.TicketType == TicketTypeEnum.RequestForService) && (ticket.TicketState == TicketStateEnum.Submitted) && ticket.ServiceId == null) ||
-                    ((ticket.TicketState == TicketStateEnum.Submitted || ticket.TicketState == TicketStateEnum.InternalState || ticket.TicketState == TicketStateEnum.Received || ticket.TicketState == TicketStateEnum.Planned) && ticket.ServiceId != null
+                    ((ticket.TicketType == TicketTypeEnum.EndUserTicket) && (ticket.TicketState == TicketStateEnum.TicketInQueue) && ticket.ServiceId == null) ||
+                    ((ticket.TicketState == TicketStateEnum.TicketInQueue || ticket.TicketState == TicketStateEnum.IncidentInQueue || ticket.TicketState == TicketStateEnum.ServiceRequestInQueue || ticket.TicketState == TicketStateEnum.ProblemRegistered || ticket.TicketState == TicketStateEnum.ChangeRegistered) && ticket.ServiceId != null
                         && context.ServiceTicketTypeParams.Where(x => x.ServiceId == ticket.ServiceId).Any(x => x.TicketType == ticket.TicketType && x.WfDisableTakeFromQueueAction == false)
                         && context.ServiceTicketTypeSupportLineParams.Where(x => x.ServiceId == ticket.ServiceId).Any(x => x.TicketType == ticket.TicketType && x.SupportLine == 1 && x.LimitedAccess == false)
                     )
@@ -89,7 +89,7 @@ namespace Requestor.Infrastructure.Repository.EF
                         if (
                             (
                               (
-                                (ticket.TicketState == TicketStateEnum.Submitted || ticket.TicketState == TicketStateEnum.InternalState || ticket.TicketState == TicketStateEnum.Received || ticket.TicketState == TicketStateEnum.Planned) &&
+                                (ticket.TicketState == TicketStateEnum.TicketInQueue || ticket.TicketState == TicketStateEnum.IncidentInQueue || ticket.TicketState == TicketStateEnum.ServiceRequestInQueue || ticket.TicketState == TicketStateEnum.ProblemRegistered || ticket.TicketState == TicketStateEnum.ChangeRegistered) &&
                                 context.ServiceTicketTypeParams.Where(x => x.ServiceId == ticket.ServiceId).Any(x => x.TicketType == ticket.TicketType && x.WfDisableTakeFromQueueAction == false) &&
                                 context.ServiceTicketTypeSupportLineParams.Where(x => x.ServiceId == ticket.ServiceId).Any(x => x.TicketType == ticket.TicketType && x.SupportLine == 1)
                               ) ||

@@ -3,7 +3,6 @@ using Requestor.Domain.Model.DataTypes;
 using Requestor.Domain.Model.Entities;
 using Requestor.Domain.Model.Enumerations;
 using Requestor.Domain.Repository;
-using Requestor.Domain.Model.Helpers;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -60,22 +59,22 @@ namespace Requestor.Infrastructure.Repository.EF
 
 
         /// <summary>
-        /// Builds the visibility filter for one user. The requested set is narrowed before use: All
-        /// stays All only for super operators and otherwise becomes Involved, and Involved or
-        /// AssociatedTo becomes None for non-operators. Example: a non-super, non-operator asking
-        /// for All gets All, then Involved, then None, so only the involvement rules apply and the
-        /// manager rule is skipped.
+        /// Builds the visibility filter for one user. The requested set is narrowed before use:
+        /// SuperOperator stays only for super operators and otherwise becomes ManagersInclude, and
+        /// ManagersInclude or ManagersOnly becomes Standard for non-operators. Example: a non-super,
+        /// non-operator asking for SuperOperator gets ManagersInclude, then Standard, so only the
+        /// involvement rules apply and the manager rule is skipped.
         /// </summary>
-        private Expression<Func<Ticket, bool>> WhereRights(string userProviderKey, bool isOperator, bool isSuperOperator, BaseTicketSetEnum baseTicketSet = BaseTicketSetEnum.All, bool includeReadOnlyAccess = true)
+        private Expression<Func<Ticket, bool>> WhereRights(string userProviderKey, bool isOperator, bool isSuperOperator, BaseTicketSetEnum baseTicketSet = BaseTicketSetEnum.SuperOperator, bool includeReadOnlyAccess = true)
         {
-            if (baseTicketSet == BaseTicketSetEnum.All && !isSuperOperator) baseTicketSet = BaseTicketSetEnum.Involved;
+            if (baseTicketSet == BaseTicketSetEnum.SuperOperator && !isSuperOperator) baseTicketSet = BaseTicketSetEnum.ManagersInclude;
 
-            if (baseTicketSet == BaseTicketSetEnum.Involved || baseTicketSet == BaseTicketSetEnum.AssociatedTo)
-                if (!isOperator) baseTicketSet = BaseTicketSetEnum.None;
+            if (baseTicketSet == BaseTicketSetEnum.ManagersInclude || baseTicketSet == BaseTicketSetEnum.ManagersOnly)
+                if (!isOperator) baseTicketSet = BaseTicketSetEnum.Standard;
 
-            // Returns an expression that matches every ticket, so super operators asking for All
-            // see the whole table.
-            if (baseTicketSet == BaseTicketSetEnum.All)
+            // Returns an expression that matches every ticket, so super operators asking for
+            // SuperOperator see the whole table.
+            if (baseTicketSet == BaseTicketSetEnum.SuperOperator)
                 return t => true; // On renvoi toujours vrai pour le filtre, pas de filtrage
 
 
@@ -105,7 +104,7 @@ namespace Requestor.Infrastructure.Repository.EF
                                                         //Objet / Modele / Demande : j'ai le droit de prendre en charge
                                                         ((t.TicketType == TicketTypeEnum.Incident && t.Service == null) ||
                                                          ((t.Service.TicketTypeParams.Any(x => x.TicketType == t.TicketType && x.AllowAccessToOtherOperators) && t.SolverKey != null) ||
-                                                         ((t.TicketState == TicketStatusEnum.PendingAssigned || t.TicketState == TicketStatusEnum.Assigned || t.TicketState == TicketStatusEnum.PendingInProgress || t.TicketState == TicketStatusEnum.PendingExternalSupplier) && t.Service.TicketTypeParams.Any(x => x.TicketType == t.TicketType && !x.WfDisableTakeFromQueueAction)))
+                                                         ((t.TicketState == TicketStateEnum.TicketInQueue || t.TicketState == TicketStateEnum.IncidentInQueue || t.TicketState == TicketStateEnum.ServiceRequestInQueue || t.TicketState == TicketStateEnum.ProblemRegistered || t.TicketState == TicketStateEnum.ChangeRegistered) && t.Service.TicketTypeParams.Any(x => x.TicketType == t.TicketType && !x.WfDisableTakeFromQueueAction)))
 
                                                         &&
 
@@ -118,8 +117,8 @@ namespace Requestor.Infrastructure.Repository.EF
                                                         ||
                                                         //Accès en lecture seule (on peut voir le ticket, mais pas le prendre en charge)
                                                         (includeReadOnlyAccess &&
-                                                            (t.Service.TicketTypeSupportLineParams.Any(x => x.TicketType == t.TicketType && x.SupportLine == 1 && x.ReadOnlyAccessMode == TicketRightModeEnum.ReadOnlyToTicketsInScope) ||
-                                                            t.Service.TicketTypeSupportLineParams.Any(x => x.TicketType == t.TicketType && x.SupportLine == 1 && x.ReadOnlyAccessMode == TicketRightModeEnum.ReadOnlyToAllTickets) &&
+                                                            (t.Service.TicketTypeSupportLineParams.Any(x => x.TicketType == t.TicketType && x.SupportLine == 1 && x.ReadOnlyAccessMode == TicketReadOnlyAccessModeEnum.AllOperators) ||
+                                                            t.Service.TicketTypeSupportLineParams.Any(x => x.TicketType == t.TicketType && x.SupportLine == 1 && x.ReadOnlyAccessMode == TicketReadOnlyAccessModeEnum.Listed) &&
                                                             (t.Service.Operators.Any(so => so.TicketType == t.TicketType && so.UserProviderKey == userProviderKey && so.SupportLine == 1 && so.ReadOnly) ||
 
                                                             t.Service.ServiceOperatorGroups.Where(x => x.TicketType == t.TicketType && x.SupportLine == 1 && x.ReadOnly).SelectMany(x => x.OperatorGroup.Users).Any(x => x.UserProviderKey == userProviderKey)))
@@ -146,16 +145,16 @@ namespace Requestor.Infrastructure.Repository.EF
             // ticket matches.
             Expression<Func<Ticket, bool>> whereRights = t => false;
 
-            // None still gets the involvement rules, so non-operators keep their own, invited,
+            // Standard still gets the involvement rules, so non-operators keep their own, invited,
             // colleague and approval tickets. Expand inlines the combined expression so Entity
             // Framework can translate it to SQL.
-            if (baseTicketSet == BaseTicketSetEnum.None || baseTicketSet == BaseTicketSetEnum.Involved)
+            if (baseTicketSet == BaseTicketSetEnum.Standard || baseTicketSet == BaseTicketSetEnum.ManagersInclude)
                 whereRights = whereRights.Or(involvedTickets).Expand();
 
 
-            // Manager access is added only for Involved and AssociatedTo, which are reached only
+            // Manager access is added only for ManagersInclude and ManagersOnly, which are reached only
             // by operators, and managedTickets checks isOperator as well.
-            if (baseTicketSet == BaseTicketSetEnum.Involved || baseTicketSet == BaseTicketSetEnum.AssociatedTo)
+            if (baseTicketSet == BaseTicketSetEnum.ManagersInclude || baseTicketSet == BaseTicketSetEnum.ManagersOnly)
                 whereRights = whereRights.Or(managedTickets).Expand();
 
             return whereRights;

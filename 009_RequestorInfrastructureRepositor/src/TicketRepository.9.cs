@@ -12,7 +12,6 @@ namespace Requestor.Infrastructure.Repository.EF
 
     public partial class TicketRepository : GenericRepository<Ticket>, ITicketRepository
     {
-        private TicketMessageRepository _ticketMessageRepository;
 
         /// <summary>
         /// Applies no visibility rules and includes deleted messages and embedded images, so
@@ -182,7 +181,7 @@ namespace Requestor.Infrastructure.Repository.EF
             return dbSet.Where(wi).Where(wr).Select(t => t).Any();
         }
 
-        public bool CanAccessTicket(int ticketId, string userProviderKey, bool isOperator, bool isSuperOperator, BaseTicketSetEnum baseTicketSet = BaseTicketSetEnum.All)
+        public bool CanAccessTicket(int ticketId, string userProviderKey, bool isOperator, bool isSuperOperator, BaseTicketSetEnum baseTicketSet = BaseTicketSetEnum.SuperOperator)
         {
             var wr = WhereRights(userProviderKey, isOperator, isSuperOperator, baseTicketSet);
             return dbSet.Where(x => x.Id == ticketId).Where(wr).Select(t => t).Any();

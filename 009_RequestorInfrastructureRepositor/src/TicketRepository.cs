@@ -18,9 +18,9 @@ namespace Requestor.Infrastructure.Repository.EF
 
         public IQueryable<Ticket> QueryWithRights(string userProviderKey, bool isOperator, bool isSuperOperator)
         {
-            // The filter is built from the caller's key, both role flags and the Corbeille set, so
+            // The filter is built from the caller's key, both role flags and the widest set, so
             // the same user can see different tickets as operator or senior operator.
-            var whereClause = WhereRights(userProviderKey, isOperator, isSuperOperator, BaseTicketSetEnum.Corbeille, true);
+            var whereClause = WhereRights(userProviderKey, isOperator, isSuperOperator, BaseTicketSetEnum.SuperOperator, true);
             // The result stays an IQueryable, so callers can add further filters before Entity
             // Framework runs the query.
             return dbSet.Where(whereClause);

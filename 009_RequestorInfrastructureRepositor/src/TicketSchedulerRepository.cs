@@ -1,5 +1,4 @@
 using System.Linq.Expressions;
-using Requestor.Domain.Model.Dto;
 using Requestor.Domain.Model.Entities;
 using Requestor.Domain.Repository;
 

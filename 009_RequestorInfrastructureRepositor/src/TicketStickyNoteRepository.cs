@@ -1,6 +1,5 @@
 using System.Linq;
 using System.Linq.Expressions;
-using Requestor.Domain.Model.Dto;
 using Requestor.Domain.Model.Entities;
 using Requestor.Domain.Repository;
 

@@ -4,7 +4,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Linq.Expressions;
-using Requestor.Domain.Model.Dto;
 using Requestor.Domain.Model.Entities;
 using Requestor.Domain.Repository;
 

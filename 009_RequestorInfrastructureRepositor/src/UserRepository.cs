@@ -2,6 +2,7 @@ using System.Data.Entity;
 using System.Linq;
 using Requestor.Application.Security;
 using Requestor.Domain.Model.Entities;
+using Requestor.Domain.Model.Enumerations;
 using Requestor.Domain.Repository;
 using System.Collections.Generic;
 using System.Data.SqlClient;
@@ -30,6 +31,35 @@ namespace Requestor.Infrastructure.Repository.EF
             // Returns null when no user has this id. Unlike GetAllUsers, duplicate ids do not
             // throw here; the first match wins.
             return GetUserResultQuery().FirstOrDefault(x => x.User.Id == id);
+        }
+
+        /// <summary>
+        /// Every user with the details the lookups show: names, time zone and language from the
+        /// user details, the default customer (the first linked one when none is marked) and all
+        /// linked customers, roles, phones in their order, tag ids and whether any product is
+        /// assigned to the user.
+        /// </summary>
+        private IQueryable<UserResult> GetUserResultQuery()
+        {
+            return context.Users.Select(u => new UserResult
+            {
+                User = u,
+                FirstName = u.UserDetail.FirstName,
+                LastName = u.UserDetail.LastName,
+                MiddleName = u.UserDetail.MiddleName,
+                DisplayName = u.UserDetail.DisplayName,
+                NoteBesideName = u.UserDetail.NoteBesideName,
+                TimeZoneValue = u.UserDetail.TimeZoneValue,
+                Language = u.UserDetail != null ? (LanguageEnum?)u.UserDetail.LanguageValue : null,
+                HasPhoto = u.UserDetail.PhotoJpeg != null,
+                PhotoUrlHash = u.UserDetail.PhotoUrlHash,
+                Customer = u.CustomerUsers.OrderByDescending(cu => cu.IsDefault).Select(cu => cu.Customer).FirstOrDefault(),
+                Customers = u.CustomerUsers.Select(cu => cu.Customer).ToList(),
+                Roles = u.Roles.Select(r => r.Role),
+                Phones = u.Phones.OrderBy(p => p.Index).Select(p => p.Phone).ToList(),
+                TagsIds = u.UserTags.Select(t => t.TagId).ToList(),
+                HasProduct = u.ProductItemsUsers.Any()
+            });
         }
 
         #endregion

@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using Requestor.Domain.Enumerations;
 using Requestor.Domain.Model.Entities;
+using Requestor.Domain.Model.Enumerations;
 using Requestor.Domain.Repository;
 using Z.EntityFramework.Plus;
 
@@ -21,7 +22,7 @@ namespace Requestor.Infrastructure.Repository.EF
                 var olderDate = DateTime.UtcNow.AddDays(-days);
                 // Only sent or failed deliveries are removed, so queued items survive whatever
                 // their age; with days 0, every finished item created up to now goes.
-                dbSet.Where(wh => (wh.State == WebHookQueueItemStates.Sent || wh.State == WebHookQueueItemStates.Error)
+                dbSet.Where(wh => (wh.State == WebHookQueueItemStateEnum.Sent || wh.State == WebHookQueueItemStateEnum.Error)
                                   && wh.CreatedUtc <= olderDate).Delete();
                 lastLogDeleted = DateTime.UtcNow;
             }

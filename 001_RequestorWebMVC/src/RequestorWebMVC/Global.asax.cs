@@ -14,10 +14,10 @@ using System.Web.Http.Cors;
 using System.Web.Http.Dispatcher;
 using System.Web.Mvc;
 using System.Web.Mvc.Filters;
-using System.Web.OData.Builder;
-using System.Web.OData.Extensions;
-using System.Web.OData.Routing;
-using System.Web.OData.Routing.Conventions;
+using Microsoft.AspNet.OData.Builder;
+using Microsoft.AspNet.OData.Extensions;
+using Microsoft.AspNet.OData.Routing;
+using Microsoft.AspNet.OData.Routing.Conventions;
 using System.Web.Routing;
 using Newtonsoft.Json;
 using Requestor.Application.Core.Config;
@@ -224,7 +224,6 @@ namespace RequestorWebMVC
             // The license path is set before any configuration loads.
             RequestorLicense.License.licenseFileFullname = System.Web.Hosting.HostingEnvironment.MapPath("~/App_Data/RequestorLicense.xml");
 
-            HelpManager.LoadFile();
             HelpTooltipManager.LoadFile();
 
             // Normal activities

@@ -7,6 +7,7 @@ using System;
 using System.Globalization;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
+using Task = System.Threading.Tasks.Task;
 using Microsoft.Owin.Security.Notifications;
 using System.DirectoryServices.AccountManagement;
 using Microsoft.AspNet.Identity;
@@ -86,7 +87,7 @@ namespace RequestorWebMVC
 						SecurityTokenValidated = context =>
 						{
 							ClaimsIdentity cp = context.AuthenticationTicket.Identity;
-							RequestorUserManager userMgr = UserManagers.GetUserManager(UserAccountStorageEnum.Database);
+							UserManager<User> userMgr = UserManagers.GetUserManager(UserAccountStorageEnum.SQL);
 							// The Name claim is looked up as an e-mail address in the database
 							// account store.
 							User userObject = (userMgr.FindByEmail(cp.Name));

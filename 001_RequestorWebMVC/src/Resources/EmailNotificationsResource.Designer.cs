@@ -25,7 +25,7 @@ namespace Resources {
         internal static global::System.Resources.ResourceManager ResourceManager {
             get {
                 if ((resourceMan == null)) {
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Resources.EmailNotificationsResource", global::System.Reflection.Assembly.Load("App_GlobalResources"));
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Resources.EmailNotificationsResource", typeof(EmailNotificationsResource).Assembly);
                     resourceMan = temp;
                 }
                 return resourceMan;

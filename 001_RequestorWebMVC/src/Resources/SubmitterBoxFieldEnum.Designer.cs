@@ -26,7 +26,7 @@ namespace Resources {
         internal static global::System.Resources.ResourceManager ResourceManager {
             get {
                 if ((resourceMan == null)) {
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Resources.SubmitterBoxFieldEnum", global::System.Reflection.Assembly.Load("App_GlobalResources"));
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Resources.SubmitterBoxFieldEnum", typeof(SubmitterBoxFieldEnum).Assembly);
                     resourceMan = temp;
                 }
                 return resourceMan;

@@ -428,7 +428,7 @@ namespace Requestor.Application.Core.AutomationEvent
                             if (action.ServiceId != null)
                             {
                                 ticketService.ChangeService(ticket.Id, null, null, action.ServiceId.Value,
-                                    ActionInterfaceSourceEnum.WorkflowAction, automationEvent);
+                                    ActionInterfaceSourceEnum.Automatic, automationEvent);
                                 // Hands the new service back to the caller through the ref
                                 // parameter.
                                 service = action.Service;
@@ -493,7 +493,7 @@ namespace Requestor.Application.Core.AutomationEvent
                                     // and logs a failure.
                                     success = ticketService
                                         .SetOperator(ticket.Id, null, null, user.UserProviderKey,
-                                            true, ActionInterfaceSourceEnum.WorkflowAction, automationEvent).Success;
+                                            true, ActionInterfaceSourceEnum.Automatic, automationEvent).Success;
                                 }
                             }
 
@@ -586,7 +586,7 @@ namespace Requestor.Application.Core.AutomationEvent
                                 // Without one, Value throws and the catch logs a failure.
                                 OperationMessage opetaonResult = ticketService.ChangeServiceOrTicketType(
                                     ticket.Id, null, null,
-                                    ticket.ServiceId.Value, action.TicketType, ticket.SolverKey, true, ActionInterfaceSourceEnum.WorkflowAction, out newAppliedTicketNumber, automationEvent);
+                                    ticket.ServiceId.Value, action.TicketType, ticket.SolverKey, true, ActionInterfaceSourceEnum.Automatic, out newAppliedTicketNumber, automationEvent);
 
                                 // The ref ticket type changes only on success.
                                 if (opetaonResult.Success)
@@ -758,7 +758,7 @@ namespace Requestor.Application.Core.AutomationEvent
                                                 }).ToList(),
                                                 TicketId = ticket.Id
                                             }).ToList(),
-                                    true, ActionInterfaceSourceEnum.WorkflowAction);
+                                    true, ActionInterfaceSourceEnum.Automatic);
 
                                 if (resultMessage.Success)
                                 {

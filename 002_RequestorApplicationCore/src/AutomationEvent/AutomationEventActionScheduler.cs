@@ -43,7 +43,7 @@ namespace Requestor.Application.Core.AutomationEvent
 
                     // Only ticket-area automation events with the Service source are processed by
                     // this scheduler.
-                    foreach (var automationEvent in _automationEventService.GetAllAvailableAutomationEvents( AutomationEventAreaTypeEnum.Ticket, AutomationEventSourceEnum.Service))
+                    foreach (var automationEvent in _automationEventService.GetAllAvailableAutomationEvents( AutomationEventAreaTypeEnum.Ticket, AutomationEventSourceEnum.TicketTimer))
                     {
                         IQueryable<Ticket> tickets;
                         tickets = _ticketRepository.GetTicketsForAutomationEvent(automationEvent);
@@ -70,7 +70,7 @@ namespace Requestor.Application.Core.AutomationEvent
                         // actions do not alter the set being iterated.
                         foreach (var ticket in tickets.ToList())
                         {
-                            AutomationEventActionCore.DoAutomationEventAction(ticket, automationEvent, AutomationEventSourceEnum.Service, ActionInterfaceSourceEnum.System, out List<AutomationEventActionEnum> allExecutedActions);
+                            AutomationEventActionCore.DoAutomationEventAction(ticket, automationEvent, AutomationEventSourceEnum.TicketTimer, ActionInterfaceSourceEnum.Automatic, out List<AutomationEventActionEnum> allExecutedActions);
                             // Runs that created a ticket are neither recorded as a run nor
                             // counted.
                             if (!allExecutedActions.Any(an => an == AutomationEventActionEnum.CreateTicket))
@@ -95,7 +95,7 @@ namespace Requestor.Application.Core.AutomationEvent
                 }
                 // Duration is measured from the run start to this point; the log entry is written
                 // only for runs that passed the guard.
-                _schedulerLogService.UpdateSchedulerLog(SchedulerLogTypeEnum.TicketAutomationEvent, result == null ? "OK" : result, DateTime.UtcNow - runTime, count, runTime);
+                _schedulerLogService.UpdateSchedulerLog(SchedulerLogTypeEnum.Automations, result == null ? "OK" : result, DateTime.UtcNow - runTime, count, runTime);
             }
             return count;
         }

@@ -3,6 +3,7 @@ using Newtonsoft.Json.Linq;
 using Requestor.Application.Core.Config;
 using Requestor.Application.Core.Log;
 using System;
+using LinqKit;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;

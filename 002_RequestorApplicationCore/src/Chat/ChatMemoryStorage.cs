@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
+using Task = System.Threading.Tasks.Task;
 using Requestor.Application.Core.Chat.Adapters;
 using Requestor.Application.Core.Chat.Facebook;
 using Requestor.Application.Core.Config;

@@ -123,7 +123,7 @@ namespace Requestor.Application.Core.Config
             /// <summary>
             /// New self-registered users get the Collaborator role unless changed.
             /// </summary>
-            public RolesEnum RoleForNewUser = RolesEnum.Collaborator;
+            public RolesEnum RoleForNewUser = RolesEnum.SmartUser;
             public int? CustomerId;
             public List<int> InternalGroupIds = new List<int>();
         }

@@ -1,5 +1,6 @@
 using Newtonsoft.Json;
 using Requestor.Application.Core.Utils;
+using static Requestor.Application.Core.Utils.IpAddressUtils;
 using Requestor.Application.Interfaces;
 using Requestor.Domain.Model.Entities;
 using Requestor.IoC;

@@ -36,7 +36,7 @@ namespace Requestor.Application.Core.Config
         /// <summary>
         /// default cas zaknihovani v minutach
         /// </summary>
-        [XmlIgnore] public static LockTimeEnum LockTimeDefault = LockTimeEnum._5_MIN;
+        [XmlIgnore] public static LockTimeEnum LockTimeDefault = LockTimeEnum.Min5;
 
         /// <summary>
         /// konstruktor
@@ -126,9 +126,9 @@ namespace Requestor.Application.Core.Config
         private void ApplyConfig()
         {
             // With no SQL account storage registered, the policy is kept but nothing is enforced.
-            if (UserManagers.StorageManagerList.ContainsKey(UserAccountStorageEnum.USER_ACCOUNT_STORAGE_SQL))
+            if (UserManagers.StorageManagerList.ContainsKey(UserAccountStorageEnum.SQL))
             {
-                SQLUserManager currentManager = UserManagers.StorageManagerList[UserAccountStorageEnum.USER_ACCOUNT_STORAGE_SQL] as SQLUserManager;
+                SQLUserManager currentManager = UserManagers.StorageManagerList[UserAccountStorageEnum.SQL] as SQLUserManager;
                 // BASIC and ADVANCE both give 10 attempts; only CUSTOM uses NumberOfAttemps.
                 currentManager.MaxFailedAttemptsBeforeLockout = GetNumberOfAttemps();
                 // The enum value is taken as minutes; with the _5_MIN default a locked account
@@ -165,10 +165,10 @@ namespace Requestor.Application.Core.Config
             int result = MinLengthBasic;
             switch (this.PasswordPolicyType)
             {
-                case PasswordPolicyTypeEnum.ADVANCE: result = MinLengthAdvance; break;
+                case PasswordPolicyTypeEnum.Advance: result = MinLengthAdvance; break;
                 // CUSTOM takes MinLength unchecked, so 0 or a negative value from the XML passes
                 // straight into RequiredLength.
-                case PasswordPolicyTypeEnum.CUSTOM: result = this.MinLength; break;
+                case PasswordPolicyTypeEnum.Custom: result = this.MinLength; break;
             }
             return result;
         }
@@ -180,7 +180,7 @@ namespace Requestor.Application.Core.Config
         public int GetNumberOfAttemps()
         {
             int result = NumberOfAttempsBasic;
-            if (this.PasswordPolicyType == PasswordPolicyTypeEnum.CUSTOM)
+            if (this.PasswordPolicyType == PasswordPolicyTypeEnum.Custom)
             {
                 result = this.NumberOfAttemps;
             }
@@ -194,7 +194,7 @@ namespace Requestor.Application.Core.Config
         public int GetLockTime()
         {
             int result = (int)LockTimeDefault;
-            if (this.PasswordPolicyType == PasswordPolicyTypeEnum.CUSTOM)
+            if (this.PasswordPolicyType == PasswordPolicyTypeEnum.Custom)
             {
                 result = (int)this.LockTime;
             }
@@ -210,7 +210,7 @@ namespace Requestor.Application.Core.Config
             // Unlike the other rules, this one defaults to true for BASIC and ADVANCE, while the
             // CUSTOM field defaults to false.
             bool result = true;
-            if (this.PasswordPolicyType == PasswordPolicyTypeEnum.CUSTOM)
+            if (this.PasswordPolicyType == PasswordPolicyTypeEnum.Custom)
             {
                 result = this.PasswordCantContainUserNameOrEmail;
             }
@@ -226,8 +226,8 @@ namespace Requestor.Application.Core.Config
             bool result = false;
             switch (this.PasswordPolicyType)
             {
-                case PasswordPolicyTypeEnum.ADVANCE: result = true; break;
-                case PasswordPolicyTypeEnum.CUSTOM: result = this.PasswordMustContainSmallAndBigCharacters; break;
+                case PasswordPolicyTypeEnum.Advance: result = true; break;
+                case PasswordPolicyTypeEnum.Custom: result = this.PasswordMustContainSmallAndBigCharacters; break;
             }
             return result;
         }
@@ -241,8 +241,8 @@ namespace Requestor.Application.Core.Config
             bool result = false;
             switch (this.PasswordPolicyType)
             {
-                case PasswordPolicyTypeEnum.ADVANCE: result = true; break;
-                case PasswordPolicyTypeEnum.CUSTOM: result = this.PasswordMustContainSpecialCharacter; break;
+                case PasswordPolicyTypeEnum.Advance: result = true; break;
+                case PasswordPolicyTypeEnum.Custom: result = this.PasswordMustContainSpecialCharacter; break;
             }
             return result;
         }
@@ -256,8 +256,8 @@ namespace Requestor.Application.Core.Config
             bool result = false;
             switch (this.PasswordPolicyType)
             {
-                case PasswordPolicyTypeEnum.ADVANCE: result = true; break;
-                case PasswordPolicyTypeEnum.CUSTOM: result = this.PasswordMustContainCharactesAndNumbers; break;
+                case PasswordPolicyTypeEnum.Advance: result = true; break;
+                case PasswordPolicyTypeEnum.Custom: result = this.PasswordMustContainCharactesAndNumbers; break;
             }
             return result;
         }
@@ -271,7 +271,7 @@ namespace Requestor.Application.Core.Config
             // 0 for BASIC and ADVANCE regardless of the Expiration field; callers must treat 0
             // accordingly.
             int result = 0;
-            if(this.PasswordPolicyType == PasswordPolicyTypeEnum.CUSTOM)
+            if(this.PasswordPolicyType == PasswordPolicyTypeEnum.Custom)
             {
                 result = (int)this.Expiration;
             }
@@ -287,7 +287,7 @@ namespace Requestor.Application.Core.Config
             // Only CUSTOM reads HistoryDifference; otherwise 0 is returned even though the field
             // defaults to _1_CHARACTER.
             int result = 0;
-            if (this.PasswordPolicyType == PasswordPolicyTypeEnum.CUSTOM)
+            if (this.PasswordPolicyType == PasswordPolicyTypeEnum.Custom)
             {
                 result = (int)this.HistoryDifference;
             }
@@ -299,15 +299,15 @@ namespace Requestor.Application.Core.Config
         /// <summary>
         /// Typ zasad
         /// </summary>
-        public PasswordPolicyTypeEnum PasswordPolicyType = PasswordPolicyTypeEnum.BASIC;
+        public PasswordPolicyTypeEnum PasswordPolicyType = PasswordPolicyTypeEnum.Basic;
         /// <summary>
         /// Expirace
         /// </summary>
-        public ExpirationEnum Expiration = ExpirationEnum.NEVER;
+        public ExpirationEnum Expiration = ExpirationEnum.Never;
         /// <summary>
         /// History
         /// </summary>
-        public PasswordHistoryDifferenceEnum HistoryDifference = PasswordHistoryDifferenceEnum._1_CHARACTER;
+        public PasswordHistoryDifferenceEnum HistoryDifference = PasswordHistoryDifferenceEnum.Diff1;
         /// <summary>
         /// min delka hesla
         /// </summary>

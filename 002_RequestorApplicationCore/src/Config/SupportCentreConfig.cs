@@ -27,7 +27,7 @@ namespace Requestor.Application.Core.Config
         /// </summary>
         public SupportCentreConfig()
         {
-            SupportCentreSettingsForLanguage.Add(LanguageEnum.English_UnitedStates, new SupportCentreSettings());
+            SupportCentreSettingsForLanguage.Add(LanguageEnum.en, new SupportCentreSettings());
         }
 
         public Boolean Save()

@@ -1,5 +1,6 @@
 using CsvHelper;
 using CsvHelper.Configuration;
+using CsvConfiguration = CsvHelper.Configuration.Configuration;
 using Requestor.Domain.Model.Entities;
 using System;
 using System.Collections.Generic;
@@ -53,6 +54,8 @@ namespace Requestor.Application.Core.CustomerForm
             CsvReader csvReader = new CsvReader(separator == '\0' ? new CsvParser(new StreamReader(filePath), new CsvConfiguration() { HasHeaderRecord = haveHeader }) : new CsvParser(new StreamReader(filePath), new CsvConfiguration() { Delimiter = separator.ToString(), HasHeaderRecord = haveHeader }));
             using (csvReader)
             {
+                // CsvHelper reads the header line only when asked to.
+                if (haveHeader) { csvReader.Read(); csvReader.ReadHeader(); }
                 while (csvReader.Read())
                 {
                     if (!string.IsNullOrEmpty(csvReader[nameIndex]))

@@ -1,5 +1,6 @@
 using CsvHelper;
 using CsvHelper.Configuration;
+using CsvConfiguration = CsvHelper.Configuration.Configuration;
 using Requestor.Application.Core.Import;
 using Requestor.Domain.Enumerations;
 using Requestor.Domain.Model.Enumerations;
@@ -50,6 +51,8 @@ namespace Requestor.Application.Core.Customers
                 {
                     // Every row produces one ImportCustomer, even when no setting maps a value
                     // into it.
+                    // CsvHelper reads the header line only when asked to.
+                    if (haveHeader) { csvReader.Read(); csvReader.ReadHeader(); }
                     while (csvReader.Read())
                     {
                         ImportCustomer importCustomer = new ImportCustomer();

@@ -1,13 +1,10 @@
-using AngleSharp;
-using AngleSharp.Html;
-using Ganss.XSS;
+using Ganss.Xss;
 using HtmlAgilityPack;
 using Requestor.Application.Core.Config;
 using Requestor.Application.Core.Log;
 using Requestor.Application.Core.Tickets;
 using Requestor.Application.Core.Users;
 using Requestor.Application.Core.Utils;
-using Requestor.Application.Core.Workflow;
 using Requestor.Application.Interfaces;
 using Requestor.Domain.Enumerations;
 using Requestor.Domain.Model.DataTypes;
@@ -280,7 +277,16 @@ namespace Requestor.Application.Core.Emails
         {
             // Only these CSS classes survive sanitizing. The quote classes are kept so wrapped
             // quotes stay recognisable.
-            HtmlSanitizer sanitizer = new HtmlSanitizer(allowedCssClasses: new string[] { "requestor-quote", "fw-message", "fw-to", "fw-toCC", "fw-subject", "quote" });
+            HtmlSanitizer sanitizer = new HtmlSanitizer(new HtmlSanitizerOptions
+            {
+                AllowedTags = new HashSet<string>(HtmlSanitizerDefaults.AllowedTags),
+                AllowedSchemes = new HashSet<string>(HtmlSanitizerDefaults.AllowedSchemes),
+                AllowedAttributes = new HashSet<string>(HtmlSanitizerDefaults.AllowedAttributes),
+                UriAttributes = new HashSet<string>(HtmlSanitizerDefaults.UriAttributes),
+                AllowedCssProperties = new HashSet<string>(HtmlSanitizerDefaults.AllowedCssProperties),
+                AllowedAtRules = new HashSet<AngleSharp.Css.Dom.CssRuleType>(HtmlSanitizerDefaults.AllowedAtRules),
+                AllowedCssClasses = new HashSet<string> { "requestor-quote", "fw-message", "fw-to", "fw-toCC", "fw-subject", "quote" }
+            });
             sanitizer.AllowedAttributes.Add("class");//we set class explicitly maybe set in special class
             sanitizer.AllowedAttributes.Remove("required");
             sanitizer.AllowedSchemes.Add("data");
@@ -465,7 +471,7 @@ namespace Requestor.Application.Core.Emails
 
         public static string GetTicketMessageHistory(Ticket ticket, bool toHtml, TicketUserMessage excludeTicketUserMessage = null, bool wrapHtmlIntoRequestorQuote = true)
         {
-            var tums = _ticketService.GetTicketUserMessagesForEmailHistory(ticket.Id);
+            var tums = _ticketService.GetTicketUserMessagesForEmailHistory(ticket.Id, true);
             if (excludeTicketUserMessage != null)
             {
                 // Exclusion compares references, so only the same instance is removed.
@@ -476,7 +482,7 @@ namespace Requestor.Application.Core.Emails
 
         public static string GetTicketMessageHistory(Ticket ticket, MembershipUserR toUser, bool includePrivateMessages, bool toHtml, TicketUserMessage excludeTicketUserMessage = null, bool wrapHtmlIntoRequestorQuote = true, bool useGetEmbeddedImage = false)
         {
-            var tums = _ticketService.GetTicketUserMessagesForEmailHistory(ticket.Id, toUser.UserProviderKey, toUser.IsOperator, toUser.IsSuperOperator, includePrivateMessages);
+            var tums = _ticketService.GetTicketUserMessagesForEmailHistory(ticket.Id, toUser.UserProviderKey, toUser.IsOperator, toUser.IsSuperOperator, includePrivateMessages, true);
             if (excludeTicketUserMessage != null)
             {
                 tums = tums.Where(x => x != excludeTicketUserMessage).ToList();

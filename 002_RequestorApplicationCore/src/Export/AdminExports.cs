@@ -56,7 +56,7 @@ namespace Requestor.Application.Core.Export
 
                 Font normal = new Font(baseFont, 10, Font.NORMAL);
                 Font bold = new Font(baseFont, 14, Font.NORMAL);
-                LineSeparator line = new LineSeparator(1.5f, 100, BaseColor.BLACK, Element.ALIGN_CENTER, -1);
+                LineSeparator line = new LineSeparator(1.5f, 100, BaseColor.Black, Element.ALIGN_CENTER, -1);
 
                 document.Add(new Phrase(LocalizationRes.SummaryOfTheRequirements, bold));
                 document.Add(new Paragraph(new Chunk(line)));

@@ -75,7 +75,7 @@ namespace Requestor.Application.Core.Export
 
             // Names take one third of the width and values take two thirds.
             float[] widths = new float[] { 1f, 2f };
-            LineSeparator separatorLine = new LineSeparator(1.5F, 100, iTextSharp.text.BaseColor.BLACK, iTextSharp.text.Element.ALIGN_CENTER, 0);
+            LineSeparator separatorLine = new LineSeparator(1.5F, 100, iTextSharp.text.BaseColor.Black, iTextSharp.text.Element.ALIGN_CENTER, 0);
 
             for (var j = 0; j < _tickets.Rows.Count; j++)
             {

@@ -44,7 +44,7 @@ namespace Requestor.Application.Core.Export
                 var titleFont = new iTextSharp.text.Font(bfontName, 14, iTextSharp.text.Font.NORMAL);
 
                 // Create an instance of the LineSeparator class
-                LineSeparator line = new LineSeparator(1.5f, 100f, BaseColor.BLACK,1, -1);
+                LineSeparator line = new LineSeparator(1.5f, 100f, BaseColor.Black,1, -1);
 
                 doc.Add(new Phrase(_article.Title, titleFont));
                 doc.Add(new Paragraph(new Chunk(line)));

@@ -74,7 +74,7 @@ namespace Requestor.Application.Core.Export
                 doc.Add(title);
 
                 // Create an instance of the LineSeparator class
-                LineSeparator line = new LineSeparator(1.5f, 100f, BaseColor.BLACK, 1, -1);
+                LineSeparator line = new LineSeparator(1.5f, 100f, BaseColor.Black, 1, -1);
 
                 // The rule is 1.5 points thick, full width, black and centred, drawn 1 point below
                 // the baseline.

@@ -7,6 +7,7 @@ using System.Web;
 using System.Web.Hosting;
 using System.Web.Mvc;
 using Requestor.Domain.Model.Entities;
+using Document = iTextSharp.text.Document;
 
 namespace Requestor.Application.Core.Export
 {
@@ -42,7 +43,7 @@ namespace Requestor.Application.Core.Export
                     BaseFont.IDENTITY_H, false);
                 var font10 = new Font(baseFont, 10, Font.NORMAL);
                 var font14 = new Font(baseFont, 14, Font.NORMAL);
-                var ld = new LineSeparator(1.5F, 100, BaseColor.BLACK, Element.ALIGN_CENTER, -1);
+                var ld = new LineSeparator(1.5F, 100, BaseColor.Black, Element.ALIGN_CENTER, -1);
 
                 document.Add(new Phrase(_note.Title, font14));
                 document.Add(new Paragraph(new Chunk(ld)));

@@ -57,7 +57,7 @@ namespace Requestor.Application.Core.Export
                 Font headerFont = new Font(bfArial, 14, 0);
 
                 // 1.5 pt thick, full width, centered, drawn 1 pt below the baseline.
-                LineSeparator ls = new LineSeparator(1.5f, 100, BaseColor.BLACK, Element.ALIGN_CENTER, -1);
+                LineSeparator ls = new LineSeparator(1.5f, 100, BaseColor.Black, Element.ALIGN_CENTER, -1);
 
                 doc.Add(new Phrase(_productItemWithData.ProductItem.Product.Name, headerFont));
                 doc.Add(new Paragraph(new Chunk(ls)));

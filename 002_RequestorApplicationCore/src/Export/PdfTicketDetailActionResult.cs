@@ -13,6 +13,7 @@ using Requestor.Application.Core.Users;
 using Requestor.Domain.Enumerations;
 using System.Web.Caching;
 using Requestor.Domain.Model.Entities;
+using Document = iTextSharp.text.Document;
 
 namespace Requestor.Application.Core.Export
 {
@@ -61,7 +62,7 @@ namespace Requestor.Application.Core.Export
                 // The rule is 1.5 points thick, spans 100% of the text width, is centred
                 // (alignment 1) and sits 1 point below the baseline. The same instance is reused
                 // for every divider.
-                LineSeparator lineSeparator = new LineSeparator(1.5f, 100, BaseColor.BLACK, 1, -1);
+                LineSeparator lineSeparator = new LineSeparator(1.5f, 100, BaseColor.Black, 1, -1);
 
                 document.Add(new Phrase(_ticketDetail.Subject, fontSubject));
                 document.Add(new Paragraph(new Chunk(lineSeparator as IDrawInterface)));

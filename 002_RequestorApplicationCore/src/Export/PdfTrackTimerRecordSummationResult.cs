@@ -91,7 +91,7 @@ namespace Requestor.Application.Core.Export
       var lineFilter = new LineSeparator();
       lineFilter.LineWidth = 1.5f;
       lineFilter.Percentage = 100.0f;
-      lineFilter.LineColor = BaseColor.BLACK;
+      lineFilter.LineColor = BaseColor.Black;
       lineFilter.Alignment = 1;
       lineFilter.Offset = -1.0f;
 

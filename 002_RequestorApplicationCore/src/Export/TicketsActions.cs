@@ -80,7 +80,7 @@ namespace Requestor.Application.Core.Export
                 iTextSharp.text.Font font = new iTextSharp.text.Font(parentBaseFont, 10f, Font.NORMAL);
                 iTextSharp.text.Font fontb = new iTextSharp.text.Font(parentBaseFont, 10f, Font.BOLD);
                 iTextSharp.text.Font headingBlueTextFont = new iTextSharp.text.Font(parentBaseFont, 14f, iTextSharp.text.Font.NORMAL);
-                LineSeparator HRLine = new LineSeparator(1.5f, 100f, BaseColor.BLACK, Element.ALIGN_CENTER, -1);
+                LineSeparator HRLine = new LineSeparator(1.5f, 100f, BaseColor.Black, Element.ALIGN_CENTER, -1);
                 document.Add(new Phrase(LocalizationRes.StatementOfWork, headingBlueTextFont));
                 document.Add(new Paragraph(new Chunk(HRLine)));
 
@@ -150,15 +150,15 @@ namespace Requestor.Application.Core.Export
                             // id.
                             firstGroup = false;
                             userName = data.UserProviderKey;
-                            tableWorksheet.AddCell(new PdfPCell(new Phrase(data.UserFullName, fontb)) { Colspan = 5, BackgroundColor = BaseColor.LIGHT_GRAY });
-                            tableWorksheet.AddCell(new PdfPCell(new Phrase(StringUtils.TimeSpan2Text(TimeSpan.FromSeconds(_data.Where(us => us.UserProviderKey == userName).Sum(sm => sm.DurationInSeconds))), fontb)) { BackgroundColor = BaseColor.LIGHT_GRAY });
+                            tableWorksheet.AddCell(new PdfPCell(new Phrase(data.UserFullName, fontb)) { Colspan = 5, BackgroundColor = BaseColor.LightGray });
+                            tableWorksheet.AddCell(new PdfPCell(new Phrase(StringUtils.TimeSpan2Text(TimeSpan.FromSeconds(_data.Where(us => us.UserProviderKey == userName).Sum(sm => sm.DurationInSeconds))), fontb)) { BackgroundColor = BaseColor.LightGray });
                         }
                         else if (this._type == System2GroupTypeEnum.TicketType && (type != data.TicketType || firstGroup))
                         {
                             firstGroup = false;
                             type = data.TicketType;
-                            tableWorksheet.AddCell(new PdfPCell(new Phrase(Languages.GetText(data.TicketType), fontb)) { Colspan = 5, BackgroundColor = BaseColor.LIGHT_GRAY });
-                            tableWorksheet.AddCell(new PdfPCell(new Phrase(StringUtils.TimeSpan2Text(TimeSpan.FromSeconds(_data.Where(us => us.TicketType == type).Sum(sm => sm.DurationInSeconds))), fontb)) { BackgroundColor = BaseColor.LIGHT_GRAY });
+                            tableWorksheet.AddCell(new PdfPCell(new Phrase(Languages.GetText(data.TicketType), fontb)) { Colspan = 5, BackgroundColor = BaseColor.LightGray });
+                            tableWorksheet.AddCell(new PdfPCell(new Phrase(StringUtils.TimeSpan2Text(TimeSpan.FromSeconds(_data.Where(us => us.TicketType == type).Sum(sm => sm.DurationInSeconds))), fontb)) { BackgroundColor = BaseColor.LightGray });
                         }
                         else if (this._type == System2GroupTypeEnum.Service && (id != data.ServiceId || firstGroup))
                         {
@@ -166,15 +166,15 @@ namespace Requestor.Application.Core.Export
                             id = data.ServiceId;
                             // The folder name is appended only for entries that have a service.
                             // Entries without one share the group with a null id.
-                            tableWorksheet.AddCell(new PdfPCell(new Phrase(data.ServiceName + (data.ServiceId.HasValue ? " (" + data.FolderName + ")" : ""), fontb)) { Colspan = 5, BackgroundColor = BaseColor.LIGHT_GRAY });
-                            tableWorksheet.AddCell(new PdfPCell(new Phrase(StringUtils.TimeSpan2Text(TimeSpan.FromSeconds(_data.Where(us => us.ServiceId == id).Sum(sm => sm.DurationInSeconds))), fontb)) { BackgroundColor = BaseColor.LIGHT_GRAY });
+                            tableWorksheet.AddCell(new PdfPCell(new Phrase(data.ServiceName + (data.ServiceId.HasValue ? " (" + data.FolderName + ")" : ""), fontb)) { Colspan = 5, BackgroundColor = BaseColor.LightGray });
+                            tableWorksheet.AddCell(new PdfPCell(new Phrase(StringUtils.TimeSpan2Text(TimeSpan.FromSeconds(_data.Where(us => us.ServiceId == id).Sum(sm => sm.DurationInSeconds))), fontb)) { BackgroundColor = BaseColor.LightGray });
                         }
                         else if (this._type == System2GroupTypeEnum.Customer && (id != data.CustomerId || firstGroup))
                         {
                             firstGroup = false;
                             id = data.CustomerId;
-                            tableWorksheet.AddCell(new PdfPCell(new Phrase(data.CustomerName, fontb)) { Colspan = 5, BackgroundColor = BaseColor.LIGHT_GRAY });
-                            tableWorksheet.AddCell(new PdfPCell(new Phrase(StringUtils.TimeSpan2Text(TimeSpan.FromSeconds(_data.Where(us => us.CustomerId == id).Sum(sm => sm.DurationInSeconds))), fontb)) { BackgroundColor = BaseColor.LIGHT_GRAY });
+                            tableWorksheet.AddCell(new PdfPCell(new Phrase(data.CustomerName, fontb)) { Colspan = 5, BackgroundColor = BaseColor.LightGray });
+                            tableWorksheet.AddCell(new PdfPCell(new Phrase(StringUtils.TimeSpan2Text(TimeSpan.FromSeconds(_data.Where(us => us.CustomerId == id).Sum(sm => sm.DurationInSeconds))), fontb)) { BackgroundColor = BaseColor.LightGray });
                         }
                         else if (this._type == System2GroupTypeEnum.Timespan)
                         {
@@ -188,8 +188,8 @@ namespace Requestor.Application.Core.Export
                             {
                                 tm = date;
                                 firstGroup = false;
-                                tableWorksheet.AddCell(new PdfPCell(new Phrase(date.ToString("d"), fontb)) { Colspan = 5, BackgroundColor = BaseColor.LIGHT_GRAY });
-                                tableWorksheet.AddCell(new PdfPCell(new Phrase(StringUtils.TimeSpan2Text(TimeSpan.FromSeconds(_data.Where(us => TimeZoneInfo.ConvertTimeFromUtc(us.TrackTimeDate, user.TimeZone).Date == date).Sum(sm => sm.DurationInSeconds))), fontb)) { BackgroundColor = BaseColor.LIGHT_GRAY });
+                                tableWorksheet.AddCell(new PdfPCell(new Phrase(date.ToString("d"), fontb)) { Colspan = 5, BackgroundColor = BaseColor.LightGray });
+                                tableWorksheet.AddCell(new PdfPCell(new Phrase(StringUtils.TimeSpan2Text(TimeSpan.FromSeconds(_data.Where(us => TimeZoneInfo.ConvertTimeFromUtc(us.TrackTimeDate, user.TimeZone).Date == date).Sum(sm => sm.DurationInSeconds))), fontb)) { BackgroundColor = BaseColor.LightGray });
                             }
                         }
 
@@ -219,8 +219,8 @@ namespace Requestor.Application.Core.Export
                         tableWorksheet.AddCell(new PdfPCell(new Phrase(StringUtils.TimeSpan2Text(TimeSpan.FromSeconds(data.DurationInSeconds), false), font)));
                     }
                     // The grand total sums all of _data, independent of any grouping.
-                    tableWorksheet.AddCell(new PdfPCell(new Phrase(LocalizationRes.Total, font)) { Colspan = 5, BackgroundColor = BaseColor.LIGHT_GRAY });
-                    tableWorksheet.AddCell(new PdfPCell(new Phrase(StringUtils.TimeSpan2Text(TimeSpan.FromSeconds(_data.Sum(sm => sm.DurationInSeconds))), fontb)) { BackgroundColor = BaseColor.LIGHT_GRAY });
+                    tableWorksheet.AddCell(new PdfPCell(new Phrase(LocalizationRes.Total, font)) { Colspan = 5, BackgroundColor = BaseColor.LightGray });
+                    tableWorksheet.AddCell(new PdfPCell(new Phrase(StringUtils.TimeSpan2Text(TimeSpan.FromSeconds(_data.Sum(sm => sm.DurationInSeconds))), fontb)) { BackgroundColor = BaseColor.LightGray });
                 }
                 document.Add(tableWorksheet);
                 // step 5: we close the document

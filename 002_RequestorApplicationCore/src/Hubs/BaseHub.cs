@@ -27,7 +27,7 @@ namespace Requestor.Application.Core.Hubs
                     UserAccountStorageEnum userAccountStorage;
                     if (RequestorConfig.loadedConfig.AuthentificationModules.ActiveDirectoryLdap.Active)
                     {
-                        userAccountStorage = UserAccountStorageEnum.ActiveDirectory;
+                        userAccountStorage = UserAccountStorageEnum.LDAP;
                     }
                     else
                     {

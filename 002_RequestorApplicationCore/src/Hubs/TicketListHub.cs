@@ -7,6 +7,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using Task = System.Threading.Tasks.Task;
 using Requestor.Domain.Model.Entities;
 using Requestor.Application.Interfaces;
 using Requestor.Application.Core.Hubs.Data;

@@ -12,7 +12,6 @@ using System.IO;
 using System.Web.UI;
 using System.Web;
 using Newtonsoft.Json;
-using Requestor.Application.Core.Logging;
 using Newtonsoft.Json.Linq;
 using System.Linq.Expressions;
 using System.Web.Hosting;

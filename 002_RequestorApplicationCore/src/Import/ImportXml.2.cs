@@ -146,7 +146,7 @@ namespace Requestor.Application.Core.Import
                                 var userDomain = DomainUserName.GetUserDomain( user.UserName );
                                 var userName = DomainUserName.GetUserName(user.UserName);
                                 var domainUserName = new DomainUserName{ UserName = userName, Domain = userDomain };
-                                var checkUser = MembershipR.GetUser(domainUserName, UserAccountStorageEnum.Sql);
+                                var checkUser = MembershipR.GetUser(domainUserName, UserAccountStorageEnum.SQL);
 
                                 // Check username duplicity in database
                                 if (checkUser != null)
@@ -176,7 +176,7 @@ namespace Requestor.Application.Core.Import
                                     var userDomain = DomainUserName.GetUserDomain( email);
                                     var userName = DomainUserName.GetUserName( email);
                                     var domainUserName = new DomainUserName{ UserName = userName, Domain = userDomain };
-                                    var checkUser = MembershipR.GetUser(domainUserName, UserAccountStorageEnum.Sql);
+                                    var checkUser = MembershipR.GetUser(domainUserName, UserAccountStorageEnum.SQL);
 
                                     // Check email duplicity in database
                                     if (checkUser != null)
@@ -333,7 +333,7 @@ namespace Requestor.Application.Core.Import
 
                             switch (userField.CustomFieldType)
                             {
-                                case CustomFieldTypeEnum.Flag:
+                                case CustomFieldTypeEnum.CheckBox:
                                     if (!string.IsNullOrEmpty(item.Value) && !bool.TryParse(item.Value, out bool result))
                                     {
                                         throw new Exception(string.Format("Custom field " + userField.CustomFieldTitle + " has incorect value."));
@@ -345,21 +345,21 @@ namespace Requestor.Application.Core.Import
                                         throw new Exception(string.Format("Custom field " + userField.CustomFieldTitle + " has incorect value."));
                                     }
                                     break;
-                                case CustomFieldTypeEnum.Link:
+                                case CustomFieldTypeEnum.Url:
                                     if (!string.IsNullOrEmpty(item.Value) && !Regex.IsMatch(
                                                                                     item.Value, "^(\\w+:\\/\\/|(www\\.)).*$"))
                                     {
                                         throw new Exception(string.Format("Custom field " + userField.CustomFieldTitle + " has incorect value."));
                                     }
                                     break;
-                                case CustomFieldTypeEnum.Integer:
+                                case CustomFieldTypeEnum.Numeric:
                                     if (!string.IsNullOrEmpty(item.Value) && !int.TryParse(item.Value, out int resultInteger))
                                     {
                                         throw new Exception(string.Format("Custom field " + userField.CustomFieldTitle + " has incorect value."));
                                     }
                                     break;
                                 
-                                case CustomFieldTypeEnum.Real:
+                                case CustomFieldTypeEnum.Decimal:
                                     // TryParse here uses the current culture, so the accepted
                                     // decimal separator depends on the server settings. The Date
                                     // case above works the same way.
@@ -368,7 +368,7 @@ namespace Requestor.Application.Core.Import
                                         throw new Exception(string.Format("Custom field " + userField.CustomFieldTitle + " has incorect value."));
                                     }
                                     break;
-                                case CustomFieldTypeEnum.Text:
+                                case CustomFieldTypeEnum.Textbox:
                                     // A unique text field is rejected when the value already
                                     // exists on another user. A null is passed as the first
                                     // argument to CheckValueAlreadyExists.

@@ -8,7 +8,6 @@ using System.Xml.Serialization;
 using Requestor.Application.Core.Config;
 using Requestor.Application.Core.KnowledgeBase;
 using Requestor.Application.Interfaces;
-using Requestor.Application.Security.Authorization;
 using Requestor.Domain.Enumerations;
 using Requestor.Domain.Model.DataTypes;
 using Requestor.Domain.Model.Entities;

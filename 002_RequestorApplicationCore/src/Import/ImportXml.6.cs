@@ -26,7 +26,7 @@ namespace Requestor.Application.Core.Import
         {
             // Looks the user up only in the DB account store; a user held in another store is not
             // seen here and is treated as new.
-            var tmpUser = MembershipR.GetUser(u.UserName, UserAccountStorageEnum.DB);
+            var tmpUser = MembershipR.GetUser(u.UserName, UserAccountStorageEnum.SQL);
             // The signed-in user is recorded as the actor for the customer changes below.
             var logginginUser = MembershipR.GetUser();
 
@@ -309,7 +309,7 @@ namespace Requestor.Application.Core.Import
                 }
 
                 // Read back from the DB store so the new user's details can be loaded below.
-                user = MembershipR.GetUser(u.UserName, UserAccountStorageEnum.DB);
+                user = MembershipR.GetUser(u.UserName, UserAccountStorageEnum.SQL);
 
             }
 

@@ -23,7 +23,7 @@ namespace Requestor.Application.Core.Import
 		{
 			// The admin account is looked up again for every service, children included. If it is
 			// missing, this throws before anything is inserted for the current service.
-			MembershipUserR importAdmin = MembershipR.GetUser("admin", UserAccountStorageEnum.InternalDB);
+			MembershipUserR importAdmin = MembershipR.GetUser("admin", UserAccountStorageEnum.SQL);
 			if (importAdmin is null)
 			{
 				throw new Exception("Username \"admin\" doesn't exist, cannot import Service");

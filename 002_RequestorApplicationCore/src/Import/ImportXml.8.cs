@@ -1,7 +1,6 @@
 using Microsoft.AspNet.Identity;
 using Requestor.Application.Core.Config;
 using Requestor.Application.Core.Mime;
-using Requestor.Application.Core.Settings;
 using Requestor.Application.Core.Users;
 using Requestor.Application.Core.Utils;
 using Requestor.Application.Interfaces;

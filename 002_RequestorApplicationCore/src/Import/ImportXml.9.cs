@@ -10,30 +10,11 @@ using Requestor.IoC;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Xml.Serialization;
 
 namespace Requestor.Application.Core.Import
 {
-    [XmlRoot("RequestorImport")]
-    public class ImportXml
+    public partial class ImportXml
     {
-        [XmlArrayItem("User")]
-        public List<ImportUser> Users;
-
-
-        private List<Customer> newImportCustomers;
-        [XmlIgnore]
-        static IUnitOfWork _unitOfWork;
-        [XmlIgnore]
-        static ICustomerRepository _customerRepository;
-        [XmlIgnore]
-        static ICustomerFieldRepository _customerFieldRepository;
-        [XmlIgnore]
-        static ICustomerFieldItemRepository _customerFieldItemRepository;
-        [XmlIgnore]
-        static ITagService _tagService;
-
-
         private void Import_Customers(
             ImportCustomer importCustomer,
             ImportTypeEnum userImportType = ImportTypeEnum.CancelImport

@@ -1,6 +1,5 @@
 using System.ComponentModel.DataAnnotations;
 using System.Web;
-using Observation = Requestor.Application.Core.Localization.Observation;
 
 namespace Requestor.Application.Core.Import
 {

@@ -1,4 +1,3 @@
-using LumenWorks.Framework.IO.Csv;
 using Microsoft.AspNet.Identity;
 using Requestor.Application.Core.Config;
 using Requestor.Application.Core.Emails;
@@ -9,7 +8,6 @@ using Requestor.Application.Core.Notifications;
 using Requestor.Application.Core.Roles;
 using Requestor.Application.Core.Tickets;
 using Requestor.Application.Core.Users;
-using Requestor.Application.Core.Utilities;
 using Requestor.Application.Interfaces;
 using Requestor.Application.Security;
 using Requestor.Domain.Model.DataTypes;
@@ -55,7 +53,7 @@ namespace Requestor.Application.Core.Install
         /// The English culture is used until CheckRequestorInstallation reads DefaultLanguage from
         /// the config.
         /// </summary>
-        private static CultureInfo culture = CultureInfo.CreateSpecificCulture(LanguageEnum.EN.ToString());
+        private static CultureInfo culture = CultureInfo.CreateSpecificCulture(LanguageEnum.en.ToString());
         private static DomainUserName admin_username;
         private static UserAccountStorageEnum admin_accountStorage;
         public static bool webConfigChanged = false;
@@ -129,7 +127,7 @@ namespace Requestor.Application.Core.Install
             // name has a domain.
             if (RequestorConfig.loadedConfig.AuthentificationModules.ActiveDirectoryLdap.Active)
             {
-                admin_accountStorage = UserAccountStorageEnum.ActiveDirectory;
+                admin_accountStorage = UserAccountStorageEnum.LDAP;
                 if (!string.IsNullOrEmpty(RequestorConfig.loadedConfig.ActiveDirectoryRequestorAdminUsername))
                 {
                     admin_username = new DomainUserName(RequestorConfig.loadedConfig.ActiveDirectoryRequestorAdminUsername);
@@ -142,7 +140,7 @@ namespace Requestor.Application.Core.Install
             }
             else if (RequestorConfig.loadedConfig.AuthentificationModules.Sql.Active)
             {
-                admin_accountStorage = UserAccountStorageEnum.SqlServer;
+                admin_accountStorage = UserAccountStorageEnum.SQL;
                 // A null domain makes this the local SQL account named "admin", the same one
                 // CheckAdminPresent creates.
                 admin_username = new DomainUserName(null, "admin");
@@ -154,11 +152,11 @@ namespace Requestor.Application.Core.Install
                 admin_username = new DomainUserName(System.Web.Security.Roles.GetUsersInRole(RolesEnum.Administrator.ToString()).First());
                 if (!string.IsNullOrEmpty(admin_username.Domain))
                 {
-                    admin_accountStorage = UserAccountStorageEnum.ActiveDirectory;
+                    admin_accountStorage = UserAccountStorageEnum.LDAP;
                 }
                 else if (RequestorConfig.loadedConfig.AuthentificationModules.Sql.Active)
                 {
-                    admin_accountStorage = UserAccountStorageEnum.SqlServer;
+                    admin_accountStorage = UserAccountStorageEnum.SQL;
                 }
                 else
                 {
@@ -365,7 +363,7 @@ namespace Requestor.Application.Core.Install
 
                     // Only the country code "CZE" switches language and time zone. Every other
                     // country gets English and the server's local zone.
-                    LanguageEnum language = registrationInfo.Country == "CZE" ? LanguageEnum.CZ : LanguageEnum.EN;
+                    LanguageEnum language = registrationInfo.Country == "CZE" ? LanguageEnum.cs : LanguageEnum.en;
 
                     TimeZoneInfo timeZone = registrationInfo.Country == "CZE" ? TimeZoneInfo.FindSystemTimeZoneById("Central Europe Standard Time") : TimeZoneInfo.Local;
 
@@ -377,11 +375,11 @@ namespace Requestor.Application.Core.Install
                         // admin_username, which CheckRequestorInstallation set to the null-domain
                         // "admin".
                         MembershipR.CreateUser("admin", "admin", registrationInfo.Email, RolesEnum.Administrator, registrationInfo.Firstname, registrationInfo.Lastname, null, timeZone, null);
-                        createdAdmin = MembershipR.GetUser(admin_username, UserAccountStorageEnum.SqlServer).User;
+                        createdAdmin = MembershipR.GetUser(admin_username, UserAccountStorageEnum.SQL).User;
                     }
                     else if (RequestorConfig.loadedConfig.AuthentificationModules.ActiveDirectoryLdap.Active)
                     {
-                        UserAccountStorageEnum userAccountStorage = UserAccountStorageEnum.ActiveDirectory;
+                        UserAccountStorageEnum userAccountStorage = UserAccountStorageEnum.LDAP;
                         try
                         {
                             createdAdmin = UserManagers.GetUserManager(userAccountStorage).FindByName(admin_username.GetUsernameWithDomain());
@@ -425,7 +423,7 @@ namespace Requestor.Application.Core.Install
                            createdAdmin.Email);
                     }
                 }
-                else if (admin_accountStorage== UserAccountStorageEnum.SqlServer)
+                else if (admin_accountStorage== UserAccountStorageEnum.SQL)
                 {
                     // Without registration data, a local admin is created with a placeholder
                     // address, and a failed creation stops startup.
@@ -436,7 +434,7 @@ namespace Requestor.Application.Core.Install
                     }
                     createdAdmin = createResult.User.User;
                 }
-                else if (admin_accountStorage == UserAccountStorageEnum.ActiveDirectory)
+                else if (admin_accountStorage == UserAccountStorageEnum.LDAP)
                 {
                     try
                     {
@@ -620,7 +618,7 @@ namespace Requestor.Application.Core.Install
                     // both the mailbox and the service is stored as MailBox.
                     if (NotificationCore.DependsOnServiceMailbox(notificationResource))
                     {
-                        mailBoxType = EmailNotificationDependsOnEnum.MailBox;
+                        mailBoxType = EmailNotificationDependsOnEnum.ServiceMailbox;
                     }
                     else if (NotificationCore.DependsOnService(notificationResource))
                     {
@@ -901,13 +899,13 @@ namespace Requestor.Application.Core.Install
             // is an administrator, then the local "admin" if it is an administrator, then the
             // first administrator found.
             if (RequestorConfig.loadedConfig.AuthentificationModules.ActiveDirectoryLdap.Active && !string.IsNullOrEmpty(RequestorConfig.loadedConfig.ActiveDirectoryRequestorAdminUsername)
-                && MembershipR.GetUser(domainUserNameLikleyAdmin, UserAccountStorageEnum.ActiveDirectory) is MembershipUserR likelyAdmin && likelyAdmin.IsAdministrator)
+                && MembershipR.GetUser(domainUserNameLikleyAdmin, UserAccountStorageEnum.LDAP) is MembershipUserR likelyAdmin && likelyAdmin.IsAdministrator)
             {
-                likelyAdminUserProviderKey = MembershipR.GetUser(domainUserNameLikleyAdmin, UserAccountStorageEnum.ActiveDirectory).UserProviderKey;
+                likelyAdminUserProviderKey = MembershipR.GetUser(domainUserNameLikleyAdmin, UserAccountStorageEnum.LDAP).UserProviderKey;
             }
-            else if (MembershipR.GetUser(domainUserNameAdmin, UserAccountStorageEnum.SqlServer) is MembershipUserR admin && admin.IsAdministrator)
+            else if (MembershipR.GetUser(domainUserNameAdmin, UserAccountStorageEnum.SQL) is MembershipUserR admin && admin.IsAdministrator)
             {
-                likelyAdminUserProviderKey = MembershipR.GetUser(domainUserNameAdmin, UserAccountStorageEnum.SqlServer).UserProviderKey;
+                likelyAdminUserProviderKey = MembershipR.GetUser(domainUserNameAdmin, UserAccountStorageEnum.SQL).UserProviderKey;
             }
             else
             {
@@ -939,17 +937,17 @@ namespace Requestor.Application.Core.Install
                     null,
                     null,
                     null,
-                    ActionInterfaceSourceEnum.Service, null,
+                    ActionInterfaceSourceEnum.Automatic, null,
                     out string trackingId1, out int ticketId1
                     );
                 // Each ticket is saved first because the workflow actions below need the generated
                 // ticketId.
                 _unitOfWork.SaveChanges();
-                Workflow.DoAction(ticketId1, admin.UserProviderKey, TicketActionEnum.ResetView, actionInterfaceSource: ActionInterfaceSourceEnum.Service, mailAttachments: null, onPreview: true);
-                Workflow.DoAction(ticketId1, admin.UserProviderKey, TicketActionEnum.ChangeOwnerToAgent, actionInterfaceSource: ActionInterfaceSourceEnum.Service);
+                Workflow.DoAction(ticketId1, admin.UserProviderKey, TicketActionEnum.ResetView, actionInterfaceSource: ActionInterfaceSourceEnum.Automatic, mailAttachments: null, onPreview: true);
+                Workflow.DoAction(ticketId1, admin.UserProviderKey, TicketActionEnum.ChangeOwnerToAgent, actionInterfaceSource: ActionInterfaceSourceEnum.Automatic);
                 _ticketService.InsertUserMessage(ticketId1, admin.UserProviderKey, admin.FullName_PreferDisplayName, Languages.GetText(res, "Ticket1SolverNoteBesideName", culture), null, null,
                     Languages.GetText(res, "Ticket1Message2", culture), true, false, false, false, false,
-                    TicketUserMessageSourceEnum.InternetUser, null, ActionInterfaceSourceEnum.Service);
+                    TicketUserMessageSourceEnum.InternetUser, null, ActionInterfaceSourceEnum.Automatic);
 
 
                 _ticketService.InsertTicket(TicketTypeEnum.Support, null, _serviceService.GetMainService().Id, null,
@@ -961,24 +959,24 @@ namespace Requestor.Application.Core.Install
                     null,
                     null,
                     null,
-                    ActionInterfaceSourceEnum.Service, null,
+                    ActionInterfaceSourceEnum.Automatic, null,
                     out string trackingId2, out int ticketId2
                     );
                 _unitOfWork.SaveChanges();
-                Workflow.DoAction(ticketId2, admin.UserProviderKey, TicketActionEnum.ResetView, actionInterfaceSource: ActionInterfaceSourceEnum.Service, mailAttachments: null, onPreview: true);
-                Workflow.DoAction(ticketId2, admin.UserProviderKey, TicketActionEnum.ChangeOwnerToAgent, actionInterfaceSource: ActionInterfaceSourceEnum.Service);
+                Workflow.DoAction(ticketId2, admin.UserProviderKey, TicketActionEnum.ResetView, actionInterfaceSource: ActionInterfaceSourceEnum.Automatic, mailAttachments: null, onPreview: true);
+                Workflow.DoAction(ticketId2, admin.UserProviderKey, TicketActionEnum.ChangeOwnerToAgent, actionInterfaceSource: ActionInterfaceSourceEnum.Automatic);
                 _ticketService.InsertUserMessage(ticketId2, admin.UserProviderKey, admin.FullName_PreferDisplayName, Languages.GetText(res, "Ticket2SolverNoteBesideName", culture), null, null,
                     Languages.GetText(res, "Ticket2Message2", culture), true, false, false, false, false,
-                    TicketUserMessageSourceEnum.InternetUser, null, ActionInterfaceSourceEnum.Service);
+                    TicketUserMessageSourceEnum.InternetUser, null, ActionInterfaceSourceEnum.Automatic);
                 // Ticket 2 is moved to the lower group before the submitter's reply is added, so
                 // the sample thread shows that step in order.
-                Workflow.DoAction(ticketId2, admin.UserProviderKey, TicketActionEnum.ChangeOwnerToLowerGroup, actionInterfaceSource: ActionInterfaceSourceEnum.Service);
+                Workflow.DoAction(ticketId2, admin.UserProviderKey, TicketActionEnum.ChangeOwnerToLowerGroup, actionInterfaceSource: ActionInterfaceSourceEnum.Automatic);
 
                 _ticketService.InsertUserMessage(ticketId2, admin.UserProviderKey,
                     Languages.GetText(res, "Ticket2SubmitterFullname", culture),
                     Languages.GetText(res, "Ticket2SubmitterNoteBesideName", culture), null, null,
                     Languages.GetText(res, "Ticket2Message3", culture), true, false, false, false, false,
-                    TicketUserMessageSourceEnum.InternetUser, null, ActionInterfaceSourceEnum.Service);
+                    TicketUserMessageSourceEnum.InternetUser, null, ActionInterfaceSourceEnum.Automatic);
 
                 _ticketService.InsertTicket(TicketTypeEnum.Request, null, _serviceService.GetMainService().Id, null,
                     Languages.GetText(res, "Ticket3Subject", culture), admin.UserProviderKey,
@@ -989,14 +987,14 @@ namespace Requestor.Application.Core.Install
                     null,
                     null,
                     null,
-                    ActionInterfaceSourceEnum.Service, null,
+                    ActionInterfaceSourceEnum.Automatic, null,
                      out string trackingId3, out int ticketId3
                     );
                 _unitOfWork.SaveChanges();
                 // Ticket 3 is created as a Request and then converted, so its history records the
                 // type change.
                 Workflow.DoAction(ticketId3, admin.UserProviderKey,
-                    TicketActionEnum.ChangeTypeToCommercial, actionInterfaceSource: ActionInterfaceSourceEnum.Service);
+                    TicketActionEnum.ChangeTypeToCommercial, actionInterfaceSource: ActionInterfaceSourceEnum.Automatic);
                 _unitOfWork.SaveChanges();
 
                 _ticketService.InsertTicket(TicketTypeEnum.Request, null, _serviceService.GetMainService().Id, null,
@@ -1008,7 +1006,7 @@ namespace Requestor.Application.Core.Install
                     null,
                     null,
                     null,
-                    ActionInterfaceSourceEnum.Service, null,
+                    ActionInterfaceSourceEnum.Automatic, null,
                     out string trackingId4, out int ticketId4
                     );
                 _unitOfWork.SaveChanges();

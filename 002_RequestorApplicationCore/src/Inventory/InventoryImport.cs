@@ -110,7 +110,7 @@ namespace Requestor.Application.Core.Inventory
                         if (ci.Id == 0)
                         {
                             ci.CreatedUTC = DateTime.UtcNow;
-                            ci.From = ConfigurationItemFromEnum.API;
+                            ci.From = ConfigurationItemFromEnum.Import;
                         }
                         else
                         {
@@ -229,7 +229,7 @@ namespace Requestor.Application.Core.Inventory
                                                 // are not parsed.
                                                 tempField.ValueString = reader[selectedColumn.ColumnIndex.Value].ToString();
                                                 break;
-                                            case InventoryFieldTypeEnum.Integer: //integer
+                                            case InventoryFieldTypeEnum.Number: //integer
                                                 // Integer, Decimal and Boolean values are parsed
                                                 // with the current culture. A bad value throws,
                                                 // which fails the whole row.
@@ -238,17 +238,17 @@ namespace Requestor.Application.Core.Inventory
                                             case InventoryFieldTypeEnum.Decimal: //float
                                                 tempField.ValueDouble = Convert.ToDouble(reader[selectedColumn.ColumnIndex.Value].ToString());
                                                 break;
-                                            case InventoryFieldTypeEnum.YesNo: //boolean
+                                            case InventoryFieldTypeEnum.Checkbox: //boolean
                                                 tempField.ValueBool = Convert.ToBoolean(reader[selectedColumn.ColumnIndex.Value].ToString());
                                                 break;
-                                            case InventoryFieldTypeEnum.Date: //datetime
+                                            case InventoryFieldTypeEnum.DateTime: //datetime
                                                 // Dates must match dateFormat exactly and are parsed
                                                 // with the invariant culture. For example,
                                                 // "dd.MM.yyyy" accepts "05.03.2024" but not
                                                 // "5.3.2024".
                                                 tempField.ValueDateTime = DateTime.ParseExact(reader[selectedColumn.ColumnIndex.Value].ToString(), dateFormat, System.Globalization.CultureInfo.InvariantCulture);
                                                 break;
-                                            case InventoryFieldTypeEnum.List: //list item
+                                            case InventoryFieldTypeEnum.DropDown: //list item
                                                 var item = field.Items.FirstOrDefault(fr => fr.Value == reader[selectedColumn.ColumnIndex.Value].ToString());
                                                 if (item == null)
                                                 {

@@ -44,19 +44,19 @@ namespace Requestor.Application.Core.KnowledgeBase
             {
                 return true;
             }
-            else if (category.Visibility == KnowledgeBaseVisibilityTypeEnum.All)
+            else if (category.Visibility == KnowledgeBaseVisibilityTypeEnum.Public)
             {
                 return true;
             }
-            else if (category.Visibility == KnowledgeBaseVisibilityTypeEnum.Agents)
+            else if (category.Visibility == KnowledgeBaseVisibilityTypeEnum.Everyone)
             {
                 return true;
             }
-            else if ((category.Visibility == KnowledgeBaseVisibilityTypeEnum.MembersOfGroups) && user.IsOperator)
+            else if ((category.Visibility == KnowledgeBaseVisibilityTypeEnum.OperatorsOnly) && user.IsOperator)
             {
                 return true;
             }
-            else if (category.Visibility == KnowledgeBaseVisibilityTypeEnum.PrivateGroups)
+            else if (category.Visibility == KnowledgeBaseVisibilityTypeEnum.CustomRights)
             {
                 var userList =
                     category.OperatorGroups.SelectMany(sl => sl.Users)
@@ -183,15 +183,15 @@ namespace Requestor.Application.Core.KnowledgeBase
             {
                 return true;
             }
-            else if (article.Visibility == KnowledgeBaseVisibilityTypeEnum.Agents || article.Visibility == KnowledgeBaseVisibilityTypeEnum.All)
+            else if (article.Visibility == KnowledgeBaseVisibilityTypeEnum.Everyone || article.Visibility == KnowledgeBaseVisibilityTypeEnum.Public)
             {
                 return true;
             }
-            else if ((article.Visibility == KnowledgeBaseVisibilityTypeEnum.MembersOfGroups) && user.IsOperator)
+            else if ((article.Visibility == KnowledgeBaseVisibilityTypeEnum.OperatorsOnly) && user.IsOperator)
             {
                 return true;
             }
-            else if (article.Visibility == KnowledgeBaseVisibilityTypeEnum.PrivateGroups)
+            else if (article.Visibility == KnowledgeBaseVisibilityTypeEnum.CustomRights)
             {
                 var userList =
                     article.OperatorGroups.SelectMany(sl => sl.Users)

@@ -101,12 +101,12 @@ namespace Requestor.Application.Core.Localization
             switch (code)
             {
                 case "cs-CZ":
-                    return LanguageEnum.Czech;
+                    return LanguageEnum.cs;
                 case "de-DE":
-                    return LanguageEnum.German;
+                    return LanguageEnum.de;
                 case "en-US":
                 default:
-                    return LanguageEnum.English;
+                    return LanguageEnum.en;
             }
         }
 
@@ -115,13 +115,13 @@ namespace Requestor.Application.Core.Localization
             string cultureInfo;
             switch (RequestorConfig.loadedConfig.DefaultLanguage)
             {
-                case LanguageEnum.Czech:
+                case LanguageEnum.cs:
                     cultureInfo = "cs-CZ";
                     break;
-                case LanguageEnum.German:
+                case LanguageEnum.de:
                     cultureInfo = "de-DE";
                     break;
-                case LanguageEnum.English:
+                case LanguageEnum.en:
                 default:
                     cultureInfo = "en-US";
                     break;
@@ -165,13 +165,13 @@ namespace Requestor.Application.Core.Localization
         {
             switch (language)
             {
-                case LanguageEnum.Czech:
+                case LanguageEnum.cs:
                     return "cs-CZ.svg";
-                case LanguageEnum.German:
+                case LanguageEnum.de:
                     return "de-DE.svg";
-                case LanguageEnum.English:
+                case LanguageEnum.en:
                     return "en-US.svg";
-                case LanguageEnum.Slovak:
+                case LanguageEnum.sk:
                     return "sk-SK.svg";
                 // Values with no flag image return null, so callers must handle a missing image.
                 default:

@@ -4,15 +4,18 @@ using Lucene.Net.Util;
 using System;
 using System.Collections.Generic;
 using System.IO;
-using Version = Lucene.Net.Util.Version;
+using Version = Lucene.Net.Util.LuceneVersion;
 using Lucene.Net.Documents;
+using Document = Lucene.Net.Documents.Document;
 using Lucene.Net.Search;
-using Lucene.Net.QueryParsers;
+using Lucene.Net.QueryParsers.Classic;
 using System.Linq;
 using Lucene.Net.Analysis;
 using System.Web.Hosting;
 using System.Text;
 using Lucene.Net.Analysis.Standard;
+using Lucene.Net.Analysis.Core;
+using Lucene.Net.Analysis.Miscellaneous;
 using Requestor.Domain.Model.Entities;
 using Requestor.Application.Interfaces;
 using Requestor.IoC;
@@ -87,7 +90,7 @@ namespace Requestor.Application.Core.LuceneStuff
 
             // The create flag is true, so any existing index in the folder is replaced by one
             // built only from the customers returned by the query below.
-            using (IndexWriter writer = new IndexWriter(directory, analyzer, true, IndexWriter.MaxFieldLength.UNLIMITED))
+            using (IndexWriter writer = new IndexWriter(directory, new IndexWriterConfig(Lucene.Net.Util.LuceneVersion.LUCENE_48, analyzer) { OpenMode = OpenMode.CREATE }))
             {
                 foreach (Customer customer in _customerService.Query())
                 {
@@ -234,8 +237,8 @@ namespace Requestor.Application.Core.LuceneStuff
                 PostalCode = c.PostalCode,
                 Phones = c.Phones == null ? "" : String.Join(" ", c.Phones.OrderBy(x => x.Index).Select(x => x.Phone)),
                 Emails = c.Emails == null ? "" : String.Join(" ", c.Emails.OrderBy(x => x.Index).Select(x => x.Email)),
-                FieldIds = c.CustomerFieldData == null ? "" : String.Join(" ", c.CustomerFieldData.Where(wh => wh.CustomerField?.CustomFieldType == CustomFieldTypeEnum.Select).Select(sl => sl.TextBoxValue)),
-                TextAndTextarea = c.CustomerFieldData == null ? "" : String.Join(" ", c.CustomerFieldData.Where(wh => wh.CustomerField?.CustomFieldType == CustomFieldTypeEnum.Text || wh.CustomerField?.CustomFieldType == CustomFieldTypeEnum.TextArea).Select(sl => sl.TextBoxValue))
+                FieldIds = c.CustomerFieldData == null ? "" : String.Join(" ", c.CustomerFieldData.Where(wh => wh.CustomerField?.CustomFieldType == CustomFieldTypeEnum.ID).Select(sl => sl.TextBoxValue)),
+                TextAndTextarea = c.CustomerFieldData == null ? "" : String.Join(" ", c.CustomerFieldData.Where(wh => wh.CustomerField?.CustomFieldType == CustomFieldTypeEnum.Textbox || wh.CustomerField?.CustomFieldType == CustomFieldTypeEnum.MultiLine).Select(sl => sl.TextBoxValue))
             };
         }
 
@@ -286,8 +289,9 @@ namespace Requestor.Application.Core.LuceneStuff
                     searchText = String.Join(" ", searchTermsForName);
                     origSearchText = String.Join(" ", searchTermsForCode);
                     //create a new searcher from the Lucene directory
-                    using (IndexSearcher searcher = new IndexSearcher(FSDirectory.Open(new DirectoryInfo(HostingEnvironment.MapPath(LUCENE_DIR))), true))
+                    using (var indexReader = DirectoryReader.Open(FSDirectory.Open(new DirectoryInfo(HostingEnvironment.MapPath(LUCENE_DIR)))))
                     {
+                        var searcher = new IndexSearcher(indexReader);
                         #region normalizedQuery
                         //Vyhledávám ve všech polích najednou. To mi dovolí MultiFieldQueryParser(...).
                         string[] fieldsToMatch;
@@ -369,12 +373,11 @@ namespace Requestor.Application.Core.LuceneStuff
                                 new SortField[]
                                 {
                                         SortField.FIELD_SCORE, //Sort by relevance
-                                        new SortField("NameOriginal", SortField.STRING, true)   //Sort by Name
+                                        new SortField("NameOriginal", SortFieldType.STRING, true)   //Sort by Name
                                 }
                             );
                         // Scores are tracked even though a Sort is given, so ScoreDocs[i].Score
                         // holds real relevance for c.Score.
-                        searcher.SetDefaultFieldSortScoring(true, false);
 
                         // Example: pageIndex 2 and pageSize 10 give offset 20 and hitsNeeded 31.
                         // The first 20 hits are skipped and at most 10 are collected.
@@ -386,13 +389,13 @@ namespace Requestor.Application.Core.LuceneStuff
                         // One hit is fetched beyond the end of the page, so the loop below has a
                         // spare hit to fill the page when two hits share a customer id.
                         hitsNeeded++;
-                        TopDocs docs = searcher.Search(query, (Filter)null, hitsNeeded, sort);
+                        TopDocs docs = searcher.Search(query, (Filter)null, hitsNeeded, sort, true, false);
 
                         // TotalHits counts all matching documents, not just those fetched. It is
                         // set even when the page ends up empty.
                         totalHits = docs.TotalHits;
 
-                        if (searcher.MaxDoc > 0)
+                        if (searcher.IndexReader.MaxDoc > 0)
                         {
                             //fill the collection with the hits
                             int count = 0;
@@ -435,7 +438,7 @@ namespace Requestor.Application.Core.LuceneStuff
                                 count++;
                             }
                         }
-                        perFieldAnalyzerWrapper.Close();
+                        perFieldAnalyzerWrapper.Dispose();
                     }
                 }
             }
@@ -472,7 +475,7 @@ namespace Requestor.Application.Core.LuceneStuff
 
                 // A new index is created only when none exists. Otherwise the document is appended
                 // to the existing one.
-                using (IndexWriter writer = new IndexWriter(directory, analyzer, !IndexReader.IndexExists(directory), IndexWriter.MaxFieldLength.UNLIMITED))
+                using (IndexWriter writer = new IndexWriter(directory, new IndexWriterConfig(Lucene.Net.Util.LuceneVersion.LUCENE_48, analyzer) { OpenMode = (!DirectoryReader.IndexExists(directory)) ? OpenMode.CREATE : OpenMode.CREATE_OR_APPEND }))
                 {
                     Document doc = GetCustomerAsDocument(Customer2LuceneCustomer(customer));
                     if (update)
@@ -510,7 +513,7 @@ namespace Requestor.Application.Core.LuceneStuff
 
                 // This constructor opens the existing index without creating it. A folder that
                 // holds no index ends up in the log through the catch below.
-                using (IndexWriter writer = new IndexWriter(directory, analyzer, IndexWriter.MaxFieldLength.UNLIMITED))
+                using (IndexWriter writer = new IndexWriter(directory, new IndexWriterConfig(Lucene.Net.Util.LuceneVersion.LUCENE_48, analyzer) { OpenMode = OpenMode.CREATE_OR_APPEND }))
                 {
                     BooleanQuery deleteQuery = new BooleanQuery();
                     // Each id becomes one SHOULD clause, so every listed id is removed. Duplicate
@@ -536,7 +539,7 @@ namespace Requestor.Application.Core.LuceneStuff
         static HashSet<CustomerFieldTypeEnum> keySearch = new HashSet<CustomerFieldTypeEnum>()
         {
             CustomerFieldTypeEnum.Phone,
-            CustomerFieldTypeEnum.E_mail
+            CustomerFieldTypeEnum.Email
         };
 
         public class SearchForCustomersResult
@@ -562,11 +565,11 @@ namespace Requestor.Application.Core.LuceneStuff
             { CustomerFieldTypeEnum.Name, new List<string> { "NameNormalized", "NameOriginal" } },
             { CustomerFieldTypeEnum.Description, new List<string> { "DescriptionNormalized", "DescriptionOriginal" } },
             { CustomerFieldTypeEnum.City, new List<string> { "CityNormalized", "CityOriginal" } },
-            { CustomerFieldTypeEnum.Street, new List<string> { "StreetNormalized", "StreetOriginal" } },
+            { CustomerFieldTypeEnum.StreetNumber, new List<string> { "StreetNormalized", "StreetOriginal" } },
             { CustomerFieldTypeEnum.PostalCode, new List<string> { "PostalCode" } },
             { CustomerFieldTypeEnum.Phone, new List<string> { "Phones" } },
-            { CustomerFieldTypeEnum.E_mail, new List<string> { "Emails" } },
-            { CustomerFieldTypeEnum.Url, new List<string> { "Web" } },
+            { CustomerFieldTypeEnum.Email, new List<string> { "Emails" } },
+            { CustomerFieldTypeEnum.Www, new List<string> { "Web" } },
         };
     }
 }

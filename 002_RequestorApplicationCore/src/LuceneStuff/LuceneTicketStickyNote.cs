@@ -12,9 +12,11 @@ using Lucene.Net;
 using Lucene.Net.Util;
 using Lucene.Net.Analysis;
 using Lucene.Net.Analysis.Standard;
+using Lucene.Net.Analysis.Core;
 using Lucene.Net.Documents;
+using Document = Lucene.Net.Documents.Document;
 using Lucene.Net.Index;
-using Lucene.Net.QueryParsers;
+using Lucene.Net.QueryParsers.Classic;
 using Lucene.Net.Search;
 using Lucene.Net.Store;
 using Requestor.Application.Interfaces;
@@ -52,15 +54,15 @@ namespace Requestor.Application.Core.LuceneStuff
             }
 
             Lucene.Net.Store.Directory fsDirectory = Lucene.Net.Store.FSDirectory.Open(luceneDir);
-            Analyzer analyzer = new WhitespaceAnalyzer();
+            Analyzer analyzer = new WhitespaceAnalyzer(Lucene.Net.Util.LuceneVersion.LUCENE_30);
             // Creating a writer with create=true only when no index exists avoids wiping an
             // existing index on startup.
-            bool exists = IndexReader.IndexExists(fsDirectory);
+            bool exists = DirectoryReader.IndexExists(fsDirectory);
             if (!exists)
             {
                // The empty using block only writes the initial index files, so later readers and
                // searchers can open the folder.
-               using (var writer = new IndexWriter(fsDirectory, analyzer, !exists/*create or append*/, IndexWriter.MaxFieldLength.UNLIMITED))
+               using (var writer = new IndexWriter(fsDirectory, new IndexWriterConfig(Lucene.Net.Util.LuceneVersion.LUCENE_48, analyzer) { OpenMode = (!exists/*create or append*/) ? OpenMode.CREATE : OpenMode.CREATE_OR_APPEND }))
                 {}
             }
         }
@@ -102,18 +104,18 @@ namespace Requestor.Application.Core.LuceneStuff
             }
 
             Lucene.Net.Store.Directory fsDirectory = FSDirectory.Open(luceneDir); 
-            Analyzer analyzer = new WhitespaceAnalyzer();
-            bool exists = IndexReader.IndexExists(fsDirectory);
+            Analyzer analyzer = new WhitespaceAnalyzer(Lucene.Net.Util.LuceneVersion.LUCENE_30);
+            bool exists = DirectoryReader.IndexExists(fsDirectory);
 
             // Create is passed only when no index exists yet, so normal calls append to the
             // current index and keep it.
-            using (IndexWriter writer = new IndexWriter(fsDirectory, analyzer, !exists/*create or append*/, IndexWriter.MaxFieldLength.UNLIMITED))
+            using (IndexWriter writer = new IndexWriter(fsDirectory, new IndexWriterConfig(Lucene.Net.Util.LuceneVersion.LUCENE_48, analyzer) { OpenMode = (!exists/*create or append*/) ? OpenMode.CREATE : OpenMode.CREATE_OR_APPEND }))
             {
                 if (update)
                 {
                     // UpdateDocument deletes every document whose Id term matches and then adds
                     // the new one, so the Id term must stay NOT_ANALYZED to match exactly.
-                    writer.UpdateDocument(new Term("Id", note.Id.ToString()), GetTicketStickyNoteAsDocument(note), new StandardAnalyzer(Lucene.Net.Util.Version.LUCENE_29));
+                    writer.UpdateDocument(new Term("Id", note.Id.ToString()), GetTicketStickyNoteAsDocument(note), new StandardAnalyzer(Lucene.Net.Util.LuceneVersion.LUCENE_30));
                 }
                 else
                 {
@@ -136,10 +138,10 @@ namespace Requestor.Application.Core.LuceneStuff
                 }
 
                 Lucene.Net.Store.Directory fsDirectory = FSDirectory.Open(luceneDir);
-                Analyzer analyzer = new WhitespaceAnalyzer();
-                bool exists = IndexReader.IndexExists(fsDirectory);
+                Analyzer analyzer = new WhitespaceAnalyzer(Lucene.Net.Util.LuceneVersion.LUCENE_30);
+                bool exists = DirectoryReader.IndexExists(fsDirectory);
 
-                using (var writer = new IndexWriter(fsDirectory, analyzer, !exists/*create or append*/, IndexWriter.MaxFieldLength.UNLIMITED))
+                using (var writer = new IndexWriter(fsDirectory, new IndexWriterConfig(Lucene.Net.Util.LuceneVersion.LUCENE_48, analyzer) { OpenMode = (!exists/*create or append*/) ? OpenMode.CREATE : OpenMode.CREATE_OR_APPEND }))
                 {
                     // Deleting an Id that is not in the index changes nothing and does not throw.
                     writer.DeleteDocuments(new Term("Id", id.ToString()));
@@ -163,10 +165,10 @@ namespace Requestor.Application.Core.LuceneStuff
                 }
 
                 Lucene.Net.Store.FSDirectory fsDirectory = Lucene.Net.Store.FSDirectory.Open(luceneDir); 
-                Analyzer analyzer = new WhitespaceAnalyzer();
+                Analyzer analyzer = new WhitespaceAnalyzer(Lucene.Net.Util.LuceneVersion.LUCENE_30);
                 // Passing true here always rebuilds the index from scratch, dropping all earlier
                 // documents before the notes are re-added.
-                using (var writer = new IndexWriter(fsDirectory, analyzer, true/*create or append*/,  IndexWriter.MaxFieldLength.UNLIMITED))
+                using (var writer = new IndexWriter(fsDirectory, new IndexWriterConfig(Lucene.Net.Util.LuceneVersion.LUCENE_48, analyzer) { OpenMode = OpenMode.CREATE }))
                 {
                     IQueryable<TicketStickyNote> notes = _ticketService.AllTicketStickyNotes();
                     foreach (var note in notes)
@@ -219,18 +221,18 @@ namespace Requestor.Application.Core.LuceneStuff
 
             Lucene.Net.Store.Directory directory = FSDirectory.Open(new DirectoryInfo(HostingEnvironment.MapPath(LUCENE_DIR))); 
 
-            Searcher searcher = new IndexSearcher(directory, true);
+            IndexSearcher searcher = new IndexSearcher(DirectoryReader.Open(directory));
             BooleanQuery query = new BooleanQuery();
-            QueryParser parser = new QueryParser(Lucene.Net.Util.Version.LUCENE_29, "Body", new WhitespaceAnalyzer());
+            QueryParser parser = new QueryParser(Lucene.Net.Util.LuceneVersion.LUCENE_30, "Body", new WhitespaceAnalyzer(Lucene.Net.Util.LuceneVersion.LUCENE_30));
             parser.AllowLeadingWildcard = true;
             // The trailing "*" makes the last word a prefix match, so "prin" finds "printer".
             query.Add(parser.Parse(searchText + "*"), Occur.MUST);
 
             // An empty index has MaxDoc 0, and asking Search for zero hits would fail, so that
             // case returns an empty result.
-            if (searcher.MaxDoc > 0)
+            if (searcher.IndexReader.MaxDoc > 0)
             {
-                TopDocs hits = searcher.Search(query, searcher.MaxDoc);
+                TopDocs hits = searcher.Search(query, searcher.IndexReader.MaxDoc);
 
                 for (int i = 0; i < hits.ScoreDocs.Count(); i++)
                 {

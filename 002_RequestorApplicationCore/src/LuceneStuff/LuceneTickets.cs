@@ -1,9 +1,13 @@
 using Lucene.Net.Analysis;
 using Lucene.Net.Analysis.Cz;
+using Lucene.Net.Analysis.Core;
+using Lucene.Net.Analysis.Miscellaneous;
+using Lucene.Net.Queries;
 using Lucene.Net.Analysis.Standard;
 using Lucene.Net.Documents;
+using Document = Lucene.Net.Documents.Document;
 using Lucene.Net.Index;
-using Lucene.Net.QueryParsers;
+using Lucene.Net.QueryParsers.Classic;
 using Lucene.Net.Search;
 using Lucene.Net.Store;
 using Lucene.Net.Support;
@@ -37,13 +41,13 @@ namespace Requestor.Application.Core.LuceneStuff
         {
             // The index writers and the search must use the same analyzer, so a change of
             // DefaultLanguage needs a full ReIndex.
-            if (RequestorConfig.loadedConfig.DefaultLanguage == LanguageEnum.CZ)
+            if (RequestorConfig.loadedConfig.DefaultLanguage == LanguageEnum.cs)
             {
-                return new CzechAnalyzer(Lucene.Net.Util.Version.LUCENE_30);
+                return new CzechAnalyzer(Lucene.Net.Util.LuceneVersion.LUCENE_30);
             }
             else
             {
-                return new StandardAnalyzer(Lucene.Net.Util.Version.LUCENE_30); 
+                return new StandardAnalyzer(Lucene.Net.Util.LuceneVersion.LUCENE_30); 
             }
         }
 
@@ -96,7 +100,7 @@ namespace Requestor.Application.Core.LuceneStuff
             var analyzer = GetAnalyzer();
 
             //create an index writer
-            using (var writer = new IndexWriter(dir, analyzer, true, IndexWriter.MaxFieldLength.UNLIMITED))
+            using (var writer = new IndexWriter(dir, new IndexWriterConfig(Lucene.Net.Util.LuceneVersion.LUCENE_48, analyzer) { OpenMode = OpenMode.CREATE }))
             {
                 // Tickets with an empty subject are not indexed at all.
                 var tickets = _ticketService.Query()
@@ -125,7 +129,7 @@ namespace Requestor.Application.Core.LuceneStuff
             Logs.AddLuceneLog($"Reindex LuceneSearchForTickets byl spuštěn, položek: {itemsCount}");
 
             //Записываем в DataBase дату последнего обновления
-            _schedulerLogService.UpdateSchedulerLog(SchedulerLogTypeEnum.Search, logException ?? "OK", DateTime.UtcNow - time, itemsCount, time);
+            _schedulerLogService.UpdateSchedulerLog(SchedulerLogTypeEnum.LuceneSearchForIndexer, logException ?? "OK", DateTime.UtcNow - time, itemsCount, time);
 
             return logException == null ? "SUCCESS: " + itemsCount + " polozek za " + string.Format("{0:0.000}", (DateTime.UtcNow - time).TotalSeconds) + " s" : "FAILED: " + logException;
         }
@@ -162,7 +166,7 @@ namespace Requestor.Application.Core.LuceneStuff
 
             // Second resolution gives a fixed-width yyyyMMddHHmmss string, which is used for
             // sorting and read back with StringToDate.
-            doc.Add(new Field("CreatedUtc", DateTools.DateToString(t.CreatedUtc, DateTools.Resolution.SECOND), Field.Store.YES, Lucene.Net.Documents.Field.Index.NOT_ANALYZED));
+            doc.Add(new Field("CreatedUtc", DateTools.DateToString(t.CreatedUtc, DateResolution.SECOND), Field.Store.YES, Lucene.Net.Documents.Field.Index.NOT_ANALYZED));
 
             return doc;
         }
@@ -189,7 +193,7 @@ namespace Requestor.Application.Core.LuceneStuff
                 doc.Add(new Field("UserFullNameNormalized", LuceneUtils.Normalize(tum.UserFullName), Field.Store.NO, Lucene.Net.Documents.Field.Index.ANALYZED));
                 doc.Add(new Field("UserFullNameOriginal", tum.UserFullName, Field.Store.YES, Lucene.Net.Documents.Field.Index.ANALYZED));
             }
-            doc.Add(new Field("CreatedUtc", DateTools.DateToString(tum.CreatedUtc, DateTools.Resolution.SECOND), Field.Store.YES, Lucene.Net.Documents.Field.Index.NOT_ANALYZED));
+            doc.Add(new Field("CreatedUtc", DateTools.DateToString(tum.CreatedUtc, DateResolution.SECOND), Field.Store.YES, Lucene.Net.Documents.Field.Index.NOT_ANALYZED));
 
             // Private is stored as "0" or "1"; the search filter and the rights check both depend
             // on "1" meaning private.
@@ -306,15 +310,16 @@ namespace Requestor.Application.Core.LuceneStuff
                     //Текст для поиска будем брать из queries
                     searchText = string.Join(" ", normalTermsList2);
 
-                    using (var indexSearcher = new IndexSearcher(FSDirectory.Open(new DirectoryInfo(HostingEnvironment.MapPath(LUCENE_DIR))), true))
+                    using (var indexReader = DirectoryReader.Open(FSDirectory.Open(new DirectoryInfo(HostingEnvironment.MapPath(LUCENE_DIR)))))
                     {
+                        var indexSearcher = new IndexSearcher(indexReader);
                         #region PARSOVANI QUERY TEXTU
 
                         //defaultně jako hledací logiku zvolíme OR místo AND
                         //TicketTypeIdREF a TicketREFNoLeadingZeros se neanalyzuji (KeywordAnalyzer), ostatni pole dle GetAnalyzer
                         string[] fieldsToSearch = new string[] { "TextOriginal", "TextNormalized", "UserFullNameOriginal", "UserFullNameNormalized", "TicketTypeIdREF", "TicketREFNoLeadingZeros" };
                         var analyzer = new PerFieldAnalyzerWrapper(GetAnalyzer(), new Dictionary<string, Analyzer> { { "TicketTypeIdREF", new KeywordAnalyzer() }, { "TicketREFNoLeadingZeros", new KeywordAnalyzer() } });
-                        var parser = new MultiFieldQueryParser(Lucene.Net.Util.Version.LUCENE_30, fieldsToSearch, analyzer);//použijeme MultiFieldQueryParser pro hledání ve více sloupcích
+                        var parser = new MultiFieldQueryParser(Lucene.Net.Util.LuceneVersion.LUCENE_30, fieldsToSearch, analyzer);//použijeme MultiFieldQueryParser pro hledání ve více sloupcích
                         parser.AllowLeadingWildcard = false; //neumožňujeme hledat s hvězdičkou na začátku (pomalé)
 
                         Query query;
@@ -330,10 +335,9 @@ namespace Requestor.Application.Core.LuceneStuff
                             query = parser.Parse(QueryParser.Escape(searchText));
                         }
 
-                        // A sort is passed to Search, and without this Lucene leaves
-                        // ScoreDoc.Score unset; the scores are needed for Score and for the final
-                        // ordering.
-                        indexSearcher.SetDefaultFieldSortScoring(true, false);   //i pri razeni dle pole pocitame skore
+                        // A sort is passed to Search, and without doDocScores (the true passed to
+                        // Search below) Lucene leaves ScoreDoc.Score unset; the scores are needed
+                        // for Score and for the final ordering.
 
                         #endregion
 
@@ -373,9 +377,9 @@ namespace Requestor.Application.Core.LuceneStuff
                             // Hits are ordered by score and then by CreatedUtc, newest first.
                             // CreatedUtc is stored as a yyyyMMddHHmmss string, so reading it as
                             // LONG keeps its order.
-                            docs = indexSearcher.Search(query, filter, maxItems, new Lucene.Net.Search.Sort(new SortField[] { SortField.FIELD_SCORE, new SortField("CreatedUtc", SortField.LONG, true) }));
+                            docs = indexSearcher.Search(query, filter, maxItems, new Lucene.Net.Search.Sort(new SortField[] { SortField.FIELD_SCORE, new SortField("CreatedUtc", SortFieldType.INT64, true) }), true, false);
 
-                            if (indexSearcher.MaxDoc > 0)
+                            if (indexSearcher.IndexReader.MaxDoc > 0)
                             {
                                 #region KONTROLA PRAV K NALEZENYM POLOZKAM (V PRIPADE, ZE NENI SUPER OPERATOR)
 
@@ -496,7 +500,7 @@ namespace Requestor.Application.Core.LuceneStuff
 
                         #endregion
 
-                        analyzer.Close();
+                        analyzer.Dispose();
                     }
 
                     //doplnime udaje o ticketech do vysledku
@@ -565,7 +569,7 @@ namespace Requestor.Application.Core.LuceneStuff
 
                 // The index is created only when none exists yet; otherwise documents are appended
                 // to the existing one.
-                using (var writer = new IndexWriter(dir, analyzer, !IndexReader.IndexExists(dir), IndexWriter.MaxFieldLength.UNLIMITED))
+                using (var writer = new IndexWriter(dir, new IndexWriterConfig(Lucene.Net.Util.LuceneVersion.LUCENE_48, analyzer) { OpenMode = (!DirectoryReader.IndexExists(dir)) ? OpenMode.CREATE : OpenMode.CREATE_OR_APPEND }))
                 {
                     var doc = GetTicketAsDocument(Ticket2LuceneTicket(ticket));
 
@@ -616,7 +620,7 @@ namespace Requestor.Application.Core.LuceneStuff
 
                 var analyzer = GetAnalyzer();
 
-                using (var writer = new IndexWriter(dir, analyzer, IndexWriter.MaxFieldLength.UNLIMITED))
+                using (var writer = new IndexWriter(dir, new IndexWriterConfig(Lucene.Net.Util.LuceneVersion.LUCENE_48, analyzer) { OpenMode = OpenMode.CREATE_OR_APPEND }))
                 {
                     BooleanQuery queries = new BooleanQuery();
                     foreach (var id in ids)
@@ -660,7 +664,7 @@ namespace Requestor.Application.Core.LuceneStuff
 
                 var analyzer = GetAnalyzer();
 
-                using (var writer = new IndexWriter(dir, analyzer, !IndexReader.IndexExists(dir), IndexWriter.MaxFieldLength.UNLIMITED))
+                using (var writer = new IndexWriter(dir, new IndexWriterConfig(Lucene.Net.Util.LuceneVersion.LUCENE_48, analyzer) { OpenMode = (!DirectoryReader.IndexExists(dir)) ? OpenMode.CREATE : OpenMode.CREATE_OR_APPEND }))
                 {
                     var doc = GetTicketUserMessageAsDocument(TicketUserMessage2LuceneTicketUserMessage(message));
 
@@ -700,7 +704,7 @@ namespace Requestor.Application.Core.LuceneStuff
 
                 var analyzer = GetAnalyzer();
 
-                using (var writer = new IndexWriter(dir, analyzer, IndexWriter.MaxFieldLength.UNLIMITED))
+                using (var writer = new IndexWriter(dir, new IndexWriterConfig(Lucene.Net.Util.LuceneVersion.LUCENE_48, analyzer) { OpenMode = OpenMode.CREATE_OR_APPEND }))
                 {
                     BooleanQuery queries = new BooleanQuery();
                     foreach (var id in ids)

@@ -6,9 +6,12 @@ using System.Text;
 using System.Web.Hosting;
 using Lucene.Net.Analysis;
 using Lucene.Net.Analysis.Standard;
+using Lucene.Net.Analysis.Core;
+using Lucene.Net.Analysis.Miscellaneous;
 using Lucene.Net.Documents;
+using Document = Lucene.Net.Documents.Document;
 using Lucene.Net.Index;
-using Lucene.Net.QueryParsers;
+using Lucene.Net.QueryParsers.Classic;
 using Lucene.Net.Search;
 using Lucene.Net.Store;
 using Requestor.Application.Core.Log;
@@ -17,7 +20,7 @@ using Requestor.Domain.Enumerations;
 using Requestor.Domain.Model.Entities;
 using Requestor.Domain.Model.Enumerations;
 using Requestor.IoC;
-using Version = Lucene.Net.Util.Version;
+using Version = Lucene.Net.Util.LuceneVersion;
 
 namespace Requestor.Application.Core.LuceneStuff
 {
@@ -38,7 +41,7 @@ namespace Requestor.Application.Core.LuceneStuff
         /// parser.
         /// </summary>
         private static HashSet<UserFieldTypeEnum> keySearch = new HashSet<UserFieldTypeEnum>() {
-            UserFieldTypeEnum.ByPhone, UserFieldTypeEnum.ByEmail
+            UserFieldTypeEnum.Phone, UserFieldTypeEnum.Email
         };
 
         /// <summary>
@@ -46,14 +49,14 @@ namespace Requestor.Application.Core.LuceneStuff
         /// the normalized and the original field, so a match on either one counts.
         /// </summary>
         private static Dictionary<UserFieldTypeEnum, List<string>> parentUserFieldTypeEnumToKeyInLucene = new Dictionary<UserFieldTypeEnum, List<string>>() {
-            {UserFieldTypeEnum.ByAdditionalInformation,new List<string>(){"AdditionalInformationNormalized", "AdditionalInformationOriginal"} },
-            {UserFieldTypeEnum.ByFirstName,new List<string>(){"FirstNameNormalized","FirstNameOriginal"} },
-            {UserFieldTypeEnum.ByLastName,new List<string>(){"LastNameNormalized","LastNameOriginal"} },
-            {UserFieldTypeEnum.ByNoteBesideName,new List<string>(){ "NoteBesideNameNormalized", "NoteBesideNameOriginal" }},
-            {UserFieldTypeEnum.ByDisplayName,new List<string>(){"DisplayNameNormalized","DisplayNameOriginal"} },
-            {UserFieldTypeEnum.ByUserName,new List<string>(){ "UserName" } },
-            {UserFieldTypeEnum.ByPhone,new List<string>() { "Phones" }},
-            {UserFieldTypeEnum.ByEmail,new List<string>() { "Emails" }},
+            {UserFieldTypeEnum.AdditionalInformation,new List<string>(){"AdditionalInformationNormalized", "AdditionalInformationOriginal"} },
+            {UserFieldTypeEnum.FirstName,new List<string>(){"FirstNameNormalized","FirstNameOriginal"} },
+            {UserFieldTypeEnum.LastName,new List<string>(){"LastNameNormalized","LastNameOriginal"} },
+            {UserFieldTypeEnum.NoteBesideName,new List<string>(){ "NoteBesideNameNormalized", "NoteBesideNameOriginal" }},
+            {UserFieldTypeEnum.DisplayName,new List<string>(){"DisplayNameNormalized","DisplayNameOriginal"} },
+            {UserFieldTypeEnum.UserName,new List<string>(){ "UserName" } },
+            {UserFieldTypeEnum.Phone,new List<string>() { "Phones" }},
+            {UserFieldTypeEnum.Email,new List<string>() { "Emails" }},
         };
 
         #region Nested classes
@@ -130,7 +133,7 @@ namespace Requestor.Application.Core.LuceneStuff
             var analyzer = GetAnalyzer();
             var counter = 0;
             // create = true throws away any existing index before the users are added again.
-            using (var writer = new IndexWriter(dir, analyzer, true, IndexWriter.MaxFieldLength.UNLIMITED))
+            using (var writer = new IndexWriter(dir, new IndexWriterConfig(Lucene.Net.Util.LuceneVersion.LUCENE_48, analyzer) { OpenMode = OpenMode.CREATE }))
             {
 
                 foreach (var item in _userService.GetAllUsersAsQueryable())
@@ -279,8 +282,8 @@ namespace Requestor.Application.Core.LuceneStuff
                 DisplayName = user.UserDetail?.DisplayName,
                 NoteBesideName = user.UserDetail?.NoteBesideName,
                 AdditionalInformation = user.UserDetail?.AdditionalInformation,
-                FieldIds = string.Join(" ", user.UserFieldData.Where(wh => wh.UserField != null && wh.UserField.CustomFieldType == CustomFieldTypeEnum.MultipleListBoxes).Select(sl => sl.TextBoxValue)),
-                TextAndTextare = string.Join(" ", user.UserFieldData.Where(wh => wh.UserField != null && (wh.UserField.CustomFieldType == CustomFieldTypeEnum.TextBox || wh.UserField.CustomFieldType == CustomFieldTypeEnum.TextArea)).Select(sl => sl.TextBoxValue))
+                FieldIds = string.Join(" ", user.UserFieldData.Where(wh => wh.UserField != null && wh.UserField.CustomFieldType == CustomFieldTypeEnum.ID).Select(sl => sl.TextBoxValue)),
+                TextAndTextare = string.Join(" ", user.UserFieldData.Where(wh => wh.UserField != null && (wh.UserField.CustomFieldType == CustomFieldTypeEnum.Textbox || wh.UserField.CustomFieldType == CustomFieldTypeEnum.MultiLine)).Select(sl => sl.TextBoxValue))
             };
 
             return retVal;
@@ -343,8 +346,9 @@ namespace Requestor.Application.Core.LuceneStuff
             searchText = string.Join(" ", searchTerms);
             searchParts = string.Join(" ", wordsNormal);
 
-            using (var searcher = new IndexSearcher(FSDirectory.Open(new DirectoryInfo(HostingEnvironment.MapPath(LUCENE_DIR))), true))
+            using (var indexReader = DirectoryReader.Open(FSDirectory.Open(new DirectoryInfo(HostingEnvironment.MapPath(LUCENE_DIR)))))
             {
+                var searcher = new IndexSearcher(indexReader);
 
                 string[] header;
 
@@ -380,7 +384,7 @@ namespace Requestor.Application.Core.LuceneStuff
                 {
                     query = parser.Parse(searchText);
                 }
-                catch (Lucene.Net.QueryParsers.ParseException)
+                catch (Lucene.Net.QueryParsers.Classic.ParseException)
                 {
                     // Escaping the whole text also turns its wildcards and quotes into literal
                     // characters.
@@ -424,7 +428,7 @@ namespace Requestor.Application.Core.LuceneStuff
                 {
                     query2 = parser2.Parse(searchParts);
                 }
-                catch (Lucene.Net.QueryParsers.ParseException)
+                catch (Lucene.Net.QueryParsers.Classic.ParseException)
                 {
                     query2 = parser2.Parse(QueryParser.Escape(searchParts));
                 }
@@ -437,11 +441,10 @@ namespace Requestor.Application.Core.LuceneStuff
 
                 // Ties on score are broken by UserName in reverse order (the third argument,
                 // true).
-                Sort sort = new Sort(SortField.FIELD_SCORE, new SortField("UserName", SortField.STRING, true));
+                Sort sort = new Sort(SortField.FIELD_SCORE, new SortField("UserName", SortFieldType.STRING, true));
 
-                // Without this call, sorting by fields would leave hit scores unset (NaN), and
+                // Without doDocScores (the true passed to Search), sorting by fields would leave hit scores unset (NaN), and
                 // Score depends on them.
-                searcher.SetDefaultFieldSortScoring(true, false);
 
                 // Fetches every hit up to the end of the requested page plus one, then skips the
                 // earlier pages. Example: pageIndex 2 with pageSize 10 fetches 31 hits and skips
@@ -451,11 +454,11 @@ namespace Requestor.Application.Core.LuceneStuff
                 int planned = startIndex + 1;
 
                 TopDocs docs =
-                searcher.Search(qs, null, planned, sort);
+                searcher.Search(qs, null, planned, sort, true, false);
 
                 totalHits = docs.TotalHits;
 
-                if (searcher.MaxDoc > 0)
+                if (searcher.IndexReader.MaxDoc > 0)
                 {
                     int count = 0;
                     for (int i = 0; i < docs.ScoreDocs.Count(); i++)
@@ -503,7 +506,7 @@ namespace Requestor.Application.Core.LuceneStuff
                         count++;
                     }
                 }
-                analyzer.Close();
+                analyzer.Dispose();
             }
 
             // The page is sorted again by score after merging, since merged scores can change the
@@ -544,7 +547,7 @@ namespace Requestor.Application.Core.LuceneStuff
                 var analyzer = GetAnalyzer();
                 // A new index is created only when none exists yet. Otherwise documents are
                 // appended to the existing one.
-                using (var writer = new IndexWriter(directory, analyzer, !IndexReader.IndexExists(directory), IndexWriter.MaxFieldLength.UNLIMITED))
+                using (var writer = new IndexWriter(directory, new IndexWriterConfig(Lucene.Net.Util.LuceneVersion.LUCENE_48, analyzer) { OpenMode = (!DirectoryReader.IndexExists(directory)) ? OpenMode.CREATE : OpenMode.CREATE_OR_APPEND }))
                 {
                     var newUser = User2LuceneUser(user);
                     var doc = GetUserAsDocument(newUser);
@@ -595,7 +598,7 @@ namespace Requestor.Application.Core.LuceneStuff
                 }
                 var directory = FSDirectory.Open(dirInfo);
                 var analyzer = GetAnalyzer();
-                using (var writer = new IndexWriter(directory, analyzer, IndexWriter.MaxFieldLength.UNLIMITED))
+                using (var writer = new IndexWriter(directory, new IndexWriterConfig(Lucene.Net.Util.LuceneVersion.LUCENE_48, analyzer) { OpenMode = OpenMode.CREATE_OR_APPEND }))
                 {
                     var qs = new BooleanQuery();
                     foreach (var id in ids)

@@ -21,8 +21,8 @@ namespace Requestor.Application.Core.Priorities
         {
             PriorityConditionFieldEnum.TicketType,
             PriorityConditionFieldEnum.Source,
-            PriorityConditionFieldEnum.Service,
-			PriorityConditionFieldEnum.CreatedBy,
+            PriorityConditionFieldEnum.TicketService,
+			PriorityConditionFieldEnum.TicketClient,
 			PriorityConditionFieldEnum.Customer,
 		};
 
@@ -48,8 +48,8 @@ namespace Requestor.Application.Core.Priorities
             
             return new List<SelectListItem>
             {
-                new SelectListItem() { Text = Languages.GetText(PriorityConditionOperatorEnum.ShouldBe), Value = ((int)PriorityConditionOperatorEnum.ShouldBe).ToString() },
-                new SelectListItem() { Text = Languages.GetText(PriorityConditionOperatorEnum.ShouldNotBe), Value = ((int)PriorityConditionOperatorEnum.ShouldNotBe).ToString() }
+                new SelectListItem() { Text = Languages.GetText(PriorityConditionOperatorEnum.Is), Value = ((int)PriorityConditionOperatorEnum.Is).ToString() },
+                new SelectListItem() { Text = Languages.GetText(PriorityConditionOperatorEnum.IsNot), Value = ((int)PriorityConditionOperatorEnum.IsNot).ToString() }
             };
             
         }
@@ -78,7 +78,7 @@ namespace Requestor.Application.Core.Priorities
                         items.Add(new SelectListItem() { Text = Languages.GetText(t), Value = ((int)t).ToString()});
                     }
                     break;
-                case PriorityConditionFieldEnum.Service:
+                case PriorityConditionFieldEnum.TicketService:
                     IServiceService oService = IoCWorker.Resolve<IServiceService>();
                     // The empty Value marks the placeholder as no selection. It comes first, ahead
                     // of the services.
@@ -88,9 +88,9 @@ namespace Requestor.Application.Core.Priorities
                         items.Add(new SelectListItem() { Text = billingItem.Name, Value = billingItem.Id.ToString() });
                     }
                     break;
-                case PriorityConditionFieldEnum.CreatedBy:
+                case PriorityConditionFieldEnum.TicketClient:
                     // Value is the user's provider key, not a numeric id, unlike the other lists.
-                    foreach (var user in RolesR.GetUsersInRoles(new RolesEnum[] { RolesEnum.Administrator, RolesEnum.Agent }).ToList())
+                    foreach (var user in RolesR.GetUsersInRoles(new RolesEnum[] { RolesEnum.Administrator, RolesEnum.Operator }).ToList())
                     {
                         items.Add(new SelectListItem() { Text = user.FullName, Value = user.UserProviderKey });
                     }

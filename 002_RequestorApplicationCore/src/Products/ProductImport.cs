@@ -6,6 +6,7 @@ using System.IO;
 using Requestor.Application.Core.UploadHelper;
 using CsvHelper;
 using CsvHelper.Configuration;
+using CsvConfiguration = CsvHelper.Configuration.Configuration;
 
 namespace Requestor.Application.Core.Products
 {
@@ -66,6 +67,8 @@ namespace Requestor.Application.Core.Products
                     HasHeaderRecord = haveHeader
                 })))
                 {
+                    // CsvHelper reads the header line only when asked to.
+                    if (haveHeader) { csv.Read(); csv.ReadHeader(); }
                     while (csv.Read())
                     {
                         var product = new Import.ImportProduct();

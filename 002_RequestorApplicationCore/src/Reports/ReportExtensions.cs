@@ -1,12 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Linq.Dynamic;
+using System.Linq.Dynamic.Core;
 using Requestor.Domain.Model.Entities;
 using Requestor.Domain.Model.Enumerations;
 using Requestor.IoC;
 using Requestor.Application.Interfaces;
-using Requestor.Domain.Model.Query;
 using Requestor.Application.Core.Localization;
 using Requestor.Domain.Enumerations;
 

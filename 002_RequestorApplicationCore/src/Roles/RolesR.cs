@@ -28,16 +28,16 @@ namespace Requestor.Application.Core.Roles
         {
             foreach (var roleName in Enum.GetNames(typeof(RolesEnum)))
             {
-                if (!Roles.RoleExists(roleName))
+                if (!System.Web.Security.Roles.RoleExists(roleName))
                 {
-                    Roles.CreateRole(roleName);
+                    System.Web.Security.Roles.CreateRole(roleName);
                 }
             }
         }
 
         public static int GetUsersCountInRole(RolesEnum role)
         {
-            return Roles.GetUsersInRole(role.ToString()).Length;
+            return System.Web.Security.Roles.GetUsersInRole(role.ToString()).Length;
         }
 
         public static List<MembershipUserR> GetUsersInRole(RolesEnum role)
@@ -61,15 +61,15 @@ namespace Requestor.Application.Core.Roles
             // The provider throws if the user already holds the role. This check turns a repeated
             // add into a no-op, which also skips the group copy and the cache refresh.
             if (!IsUserInRole(userProviderKey, role)) {
-                Roles.AddUserToRole(requestorMembershipUser.UserNameWithDomain, role.ToString()); //Raise exception if the user is ALREADY in the role
+                System.Web.Security.Roles.AddUserToRole(requestorMembershipUser.UserNameWithDomain, role.ToString()); //Raise exception if the user is ALREADY in the role
 
                 // Users without a domain get the role only, because group copying is driven by
                 // their AD user groups.
                 if (requestorMembershipUser.Domain != null) {
                     // copy user into any operator- or internal-group that is connected to the user AD group this user is in
-                    if (role == RolesEnum.OP)
+                    if (role == RolesEnum.Operator)
                     {
-                        foreach (var group in requestorMembershipUser.User.AdUserGroups.Where(aug => aug.Type == AdUserGroupTypeEnum.Operator)) {
+                        foreach (var group in requestorMembershipUser.User.AdUserGroups.Where(aug => aug.Type == AdUserGroupTypeEnum.OperatorGroup)) {
                             var operatorGroupService = IoCWorker.Resolve<IOperatorGroupService>();
                             // Only the first operator group linked to this AD group is used. AD
                             // groups with no linked operator group are skipped.
@@ -79,8 +79,8 @@ namespace Requestor.Application.Core.Roles
                             }
                         }
                     }
-                    else if (role == RolesEnum.EU || role == RolesEnum.SU) {
-                        foreach (var group in requestorMembershipUser.User.AdUserGroups.Where(aug => aug.Type == AdUserGroupTypeEnum.Internal)) {
+                    else if (role == RolesEnum.EndUser || role == RolesEnum.SmartUser) {
+                        foreach (var group in requestorMembershipUser.User.AdUserGroups.Where(aug => aug.Type == AdUserGroupTypeEnum.InternalGroup)) {
                             var internalGroupService = IoCWorker.Resolve<IInternalGroupService>();
                             var defaultInternalGroup = internalGroupService.GetAllAsQueryable().Where(ig => ig.AdUserGroup.Id == group.Id).FirstOrDefault();
                             if (defaultInternalGroup != null) {
@@ -109,19 +109,19 @@ namespace Requestor.Application.Core.Roles
             // Removing a role the user does not hold does nothing, not even a refresh.
             if (IsUserInRole(userProviderKey, role)) {
                 var requestorMembershipUser = MembershipR.GetUserByUserProviderKey(userProviderKey);
-                Roles.RemoveUserFromRole(requestorMembershipUser.UserNameWithDomain, role.ToString());
+                System.Web.Security.Roles.RemoveUserFromRole(requestorMembershipUser.UserNameWithDomain, role.ToString());
 
                 // Callers pass false when the user keeps EU or SU. Both roles share the internal
                 // groups and customer links that would otherwise be dropped here. SO and AD have
                 // no group cleanup.
                 if (deleteFromGroups) {
                     switch (role) {
-                        case RolesEnum.OP:
+                        case RolesEnum.Operator:
                             IoCWorker.Resolve<IOperatorGroupService>().RemoveUserFromAllOperatorGroups(userProviderKey);
                             break;
 
-                        case RolesEnum.EU:
-                        case RolesEnum.SU:
+                        case RolesEnum.EndUser:
+                        case RolesEnum.SmartUser:
                             IoCWorker.Resolve<IInternalGroupService>().RemoveUserFromAllInternalGroups(userProviderKey);
                             IoCWorker.Resolve<ICustomerService>().RemoveUserFromAnyCustomer(userProviderKey, null, actionInterfaceSource);
                             break;
@@ -134,7 +134,7 @@ namespace Requestor.Application.Core.Roles
 
         public static string[] GetRolesNamesForUser(string userProviderKey)
         {
-            var roles = Roles.GetRolesForUser(MembershipR.GetUserByUserProviderKey(userProviderKey).UserNameWithDomain).ToList();
+            var roles = System.Web.Security.Roles.GetRolesForUser(MembershipR.GetUserByUserProviderKey(userProviderKey).UserNameWithDomain).ToList();
             var localizedRoleNames = new List<string>();
             // Enum.Parse throws if the provider holds a role whose name is not a RolesEnum member.
             // CheckRolesExist only ever creates names from the enum.
@@ -144,7 +144,7 @@ namespace Requestor.Application.Core.Roles
 
         public static bool IsUserInRole(string userProviderKey, RolesEnum role)
         {
-            return Roles.IsUserInRole(MembershipR.GetUserByUserProviderKey(userProviderKey).UserNameWithDomain, role.ToString());
+            return System.Web.Security.Roles.IsUserInRole(MembershipR.GetUserByUserProviderKey(userProviderKey).UserNameWithDomain, role.ToString());
         }
 
         public static void SetUserRole(string userProviderKey, RolesEnum role, ActionInterfaceSourceEnum actionInterfaceSource)
@@ -167,20 +167,20 @@ namespace Requestor.Application.Core.Roles
             var roles = new List<RolesEnum>();
             if (highestRole != null) {
                 switch (highestRole) {
-                    case RolesEnum.SU:
-                        roles.Add(RolesEnum.SU);
+                    case RolesEnum.SmartUser:
+                        roles.Add(RolesEnum.SmartUser);
                         break;
-                    case RolesEnum.EU:
-                        roles.Add(RolesEnum.EU);
+                    case RolesEnum.EndUser:
+                        roles.Add(RolesEnum.EndUser);
                         break;
-                    case RolesEnum.OP:
-                        roles.Add(RolesEnum.OP);
+                    case RolesEnum.Operator:
+                        roles.Add(RolesEnum.Operator);
                         break;
-                    case RolesEnum.SO:
-                        roles.AddRange(new RolesEnum[] { RolesEnum.OP, RolesEnum.SO});
+                    case RolesEnum.SuperOperator:
+                        roles.AddRange(new RolesEnum[] { RolesEnum.Operator, RolesEnum.SuperOperator});
                         break;
-                    case RolesEnum.AD:
-                        roles.AddRange(new RolesEnum[] { RolesEnum.OP, RolesEnum.SO, RolesEnum.AD });
+                    case RolesEnum.Administrator:
+                        roles.AddRange(new RolesEnum[] { RolesEnum.Operator, RolesEnum.SuperOperator, RolesEnum.Administrator });
                         break;
                 }
             }
@@ -197,11 +197,11 @@ namespace Requestor.Application.Core.Roles
 
             var rolesList = new List<RolesEnum>(roles);
             //If user is added to SO or AD role, then that user must also added to the OP role.
-            if (rolesList.Contains(RolesEnum.SO) || rolesList.Contains(RolesEnum.AD))
+            if (rolesList.Contains(RolesEnum.SuperOperator) || rolesList.Contains(RolesEnum.Administrator))
             {
-                if (!rolesList.Contains(RolesEnum.OP))
+                if (!rolesList.Contains(RolesEnum.Operator))
                 {
-                    rolesList.Add(RolesEnum.OP);
+                    rolesList.Add(RolesEnum.Operator);
                 }
             }
 
@@ -216,11 +216,11 @@ namespace Requestor.Application.Core.Roles
                     bool deleteFromGroups = true;
                     // Moving a user between EU and SU keeps the shared internal groups and
                     // customer links.
-                    if (role == RolesEnum.EU && rolesList.Contains(RolesEnum.SU))
+                    if (role == RolesEnum.EndUser && rolesList.Contains(RolesEnum.SmartUser))
                     {
                         deleteFromGroups = false;
                     }
-                    else if (role == RolesEnum.SU && rolesList.Contains(RolesEnum.EU))
+                    else if (role == RolesEnum.SmartUser && rolesList.Contains(RolesEnum.EndUser))
                     {
                         deleteFromGroups = false;
                     }
@@ -246,11 +246,11 @@ namespace Requestor.Application.Core.Roles
         public static string RoleEnum2Abbrev(RolesEnum? roleEnum) {
             if (roleEnum != null) {
                 switch (roleEnum) {
-                    case RolesEnum.AD: return "AD";
-                    case RolesEnum.OP: return "OP";
-                    case RolesEnum.SO: return "SO";
-                    case RolesEnum.SU: return "SU";
-                    case RolesEnum.EU: return "EU";
+                    case RolesEnum.Administrator: return "AD";
+                    case RolesEnum.Operator: return "OP";
+                    case RolesEnum.SuperOperator: return "SO";
+                    case RolesEnum.SmartUser: return "SU";
+                    case RolesEnum.EndUser: return "EU";
                     default: throw new Exception("Roles2Letters missing Enum value");
                 }   
             }

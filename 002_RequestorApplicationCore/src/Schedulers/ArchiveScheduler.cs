@@ -70,7 +70,7 @@ namespace Requestor.Application.Core.Schedulers
             {
                 semaphor = false;
 
-                _schedulerLogService.UpdateSchedulerLog(SchedulerLogTypeEnum.ArchiveScheduler, error == null ? "OK" : error, DateTime.UtcNow - executionStart, ret, executionStart);
+                _schedulerLogService.UpdateSchedulerLog(SchedulerLogTypeEnum.Archiving, error == null ? "OK" : error, DateTime.UtcNow - executionStart, ret, executionStart);
             }
 
             return ret;

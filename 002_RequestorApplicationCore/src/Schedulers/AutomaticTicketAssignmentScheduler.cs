@@ -122,7 +122,7 @@ namespace Requestor.Application.Core.Schedulers
 
                                     if (dict.ContainsKey(ticket.TicketState) == true)
                                     {
-                                        OperationMessage message = Workflow.DoAction(ticket.Id, null, dict[ticket.TicketState], bestOperator.User.Id, ActionInterfaceSourceEnum.ScheduledTask, true, false, automaticTicketAssignment: ata);
+                                        OperationMessage message = Workflow.DoAction(ticket.Id, null, dict[ticket.TicketState], bestOperator.User.Id, ActionInterfaceSourceEnum.Automatic, true, false, automaticTicketAssignment: ata);
                                         if (message.Success == true)
                                         {
                                             // The count is only bumped in memory so the next
@@ -156,7 +156,7 @@ namespace Requestor.Application.Core.Schedulers
                 {
                     // The log is written inside the lock, so every run that took the lock logs its
                     // outcome, including runs that threw.
-                    _schedulerLogService.UpdateSchedulerLog(SchedulerLogTypeEnum.AutomaticTicketAssignmentScheduler, error == null ? "OK" : error, DateTime.UtcNow - executionStart, ret, executionStart);
+                    _schedulerLogService.UpdateSchedulerLog(SchedulerLogTypeEnum.AutomaticTicketAssignments, error == null ? "OK" : error, DateTime.UtcNow - executionStart, ret, executionStart);
                 }
 
             }

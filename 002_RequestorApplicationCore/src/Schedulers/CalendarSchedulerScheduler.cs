@@ -83,7 +83,7 @@ namespace Requestor.Application.Core.Schedulers
                                 // wszyscy operatorzy
                                 users.AddRange(MembershipR.GetUsersInRole(Roles.RolesEnum.Operator));
                                 break;
-                            case CalendarSchedulerShareTypeEnum.SpecifiedOperators:
+                            case CalendarSchedulerShareTypeEnum.SelectedOperators:
                                 // lista operatorów w kalendarzu
                                 users.AddRange(MembershipR.GetUsersByUserProviderKeys(reminder.CalendarSchedulerEvent.Calendar.CalendarSchedulerUsers.Select(sl => sl.UserProviderKey).ToList()));
                                 // Union removes duplicate users, so an operator who is listed
@@ -108,11 +108,11 @@ namespace Requestor.Application.Core.Schedulers
                     NotificationResourceEnum notificationResource;
                     if (reminder.CalendarSchedulerEvent is CalendarSchedulerEventClassic)
                     {
-                        notificationResource = NotificationResourceEnum.NewCalendarSchedulerClassicEvent;
+                        notificationResource = NotificationResourceEnum.CalendarSchedulerEventClassic;
                     }
                     else if (reminder.CalendarSchedulerEvent is CalendarSchedulerEventUnavailability)
                     {
-                        notificationResource = NotificationResourceEnum.NewCalendarSchedulerUnavailabilityEvent;
+                        notificationResource = NotificationResourceEnum.CalendarSchedulerEventUnavailability;
                     }
                     else
                     {
@@ -196,7 +196,7 @@ namespace Requestor.Application.Core.Schedulers
                 semaphor = false;
 
                 // ret is never incremented in this method, so the log always records a count of 0.
-                _schedulerLogService.UpdateSchedulerLog(SchedulerLogTypeEnum.CalendarSchedulerScheduler, error == null ? "OK" : error, DateTime.UtcNow - executionStart, ret, executionStart);
+                _schedulerLogService.UpdateSchedulerLog(SchedulerLogTypeEnum.CalendarSchedulerReminders, error == null ? "OK" : error, DateTime.UtcNow - executionStart, ret, executionStart);
             }
 
             return ret;

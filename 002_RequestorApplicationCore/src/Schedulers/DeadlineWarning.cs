@@ -49,7 +49,7 @@ namespace Requestor.Application.Core.Schedulers
                 _unitOfWork.SaveChanges();
             }
 
-            _schedulerLogService.UpdateSchedulerLog(SchedulerLogTypeEnum.DeadlineWarningScheduler, "OK", DateTime.UtcNow - start, count, start);
+            _schedulerLogService.UpdateSchedulerLog(SchedulerLogTypeEnum.MakeDeadlineWarningNotifications, "OK", DateTime.UtcNow - start, count, start);
 
             return list.Count;
         }

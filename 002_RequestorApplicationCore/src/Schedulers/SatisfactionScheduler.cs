@@ -62,7 +62,7 @@ namespace Requestor.Application.Core.Schedulers
             {
                 semaphor = false;
 
-                _schedulerLogService.UpdateSchedulerLog(SchedulerLogTypeEnum.SatisfactionScheduler, error == null ? "OK" : error, DateTime.UtcNow - executionStart, ret, executionStart);
+                _schedulerLogService.UpdateSchedulerLog(SchedulerLogTypeEnum.Satisfaction, error == null ? "OK" : error, DateTime.UtcNow - executionStart, ret, executionStart);
             }
 
             return ret;

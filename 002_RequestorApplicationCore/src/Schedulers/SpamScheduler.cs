@@ -65,7 +65,7 @@ namespace Requestor.Application.Core.Schedulers
                     {
                         foreach (Ticket ticket in list)
                         {
-                            _ticketService.DeleteTicket(ticket.Id);
+                            _ticketService.DeleteTicket(ticket.Id, null);
                         }
 
                         // The count is only set after every delete has finished. If a delete
@@ -89,7 +89,7 @@ namespace Requestor.Application.Core.Schedulers
                 // run.
                 semaphor = false;
 
-                _schedulerLogService.UpdateSchedulerLog(SchedulerLogTypeEnum.SpamScheduler, error == null ? "OK" : error, DateTime.UtcNow - executionStart, ret, executionStart);
+                _schedulerLogService.UpdateSchedulerLog(SchedulerLogTypeEnum.ClearingSpam, error == null ? "OK" : error, DateTime.UtcNow - executionStart, ret, executionStart);
             }
 
             return ret;

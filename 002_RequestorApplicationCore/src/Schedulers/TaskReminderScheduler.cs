@@ -42,9 +42,9 @@ namespace Requestor.Application.Core.Schedulers
           // next run.
           if (user != null && !string.IsNullOrEmpty(user.User.Email))
           {
-            if (_notificationEmailFilterService.CanSendNotification(user.User.Email, NotificationResourceEnum.Task))
+            if (_notificationEmailFilterService.CanSendNotification(user.User.Email, NotificationResourceEnum.TaskReminder))
             {
-              EmailNotification notification = _emailNotificationService.GetOrGetNew(NotificationResourceEnum.Task);
+              EmailNotification notification = _emailNotificationService.GetOrGetNew(NotificationResourceEnum.TaskReminder);
 
               // With no notification template, nothing is queued and the task stays unmarked.
               if (notification != null)
@@ -98,7 +98,7 @@ namespace Requestor.Application.Core.Schedulers
       }
       finally
       {
-        _schedulerLogService.UpdateSchedulerLog(SchedulerLogTypeEnum.TaskReminder, errorMessage == null ? "OK" : errorMessage, DateTime.UtcNow - start, processedRecordsCount, start);
+        _schedulerLogService.UpdateSchedulerLog(SchedulerLogTypeEnum.TaskReminders, errorMessage == null ? "OK" : errorMessage, DateTime.UtcNow - start, processedRecordsCount, start);
       }
 
       return processedRecordsCount;

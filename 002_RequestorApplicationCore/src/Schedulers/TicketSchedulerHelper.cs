@@ -36,11 +36,11 @@ namespace Requestor.Application.Core.Schedulers
             // One-time schedules and schedules that never end skip the end-date test. AfterDate
             // schedules get a next run only while EndDate has not passed. Anything else falls
             // through to null.
-            if ((scheduler.EndType == TicketSchedulerEndTypeEnum.Never || scheduler.Type == TicketSchedulerTypeEnum.OneTime) || //one time cases or never
-                (scheduler.EndType == TicketSchedulerEndTypeEnum.AfterDate && scheduler.EndDate.Value >= DateTime.UtcNow))
+            if ((scheduler.EndType == TicketSchedulerEndTypeEnum.Never || scheduler.Type == TicketSchedulerTypeEnum.Once) || //one time cases or never
+                (scheduler.EndType == TicketSchedulerEndTypeEnum.On && scheduler.EndDate.Value >= DateTime.UtcNow))
                 switch (scheduler.Type)
                 {
-                    case TicketSchedulerTypeEnum.OneTime:
+                    case TicketSchedulerTypeEnum.Once:
                         if (startDate > DateTime.UtcNow)
                             return startDate;
                         break;
@@ -75,7 +75,7 @@ namespace Requestor.Application.Core.Schedulers
             nextRun = TimeZoneInfo.ConvertTimeFromUtc(nextRun, timeZone);
 
 
-            if (scheduler.MonthType == TicketSchedulerMonthTypeEnum.Specific)
+            if (scheduler.MonthType == TicketSchedulerMonthTypeEnum.Days)
             {
                 // Steps one day at a time until the month, the day and "after last run" all match.
                 // A day value of 32 means the last day of the month, for example the 28th or 29th
@@ -221,7 +221,7 @@ namespace Requestor.Application.Core.Schedulers
                                    solver?.UserProviderKey,
                              scheduler.Message,
                                    true,
-                             TicketSourceEnum.Scheduler,
+                             TicketSourceEnum.AutoTicket,
                                    null,
                              null,
                              null,
@@ -245,7 +245,7 @@ namespace Requestor.Application.Core.Schedulers
                              null,
                                    null,
                                    null,
-                                   ActionInterfaceSourceEnum.Scheduler,
+                                   ActionInterfaceSourceEnum.Automatic,
                                    null,
                                    out ticketRef,
                                    out ticketID
@@ -280,7 +280,7 @@ namespace Requestor.Application.Core.Schedulers
                     }
                 }
                 // One summary per pass, with the duration measured from the start of the pass.
-                _ticketSchedulerService.UpdateTimerScheduler(SchedulerLogTypeEnum.TimerTickets, logMessage, DateTime.UtcNow - start, createdNum, start);
+                _ticketSchedulerService.UpdateTimerScheduler(SchedulerLogTypeEnum.TicketSchedulerLog, logMessage, DateTime.UtcNow - start, createdNum, start);
             }
             catch (Exception ex)
             {

@@ -42,7 +42,7 @@ namespace Requestor.Application.Core.Services
 
             Service service = _serviceService.Get(serviceId);
 
-            List<MembershipUserR> operators = RolesR.GetUsersInRole(RolesEnum.operators);
+            List<MembershipUserR> operators = RolesR.GetUsersInRole(RolesEnum.Operator);
             List<string> userProviderKeys = new List<string>();
 
             if (service.TicketTypeSupportLineParams.Any(x => x.TicketType == ticketType && x.LimitedAccess == true && x.SupportLine == supportLine))

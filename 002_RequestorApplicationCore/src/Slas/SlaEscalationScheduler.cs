@@ -1,4 +1,5 @@
 using System;
+using LinqKit;
 using System.Collections.Generic;
 using System.Linq;
 using System.Web.WebSockets;
@@ -88,8 +89,8 @@ namespace Requestor.Application.Core.Slas
                                     {
                                         // Without a goal, email is sent by default.
                                         bool sendEmail = ticketSla.SlaGoal != null ? ticketSla.SlaGoal.SendEmail : true;
-                                        NotificationCore.AddNotifications(NotificationResourceEnum.SlaEscalated, usersToNotify.ToList(), ticketSla.Ticket, true, ticketSla, sendEmail);
-                                        _ticketService.InsertSysMessage(ticketSla.Ticket, TicketSysMessageResourceEnum.SlaEscalated, true, ticketSla.Sla.Name, null, string.Join(", ", MembershipR.GetUsersByUserProviderKeys(usersToNotify.ToList()).Select(x => x.FullName_LastNameFirst)), null);
+                                        NotificationCore.AddNotifications(NotificationResourceEnum.TicketSlaEscalated, usersToNotify.ToList(), ticketSla.Ticket, true, ticketSla, sendEmail);
+                                        _ticketService.InsertSysMessage(ticketSla.Ticket, TicketSysMessageResourceEnum.TicketSlaEscalated, true, ticketSla.Sla.Name, null, string.Join(", ", MembershipR.GetUsersByUserProviderKeys(usersToNotify.ToList()).Select(x => x.FullName_LastNameFirst)), null);
                                     }
                                     slaEscalation.TicketSlaEscalations.Add(new TicketSlaEscalation()
                                     {
@@ -109,7 +110,7 @@ namespace Requestor.Application.Core.Slas
                     }
                     // Reached only when the whole pass succeeds; on an exception the error is
                     // logged instead and no scheduler log entry is written.
-                    _schedulerLogService.UpdateSchedulerLog(SchedulerLogTypeEnum.SlaEscalationScheduler, "OK", DateTime.UtcNow - startTime, escalationsCount, startTime);
+                    _schedulerLogService.UpdateSchedulerLog(SchedulerLogTypeEnum.SlaEscalations, "OK", DateTime.UtcNow - startTime, escalationsCount, startTime);
                 }
                 catch (Exception ex)
                 {

@@ -1,4 +1,3 @@
-using Requestor.Application.Core.Workflow;
 using Requestor.Domain.Model.Entities;
 using Requestor.Domain.Model.Enumerations;
 

@@ -51,7 +51,7 @@ namespace Requestor.Application.Core.Tickets
                 {
                     try
                     {
-                        submitter = MembershipR.CreateAccountFromEmail(email, null, Languages.GetCurrentLanguage(), userRole, ActionInterfaceSourceEnum.SystemInterface, internalGroupId);
+                        submitter = MembershipR.CreateAccountFromEmail(email, null, Languages.GetCurrentLanguage(), userRole, ActionInterfaceSourceEnum.Automatic, internalGroupId);
                         isNewAccount = true;
                     }
                     catch (Exception ex)
@@ -82,7 +82,7 @@ namespace Requestor.Application.Core.Tickets
                 OperationMessage message = new OperationMessage(string.Format(LocalizationRes.TicketCreated, ticketREF), MessageType.Success);
 
                 // The automatic reply respects the sender's notification filter.
-                if (notificationEmailFilterService.CanSendNotification(submitter.User.Email, NotificationResourceEnum.AutomaticReplyTicketCreated))
+                if (notificationEmailFilterService.CanSendNotification(submitter.User.Email, NotificationResourceEnum.IncomingEmailTicketCreated))
                 {
                     Ticket ticket = ticketService.GetTicket(ticketREF);
                     EmailCore.InsertAutomaticReplyEmailToQueue(submitter.User.Email, submitter.FullName, NotificationResourceEnum.TicketCreated, null, ticket, submitter);
@@ -97,7 +97,7 @@ namespace Requestor.Application.Core.Tickets
                     string newPass = System.Web.Security.Membership.GeneratePassword(8, 1);
                     //create password for account
                     Domain.Model.Entities.User user = UserManagers.GetUserManager(userStorage).FindByName(submitter.UserName);
-                    if (user.AccountStorage == UserAccountStorageEnum.Requestor)
+                    if (user.AccountStorage == UserAccountStorageEnum.SQL)
                     {
                         if ((user.GetUserManager() as SQLUserManager).ResetPassword(user, newPass).Succeeded)
                         {

@@ -58,7 +58,7 @@ namespace Requestor.Application.Core.Tickets
                     // itself.
                     if (!noNotifications)
                     {
-                        NotificationCore.AddNotifications(NotificationResourceEnum.TicketInvitation, ticket, user?.UserProviderKey, invitedUser, message: invitation.Message);
+                        NotificationCore.AddNotifications(NotificationResourceEnum.TicketInvitationCreated, ticket, user?.UserProviderKey, invitedUser, message: invitation.Message);
                         _unitOfWork.SaveChanges();
                     }
                     ret.Add(new OperationMessage(string.Format(LocalizationRes.InvitationCreatedSuccess, invitedUser.FullName), MessageType.Success));
@@ -77,7 +77,7 @@ namespace Requestor.Application.Core.Tickets
             // When some but not all results are Success, or some but not all are Error, the
             // combined type is Info. For example, one success and one warning gives Info, and two
             // errors gives Error.
-            var type = ret.Count(x => x.Type == MessageType.Success) == ret.Count() ? MessageType.Success : ret.Count(x => x.Type == MessageType.Error) == ret.Count() ? MessageType.Error : MessageType.Info;
+            var type = ret.Count(x => x.Type == MessageType.Success) == ret.Count() ? MessageType.Success : ret.Count(x => x.Type == MessageType.Error) == ret.Count() ? MessageType.Error : MessageType.Information;
             // Identical messages, such as several "cannot invite yourself" errors, appear only
             // once in the combined text, separated by spaces.
             return new OperationMessage(string.Join(" ", ret.Select(x => x.Message).Distinct()), type);

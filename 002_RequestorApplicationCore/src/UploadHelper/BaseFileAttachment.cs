@@ -223,12 +223,13 @@ namespace Requestor.Application.Core.UploadHelper
             string filePath = GetPathInFolder(ATTACHMENT_AJAX_FOLDER_DISK, fileName);
             if (System.IO.File.Exists(filePath))
             {
-                CsvReader csvReaderInput = new CsvReader(separator.ToString() == "\0" || string.IsNullOrEmpty(separator.ToString()) ? new CsvParser(new StreamReader(filePath), new CsvHelper.Configuration.CsvConfiguration())
-                    : new CsvParser(new StreamReader(filePath), new CsvHelper.Configuration.CsvConfiguration { Delimiter = separator.ToString() }));
+                CsvReader csvReaderInput = new CsvReader(separator.ToString() == "\0" || string.IsNullOrEmpty(separator.ToString()) ? new CsvParser(new StreamReader(filePath), new CsvHelper.Configuration.Configuration())
+                    : new CsvParser(new StreamReader(filePath), new CsvHelper.Configuration.Configuration { Delimiter = separator.ToString() }));
                 csvReaderInput.Read();
                 if (csvReaderInput.Configuration.HasHeaderRecord)
                 {
-                    header = csvReaderInput.FieldHeaders.ToList();
+                    csvReaderInput.ReadHeader();
+                    header = csvReaderInput.Context.HeaderRecord.ToList();
                 }
             }
             return header;

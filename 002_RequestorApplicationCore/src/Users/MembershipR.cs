@@ -104,7 +104,7 @@ namespace Requestor.Application.Core.Users
             var mur = cache_MembershipR_GetUserByUserName.Values.FirstOrDefault(x => string.Equals(x.Email, email, StringComparison.OrdinalIgnoreCase));
             if (mur == null)
             {
-                List<UserAccountStorageEnum> storageList = UserManagers.ActiveStorageList.OrderByDescending(x => x == UserAccountStorageEnum.Internal).ThenBy(x => (int)x).ToList();
+                List<UserAccountStorageEnum> storageList = UserManagers.ActiveStorageList.OrderByDescending(x => x == UserAccountStorageEnum.SQL).ThenBy(x => (int)x).ToList();
                 foreach (UserAccountStorageEnum storageItem in storageList)
                 {
                     mur = GetUserByEmail(email, storageItem);
@@ -142,7 +142,7 @@ namespace Requestor.Application.Core.Users
                     UserAccountStorageEnum uas;
                     if (RequestorConfig.loadedConfig.AuthentificationModules.ActiveDirectoryLdap.Active)
                     {
-                        uas = UserAccountStorageEnum.ActiveDirectoryLDAP;
+                        uas = UserAccountStorageEnum.LDAP;
                     }
                     else
                     {
@@ -219,7 +219,7 @@ namespace Requestor.Application.Core.Users
                 }
 
                 // Internal storage is tried first, then the others in ascending enum order.
-                storageOrder = UserManagers.ActiveStorageList.OrderByDescending(x => x == UserAccountStorageEnum.Internal).ThenBy(x => (int)x).ToList();
+                storageOrder = UserManagers.ActiveStorageList.OrderByDescending(x => x == UserAccountStorageEnum.SQL).ThenBy(x => (int)x).ToList();
             }
 
 
@@ -370,15 +370,15 @@ namespace Requestor.Application.Core.Users
 
             User user = null;
 
-            if (userStorage == UserAccountStorageEnum.ActiveDirectoryLDAP)
+            if (userStorage == UserAccountStorageEnum.LDAP)
             {
                 user = GetADUser(domainUsername);
             }
-            else if (userStorage == UserAccountStorageEnum.Internal)
+            else if (userStorage == UserAccountStorageEnum.SQL)
             {
                 user = Microsoft.AspNet.Identity.UserManagerExtensions.FindByName(UserManagers.GetUserManager(userStorage), usernameWithDomain);
             }
-            else if (userStorage == UserAccountStorageEnum.WindowsAD)
+            else if (userStorage == UserAccountStorageEnum.LDAP)
             {
                 user = Microsoft.AspNet.Identity.UserManagerExtensions.FindByName(UserManagers.GetUserManager(userStorage), usernameWithDomain);
             }
@@ -413,7 +413,7 @@ namespace Requestor.Application.Core.Users
 
             // A name without a domain is refreshed from internal storage, any other from the
             // directory.
-            GetUser(domainUserName, string.IsNullOrEmpty(domainUserName.Domain) ? UserAccountStorageEnum.Internal : UserAccountStorageEnum.ActiveDirectoryLDAP);
+            GetUser(domainUserName, string.IsNullOrEmpty(domainUserName.Domain) ? UserAccountStorageEnum.SQL : UserAccountStorageEnum.LDAP);
         }
 
         public static void RefreshUserByUserProviderKey(string userProviderKey)
@@ -462,7 +462,7 @@ namespace Requestor.Application.Core.Users
             }
         }
 
-        public static OperationMessage DeleteUser(string userProviderKey, ActionInterfaceSourceEnum actionInterfaceSource, out bool passedThruTests, UserAccountStorageEnum userAccountStorage = UserAccountStorageEnum.Internal)
+        public static OperationMessage DeleteUser(string userProviderKey, ActionInterfaceSourceEnum actionInterfaceSource, out bool passedThruTests, UserAccountStorageEnum userAccountStorage = UserAccountStorageEnum.SQL)
         {
             passedThruTests = false;
             UserManager<User> userManager = UserManagers.GetUserManager(userAccountStorage);
@@ -503,7 +503,7 @@ namespace Requestor.Application.Core.Users
                 // is null and the exception becomes the returned error message.
                 MembershipUserR mur = MembershipR.GetUser();
 
-                UserManager<User> userManager = UserManagers.GetUserManager(UserAccountStorageEnum.Internal);
+                UserManager<User> userManager = UserManagers.GetUserManager(UserAccountStorageEnum.SQL);
                 User usr = Microsoft.AspNet.Identity.UserManagerExtensions.FindById(userManager, userProviderKey);
                 usr.IsApproved = approve;
                 usr.LastUpdatedUtc = DateTime.UtcNow;
@@ -538,17 +538,17 @@ namespace Requestor.Application.Core.Users
             // already run on the untrimmed length.
             string username = email.ToLower().Trim().Truncate(256, false);
 
-            var mur = MembershipR.GetUser(username, UserAccountStorageEnum.Internal);
+            var mur = MembershipR.GetUser(username, UserAccountStorageEnum.SQL);
             if (mur != null)
             {
                 // The message calls internal accounts "external" and the rest "internal".
-                throw new Exception(String.Format("User with login {0} already exists. In {1} accounts.", username, mur.User.AccountStorage == UserAccountStorageEnum.Internal ? "external" : "internal"));
+                throw new Exception(String.Format("User with login {0} already exists. In {1} accounts.", username, mur.User.AccountStorage == UserAccountStorageEnum.SQL ? "external" : "internal"));
             }
 
             // The user is given a random password that is not returned; they must sign in another
             // way or reset it.
             string password = GeneratePassword();
-            string passwordHash = UserManagers.GetUserManager(UserAccountStorageEnum.Internal).PasswordHasher.HashPassword(password);
+            string passwordHash = UserManagers.GetUserManager(UserAccountStorageEnum.SQL).PasswordHasher.HashPassword(password);
 
             User newUserObject = new User
             {
@@ -557,14 +557,14 @@ namespace Requestor.Application.Core.Users
                 Email = email,
             };
 
-            IdentityResult result = Microsoft.AspNet.Identity.UserManagerExtensions.Create(UserManagers.GetUserManager(UserAccountStorageEnum.Internal), newUserObject);
+            IdentityResult result = Microsoft.AspNet.Identity.UserManagerExtensions.Create(UserManagers.GetUserManager(UserAccountStorageEnum.SQL), newUserObject);
 
             if (result != IdentityResult.Success)
             {
                 throw new Exception(IdentityErrorCodeToString(result));
             }
 
-            User newUser = Microsoft.AspNet.Identity.UserManagerExtensions.FindById(UserManagers.GetUserManager(UserAccountStorageEnum.Internal), newUserObject.Id);
+            User newUser = Microsoft.AspNet.Identity.UserManagerExtensions.FindById(UserManagers.GetUserManager(UserAccountStorageEnum.SQL), newUserObject.Id);
 
             RolesR.SetUserRoles(newUser.Id, new[] { userRole }, actionInterfaceSource);
 
@@ -605,7 +605,7 @@ namespace Requestor.Application.Core.Users
 
             newUser.LastUpdatedUtc = DateTime.UtcNow;
             newUser.LastUpdatedByUserProviderKey = newUser.Id;
-            Requestor.Application.Security.UserManagerExtensions.Update(UserManagers.GetUserManager(UserAccountStorageEnum.Internal), newUser);
+            Requestor.Application.Security.UserManagerExtensions.Update(UserManagers.GetUserManager(UserAccountStorageEnum.SQL), newUser);
 
             if (internalGroupId != null)
             {
@@ -653,12 +653,12 @@ namespace Requestor.Application.Core.Users
         /// <summary>
         /// Version for UI
         /// </summary>
-        public static MembershipRCreateResult CreateUser(string username, string password, string email, RolesEnum role, string firstname, string lastname, string middlename, TimeZoneInfo timezone, List<int> putInCustomerIds, int? putInCustomerIdDefault, IEnumerable<int> putInInternalGroupIds, IEnumerable<int> putInOperatorGroupIds, string adminNote, LanguageEnum language, bool changeUserPasswordAfterLogging, string additionalInformation = null, List<string> phones = null, string displayName = null, string noteBesideName = null, string createdByUserProviderKey = null, ActionInterfaceSourceEnum actionInterface = ActionInterfaceSourceEnum.WebUI)
+        public static MembershipRCreateResult CreateUser(string username, string password, string email, RolesEnum role, string firstname, string lastname, string middlename, TimeZoneInfo timezone, List<int> putInCustomerIds, int? putInCustomerIdDefault, IEnumerable<int> putInInternalGroupIds, IEnumerable<int> putInOperatorGroupIds, string adminNote, LanguageEnum language, bool changeUserPasswordAfterLogging, string additionalInformation = null, List<string> phones = null, string displayName = null, string noteBesideName = null, string createdByUserProviderKey = null, ActionInterfaceSourceEnum actionInterface = ActionInterfaceSourceEnum.Web)
         {
 
             // The existence check runs on the raw name, before trimming and the whitespace test
             // below.
-            if (MembershipR.GetUser(new DomainUserName(username), UserAccountStorageEnum.Internal) != null)
+            if (MembershipR.GetUser(new DomainUserName(username), UserAccountStorageEnum.SQL) != null)
             {
                 return new MembershipRCreateResult(String.Format("User with login {0} already exists. In Requestor accounts.", username));
             }
@@ -670,7 +670,7 @@ namespace Requestor.Application.Core.Users
             }
             username = StringUtils.Truncate(username, 256, false);
 
-            string passwordHash = UserManagers.GetUserManager(UserAccountStorageEnum.Internal).PasswordHasher.HashPassword(password);
+            string passwordHash = UserManagers.GetUserManager(UserAccountStorageEnum.SQL).PasswordHasher.HashPassword(password);
 
             User user = new User
             {
@@ -688,7 +688,7 @@ namespace Requestor.Application.Core.Users
                     .ToList();
             }
 
-            IdentityResult result = Microsoft.AspNet.Identity.UserManagerExtensions.Create(UserManagers.GetUserManager(UserAccountStorageEnum.Internal), user);
+            IdentityResult result = Microsoft.AspNet.Identity.UserManagerExtensions.Create(UserManagers.GetUserManager(UserAccountStorageEnum.SQL), user);
 
             if (result == IdentityResult.Success)
             {
@@ -786,7 +786,7 @@ namespace Requestor.Application.Core.Users
 
                 _unitOfWork.SaveChanges();
 
-                user = Microsoft.AspNet.Identity.UserManagerExtensions.FindById(UserManagers.GetUserManager(UserAccountStorageEnum.Internal), user.Id);
+                user = Microsoft.AspNet.Identity.UserManagerExtensions.FindById(UserManagers.GetUserManager(UserAccountStorageEnum.SQL), user.Id);
                 MembershipUserR umr = MembershipR.GetUser(user);
                 LuceneUsers.AddUser(umr.User);
 
@@ -881,7 +881,7 @@ namespace Requestor.Application.Core.Users
 
                 if (mr.Succeeded)
                 {
-                    EmailNotificationLanguage notifLang = NotificationCore.GetLanguageResource(_emailNotificationService.GetOrGetNew(NotificationResourceEnum.YourAccountIsReady), language);
+                    EmailNotificationLanguage notifLang = NotificationCore.GetLanguageResource(_emailNotificationService.GetOrGetNew(NotificationResourceEnum.UserNewAccountCreated), language);
                     if (notifLang != null)
                     {
                         string url = RequestorConfig.loadedConfig.BaseUrl;
@@ -901,7 +901,7 @@ namespace Requestor.Application.Core.Users
                         emailSent = EmailCore.SendEmail(out error, email, null, false);
                         // The account exists even when sending fails; the caller gets the user and
                         // emailSent false.
-                        newUser = GetUser(userName, UserAccountStorageEnum.Internal);
+                        newUser = GetUser(userName, UserAccountStorageEnum.SQL);
                         if (emailSent)
                         {
                             _userDetailService.InsertUserAwaitingForEmailVerification(new UserAwaitingForEmailVerification { Key = userKey, UserProviderKey = newUser.UserProviderKey, Email = emailAddress });
@@ -1052,7 +1052,7 @@ namespace Requestor.Application.Core.Users
         /// </summary>
         private static User GetADUser(DomainUserName domainUserName, string password)
         {
-            ADUserManager usrManager = UserManagers.GetUserManager(UserAccountStorageEnum.ActiveDirectoryLDAP) as ADUserManager;
+            ADUserManager usrManager = UserManagers.GetUserManager(UserAccountStorageEnum.LDAP) as ADUserManager;
             UserFromAD aduser = usrManager.Find(domainUserName, password);
             if (aduser != null)
             {
@@ -1064,7 +1064,7 @@ namespace Requestor.Application.Core.Users
                     //try to find sql user with storage ad and userName only
                     //if we found original sql user, update it to AD user
                     //then run user from ad creating
-                    User existedADUser = _userService.GetAllUsersAsQueryable().FirstOrDefault(x => (int)x.AccountStorage == (int)UserAccountStorageEnum.ActiveDirectoryLDAP && x.UserName == aduser.UserName);
+                    User existedADUser = _userService.GetAllUsersAsQueryable().FirstOrDefault(x => (int)x.AccountStorage == (int)UserAccountStorageEnum.LDAP && x.UserName == aduser.UserName);
 
                     if (existedADUser != null)
                     {
@@ -1083,7 +1083,7 @@ namespace Requestor.Application.Core.Users
                     }
                     else
                     {
-                        var newUser = CreateUserFromAdUser(aduser, UserAccountStorageEnum.ActiveDirectoryLDAP);
+                        var newUser = CreateUserFromAdUser(aduser, UserAccountStorageEnum.LDAP);
                         AddUserToAdUserGroupsAndSetRole(newUser, aduser.MemberOf);
                     }
 
@@ -1091,9 +1091,9 @@ namespace Requestor.Application.Core.Users
                     // user is the one now stored; this checks the credentials a second time.
                     return GetADUser(domainUserName, password);
                 }
-                else if (userFromCache.AccountStorage != UserAccountStorageEnum.ActiveDirectoryLDAP) // user has been automatically registered, but storage and id is still in storage SQL.
+                else if (userFromCache.AccountStorage != UserAccountStorageEnum.LDAP) // user has been automatically registered, but storage and id is still in storage SQL.
                 {
-                    userFromCache.AccountStorage = UserAccountStorageEnum.ActiveDirectoryLDAP;
+                    userFromCache.AccountStorage = UserAccountStorageEnum.LDAP;
                     usrManager.UpdateStorage(userFromCache);
                 }
 
@@ -1106,7 +1106,7 @@ namespace Requestor.Application.Core.Users
 
         private static User GetADUser(DomainUserName domainUserName)
         {
-            ADUserManager usrManager = UserManagers.GetUserManager(UserAccountStorageEnum.ActiveDirectoryLDAP) as ADUserManager;
+            ADUserManager usrManager = UserManagers.GetUserManager(UserAccountStorageEnum.LDAP) as ADUserManager;
             return usrManager.FindByName(domainUserName);
         }
 
@@ -1116,7 +1116,7 @@ namespace Requestor.Application.Core.Users
         {
             User usr = null;
 
-            if (storage == UserAccountStorageEnum.ActiveDirectoryLDAP)
+            if (storage == UserAccountStorageEnum.LDAP)
             {
                 usr = GetADUser(new DomainUserName(usernameWithDomain), password);
             }
@@ -1173,10 +1173,10 @@ namespace Requestor.Application.Core.Users
 
         private static void ResetAccessFailedCount(string usernameWithDomain, User user)
         {
-            if (user != null && user.AccountStorage == UserAccountStorageEnum.Internal)
+            if (user != null && user.AccountStorage == UserAccountStorageEnum.SQL)
             {
                 user.AccessFailedCount = 0;
-                Requestor.Application.Security.UserManagerExtensions.Update(UserManagers.GetUserManager(UserAccountStorageEnum.Internal), user);
+                Requestor.Application.Security.UserManagerExtensions.Update(UserManagers.GetUserManager(UserAccountStorageEnum.SQL), user);
             }
             else
             {
@@ -1187,10 +1187,10 @@ namespace Requestor.Application.Core.Users
 
         private static void IncreaseAccessFailedCount(string usernameWithDomain, UserAccountStorageEnum userAccountStorage)
         {
-            if (userAccountStorage == UserAccountStorageEnum.Internal)
+            if (userAccountStorage == UserAccountStorageEnum.SQL)
             {
 
-                MembershipUserR mur = GetUser(usernameWithDomain, UserAccountStorageEnum.Internal);
+                MembershipUserR mur = GetUser(usernameWithDomain, UserAccountStorageEnum.SQL);
                 if (mur != null)
                 {
                     // An already locked internal account does not count further, so the lockout
@@ -1226,10 +1226,10 @@ namespace Requestor.Application.Core.Users
             int accessFailedCount = 0;
             int maxFailedAccessAttempts = 0;
 
-            if (userAccountStorage == UserAccountStorageEnum.Internal)
+            if (userAccountStorage == UserAccountStorageEnum.SQL)
             {
                 maxFailedAccessAttempts = PasswordPolicyConfig.loadedConfig.GetNumberOfAttemps();
-                MembershipUserR mur = GetUser(username, UserAccountStorageEnum.Internal);
+                MembershipUserR mur = GetUser(username, UserAccountStorageEnum.SQL);
                 if (mur != null)
                 {
                     accessFailedCount = mur.User.AccessFailedCount;
@@ -1265,10 +1265,10 @@ namespace Requestor.Application.Core.Users
         {
             int maxFailedAccess = 0;
             int accessCount = 0;
-            if (userAccountStorage == UserAccountStorageEnum.Internal)
+            if (userAccountStorage == UserAccountStorageEnum.SQL)
             {
                 maxFailedAccess = PasswordPolicyConfig.loadedConfig.GetNumberOfAttemps();
-                MembershipUserR mur = GetUser(username, UserAccountStorageEnum.Internal);
+                MembershipUserR mur = GetUser(username, UserAccountStorageEnum.SQL);
                 if (mur != null)
                 {
                     return IsLockedOut(mur.User);
@@ -1328,7 +1328,7 @@ namespace Requestor.Application.Core.Users
         public static bool IsLockedOut(User usr)
         {
             bool lockedOut = usr.IsLockedOut;
-            if (usr.AccountStorage == UserAccountStorageEnum.Internal)
+            if (usr.AccountStorage == UserAccountStorageEnum.SQL)
             {
                 // Internal accounts follow the SQL user manager's lockout rule instead of the
                 // stored flag.
@@ -1339,7 +1339,7 @@ namespace Requestor.Application.Core.Users
 
         public static void UnLock(User usr)
         {
-            if (usr.AccountStorage == UserAccountStorageEnum.Internal)
+            if (usr.AccountStorage == UserAccountStorageEnum.SQL)
             {
                 (usr.GetUserManager() as SQLUserManager).UnLock(usr);
             }
@@ -1378,7 +1378,7 @@ namespace Requestor.Application.Core.Users
                     List<string> allProviderKeys = new List<string>();
                     foreach (UserAccountStorageEnum storageItem in UserManagers.ActiveStorageList)
                     {
-                        if (storageItem == UserAccountStorageEnum.ActiveDirectoryLDAP)
+                        if (storageItem == UserAccountStorageEnum.LDAP)
                         {
                             try
                             {
@@ -1470,7 +1470,7 @@ namespace Requestor.Application.Core.Users
                                 RequestorConfig.ADUserRegistrationSetting adSetting = RequestorConfig.loadedConfig.ADUserRegistrationSettings.FirstOrDefault(adurs => adurs.Domain == user.Domain);
                                 if(adSetting != null)
                                 {
-                                    RolesR.SetHighestUserRole(user.UserProviderKey, adSetting.Role, ActionInterfaceSourceEnum.AD_LDAP);
+                                    RolesR.SetHighestUserRole(user.UserProviderKey, adSetting.Role, ActionInterfaceSourceEnum.Automatic);
                                     if (adSetting.Role == RolesEnum.EndUser || adSetting.Role == RolesEnum.SmartUser)
                                     {
                                         if(adSetting.InternalGroups != null)
@@ -1593,7 +1593,7 @@ namespace Requestor.Application.Core.Users
                     {
                         //this is new user not found in LoadUsersFromDB(), so check if it has not been stored with internal storage and adid. Beacause of user migration.
                         // find user with same username and no domain setted
-                        UserResult userWithSameUsernameNoDefaultDomain = allUsersList.Values.FirstOrDefault(x => x.User.AccountStorage == UserAccountStorageEnum.ActiveDirectoryLDAP && x.User.UserName == sam_acc_name && x.User.Domain == null);
+                        UserResult userWithSameUsernameNoDefaultDomain = allUsersList.Values.FirstOrDefault(x => x.User.AccountStorage == UserAccountStorageEnum.LDAP && x.User.UserName == sam_acc_name && x.User.Domain == null);
 
                         if (userWithSameUsernameNoDefaultDomain != null)
                         {
@@ -1609,7 +1609,7 @@ namespace Requestor.Application.Core.Users
                         }
                         else if (RequestorConfig.loadedConfig.ActiveDirectoryBindByUserName)
                         {
-                            UserResult userWithSameSidOrSameUsername = allUsersList.Values.FirstOrDefault(x => x.User.AccountStorage == UserAccountStorageEnum.ActiveDirectoryLDAP && x.User.UserName == sam_acc_name && x.User.Domain == dc.LDAPDomain && x.User.Domain != null);
+                            UserResult userWithSameSidOrSameUsername = allUsersList.Values.FirstOrDefault(x => x.User.AccountStorage == UserAccountStorageEnum.LDAP && x.User.UserName == sam_acc_name && x.User.Domain == dc.LDAPDomain && x.User.Domain != null);
 
                             if (userWithSameSidOrSameUsername != null)
                             {
@@ -1644,7 +1644,7 @@ namespace Requestor.Application.Core.Users
                         }
                     }
 
-                    string upkToAdd = AddUserToCache(userFromAD, userResult, UserAccountStorageEnum.ActiveDirectoryLDAP);
+                    string upkToAdd = AddUserToCache(userFromAD, userResult, UserAccountStorageEnum.LDAP);
                     if (!string.IsNullOrEmpty(upkToAdd))
                     {
                         allProviderKeys.Add(upkToAdd);
@@ -1764,7 +1764,7 @@ namespace Requestor.Application.Core.Users
                         // result does not depend on group order.
                         if (!user.AdUserGroups.Any(g => g.SetDefaultRoleForUsersWithoutRole && (g.DefaultRole != group.DefaultRole)))
                         {
-                            RolesR.SetHighestUserRole(user.Id, group.DefaultRole.Value, ActionInterfaceSourceEnum.AD_LDAP);
+                            RolesR.SetHighestUserRole(user.Id, group.DefaultRole.Value, ActionInterfaceSourceEnum.Automatic);
                             usersChanged++;
                         }
                     }
@@ -1801,7 +1801,7 @@ namespace Requestor.Application.Core.Users
                                 continue;
                             }
 
-                            RolesR.SetHighestUserRole(user.Id, group.DefaultRole.Value, ActionInterfaceSourceEnum.AD_LDAP);
+                            RolesR.SetHighestUserRole(user.Id, group.DefaultRole.Value, ActionInterfaceSourceEnum.Automatic);
                             usersChanged++;
                         }
                     }
@@ -1872,7 +1872,7 @@ namespace Requestor.Application.Core.Users
 
             // create and save user
             UserManager<User> um = UserManagers.GetUserManager(userAccountStorage);
-            if (userAccountStorage == UserAccountStorageEnum.ActiveDirectoryLDAP)
+            if (userAccountStorage == UserAccountStorageEnum.LDAP)
             {
                 (um as ADUserManager).Create(usr);
             }
@@ -1911,7 +1911,7 @@ namespace Requestor.Application.Core.Users
                 // skipped and the fallback below runs.
                 if (groupsDefaultRoles != null && groupsDefaultRoles.Count > 0 && groupsDefaultRoles.Count == 1)
                 {
-                    RolesR.SetHighestUserRole(user.Id, groupsDefaultRoles[0].Value, ActionInterfaceSourceEnum.AD_LDAP);
+                    RolesR.SetHighestUserRole(user.Id, groupsDefaultRoles[0].Value, ActionInterfaceSourceEnum.Automatic);
                     return;
                 }
             }
@@ -1925,7 +1925,7 @@ namespace Requestor.Application.Core.Users
                     RequestorConfig.ADUserRegistrationSetting adSetting = RequestorConfig.loadedConfig.ADUserRegistrationSettings.FirstOrDefault(adurs => adurs.Domain == user.Domain);
                     if (adSetting != null)
                     {
-                        RolesR.SetHighestUserRole(user.Id, adSetting.Role, ActionInterfaceSourceEnum.AD_LDAP);
+                        RolesR.SetHighestUserRole(user.Id, adSetting.Role, ActionInterfaceSourceEnum.Automatic);
                         if (adSetting.Role == RolesEnum.EndUser || adSetting.Role == RolesEnum.SmartUser)
                         {
                             if (adSetting.InternalGroups != null)
@@ -2073,7 +2073,7 @@ namespace Requestor.Application.Core.Users
                 if (updateADUser)
                 {
                     UserManager<User> um = UserManagers.GetUserManager(userAccountStorage);
-                    if (userAccountStorage == UserAccountStorageEnum.ActiveDirectoryLDAP)
+                    if (userAccountStorage == UserAccountStorageEnum.LDAP)
                     {
                         (um as ADUserManager).Update(user);
                     }
@@ -2246,7 +2246,7 @@ namespace Requestor.Application.Core.Users
             Dictionary<string, int> result = new Dictionary<string, int>();
 
             IQueryable<UserField> queryable = _userFieldService.GetAllAsQueryable();
-            IList<UserField> userFields = queryable.Where(uf => uf.CustomFieldType == CustomFieldTypeEnum.SELECT_USER_FIELD_FROM_AD && uf.Domain == domain && !string.IsNullOrEmpty(uf.ADProperty)).ToList();
+            IList<UserField> userFields = queryable.Where(uf => uf.CustomFieldType == CustomFieldTypeEnum.AD && uf.Domain == domain && !string.IsNullOrEmpty(uf.ADProperty)).ToList();
             foreach (UserField uf in userFields)
             {
                 // Two fields mapped to the same property in one domain make Add throw.
@@ -2268,7 +2268,7 @@ namespace Requestor.Application.Core.Users
                 }
                 else if (newUserName.Length <= 50)
                 {
-                    MembershipUserR user = MembershipR.GetUser(new DomainUserName(newUserName), UserAccountStorageEnum.Internal);//check if the username is not used already
+                    MembershipUserR user = MembershipR.GetUser(new DomainUserName(newUserName), UserAccountStorageEnum.SQL);//check if the username is not used already
                     if (user == null)
                     {
                         // Directory users keep their names; only users without a domain can be
@@ -2289,7 +2289,7 @@ namespace Requestor.Application.Core.Users
                                     Requestor.Application.Security.UserManagerExtensions.Update(UserManagers.GetUserManager(mur.User.AccountStorage), mur.User);
 
                                     LuceneUsers.UpdateUser(mur.User);
-                                    AutomationEventActionCore.CheckAndRunAutomationEvents(mur.User, AutomationEventSourceEnum.UserUpdated, ActionInterfaceSourceEnum.WebUI);
+                                    AutomationEventActionCore.CheckAndRunAutomationEvents(mur.User, AutomationEventSourceEnum.UserUpdated, ActionInterfaceSourceEnum.Web);
 
                                     return new OperationMessage(string.Format(LocalizationRes.UserNameChangeSuccess, newUserName), MessageType.Success);
                                 }

@@ -10,7 +10,6 @@ using Requestor.Application.Core.Import;
 
 using Requestor.IoC;
 using Requestor.Domain.Repository;
-using Requestor.Application.Core.Resources;
 using Requestor.Application.Core.Config;
 using Requestor.Application.Core.Roles;
 using Requestor.Domain.Model.Enumerations;
@@ -148,7 +147,7 @@ namespace Requestor.Application.Core.Users
                                     if (s.SelectedHeaderId != null)
                                         user.UserName = csvTable[s.SelectedHeaderId.Value];
                                     break;
-                                case UserFieldTypeEnum.CustomField:
+                                case UserFieldTypeEnum.Custom:
                                     if (s.SelectedHeaderId != null)
                                         user.Fields.Add(s.Id, csvTable[s.SelectedHeaderId.Value]);
                                     break;

@@ -25,7 +25,7 @@ namespace Requestor.Application.Core.Utils
         {
             var dc = RequestorConfig.loadedConfig.AuthentificationModules.ActiveDirectoryLdap.DomainControllers.FirstOrDefault(d => d.LDAPDomain == domain);
 
-            using (PrincipalContext principalContext = ((ADUserManager)UserManagers.StorageManagerList[UserAccountStorageEnum.ActiveDirectoryLdap]).GetADPrincipalContext(dc))
+            using (PrincipalContext principalContext = ((ADUserManager)UserManagers.StorageManagerList[UserAccountStorageEnum.LDAP]).GetADPrincipalContext(dc))
             {
                 PrincipalSearcher searcher = new PrincipalSearcher(new GroupPrincipal(principalContext, "*"));
                 return searcher.FindAll().Select(x => new ActiveDirectoryGroup { Id = x.Guid.ToString(), Name = x.Name }).OrderBy(x=>x.Name).ToList();
@@ -42,7 +42,7 @@ namespace Requestor.Application.Core.Utils
         {
             List<AdUserGroupWithUsers> results = new List<AdUserGroupWithUsers>();
             var dc = RequestorConfig.loadedConfig.AuthentificationModules.ActiveDirectoryLdap.DomainControllers.FirstOrDefault(d => d.LDAPDomain == domain);
-            using (PrincipalContext principalContext = ((ADUserManager)UserManagers.StorageManagerList[UserAccountStorageEnum.ActiveDirectoryLdap]).GetADPrincipalContext(dc))
+            using (PrincipalContext principalContext = ((ADUserManager)UserManagers.StorageManagerList[UserAccountStorageEnum.LDAP]).GetADPrincipalContext(dc))
             {
                 foreach(var groupId in groupIds)
                 {

@@ -15,7 +15,7 @@ namespace Requestor.Application.Core.Utils
                 return;
             }
 
-            ip = GetIp.GetUserIP();
+            ip = IpAddressUtils.GetCurrentIpAddress();
             osName = "Unknown OS";
             string platform = HttpContext.Current.Request.Browser.Platform;   
             if (platform.IndexOf("Win") != -1)   

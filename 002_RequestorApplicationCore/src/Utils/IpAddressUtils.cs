@@ -238,10 +238,10 @@ namespace Requestor.Application.Core.Utils
         {
             if (IpWhiteListConfig.loadedConfig != null && IpWhiteListConfig.loadedConfig.TurnOn)
             {
-                if (controlledArea == IpWhiteListConfig.ControlledAreaEnum.NotLoggedInUsers)
+                if (controlledArea == IpWhiteListConfig.ControlledAreaEnum.AllRequestor)
                 {
                     // public pages
-                    if (IpWhiteListConfig.loadedConfig.ControlledArea == IpWhiteListConfig.ControlledAreaEnum.NotLoggedInUsers)
+                    if (IpWhiteListConfig.loadedConfig.ControlledArea == IpWhiteListConfig.ControlledAreaEnum.AllRequestor)
                     {
                         // all not logged in users must be in root list
                         return IsCurrentIpAddressInList(IpWhiteListConfig.loadedConfig.root);
@@ -255,7 +255,7 @@ namespace Requestor.Application.Core.Utils
                 { 
                     if (IpWhiteListConfig.loadedConfig.ControlledArea == IpWhiteListConfig.ControlledAreaEnum.LoggedInUsers)
                     {
-                        if (IpWhiteListConfig.loadedConfig.ControlledUsers == IpWhiteListConfig.ControlledUsersEnum.Everyone)
+                        if (IpWhiteListConfig.loadedConfig.ControlledUsers == IpWhiteListConfig.ControlledUsersEnum.AllUsers)
                         {
                             // all logged in users must be in root list
                             return IsCurrentIpAddressInList(IpWhiteListConfig.loadedConfig.root);

@@ -96,8 +96,8 @@ namespace Requestor.Domain.Model.Chat
 
 			set
 			{
-				// Null clears the message; any other type than Incomplete is rejected.
-				if (value != null && value.Type != Requestor.Domain.Enumerations.ChatMessageType.Incomplete)
+				// Null clears the message; any other type than CommonIncomplete is rejected.
+				if (value != null && value.Type != Requestor.Domain.Enumerations.ChatMessageType.CommonIncomplete)
 				{
 					throw new Exception("Not an incomplete message.");
 				}

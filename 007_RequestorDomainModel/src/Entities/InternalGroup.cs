@@ -1,4 +1,3 @@
-using Requestor.Domain.Model.Entities.Identity;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;

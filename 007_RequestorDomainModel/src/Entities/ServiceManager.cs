@@ -1,4 +1,3 @@
-using Requestor.Domain.Model.Entities.Identity;
 using Requestor.Domain.Model.Enumerations;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;

@@ -36,7 +36,7 @@ namespace Requestor.Domain.Model.Entities
         {
             get
             {
-                if (this.State != StopWatchStateEnum.Start)
+                if (this.State != StopWatchStateEnum.Running)
                 {
                     return DateTime.UtcNow.AddSeconds(-this.Seconds);
                 }

@@ -320,7 +320,7 @@ namespace Requestor.Domain.Model.Entities
                 // Plain tickets are numbered by their database Id, and every other type by its
                 // per-type counter TicketTypeIdREF. The number is padded to at least six digits
                 // but never cut, so 42 becomes "INC-000042" and 1234567 becomes "INC-1234567".
-                return string.Format("{0}-{1:000000}", TicketTypeShortcut, TicketType != TicketTypeEnum.Tickets ? TicketTypeIdREF : Id);
+                return string.Format("{0}-{1:000000}", TicketTypeShortcut, TicketType != TicketTypeEnum.EndUserTicket ? TicketTypeIdREF : Id);
             }
         }
 
@@ -372,19 +372,19 @@ namespace Requestor.Domain.Model.Entities
             {
                 switch (TicketType)
                 {
-                    case TicketTypeEnum.Tickets:
+                    case TicketTypeEnum.EndUserTicket:
                         return "TIC";
 
-                    case TicketTypeEnum.Incidents:
+                    case TicketTypeEnum.Incident:
                         return "INC";
 
-                    case TicketTypeEnum.ServiceRequests:
+                    case TicketTypeEnum.ServiceRequest:
                         return "REQ";
 
-                    case TicketTypeEnum.Problems:
+                    case TicketTypeEnum.Problem:
                         return "PRO";
 
-                    case TicketTypeEnum.Changes:
+                    case TicketTypeEnum.Change:
                         return "CHG";
 
                     // Types outside the five known ones give this marker. ParseTicketREF does not
@@ -529,73 +529,48 @@ namespace Requestor.Domain.Model.Entities
 
         /// <summary>
         /// Groups the detailed states into summary buckets. Any state not listed here, including
-        /// states added later, falls back to Created.
+        /// states added later, falls back to Registered.
         /// </summary>
         public TicketSummaryStateEnum TicketStatus2TicketSummaryState()
         {
             switch (TicketState)
             {
-                case TicketStateEnum.Received1010:
-                case TicketStateEnum.Received2010:
-                case TicketStateEnum.Reopened2030:
-                case TicketStateEnum.Received3010:
-                case TicketStateEnum.Reopened3030:
-                case TicketStateEnum.Received4010:
-                case TicketStateEnum.Received5010:
-                    return TicketSummaryStateEnum.Created;
+                case TicketStateEnum.TicketInQueue:
+                case TicketStateEnum.IncidentInQueue:
+                case TicketStateEnum.ServiceRequestInQueue:
+                case TicketStateEnum.ProblemRegistered:
+                case TicketStateEnum.ChangeRegistered:
+                    return TicketSummaryStateEnum.Registered;
 
-                case TicketStateEnum.Solved1020:
-                case TicketStateEnum.AwaitingFeedback2110:
-                case TicketStateEnum.AwaitingFeedback3120:
-                case TicketStateEnum.Solved4090:
-                case TicketStateEnum.AwaitingFeedback5110:
-                    return TicketSummaryStateEnum.SolvedAwaitingFeedback;
+                case TicketStateEnum.IncidentSolved:
+                case TicketStateEnum.ServiceRequestSolved:
+                case TicketStateEnum.ProblemResolved:
+                case TicketStateEnum.ChangeImplementationDone:
+                    return TicketSummaryStateEnum.Solved;
 
-                case TicketStateEnum.AwaitingAttention2100:
-                case TicketStateEnum.AwaitingApproval3110:
-                case TicketStateEnum.AssignedInternalChange4070:
-                case TicketStateEnum.AssignedExternalChange4080:
-                case TicketStateEnum.AssignedExternalChange5100:
-                    return TicketSummaryStateEnum.Assigned;
+                case TicketStateEnum.IncidentPostponed:
+                case TicketStateEnum.ServiceRequestPostponed:
+                case TicketStateEnum.ProblemPostponed:
+                    return TicketSummaryStateEnum.Postponed;
 
-                case TicketStateEnum.SolutionProposed2020:
-                case TicketStateEnum.UserTest2040:
-                case TicketStateEnum.Paused2050:
-                case TicketStateEnum.Paused2070:
-                case TicketStateEnum.Paused2090:
-                case TicketStateEnum.InProgress3020:
-                case TicketStateEnum.UserTest3040:
-                case TicketStateEnum.Paused3050:
-                case TicketStateEnum.Paused3070:
-                case TicketStateEnum.Paused3100:
-                case TicketStateEnum.Paused4020:
-                case TicketStateEnum.Paused4030:
-                case TicketStateEnum.Paused4060:
-                case TicketStateEnum.Paused5020:
-                case TicketStateEnum.Paused5030:
-                case TicketStateEnum.Paused5050:
-                case TicketStateEnum.Paused5060:
-                case TicketStateEnum.Paused5070:
-                case TicketStateEnum.Paused5090:                
-                case TicketStateEnum.Paused5120:
-                case TicketStateEnum.Paused5130:
-                    return TicketSummaryStateEnum.InProgress;                 
+                case TicketStateEnum.IncidentSuspended:
+                case TicketStateEnum.ServiceRequestSuspended:
+                    return TicketSummaryStateEnum.WaitingForSubmitterResponse;
 
-                case TicketStateEnum.DeadlineExceeded2060:
-                case TicketStateEnum.DeadlineExceeded2080:
-                case TicketStateEnum.DeadlineExceeded3060:
-                case TicketStateEnum.DeadlineExceeded3090:
-                case TicketStateEnum.DeadlineExceeded4050:
-                case TicketStateEnum.DeadlineExceeded5040:
-                case TicketStateEnum.DeadlineExceeded5080:
-                    return TicketSummaryStateEnum.DeadlineExceeded;
+                case TicketStateEnum.IncidentAccepted:
+                case TicketStateEnum.ServiceRequestAccepted:
+                case TicketStateEnum.ProblemAccepted:
+                case TicketStateEnum.ChangeImplementationAccepted:
+                    return TicketSummaryStateEnum.SolutionApproved;
 
-                case TicketStateEnum.Duplicated2120:
-                case TicketStateEnum.Duplicated3080:
-                case TicketStateEnum.Duplicated4040:
-                    return TicketSummaryStateEnum.Duplicated;
+                case TicketStateEnum.TicketClosed:
+                case TicketStateEnum.IncidentClosed:
+                case TicketStateEnum.ServiceRequestClosed:
+                case TicketStateEnum.ProblemClosed:
+                case TicketStateEnum.ChangeClosed:
+                    return TicketSummaryStateEnum.Closed;
                 default:
-                    return TicketSummaryStateEnum.Created;
+                    return TicketSummaryStateEnum.Registered;
             }
         }
 
@@ -603,7 +578,7 @@ namespace Requestor.Domain.Model.Entities
         {
             // Plain tickets cannot change type, and neither can a ticket escalated to second-line
             // support. Only the solver or a manager of the service for this type may change it.
-            return this.ServiceId != null && TicketType != TicketTypeEnum.Tickets && Closed == false && (SolverKey == userProviderKey || IsManager(userProviderKey)) && Escalated2ndLineSupportKey == null;
+            return this.ServiceId != null && TicketType != TicketTypeEnum.EndUserTicket && Closed == false && (SolverKey == userProviderKey || IsManager(userProviderKey)) && Escalated2ndLineSupportKey == null;
         }
 
         public bool CanChangeSubject(string userProviderKey)
@@ -617,18 +592,18 @@ namespace Requestor.Domain.Model.Entities
         {
             // Service is read whenever ServiceId is set, so the navigation must be loaded by then.
             // Each ticket type is allowed separately through its own flag on the service.
-            return this.ServiceId != null && TicketType != TicketTypeEnum.Tickets && Closed == false && ((TicketType == TicketTypeEnum.Incidents && this.Service.AllowChangeCreationDateTimeForIncidents) || (TicketType == TicketTypeEnum.ServiceRequests && this.Service.AllowChangeCreationDateTimeForServiceRequests) || (TicketType == TicketTypeEnum.Problems && this.Service.AllowChangeCreationDateTimeForProblems) || (TicketType == TicketTypeEnum.Changes && this.Service.AllowChangeCreationDateTimeForChanges)) && (SolverKey == userProviderKey || IsManager(userProviderKey));
+            return this.ServiceId != null && TicketType != TicketTypeEnum.EndUserTicket && Closed == false && ((TicketType == TicketTypeEnum.Incident && this.Service.AllowChangeCreationDateTimeForIncidents) || (TicketType == TicketTypeEnum.ServiceRequest && this.Service.AllowChangeCreationDateTimeForServiceRequests) || (TicketType == TicketTypeEnum.Problem && this.Service.AllowChangeCreationDateTimeForProblems) || (TicketType == TicketTypeEnum.Change && this.Service.AllowChangeCreationDateTimeForChanges)) && (SolverKey == userProviderKey || IsManager(userProviderKey));
         }
 
         public bool CanChangeStartSolvingDateTime(string userProviderKey)
         {
-            return this.ServiceId != null && TicketType != TicketTypeEnum.Tickets && Closed == false && ((TicketType == TicketTypeEnum.Incidents && this.Service.AllowChangeStartSolvingDateTimeForIncidents) || (TicketType == TicketTypeEnum.ServiceRequests && this.Service.AllowChangeStartSolvingDateTimeForServiceRequests) || (TicketType == TicketTypeEnum.Problems && this.Service.AllowChangeStartSolvingDateTimeForProblems) || (TicketType == TicketTypeEnum.Changes && this.Service.AllowChangeStartSolvingDateTimeForChanges)) && (SolverKey == userProviderKey || IsManager(userProviderKey));
+            return this.ServiceId != null && TicketType != TicketTypeEnum.EndUserTicket && Closed == false && ((TicketType == TicketTypeEnum.Incident && this.Service.AllowChangeStartSolvingDateTimeForIncidents) || (TicketType == TicketTypeEnum.ServiceRequest && this.Service.AllowChangeStartSolvingDateTimeForServiceRequests) || (TicketType == TicketTypeEnum.Problem && this.Service.AllowChangeStartSolvingDateTimeForProblems) || (TicketType == TicketTypeEnum.Change && this.Service.AllowChangeStartSolvingDateTimeForChanges)) && (SolverKey == userProviderKey || IsManager(userProviderKey));
         }
 
         public bool CanChangeResolutionDateTime(string userProviderKey)
         {
             // The resolution time can only be edited once the ticket has been marked solved.
-            return this.MarkedAsSolvedUTC != null && this.ServiceId != null && TicketType != TicketTypeEnum.Tickets && Closed == false && ((TicketType == TicketTypeEnum.Incidents && this.Service.AllowChangeResolutionDateTimeForIncidents) || (TicketType == TicketTypeEnum.ServiceRequests && this.Service.AllowChangeResolutionDateTimeForServiceRequests) || (TicketType == TicketTypeEnum.Problems && this.Service.AllowChangeResolutionDateTimeForProblems) || (TicketType == TicketTypeEnum.Changes && this.Service.AllowChangeResolutionDateTimeForChanges)) && (SolverKey == userProviderKey || IsManager(userProviderKey));
+            return this.MarkedAsSolvedUTC != null && this.ServiceId != null && TicketType != TicketTypeEnum.EndUserTicket && Closed == false && ((TicketType == TicketTypeEnum.Incident && this.Service.AllowChangeResolutionDateTimeForIncidents) || (TicketType == TicketTypeEnum.ServiceRequest && this.Service.AllowChangeResolutionDateTimeForServiceRequests) || (TicketType == TicketTypeEnum.Problem && this.Service.AllowChangeResolutionDateTimeForProblems) || (TicketType == TicketTypeEnum.Change && this.Service.AllowChangeResolutionDateTimeForChanges)) && (SolverKey == userProviderKey || IsManager(userProviderKey));
         }
 
         public bool CanArchive(string userProviderKey, bool isSuperOperator)
@@ -649,7 +624,7 @@ namespace Requestor.Domain.Model.Entities
         {
             // Picks the same number TicketREF would use: the Id for plain tickets, otherwise the
             // per-type counter.
-            return GetTicketREF(ticketType, ticketType != TicketTypeEnum.Tickets ? ticketTypeIdREF : ticketId, noLeadingZeros);
+            return GetTicketREF(ticketType, ticketType != TicketTypeEnum.EndUserTicket ? ticketTypeIdREF : ticketId, noLeadingZeros);
         }
 
         public static string GetTicketREF(TicketTypeEnum ticketType, int ticketTypeIdREF, bool noLeadingZeros = false)
@@ -681,7 +656,7 @@ namespace Requestor.Domain.Model.Entities
             ticketREF = ticketREF.Trim();
             // The out values are set before any check, so every false return leaves Tickets and 0
             // in them.
-            ticketType = TicketTypeEnum.Tickets;
+            ticketType = TicketTypeEnum.EndUserTicket;
             ticketTypeIdREF = 0;
 
             // Accepts an optional three-letter prefix followed by a hyphen or a single space, then
@@ -697,23 +672,23 @@ namespace Requestor.Domain.Model.Entities
                     // above, so "req-5" maps to ServiceRequests.
                     if (ticketREF.ToUpper().StartsWith("TIC"))
                     {
-                        ticketType = TicketTypeEnum.Tickets;
+                        ticketType = TicketTypeEnum.EndUserTicket;
                     }
                     else if (ticketREF.ToUpper().StartsWith("INC"))
                     {
-                        ticketType = TicketTypeEnum.Incidents;
+                        ticketType = TicketTypeEnum.Incident;
                     }
                     else if (ticketREF.ToUpper().StartsWith("REQ"))
                     {
-                        ticketType = TicketTypeEnum.ServiceRequests;
+                        ticketType = TicketTypeEnum.ServiceRequest;
                     }
                     else if (ticketREF.ToUpper().StartsWith("PRO"))
                     {
-                        ticketType = TicketTypeEnum.Problems;
+                        ticketType = TicketTypeEnum.Problem;
                     }
                     else if (ticketREF.ToUpper().StartsWith("CHG"))
                     {
-                        ticketType = TicketTypeEnum.Changes;
+                        ticketType = TicketTypeEnum.Change;
                     }
                     else
                     {

@@ -1,4 +1,3 @@
-using Requestor.Application.Core.Interfaces;
 using System;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;

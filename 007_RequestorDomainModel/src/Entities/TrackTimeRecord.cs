@@ -1,4 +1,3 @@
-using Requestor.Application.Core.Interfaces;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;

@@ -1,6 +1,5 @@
 using Microsoft.AspNet.Identity;
 using Microsoft.AspNet.Identity.EntityFramework;
-using Requestor.Application.Core.Interfaces;
 using Requestor.Application.Core.Roles;
 using Requestor.Application.Security;
 using Requestor.Domain.Model.Enumerations;

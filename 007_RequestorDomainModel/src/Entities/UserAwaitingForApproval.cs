@@ -1,4 +1,3 @@
-using Requestor.Application.Core.Interfaces;
 using Requestor.Application.Core.Roles;
 using Requestor.Domain.Model.Enumerations;
 using System;

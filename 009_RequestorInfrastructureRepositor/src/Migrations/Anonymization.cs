@@ -3,7 +3,6 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations
     using System;
     using System.Data.Entity.Migrations;
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("EntityFramework.Migrations", "6.2.0-61023")]
     public sealed partial class Anonymization : DbMigration
     {
         public override void Up()

@@ -1,4 +1,3 @@
-using EntityFramework.BulkInsert;
 using System;
 using System.Data.Entity;
 using System.Data.Entity.ModelConfiguration.Conventions;

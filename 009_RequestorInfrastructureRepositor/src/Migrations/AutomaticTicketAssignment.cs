@@ -257,7 +257,7 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations
 
             Sql(@"
                 INSERT INTO TicketUserMessageEmailAddresses(TicketUserMessageId, [Type], [Index], EmailAddress)
-                SELECT Id AS TicketUserMessageId, " + (int)EmailAddressType.To + @" AS [Type], [Index], EmailAddress FROM
+                SELECT Id AS TicketUserMessageId, " + (int)Requestor.Domain.Model.Enumerations.EmailAddressRecipientTypeEnum.To + @" AS [Type], [Index], EmailAddress FROM
                 (
 	                SELECT Id, LEFT(RTRIM(LTRIM(f.SplittedString)), 254) AS EmailAddress, f.Position_ID - 1 AS [Index]
 	                FROM TicketMessages
@@ -268,7 +268,7 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations
 
             Sql(@"
                 INSERT INTO TicketUserMessageEmailAddresses(TicketUserMessageId, [Type], [Index], EmailAddress)
-                SELECT Id AS TicketUserMessageId, " + (int)EmailAddressType.Cc + @" AS [Type], [Index], EmailAddress FROM
+                SELECT Id AS TicketUserMessageId, " + (int)Requestor.Domain.Model.Enumerations.EmailAddressRecipientTypeEnum.Cc + @" AS [Type], [Index], EmailAddress FROM
                 (
 	                SELECT Id, LEFT(RTRIM(LTRIM(f.SplittedString)), 254) AS EmailAddress, f.Position_ID - 1 AS [Index]
 	                FROM TicketMessages
@@ -279,7 +279,7 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations
 
             Sql(@"
                 INSERT INTO TicketUserMessageEmailAddresses(TicketUserMessageId, [Type], [Index], EmailAddress)
-                SELECT Id AS TicketUserMessageId, " + (int)EmailAddressType.Bcc + @" AS [Type], [Index], EmailAddress FROM
+                SELECT Id AS TicketUserMessageId, " + (int)Requestor.Domain.Model.Enumerations.EmailAddressRecipientTypeEnum.Bcc + @" AS [Type], [Index], EmailAddress FROM
                 (
 	                SELECT Id, LEFT(RTRIM(LTRIM(f.SplittedString)), 254) AS EmailAddress, f.Position_ID - 1 AS [Index]
 	                FROM TicketMessages
@@ -290,7 +290,7 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations
 
             Sql(@"
                 INSERT INTO TicketUserMessageEmailAddresses(TicketUserMessageId, [Type], [Index], EmailAddress)
-                SELECT Id AS TicketUserMessageId, " + (int)EmailAddressType.ReplyTo + @" AS [Type], [Index], EmailAddress FROM
+                SELECT Id AS TicketUserMessageId, " + (int)Requestor.Domain.Model.Enumerations.EmailAddressRecipientTypeEnum.ReplyTo + @" AS [Type], [Index], EmailAddress FROM
                 (
 	                SELECT Id, LEFT(RTRIM(LTRIM(f.SplittedString)), 254) AS EmailAddress, f.Position_ID - 1 AS [Index]
 	                FROM TicketMessages

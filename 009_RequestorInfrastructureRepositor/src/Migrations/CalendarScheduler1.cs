@@ -127,7 +127,7 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations
             // allowed to add and edit events. This must run after the columns above are added.
             // Without it, the new non-null flags would leave existing calendars unshared and
             // locked to others.
-            Sql("UPDATE dbo.CalendarSchedulers SET Color = '#5184dd', Share = 1,OthersCanAddNewEvent = 1,OthersCanEditAllEvents = 1, ShareType = " + ((int)ShareType.ForEveryone).ToString());
+            Sql("UPDATE dbo.CalendarSchedulers SET Color = '#5184dd', Share = 1,OthersCanAddNewEvent = 1,OthersCanEditAllEvents = 1, ShareType = " + ((int)Requestor.Domain.Model.Enumerations.CalendarSchedulerShareTypeEnum.AllOperators).ToString());
             AlterColumn("dbo.CalendarSchedulerEvents", "CreatorProviderKey", c => c.String(maxLength: 184, unicode: false));
             // Key columns are listed in the order matching the renamed table.
             AddPrimaryKey("dbo.CustomerFolders", new[] { "Customer_Id", "Folder_Id" });

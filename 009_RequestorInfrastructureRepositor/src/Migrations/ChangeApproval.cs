@@ -18,26 +18,26 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations
 
             // Update Ticket approvals
             var ticketApprovalsSql = $@"UPDATE Approval
-SET Approval.StartWorkflowPhase = {(int)WorkFlowPhases.Solution} 
+SET Approval.StartWorkflowPhase = {(int)Requestor.Domain.Model.Enumerations.ApprovalStartWorkflowPhaseEnum.Beginning} 
 FROM dbo.TicketApprovals AS Approval
 INNER JOIN dbo.Tickets AS Ticket
 ON Approval.TicketId = Ticket.Id
-WHERE Approval.AtTheEndOfSolution = 0 AND Ticket.TicketType != {(int)TicketType.Service}";
+WHERE Approval.AtTheEndOfSolution = 0 AND Ticket.TicketType != {(int)Requestor.Domain.Model.Enumerations.TicketTypeEnum.ServiceRequest}";
 
             Sql(ticketApprovalsSql);
 
             var ticketApprovalsSqlServiceRequest = $@"UPDATE Approval
-SET Approval.StartWorkflowPhase = {(int)WorkFlowPhases.Preparation} 
+SET Approval.StartWorkflowPhase = {(int)Requestor.Domain.Model.Enumerations.ApprovalStartWorkflowPhaseEnum.Preparation} 
 FROM dbo.TicketApprovals AS Approval
 INNER JOIN dbo.Tickets AS Ticket
 ON Approval.TicketId = Ticket.Id
-WHERE Approval.AtTheEndOfSolution = 0 AND Ticket.TicketType = {(int)TicketType.Service}";
+WHERE Approval.AtTheEndOfSolution = 0 AND Ticket.TicketType = {(int)Requestor.Domain.Model.Enumerations.TicketTypeEnum.ServiceRequest}";
 
             Sql(ticketApprovalsSqlServiceRequest);
 
             // Flag 1 maps to Solved. Flag 0 maps to Preparation for service tickets and to
             // Solution for all others.
-            Sql($"UPDATE dbo.TicketApprovals SET StartWorkflowPhase = {(int)WorkFlowPhases.Solved} WHERE AtTheEndOfSolution = 1");
+            Sql($"UPDATE dbo.TicketApprovals SET StartWorkflowPhase = {(int)Requestor.Domain.Model.Enumerations.ApprovalStartWorkflowPhaseEnum.Resolution} WHERE AtTheEndOfSolution = 1");
 
             // This must stay after the three updates that read this flag.
             DropColumn("dbo.TicketApprovals", "AtTheEndOfSolution");

@@ -12,7 +12,7 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations
             CreateIndex("dbo.TicketTags", "NameLower", unique:false);
             RenameColumn(table: "dbo.TicketTagTickets", name: "TicketTag_Id", newName: "Tag_Id");
             AddColumn("dbo.TicketTags", "Type", c => c.Int(nullable: false));
-            Sql($"UPDATE dbo.TicketTags SET Type = {(int)Requestor.Domain.Enumerations.ETagType.Ticket}");
+            Sql($"UPDATE dbo.TicketTags SET Type = {(int)Requestor.Domain.Model.Enumerations.TagTypeEnum.Ticket}");
             RenameTable(name: "dbo.TicketTags", newName: "Tags");
             RenameTable(name: "dbo.TicketTagTickets", newName: "TicketTags");
             CreateTable(

@@ -13,7 +13,7 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations
             AddColumn("dbo.Documents", "Source", c => c.Int(nullable: false));
             AddColumn("dbo.Documents", "SourceUrl", c => c.String(maxLength: 2048));
             AddColumn("dbo.Documents", "SourceIconUrl", c => c.String(maxLength: 2048));
-            Sql($"UPDATE Documents SET Source = {(int)Document.SourceType.CustomerInDocument}");
+            Sql($"UPDATE Documents SET Source = {(int)Requestor.Domain.Model.Enumerations.DocumentSourceEnum.Requestor}");
         }
         
         public override void Down()

@@ -10,7 +10,7 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations
             // SUBSTRING from position 0 keeps only the first 39 characters. With default settings,
             // a NULL Sender or Subject makes the whole Message NULL.
             Sql(@"INSERT INTO dbo.ServiceMailboxEvents (CreatedUTC, Message, ServiceMailboxId, ServiceMailboxEventType) 
-                  SELECT CreatedUtc, ('[' + Sender + '] ""' + SUBSTRING(Subject, 0 , 40) + '"": ' ), ServiceMailboxId, " + (int)SERVICE_MAILBOX_EVENT_TYPES.EMAIL_RULE_DUPLICATE + @"
+                  SELECT CreatedUtc, ('[' + Sender + '] ""' + SUBSTRING(Subject, 0 , 40) + '"": ' ), ServiceMailboxId, " + (int)Requestor.Domain.Model.Enumerations.ServiceMailboxEventTypeEnum.Duplicity + @"
                   FROM dbo.EmailRuleLogs
                   WHERE EmailRuleId IS NULL AND ActionEmailIgnored = 0 AND ActionEmailIgnoredAndRejected = 0 AND ActionEmailForwarded = 0 AND ActionEmailRepliedToSender = 0");
             // Uses the same filter as the insert, so only the copied rows are deleted.

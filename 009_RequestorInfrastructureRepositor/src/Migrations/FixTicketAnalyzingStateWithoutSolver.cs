@@ -1,7 +1,6 @@
 using System.Data.Entity.Migrations;
 using System.Data.SqlClient;
 using Requestor.Domain.Enumerations;
-using Requestor.Domain.Model.Normalization.CanonicalModel;
 
 namespace Requestor.Infrastructure.Repository.EF.Migrations
 {

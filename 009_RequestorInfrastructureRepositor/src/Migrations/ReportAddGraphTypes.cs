@@ -2,7 +2,6 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations
 {
     using System.Data.Entity.Migrations;
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("EntityFramework.Migrations", "6.1.1-30610")]
     public sealed partial class ReportAddGraphTypes : DbMigration
     {
         public override void Up()

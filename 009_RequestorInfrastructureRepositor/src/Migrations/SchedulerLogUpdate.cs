@@ -20,7 +20,7 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations
             // (86400).
             Sql(@"UPDATE dbo.SchedulerLogs SET PeriodInSeconds = 86400 WHERE PeriodInSeconds = 86399");
             // These two log types keep no period.
-            Sql($@"UPDATE dbo.SchedulerLogs SET PeriodInSeconds = NULL WHERE SchedulerLogType IN ({(int)SchedulerLogType.EscalationCheck}, {(int)SchedulerLogType.LogSlaBreach})");
+            Sql($@"UPDATE dbo.SchedulerLogs SET PeriodInSeconds = NULL WHERE SchedulerLogType IN ({(int)Requestor.Domain.Model.Enumerations.SchedulerLogTypeEnum.SlaEscalations}, {(int)Requestor.Domain.Model.Enumerations.SchedulerLogTypeEnum.MakeDeadlineWarningNotifications})");
             // drop old field
             DropColumn("dbo.SchedulerLogs", "Period");
         }

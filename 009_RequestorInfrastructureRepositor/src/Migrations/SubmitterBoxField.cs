@@ -10,10 +10,10 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations
         {
             // Rows that match none of the updates below keep the default value 0.
             AddColumn("dbo.SubmitterBoxFields", "Type", c => c.Int(nullable: false));
-            Sql("UPDATE dbo.SubmitterBoxFields SET Type = " + (int)FIELD_TYPES.USER + " WHERE UserFieldId IS NOT NULL");
-            Sql("UPDATE dbo.SubmitterBoxFields SET Type = " + (int)FIELD_TYPES.CUSTOMER + " WHERE CustomerFieldId IS NOT NULL");
+            Sql("UPDATE dbo.SubmitterBoxFields SET Type = " + (int)Requestor.Domain.Enumerations.SubmitterBoxFieldEnum.UserField + " WHERE UserFieldId IS NOT NULL");
+            Sql("UPDATE dbo.SubmitterBoxFields SET Type = " + (int)Requestor.Domain.Enumerations.SubmitterBoxFieldEnum.CustomerField + " WHERE CustomerFieldId IS NOT NULL");
             // Runs last, so FULL_NAME wins over a user or customer field id.
-            Sql("UPDATE dbo.SubmitterBoxFields SET Type = " + (int)FIELD_TYPES.FULL_NAME + " WHERE IsFullName = 1");
+            Sql("UPDATE dbo.SubmitterBoxFields SET Type = " + (int)Requestor.Domain.Enumerations.SubmitterBoxFieldEnum.UserFullName + " WHERE IsFullName = 1");
             // Dropped only after the updates above have read it.
             DropColumn("dbo.SubmitterBoxFields", "IsFullName");
         }

@@ -8,7 +8,7 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations
         {
             AddColumn("dbo.Tickets", "EmailBehavior", c => c.Boolean(nullable: false));
             // Existing tickets get false, except those whose source is Email.
-            Sql($"UPDATE dbo.Tickets SET EmailBehavior = 1 WHERE TicketSource = {(int)Requestor.Domain.Enumerations.TicketSource.Email}");
+            Sql($"UPDATE dbo.Tickets SET EmailBehavior = 1 WHERE TicketSource = {(int)Requestor.Domain.Model.Enumerations.TicketSourceEnum.Email}");
         }
         
         public override void Down()

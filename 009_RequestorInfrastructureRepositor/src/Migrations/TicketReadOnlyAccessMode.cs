@@ -23,7 +23,7 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations
             DropColumn("dbo.ServiceOperatorGroups", "TicketTypeValue");
             // Runs after the columns exist and sets every existing service to Restricted for both
             // ticket types, replacing the 0 column default.
-            Sql($"UPDATE dbo.[Services] SET IncidentReadOnlyAccessMode = {(int)TicketAccessMode.Restricted}, ServiceRequestReadOnlyAccessMode = {(int)TicketAccessMode.Restricted}");
+            Sql($"UPDATE dbo.[Services] SET IncidentReadOnlyAccessMode = {(int)Requestor.Domain.Model.Enumerations.TicketReadOnlyAccessModeEnum.NoOthers}, ServiceRequestReadOnlyAccessMode = {(int)Requestor.Domain.Model.Enumerations.TicketReadOnlyAccessModeEnum.NoOthers}");
         }
         
         public override void Down()

@@ -39,7 +39,7 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations
             CreateIndex("dbo.Statistics", "UserProviderKey");
             // Scheduler log rows for the escalation check and SLA breach types are deleted. Down
             // does not restore them.
-            Sql($"DELETE FROM SchedulerLogs WHERE SchedulerLogType IN ({(int)SchedulerLogType.EscalationCheck}, {(int)SchedulerLogType.LogSlaBreach})");
+            Sql($"DELETE FROM SchedulerLogs WHERE SchedulerLogType IN ({(int)Requestor.Domain.Model.Enumerations.SchedulerLogTypeEnum.SlaEscalations}, {(int)Requestor.Domain.Model.Enumerations.SchedulerLogTypeEnum.MakeDeadlineWarningNotifications})");
         }
         
         public override void Down()

@@ -153,7 +153,7 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations
                 DECLARE @ActivityId int;
 
                 INSERT INTO dbo.Activities(Name, Type, Unit, UnitLabel, DefaultPrice, Disabled, DefaultInvoiceState,Currency) 
-                                VALUES(N'Default', {(int)ActivityType.Intern}, {(int)ActivityUnit.Hour}, NULL, 0, 0,{(int)InvoiceState.NotInvoiced},{(int)CurrencyType.EUR} ); 
+                                VALUES(N'Default', {(int)Requestor.Domain.Model.Enumerations.ActivityTypeEnum.Time}, {(int)Requestor.Domain.Model.Enumerations.ActivityUnitEnum.Hour}, NULL, 0, 0,{(int)Requestor.Domain.Model.Enumerations.InvoiceStateEnum.ToInvoice},{(int)Requestor.Domain.Model.Enumerations.CurrencyEnum.EUR} ); 
 
                 SET @ActivityId = SCOPE_IDENTITY(); 
 
@@ -165,14 +165,14 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations
                         ,ActivityId = @ActivityId
                         ,DateOfImplementationUtc = FromUtc
                         ,Price = 0
-                        ,Currency = {(int)CurrencyType.EUR}
-                        ,InvoiceState = {(int)InvoiceState.NotInvoiced}
+                        ,Currency = {(int)Requestor.Domain.Model.Enumerations.CurrencyEnum.EUR}
+                        ,InvoiceState = {(int)Requestor.Domain.Model.Enumerations.InvoiceStateEnum.ToInvoice}
                         ,LastUpdatedUtc = TrackTimeRecords.CreatedUTC
                         ,LastUpdatedByUserProviderKey = TrackTimeRecords.UserProviderKey
                         ,Approved = 0
                         ,ApprovedChangedByUserProviderKey = TrackTimeRecords.UserProviderKey
                         ,ApprovedChangedUtc = TrackTimeRecords.CreatedUTC
-                        ,TimeUnit = {(int)ActivityUnit.Hour}
+                        ,TimeUnit = {(int)Requestor.Domain.Model.Enumerations.ActivityUnitEnum.Hour}
                         ,TotalPrice = 0
                         ,CustomerId = Tickets.CustomerId
                     FROM dbo.TrackTimeRecords
@@ -187,14 +187,14 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations
                         ,ActivityId = @ActivityId
                         ,DateOfImplementationUtc = TrackTimeRecords.CreatedUTC
                         ,Price = 0
-                        ,Currency = {(int)CurrencyType.EUR}
-                        ,InvoiceState = {(int)InvoiceState.NotInvoiced}
+                        ,Currency = {(int)Requestor.Domain.Model.Enumerations.CurrencyEnum.EUR}
+                        ,InvoiceState = {(int)Requestor.Domain.Model.Enumerations.InvoiceStateEnum.ToInvoice}
                         ,LastUpdatedUtc = TrackTimeRecords.CreatedUTC
                         ,LastUpdatedByUserProviderKey = TrackTimeRecords.UserProviderKey
                         ,Approved = 0
                         ,ApprovedChangedByUserProviderKey = TrackTimeRecords.UserProviderKey
                         ,ApprovedChangedUtc = TrackTimeRecords.CreatedUTC
-                        ,TimeUnit = {(int)ActivityUnit.Hour}
+                        ,TimeUnit = {(int)Requestor.Domain.Model.Enumerations.ActivityUnitEnum.Hour}
                         ,TotalPrice = 0
                         ,CustomerId = Tickets.CustomerId
                         ,FromUtc = TrackTimeRecords.CreatedUTC

@@ -30,7 +30,6 @@ namespace ASP
     #line hidden
     
     #line 6 "..\..\CustomFields\Add.cshtml"
-    using LocalResources.CustomFields;
 
     #line default
     #line hidden

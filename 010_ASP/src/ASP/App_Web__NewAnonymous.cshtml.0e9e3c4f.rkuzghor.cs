@@ -26,7 +26,6 @@ namespace ASP
     #line default
     #line hidden
     using RequestorWebMVC.Controllers;
-    using RequestorWebMVC.Helpers;
     using RequestorWebMVC.Models;
     
     #line 2 "..\..\Views\Tickets\_NewAnonymous.cshtml"
@@ -36,11 +35,8 @@ namespace ASP
     #line hidden
     using Trirand;
     using Trirand.Web.Mvc;
-    using Trirand.Web.UI.WebControls;
     using Requestor.Application.Core.Config;
     using Requestor.Domain.Model.Enumerations;
-    using Requestor.Application.Core.Extensions;
-    using Requestor.Application.Core.Utilities;
     
     #line 7 "..\..\Views\Tickets\_NewAnonymous.cshtml"
     using MvcSiteMapProvider.Web.Html;

@@ -23,17 +23,14 @@ namespace ASP
 	using Requestor.Domain.Model.Enumerations;
 	using Requestor.Domain.Repository;
 	using Trirand.Web.Mvc;
-	using Trirand.Mvc;
 	using System.Web.Http;
 	using System.Net.Http;
 	using System.Net.Http.Headers;
-	using System.Web.Http.Cors;
 	using Newtonsoft.Json;
 	using MvcSiteMapProvider.Web.Html;
 	using System.Web.Mvc;
 	using System.Web.Mvc.Ajax;
 	using System.Web.Mvc.Html;
-	using System.Web.Optimization;
 	using MvcCheckBoxList.Model;
 	using RequestorWebMVC;
 	using RequestorWebMVC.Models;

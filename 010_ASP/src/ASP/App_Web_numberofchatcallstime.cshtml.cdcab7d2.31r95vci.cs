@@ -19,14 +19,10 @@ namespace ASP {
     using System.Web.UI;
     using System.Web.WebPages;
     using System.Web.WebPages.Html;
-    using UpdatePanel = System.Web.UI.UpdatePanel;
-    using UpdatePanelRenderMode = System.Web.UI.UpdatePanelRenderMode;
     using Resources;
     using MvcSiteMapProvider.Web.Html;
-    using RequestorWebMVC.Security;
     
     #line 3 "..\..\Views\Dashboard\_NumberOfChatCallsTime.cshtml"
-    using RequestorWebMVC.Extensions;
 
     #line default
     #line hidden
@@ -38,7 +34,6 @@ namespace ASP {
     #line hidden
     
     #line 5 "..\..\Views\Dashboard\_NumberOfChatCallsTime.cshtml"
-    using RequestorWebMVC.Models.Grid;
 
     #line default
     #line hidden
@@ -88,7 +83,6 @@ namespace ASP {
     #line hidden
     
     #line 16 "..\..\Views\Dashboard\_NumberOfChatCallsTime.cshtml"
-    using Requestor.Domain.Model.Tickets;
 
     #line default
     #line hidden
@@ -255,7 +249,6 @@ namespace ASP {
     #line default
     #line hidden
     using RequestorWebMVC.Controllers;
-    using RequestorWebMVC.Helpers;
     using System.Drawing.Imaging;
     
     [System.Runtime.CompilerServices.CompilerGeneratedAttribute()]

@@ -16,15 +16,12 @@ namespace ASP {
     using System.Web.Mvc.Html;
     
     #line 3 "..\..\Areas\Admin\Views\Satisfactions\_Satisfaction.cshtml"
-    using DataTables.Mvc;
     
     #line default
     #line hidden
     using Newtonsoft.Json;
     using Requestor.Application.Interfaces;
     using RequestorWebMVC;
-    using RequestorWebMVC.ActionFilters;
-    using RequestorWebMVC.LocalResources;
     
     #line 4 "..\..\Areas\Admin\Views\Satisfactions\_Satisfaction.cshtml"
     using RequestorWebMVC.Models;
@@ -37,7 +34,6 @@ namespace ASP {
     
     #line default
     #line hidden
-    using RequestorWebMVC.Utils;
     
     #line 1 "..\..\Areas\Admin\Views\Satisfactions\_Satisfaction.cshtml"
     using RequestorWebMVC.Areas.Admin.Models;

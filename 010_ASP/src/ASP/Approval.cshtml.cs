@@ -4,11 +4,8 @@ namespace ASP
 {
     #line hidden
     using System;
-        using System.Data.Linq;
-        using System.Data.Linq.Mapping;
         using System.Linq;
         using System.Linq.Expressions;
-        using System.ServiceModel;
         using System.Web;
         using System.Web.Helpers;
         using System.Web.Mvc;
@@ -30,26 +27,6 @@ namespace ASP
         using Requestor.Domain.Repository;
         using Requestor.IoC;
         using RequestorLicense;
-        using RqGlobalResources;
-        using RqWebResources;
-        using RQ.Core;
-        using RQIdentity;
-        using RQManagers;
-        using RQService;
-        using RQSecurityEnum;
-        using RQUtils;
-        using RQWSClient.Model;
-        using RQWSClient.Model.ADModel;
-        using RQWSClient.Model.BSCModel;
-        using RQWSClient.Service;
-        using RQWSClient.Service.ADService;
-        using RQWSClient.Service.BSCService;
-        using RQWSClient.Service.Modules;
-        using RQWSCommon;
-        using RQWSCommon.BSCPostService;
-        using RQWSCommon.Utils;
-        using RQWSServer;
-        using RqWebGUINET;
         
         #line 1 "..\..\Views\ApprovalManagement\Approval.cshtml"
         using RequestorWebMVC.Controllers;
@@ -62,7 +39,6 @@ namespace ASP
         #line default
         #line hidden
         #line 3 "..\..\Views\ApprovalManagement\Approval.cshtml"
-        using LocalResources.ApprovalManagement;
         
         #line default
         #line hidden
@@ -73,7 +49,6 @@ namespace ASP
     #line default
     #line hidden
     using MvcCheckBoxList.Model;
-    using RQService.Module;
     
     #line 7 "..\..\Views\ApprovalManagement\Approval.cshtml"
     using RequestorWebMVC.Models.Extensions;

@@ -40,21 +40,17 @@ namespace ASP {
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
-    using System.Web.Optimization;
     using System.Web.Routing;
     using System.Web.WebPages;
     using Trirand.Web.Mvc;
     using Newtonsoft.Json;
     using Requestor.IoC;
-    using BindingFlags=System.Reflection.BindingFlags;
     
     #line 8 "..\..\Views\Account\Approve.cshtml"
     using Requestor;
     
     #line default
     #line hidden
-    using GridExportFormat = System.UInt32;
-    using SelectedCellsChangeWhen = System.UInt32;
     
     #line 9 "..\..\Views\Account\Approve.cshtml"
     using System.Security.Cryptography;
@@ -63,30 +59,25 @@ namespace ASP {
     #line hidden
     
     #line 10 "..\..\Views\Account\Approve.cshtml"
-    using AlertType = Requestor.Application.Core.Enums.AlertType;
     
     #line default
     #line hidden
     
     #line 11 "..\..\Views\Account\Approve.cshtml"
-    using GanttDemoInfoSide;
     
     #line default
     #line hidden
     using Requestor.Domain.Enumerations;
     
     #line 12 "..\..\Views\Account\Approve.cshtml"
-    using Styling = MvcSiteMapProvider.Web.Html.Models.StylingMode;
     
     #line default
     #line hidden
     
     #line 13 "..\..\Views\Account\Approve.cshtml"
-    using Fastnet.MvcCheckBoxList;
     
     #line default
     #line hidden
-    using CheckBoxList = Fastnet.MvcCheckBoxList.MvcCheckBoxList;
     
     #line 14 "..\..\Views\Account\Approve.cshtml"
     using GlobalResources;
@@ -106,7 +97,6 @@ namespace ASP {
     #line default
     #line hidden
     using Requestor.Application.Core.Config;
-    using Requestor.Application.Core.Helpers;
     using Requestor.Application.Interfaces;
     using Requestor.Application.Security;
     using Requestor.Domain.Model;

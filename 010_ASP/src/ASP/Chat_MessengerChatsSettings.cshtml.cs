@@ -43,7 +43,6 @@ namespace ASP {
     
     #line default
     #line hidden
-    using RequestorWebMVC.Helpers;
     
     #line 7 "..\..\Views\Chat\_MessengerChatsSettings.cshtml"
     using LocalResources;
@@ -76,7 +75,6 @@ namespace ASP {
     #line hidden
     using Requestor.Domain.Model;
     using Resources;
-    using System.Device.Location;
     using Requestor.Domain.Enumerations;
     
     

@@ -43,7 +43,6 @@ namespace ASP {
     
     #line default
     #line hidden
-    using RequestorWebMVC.Helpers;
     
     #line 7 "..\..\Views\Chat\_MessengerTemplates.cshtml"
     using LocalResources;
@@ -71,7 +70,6 @@ namespace ASP {
     using Requestor.Application.Core;
     using Requestor.Domain.Model;
     using Resources;
-    using System.Device.Location;
     using Requestor.Domain.Enumerations;
     
     

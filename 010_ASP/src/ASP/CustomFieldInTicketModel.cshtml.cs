@@ -3,7 +3,6 @@
 namespace ASP
 {
     using RequestorWebMVC.Models;
-    using RequestorWebMVC.Helpers;
     using System;
     using System.Collections.Generic;
     using System.Linq;
@@ -22,10 +21,8 @@ namespace ASP
     using Requestor.Domain.Enumerations;
     using MvcSiteMapProvider.Web.Html;
     using MvcSiteMapProvider.Web.Html.Models;
-    using StackExchange.Profiling;
     
     #line 3 "..\..\Views\Shared\EditorTemplates\CustomFieldInTicketModel.cshtml"
-    using StackExchange.Profiling.Mvc;
     
     #line default
     #line hidden

@@ -5,7 +5,6 @@ namespace ASP {
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
-    using System.Web.Optimization;
     using System.Web.Routing;
     using Trirand.Web.Mvc;
     using System.Web.UI;
@@ -27,7 +26,6 @@ namespace ASP {
     using System.Web.SessionState;
     using System.Web.WebPages;
     using System.Web.WebPages.Html;
-    using Microsoft.AspNet.SignalR;
     using System.Net.Http.Formatting;
     using System.Net.Http;
     
@@ -39,7 +37,6 @@ namespace ASP {
     #line hidden
     
     #line 5 "..\..\Areas\Inventory\Views\Products\Detail.cshtml"
-    using LocalResources.Inventory;
     
     #line default
     #line hidden
@@ -56,7 +53,6 @@ namespace ASP {
     #line hidden
     
     #line 8 "..\..\Areas\Inventory\Views\Products\Detail.cshtml"
-    using RequestorWebMVC.App_Start;
     
     #line default
     #line hidden

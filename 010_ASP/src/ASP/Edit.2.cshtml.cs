@@ -20,7 +20,6 @@ namespace ASP
     #line hidden
     using Requestor.Application.Services;
     using RequestorWebMVC;
-    using RequestorWebMVC.App_Start;
     using RequestorWebMVC.Areas.Admin.Models;
     
     #line 3 "..\..\Areas\Admin\Views\Surveys\Edit.cshtml"
@@ -28,11 +27,9 @@ namespace ASP
     
     #line default
     #line hidden
-    using RequestorWebMVC.Helpers;
     using RequestorWebMVC.Models;
     using RequestorWebMVC.Models.Extensions;
     
-    using System.ServiceModel;
     
     #line 1 "..\..\Areas\Admin\Views\Surveys\Edit.cshtml"
     using LocalResources = App_LocalResources;

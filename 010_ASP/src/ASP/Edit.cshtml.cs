@@ -9,7 +9,6 @@ namespace ASP
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
-    using System.Web.Optimization;
     using System.Web.Routing;
     using System.Web.Security;
     using System.Web.UI;
@@ -17,8 +16,6 @@ namespace ASP
     using MvcSiteMapProvider.Web.Html;
     using Requestor.Application.Security;
     using RequestorWebMVC;
-    using RequestorWebMVC.App_Start;
-    using RequestorWebMVC.Helpers;
     using RequestorWebMVC.Models;
     using Trirand.Web.Mvc;
     #line 1 "..\..\Areas\Inventory\Views\ConfigurationItem\Edit.cshtml"
@@ -55,11 +52,11 @@ namespace ASP
         public _Page_Areas_Inventory_Views_ConfigurationItem_Edit_cshtml()
         {
         }
-        protected RequestorWebMVC.global_asax ApplicationInstance
+        protected global_asax ApplicationInstance
         {
             get
             {
-                return ((RequestorWebMVC.global_asax)(this.Context.ApplicationInstance));
+                return ((global_asax)(this.Context.ApplicationInstance));
             }
         }
         public override void Execute()

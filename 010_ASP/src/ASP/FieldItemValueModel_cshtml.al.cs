@@ -1,12 +1,10 @@
 namespace ASP
 {
     using RequestorLicense;
-    using Requestor.Application.Interfaces.Services;
     using System;
     using System.Data;
     using System.Data.Entity;
     using System.IO;
-    using System.IdentityModel.Tokens;
     using System.Linq;
     using System.Security.Principal;
     using System.Security.Claims;
@@ -15,7 +13,6 @@ namespace ASP
     using System.Web;
     using System.Web.Http;
     using System.Web.Configuration;
-    using System.Web.Optimization;
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
@@ -40,9 +37,6 @@ namespace ASP
     #line hidden
     using RequestorWebMVC.Controllers;
     using RequestorWebMVC.Models;
-    using RequestorWebMVC.Tools;
-    using HtmlHelper = System.Web.Mvc.HtmlHelper;
-    using Project.Helpers.Js;
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("RazorGenerator", "2.0.0.0")]
     [System.Web.WebPages.PageVirtualPathAttribute("~/Areas/Inventory/Views/Shared/EditorTemplates/FieldItemValueModel.cshtml")]

@@ -13,7 +13,6 @@ namespace ASP
     using System.Web.Routing;
     using System.Web.Security;
     using System.Web.UI;
-    using UI = System.Web.UI;
 
     /// <summary>
     /// Renders the import page for ImportUserDataModel. Server-side it writes only the fixed total

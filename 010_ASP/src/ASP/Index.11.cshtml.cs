@@ -9,9 +9,6 @@ namespace ASP {
     using System.Web.Security;
     using System.Web.Routing;
     using MvcSiteMapProvider;
-    using MvcSiteMapProvider.Extensions;
-    using MvcSiteMapProvider.Xml;
-    using SimpleInjector;
     using GlobalResources;
     
     #line 1 "..\..\Areas\Admin\Views\CustomerGroups\Index.cshtml"
@@ -26,7 +23,6 @@ namespace ASP {
     #line hidden
     
     #line 6 "..\..\Areas\Admin\Views\CustomerGroups\Index.cshtml"
-    using RequestorWebMVC.Classes;
 
     #line default
     #line hidden
@@ -37,7 +33,6 @@ namespace ASP {
     #line hidden
     
     #line 1 "..\..\Areas\Admin\Views\CustomerGroups\Index.cshtml"
-    using System.Web.Optimization;
 
     #line default
     #line hidden

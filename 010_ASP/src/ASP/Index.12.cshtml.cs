@@ -1,13 +1,11 @@
 namespace ASP
 {
-    using LocalResources.Administration.ProductCategories;
     using Requestor.Application.Core;
     using System;
     using System.Web;
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
-    using System.Web.Optimization;
     using System.Web.Routing;
     using System.Web.Security;
     using System.Web.UI;

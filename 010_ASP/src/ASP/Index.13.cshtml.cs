@@ -77,11 +77,8 @@ namespace ASP
 #line hidden
     ;
 
-    using RequestorWebMVC.App_Start;
-    using RequestorWebMVC.Helpers;
     using RequestorWebMVC.Controllers;
     using Requestor.Domain.Enumerations;
-    using Requestor.Application.Core.Helpers;
     using Requestor.Domain.Repository;
     using Requestor.Domain.Model;
     using RequestorWebMVC.Areas.Admin.Models;

@@ -18,7 +18,6 @@ namespace ASP
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
-    using System.Web.Optimization;
     using System.Web.Routing;
     using System.Web.Security;
     using System.Web.SessionState;
@@ -26,10 +25,8 @@ namespace ASP
     using System.Web.WebPages;
     using System.Web.WebPages.Html;
     using System.Web.WebPages.Razor;
-    using System.Web.WebPages.Deployment;
     using Requestor.Domain.Enumerations;
     using Requestor.Application.Core.Users;
-    using Requestor.Domain.Model.Settings;
     using Requestor.IoC;
     using Trirand.Web.Mvc;
     using System.Linq.Expressions;
@@ -43,9 +40,7 @@ namespace ASP
     using Microsoft.AspNet.Identity;
     using Microsoft.AspNet.Identity.EntityFramework;
     using MvcSiteMapProvider.Web.Html;
-    using MvcSiteMapProvider.Web.Helpers;
     using MvcSiteMapProvider.Web.Html.Models;
-    using MvcCheckBoxList.Models;
     using Newtonsoft.Json;
     using Newtonsoft.Json.Converters;
     using Newtonsoft.Json.Linq;
@@ -56,7 +51,6 @@ namespace ASP
     #line default
     #line hidden
     using RequestorWebMVC;
-    using RequestorWebMVC.Helpers;
     using RequestorWebMVC.Models.Extensions;
     
     #line 3 "..\..\Views\Dashboard\Index.cshtml"

@@ -14,11 +14,9 @@ namespace ASP
     using System.Web.WebPages;
     using Requestor;
     using RequestorWebMVC;
-    using RequestorWebMVC.App_Start;
     using Trirand.Web.Mvc;
     
     #line 3 "..\..\Views\OperatorGroups\Index.cshtml"
-    using Trirand.Web.UI.WebControls;
     
     #line default
     #line hidden

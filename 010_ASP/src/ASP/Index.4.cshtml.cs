@@ -9,7 +9,6 @@ namespace ASP
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
-    using System.Web.Optimization;
     using System.Web.Routing;
     using System.Web.Security;
     using System.Web.UI;
@@ -17,12 +16,10 @@ namespace ASP
     using System.Web.WebPages.Html;
     using System.Data.Entity;
     using Requestor.Domain.Enumerations;
-    using Requestor.Domain.Model.Inventory;
     using System.Web.Mvc;
     using System.Web.Routing;
     using System.Web.Security;
     using System.Web.Routing;
-    using System.Web.Optimization;
     using RequestorWebMVC.Controllers;
     using System.Web.UI;
     using System.Web.Helpers;
@@ -35,7 +32,6 @@ namespace ASP
     using System.Web.Http;
     using System.Data.Entity;
     using System.Data.Entity.Infrastructure;
-    using RequestorWebMVC.App_Start;
     using System.Web.Mvc.Html;
     using Requestor.Domain.Model;
     
@@ -50,7 +46,6 @@ namespace ASP
     
     #line default
     #line hidden
-    using mvcSiteMapProvider = MvcSiteMapProvider.Web.Html;
     
     #line 3 "..\..\Areas\Inventory\Views\Products\Index.cshtml"
     using Trirand.Web.Mvc;

@@ -13,7 +13,6 @@ namespace ASP
     using System.Web.Security;
     using System.Web.UI;
     using System.Web.WebPages;
-    using RequestorWebMVC.App_GlobalResources;
     using RequestorWebMVC.Models;
     
     #line 1 "Views\ManageShowForService\Index.cshtml"
@@ -22,7 +21,6 @@ namespace ASP
     #line 2 "Views\ManageShowForService\Index.cshtml"
     
     #line 3 "Views\ManageShowForService\Index.cshtml"
-    using RequestorWebMVC.App_GlobalResources;
     
     #line 4 "Views\ManageShowForService\Index.cshtml"
     using RequestorWebMVC.Models.Extensions;
@@ -34,7 +32,6 @@ namespace ASP
     using RequestorWebMVC;
     
     #line 7 "Views\ManageShowForService\Index.cshtml"
-    using jQueryDataTables = Trirand.Web.Mvc.jQueryDataTables;
     
     #line default
     #line hidden

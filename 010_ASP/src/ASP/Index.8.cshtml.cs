@@ -7,7 +7,6 @@ namespace ASP
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
-    using System.Web.Optimization;
     using System.Web.Routing;
     using System.Web.Security;
     using System.Web.UI;
@@ -27,10 +26,8 @@ namespace ASP
     
     #line default
     #line hidden
-    using Rotativa.MVC;
     
     #line 3 "..\..\Views\IpBlackList\Index.cshtml"
-    using RequestorWebMVC.Security;
     
     #line default
     #line hidden
@@ -40,7 +37,6 @@ namespace ASP
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
-    using System.Web.Optimization;
     using System.Web.Routing;
     using System.Web.Security;
     using System.Web.UI;

@@ -10,7 +10,6 @@ namespace ASP
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
-    using System.Web.Optimization;
     using System.Web.Routing;
     using System.Web.Security;
     using System.Web.UI;
@@ -21,7 +20,6 @@ namespace ASP
     
     #line default
     #line hidden
-    using Requestor.Application.Security.Authorization;
     
     #line 2 "..\..\Views\InternalGroups\Index.cshtml"
     using RequestorWebMVC;
@@ -34,14 +32,12 @@ namespace ASP
     
     #line default
     #line hidden
-    using RequestorWebMVC.Helpers;
     
     #line 4 "..\..\Views\InternalGroups\Index.cshtml"
     using RequestorWebMVC.Models;
     
     #line default
     #line hidden
-    using RequestorWebMVC.Resources;
     
     #line 5 "..\..\Views\InternalGroups\Index.cshtml"
     
@@ -62,13 +58,9 @@ namespace ASP
     ;
     
     #line 8 "..\..\Views\InternalGroups\Index.cshtml"
-    using RequestorWebMVC.LocalResources;
     
     #line default
     #line hidden
-    using MvcSiteMapProvider.Web.Mvc;
-    using MvcSiteMapProvider.Web.Mvc.Filters;
-    using MvcSiteMapProvider.Web.Mvc.LocalizationExpressionBuilders;
     using MvcSiteMapProvider.Web.Html.Models;
     using Trirand.Web.Mvc;
     

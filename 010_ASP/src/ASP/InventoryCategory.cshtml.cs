@@ -16,17 +16,12 @@ namespace ASP {
     using System.Web.WebPages.Html;
     using Trirand.Web.Mvc;
     using GlobalResources;
-    using LocalResources.Users;
-    using Requestor.Application.Core.Enumerations;
     using Requestor.Domain.Model.Entities;
     using Requestor.Domain.Model.Enumerations;
-    using Requestor.Domain.Model.Inventory;
-    using Requestor.Domain.Model.Settings;
     using RequestorWebMVC.Areas.Inventory.Models;
     using RequestorWebMVC.Controllers;
     using RequestorWebMVC.Models;
     using RequestorWebMVC.Models.Extensions;
-    using RequestorWebMVC.Models.Grid;
     
     #line 2 "..\..\Areas\Inventory\Views\InventoryAdministration\InventoryCategory.cshtml"
     using System.Web.Mvc.Ajax;
@@ -41,15 +36,12 @@ namespace ASP {
     using RequestorWebMVC.Models.Extensions;
     
     #line 6 "..\..\Areas\Inventory\Views\InventoryAdministration\InventoryCategory.cshtml"
-    using RequestorWebMVC.Models.Grid;
     
     #line 7 "..\..\Areas\Inventory\Views\InventoryAdministration\InventoryCategory.cshtml"
     using RequestorWebMVC.Areas.Inventory.Models;
     
     #line default
     #line hidden
-    using LocalResources.Inventory.InventoryAdministration;
-    using LocalResources.Inventory.CustomFieldsManager;
     
     
     /// <summary>

@@ -30,13 +30,11 @@ namespace ASP
     using System.Data.Common;
     using System.Data.Entity;
     using System.Data.Entity.Core.Objects;
-    using System.ServiceModel;
     using Requestor;
     using Requestor.Application.Interfaces;
     using Requestor.Domain.Enumerations;
     using Requestor.Domain.Model;
     using Requestor.Domain.Model.Entities;
-    using Requestor.Domain.Model.Entities.Extended;
     using Requestor.Domain.Repository;
     
     [System.Runtime.CompilerServices.CompilerGeneratedAttribute()]

@@ -31,7 +31,6 @@ namespace ASP
     #line hidden
     
     #line 6 "..\..\Views\Tickets\NewTicket.cshtml"
-    using System.Web.Optimization;
     
     #line default
     #line hidden

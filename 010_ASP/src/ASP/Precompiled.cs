@@ -61,7 +61,6 @@ namespace ASP
     #line hidden
     
     #line 10 "..\..\Views\Tickets\_NewTicketDeadline.cshtml"
-    using RequestorWebMVC.Helpers;
     
     #line default
     #line hidden
@@ -73,7 +72,6 @@ namespace ASP
     #line hidden
     
     #line 12 "..\..\Views\Tickets\_NewTicketDeadline.cshtml"
-    using RequestorWebMVC.Resources;
     
     #line default
     #line hidden
@@ -349,7 +347,6 @@ namespace ASP
     #line hidden
     
     #line 10 "..\..\Views\Tickets\_NewTicketDeadline.cshtml"
-    using RequestorWebMVC.Helpers;
     
     #line default
     #line hidden
@@ -361,7 +358,6 @@ namespace ASP
     #line hidden
     
     #line 12 "..\..\Views\Tickets\_NewTicketDeadline.cshtml"
-    using RequestorWebMVC.Resources;
     
     #line default
     #line hidden

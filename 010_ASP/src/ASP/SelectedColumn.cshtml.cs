@@ -3,7 +3,6 @@
 namespace ASP
 {
     using RequestorWebMVC.Areas.Inventory.Models;
-    using RequestorWebMVC.App_Start;
     using System;
     using System.IO;
     using System.Linq;
@@ -20,7 +19,6 @@ namespace ASP
     
     #line default
     #line hidden
-    using System.Web.Optimization;
     using System.Web.Routing;
     using System.Web.Security;
     using System.Web.SessionState;
@@ -34,14 +32,10 @@ namespace ASP
     #line hidden
     using Microsoft.AspNet.Identity;
     using Microsoft.AspNet.Identity.EntityFramework;
-    using Microsoft.AspNet.Identity.Owin;
-    using Microsoft.Owin;
     using MvcCheckBoxList.Model;
     using MvcSiteMapProvider.Web.Html;
-    using MvcSiteMapProvider.Web.Helpers;
     using MvcSiteMapProvider.Web.Html.Models;
     using RequestorWebMVC.Controllers;
-    using RequestorWebMVC.Helpers;
     using RequestorWebMVC.Areas.Inventory;
     using Trirand.Web.Mvc;
 

@@ -2,7 +2,6 @@
 
 namespace ASP
 {
-    using Adapter;
     using LocalResources.Tickets;
     using Requestor.Application.Core.Users;
     using Requestor.Domain.Model.Entities;
@@ -13,7 +12,6 @@ namespace ASP
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
-    using System.Web.Optimization;
     using System.Web.Routing;
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("RazorGenerator", "2.0.0.0")]

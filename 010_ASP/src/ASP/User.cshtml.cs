@@ -13,10 +13,7 @@ namespace ASP
     using Trirand.Web.Mvc;
     using Requestor.Domain.Model;
     using Requestor.Domain.Enumerations;
-    using RequestorWebMVC.App_Start;
-    using RequestorWebMVC.Helpers;
     using RequestorWebMVC.Models;
-    using RequestorWebMVC.Models.Account;
     using RequestorWebMVC.Models.Shared;
     
     
@@ -32,7 +29,6 @@ namespace ASP
     #line hidden
     
     #line 3 "..\..\Views\Account\User.cshtml"
-    using Requestor.Domain.Model.Tasks;
     
     #line default
     #line hidden

@@ -6,14 +6,12 @@ namespace ASP {
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
-    using System.Web.Optimization;
     using System.Web.Routing;
     using System.Web.Security;
     using System.Web.UI;
     using System.Web.WebPages;
     using System.Web.WebPages.Html;
     using Requestor.Domain.Model.Entities;
-    using RequestorWebMVC.Helpers;
     using RequestorWebMVC.Models;
     using Trirand.Web.Mvc;
     using System.Resources;

@@ -10,7 +10,6 @@ namespace ASP
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
-    using System.Web.Optimization;
     using System.Web.Profile;
     using System.Web.Routing;
     using System.Web.Security;
@@ -23,10 +22,7 @@ namespace ASP
     using Requestor.IoC;
     using RequestorWebMVC;
     using RequestorWebMVC.Models;
-    using System.ServiceModel;
     using Trirand.Web.Mvc;
-    using AjaxControlToolkit;
-    using Account;
     
     #line default
     #line hidden
@@ -38,10 +34,6 @@ namespace ASP
     #line hidden
     using Microsoft.AspNet.Identity;
     using Microsoft.AspNet.Identity.EntityFramework;
-    using Microsoft.AspNet.Identity.Owin;
-    using Microsoft.AspNet.SignalR.Client;
-    using Microsoft.Owin.Host.SystemWeb;
-    using Microsoft.Owin.Security;
     using Owin;
     
     [System.Runtime.CompilerServices.CompilerGeneratedAttribute()]

@@ -1,14 +1,11 @@
 namespace ASP {
     using System;
     using System.Data;
-    using System.Data.Linq;
     using System.Diagnostics;
     using System.Linq.Expressions;
     using System.Reflection;
     using System.Security.Cryptography;
     using System.Security.Principal;
-    using System.ServiceModel;
-    using System.ServiceModel.Syndication;
     using System.Text;
     using System.Web;
     using System.Web.Caching;
@@ -17,7 +14,6 @@ namespace ASP {
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
-    using System.Web.Optimization;
     using System.Web.Routing;
     using System.Web.Security;
     using System.Web.SessionState;
@@ -31,59 +27,24 @@ namespace ASP {
     using System.Xml.Serialization;
     
     #line 11 "..\..\Views\ApprovalManagement\_InventoryConfigurationItems.cshtml"
-    using EntityFramework.Utilities;
 
 
     #line default
     #line hidden
     using LocalResources;
-    using Microsoft.Practices.ServiceLocation;
     using MvcSiteMapProvider;
-    using MvcSiteMapProvider.Collections;
-    using MvcSiteMapProvider.Loader;
-    using MvcSiteMapProvider.Reflection;
-    using MvcSiteMapProvider.Rendering;
-    using MvcSiteMapProvider.Security;
     using MvcSiteMapProvider.Web;
-    using MvcSiteMapProvider.Web.Controls.UI.WebControls;
     using MvcSiteMapProvider.Web.Html;
     using MvcSiteMapProvider.Web.Html.Models;
-    using MvcSiteMapProvider.Web.Mvc;
-    using MvcSiteMapProvider.Web.Helpers;
-    using MvcSiteMapProvider.Web.UrlResolver;
-    using MvcSiteMapProvider.Web.WebApi;
     using Newtonsoft.Json;
     using Newtonsoft.Json.Converters;
     using Newtonsoft.Json.Linq;
-    using Requestor.Application.Interfaces.Services.Logging;
-    using Requestor.Application.Interfaces.Services.Telephony;
-    using Requestor.Application.Interfaces.Services.Ticketing;
-    using Requestor.Application.Interfaces.Services.Ticketing.DataProcessing;
-    using Requestor.Common.Utility;
     using Requestor.Domain.Enumerations;
-    using Requestor.Domain.Model.Database;
     using Requestor.Domain.Model.Entities;
-    using Requestor.Domain.Model.Entities.Automation;
-    using Requestor.Domain.Model.Entities.Extended;
-    using Requestor.Domain.Model.Entities.Tickets;
-    using Requestor.Domain.Model.Entities.Users;
-    using Requestor.Domain.Model.Entities.WebApi;
-    using Requestor.Domain.Model.Entities.WebApi.Outgoing;
-    using Requestor.Domain.Model.Query;
-    using Requestor.Domain.Repository.UnitOfWork;
-    using Requestor.Extractor.Tickets;
     using Requestor.IoC;
-    using Requestor.Logic.Authorization;
     using RequestorLicense;
-    using RequestorWebMVC.Classes;
-    using RequestorWebMVC.Classes.Extensions;
-    using RequestorWebMVC.Helpers;
-    using RequestorWebMVC.Logic;
     using RequestorWebMVC.Models;
-    using RequestorWebMVC.Rendering;
-    using RequestorWebMVC.Security;
     using Resources;
-    using TreeGrid.Net;
     using Trirand.Web.Mvc;
     
     /// <summary>
@@ -226,14 +187,11 @@ using GlobalResources;
 #line hidden
     using System;
     using System.Data;
-    using System.Data.Linq;
     using System.Diagnostics;
     using System.Linq.Expressions;
     using System.Reflection;
     using System.Security.Cryptography;
     using System.Security.Principal;
-    using System.ServiceModel;
-    using System.ServiceModel.Syndication;
     using System.Text;
     using System.Web;
     using System.Web.Caching;
@@ -242,7 +200,6 @@ using GlobalResources;
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
-    using System.Web.Optimization;
     using System.Web.Routing;
     using System.Web.Security;
     using System.Web.SessionState;
@@ -256,59 +213,24 @@ using GlobalResources;
     using System.Xml.Serialization;
     
     #line 2 "..\..\Views\ApprovalManagement\Helpers.cshtml"
-using EntityFramework.Utilities;
 
 
 #line default
 #line hidden
     using LocalResources;
-    using Microsoft.Practices.ServiceLocation;
     using MvcSiteMapProvider;
-    using MvcSiteMapProvider.Collections;
-    using MvcSiteMapProvider.Loader;
-    using MvcSiteMapProvider.Reflection;
-    using MvcSiteMapProvider.Rendering;
-    using MvcSiteMapProvider.Security;
     using MvcSiteMapProvider.Web;
-    using MvcSiteMapProvider.Web.Controls.UI.WebControls;
     using MvcSiteMapProvider.Web.Html;
     using MvcSiteMapProvider.Web.Html.Models;
-    using MvcSiteMapProvider.Web.Mvc;
-    using MvcSiteMapProvider.Web.Helpers;
-    using MvcSiteMapProvider.Web.UrlResolver;
-    using MvcSiteMapProvider.Web.WebApi;
     using Newtonsoft.Json;
     using Newtonsoft.Json.Converters;
     using Newtonsoft.Json.Linq;
-    using Requestor.Application.Interfaces.Services.Logging;
-    using Requestor.Application.Interfaces.Services.Telephony;
-    using Requestor.Application.Interfaces.Services.Ticketing;
-    using Requestor.Application.Interfaces.Services.Ticketing.DataProcessing;
-    using Requestor.Common.Utility;
     using Requestor.Domain.Enumerations;
-    using Requestor.Domain.Model.Database;
     using Requestor.Domain.Model.Entities;
-    using Requestor.Domain.Model.Entities.Automation;
-    using Requestor.Domain.Model.Entities.Extended;
-    using Requestor.Domain.Model.Entities.Tickets;
-    using Requestor.Domain.Model.Entities.Users;
-    using Requestor.Domain.Model.Entities.WebApi;
-    using Requestor.Domain.Model.Entities.WebApi.Outgoing;
-    using Requestor.Domain.Model.Query;
-    using Requestor.Domain.Repository.UnitOfWork;
-    using Requestor.Extractor.Tickets;
     using Requestor.IoC;
-    using Requestor.Logic.Authorization;
     using RequestorLicense;
-    using RequestorWebMVC.Classes;
-    using RequestorWebMVC.Classes.Extensions;
-    using RequestorWebMVC.Helpers;
-    using RequestorWebMVC.Logic;
     using RequestorWebMVC.Models;
-    using RequestorWebMVC.Rendering;
-    using RequestorWebMVC.Security;
     using Resources;
-    using TreeGrid.Net;
     using Trirand.Web.Mvc;
     
     /// <summary>
@@ -490,133 +412,15 @@ WriteTo(__razor_helper_writer, html.Raw(sb.ToString()));
     }
 }
 }
-namespace ASP
-{
-    using System;
-    using System.Data;
-    using System.Data.Linq;
-    using System.Diagnostics;
-    using System.Linq.Expressions;
-    using System.Reflection;
-    using System.Security.Cryptography;
-    using System.Security.Principal;
-    using System.ServiceModel;
-    using System.ServiceModel.Syndication;
-    using System.Text;
-    using System.Web;
-    using System.Web.Caching;
-    using System.Web.Helpers;
-    using System.Web.Http;
-    using System.Web.Mvc;
-    using System.Web.Mvc.Ajax;
-    using System.Web.Mvc.Html;
-    using System.Web.Optimization;
-    using System.Web.Routing;
-    using System.Web.Security;
-    using System.Web.SessionState;
-    using System.Web.UI;
-    using System.Web.UI.HtmlControls;
-    using System.Web.UI.WebControls;
-    using System.Web.UI.WebControls.WebParts;
-    using System.Web.WebPages;
-    using System.Web.WebPages.Html;
-    using System.Web.WebPages.Instrumentation;
-    using System.Xml.Serialization;
-    
-    #line 11 "..\..\Global.asax.cs"
-    using System.Web.Profile;
-    
-    #line default
-    #line hidden
-    using LocalResources;
-    using Microsoft.Practices.ServiceLocation;
-    using MvcSiteMapProvider;
-    using MvcSiteMapProvider.Collections;
-    using MvcSiteMapProvider.Loader;
-    using MvcSiteMapProvider.Reflection;
-    using MvcSiteMapProvider.Rendering;
-    using MvcSiteMapProvider.Security;
-    using MvcSiteMapProvider.Web;
-    using MvcSiteMapProvider.Web.Controls.UI.WebControls;
-    using MvcSiteMapProvider.Web.Html;
-    using MvcSiteMapProvider.Web.Html.Models;
-    using MvcSiteMapProvider.Web.Mvc;
-    using MvcSiteMapProvider.Web.Helpers;
-    using MvcSiteMapProvider.Web.UrlResolver;
-    using MvcSiteMapProvider.Web.WebApi;
-    using Newtonsoft.Json;
-    using Newtonsoft.Json.Converters;
-    using Newtonsoft.Json.Linq;
-    using Requestor.Application.Interfaces.Services.Logging;
-    using Requestor.Application.Interfaces.Services.Telephony;
-    using Requestor.Application.Interfaces.Services.Ticketing;
-    using Requestor.Application.Interfaces.Services.Ticketing.DataProcessing;
-    using Requestor.Common.Utility;
-    using Requestor.Domain.Enumerations;
-    using Requestor.Domain.Model.Database;
-    using Requestor.Domain.Model.Entities;
-    using Requestor.Domain.Model.Entities.Automation;
-    using Requestor.Domain.Model.Entities.Extended;
-    using Requestor.Domain.Model.Entities.Tickets;
-    using Requestor.Domain.Model.Entities.Users;
-    using Requestor.Domain.Model.Entities.WebApi;
-    using Requestor.Domain.Model.Entities.WebApi.Outgoing;
-    using Requestor.Domain.Model.Query;
-    using Requestor.Domain.Repository.UnitOfWork;
-    using Requestor.Extractor.Tickets;
-    using Requestor.IoC;
-    using Requestor.Logic.Authorization;
-    using RequestorLicense;
-    using RequestorWebMVC.Classes;
-    using RequestorWebMVC.Classes.Extensions;
-    using RequestorWebMVC.Helpers;
-    using RequestorWebMVC.Logic;
-    using RequestorWebMVC.Models;
-    using RequestorWebMVC.Rendering;
-    using RequestorWebMVC.Security;
-    using Resources;
-    using TreeGrid.Net;
-    using Trirand.Web.Mvc;
-    
-    
-    #line 7 "..\..\Global.asax.cs"
-    public class global_asax : RequestorWebMVC.MvcApplication
-    {
-        private static bool @__initialized;
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        public global_asax()
-        {
-            // Static flag set on the first instance. The constructor does nothing else.
-            if ((global_asax.@__initialized == false))
-            {
-                global_asax.@__initialized = true;
-            }
-        }
-        /// <summary>
-        /// Typed access to the per-request profile. The cast requires the default profile provider
-        /// type.
-        /// </summary>
-        protected System.Web.Profile.DefaultProfile Profile
-        {
-            get
-            {
-                return ((System.Web.Profile.DefaultProfile)(this.Context.Profile));
-            }
-        }
-    }
-}
 namespace Resources
 {
     using System;
     using System.Data;
-    using System.Data.Linq;
     using System.Diagnostics;
     using System.Linq.Expressions;
     using System.Reflection;
     using System.Security.Cryptography;
     using System.Security.Principal;
-    using System.ServiceModel;
-    using System.ServiceModel.Syndication;
     using System.Text;
     using System.Web;
     using System.Web.Caching;
@@ -625,7 +429,6 @@ namespace Resources
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
-    using System.Web.Optimization;
     using System.Web.Routing;
     using System.Web.Security;
     using System.Web.SessionState;
@@ -638,53 +441,19 @@ namespace Resources
     using System.Web.WebPages.Instrumentation;
     using System.Xml.Serialization;
     using LocalResources;
-    using Microsoft.Practices.ServiceLocation;
     using MvcSiteMapProvider;
-    using MvcSiteMapProvider.Collections;
-    using MvcSiteMapProvider.Loader;
-    using MvcSiteMapProvider.Reflection;
-    using MvcSiteMapProvider.Rendering;
-    using MvcSiteMapProvider.Security;
     using MvcSiteMapProvider.Web;
-    using MvcSiteMapProvider.Web.Controls.UI.WebControls;
     using MvcSiteMapProvider.Web.Html;
     using MvcSiteMapProvider.Web.Html.Models;
-    using MvcSiteMapProvider.Web.Mvc;
-    using MvcSiteMapProvider.Web.Helpers;
-    using MvcSiteMapProvider.Web.UrlResolver;
-    using MvcSiteMapProvider.Web.WebApi;
     using Newtonsoft.Json;
     using Newtonsoft.Json.Converters;
     using Newtonsoft.Json.Linq;
-    using Requestor.Application.Interfaces.Services.Logging;
-    using Requestor.Application.Interfaces.Services.Telephony;
-    using Requestor.Application.Interfaces.Services.Ticketing;
-    using Requestor.Application.Interfaces.Services.Ticketing.DataProcessing;
-    using Requestor.Common.Utility;
     using Requestor.Domain.Enumerations;
-    using Requestor.Domain.Model.Database;
     using Requestor.Domain.Model.Entities;
-    using Requestor.Domain.Model.Entities.Automation;
-    using Requestor.Domain.Model.Entities.Extended;
-    using Requestor.Domain.Model.Entities.Tickets;
-    using Requestor.Domain.Model.Entities.Users;
-    using Requestor.Domain.Model.Entities.WebApi;
-    using Requestor.Domain.Model.Entities.WebApi.Outgoing;
-    using Requestor.Domain.Model.Query;
-    using Requestor.Domain.Repository.UnitOfWork;
-    using Requestor.Extractor.Tickets;
     using Requestor.IoC;
-    using Requestor.Logic.Authorization;
     using RequestorLicense;
-    using RequestorWebMVC.Classes;
-    using RequestorWebMVC.Classes.Extensions;
-    using RequestorWebMVC.Helpers;
-    using RequestorWebMVC.Logic;
     using RequestorWebMVC.Models;
-    using RequestorWebMVC.Rendering;
-    using RequestorWebMVC.Security;
     using Resources;
-    using TreeGrid.Net;
     using Trirand.Web.Mvc;
     
     
@@ -866,14 +635,11 @@ namespace Resources
 {
     using System;
     using System.Data;
-    using System.Data.Linq;
     using System.Diagnostics;
     using System.Linq.Expressions;
     using System.Reflection;
     using System.Security.Cryptography;
     using System.Security.Principal;
-    using System.ServiceModel;
-    using System.ServiceModel.Syndication;
     using System.Text;
     using System.Web;
     using System.Web.Caching;
@@ -882,7 +648,6 @@ namespace Resources
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
-    using System.Web.Optimization;
     using System.Web.Routing;
     using System.Web.Security;
     using System.Web.SessionState;
@@ -895,53 +660,19 @@ namespace Resources
     using System.Web.WebPages.Instrumentation;
     using System.Xml.Serialization;
     using LocalResources;
-    using Microsoft.Practices.ServiceLocation;
     using MvcSiteMapProvider;
-    using MvcSiteMapProvider.Collections;
-    using MvcSiteMapProvider.Loader;
-    using MvcSiteMapProvider.Reflection;
-    using MvcSiteMapProvider.Rendering;
-    using MvcSiteMapProvider.Security;
     using MvcSiteMapProvider.Web;
-    using MvcSiteMapProvider.Web.Controls.UI.WebControls;
     using MvcSiteMapProvider.Web.Html;
     using MvcSiteMapProvider.Web.Html.Models;
-    using MvcSiteMapProvider.Web.Mvc;
-    using MvcSiteMapProvider.Web.Helpers;
-    using MvcSiteMapProvider.Web.UrlResolver;
-    using MvcSiteMapProvider.Web.WebApi;
     using Newtonsoft.Json;
     using Newtonsoft.Json.Converters;
     using Newtonsoft.Json.Linq;
-    using Requestor.Application.Interfaces.Services.Logging;
-    using Requestor.Application.Interfaces.Services.Telephony;
-    using Requestor.Application.Interfaces.Services.Ticketing;
-    using Requestor.Application.Interfaces.Services.Ticketing.DataProcessing;
-    using Requestor.Common.Utility;
     using Requestor.Domain.Enumerations;
-    using Requestor.Domain.Model.Database;
     using Requestor.Domain.Model.Entities;
-    using Requestor.Domain.Model.Entities.Automation;
-    using Requestor.Domain.Model.Entities.Extended;
-    using Requestor.Domain.Model.Entities.Tickets;
-    using Requestor.Domain.Model.Entities.Users;
-    using Requestor.Domain.Model.Entities.WebApi;
-    using Requestor.Domain.Model.Entities.WebApi.Outgoing;
-    using Requestor.Domain.Model.Query;
-    using Requestor.Domain.Repository.UnitOfWork;
-    using Requestor.Extractor.Tickets;
     using Requestor.IoC;
-    using Requestor.Logic.Authorization;
     using RequestorLicense;
-    using RequestorWebMVC.Classes;
-    using RequestorWebMVC.Classes.Extensions;
-    using RequestorWebMVC.Helpers;
-    using RequestorWebMVC.Logic;
     using RequestorWebMVC.Models;
-    using RequestorWebMVC.Rendering;
-    using RequestorWebMVC.Security;
     using Resources;
-    using TreeGrid.Net;
     using Trirand.Web.Mvc;
     
     
@@ -1136,14 +867,11 @@ namespace Resources
 {
     using System;
     using System.Data;
-    using System.Data.Linq;
     using System.Diagnostics;
     using System.Linq.Expressions;
     using System.Reflection;
     using System.Security.Cryptography;
     using System.Security.Principal;
-    using System.ServiceModel;
-    using System.ServiceModel.Syndication;
     using System.Text;
     using System.Web;
     using System.Web.Caching;
@@ -1152,7 +880,6 @@ namespace Resources
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
-    using System.Web.Optimization;
     using System.Web.Routing;
     using System.Web.Security;
     using System.Web.SessionState;
@@ -1165,53 +892,19 @@ namespace Resources
     using System.Web.WebPages.Instrumentation;
     using System.Xml.Serialization;
     using LocalResources;
-    using Microsoft.Practices.ServiceLocation;
     using MvcSiteMapProvider;
-    using MvcSiteMapProvider.Collections;
-    using MvcSiteMapProvider.Loader;
-    using MvcSiteMapProvider.Reflection;
-    using MvcSiteMapProvider.Rendering;
-    using MvcSiteMapProvider.Security;
     using MvcSiteMapProvider.Web;
-    using MvcSiteMapProvider.Web.Controls.UI.WebControls;
     using MvcSiteMapProvider.Web.Html;
     using MvcSiteMapProvider.Web.Html.Models;
-    using MvcSiteMapProvider.Web.Mvc;
-    using MvcSiteMapProvider.Web.Helpers;
-    using MvcSiteMapProvider.Web.UrlResolver;
-    using MvcSiteMapProvider.Web.WebApi;
     using Newtonsoft.Json;
     using Newtonsoft.Json.Converters;
     using Newtonsoft.Json.Linq;
-    using Requestor.Application.Interfaces.Services.Logging;
-    using Requestor.Application.Interfaces.Services.Telephony;
-    using Requestor.Application.Interfaces.Services.Ticketing;
-    using Requestor.Application.Interfaces.Services.Ticketing.DataProcessing;
-    using Requestor.Common.Utility;
     using Requestor.Domain.Enumerations;
-    using Requestor.Domain.Model.Database;
     using Requestor.Domain.Model.Entities;
-    using Requestor.Domain.Model.Entities.Automation;
-    using Requestor.Domain.Model.Entities.Extended;
-    using Requestor.Domain.Model.Entities.Tickets;
-    using Requestor.Domain.Model.Entities.Users;
-    using Requestor.Domain.Model.Entities.WebApi;
-    using Requestor.Domain.Model.Entities.WebApi.Outgoing;
-    using Requestor.Domain.Model.Query;
-    using Requestor.Domain.Repository.UnitOfWork;
-    using Requestor.Extractor.Tickets;
     using Requestor.IoC;
-    using Requestor.Logic.Authorization;
     using RequestorLicense;
-    using RequestorWebMVC.Classes;
-    using RequestorWebMVC.Classes.Extensions;
-    using RequestorWebMVC.Helpers;
-    using RequestorWebMVC.Logic;
     using RequestorWebMVC.Models;
-    using RequestorWebMVC.Rendering;
-    using RequestorWebMVC.Security;
     using Resources;
-    using TreeGrid.Net;
     using Trirand.Web.Mvc;
     
     

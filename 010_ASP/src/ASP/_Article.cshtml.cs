@@ -14,7 +14,6 @@ namespace ASP
     using System.Linq;
     using Requestor.Domain.Model.Entities;
     using RequestorWebMVC;
-    using RequestorWebMVC.App_Start;
     using Requestor.Domain.Repository;
     using RequestorWebMVC.Models;
     using RequestorWebMVC.Controllers;

@@ -6,13 +6,10 @@ namespace ASP
     using Newtonsoft.Json.Converters;
     using Requestor.Application.Core;
     using Requestor.Application.Core.Utils;
-    using Requestor.Application.Interfaces.Services;
     using Requestor.Domain.Model;
-    using Requestor.Domain.Model.Reports;
     using Requestor.IoC;
     using RequestorWebMVC.Controllers;
     using RequestorWebMVC.Models;
-    using RequestorWebMVC.Tools;
     using System;
     using System.Collections.Concurrent;
     using System.IO;

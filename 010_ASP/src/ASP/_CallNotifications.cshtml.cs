@@ -54,7 +54,6 @@ namespace ASP
     #line hidden
     
     #line 7 "..\..\..\..\RequestorWebMVC\Views\Call\_CallNotifications.cshtml"
-    using RequestorWebMVC.Helpers;
     
     #line default
     #line hidden

@@ -8,7 +8,6 @@ namespace ASP
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
-    using System.Web.Optimization;
     using System.Web.Routing;
     using System.Web.Security;
     using System.Web.UI;
@@ -19,11 +18,8 @@ namespace ASP
     using Requestor.Application.Interfaces;
     using Requestor.Application.Security;
     using Requestor.Domain.Enumerations;
-    using Requestor.Domain.Model.Identity;
-    using Requestor.Domain.Model.Reports;
     using Requestor.Domain.Repository;
     using RequestorWebMVC;
-    using RequestorWebMVC.Helpers;
     using RequestorWebMVC.Models;
     using LocalResources;
     using MvcSiteMapProvider.Web.Html;

@@ -59,7 +59,6 @@ namespace ASP
     #line hidden
     
     #line 1 "..\..\Areas\Inventory\Views\ConfigurationItem\_ConfigurationItem.cshtml"
-    using RequestorWebMVC.App_Start;
     
     #line default
     #line hidden

@@ -10,7 +10,6 @@ namespace ASP
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
-    using System.Web.Optimization;
     using System.Web.Profile;
     using System.Web.Security;
     using System.Web.WebPages;
@@ -42,7 +41,6 @@ namespace ASP
     #line hidden
     using System.Web.Routing;
     using System.Web.UI.WebControls;
-    using WebConfig = System.Web.Configuration.WebConfigurationManager;
     using Requestor.Domain.Enumerations;
     using Requestor.Domain.Model.Enumerations;
 

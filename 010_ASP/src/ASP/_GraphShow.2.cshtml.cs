@@ -5,9 +5,7 @@ namespace ASP
     using Requestor.Domain.Model;
     using Requestor.Domain.Model.Entities;
     using Requestor.Domain.Model.Enumerations;
-    using Requestor.Domain.Model.Reports;
     using RequestorWebMVC.Models;
-    using RequestorWebMVC.Utils;
     using System;
     using System.Data;
     using System.IO;

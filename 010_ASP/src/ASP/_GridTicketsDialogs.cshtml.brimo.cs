@@ -16,9 +16,6 @@ namespace ASP
     using System.Security.Principal;
     using System.Security.Claims;
     using Microsoft.AspNet.Identity.EntityFramework;
-    using System.ServiceModel;
-    using System.ServiceModel.Channels;
-    using System.ServiceModel.Description;
 
     using System;
     using System.Web;

@@ -10,9 +10,6 @@ namespace ASP
     using System.Web.Security;
     using System.Web.Routing;
     using MvcSiteMapProvider;
-    using MvcSiteMapProvider.Extensions;
-    using MvcSiteMapProvider.Xml;
-    using SimpleInjector;
     using GlobalResources;
     
     #line 1 "..\..\Areas\Admin\Views\CustomerGroups\_Group.cshtml"
@@ -27,7 +24,6 @@ namespace ASP
     #line hidden
     
     #line 6 "..\..\Areas\Admin\Views\CustomerGroups\_Group.cshtml"
-    using RequestorWebMVC.Classes;
 
     #line default
     #line hidden
@@ -38,7 +34,6 @@ namespace ASP
     #line hidden
     
     #line 1 "..\..\Areas\Admin\Views\CustomerGroups\_Group.cshtml"
-    using System.Web.Optimization;
 
     #line default
     #line hidden

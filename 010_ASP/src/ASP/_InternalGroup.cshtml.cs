@@ -9,7 +9,6 @@ namespace ASP
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
-    using System.Web.Optimization;
     using System.Web.Routing;
     using System.Web.Security;
     using System.Web.UI;
@@ -20,7 +19,6 @@ namespace ASP
     
     #line default
     #line hidden
-    using Requestor.Application.Security.Authorization;
     
     #line 2 "..\..\Views\InternalGroups\_InternalGroup.cshtml"
     using RequestorWebMVC;
@@ -33,14 +31,12 @@ namespace ASP
     
     #line default
     #line hidden
-    using RequestorWebMVC.Helpers;
     
     #line 4 "..\..\Views\InternalGroups\_InternalGroup.cshtml"
     using RequestorWebMVC.Models;
     
     #line default
     #line hidden
-    using RequestorWebMVC.Resources;
     
     #line 5 "..\..\Views\InternalGroups\_InternalGroup.cshtml"
     
@@ -55,13 +51,9 @@ namespace ASP
     ;
     
     #line 7 "..\..\Views\InternalGroups\_InternalGroup.cshtml"
-    using RequestorWebMVC.LocalResources;
     
     #line default
     #line hidden
-    using MvcSiteMapProvider.Web.Mvc;
-    using MvcSiteMapProvider.Web.Mvc.Filters;
-    using MvcSiteMapProvider.Web.Mvc.LocalizationExpressionBuilders;
     using MvcSiteMapProvider.Web.Html.Models;
     using Trirand.Web.Mvc;
     

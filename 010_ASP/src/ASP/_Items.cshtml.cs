@@ -1,6 +1,5 @@
 namespace ASP {
     using System.Data.Common;
-    using System.Data.Linq;
     using System.Data.SqlClient;
     using System.Linq;
     using System.Web;

@@ -3,11 +3,9 @@ namespace ASP
     using Microsoft.AspNet.Identity.EntityFramework;
     using Microsoft.CSharp.RuntimeBinder;
     using MvcCheckBoxList.Model;
-    using MvcSiteMapProvider.Builder;
     using MvcSiteMapProvider.Web;
     using MvcSiteMapProvider.Web.Html;
     using MvcSiteMapProvider.Web.Html.Models;
-    using MvcSiteMapProvider.Xml;
     using Newtonsoft.Json;
     using Newtonsoft.Json.Bson;
     using Newtonsoft.Json.Converters;

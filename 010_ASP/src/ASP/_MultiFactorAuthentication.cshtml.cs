@@ -2,7 +2,6 @@
 
 namespace ASP
 {
-    using RequestorWebMVC.App_Start;
     using RequestorWebMVC.Models;
     using System;
     
@@ -50,7 +49,6 @@ namespace ASP
     #line hidden
     
     #line 7 "..\..\Views\Account\_MultiFactorAuthentication.cshtml"
-    using Requestor.Domain.Model.Identity;
     
     #line default
     #line hidden
@@ -73,7 +71,6 @@ namespace ASP
     #line hidden
     
     #line 11 "..\..\Views\Account\_MultiFactorAuthentication.cshtml"
-    using System.Web.Optimization;
     
     #line default
     #line hidden

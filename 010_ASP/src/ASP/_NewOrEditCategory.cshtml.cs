@@ -2,7 +2,6 @@ namespace ASP {
     using System;
     using System.Collections.Generic;
     using System.Data.Common;
-    using System.Data.Linq;
     using System.Data.SqlClient;
     using System.Web;
     using System.Web.Caching;

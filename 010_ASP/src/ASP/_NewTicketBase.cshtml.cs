@@ -44,10 +44,8 @@ namespace ASP
     #line default
     #line hidden
     using Trirand.Web.Mvc;
-    using WebGrease;
     
     #line 7 "..\..\Views\Tickets\_NewTicketBase.cshtml"
-    using Resources = GlobalResources.Resources;
     
     #line default
     #line hidden

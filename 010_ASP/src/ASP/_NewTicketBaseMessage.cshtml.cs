@@ -31,7 +31,6 @@ namespace ASP
     
     #line default
     #line hidden
-    using System.Web.Optimization;
     
     #line 13 "..\..\Transmitter\Rqst4.11.7639\TFS\Rules\Project7667\TFS.S014\Code\RequestorWebMVC\Views\Tickets\_NewTicketBaseMessage.cshtml"
     using System.Web.Routing;

@@ -38,7 +38,6 @@ namespace ASP
     
     #line default
     #line hidden
-    using WebGrease;
     
     #line 1 "..\..\Views\Tickets\_NewTicketCall.cshtml"
     [System.CodeDom.Compiler.GeneratedCodeAttribute("RazorGenerator", "2.0.0.0")]

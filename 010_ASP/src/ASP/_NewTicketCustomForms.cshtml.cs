@@ -9,7 +9,6 @@ namespace ASP {
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
-    using System.Web.Optimization;
     using System.Web.Routing;
     
     /// <summary>

@@ -43,10 +43,8 @@ namespace ASP
     
     #line default
     #line hidden
-    using WebGrease;
     
     #line 7 "..\..\Views\Tickets\_NewTicketStartSolving.cshtml"
-    using Resources = GlobalResources.Resources;
     
     #line default
     #line hidden

@@ -13,7 +13,6 @@ namespace ASP
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
-    using System.Web.Optimization;
     using System.Web.Routing;
     using Requestor.Application.Interfaces;
     using Requestor.Application;
@@ -21,10 +20,6 @@ namespace ASP
     using Requestor.Application.Security;
     using Requestor.Domain.Enumerations;
     using Requestor.Domain.Model;
-    using Requestor.Domain.Model.Helpers;
-    using Requestor.Domain.Model.Membership;
-    using Requestor.Domain.Model.Security;
-    using Requestor.Domain.Model.Tickets;
     
     public class _Page_Views_Dashboard__NumberOfUsersAndCustomersInCategory_cshtml : System.Web.Mvc.WebViewPage<RequestorWebMVC.Models.DashboardItemModel>
     {

@@ -15,7 +15,6 @@ namespace ASP
     using System.Web.Security;
     using System.Web.UI;
     using Trirand.Web.Mvc;
-    using Trirand.Web.Mvc.Models;
     
         using System.Web.UI;
         using Requestor.Domain.Model.Enumerations;

@@ -5,12 +5,9 @@ namespace ASP
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
-    using System.Web.Optimization;
     using System.Web.Routing;
     using System.Web.Security;
     using System.Web.UI;
-    using WebMatrix.Data;
-    using WebMatrix.WebData;
     
     #line 2 "..\..\Areas\Reports\Views\Custom\_OperatorsAndTickets.cshtml"
     
@@ -19,23 +16,19 @@ namespace ASP
     #line hidden
     
     #line 3 "..\..\Areas\Reports\Views\Custom\_OperatorsAndTickets.cshtml"
-    using Requestor.Application.Controllers.Admin;
     
     #line default
     #line hidden
     
     #line 4 "..\..\Areas\Reports\Views\Custom\_OperatorsAndTickets.cshtml"
-    using Requestor.Domain.Model.Donor;
     
     #line default
     #line hidden
     
     #line 5 "..\..\Areas\Reports\Views\Custom\_OperatorsAndTickets.cshtml"
-    using Requestor.Domain.Model.Org;
     
     #line default
     #line hidden
-    using RequestorWebMVC = global::System.Web.Mvc;
     using global::System.Web.WebPages;
     using global::Trirand.Web.Mvc;
     using global::RequestorLicense;

@@ -23,7 +23,6 @@ namespace ASP
     using System.Web.SessionState;
     using System.Web.UI;
     using System.Web.UI.HtmlControls;
-    using System.Web.UI.MobileControls;
     using System.Web.UI.WebControls;
     using System.Web.UI.WebControls.WebParts;
     using System.Web.WebPages;
@@ -66,7 +65,6 @@ namespace ASP
     #line hidden
     
     #line 2 "..\..\Areas\Admin\Views\AdUserGroups\_AdUserGroupsList.cshtml"
-    using LocalResources.Administration.Users;
     
     #line default
     #line hidden

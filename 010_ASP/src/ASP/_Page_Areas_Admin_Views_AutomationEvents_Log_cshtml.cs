@@ -14,12 +14,9 @@ namespace ASP
     using System.Web.UI;
     using Requestor.Application;
     using Requestor.Domain.Model;
-    using Requestor.Domain.Entities;
-    using Requestor.Security;
     using Requestor.Domain.Enumerations;
     using Requestor.Application.Interfaces;
     using RequestorWebMVC;
-    using ControllerBase = RequestorWebMVC.Controllers.ControllerBase;
 
 
 

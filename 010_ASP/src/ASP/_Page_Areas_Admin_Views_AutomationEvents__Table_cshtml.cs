@@ -7,10 +7,6 @@ namespace ASP {
     using System.Web;
     using System.Web.Http;
     using System.Web.Mvc;
-    using re = Requestor.Application.Core.Localization.ModelResources.RecurrenceOrder;
-    using rv = Requestor.Application.Core.Localization.ModelResources.RecurrenceOrderValidationMessages;
-    using ef = Requestor.Application.Core.ExtensionMethods;
-    using Requestor.Application.Core.ExtensionMethods;
     using Requestor.Application.Core.Localization;
     using Requestor.Application.Core;
     using Requestor.Application.Security;

@@ -19,7 +19,6 @@ namespace ASP {
     using System.Web.Http;
     using System.Net.Http;
     using System.Web.Security;
-    using WebMatrix.WebData;
     using System.Data.Entity;
     using Requestor.Domain.Repository;
     using Requestor.Domain.Model.Entities;
@@ -28,15 +27,11 @@ namespace ASP {
     using System.Security.Cryptography;
     using System.Web.Configuration;
     using System.Web.Security;
-    using Microsoft.LocalReport.ProcessingCore;
-    using Microsoft.Reporting.WebForms;
-    using ExpressiveAnnotations.Attributes;
     using Requestor.Domain.Model;
     using RequestorWebMVC.Controllers;
     using System.Web.UI;
     using MvcCheckBoxList.Model;
     using System.Web.Helpers;
-    using RequestorWebMVC.Helpers;
     
     #line 1 "..\..\Areas\Admin\Views\Services\_Service_ProblemManagement.cshtml"
    using RequestorWebMVC.Models;
@@ -127,7 +122,7 @@ WriteLiteral(">\r\n");
             #line hidden
             
             #line 14 "..\..\Areas\Admin\Views\Services\_Service_ProblemManagement.cshtml"
-   Html.RenderPartial("_Workflow" + TicketTypeEnum.Problems.ToString(), new WorkflowProblemModel());
+   Html.RenderPartial("_Workflow" + TicketTypeEnum.Problem.ToString(), new WorkflowProblemModel());
 
             
             #line default

@@ -13,7 +13,6 @@ namespace ASP
     using Newtonsoft.Json.Converters;
     using Requestor.Application.Core;
     using RequestorWebMVC;
-    using RequestorWebMVC.Helpers;
     using Requestor.Application.Interfaces;
     using Requestor.Domain.Enumerations;
     using Requestor.Domain.Model;
@@ -54,13 +53,11 @@ using MvcSiteMapProvider.Web.Html.Models;
     #line hidden
     
     #line 7 "..\..\Areas\Admin\Views\UsersSkills\Index.cshtml"
-using RequestorWebMVC.Global;
 
     #line default
     #line hidden
     
     #line 50 "..\..\Areas\Admin\Views\UsersSkills\Index.cshtml"
-using RequestorWebMVC.Helpers;
 
     #line default
     #line hidden
@@ -100,7 +97,6 @@ using Requestor.Application.Interfaces;
     #line hidden
 
     #line 106 "..\..\Areas\Admin\Views\UsersSkills\Index.cshtml"
-using RequestorWebMVC.Resources;
 
     #line default
     #line hidden

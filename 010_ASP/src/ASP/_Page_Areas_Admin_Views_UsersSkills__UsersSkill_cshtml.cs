@@ -12,7 +12,6 @@ namespace ASP
     using Newtonsoft.Json.Converters;
     using Requestor.Application.Core;
     using RequestorWebMVC;
-    using RequestorWebMVC.Helpers;
     using Requestor.Application.Interfaces;
     using Requestor.Domain.Enumerations;
     using Requestor.Domain.Model;
@@ -41,13 +40,11 @@ namespace ASP
     #line hidden
     
     #line 5 "..\..\Areas\Admin\Views\UsersSkills\_UsersSkill.cshtml"
-    using RequestorWebMVC.Global;
 
     #line default
     #line hidden
     
     #line 6 "..\..\Areas\Admin\Views\UsersSkills\_UsersSkill.cshtml"
-    using RequestorWebMVC.Helpers;
 
     #line default
     #line hidden
@@ -87,7 +84,6 @@ namespace ASP
     #line hidden
 
     #line 106 "..\..\Areas\Admin\Views\UsersSkills\_UsersSkill.cshtml"
-    using RequestorWebMVC.Resources;
 
     #line default
     #line hidden

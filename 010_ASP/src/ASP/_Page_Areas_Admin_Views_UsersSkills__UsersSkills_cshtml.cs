@@ -12,7 +12,6 @@ namespace ASP
     using Newtonsoft.Json.Converters;
     using Requestor.Application.Core;
     using RequestorWebMVC;
-    using RequestorWebMVC.Helpers;
     using Requestor.Application.Interfaces;
     using Requestor.Domain.Enumerations;
     using Requestor.Domain.Model;
@@ -53,13 +52,11 @@ namespace ASP
     #line hidden
     
     #line 7 "..\..\Areas\Admin\Views\UsersSkills\_UsersSkills.cshtml"
-    using RequestorWebMVC.Global;
 
     #line default
     #line hidden
     
     #line 50 "..\..\Areas\Admin\Views\UsersSkills\_UsersSkills.cshtml"
-    using RequestorWebMVC.Helpers;
 
     #line default
     #line hidden
@@ -99,7 +96,6 @@ namespace ASP
     #line hidden
 
     #line 106 "..\..\Areas\Admin\Views\UsersSkills\_UsersSkills.cshtml"
-    using RequestorWebMVC.Resources;
 
     #line default
     #line hidden

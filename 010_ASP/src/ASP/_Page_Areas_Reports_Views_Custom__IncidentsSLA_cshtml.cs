@@ -12,7 +12,6 @@ namespace ASP
     using System.Web.UI;
     using System.Web.WebPages;
     using System.Web.WebPages.Html;
-    using WebMatrix.Data;
     using Microsoft.CSharp.RuntimeBinder;
     using System.Runtime.CompilerServices;
     using Trirand;

@@ -32,8 +32,6 @@ namespace ASP
     using System.Web.WebPages.Html;
     using MvcSiteMapProvider.Web.Html;
     using MvcSiteMapProvider;
-    using MvcSiteMapProvider.Builder;
-    using MvcSiteMapProvider.Caching;
     using Requestor.Application.Interfaces;
 
     /// <summary>

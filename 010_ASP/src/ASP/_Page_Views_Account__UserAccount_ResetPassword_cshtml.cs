@@ -15,14 +15,12 @@ namespace ASP
     using MvcSiteMapProvider.Web.Html;
     
     #line 1 "..\..\Account\_UserAccount_ResetPassword.cshtml"
-    using LocalResources.Account;
     
     #line default
     #line hidden
     using RequestorWebMVC;
     
     #line 2 "..\..\Account\_UserAccount_ResetPassword.cshtml"
-    using RequestorWebMVC.Helpers;
     
     #line default
     #line hidden
@@ -36,20 +34,17 @@ namespace ASP
     using Requestor.Domain.Model.Enumerations;
     
     #line 4 "..\..\Account\_UserAccount_ResetPassword.cshtml"
-    using Security;
     
     #line default
     #line hidden
     using Trirand.Web.Mvc;
     
     #line 5 "..\..\Account\_UserAccount_ResetPassword.cshtml"
-    using Trirand.Web.Mvc.Extensions;
     
     #line default
     #line hidden
     
     #line 6 "..\..\Account\_UserAccount_ResetPassword.cshtml"
-    using constants=Requestor.Application.Core.RequestorConstants;
     
     #line default
     #line hidden

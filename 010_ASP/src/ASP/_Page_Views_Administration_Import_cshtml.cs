@@ -4,7 +4,6 @@ namespace ASP {
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
-    using System.Web.Optimization;
     using System.Web.Routing;
     using System.Web.Security;
     using System.Web.UI;
@@ -20,7 +19,6 @@ namespace ASP {
     #line default
     
     #line 3 "..\..\Views\_ViewImports.cshtml"
-    using RequestorWebMVC.Models.Reports;
     
     #line default
     
@@ -34,7 +32,6 @@ namespace ASP {
     #line default
     
     #line 6 "..\..\Views\_ViewImports.cshtml"
-    using RequestorWebMVC.Infrastructure;
     
     #line default
     
@@ -44,7 +41,6 @@ namespace ASP {
     #line default
     
     #line 8 "..\..\Views\_ViewImports.cshtml"
-    using Requestor.Application.Core.Configuration;
     
     #line default
     
@@ -58,7 +54,6 @@ namespace ASP {
     #line default
     
     #line 11 "..\..\Views\_ViewImports.cshtml"
-    using Requestor.Domain.Exceptions;
     
     #line default
     
@@ -68,7 +63,6 @@ namespace ASP {
     #line default
     
     #line 13 "..\..\Views\_ViewImports.cshtml"
-    using Requestor.Domain.Model.Membership;
     
     #line default
     

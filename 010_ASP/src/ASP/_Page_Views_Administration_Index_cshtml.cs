@@ -58,7 +58,6 @@ namespace ASP
     using System.Web.Security;
     using System.Web.UI;
     using MvcSiteMapProvider;
-    using MvcSiteMapProvider.Extensions;
     using MvcSiteMapProvider.Web;
     using MvcSiteMapProvider.Web.Html;
     using MvcSiteMapProvider.Web.Html.Models;

@@ -10,14 +10,12 @@ namespace ASP
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
-    using System.Web.Optimization;
     using System.Web.Routing;
     using System.Web.Security;
     using System.Web.UI;
     using System.Web.WebPages;
     
     #line 1 "..\..\Views\Applications\_TableSalesForce.cshtml"
-    using MvcSiteMapProvider.Visitors;
     
     #line default
     #line hidden
@@ -28,7 +26,6 @@ namespace ASP
     
     #line default
     #line hidden
-    using RequestorWebMVC.Resources;
     
     #line 4 "..\..\Views\Applications\_TableSalesForce.cshtml"
     
@@ -42,7 +39,6 @@ namespace ASP
     #line hidden
     
     #line 2 "..\..\Views\Applications\_TableSalesForce.cshtml"
-	using BO = Requestor.Domain.Enumerations;
 	
 	#line default
 	#line hidden

@@ -14,7 +14,6 @@ namespace ASP
     using System.Collections.Generic;
     
     #line 2 "..\..\Views\Calendars\_Calendar.cshtml"
-    using RequestorWebMVC.Helpers;
 
     #line default
     #line hidden

@@ -32,13 +32,11 @@ namespace ASP {
     #line hidden
     
     #line 3 "..\..\Views\Chat\_ChatGuestHeader.cshtml"
-    using LocalResources.Chat;
     
     #line default
     #line hidden
     
     #line 4 "..\..\Views\Chat\_ChatGuestHeader.cshtml"
-    using LocalResources.Common;
     
     #line default
     #line hidden

@@ -9,7 +9,6 @@ namespace ASP
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
-    using System.Web.Optimization;
     using System.Web.Routing;
     using System.Web.Security;
     using System.Web.UI;
@@ -18,14 +17,12 @@ namespace ASP
     using Trirand.Web.Mvc;
     
     #line 2 "..\..\Views\Chat\_ChatSessionContentTemplates.cshtml"
-    using LocalResources.Chat;
     
     #line default
     #line hidden
     using MvcSiteMapProvider.Web.Html;
     using MvcSiteMapProvider.Web.Html.Models;
     using Requestor.Application.Core.Chat;
-    using Requestor.Application.Core.Helpers;
     using Requestor.Domain.Model;
     
     #line 3 "..\..\Views\Chat\_ChatSessionContentTemplates.cshtml"
@@ -41,11 +38,11 @@ namespace ASP
         public _Page_Views_Chat__ChatSessionContentTemplates_cshtml()
         {
         }
-        protected RequestorWebMVC.global_asax ApplicationInstance
+        protected global_asax ApplicationInstance
         {
             get
             {
-                return ((RequestorWebMVC.global_asax)(this.Context.ApplicationInstance));
+                return ((global_asax)(this.Context.ApplicationInstance));
             }
         }
         public override void Execute()

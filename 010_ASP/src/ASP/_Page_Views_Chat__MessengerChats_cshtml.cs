@@ -17,7 +17,6 @@ namespace ASP {
     #line hidden
     
     #line 4 "..\..\Views\Chat\_MessengerChats.cshtml"
-    using LocalResources.Chat;
     
     #line default
     #line hidden
@@ -28,7 +27,6 @@ namespace ASP {
     #line hidden
     
     #line 6 "..\..\Views\Chat\_MessengerChats.cshtml"
-    using Requestor.Domain.Model.Security;
     
     #line default
     #line hidden

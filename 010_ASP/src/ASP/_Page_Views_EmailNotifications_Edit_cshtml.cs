@@ -8,7 +8,6 @@ namespace ASP {
     using System.Data;
     using System.Linq;
     using System.Net.Http;
-    using System.ServiceModel.Activation;
     
     #line 7 "..\..\Views\EmailNotifications\Edit.cshtml"
     using System.Web.Helpers;
@@ -24,7 +23,6 @@ namespace ASP {
     #line default
     #line hidden
     using System.Web.Mvc.Html;
-    using System.Web.Optimization;
     using System.Web.Security;
     
     #line 8 "..\..\Views\EmailNotifications\Edit.cshtml"
@@ -34,16 +32,12 @@ namespace ASP {
     #line hidden
     using System.Web.WebPages;
     using System.Web.WebPages.Html;
-    using ExtendedUtils.Models;
     using LocalResources;
-    using MvcSiteMapProvider.Linq;
     using Requestor.Domain.Model.Enumerations;
-    using RequestorWebMVC.App_Start;
     using RequestorWebMVC.Models;
     using RequestorWebMVC.Models.Extensions;
     
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Mvc.Razor", "3.0.0.0")]
     [System.Runtime.CompilerServices.CompilerGlobalScopeAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("RazorGenerator", "2.0.0.0")]
     [System.Web.WebPages.PageVirtualPathAttribute("~/Views/EmailNotifications/Edit.cshtml")]

@@ -16,28 +16,21 @@ using System.Web.UI.WebControls.WebParts;
 using Requestor;
 using Requestor.Domain.Model.Entities;
 using MvcSiteMapProvider;
-using MvcSiteMapProvider.Web.Mvc;
-using MvcSiteMapProvider.Web.Mvc.Filters;
 using MvcSiteMapProvider.Web.Html;
 using MvcSiteMapProvider.Web.Html.Models;
 using RequestorWebMVC;
-using RequestorWebMVC.App_Start;
-using RequestorWebMVC.HtmlHelpers;
-using RequestorWebMVC.AutoMapper;
 
 
 #line default
 #line hidden
 
 #line 1 "..\..\Views\Web.cshtml"
-using RequestorWebMVC.Helpers;
 
 
 #line default
 #line hidden
 
 #line 11 "..\..\Precompile.cs"
-using RequestorWebMVC.Resources;
 
 
 #line default
@@ -125,7 +118,6 @@ using RequestorWebMVC.Controllers;
 #line hidden
 
 #line 24 "..\..\Precompile.cs"
-using RequestorWebMVC.Helpers;
 
 
 #line default
@@ -304,7 +296,6 @@ using Trirand.Web.Mvc;
 #line hidden
 
 #line 53 "..\..\Precompile.cs"
-using Trirand.Web.Html;
 
 
 #line default
@@ -447,21 +438,18 @@ using MvcSiteMapProvider.Web;
 #line hidden
 
 #line 74 "..\..\Precompile.cs"
-using MvcSiteMapProvider.Web.Mvc;
 
 
 #line default
 #line hidden
 
 #line 75 "..\..\Precompile.cs"
-using MvcSiteMapProvider.Web.Mvc.Filters;
 
 
 #line default
 #line hidden
 
 #line 76 "..\..\Precompile.cs"
-using MvcSiteMapProvider.Web.Helpers;
 
 
 #line default
@@ -533,7 +521,6 @@ using System;
 #line hidden
 
 #line 89 "..\..\Precompile.cs"
-using MvcSiteMapProvider.Collections;
 
 
 #line default
@@ -561,14 +548,12 @@ using RequestorWebMVC.Areas;
 #line hidden
 
 #line 95 "..\..\Precompile.cs"
-using RequestorWebMVC.App_Start;
 
 
 #line default
 #line hidden
 
 #line 96 "..\..\Precompile.cs"
-using RequestorWebMVC.HtmlHelpers;
 
 
 #line default
@@ -582,14 +567,12 @@ using RequestorWebMVC.Models;
 #line hidden
 
 #line 98 "..\..\Precompile.cs"
-using RequestorWebMVC.AutoMapper;
 
 
 #line default
 #line hidden
 
 #line 99 "..\..\Precompile.cs"
-using RequestorWebMVC.Resources;
 
 
 #line default
@@ -603,7 +586,6 @@ using Trirand.Web.Mvc;
 #line hidden
 
 #line 101 "..\..\Precompile.cs"
-using Trirand.Web.Html;
 
 
 #line default
@@ -662,14 +644,10 @@ namespace ASP
     
     #line default
     #line hidden
-    using RequestorWebMVC.Resources;
     using Requestor;
     using Requestor.Domain.Model.Entities;
-    using RequestorWebMVC.AutoMapper;
-    using RequestorWebMVC.HtmlHelpers;
     using RequestorWebMVC.Models;
     using Trirand.Web.Mvc;
-    using Trirand.Web.Html;
     using System.Web.Mvc;
     using System.Web.Mvc.Html;
     using Newtonsoft.Json;

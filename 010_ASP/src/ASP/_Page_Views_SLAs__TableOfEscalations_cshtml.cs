@@ -11,7 +11,6 @@ namespace ASP
     using System.Security.Cryptography;
     using System.Security.Claims;
     using System.Security.Principal;
-    using System.ServiceModel;
     using System.Web;
     using System.Web.Hosting;
     using System.Web.Http;
@@ -24,9 +23,6 @@ namespace ASP
     using Newtonsoft.Json;
     using Requestor;
     using Requestor.Application.Core;
-    using Requestor.Application.Core.Events;
-    using Requestor.Application.Core.ExtensionMethods;
-    using Requestor.Application.Core.Files;
     using Requestor.Application.Core.Localization;
     using Requestor.Application.Core.Users;
     using Requestor.Application.Core.Utils;

@@ -6,8 +6,6 @@ namespace ASP {
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using Microsoft.AspNet.Identity;
-    using Microsoft.AspNet.Identity.Owin;
-    using Microsoft.Owin.Security;
     using MvcSiteMapProvider.Web.Html;
     using Newtonsoft.Json;
     using Requestor;
@@ -16,7 +14,6 @@ namespace ASP {
     using Requestor.Domain.Model;
     using Requestor.Domain.Repository;
     using Trirand.Web.Mvc;
-    using RequestorWebMVC.ActionResults;
     
     
     /// <summary>

@@ -24,7 +24,6 @@ namespace ASP
     using Requestor.Domain.Repository;
     using Requestor.Application.Security;
     using RequestorWebMVC.Controllers;
-    using RequestorWebMVC.Models.ViewModels;
     using Requestor;
     using RequestorWebMVC;
     using Requestor.Application;

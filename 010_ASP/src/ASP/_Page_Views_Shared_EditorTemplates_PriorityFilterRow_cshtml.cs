@@ -17,7 +17,6 @@ namespace ASP
     #line hidden
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
-    using System.Web.Optimization;
     using System.Web.Routing;
 
     #line 3 "c:\PROGS\NET\requestor-4-11-6931xx\Requestor.Services\RequestorWebMVC\Views\Shared\EditorTemplates\PriorityFilterRow.cshtml"
@@ -39,11 +38,9 @@ namespace ASP
     
     #line default
     #line hidden
-    using WebActivatorEx;
 
     
     #line 6 "c:\PROGS\NET\requestor-4-11-6931xx\Requestor.Services\RequestorWebMVC\Views\Shared\EditorTemplates\PriorityFilterRow.cshtml"
-    using RequestorWebMVC.App_Start;
     
     #line default
     #line hidden

@@ -12,7 +12,6 @@ namespace ASP
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
-    using System.Web.Optimization;
     using System.Web.Routing;
 
     #line 3 "c:\PROGS\NET\requestor-4-11-6931xx\Requestor.Services\RequestorWebMVC\Views\Shared\EditorTemplates\SlaGoalFilterRow.cshtml"
@@ -34,11 +33,9 @@ namespace ASP
     
     #line default
     #line hidden
-    using WebActivatorEx;
 
     
     #line 6 "c:\PROGS\NET\requestor-4-11-6931xx\Requestor.Services\RequestorWebMVC\Views\Shared\EditorTemplates\SlaGoalFilterRow.cshtml"
-    using RequestorWebMVC.App_Start;
     
     #line default
     #line hidden

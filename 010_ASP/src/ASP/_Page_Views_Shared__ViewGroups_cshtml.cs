@@ -11,45 +11,29 @@ namespace ASP
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
-    using System.Web.Optimization;
     using System.Web.Routing;
     using System.Web.Security;
     using System.Web.UI;
-    using WebPageBase = System.Web.Mvc.WebViewPage;
     
-    using DotNet.Highcharts;
-    using DotNet.Highcharts.Helpers;
-    using DotNet.Highcharts.Interfaces;
-    using JQWidgets.Mvc;
-    using Microsoft.AspNet.Identity.Owin;
-    using Microsoft.Owin.Security;
     using MvcSiteMapProvider.Web.Html;
     using MvcSiteMapProvider.Web.Html.Models;
     using Newtonsoft.Json;
     using Requestor;
     using Requestor.Application;
     using Requestor.Application.Core;
-    using Requestor.Application.Core.Utilities;
     using Requestor.Application.Interfaces;
     using Requestor.Application.Security;
     using Requestor.Application.Services;
     using Requestor.Domain.Model.Attributes;
     using Requestor.Domain.Model.Entities;
     using Requestor.Domain.Model.Enumerations;
-    using Requestor.Domain.Model.Extensions;
-    using Requestor.Domain.Model.Tickets;
     using RequestorLicense;
     
     #line 1 "..\..\Views\Shared\_ViewGroups.cshtml"
     
     #line default
     #line hidden
-    using RequestorWebMVC.Helpers;
     using RequestorWebMVC.Models;
-    using AuthenticationType = RequestorWebMVC.AuthenticationType;
-    using DataSource = RequestorWebMVC.Models.DataSource;
-    using Enumerations = Requestor.Domain.Model.Enumerations;
-    using Global = RequestorLicense.Global;
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Razor", "2.0.0.0")]
     [System.Web.WebPages.PageVirtualPathAttribute("~/Views/Shared/_ViewGroups.cshtml")]

@@ -24,10 +24,8 @@ namespace ASP
     #line hidden
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
-    using System.Web.Optimization;
     
     #line 3 "c:\Projects\Requestor\Source\Requestor\RequestorWebMVC\Views\Shared\_WorkflowServiceRequest.cshtml"
-    using RequestorWebMVC.Utils;
     
     #line 4 "c:\Projects\Requestor\Source\Requestor\RequestorWebMVC\Views\Shared\_WorkflowServiceRequest.cshtml"
     using Newtonsoft.Json;
@@ -53,7 +51,6 @@ namespace ASP
     using Requestor.Application.Security;
     
     #line 12 "c:\Projects\Requestor\Source\Requestor\RequestorWebMVC\Views\Shared\_WorkflowServiceRequest.cshtml"
-    using Requestor.Application.Interfaces.Services;
     
     #line 13 "c:\Projects\Requestor\Source\Requestor\RequestorWebMVC\Views\Shared\_WorkflowServiceRequest.cshtml"
     
@@ -107,7 +104,6 @@ namespace ASP
     #line hidden
     
     #line 26 "c:\Projects\Requestor\Source\Requestor\RequestorWebMVC\Views\Shared\_WorkflowServiceRequest.cshtml"
-    using Requestor.Domain.Model.Extensions;
     
     #line default
     #line hidden

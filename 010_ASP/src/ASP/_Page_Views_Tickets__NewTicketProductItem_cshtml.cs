@@ -32,7 +32,6 @@ namespace ASP {
     using System.Web.Security;
     using System.Web.SessionState;
     using System.Web.WebPages;
-    using Percent = System.Double;
     
     /// <summary>
     /// Renders the product row of the new-ticket form from a NewTicketProductItemModel.

@@ -13,47 +13,28 @@ namespace ASP
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
-    using System.Web.Optimization;
     using System.Web.Routing;
     using System.Web.Security;
     using System.Web.UI;
     using System.Web.WebPages;
-    using Infragistics.Web.UI;
-    using Infragistics.Web.UI.ListControls;
-    using Infragistics.Web.UI.LayoutControls;
-    using Infragistics.Web.UI.GridControls;
-    using Infragistics.Web.Mvc;
-    using MvcCheckBoxList.Models;
     using MvcCheckBoxList.Model;
-    using MvcCheckBoxList.HtmlHelpers;
     using Trirand.Web.Mvc;
     using Microsoft.AspNet.Identity;
     using Requestor.Application.Core;
     using Requestor.Domain.Enumerations;
     using Requestor.Domain.Model;
-    using Requestor.Mvc.SecurityExt;
-    using RequestorWebMVC.Extensions;
     #line hidden
     using System.Web;
     using System.Web.Helpers;
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
-    using System.Web.Optimization;
     using System.Web.Routing;
     using System.Web.Security;
     using System.Web.UI;
     using System.Web.WebPages;
-    using Infragistics.Web.UI;
-    using Infragistics.Web.UI.ListControls;
-    using Infragistics.Web.UI.LayoutControls;
-    using Infragistics.Web.UI.GridControls;
-    using Infragistics.Web.Mvc;
-    using MvcCheckBoxList.Models;
     using MvcCheckBoxList.Model;
-    using MvcCheckBoxList.HtmlHelpers;
     using Trirand.Web.Mvc;
-    using RequestorWebMVC.Security;
     
     #line 1 "..\..\Views\Tickets\_TicketView_GalsabexPackages.cshtml"
     using Resources = GlobalResources.Global;
@@ -65,7 +46,6 @@ namespace ASP
     using System.Net.Http;
     using System.Web;
     using System.Web.Http;
-    using System.Web.Optimization;
     using System.Web.Routing;
     using System.Web.Security;
     using Microsoft.AspNet.Identity;
@@ -74,11 +54,7 @@ namespace ASP
     using System.Web.UI.WebControls;
     using Newtonsoft.Json;
     using Requestor.Domain.Enumerations;
-    using RequestorWebMVC.Extensions;
     using RequestorWebMVC.Models;
-    using RequestorWebMVC.Models.Account;
-    using Requestor.Mvc.SecurityExt;
-    using Requestor.Domain.Model.Tickets;
     using Trirand.Web.Mvc;
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("RazorGenerator", "2.0.0.0")]

@@ -67,7 +67,6 @@ namespace ASP {
     #line hidden
     
     #line 19 "Views\TrackTimeRecords\Index.cshtml"
-    using RequestorWebMVC.App_Start;
     
     #line default
     #line hidden
@@ -109,7 +108,6 @@ namespace ASP {
     using MvcSiteMapProvider.Web;
     using MvcSiteMapProvider.Web.Html;
     using MvcSiteMapProvider.Web.Html.Models;
-    using MvcSiteMapProvider.Web.UrlResolver;
     
     #line 26 "Views\TrackTimeRecords\Index.cshtml"
     
@@ -118,7 +116,6 @@ namespace ASP {
     #line hidden
     
     #line 27 "Views\TrackTimeRecords\Index.cshtml"
-    using MvcSiteMapProvider.Visitor;
     
     #line default
     #line hidden

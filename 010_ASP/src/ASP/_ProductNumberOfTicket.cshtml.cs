@@ -8,14 +8,11 @@ namespace ASP
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
-    using System.Web.Optimization;
     using System.Web.Routing;
     using System.Web.Security;
     using System.Web.UI;
     using System.Web.WebPages;
     using Requestor;
-    using LocalResources = App_GlobalResources;
-    using Requestor.Resources;
     
     #line 1 "..\..\Views\Dashboard\View\_ProductNumberOfTicket.cshtml"
     
@@ -52,13 +49,11 @@ namespace ASP
     #line hidden
     
     #line 7 "..\..\Views\Dashboard\View\_ProductNumberOfTicket.cshtml"
-    using Requestor.Extensions;
     
     #line default
     #line hidden
     
     #line 8 "..\..\Views\Dashboard\View\_ProductNumberOfTicket.cshtml"
-    using RequestorSetup;
     
     #line default
     #line hidden
@@ -76,13 +71,11 @@ namespace ASP
     #line hidden
     
     #line 11 "..\..\Views\Dashboard\View\_ProductNumberOfTicket.cshtml"
-    using Requestor.Resources;
     
     #line default
     #line hidden
     
     #line 12 "..\..\Views\Dashboard\View\_ProductNumberOfTicket.cshtml"
-    using System.Web.Optimization;
     
     #line default
     #line hidden

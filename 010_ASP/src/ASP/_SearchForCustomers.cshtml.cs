@@ -1,7 +1,6 @@
 namespace ASP
 {
     using LocalResources;
-    using Portal_4._10._3;
     using RequestorWebMVC;
     using RequestorWebMVC.Models;
     using System;
@@ -13,12 +12,9 @@ namespace ASP
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
-    using System.Web.Optimization;
     using System.Web.Routing;
     using System.Web.Security;
     using System.Web.UI;
-    using WebMatrix.Data;
-    using WebMatrix.WebData;
 
     /// <summary>
     /// Renders one page of customer search results: a statistics line, then either the result list

@@ -10,7 +10,6 @@ namespace ASP
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
-    using System.Web.Optimization;
     using System.Web.Routing;
     using System.Web.Script.Serialization;
     using System.Web.Security;
@@ -18,7 +17,6 @@ namespace ASP
     using Requestor.Domain.Model.Entities;
     using Requestor.Domain.Enumerations;
     using Requestor.Application.Core.Users;
-    using Requestor.Application.Interfaces.Users;
     using Requestor.Application.Core.KnowledgeBase;
     
     

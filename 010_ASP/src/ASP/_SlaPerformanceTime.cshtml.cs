@@ -46,7 +46,6 @@ namespace ASP
     #line hidden
     
     #line 8 "..\..\Views\_ViewImports.cshtml"
-    using System.Web.Optimization;
     
     #line default
     #line hidden

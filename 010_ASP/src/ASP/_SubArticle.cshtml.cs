@@ -1,7 +1,6 @@
 namespace ASP
 {
     using Requestor.Application.Core;
-    using Requestor.Application.Core.Extensions;
     using Requestor.Application.Core.KnowledgeBase;
     using Requestor.Application.Core.Users;
     using System;
@@ -13,7 +12,6 @@ namespace ASP
     using System.ComponentModel.DataAnnotations;
     using Requestor.Domain.Enumerations;
     using Requestor.Domain.Model.Entities;
-    using Requestor.Domain.Model.Enums;
     using System.Web.Mvc;
     using System.Web.WebPages;
     using System.Web.Mvc.Ajax;
@@ -28,7 +26,6 @@ namespace ASP
     #line hidden
 
     #line 2 "..\..\KnowledgeBase\_SubArticle.cshtml"
-    using Requestor.Application.Core.Extensions;
 
     #line default
     #line hidden
@@ -63,7 +60,6 @@ namespace ASP
     #line hidden
 
     #line 8 "..\..\KnowledgeBase\_SubArticle.cshtml"
-    using Requestor.Domain.Model.Enums;
 
     #line default
     #line hidden

@@ -1,6 +1,5 @@
 namespace ASP
 {
-    using Areas_Admin_Controllers;
     using LocalResources;
     using RequestorWebMVC;
     using RequestorWebMVC.Areas.Admin.Models;
@@ -13,11 +12,9 @@ namespace ASP
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
-    using System.Web.Optimization;
     using System.Web.Routing;
     using System.Web.Security;
     using System.Web.UI;
-    using Portal_4._10._3;
 
     /// <summary>
     /// Admin table of automatic ticket-assignment rules. Rows follow the model's Index order, and

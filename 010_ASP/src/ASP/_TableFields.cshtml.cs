@@ -19,20 +19,15 @@ namespace ASP
     using Newtonsoft.Json.Schema;
     using Trirand.Web.Mvc;
     using Requestor.Application.Core;
-    using Requestor.Application.Core.Interfaces;
     using Requestor.Application.Security;
-    using Requestor.Domain.Entities;
     using Requestor.Domain.Enumerations;
     using Requestor.Domain.Repository;
-    using Requestor.Security;
     using RequestorLicense;
     using RequestorWebMVC.Areas.Inventory.Models;
-    using RequestorWebMVC.Helpers;
     using RequestorWebMVC.Models;
     using global::Resources;
 
     #line 8 "..\..\Areas\Inventory\Views\ConfigurationItem\_TableFields.cshtml"
-    using Requestor.Domain.Entities;
 
 #line default
 #line hidden

@@ -15,7 +15,6 @@ namespace ASP
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
-    using System.Web.Optimization;
     using System.Web.Routing;
     using System.Web.Security;
     using System.Web.UI;
@@ -29,11 +28,11 @@ namespace ASP
         public _Page_Areas_Inventory_Views_Impacts__TableImpact_cshtml()
         {
         }
-        protected RequestorWebMVC.global_asax ApplicationInstance
+        protected global_asax ApplicationInstance
         {
             get
             {
-                return ((RequestorWebMVC.global_asax)(this.Context.ApplicationInstance));
+                return ((global_asax)(this.Context.ApplicationInstance));
             }
         }
         public override void Execute()

@@ -12,18 +12,13 @@ namespace ASP
     using System.Web.Mvc.Html;
     using System.Web.Routing;
     using System.Web.Script.Serialization;
-    using System.Web.Optimization;
     using Microsoft.AspNet.Identity;
     using Microsoft.AspNet.Identity.EntityFramework;
     using Requestor;
     using Requestor.Domain.Enumerations;
     using Requestor.Domain.Model;
-    using Requestor.Security;
     using RequestorLicense;
     using RequestorWebMVC;
-    using RequestorWebMVC.Code;
-    using RequestorWebMVC.Code.ExtendJqGrid;
-    using RequestorWebMVC.Code.Interfaces;
     using RequestorWebMVC.Controllers;
     using RequestorWebMVC.Models;
     

@@ -21,7 +21,6 @@ namespace ASP
     using System.Web.WebPages;
     
     #line 1 "..\..\Views\_ViewStart.cshtml"
-    using RequestorWebMVC.LocalResources;
     
     #line default
     #line hidden
@@ -33,7 +32,6 @@ namespace ASP
     #line default
     #line hidden
     using Requestor.Domain.Enumerations;
-    using RequestorWebMVC.App_GlobalResources;
     using Requestor.Domain.Model;
     using Newtonsoft.Json;
     using Newtonsoft.Json.Linq;

@@ -12,7 +12,6 @@ namespace ASP
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
-    using System.Web.Optimization;
     using System.Web.Routing;
 
 #line 4 "..\..\Views\_TableViews.cshtml"
@@ -80,7 +79,6 @@ namespace ASP
     #line hidden
     
     #line 2 "..\..\Views\_TableViews.cshtml"
-    using Requestor.Application.Core.Security;
     
     #line default
     #line hidden

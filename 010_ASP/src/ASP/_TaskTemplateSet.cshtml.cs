@@ -13,22 +13,17 @@ namespace ASP
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
-    using System.Web.Optimization;
     using System.Web.Routing;
     using Requestor.Application.Core.Localization;
     using Requestor.Application.Security;
     using RequestorWebMVC;
-    using RequestorWebMVC.Helpers;
-    using RequestorWebMVC.HtmlHelpers;
     using RequestorWebMVC.Models;
 
-using Requestor.Application.Core.Extensions;
 using Requestor.Application.Core.Localization;
 using Requestor.Application.Core.Users;
 using Requestor.Domain.Model;
 using Requestor.Domain.Model.Enumerations;
 
-using LocalResources.TaskTemplateSets;
 using Requestor.Application.Interfaces;
 using Requestor.Application.Security;
 using RequestorWebMVC.Models;

@@ -7,7 +7,6 @@ namespace ASP
     using Requestor.Domain.Model;
     using RequestorWebMVC;
     using RequestorWebMVC.Controllers;
-    using RequestorWebMVC.Helpers;
     using RequestorWebMVC.Models;
     using Requestor.IoC;
     using System;
@@ -22,15 +21,12 @@ namespace ASP
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
-    using System.Web.Optimization;
     using System.Web.Profile;
     using System.Web.Routing;
     using System.Web.Security;
     using System.Web.SessionState;
-    using PagedList;
     using System.Security.Claims;
     using Microsoft.AspNet.Identity;
-    using RequestorWebMVC.Hubs;
     
     #line 1 "..\..\Views\Shared\ChatTemplates\_TextHeaderIcon.cshtml"
     

@@ -10,20 +10,12 @@ namespace ASP
     using System.Web.Security;
     using System.Web.UI;
     using System.Web.WebPages;
-    using Excel;
     using GlobalResources;
-    using LinqToExcel;
-    using LinqToExcel.Attributes;
     using LocalResources;
     using Microsoft.AspNet.Identity;
     using Microsoft.AspNet.Identity.EntityFramework;
-    using Microsoft.AspNet.Identity.Samples;
-    using Microsoft.AspNet.Identity.Samples.Models;
     using Newtonsoft.Json;
-    using OfficeOpenXml;
     using RequestorWebMVC;
-    using RequestorWebMVC.App_Start;
-    using RequestorWebMVC.Classes;
     using RequestorWebMVC.Models;
     using RequestorWebMVC.Models.Extensions;
     using Trirand.Web.Mvc;
@@ -48,13 +40,11 @@ namespace ASP
     #line hidden
     
     #line 6 "..\..\Views\Tickets\_TicketView-CalendarsEvents.cshtml"
-    using RequestorWebMVC.App_Start;
     
     #line default
     #line hidden
     
     #line 7 "..\..\Views\Tickets\_TicketView-CalendarsEvents.cshtml"
-    using RequestorWebMVC.Classes;
     
     #line default
     #line hidden

@@ -17,7 +17,6 @@ namespace ASP
     using System.Web.WebPages;
     
     #line 1 "c:\requestor\src\Presentation\Views\Tickets\_TicketView-OtherMessages.cshtml"
-    using Extensions.Helpers;
     
     #line default
     #line hidden

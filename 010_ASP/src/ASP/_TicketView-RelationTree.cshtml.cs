@@ -11,11 +11,8 @@ namespace ASP
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
-    using System.Web.Optimization;
     using System.Web.Routing;
     using Trirand.Web.Mvc;
-    using WebMatrix.Data;
-    using WebGrease;
 
     #line 7 "..\..\Views\Tickets\_TicketView-RelationTree.cshtml"
 
@@ -50,13 +47,11 @@ namespace ASP
     #line hidden
 
     #line 12 "..\..\Views\Tickets\_TicketView-RelationTree.cshtml"
-    using Kendo.Mvc.UI;
 
     #line default
     #line hidden
 
     #line 13 "..\..\Views\Tickets\_TicketView-RelationTree.cshtml"
-    using Requestor.Application.Core.Configuration;
 
     #line default
     #line hidden
@@ -148,7 +143,6 @@ namespace ASP
     #line hidden
 
     #line 29 "..\..\Views\Tickets\_TicketView-RelationTree.cshtml"
-    using RequestorWebMVC.ActionResults;
 
     #line default
     #line hidden
@@ -159,7 +153,6 @@ namespace ASP
     #line hidden
 
     #line 31 "..\..\Views\Tickets\_TicketView-RelationTree.cshtml"
-    using RequestorWebMVC.Classes;
 
     #line default
     #line hidden
@@ -184,19 +177,16 @@ namespace ASP
 
 
     #line 7 "..\..\Views\Tickets\_TicketView-RelationTree.cshtml"
-    using RequestorWebMVC.ActionFilters;
 
     #line default
     #line hidden
 
     #line 8 "..\..\Views\Tickets\_TicketView-RelationTree.cshtml"
-    using Kendo.Mvc.UI;
 
     #line default
     #line hidden
 
     #line 9 "..\..\Views\Tickets\_TicketView-RelationTree.cshtml"
-    using Kendo.Mvc.Extensions;
 
     #line default
     #line hidden

@@ -18,7 +18,6 @@ using Requestor.Domain.Model.DataTypes;
 using Requestor.Domain.Model.Entities;
 using Requestor.Domain.Model.Enumerations;
 using Requestor.Domain.Model.OperationMessages;
-using Requestor.Domain.Model.Settings;
 using RequestorWebMVC.Models;
 using RequestorWebMVC.Models.Extensions;
 using RequestorWebMVC.Views.Call;

@@ -34,7 +34,6 @@ namespace ASP
     using System.Web.UI;
     using System.Web.WebPages;
     using RequestorWebMVC.Models;
-    using Resources = GlobalResources.Resources;
     
     #line 1 "..\..\Views\Tickets\_TicketView_Categories.cshtml"
     [System.CodeDom.Compiler.GeneratedCodeAttribute("RazorGenerator", "2.0.0.0")]

@@ -12,7 +12,6 @@ using System.Web.WebPages;
 using Requestor.Domain.Model.Entities;
 using Requestor.Domain.Enumerations;
 using RequestorWebMVC;
-using RequestorWebMVC.Helpers;
 using RequestorWebMVC.Models;
 
 namespace ASP

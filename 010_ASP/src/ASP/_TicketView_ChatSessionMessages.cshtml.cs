@@ -20,7 +20,6 @@ namespace ASP
     #line default
     #line hidden
     using Microsoft.AspNet.Identity;
-    using RequestorWebMVC.Code;
     using Trirand.Web.Mvc;
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.WebPages.Razor", "3.0.0.0")]

@@ -9,14 +9,12 @@ namespace ASP
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
-    using System.Web.Optimization;
     using System.Web.Routing;
     using System.Web.Security;
     using System.Web.UI;
     using System.Web.WebPages;
     using System.Web.WebPages.Html;
     using Requestor.Domain.Enumerations;
-    using RequestorWebMVC.App_Start;
     using RequestorWebMVC.Models;
     
     #line 1 "..\..\Views\Tickets\_TicketView_MainEvents.cshtml"
@@ -24,7 +22,6 @@ namespace ASP
     
     #line default
     #line hidden
-    using mvcSiteMapProvider = MvcSiteMapProvider.Web.Html;
     
     #line 2 "..\..\Views\Tickets\_TicketView_MainEvents.cshtml"
     using Trirand.Web.Mvc;

@@ -9,11 +9,9 @@ namespace ASP {
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
-    using System.Web.Optimization;
     using System.Web.Routing;
     
     #line 2 "..\..\Views\Tickets\_TicketView_MessagesHistoryLine.cshtml"
-    using Requestor.Application.Core.Helpers;
     
     #line default
     #line hidden

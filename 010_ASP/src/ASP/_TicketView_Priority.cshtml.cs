@@ -22,7 +22,6 @@ namespace ASP
     using LocalResources.Tickets;
     using Microsoft.AspNet.Identity;
     using Requestor.Domain.Model.Enumerations;
-    using RequestorWebMVC.Code;
     using Trirand.Web.Mvc;
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.WebPages.Razor", "3.0.0.0")]

@@ -3,7 +3,6 @@
 namespace ASP
 {
     using RequestorWebMVC;
-    using RequestorWebMVC.Infrastructure;
     using System;
     using System.Net.Http;
     using System.Web;
@@ -16,7 +15,6 @@ namespace ASP
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
-    using System.Web.Optimization;
     using System.Web.Security;
     using System.Web.Routing;
     using System.Web.SessionState;

@@ -2,7 +2,6 @@
 
 namespace ASP
 {
-    using Constants = Requestor.Application.Security.SecurityPolicyConstants;
     using System;
     using System.Web.Helpers;
     using System.Web;
@@ -17,9 +16,7 @@ namespace ASP
     using System.Web.Script.Serialization;
     using Microsoft.AspNet.Identity;
     using Microsoft.AspNet.Identity.EntityFramework;
-    using Microsoft.Owin;
     using Trirand.Web.Mvc;
-    using System.Web.Optimization;
     
     using System.ComponentModel.DataAnnotations;
     using System.Data.SqlTypes;
@@ -31,7 +28,6 @@ namespace ASP
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
-    using System.Web.Optimization;
     using System.Web.Routing;
     using System.Web.Security;
     using System.Web.UI;
@@ -80,7 +76,6 @@ namespace ASP
     #line hidden
     
     #line 9 "..\..\Views\Tickets\_TicketView_StickyNote.cshtml"
-    using Requestor.Application.Interfaces.Services;
     
     #line default
     #line hidden
@@ -185,7 +180,6 @@ namespace ASP
     #line hidden
     
     #line 4 "..\..\Views\Web.Web.Base.cshtml"
-    using Requestor.Application.Core.Logging;
     
     #line default
     #line hidden
@@ -206,7 +200,7 @@ namespace ASP
         {
             get
             {
-                return ((RequestorWebMVC.global_asax)(this.Context.ApplicationInstance));
+                return ((global_asax)(this.Context.ApplicationInstance));
             }
         }
         public override void Execute()

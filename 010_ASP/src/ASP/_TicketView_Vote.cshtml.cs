@@ -3,7 +3,6 @@
 namespace ASP
 {
     using RequestorWebMVC;
-    using RequestorWebMVC.Infrastructure;
     using System;
     using System.Linq;
     using System.Net.Http;
@@ -18,7 +17,6 @@ namespace ASP
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
-    using System.Web.Optimization;
     using System.Web.Security;
     using System.Web.Routing;
     using System.Web.SessionState;

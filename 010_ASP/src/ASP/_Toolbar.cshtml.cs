@@ -10,7 +10,6 @@ namespace ASP{
     using Requestor.Domain.Model.Entities;
     using Requestor.Domain.Model.DataTypes;
     using Requestor.Domain.Model.Enumerations;
-    using RequestorWebMVC.Helpers;
     using RequestorWebMVC.Models;
     using RequestorWebMVC.Models.Extensions;
     using Requestor.Application.Interfaces;

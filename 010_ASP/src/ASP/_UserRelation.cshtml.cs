@@ -58,7 +58,6 @@ namespace ASP
     #line hidden
     
     #line 8 "..\..\..\..\RequestorWebMVC\Views\Call\_UserRelation.cshtml"
-    using RequestorWebMVC.Helpers;
     
     #line default
     #line hidden

@@ -30,16 +30,7 @@ namespace ASP
     
     #line default
     #line hidden
-    using Menu;
-    using Menu.Items;
-    using Menu.Rendering;
     using MvcSiteMapProvider;
-    using MvcSiteMapProvider.Extensibility;
-    using MvcSiteMapProvider.Globalization;
-    using MvcSiteMapProvider.Linq;
-    using MvcSiteMapProvider.Reflection;
-    using MvcSiteMapProvider.Security;
-    using MvcSiteMapProvider.Visitor;
     using Requestor;
     using Requestor.Application.Core;
     using Requestor.Application.Interfaces;
@@ -49,13 +40,9 @@ namespace ASP
     using Requestor.Domain.Model;
     using Requestor.Domain.Repository;
     using Requestor.IoC;
-    using RequestorWebMVC.App_Start;
     using RequestorWebMVC.Controllers;
-    using RequestorWebMVC.Extensions;
     using RequestorWebMVC.Models;
     using Trirand.Web.Mvc;
-    using WebGrease;
-    using String = System.String;
     
     #line 393 "..\..\Views\Account\_UserSignatures.cshtml"
      

@@ -120,7 +120,6 @@ using System.Web.Mvc.Html;
 #line hidden
 
 #line 23 "..\..\Areas\Admin\Views\Services\_UsersServices.cshtml"
-using System.Web.Optimization;
 
 #line default
 #line hidden
@@ -262,7 +261,6 @@ using Requestor.Domain.Model.Enumerations;
 #line hidden
 
 #line 47 "..\..\Areas\Admin\Views\Services\_UsersServices.cshtml"
-using Requestor.Domain.Model.Extensions;
 
 #line default
 #line hidden

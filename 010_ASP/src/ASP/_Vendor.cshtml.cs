@@ -26,7 +26,6 @@ namespace ASP
     #line hidden
     
     #line 6 "..\..\Areas\Inventory\Views\Vendors\_Vendor.cshtml"
-    using Requestor.Domain.Model.Inventory;
     
     #line hidden
     
@@ -50,7 +49,6 @@ namespace ASP
     #line hidden
     
     #line 11 "..\..\Areas\Inventory\Views\Vendors\_Vendor.cshtml"
-    using RequestorWebMVC.Helpers;
     
     #line hidden
     

@@ -11,7 +11,6 @@ namespace ASP
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
-    using System.Web.Optimization;
     using System.Web.Routing;
     using System.Web.Security;
     using System.Web.UI;
@@ -25,11 +24,11 @@ namespace ASP
         public _Page_Views__ViewStart_cshtml()
         {
         }
-        protected RequestorWebMVC.global_asax ApplicationInstance
+        protected global_asax ApplicationInstance
         {
             get
             {
-                return ((RequestorWebMVC.global_asax)(this.Context.ApplicationInstance));
+                return ((global_asax)(this.Context.ApplicationInstance));
             }
         }
         public override void Execute()

@@ -17,7 +17,6 @@ namespace ASP
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
-    using System.Web.Optimization;
     using System.Web.Routing;
     using Requestor;
     using Requestor.Application.Core;
@@ -25,11 +24,8 @@ namespace ASP
     using Requestor.Application.Core.Tickets;
     using Requestor.Domain.Model;
     using Requestor.Domain.Model.Enumerations;
-    using Requestor.Domain.Model.Security;
     using RequestorWebMVC;
-    using RequestorWebMVC.ActionFilters;
     using RequestorWebMVC.Controllers;
-    using RequestorWebMVC.HtmlHelpers;
     using RequestorWebMVC.Models;
     
     #line 2 "..\..\Views\Shared\_WorkflowChange.cshtml"

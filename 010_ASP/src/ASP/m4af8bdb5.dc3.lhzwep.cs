@@ -43,7 +43,6 @@ namespace ASP
     #line hidden
     
     #line 7 "..\..\Areas\Admin\Views\SmtpServers\Log.cshtml"
-    using Requestor.Application.Core.Enumerations;
     
     #line default
     #line hidden
@@ -86,11 +85,11 @@ namespace ASP
         public _Page_Areas_Admin_Views_SmtpServers_Log_cshtml()
         {
         }
-        protected RequestorWebMVC.global_asax ApplicationInstance
+        protected global_asax ApplicationInstance
         {
             get
             {
-                return ((RequestorWebMVC.global_asax)(this.Context.ApplicationInstance));
+                return ((global_asax)(this.Context.ApplicationInstance));
             }
         }
         public override void Execute()

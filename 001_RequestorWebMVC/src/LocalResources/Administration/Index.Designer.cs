@@ -648,5 +648,23 @@ namespace LocalResources.Administration {
                 return ResourceManager.GetString("UseCustomFormsInstead", resourceCulture);
             }
         }
+
+        public static string IpWhiteList {
+            get {
+                return ResourceManager.GetString("IpWhiteList", resourceCulture);
+            }
+        }
+
+        public static string IpWhiteListApi {
+            get {
+                return ResourceManager.GetString("IpWhiteListApi", resourceCulture);
+            }
+        }
+
+        public static string IpWhiteListUsers {
+            get {
+                return ResourceManager.GetString("IpWhiteListUsers", resourceCulture);
+            }
+        }
     }
 }

@@ -1228,5 +1228,11 @@ namespace LocalResources.Tickets {
                 return ResourceManager.GetString("ZipAttachmentsLimitProhibition", resourceCulture);
             }
         }
+
+        public static string TicketSplit {
+            get {
+                return ResourceManager.GetString("TicketSplit", resourceCulture);
+            }
+        }
     }
 }

@@ -2,7 +2,6 @@ using System.Web;
 using Requestor.Domain.Enumerations;
 using System.Web.Mvc;
 using System.Linq.Expressions;
-using Requestor.Domain.Model.Tickets.Filter;
 
 namespace RequestorWebMVC.Models
 {

@@ -7,7 +7,6 @@ using Requestor.Application.Core.Config;
 using Requestor.Application.Core.Users;
 using Requestor.Domain.Model.Entities;
 using Requestor.Domain.Model.Enumerations;
-using Requestor.Domain.Model.Extensions;
 using RequestorWebMVC.Models.Extensions;
 
 namespace RequestorWebMVC.Models

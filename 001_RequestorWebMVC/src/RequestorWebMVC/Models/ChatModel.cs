@@ -163,8 +163,8 @@ namespace RequestorWebMVC.Models
         /// These defaults apply only when the model is built with an object initializer.
         /// ChatProfileToChatModel always overwrites them from the profile.
         /// </summary>
-        public ChatProfilePositionEnum Position { get; set; } = ChatProfilePositionEnum.Right;
-        public ChatProfileDisplayStyleTypeEnum DisplayStyle { get; set; } = ChatProfileDisplayStyleTypeEnum.LargeBox;
+        public ChatProfilePositionEnum Position { get; set; } = ChatProfilePositionEnum.RightBottom;
+        public ChatProfileDisplayStyleTypeEnum DisplayStyle { get; set; } = ChatProfileDisplayStyleTypeEnum.Rectangle;
     }
 
     public class ChatWebNotificationsModel

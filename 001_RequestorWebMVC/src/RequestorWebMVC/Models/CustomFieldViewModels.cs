@@ -87,13 +87,13 @@ namespace RequestorWebMVC.Models
             {
                 case CustomFieldTypeEnum.Decimal:
                     return GlobalResources.CustomFields.Decimal;
-                case CustomFieldTypeEnum.DropDownList:
+                case CustomFieldTypeEnum.DropDown:
                     return GlobalResources.CustomFields.DropDownList;
-                case CustomFieldTypeEnum.Boolean: return GlobalResources.CustomFields.Checkbox;
-                case CustomFieldTypeEnum.MultiLineText: return GlobalResources.CustomFields.MultiLineText;
+                case CustomFieldTypeEnum.CheckBox: return GlobalResources.CustomFields.Checkbox;
+                case CustomFieldTypeEnum.MultiLine: return GlobalResources.CustomFields.MultiLineText;
                 case CustomFieldTypeEnum.Numeric: return GlobalResources.CustomFields.Numeric;
                 case CustomFieldTypeEnum.RegularExpression: return GlobalResources.CustomFields.RegularExpression;
-                case CustomFieldTypeEnum.Text: return GlobalResources.CustomFields.Text;
+                case CustomFieldTypeEnum.Textbox: return GlobalResources.CustomFields.Text;
                 case CustomFieldTypeEnum.Priority: return GlobalResources.CustomFields.Priority;
                 case CustomFieldTypeEnum.Date: return GlobalResources.CustomFields.Date;
                 case CustomFieldTypeEnum.Time: return GlobalResources.CustomFields.Time;
@@ -111,7 +111,7 @@ namespace RequestorWebMVC.Models
         /// The base constructor runs first, and items has no initializer, so this branch always
         /// creates the list.
         /// </summary>
-        public CustomDropDownFieldModel() : base(CustomFieldTypeEnum.DropDownList)
+        public CustomDropDownFieldModel() : base(CustomFieldTypeEnum.DropDown)
         {
             if(items == null)
             {

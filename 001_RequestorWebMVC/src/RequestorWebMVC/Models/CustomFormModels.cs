@@ -1,5 +1,4 @@
 using Requestor.Application.Core.Config;
-using Requestor.Application.Core.Email;
 using Requestor.Domain.Enumerations;
 using Requestor.Domain.Model;
 using Requestor.Domain.Model.DataTypes;

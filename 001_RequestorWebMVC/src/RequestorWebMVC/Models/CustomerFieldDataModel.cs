@@ -73,6 +73,6 @@ namespace RequestorWebMVC.Models
         /// <summary>
         /// Queries all customer tags on every read.
         /// </summary>
-        public List<Tag> Tags => IoCWorker.Resolve<ITagService>().AllTagsQueryable(TagTypeEnum.Customer).ToList();
+        public List<Tag> Tags => IoCWorker.Resolve<ITagService>().AllTagsQueryable(TagTypeEnum.UserAndCompany).ToList();
     }
 }

@@ -33,7 +33,7 @@ namespace RequestorWebMVC.Models
         /// Resolves the tag service and queries all customer tags each time this is read, so
         /// repeated reads in a view query again.
         /// </summary>
-        public List<Tag> Tags => IoCWorker.Resolve<ITagService>().AllTagsQueryable(TagTypeEnum.Customer).ToList();
+        public List<Tag> Tags => IoCWorker.Resolve<ITagService>().AllTagsQueryable(TagTypeEnum.UserAndCompany).ToList();
     }
 
     /// <summary>

@@ -1,9 +1,5 @@
-using Requestor.Domain.Model.Operators;
-using Requestor.Domain.Model.Tickets;
 using System.Linq.Expressions;
 using Requestor.Domain.Enumerations;
-using Requestor.Application.Core.Security;
-using Microsoft.Owin.Security.Infrastructure;
 
 namespace RequestorWebMVC.Models
 {

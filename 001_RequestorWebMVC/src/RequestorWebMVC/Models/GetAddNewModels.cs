@@ -1,15 +1,7 @@
 using System.Web;
 using System.Web.Mvc;
 using Requestor.Domain.Enumerations;
-using Requestor.Domain.Model.Activity;
-using Requestor.Domain.Model.Customer;
-using Requestor.Domain.Model.Operators;
-using Requestor.Domain.Model.Priority;
-using Requestor.Domain.Model.Tickets;
-using Requestor.Domain.Model.Timetracking;
 using Requestor.Domain.Model;
-using Requestor.Domain.Model.Portals;
-using Requestor.Domain.Model.Tickets.Filter;
 
 namespace RequestorWebMVC.Models
 {

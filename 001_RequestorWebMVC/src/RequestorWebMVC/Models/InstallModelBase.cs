@@ -3,10 +3,8 @@ using Requestor.Application.Core.Config;
 using Requestor.Domain.Model;
 using Requestor.Domain.Model.Entities;
 using Requestor.Domain.Model.Enumerations;
-using Model = RequestorWebMVC.ModelResources.Install;
 using System.Data.SqlClient;
 using System.Security.Principal;
-using Requestor.Application.Core.Email;
 
 namespace RequestorWebMVC.Models
 {

@@ -1,6 +1,4 @@
 using Requestor.Domain.Enumerations;
-using Requestor.Domain.Model.Activity;
-using Requestor.Domain.Model.Tickets;
 
 namespace RequestorWebMVC.Models
 {

@@ -1,4 +1,3 @@
-using Requestor.Application.Core.Notifications;
 using Requestor.Domain.Model.Enumerations;
 using System;
 using System.Collections.Generic;
@@ -6,7 +5,6 @@ using System.ComponentModel.DataAnnotations;
 using Requestor.Application.Core.Roles;
 using RequestorWebMVC.Models.Extensions;
 using System.Web.Mvc;
-using Requestor.Application.Core.Email;
 using Requestor.Domain.Model.Entities;
 using RequestorWebMVC.Controllers;
 using Requestor.Application.Core.Localization;

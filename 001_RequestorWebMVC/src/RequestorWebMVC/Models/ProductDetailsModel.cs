@@ -1,7 +1,5 @@
 using System.Web;
 using Requestor.Domain.Enumerations;
-using Requestor.Domain.Model.Inventory;
-using Requestor.Domain.Model.Customer;
 using System.Web.Helpers;
 
 namespace RequestorWebMVC.Models

@@ -13,7 +13,6 @@ using System.ComponentModel.DataAnnotations;
 using System.Linq;
 using System.Web;
 using System.Web.Mvc;
-using ModelResources = Requestor.Application.Core.Localization.ModelResources;
 
 namespace RequestorWebMVC.Models
 {

@@ -1,5 +1,3 @@
-using Requestor.Domain.Model.Tasks;
-using Requestor.Domain.Model.Tickets;
 using System.Linq.Expressions;
 
 namespace RequestorWebMVC.Models

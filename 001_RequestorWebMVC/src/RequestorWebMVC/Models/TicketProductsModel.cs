@@ -20,19 +20,19 @@ namespace RequestorWebMVC.Models {
                 return "";
 
             switch (field.CustomFieldType) {
-                case CustomFieldTypeEnum.TextBox:
-                case CustomFieldTypeEnum.TextArea:
-                case CustomFieldTypeEnum.Hyperlink:
+                case CustomFieldTypeEnum.Textbox:
+                case CustomFieldTypeEnum.MultiLine:
+                case CustomFieldTypeEnum.Url:
                     return field.ProductFieldData?.TextBoxValue;
-                case CustomFieldTypeEnum.IntegerValue:
+                case CustomFieldTypeEnum.Numeric:
                     return field.ProductFieldData?.LongValue?.ToString() ?? "";
-                case CustomFieldTypeEnum.DecimalValue:
+                case CustomFieldTypeEnum.Decimal:
                     return field.ProductFieldData?.DoubleValue?.ToString() ?? "";
-                case CustomFieldTypeEnum.ComboBox:
+                case CustomFieldTypeEnum.DropDown:
                     return field.ProductFieldData?.ProductFieldItem?.Title.ToString() ?? "";
                 case CustomFieldTypeEnum.CheckBox:
                     return field.ProductFieldData?.CheckBoxValue?.ToString() ?? "";
-                case CustomFieldTypeEnum.DatePicker:
+                case CustomFieldTypeEnum.Date:
                     return field.ProductFieldData?.DateValue?.ToString("d") ?? "";
             }
             return "";
@@ -48,7 +48,7 @@ namespace RequestorWebMVC.Models {
                 return "";
 
             switch (field.CustomFieldType) {             
-                case CustomFieldTypeEnum.Hyperlink:
+                case CustomFieldTypeEnum.Url:
                     if(field.ProductFieldData?.TextBoxValue?.IndexOf("://") != -1)
                     return field.ProductFieldData?.TextBoxValue;
                     else 

@@ -35,8 +35,8 @@ namespace RequestorWebMVC.Models
                 {
                     new JQGridColumn { DataField = "Id", HeaderText = "#", PrimaryKey = true, Editable = false, Width = 5, Visible = false, Searchable = false, TextAlign = TextAlign.Center},
                     new JQGridColumn { DataField = "DateAdd", HeaderText = TicketSchedulerLogsModel.DateAdd, PrimaryKey = true, Editable = false, Width = 5, Visible = true, Searchable = true, DataType = typeof(DateTime), SearchToolBarOperation = SearchOperation.Contains, Sortable = true, TextAlign = TextAlign.Center},
-                    new JQGridColumn { DataField = "Scheduler", HeaderText = TicketSchedulerLogsModel.Scheduler, Editable = false, Width = 20, Searchable = true, SearchType = SearchType.DropDown, SearchToolBarOperation = SearchOperation.Contains, Sortable = true, DataType = typeof(string)},
-                    new JQGridColumn { DataField = "Ticket", HeaderText = TicketSchedulerLogsModel.Ticket, Editable = false, Width = 20, Searchable = true, SearchType = SearchType.DropDown, DataType = typeof(string), SearchToolBarOperation = SearchOperation.Contains},
+                    new JQGridColumn { DataField = "Scheduler", HeaderText = TicketSchedulerLogsModel.Scheduler, Editable = false, Width = 20, Searchable = true, SearchType = Trirand.Web.Mvc.SearchType.DropDown, SearchToolBarOperation = SearchOperation.Contains, Sortable = true, DataType = typeof(string)},
+                    new JQGridColumn { DataField = "Ticket", HeaderText = TicketSchedulerLogsModel.Ticket, Editable = false, Width = 20, Searchable = true, SearchType = Trirand.Web.Mvc.SearchType.DropDown, DataType = typeof(string), SearchToolBarOperation = SearchOperation.Contains},
                 },
                 AutoWidth = true,
                 Height = System.Web.UI.WebControls.Unit.Percentage(100),

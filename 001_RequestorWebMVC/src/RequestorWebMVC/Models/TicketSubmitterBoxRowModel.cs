@@ -45,7 +45,7 @@ namespace RequestorWebMVC.Models
         /// Resolves the service on every access and dereferences loggedUser, so loggedUser must be
         /// set first.
         /// </summary>
-        public bool CustomerModuleAllowed { get { return IoCWorker.Resolve<IRequestorModuleService>().IsModuleAvailable(RequestorModuleEnum.Customer, loggedUser.UserProviderKey); } }
+        public bool CustomerModuleAllowed { get { return IoCWorker.Resolve<IRequestorModuleService>().IsModuleAvailable(RequestorModuleEnum.Customers, loggedUser.UserProviderKey); } }
 
         /// <summary>
         /// Resolves a service on each call; caching is up to the caller.

@@ -6,7 +6,6 @@ using System.Web;
 using System.Web.Mvc;
 using LocalResources.Tickets;
 using Requestor.Application.Core.Config;
-using Requestor.Application.Core.Enumerations;
 using Requestor.Application.Core.Tickets;
 using Requestor.Application.Core.Users;
 using Requestor.Application.Core.Utils;

@@ -1,13 +1,6 @@
 using System.Web;
 using Requestor.Domain.Enumerations;
-using Requestor.Domain.Model.Activity;
-using Requestor.Domain.Model.Priority;
-using Requestor.Domain.Model.Timetracking;
-using Requestor.Domain.Model.Operators;
-using Requestor.Domain.Model.Customer;
-using Requestor.Domain.Model.Tickets;
 using System.Linq.Expressions;
-using Requestor.Application.Core.Security;
 using System.Data.Entity;
 using Requestor.Domain.Model;
 

@@ -21,7 +21,7 @@ namespace Resources.Mvc {
         internal static global::System.Resources.ResourceManager ResourceManager {
             get {
                 if (object.ReferenceEquals(resourceMan, null)) {
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Resources.Mvc.sitemap", global::System.Reflection.Assembly.Load("App_GlobalResources"));
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Resources.Mvc.sitemap", typeof(sitemap).Assembly);
                     resourceMan = temp;
                 }
                 return resourceMan;

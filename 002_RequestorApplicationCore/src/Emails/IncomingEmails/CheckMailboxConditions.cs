@@ -1,7 +1,6 @@
 using LinqKit;
 using Rebex.Mail;
 using Requestor.Application.Core.Config;
-using Requestor.Application.Core.Extensions;
 using Requestor.Application.Core.Utils;
 using Requestor.Application.Interfaces;
 using Requestor.Domain.Model;
@@ -290,13 +289,13 @@ namespace Requestor.Application.Core.Emails.IncomingEmails
                     // own ValueString rather than the last one.
                     foreach (var value in condition.EmailRuleConditionValues)
                     {
-                        if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.EqualsTo)
+                        if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.Is)
                         {
                             // All text comparisons use InvariantCultureIgnoreCase, so "Invoice"
                             // and "INVOICE" match alike.
                             exp = exp.Or(x => x.Subject.Equals(value.ValueString, StringComparison.InvariantCultureIgnoreCase));
                         }
-                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.NotEqualsTo)
+                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.IsNot)
                         {
                             // The negated operators are ORed per value too. With values "A" and
                             // "B", "not equal" is true unless the subject equals both at once, so
@@ -307,15 +306,15 @@ namespace Requestor.Application.Core.Emails.IncomingEmails
                         {
                             exp = exp.Or(x => x.Subject.Contains(value.ValueString, StringComparison.InvariantCultureIgnoreCase));
                         }
-                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.NotContains)
+                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.DoesNotContain)
                         {
                             exp = exp.Or(x => !x.Subject.Contains(value.ValueString, StringComparison.InvariantCultureIgnoreCase));
                         }
-                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.Starts)
+                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.BeginsWith)
                         {
                             exp = exp.Or(x => x.Subject.StartsWith(value.ValueString, StringComparison.InvariantCultureIgnoreCase));
                         }
-                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.Ends)
+                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.EndsWith)
                         {
                             exp = exp.Or(x => x.Subject.EndsWith(value.ValueString, StringComparison.InvariantCultureIgnoreCase));
                         }
@@ -324,14 +323,14 @@ namespace Requestor.Application.Core.Emails.IncomingEmails
 
                 // Body compares BodyText only. The HTML body is tested through BodyHtml or
                 // BodyHtmlText.
-                case EmailRuleConditionFieldEnum.Body:
+                case EmailRuleConditionFieldEnum.PlainTextBody:
                     foreach (var value in condition.EmailRuleConditionValues)
                     {
-                        if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.EqualsTo)
+                        if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.Is)
                         {
                             exp = exp.Or(x => x.BodyText.Equals(value.ValueString, StringComparison.InvariantCultureIgnoreCase));
                         }
-                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.NotEqualsTo)
+                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.IsNot)
                         {
                             exp = exp.Or(x => !x.BodyText.Equals(value.ValueString, StringComparison.InvariantCultureIgnoreCase));
                         }
@@ -339,32 +338,32 @@ namespace Requestor.Application.Core.Emails.IncomingEmails
                         {
                             exp = exp.Or(x => x.BodyText.Contains(value.ValueString, StringComparison.InvariantCultureIgnoreCase));
                         }
-                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.NotContains)
+                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.DoesNotContain)
                         {
                             exp = exp.Or(x => !x.BodyText.Contains(value.ValueString, StringComparison.InvariantCultureIgnoreCase));
                         }
-                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.Starts)
+                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.BeginsWith)
                         {
                             exp = exp.Or(x => x.BodyText.StartsWith(value.ValueString, StringComparison.InvariantCultureIgnoreCase));
                         }
-                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.Ends)
+                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.EndsWith)
                         {
                             exp = exp.Or(x => x.BodyText.EndsWith(value.ValueString, StringComparison.InvariantCultureIgnoreCase));
                         }
                     }
                     break;
 
-                case EmailRuleConditionFieldEnum.BodyHtml:
+                case EmailRuleConditionFieldEnum.HtmlBody:
                     foreach (var value in condition.EmailRuleConditionValues)
                     {
-                        if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.EqualsTo)
+                        if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.Is)
                         {
                             // HTML entities are decoded before comparing, so "&amp;" in the body
                             // matches "&" in a rule. Tags stay in the text being compared.
                             exp = exp.Or(x => HttpUtility.HtmlDecode(x.BodyHtml).Equals(value.ValueString, StringComparison.InvariantCultureIgnoreCase));
 
                         }
-                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.NotEqualsTo)
+                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.IsNot)
                         {
                             exp = exp.Or(x => !HttpUtility.HtmlDecode(x.BodyHtml).Equals(value.ValueString, StringComparison.InvariantCultureIgnoreCase));
                         }
@@ -372,15 +371,15 @@ namespace Requestor.Application.Core.Emails.IncomingEmails
                         {
                             exp = exp.Or(x => HttpUtility.HtmlDecode(x.BodyHtml).Contains(value.ValueString, StringComparison.InvariantCultureIgnoreCase));
                         }
-                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.NotContains)
+                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.DoesNotContain)
                         {
                             exp = exp.Or(x => !HttpUtility.HtmlDecode(x.BodyHtml).Contains(value.ValueString, StringComparison.InvariantCultureIgnoreCase));
                         }
-                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.Starts)
+                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.BeginsWith)
                         {
                             exp = exp.Or(x => HttpUtility.HtmlDecode(x.BodyHtml).StartsWith(value.ValueString, StringComparison.InvariantCultureIgnoreCase));
                         }
-                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.Ends)
+                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.EndsWith)
                         {
                             exp = exp.Or(x => HttpUtility.HtmlDecode(x.BodyHtml).EndsWith(value.ValueString, StringComparison.InvariantCultureIgnoreCase));
                         }
@@ -390,15 +389,15 @@ namespace Requestor.Application.Core.Emails.IncomingEmails
 
                 // Tests the decoded HTML body when the message has one and the plain-text body
                 // otherwise. Only one of the two is ever checked per message.
-                case EmailRuleConditionFieldEnum.BodyHtmlText:
+                case EmailRuleConditionFieldEnum.Body:
                     foreach (var value in condition.EmailRuleConditionValues)
                     {
-                        if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.EqualsTo)
+                        if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.Is)
                         {
                             exp = exp.Or(x => (x.HasBodyHtml ? HttpUtility.HtmlDecode(x.BodyHtml) : x.BodyText).Equals(value.ValueString, StringComparison.InvariantCultureIgnoreCase));
 
                         }
-                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.NotEqualsTo)
+                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.IsNot)
                         {
                             exp = exp.Or(x => !(x.HasBodyHtml ? HttpUtility.HtmlDecode(x.BodyHtml) : x.BodyText).Equals(value.ValueString, StringComparison.InvariantCultureIgnoreCase));
                         }
@@ -406,15 +405,15 @@ namespace Requestor.Application.Core.Emails.IncomingEmails
                         {
                             exp = exp.Or(x => (x.HasBodyHtml ? HttpUtility.HtmlDecode(x.BodyHtml) : x.BodyText).Contains(value.ValueString, StringComparison.InvariantCultureIgnoreCase));
                         }
-                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.NotContains)
+                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.DoesNotContain)
                         {
                             exp = exp.Or(x => !(x.HasBodyHtml ? HttpUtility.HtmlDecode(x.BodyHtml) : x.BodyText).Contains(value.ValueString, StringComparison.InvariantCultureIgnoreCase));
                         }
-                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.Starts)
+                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.BeginsWith)
                         {
                             exp = exp.Or(x => (x.HasBodyHtml ? HttpUtility.HtmlDecode(x.BodyHtml) : x.BodyText).StartsWith(value.ValueString, StringComparison.InvariantCultureIgnoreCase));
                         }
-                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.Ends)
+                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.EndsWith)
                         {
                             exp = exp.Or(x => (x.HasBodyHtml ? HttpUtility.HtmlDecode(x.BodyHtml) : x.BodyText).EndsWith(value.ValueString, StringComparison.InvariantCultureIgnoreCase));
                         }
@@ -423,15 +422,15 @@ namespace Requestor.Application.Core.Emails.IncomingEmails
 
                 // FromSender compares sender display names. FromSenderEmail below compares
                 // addresses.
-                case EmailRuleConditionFieldEnum.FromSender:
+                case EmailRuleConditionFieldEnum.SenderName:
                     foreach (var value in condition.EmailRuleConditionValues)
                     {
-                        if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.EqualsTo)
+                        if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.Is)
                         {
                             // Any sender in From that matches is enough.
                             exp = exp.Or(x => x.From.Any(an => an.DisplayName.Equals(value.ValueString, StringComparison.InvariantCultureIgnoreCase)));
                         }
-                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.NotEqualsTo)
+                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.IsNot)
                         {
                             // The negated form needs no sender at all to match the value.
                             exp = exp.Or(x => !x.From.Any(an => an.DisplayName.Equals(value.ValueString, StringComparison.InvariantCultureIgnoreCase)));
@@ -440,29 +439,29 @@ namespace Requestor.Application.Core.Emails.IncomingEmails
                         {
                             exp = exp.Or(x => x.From.Any(an => an.DisplayName.Contains(value.ValueString, StringComparison.InvariantCultureIgnoreCase)));
                         }
-                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.NotContains)
+                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.DoesNotContain)
                         {
                             exp = exp.Or(x => !x.From.Any(an => an.DisplayName.Contains(value.ValueString, StringComparison.InvariantCultureIgnoreCase)));
                         }
-                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.Starts)
+                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.BeginsWith)
                         {
                             exp = exp.Or(x => x.From.Any(an => an.DisplayName.StartsWith(value.ValueString, StringComparison.InvariantCultureIgnoreCase)));
                         }
-                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.Ends)
+                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.EndsWith)
                         {
                             exp = exp.Or(x => x.From.Any(an => an.DisplayName.EndsWith(value.ValueString, StringComparison.InvariantCultureIgnoreCase)));
                         }
                     }
                     break;
 
-                case EmailRuleConditionFieldEnum.FromSenderEmail:
+                case EmailRuleConditionFieldEnum.SenderEmailAddress:
                     foreach (var value in condition.EmailRuleConditionValues)
                     {
-                        if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.EqualsTo)
+                        if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.Is)
                         {
                             exp = exp.Or(x => x.From.Any(an => an.Address.Equals(value.ValueString, StringComparison.InvariantCultureIgnoreCase)));
                         }
-                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.NotEqualsTo)
+                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.IsNot)
                         {
                             exp = exp.Or(x => !x.From.Any(an => an.Address.Equals(value.ValueString, StringComparison.InvariantCultureIgnoreCase)));
                         }
@@ -470,15 +469,15 @@ namespace Requestor.Application.Core.Emails.IncomingEmails
                         {
                             exp = exp.Or(x => x.From.Any(an => an.Address.Contains(value.ValueString, StringComparison.InvariantCultureIgnoreCase)));
                         }
-                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.NotContains)
+                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.DoesNotContain)
                         {
                             exp = exp.Or(x => !x.From.Any(an => an.Address.Contains(value.ValueString, StringComparison.InvariantCultureIgnoreCase)));
                         }
-                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.Starts)
+                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.BeginsWith)
                         {
                             exp = exp.Or(x => x.From.Any(an => an.Address.StartsWith(value.ValueString, StringComparison.InvariantCultureIgnoreCase)));
                         }
-                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.Ends)
+                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.EndsWith)
                         {
                             exp = exp.Or(x => x.From.Any(an => an.Address.EndsWith(value.ValueString, StringComparison.InvariantCultureIgnoreCase)));
                         }
@@ -486,14 +485,14 @@ namespace Requestor.Application.Core.Emails.IncomingEmails
                     break;
 
                 // Bcc and Cc compare addresses only, never display names.
-                case EmailRuleConditionFieldEnum.Bcc:
+                case EmailRuleConditionFieldEnum.BccRecipientEmail:
                     foreach (var value in condition.EmailRuleConditionValues)
                     {
-                        if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.EqualsTo)
+                        if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.Is)
                         {
                             exp = exp.Or(x => x.Bcc.Any(an => an.Address.Equals(value.ValueString, StringComparison.InvariantCultureIgnoreCase)));
                         }
-                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.NotEqualsTo)
+                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.IsNot)
                         {
                             exp = exp.Or(x => !x.Bcc.Any(an => an.Address.Equals(value.ValueString, StringComparison.InvariantCultureIgnoreCase)));
                         }
@@ -501,29 +500,29 @@ namespace Requestor.Application.Core.Emails.IncomingEmails
                         {
                             exp = exp.Or(x => x.Bcc.Any(an => an.Address.Contains(value.ValueString, StringComparison.InvariantCultureIgnoreCase)));
                         }
-                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.NotContains)
+                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.DoesNotContain)
                         {
                             exp = exp.Or(x => !x.Bcc.Any(an => an.Address.Contains(value.ValueString, StringComparison.InvariantCultureIgnoreCase)));
                         }
-                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.Starts)
+                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.BeginsWith)
                         {
                             exp = exp.Or(x => x.Bcc.Any(an => an.Address.StartsWith(value.ValueString, StringComparison.InvariantCultureIgnoreCase)));
                         }
-                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.Ends)
+                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.EndsWith)
                         {
                             exp = exp.Or(x => x.Bcc.Any(an => an.Address.EndsWith(value.ValueString, StringComparison.InvariantCultureIgnoreCase)));
                         }
                     }
                     break;
 
-                case EmailRuleConditionFieldEnum.Cc:
+                case EmailRuleConditionFieldEnum.CcRecipientEmail:
                     foreach (var value in condition.EmailRuleConditionValues)
                     {
-                        if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.EqualsTo)
+                        if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.Is)
                         {
                             exp = exp.Or(x => x.CC.Any(an => an.Address.Equals(value.ValueString, StringComparison.InvariantCultureIgnoreCase)));
                         }
-                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.NotEqualsTo)
+                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.IsNot)
                         {
                             exp = exp.Or(x => !x.CC.Any(an => an.Address.Equals(value.ValueString, StringComparison.InvariantCultureIgnoreCase)));
                         }
@@ -531,15 +530,15 @@ namespace Requestor.Application.Core.Emails.IncomingEmails
                         {
                             exp = exp.Or(x => x.CC.Any(an => an.Address.Contains(value.ValueString, StringComparison.InvariantCultureIgnoreCase)));
                         }
-                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.NotContains)
+                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.DoesNotContain)
                         {
                             exp = exp.Or(x => !x.CC.Any(an => an.Address.Contains(value.ValueString, StringComparison.InvariantCultureIgnoreCase)));
                         }
-                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.Starts)
+                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.BeginsWith)
                         {
                             exp = exp.Or(x => x.CC.Any(an => an.Address.StartsWith(value.ValueString, StringComparison.InvariantCultureIgnoreCase)));
                         }
-                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.Ends)
+                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.EndsWith)
                         {
                             exp = exp.Or(x => x.CC.Any(an => an.Address.EndsWith(value.ValueString, StringComparison.InvariantCultureIgnoreCase)));
                         }
@@ -547,14 +546,14 @@ namespace Requestor.Application.Core.Emails.IncomingEmails
                     break;
 
                 // To compares recipient display names. ToEmail below compares addresses.
-                case EmailRuleConditionFieldEnum.To:
+                case EmailRuleConditionFieldEnum.RecipientName:
                     foreach (var value in condition.EmailRuleConditionValues)
                     {
-                        if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.EqualsTo)
+                        if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.Is)
                         {
                             exp = exp.Or(x => x.To.Any(an => an.DisplayName.Equals(value.ValueString, StringComparison.InvariantCultureIgnoreCase)));
                         }
-                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.NotEqualsTo)
+                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.IsNot)
                         {
                             exp = exp.Or(x => !x.To.Any(an => an.DisplayName.Equals(value.ValueString, StringComparison.InvariantCultureIgnoreCase)));
                         }
@@ -562,29 +561,29 @@ namespace Requestor.Application.Core.Emails.IncomingEmails
                         {
                             exp = exp.Or(x => x.To.Any(an => an.DisplayName.Contains(value.ValueString, StringComparison.InvariantCultureIgnoreCase)));
                         }
-                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.NotContains)
+                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.DoesNotContain)
                         {
                             exp = exp.Or(x => !x.To.Any(an => an.DisplayName.Contains(value.ValueString, StringComparison.InvariantCultureIgnoreCase)));
                         }
-                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.Starts)
+                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.BeginsWith)
                         {
                             exp = exp.Or(x => x.To.Any(an => an.DisplayName.StartsWith(value.ValueString, StringComparison.InvariantCultureIgnoreCase)));
                         }
-                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.Ends)
+                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.EndsWith)
                         {
                             exp = exp.Or(x => x.To.Any(an => an.DisplayName.EndsWith(value.ValueString, StringComparison.InvariantCultureIgnoreCase)));
                         }
                     }
                     break;
 
-                case EmailRuleConditionFieldEnum.ToEmail:
+                case EmailRuleConditionFieldEnum.RecipientEmailAddress:
                     foreach (var value in condition.EmailRuleConditionValues)
                     {
-                        if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.EqualsTo)
+                        if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.Is)
                         {
                             exp = exp.Or(x => x.To.Any(an => an.Address.Equals(value.ValueString, StringComparison.InvariantCultureIgnoreCase)));
                         }
-                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.NotEqualsTo)
+                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.IsNot)
                         {
                             exp = exp.Or(x => !x.To.Any(an => an.Address.Equals(value.ValueString, StringComparison.InvariantCultureIgnoreCase)));
                         }
@@ -592,29 +591,29 @@ namespace Requestor.Application.Core.Emails.IncomingEmails
                         {
                             exp = exp.Or(x => x.To.Any(an => an.Address.Contains(value.ValueString, StringComparison.InvariantCultureIgnoreCase)));
                         }
-                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.NotContains)
+                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.DoesNotContain)
                         {
                             exp = exp.Or(x => !x.To.Any(an => an.Address.Contains(value.ValueString, StringComparison.InvariantCultureIgnoreCase)));
                         }
-                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.Starts)
+                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.BeginsWith)
                         {
                             exp = exp.Or(x => x.To.Any(an => an.Address.StartsWith(value.ValueString, StringComparison.InvariantCultureIgnoreCase)));
                         }
-                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.Ends)
+                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.EndsWith)
                         {
                             exp = exp.Or(x => x.To.Any(an => an.Address.EndsWith(value.ValueString, StringComparison.InvariantCultureIgnoreCase)));
                         }
                     }
                     break;
 
-                case EmailRuleConditionFieldEnum.AttachmentName:
+                case EmailRuleConditionFieldEnum.AttachmentNames:
                     foreach (var value in condition.EmailRuleConditionValues)
                     {
-                        if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.EqualsTo)
+                        if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.Is)
                         {
                             exp = exp.Or(x => x.Attachments.Any(an => an.FileName.Equals(value.ValueString, StringComparison.InvariantCultureIgnoreCase)));
                         }
-                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.NotEqualsTo)
+                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.IsNot)
                         {
                             exp = exp.Or(x => !x.Attachments.Any(an => an.FileName.Equals(value.ValueString, StringComparison.InvariantCultureIgnoreCase)));
                         }
@@ -622,15 +621,15 @@ namespace Requestor.Application.Core.Emails.IncomingEmails
                         {
                             exp = exp.Or(x => x.Attachments.Any(an => an.FileName.Contains(value.ValueString, StringComparison.InvariantCultureIgnoreCase)));
                         }
-                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.NotContains)
+                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.DoesNotContain)
                         {
                             exp = exp.Or(x => !x.Attachments.Any(an => an.FileName.Contains(value.ValueString, StringComparison.InvariantCultureIgnoreCase)));
                         }
-                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.Starts)
+                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.BeginsWith)
                         {
                             exp = exp.Or(x => x.Attachments.Any(an => an.FileName.StartsWith(value.ValueString, StringComparison.InvariantCultureIgnoreCase)));
                         }
-                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.Ends)
+                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.EndsWith)
                         {
                             exp = exp.Or(x => x.Attachments.Any(an => an.FileName.EndsWith(value.ValueString, StringComparison.InvariantCultureIgnoreCase)));
                         }
@@ -640,46 +639,46 @@ namespace Requestor.Application.Core.Emails.IncomingEmails
                 // The size is the total over all attachments, each counted as the byte length of
                 // its serialized ContentMessage. A message with no attachments totals 0, so "Less
                 // than 1000" passes for it. Only the four numeric operators apply here.
-                case EmailRuleConditionFieldEnum.AttachmentFileSize:
+                case EmailRuleConditionFieldEnum.TotalAttachmentsSize:
                     foreach (var value in condition.EmailRuleConditionValues)
                     {
-                        if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.EqualsTo)
+                        if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.Is)
                         {
                             // Two attachments of 300 and 500 bytes total 800, so "EqualsTo 800"
                             // matches.
                             exp = exp.Or(x => x.Attachments.Sum(sm => sm.ContentMessage.ToByteArray().Length) == value.ValueLong);
                         }
-                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.NotEqualsTo)
+                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.IsNot)
                         {
                             exp = exp.Or(x => x.Attachments.Sum(sm => sm.ContentMessage.ToByteArray().Length) != value.ValueLong);
                         }
-                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.Greater)
+                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.IsGreaterThan)
                         {
                             exp = exp.Or(x => x.Attachments.Sum(sm => sm.ContentMessage.ToByteArray().Length) > value.ValueLong);
                         }
-                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.Less)
+                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.IsLessThan)
                         {
                             exp = exp.Or(x => x.Attachments.Sum(sm => sm.ContentMessage.ToByteArray().Length) < value.ValueLong);
                         }
                     }
                     break;
 
-                case EmailRuleConditionFieldEnum.AttachmentContentType:
+                case EmailRuleConditionFieldEnum.AttachmentSize:
                     foreach (var value in condition.EmailRuleConditionValues)
                     {
-                        if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.EqualsTo)
+                        if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.Is)
                         {
                             exp = exp.Or(x => x.Attachments.All(cn => cn.ContentMessage.ToByteArray().Length == value.ValueLong));
                         }
-                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.NotEqualsTo)
+                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.IsNot)
                         {
                             exp = exp.Or(x => x.Attachments.All(sm => sm.ContentMessage.ToByteArray().Length != value.ValueLong));
                         }
-                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.Greater)
+                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.IsGreaterThan)
                         {
                             exp = exp.Or(x => x.Attachments.All(sm => sm.ContentMessage.ToByteArray().Length > value.ValueLong));
                         }
-                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.Less)
+                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.IsLessThan)
                         {
                             exp = exp.Or(x => x.Attachments.All(sm => sm.ContentMessage.ToByteArray().Length < value.ValueLong));
                         }
@@ -688,23 +687,23 @@ namespace Requestor.Application.Core.Emails.IncomingEmails
 
                 // Compares the number of attachments with ValueLong. With no attachments the count
                 // is 0.
-                case EmailRuleConditionFieldEnum.AttachmentCount:
+                case EmailRuleConditionFieldEnum.NumberOfAttachments:
                     foreach (var value in condition.EmailRuleConditionValues)
                     {
-                        if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.EqualsTo)
+                        if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.Is)
                         {
                             // Count is an int and is widened to long for the comparison.
                             exp = exp.Or(x => x.Attachments.Count == value.ValueLong);
                         }
-                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.NotEqualsTo)
+                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.IsNot)
                         {
                             exp = exp.Or(x => x.Attachments.Count != value.ValueLong);
                         }
-                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.Greater)
+                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.IsGreaterThan)
                         {
                             exp = exp.Or(x => x.Attachments.Count > value.ValueLong);
                         }
-                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.Less)
+                        else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.IsLessThan)
                         {
                             exp = exp.Or(x => x.Attachments.Count < value.ValueLong);
                         }

@@ -6,8 +6,8 @@ using System.Linq;
 using System.Security.Principal;
 using System.Web.Http;
 using System.Web.Http.Description;
-using System.Web.OData;
-using System.Web.OData.Query;
+using Microsoft.AspNet.OData;
+using Microsoft.AspNet.OData.Query;
 
 namespace RequestorWebMVC.Controllers.OData
 {

@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.Web.Http;
 using System.Web.Http.Description;
-using System.Web.OData;
+using Microsoft.AspNet.OData;
 using RequestorWebMVC.Controllers.OData.BasicAuthentication;
 using RequestorWebMVC.Controllers.OData.Models;
 using Requestor.Application.Core.Users;

@@ -1,7 +1,7 @@
 using System.Linq;
 using System.Web.Http;
 using System.Web.Http.Description;
-using System.Web.OData;
+using Microsoft.AspNet.OData;
 using Requestor.Domain.Model.Entities;
 using Requestor.Domain.Repository;
 using Requestor.IoC;

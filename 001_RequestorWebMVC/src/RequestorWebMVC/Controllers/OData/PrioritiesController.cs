@@ -1,8 +1,8 @@
 using System.Linq;
 using System.Web.Http;
 using System.Web.Http.Description;
-using System.Web.OData;
-using System.Web.OData.Routing;
+using Microsoft.AspNet.OData;
+using Microsoft.AspNet.OData.Routing;
 using RequestorWebMVC.Controllers.OData.BasicAuthentication;
 using RequestorWebMVC.Controllers.OData.Models;
 using Requestor.Application.Interfaces;

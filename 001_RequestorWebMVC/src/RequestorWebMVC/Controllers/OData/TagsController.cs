@@ -7,7 +7,7 @@ using Requestor.IoC;
 using System.Linq;
 using System.Web.Http;
 using System.Web.Http.Description;
-using System.Web.OData;
+using Microsoft.AspNet.OData;
 
 namespace RequestorWebMVC.Controllers.OData
 {

@@ -1,7 +1,7 @@
 using System.Linq;
 using System.Web.Http;
 using System.Web.Http.Description;
-using System.Web.OData;
+using Microsoft.AspNet.OData;
 using Requestor.Application.Interfaces;
 using Requestor.Application.Services;
 using Requestor.Domain.Model.Entities;

@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.Web.Http;
 using System.Web.Http.Description;
-using System.Web.OData;
+using Microsoft.AspNet.OData;
 using Requestor.Application.Interfaces;
 using Requestor.Domain.Model.Entities;
 using Requestor.Domain.Model.Enumerations;

@@ -4,7 +4,7 @@ using System.Net.Http;
 using System.Web;
 using System.Web.Http;
 using System.Web.Http.Description;
-using System.Web.OData;
+using Microsoft.AspNet.OData;
 using Requestor.Application.Core.Users;
 using Requestor.Application.Interfaces;
 using Requestor.Domain.Model.Entities;

@@ -1,12 +1,9 @@
 using Requestor.Domain.Model;
-using Requestor.Domain.Model.Operators;
-using Requestor.Domain.Model.Portals;
 using System.Web;
 using System.Web.Mvc;
 using System.ComponentModel.DataAnnotations;
 using System.Data.Entity;
 using System.Web.Helpers;
-using Requestor.Domain.Model.Tickets;
 
 namespace RequestorWebMVC.Models.Administration
 {

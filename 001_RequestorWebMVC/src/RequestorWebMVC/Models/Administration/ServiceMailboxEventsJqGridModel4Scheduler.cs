@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Web;
 using Resources;
-using System.Web.UI.WebControls;
 using Trirand.Web.Mvc;
 
 namespace RequestorWebMVC.Models.Administration
@@ -39,7 +38,7 @@ namespace RequestorWebMVC.Models.Administration
                         Editable = false, 
                         Width = 20, 
                         Searchable = false,
-                        SearchType = SearchType.DropDown,
+                        SearchType = Trirand.Web.Mvc.SearchType.DropDown,
                         DataType = typeof(DateTime),
                         Formatter = new CustomFormatter { FormatFunction = "jqgridDateTimeUtc2LocalFormatter" },
                         DataFormatString = "{0:O}",
@@ -51,7 +50,7 @@ namespace RequestorWebMVC.Models.Administration
                         Editable = false, 
                         Width = 80,
                         Searchable = true,
-                        SearchType = SearchType.DropDown,
+                        SearchType = Trirand.Web.Mvc.SearchType.DropDown,
                         DataType = typeof(string),
                         SearchToolBarOperation = SearchOperation.Contains
                     },

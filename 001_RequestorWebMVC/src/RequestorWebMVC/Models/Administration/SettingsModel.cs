@@ -26,7 +26,7 @@ namespace RequestorWebMVC.Models.Administration
             DefaultTimeZone = TimeZoneInfo.Local;
             // Stored as the enum member name, so the language dropdown must use the same names as
             // its values.
-            DefaultLanguageValue = LanguageEnum.LanguageEn.ToString();
+            DefaultLanguageValue = LanguageEnum.en.ToString();
         }
 
 

@@ -1,5 +1,4 @@
 using System.Web;
-using Requestor.Domain.Model.Operators;
 
 namespace RequestorWebMVC.Models.Administration
 {

@@ -6,17 +6,19 @@ using System.Linq;
 using System.Web.Mvc;
 using Requestor.Application.Core;
 using Requestor.Application.Core.Roles;
+using Requestor.Application.Core.Localization;
+using LinqKit;
 using Requestor.Application.Security;
 using Requestor.Domain.Model.Entities;
 using RequestorWebMVC.Models.Extensions;
-using Resources = ModelResources.Administration.UsersMultipleSetupJqGridModel;
 using System.ComponentModel.DataAnnotations;
 using Requestor.Domain.Model.Enumerations;
-using GlobalResources = GlobalResources;
 using UsersResources = ModelResources.Administration.UsersJqGridModel;
 
 namespace RequestorWebMVC.Models.Administration
 {
+    using Resources = ModelResources.Administration.UsersMultipleSetupJqGridModel;
+
     /// <summary>
     /// Model for the bulk user setup grid, holding filter choices and their option lists.
     /// </summary>

@@ -67,16 +67,16 @@ namespace RequestorWebMVC.Models.Attributes
                     moduleType = RequestorModuleEnum.Notes;
                     break;
                 case "Dashboard":
-                    moduleType = RequestorModuleEnum.Dashboard;
+                    moduleType = RequestorModuleEnum.Dashboards;
                     break;
                 case "Events":
                     moduleType = RequestorModuleEnum.Events;
                     break;
                 case "Tasks":
-                    moduleType = RequestorModuleEnum.TasksModule;
+                    moduleType = RequestorModuleEnum.Tasks;
                     break;
                 case "TrackTimeRecords":
-                    moduleType = RequestorModuleEnum.TrackTime;
+                    moduleType = RequestorModuleEnum.TrackTimeRecords;
                     break;
                 case "Products":
                     moduleType = RequestorModuleEnum.Products;

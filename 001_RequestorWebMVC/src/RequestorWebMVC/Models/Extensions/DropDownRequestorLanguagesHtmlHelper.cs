@@ -21,10 +21,10 @@ namespace RequestorWebMVC.Models.Extensions
         private static readonly ReadOnlyDictionary<LanguageEnum, string> languages = 
             new ReadOnlyDictionary<LanguageEnum, string>(new Dictionary<LanguageEnum, string>
             {
-                { LanguageEnum.Cs_Cz, "Czech"},
-                { LanguageEnum.De_De, "German"},
-                { LanguageEnum.En_Us, "English"},
-                { LanguageEnum.Sk_Sk, "Slovakia"},
+                { LanguageEnum.cs, "Czech"},
+                { LanguageEnum.de, "German"},
+                { LanguageEnum.en, "English"},
+                { LanguageEnum.sk, "Slovakia"},
                 /* Add new available language here */
             });
 
@@ -34,10 +34,10 @@ namespace RequestorWebMVC.Models.Extensions
         private static readonly ReadOnlyDictionary<LanguageEnum, string> imageForLanguage =
             new ReadOnlyDictionary<LanguageEnum, string>(new Dictionary<LanguageEnum, string>
             {
-                { LanguageEnum.Cs_Cz, "cs-CZ.svg"},
-                { LanguageEnum.De_De, "de-DE.svg"},
-                { LanguageEnum.En_Us, "en-US.svg"},
-                { LanguageEnum.Sk_Sk, "sk-SK.svg"},
+                { LanguageEnum.cs, "cs-CZ.svg"},
+                { LanguageEnum.de, "de-DE.svg"},
+                { LanguageEnum.en, "en-US.svg"},
+                { LanguageEnum.sk, "sk-SK.svg"},
                 /* Add new available language images here */
             });
 

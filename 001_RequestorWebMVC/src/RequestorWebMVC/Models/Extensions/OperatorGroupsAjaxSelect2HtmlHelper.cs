@@ -12,7 +12,6 @@ using System.Text;
 using System.Web;
 using System.Web.Helpers;
 using System.Web.Mvc;
-using System.Web.Mvc.Expressions;
 using System.Web.Routing;
 
 namespace RequestorWebMVC.Models.Extensions

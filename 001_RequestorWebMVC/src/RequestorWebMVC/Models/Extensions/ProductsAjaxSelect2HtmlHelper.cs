@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Web;
-using System.Web.Mvc.Expressions;
 using System.Web.Mvc;
 using System.Web.Routing;
 

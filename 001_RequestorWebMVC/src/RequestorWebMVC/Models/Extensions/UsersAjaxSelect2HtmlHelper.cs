@@ -1,4 +1,5 @@
 using Requestor.Domain.Enumerations;
+using Requestor.Application.Core.Roles;
 using GlobalResources;
 using System;
 using System.Collections;
@@ -9,7 +10,6 @@ using System.Text;
 using System.Web;
 using System.Web.Helpers;
 using System.Web.Mvc;
-using System.Web.Mvc.Expressions;
 using System.Web.Routing;
 
 namespace RequestorWebMVC.Models.Extensions
@@ -273,14 +273,11 @@ namespace RequestorWebMVC.Models.Extensions
         /// only for template purpose
         /// </summary>
         public UsersAjaxSelect2SelectListItem() : base() { }
-        public UsersAjaxSelect2SelectListItem(string id, string name, UserRoles role, string email, int customerId, string customerName, bool anonymized, bool deleted, bool isApproved, string initials, string avatarColor, bool hasPhoto, string photoUrlHash)
+        public UsersAjaxSelect2SelectListItem(string id, string name, RolesEnum role, string email, int customerId, string customerName, bool anonymized, bool deleted, bool isApproved, string initials, string avatarColor, bool hasPhoto, string photoUrlHash)
         {
             this.Text = name;
             this.Value = id;
-            this.RoleAbbrev = UserRolesData.UserRolesData_BasicData
-                .Where(r => r.UserRole == role)
-                .First()
-                .Abbrev;
+            this.RoleAbbrev = RolesR.RoleEnum2Abbrev(role);
             this.IsApproved = isApproved;
             this.Email = email;
             this.CustomerId = customerId;
@@ -293,14 +290,11 @@ namespace RequestorWebMVC.Models.Extensions
             this.PhotoUrlHash = photoUrlHash;
         }
 
-        public UsersAjaxSelect2SelectListItem(string id, string name, UserRoles role, string email, int customerId, string customerName, bool anonymized, bool deleted, bool isApproved, string initials, string avatarColor, bool hasPhoto, string photoUrlHash, string color, string domain)
+        public UsersAjaxSelect2SelectListItem(string id, string name, RolesEnum role, string email, int customerId, string customerName, bool anonymized, bool deleted, bool isApproved, string initials, string avatarColor, bool hasPhoto, string photoUrlHash, string color, string domain)
         {
             this.Text = name;
             this.Value = id; ;
-            this.RoleAbbrev = UserRolesData.UserRolesData_BasicData
-                .Where(r => r.UserRole == role)
-                .First()
-                .Abbrev;
+            this.RoleAbbrev = RolesR.RoleEnum2Abbrev(role);
             this.Color = color;
             this.Email = email;
             this.Domain = domain;

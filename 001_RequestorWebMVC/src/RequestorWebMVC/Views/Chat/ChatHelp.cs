@@ -10,6 +10,7 @@ using Requestor.Application.Core.Users;
 using Requestor.Application.Interfaces;
 using Requestor.Application.Security;
 using Requestor.Domain.Model.Entities;
+using CalendarWorkingInterval = Requestor.Domain.Model.Entities.CalendarWorkingInterval;
 using Requestor.Domain.Model.Enumerations;
 using Requestor.IoC;
 using RequestorWebMVC.Areas.Admin.Models;

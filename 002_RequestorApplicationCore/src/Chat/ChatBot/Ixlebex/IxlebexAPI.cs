@@ -11,7 +11,7 @@ using Requestor.Application.Core.RemoteWebAPI;
 
 namespace Requestor.Application.Core.Chat.ChatBot.Ixlebex
 {
-    public class IxlebexAPI : RemoteREST_API<ErrorResult>
+    public class IxlebexAPI : RemoteREST_API<IxlebexAPI.ErrorResult>
     {
         #region Classes
 

@@ -11,7 +11,7 @@ namespace Requestor.Application.Core.Emails.IncomingEmails.MailBox
     /// </summary>
     public class EWSMailbox : GeneralMailbox
     {
-        public EWSMailbox(int mailboxId, Settings settings)
+        public EWSMailbox(int mailboxId, MailBoxSettings settings)
             : base(mailboxId, settings)
         {
 

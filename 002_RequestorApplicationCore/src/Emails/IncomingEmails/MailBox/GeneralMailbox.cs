@@ -1,16 +1,38 @@
 using System;
 
-using Rebex.Mail;
-using Rebex.Net;
-using Requestor.Application.Core.Services.CustomerTicket;
-
-using LuceneDocType = Requestor.Application.Core.Services.CustomerTicket.TicketService.LuceneDocType;
-using CJRepSale = Requestor.Application.Core.Services.CustomerJournal.CustomerJournalReportService.TypeSalesDefault;
-using CJRepGen = Requestor.Application.Core.Services.CustomerJournal.CustomerJournalReportService.TypeGeneral;
-using Requestor.Application.Core.Enumerations;
-
 namespace Requestor.Application.Core.Emails.IncomingEmails.MailBox
 {
+    /// <summary>
+    /// A mailbox on a mail server: GetEmails reads it and raises OnProcessEmail for each
+    /// message and OnError for each failure.
+    /// </summary>
+    public abstract class GeneralMailbox
+    {
+        protected readonly int _mailboxId;
+        protected readonly MailBoxSettings _emailSettings;
+
+        public event EventHandler<GeneralMailBox_ProcessEmailArgs> OnProcessEmail;
+        public event EventHandler<GeneralMailBox_ErrorEventArgs> OnError;
+
+        protected GeneralMailbox(int mailboxId, MailBoxSettings settings)
+        {
+            _mailboxId = mailboxId;
+            _emailSettings = settings;
+        }
+
+        public abstract void GetEmails(MailBoxSettings mailboxSettings);
+
+        protected void RaiseEvent_OnProcessEmail(GeneralMailBox_ProcessEmailArgs e)
+        {
+            OnProcessEmail?.Invoke(this, e);
+        }
+
+        protected void RaiseEvent_OnError(GeneralMailBox_ErrorEventArgs e)
+        {
+            OnError?.Invoke(this, e);
+        }
+    }
+
 	/// <summary>
 	/// Payload of the error event: the mailbox id and a text that includes the full exception.
 	/// </summary>

@@ -4,12 +4,7 @@ using System.Collections.Generic;
 using Rebex.Mail;
 using Rebex.Net;
 using Rebex.Security.Certificates;
-using Requestor.Application.Core.Services.CustomerTicket;
 
-using LuceneDocType = Requestor.Application.Core.Services.CustomerTicket.TicketService.LuceneDocType;
-using CJRepSale = Requestor.Application.Core.Services.CustomerJournal.CustomerJournalReportService.TypeSalesDefault;
-using CJRepGen = Requestor.Application.Core.Services.CustomerJournal.CustomerJournalReportService.TypeGeneral;
-using Requestor.Application.Core.Enumerations;
 
 namespace Requestor.Application.Core.Emails.IncomingEmails.MailBox
 {
@@ -19,7 +14,7 @@ namespace Requestor.Application.Core.Emails.IncomingEmails.MailBox
 	/// </summary>
 	public class IMAPMailbox: GeneralMailbox
 	{
-        public IMAPMailbox(int mailboxId, Settings settings)
+        public IMAPMailbox(int mailboxId, MailBoxSettings settings)
             : base(mailboxId, settings)
         {
 

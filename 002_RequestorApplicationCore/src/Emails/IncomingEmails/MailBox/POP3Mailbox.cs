@@ -3,12 +3,7 @@ using System;
 using Rebex.Mail;
 using Rebex.Net;
 using Rebex.Security.Certificates;
-using Requestor.Application.Core.Services.CustomerTicket;
 
-using LuceneDocType = Requestor.Application.Core.Services.CustomerTicket.TicketService.LuceneDocType;
-using CJRepSale = Requestor.Application.Core.Services.CustomerJournal.CustomerJournalReportService.TypeSalesDefault;
-using CJRepGen = Requestor.Application.Core.Services.CustomerJournal.CustomerJournalReportService.TypeGeneral;
-using Requestor.Application.Core.Enumerations;
 
 namespace Requestor.Application.Core.Emails.IncomingEmails.MailBox
 {
@@ -18,7 +13,7 @@ namespace Requestor.Application.Core.Emails.IncomingEmails.MailBox
 	/// </summary>
 	public class POP3Mailbox : GeneralMailbox
 	{
-        public POP3Mailbox(int mailboxId, Settings settings)
+        public POP3Mailbox(int mailboxId, MailBoxSettings settings)
             : base(mailboxId, settings)
         {
 

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using System.Linq;
 using Requestor.Application.Core.Config;
-using Requestor.Application.Core.Helpers;
-using Requestor.Application.Core.Settings;
 using Requestor.Application.Core.Users;
 using Requestor.Application.Interfaces;
 using Requestor.Domain.Model.DataTypes;

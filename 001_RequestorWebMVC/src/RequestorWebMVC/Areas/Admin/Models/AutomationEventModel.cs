@@ -15,10 +15,8 @@ using Requestor.Application.Core.AutomationEvent;
 using Requestor.Application.Core.Localization;
 using System.Globalization;
 using System.Data.Entity;
-using Requestor.Application.Core.Configuration;
 using Requestor.Application.Core.Utils;
 using System.DirectoryServices.ActiveDirectory;
-using Requestor.Application.Core.Security;
 
 namespace RequestorWebMVC.Areas.Admin.Models
 {

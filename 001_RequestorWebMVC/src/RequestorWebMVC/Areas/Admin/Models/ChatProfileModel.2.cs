@@ -3,7 +3,6 @@ using System.ComponentModel.DataAnnotations;
 using System.Web;
 using System.Web.Mvc;
 using Requestor.Application.Core.Localization;
-using RequestorWebMVC.Helpers;
 using RequestorWebMVC.Models.Extensions;
 using Requestor.Application.Interfaces;
 using DataAnnotationsExtensions;

@@ -32,23 +32,23 @@ namespace RequestorWebMVC.Areas.Admin.Models
             {
                 switch (CustomFieldType)
                 {
-                    case CustomFieldTypeEnum.TextBox:
+                    case CustomFieldTypeEnum.Textbox:
                         return "fa-font";
                     case CustomFieldTypeEnum.CheckBox:
                         return "fa-check-square-o";
-                    case CustomFieldTypeEnum.TextArea:
+                    case CustomFieldTypeEnum.MultiLine:
                         return "fa-text-width";
                     case CustomFieldTypeEnum.Numeric:
                         return "fa-sort-numeric-desc";
                     case CustomFieldTypeEnum.Decimal:
                         return "fa-list-ol";
-                    case CustomFieldTypeEnum.Link:
+                    case CustomFieldTypeEnum.Url:
                         return "fa-external-link";
-                    case CustomFieldTypeEnum.DateTime:
+                    case CustomFieldTypeEnum.Date:
                         return "fa-calendar-o";
-                    case CustomFieldTypeEnum.DropDownMenu:
+                    case CustomFieldTypeEnum.DropDown:
                         return "fa-caret-square-o-down";
-                    case CustomFieldTypeEnum.Phone:
+                    case CustomFieldTypeEnum.ID:
                         return "fa-id-card-o";
                 }
             }
@@ -87,23 +87,23 @@ namespace RequestorWebMVC.Areas.Admin.Models
             {
                 switch (CustomFieldType)
                 {
-                    case CustomFieldTypeEnum.TextBox:
+                    case CustomFieldTypeEnum.Textbox:
                         return "fa-font";
                     case CustomFieldTypeEnum.CheckBox:
                         return "fa-check-square-o";
-                    case CustomFieldTypeEnum.TextArea:
+                    case CustomFieldTypeEnum.MultiLine:
                         return "fa-text-width";
                     case CustomFieldTypeEnum.Numeric:
                         return "fa-sort-numeric-desc";
                     case CustomFieldTypeEnum.Decimal:
                         return "fa-list-ol";
-                    case CustomFieldTypeEnum.Link:
+                    case CustomFieldTypeEnum.Url:
                         return "fa-external-link";
-                    case CustomFieldTypeEnum.DateTime:
+                    case CustomFieldTypeEnum.Date:
                         return "fa-calendar-o";
-                    case CustomFieldTypeEnum.DropDownMenu:
+                    case CustomFieldTypeEnum.DropDown:
                         return "fa-caret-square-o-down";
-                    case CustomFieldTypeEnum.Phone:
+                    case CustomFieldTypeEnum.ID:
                         return "fa-id-card-o";
                 }
             }

@@ -1,8 +1,6 @@
 using Requestor.Application.Core.Localization;
-using Requestor.Application.Core.Settings;
 using Requestor.Domain.Model.Enumerations;
 using Requestor.IoC;
-using RequestorWebMVC.Helpers;
 using RequestorWebMVC.Models;
 using RequestorWebMVC.Models.Extensions;
 using System;

@@ -1,16 +1,7 @@
 using DataAnnotationsExtensions;
-using MvcSiteMapProvider;
-using MvcSiteMapProvider.Extensibility;
-using MvcSiteMapProvider.Web.Html;
-using MvcSiteMapProvider.Web.Html.Models;
-using Requestor.Application.Abstract.Validator;
 using Requestor.Application.Core.Config;
 using Requestor.Application.Core.Localization;
-using Requestor.Application.Core.Models;
-using Requestor.Application.Core.Rights.ProductField;
-using Requestor.Application.CustomAttributes.Helpers;
 using Requestor.Domain.Enumerations;
-using RequestorLicense.Helpers;
 using RequestorWebMVC.Models.Shared;
 using System.Collections.Generic;
 using System.Web.Mvc;
@@ -54,15 +45,15 @@ namespace RequestorWebMVC.Areas.Admin.Models
         {
             switch (CustomFieldType)
             {
-                case CustomFieldTypeEnum.singleLine: return "fa-font";
-                case CustomFieldTypeEnum.checkbox: return "fa-check-square-o";
-                case CustomFieldTypeEnum.multiLine: return "fa-text-width";
-                case CustomFieldTypeEnum.number: return "fa-sort-numeric-desc";
-                case CustomFieldTypeEnum.select: return "fa-list-ol";
-                case CustomFieldTypeEnum.url: return "fa-external-link";
-                case CustomFieldTypeEnum.date: return "fa-calendar-o";
-                case CustomFieldTypeEnum.radio: return "fa-caret-square-o-down";
-                case CustomFieldTypeEnum.ipAddress: return "fa-id-card-o";
+                case CustomFieldTypeEnum.Textbox: return "fa-font";
+                case CustomFieldTypeEnum.CheckBox: return "fa-check-square-o";
+                case CustomFieldTypeEnum.MultiLine: return "fa-text-width";
+                case CustomFieldTypeEnum.Numeric: return "fa-sort-numeric-desc";
+                case CustomFieldTypeEnum.Decimal: return "fa-list-ol";
+                case CustomFieldTypeEnum.Url: return "fa-external-link";
+                case CustomFieldTypeEnum.Date: return "fa-calendar-o";
+                case CustomFieldTypeEnum.DropDown: return "fa-caret-square-o-down";
+                case CustomFieldTypeEnum.ID: return "fa-id-card-o";
                 default: return "";
             }
         }

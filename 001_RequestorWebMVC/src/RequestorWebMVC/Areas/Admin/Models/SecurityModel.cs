@@ -1,7 +1,5 @@
 using Requestor.Application.Core.Config;
-using RequestorLicense.Helpers;
 using System.ComponentModel.DataAnnotations;
-using RequestorResources = Localization.Languages.Administration.Security;
 
 namespace RequestorWebMVC.Areas.Admin.Models
 {

@@ -1,20 +1,10 @@
-using MvcSiteMapProvider;
-using MvcSiteMapProvider.Extensibility;
-using MvcSiteMapProvider.Web.Html;
-using MvcSiteMapProvider.Web.Html.Models;
-using Requestor.Application.Abstract.Validator;
 using Requestor.Application.Core.Config;
-using Requestor.Application.Core.Rights.ProductField;
-using Requestor.Application.CustomAttributes.Helpers;
 using RequestorLicense;
-using RequestorLicense.Helpers;
 using RequestorWebMVC.Models.Shared;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using System.Web.Mvc;
-using RequestorResources = Localization.Languages.Global.Global;
 using Requestor.Domain.Model.Enumerations;
-using Requestor.Application.Core.Models;
 using Requestor.Application.Core.Localization;
 using Requestor.Domain.Enumerations;
 

@@ -3,12 +3,8 @@ using DataAnnotationsExtensions;
 using System.ComponentModel.DataAnnotations;
 using System.Web.Mvc;
 using Requestor.Application.Core.Localization;
-using RequestorResources = Localization.Languages.Administration.SmtpServersOverview;
 using Requestor.Domain.Model.Enumerations;
 using System.Collections.Generic;
-using Requestor.Application.CustomAttributes.Helpers;
-using Requestor.Application.Core.Models;
-using RequestorLicense.Helpers;
 
 namespace RequestorWebMVC.Areas.Admin.Models
 {

@@ -1,5 +1,4 @@
 using Requestor.Domain.Model;
-using Requestor.Domain.Model.Customer;
 using System.Web;
 
 namespace RequestorWebMVC.Areas.Admin.Models

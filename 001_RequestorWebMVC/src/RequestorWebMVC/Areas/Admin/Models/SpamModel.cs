@@ -1,13 +1,9 @@
 using Requestor.Application.Core.Config;
-using Requestor.Application.Core.Models;
-using Requestor.Application.CustomAttributes.Helpers;
 using Requestor.Domain.Enumerations;
 using RequestorLicense;
-using RequestorLicense.Helpers;
 using RequestorWebMVC.Models.Shared;
 using System.ComponentModel.DataAnnotations;
 using System.Web.Mvc;
-using RequestorResources = Localization.Languages.Administration.Spam;
 
 namespace RequestorWebMVC.Areas.Admin.Models
 {

@@ -78,25 +78,25 @@ namespace RequestorWebMVC.Areas.Admin.Models
             {
                 switch (CustomFieldType.Value)
                 {
-                    case CustomFieldTypeEnum.TextArea:
+                    case CustomFieldTypeEnum.Textbox:
                         return "fa-font";
-                    case CustomFieldTypeEnum.Checkbox:
+                    case CustomFieldTypeEnum.CheckBox:
                         return "fa-check-square-o";
-                    case CustomFieldTypeEnum.TextBox:
+                    case CustomFieldTypeEnum.MultiLine:
                         return "fa-text-width";
                     case CustomFieldTypeEnum.Numeric:
                         return "fa-sort-numeric-desc";
-                    case CustomFieldTypeEnum.Select:
+                    case CustomFieldTypeEnum.Decimal:
                         return "fa-list-ol";
-                    case CustomFieldTypeEnum.URL:
+                    case CustomFieldTypeEnum.Url:
                         return "fa-external-link";
                     case CustomFieldTypeEnum.Date:
                         return "fa-calendar-o";
-                    case CustomFieldTypeEnum.ComboBox:
+                    case CustomFieldTypeEnum.DropDown:
                         return "fa-caret-square-o-down";
-                    case CustomFieldTypeEnum.NationalID:
+                    case CustomFieldTypeEnum.ID:
                         return "fa-id-card-o";
-                    case CustomFieldTypeEnum.UserName:
+                    case CustomFieldTypeEnum.AD:
                         return "fa-windows";
                 }
             }

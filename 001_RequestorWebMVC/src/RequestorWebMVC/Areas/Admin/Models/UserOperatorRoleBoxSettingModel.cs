@@ -1,8 +1,4 @@
-using MvcSiteMapProvider.Extensibility;
-using MvcSiteMapProvider.Web.Html;
-using Requestor.Application.Core.Rights.UserAccounts;
 using Requestor.Application.Core.Users;
-using Requestor.Application.CustomAttributes.Helpers;
 using Requestor.Domain.Enumerations;
 using RequestorWebMVC.Models.Shared;
 using System.Collections.Generic;
@@ -10,7 +6,6 @@ using System.Linq;
 using System.Web.Mvc;
 using Requestor.Application.Core.Localization;
 using Requestor.Domain.Model.Enumerations;
-using RequestorResources = Localization.Languages.UserAccounts.EditUserAccount;
 using RequestorResourcesSubmitterBoxSettingModels = ModelResources.SubmitterBoxSettingModels;
 
 namespace RequestorWebMVC.Areas.Admin.Models

@@ -1,7 +1,3 @@
-using MvcSiteMapProvider;
-using MvcSiteMapProvider.Extensibility;
-using MvcSiteMapProvider.Web.Html;
-using MvcSiteMapProvider.Web.Html.Models;
 using Requestor.Domain.Enumerations;
 using Requestor.Domain.Model.Enumerations;
 using RequestorWebMVC.Models.Shared;
@@ -11,8 +7,6 @@ using System.ComponentModel.DataAnnotations;
 using System.Linq;
 using System.Web.Mvc;
 using Requestor.Application.Core.Localization;
-using UserModel = Requestor.Domain.Model.User;
-using RequestorResources = Localization.Languages.UserAccounts.EditUserAccount;
 
 namespace RequestorWebMVC.Areas.Admin.Models
 {

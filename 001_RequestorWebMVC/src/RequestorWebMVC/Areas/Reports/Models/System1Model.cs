@@ -6,8 +6,6 @@ using System.Web.Mvc;
 using Requestor.Application.Core;
 using Requestor.Application.Core.Localization;
 using Requestor.Application.Core.Users;
-using Requestor.Application.Core.Users.Extensions;
-using Requestor.Application.Core.Security;
 using Requestor.Application.Security;
 
 

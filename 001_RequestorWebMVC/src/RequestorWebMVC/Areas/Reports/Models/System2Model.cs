@@ -10,8 +10,6 @@ using Requestor.Application.Interfaces;
 using Requestor.Application.Core;
 using RequestorWebMVC.Models.Extensions;
 using Requestor.Application.Core.Users;
-using Requestor.Application.Core.Users.Extensions;
-using Requestor.Application.Core.Security;
 using Requestor.Application.Security;
 
 
@@ -50,7 +48,7 @@ namespace RequestorWebMVC.Areas.Reports.Models
             {
                 GroupTypes.Add(new SelectListItem { Text = Languages.GetText(enu), Value = ((int)enu).ToString() });
             }
-            this.SelectedSource = WorkSheetSourceEnum.Ticket;
+            this.SelectedSource = WorkSheetSourceEnum.Tickets;
         }
     }
 

@@ -7,7 +7,6 @@ using Requestor.Domain.Model.Entities;
 using Requestor.Application.Core;
 using Requestor.Application.Core.Users;
 using System;
-using Requestor.Application.Core.Users.Extensions;
 using Requestor.Application.Core.Services;
 using Requestor.Domain.Enumerations;
 using System.Linq;

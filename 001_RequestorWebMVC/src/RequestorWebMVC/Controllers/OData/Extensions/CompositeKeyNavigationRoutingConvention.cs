@@ -1,7 +1,7 @@
 using System.Linq;
 using System.Web.Http.Controllers;
-using System.Web.OData.Routing;
-using System.Web.OData.Routing.Conventions;
+using Microsoft.AspNet.OData.Routing;
+using Microsoft.AspNet.OData.Routing.Conventions;
 
 namespace RequestorWebMVC.Controllers.OData.Extensions
 {

@@ -1,5 +1,3 @@
-using Requestor.Domain.Model.Operators;
-using Requestor.Domain.Model.Tickets;
 
 namespace RequestorWebMVC.Controllers.OData.Models
 {

@@ -3,7 +3,7 @@ using System;
 using System.Linq;
 using Requestor.Domain.Model.Enumerations;
 
-namespace Requestor.Application.Core.Chat.Domain
+namespace Requestor.Domain.Model.Chat
 {
     /// <summary>
     /// Authenticated user whose reported status becomes Away when every authenticated connection is
@@ -98,12 +98,12 @@ namespace Requestor.Application.Core.Chat.Domain
         }
 
         /// <summary>
-        /// Auto-away applies only while the chosen status is Online. It needs at least one
+        /// Auto-away applies only while the chosen status is Available. It needs at least one
         /// authenticated connection, because All is true on an empty set.
         /// </summary>
         private void EvaluateAwayStatus(int? awayTimeout)
         {
-            if (_status != ChatMessengerUserStatusEnum.Online)
+            if (_status != ChatMessengerUserStatusEnum.Available)
                 return;
 
             var authConnections = GetConnections(null).OfType<ChatAuthenticatedConnection>();

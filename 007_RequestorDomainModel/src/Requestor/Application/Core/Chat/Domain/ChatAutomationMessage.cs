@@ -1,6 +1,7 @@
+using Requestor.Domain.Enumerations;
 using System;
 
-namespace Requestor.Application.Core.Chat.Domain
+namespace Requestor.Domain.Model.Chat
 {
     /// <summary>
     /// Always of type Automation, which ChatGuestSession skips when it updates the waiting message.

@@ -1,6 +1,7 @@
+using Requestor.Domain.Enumerations;
 using System;
 
-namespace Requestor.Application.Core.Chat.Domain
+namespace Requestor.Domain.Model.Chat
 {
     /// <summary>
     /// Common message data; the id and type are fixed after creation, and only the date can be

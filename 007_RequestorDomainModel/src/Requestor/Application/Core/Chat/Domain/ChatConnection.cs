@@ -1,6 +1,6 @@
 using System;
 
-namespace Requestor.Application.Core.Chat.Domain
+namespace Requestor.Domain.Model.Chat
 {
     /// <summary>
     /// Identity is the connection id alone, so two instances with the same id are equal whatever

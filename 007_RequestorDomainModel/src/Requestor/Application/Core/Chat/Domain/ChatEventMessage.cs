@@ -1,6 +1,7 @@
+using Requestor.Domain.Enumerations;
 using System;
 
-namespace Requestor.Application.Core.Chat.Domain
+namespace Requestor.Domain.Model.Chat
 {
     /// <summary>
     /// Event entry that can name a second user, for example the other party of a transfer; both

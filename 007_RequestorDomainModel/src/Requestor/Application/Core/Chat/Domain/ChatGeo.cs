@@ -1,4 +1,4 @@
-namespace Requestor.Application.Core.Chat.Domain
+namespace Requestor.Domain.Model.Chat
 {
     /// <summary>
     /// Visitor location; all fields are plain strings that may be null.

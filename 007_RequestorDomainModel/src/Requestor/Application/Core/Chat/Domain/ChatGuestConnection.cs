@@ -1,4 +1,4 @@
-namespace Requestor.Application.Core.Chat.Domain
+namespace Requestor.Domain.Model.Chat
 {
     /// <summary>
     /// Base for visitor connections; adds the visitor's language, location and the page it was

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace Requestor.Application.Core.Chat.Domain
+namespace Requestor.Domain.Model.Chat
 {
     /// <summary>
     /// Visitor connection from an embedded widget; ChatGuestSession takes its chat profile key when

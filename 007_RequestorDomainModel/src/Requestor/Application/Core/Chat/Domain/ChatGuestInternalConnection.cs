@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace Requestor.Application.Core.Chat.Domain
+namespace Requestor.Domain.Model.Chat
 {
     /// <summary>
     /// Visitor connection carrying the session ids the visitor already had when connecting, keyed

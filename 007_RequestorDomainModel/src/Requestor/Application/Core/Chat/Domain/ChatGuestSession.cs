@@ -1,8 +1,9 @@
+using Requestor.Domain.Enumerations;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace Requestor.Application.Core.Chat.Domain
+namespace Requestor.Domain.Model.Chat
 {
     /// <summary>
     /// Visitor chat: tracks which user session is the guest, operator offers and acceptances, the
@@ -18,11 +19,14 @@ namespace Requestor.Application.Core.Chat.Domain
         private IChatTextMessage _waitingMessage;
         private bool _waitingMessageIsRevoked;
 
-        public ChatGuestSession(string sessionId, bool formIsActive = false, IEnumerable<ChatBaseMessage> messages = null)
+        public ChatGuestSession(string sessionId, Guid chatProfileKey, bool formIsActive = false, IEnumerable<ChatBaseMessage> messages = null)
             : base(sessionId, messages)
         {
+            GuestChatProfileKey = chatProfileKey;
             FormIsActive = formIsActive;
         }
+
+        public override ChatSessionType Type => ChatSessionType.Guest;
 
         public ChatUserSession GuestUserSession { get; private set; }
 
@@ -35,7 +39,7 @@ namespace Requestor.Application.Core.Chat.Domain
         /// one. Moving the guest from an authenticated user to a non-authenticated one terminates
         /// the session.
         /// </summary>
-        public bool SetGuestUserSession(string newGuestUserName, Guid chatProfileKey)
+        public bool SetGuestUserSession(string newGuestUserName)
         {
             // Locks on the shared session map so the check and the swap happen as one step.
             lock (_userSessions)
@@ -49,7 +53,6 @@ namespace Requestor.Application.Core.Chat.Domain
                         IsTerminated = true;
 
                     GuestUserSession = newGuestSession;
-                    GuestChatProfileKey = chatProfileKey;
 
                     return true;
                 }
@@ -147,7 +150,7 @@ namespace Requestor.Application.Core.Chat.Domain
         /// </summary>
         public override void AddMessage(ChatBaseMessage message)
         {
-            if (message.Type == ChatMessageType.WriteStarted)
+            if (message.Type == ChatMessageType.CommonIncomplete)
                 return;
 
             // Captured before adding, so a change in whether a waiting message exists can raise a
@@ -170,7 +173,7 @@ namespace Requestor.Application.Core.Chat.Domain
         }
 
         /// <summary>
-        /// Records acceptance or refusal by a user. For a PassOn or Redirect offer whose offeror
+        /// Records acceptance or refusal by a user. For a PassOn offer whose offeror
         /// had accepted, the acceptance takes the offeror's time, so the chat's accept time carries
         /// over.
         /// </summary>
@@ -182,7 +185,7 @@ namespace Requestor.Application.Core.Chat.Domain
             {
                 if (attitude && currentExpression.Offer != null)
                 {
-                    if (currentExpression.Offer.Type == ChatSessionOfferType.PassOn || currentExpression.Offer.Type == ChatSessionOfferType.Redirect)
+                    if (currentExpression.Offer.Type == ChatSessionOfferType.PassOn)
                     {
                         ChatSessionExpression parentExpression;
                         if (_expressions.TryGetValue(currentExpression.Offer.OfferorProviderKey, out parentExpression))

@@ -1,6 +1,7 @@
+using Requestor.Domain.Enumerations;
 using System.Collections.Generic;
 
-namespace Requestor.Application.Core.Chat.Domain
+namespace Requestor.Domain.Model.Chat
 {
     /// <summary>
     /// Messenger chat: after each stored message, every participant's InSight flag is set to
@@ -13,9 +14,11 @@ namespace Requestor.Application.Core.Chat.Domain
         {
         }
 
+        public override ChatSessionType Type => ChatSessionType.Messenger;
+
         public override void AddMessage(ChatBaseMessage message)
         {
-            if (message.Type == ChatMessageType.WriteStarted)
+            if (message.Type == ChatMessageType.CommonIncomplete)
                 return;
 
             _messages.Add(message);

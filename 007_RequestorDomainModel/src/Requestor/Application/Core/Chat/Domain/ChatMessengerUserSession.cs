@@ -1,4 +1,4 @@
-namespace Requestor.Application.Core.Chat.Domain
+namespace Requestor.Domain.Model.Chat
 {
     /// <summary>
     /// Messenger participant whose InSight flag records whether the user was active when the latest

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace Requestor.Application.Core.Chat.Domain
+namespace Requestor.Domain.Model.Chat
 {
     /// <summary>
     /// Operator with a flag for receiving new guests and the chat profiles the operator is assigned

@@ -1,9 +1,10 @@
+using Requestor.Domain.Enumerations;
 using Requestor.Domain.Model.Enumerations;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace Requestor.Application.Core.Chat.Domain
+namespace Requestor.Domain.Model.Chat
 {
     /// <summary>
     /// Session base: an ordered message list, optional calls, and user sessions keyed by provider
@@ -23,6 +24,8 @@ namespace Requestor.Application.Core.Chat.Domain
         }
 
         public string SessionId { get; private set; }
+
+        public virtual ChatSessionType Type => ChatSessionType.Basic;
 
         /// <summary>
         /// Active while any participant is active.
@@ -47,7 +50,7 @@ namespace Requestor.Application.Core.Chat.Domain
 
         public virtual void AddMessage(ChatBaseMessage message)
         {
-            if (message.Type == ChatMessageType.WriteStarted)
+            if (message.Type == ChatMessageType.CommonIncomplete)
                 return;
 
             _messages.Add(message);

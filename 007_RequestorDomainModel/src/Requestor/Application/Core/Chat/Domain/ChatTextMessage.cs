@@ -1,6 +1,7 @@
+using Requestor.Domain.Enumerations;
 using System;
 
-namespace Requestor.Application.Core.Chat.Domain
+namespace Requestor.Domain.Model.Chat
 {
     /// <summary>
     /// Text falls back to PlainText when no rich text is supplied.

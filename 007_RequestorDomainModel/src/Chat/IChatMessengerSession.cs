@@ -1,0 +1,9 @@
+namespace Requestor.Domain.Model.Chat
+{
+	/// <summary>
+	/// An internal chat among users (messenger).
+	/// </summary>
+	public interface IChatMessengerSession : IChatSession
+	{
+	}
+}

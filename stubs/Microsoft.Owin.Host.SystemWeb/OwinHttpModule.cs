@@ -1,0 +1,135 @@
+// Stand-in for Microsoft.Owin.Host.SystemWeb: runs the OWIN startup inside System.Web. At the
+// application's start it finds the Startup class (the class "Startup" in the root namespace of an
+// application assembly, with Configuration(IAppBuilder)), calls Configuration once, and then runs
+// the middleware it added on each request, once its session state is acquired, just before its
+// handler. A request that a middleware answers ends there; the others go on to MVC and Web API.
+using System;
+using System.Reflection;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Web;
+using System.Web.Compilation;
+using Microsoft.Owin;
+using Owin;
+
+[assembly: PreApplicationStartMethod(typeof(Microsoft.Owin.Host.SystemWeb.PreApplicationStart), "Initialize")]
+
+namespace Microsoft.Owin.Host.SystemWeb
+{
+    public static class PreApplicationStart
+    {
+        public static void Initialize()
+        {
+            HttpApplication.RegisterModule(typeof(OwinHttpModule));
+        }
+    }
+
+    public sealed class OwinHttpModule : IHttpModule
+    {
+        private static readonly object _startLock = new object();
+        private static OwinMiddleware _pipeline;
+        private static readonly CancellationTokenSource _appDisposing = new CancellationTokenSource();
+
+        public void Init(HttpApplication context)
+        {
+            EnsureStarted();
+            if (_pipeline != null)
+            {
+                context.AddOnPostAcquireRequestStateAsync(BeginInvoke, EndInvoke);
+            }
+        }
+
+        public void Dispose()
+        {
+        }
+
+        private static void EnsureStarted()
+        {
+            lock (_startLock)
+            {
+                if (_pipeline != null)
+                {
+                    return;
+                }
+                foreach (Assembly assembly in BuildManager.GetReferencedAssemblies())
+                {
+                    var startupType = assembly.GetType(assembly.GetName().Name + ".Startup", false);
+                    var configuration = startupType == null ? null : startupType.GetMethod("Configuration", new[] { typeof(IAppBuilder) });
+                    if (configuration == null)
+                    {
+                        continue;
+                    }
+                    var builder = new AppBuilder();
+                    builder.Properties["host.AppName"] = HttpRuntime.AppDomainAppId;
+                    builder.Properties["host.OnAppDisposing"] = _appDisposing.Token;
+                    configuration.Invoke(configuration.IsStatic ? null : Activator.CreateInstance(startupType), new object[] { builder });
+                    _pipeline = builder.Build();
+                    return;
+                }
+            }
+        }
+
+        private static IAsyncResult BeginInvoke(object sender, EventArgs e, AsyncCallback callback, object state)
+        {
+            var application = (HttpApplication)sender;
+            var task = InvokeAsync(application);
+            var tcs = new TaskCompletionSource<object>(state);
+            task.ContinueWith(t =>
+            {
+                if (t.IsFaulted)
+                {
+                    tcs.TrySetException(t.Exception.InnerExceptions);
+                }
+                else if (t.IsCanceled)
+                {
+                    tcs.TrySetCanceled();
+                }
+                else
+                {
+                    tcs.TrySetResult(null);
+                }
+                if (callback != null)
+                {
+                    callback(tcs.Task);
+                }
+            }, TaskScheduler.Default);
+            return tcs.Task;
+        }
+
+        private static void EndInvoke(IAsyncResult result)
+        {
+            ((Task)result).GetAwaiter().GetResult();
+        }
+
+        private static async Task InvokeAsync(HttpApplication application)
+        {
+            var httpContext = application.Context;
+            var environment = new OwinEnvironment(httpContext);
+            var owinContext = new OwinContext(environment);
+            await _pipeline.Invoke(owinContext);
+            if (!owinContext.Get<bool>(AppBuilder.PassThrough.ReachedKey))
+            {
+                // Answered by a middleware: its status and headers go out with what it wrote, and
+                // no handler runs after it.
+                environment.ResponseBody.SendHeaders();
+                httpContext.Handler = new AnsweredHandler();
+                application.CompleteRequest();
+            }
+        }
+
+        /// <summary>
+        /// Stands in for the handler of a request that the OWIN middleware has answered.
+        /// </summary>
+        private class AnsweredHandler : IHttpHandler
+        {
+            public bool IsReusable
+            {
+                get { return true; }
+            }
+
+            public void ProcessRequest(HttpContext context)
+            {
+            }
+        }
+    }
+}

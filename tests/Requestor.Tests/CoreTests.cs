@@ -1,0 +1,66 @@
+using System;
+using System.Collections.Generic;
+using Requestor.Application.Core.Holidays;
+using Requestor.Application.Core.Utils;
+using Xunit;
+
+namespace Requestor.Tests
+{
+    public class CoreTests
+    {
+        [Fact]
+        public void EasterHolidays_FridayAndMondayAroundEasterSunday()
+        {
+            var easterSundays = new Dictionary<int, DateTime>
+            {
+                { 1954, new DateTime(1954, 4, 18) }, { 2008, new DateTime(2008, 3, 23) }, { 2019, new DateTime(2019, 4, 21) },
+                { 2024, new DateTime(2024, 3, 31) }, { 2038, new DateTime(2038, 4, 25) }, { 2095, new DateTime(2095, 4, 24) },
+            };
+            foreach (var pair in easterSundays)
+            {
+                Assert.Equal(pair.Value, EasterComputer.GetEasterSunday(pair.Key));
+                Assert.Equal(pair.Value.AddDays(-2), EasterComputer.GetEasterFriday(pair.Key));
+                Assert.Equal(pair.Value.AddDays(1), EasterComputer.GetEasterMonday(pair.Key));
+            }
+            Assert.True(EasterComputer.IsEasterMonday(2024, 4, 1));
+            Assert.True(EasterComputer.IsEasterFriday(2024, 3, 29));
+            Assert.False(EasterComputer.IsEasterMonday(2025, 4, 1));
+        }
+
+        [Fact]
+        public void SlaTimeout_DurationTextForms()
+        {
+            var forms = new Dictionary<string, TimeSpan>
+            {
+                { "1:30", new TimeSpan(1, 30, 0) },
+                { "2h15m", new TimeSpan(2, 15, 0) },
+                { "90", TimeSpan.FromMinutes(90) },
+                { "45m", TimeSpan.FromMinutes(45) },
+                { "1,5h", TimeSpan.FromMinutes(90) },
+                { "0.25H", TimeSpan.FromMinutes(15) },
+                { "2d 4h 5m", new TimeSpan(2, 4, 5, 0) },
+                { "3d", TimeSpan.FromDays(3) },
+            };
+            foreach (var pair in forms)
+            {
+                Assert.True(DateTimeUtils.TryParseDuration(pair.Key, out TimeSpan duration), pair.Key);
+                Assert.Equal(pair.Value, duration);
+            }
+            foreach (string bad in new[] { null, "", "1:300", "1.5", "h", "2 days", "-5" })
+            {
+                Assert.False(DateTimeUtils.TryParseDuration(bad, out TimeSpan duration), bad);
+                Assert.Equal(TimeSpan.Zero, duration);
+            }
+        }
+
+        [Fact]
+        public void DashboardWeeks_Iso8601WeekAndYearOfWeekStart()
+        {
+            Assert.Equal(1, DateTimeUtils.GetIso8601WeekOfYear(new DateTime(2024, 12, 30)));
+            Assert.Equal(2025, DateTimeUtils.GetIso8601Year(new DateTime(2024, 12, 30)));
+            Assert.Equal(53, DateTimeUtils.GetIso8601WeekOfYear(new DateTime(2021, 1, 3)));
+            Assert.Equal(1, DateTimeUtils.GetIso8601WeekOfYear(new DateTime(2021, 1, 4)));
+            Assert.Equal(52, DateTimeUtils.GetIso8601WeekOfYear(new DateTime(2023, 12, 31)));
+        }
+    }
+}
