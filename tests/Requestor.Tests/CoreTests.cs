@@ -1,7 +1,13 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using Microsoft.AspNet.Identity;
+using Requestor.Application.Core.Config;
 using Requestor.Application.Core.Holidays;
 using Requestor.Application.Core.Utils;
+using Requestor.Application.Security;
+using Requestor.Domain.Model.Entities;
+using Requestor.Domain.Model.Enumerations;
 using Xunit;
 
 namespace Requestor.Tests
@@ -58,9 +64,66 @@ namespace Requestor.Tests
         {
             Assert.Equal(1, DateTimeUtils.GetIso8601WeekOfYear(new DateTime(2024, 12, 30)));
             Assert.Equal(2025, DateTimeUtils.GetIso8601Year(new DateTime(2024, 12, 30)));
+            Assert.Equal(2020, DateTimeUtils.GetIso8601Year(new DateTime(2021, 1, 3)));
+            Assert.Equal(2020, DateTimeUtils.GetIso8601Year(new DateTime(2020, 12, 29)));
             Assert.Equal(53, DateTimeUtils.GetIso8601WeekOfYear(new DateTime(2021, 1, 3)));
             Assert.Equal(1, DateTimeUtils.GetIso8601WeekOfYear(new DateTime(2021, 1, 4)));
             Assert.Equal(52, DateTimeUtils.GetIso8601WeekOfYear(new DateTime(2023, 12, 31)));
+        }
+            [Fact]
+        public void PasswordPolicy_SavedInAppDataAndReadBackWithItsRules()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "App_Data-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            string savedFileName = PasswordPolicyConfig.configFileName;
+            var savedManagers = UserManagers.StorageManagerList;
+            try
+            {
+                PasswordPolicyConfig.configFileName = Path.Combine(folder, "PasswordPolicyConfig.xml");
+                UserManagers.StorageManagerList = new Dictionary<UserAccountStorageEnum, UserManager<User>>();
+
+                PasswordPolicyConfig.Load();
+                Assert.True(File.Exists(PasswordPolicyConfig.configFileName));
+                var policy = PasswordPolicyConfig.loadedConfig;
+                Assert.Equal(PasswordPolicyTypeEnum.Basic, policy.PasswordPolicyType);
+                Assert.Equal(5, policy.GetMinLength());
+                Assert.Equal(10, policy.GetNumberOfAttemps());
+                Assert.Equal(5, policy.GetLockTime());
+                Assert.True(policy.GetPasswordCantContainUserNameOrEmail());
+                Assert.False(policy.GetPasswordMustContainSmallAndBigCharacters());
+
+                new PasswordPolicyConfig { PasswordPolicyType = PasswordPolicyTypeEnum.Advance, MinLength = 3, NumberOfAttemps = 2, Expiration = ExpirationEnum.E30 }.Save();
+                PasswordPolicyConfig.Load();
+                policy = PasswordPolicyConfig.loadedConfig;
+                Assert.Equal(8, policy.GetMinLength());
+                Assert.Equal(10, policy.GetNumberOfAttemps());
+                Assert.True(policy.GetPasswordMustContainSmallAndBigCharacters());
+                Assert.True(policy.GetPasswordMustContainSpecialCharacter());
+                Assert.True(policy.GetPasswordMustContainCharactesAndNumbers());
+                Assert.Equal(0, policy.GetExpiration());
+
+                new PasswordPolicyConfig
+                {
+                    PasswordPolicyType = PasswordPolicyTypeEnum.Custom, MinLength = 12, NumberOfAttemps = 4, LockTime = LockTimeEnum.Min30,
+                    Expiration = ExpirationEnum.E90, HistoryDifference = PasswordHistoryDifferenceEnum.Diff3, PasswordMustContainSpecialCharacter = true,
+                }.Save();
+                PasswordPolicyConfig.Load();
+                policy = PasswordPolicyConfig.loadedConfig;
+                Assert.Equal(12, policy.GetMinLength());
+                Assert.Equal(4, policy.GetNumberOfAttemps());
+                Assert.Equal(30, policy.GetLockTime());
+                Assert.Equal(90, policy.GetExpiration());
+                Assert.Equal(3, policy.GetHistoryDifference());
+                Assert.True(policy.GetPasswordMustContainSpecialCharacter());
+                Assert.False(policy.GetPasswordMustContainCharactesAndNumbers());
+                Assert.False(policy.GetPasswordCantContainUserNameOrEmail());
+            }
+            finally
+            {
+                PasswordPolicyConfig.configFileName = savedFileName;
+                UserManagers.StorageManagerList = savedManagers;
+                Directory.Delete(folder, true);
+            }
         }
     }
 }

@@ -28,6 +28,7 @@ using Requestor.Application.Core.Notifications;
 using Requestor.Application.Core.Schedulers;
 using Requestor.Application.Core.Slas;
 using Requestor.Application.Core.Users;
+using Requestor.Application.Security;
 using Requestor.Application.Core.XmlHelp;
 using Requestor.Domain.Model.Enumerations;
 using RequestorLicense;
@@ -267,6 +268,12 @@ namespace RequestorWebMVC
                         // RequestorConfig must load before CheckRequestorInstallation and before
                         // loadedConfig is read for the CORS flag below.
                         RequestorConfig.Load();
+                        // The user managers of the active authentication modules, by account storage.
+                        var modules = RequestorConfig.loadedConfig.AuthentificationModules;
+                        UserManagers.StorageManagerList = new System.Collections.Generic.Dictionary<UserAccountStorageEnum, Microsoft.AspNet.Identity.UserManager<Requestor.Domain.Model.Entities.User>>();
+                        if (modules.Sql.Active) UserManagers.StorageManagerList.Add(UserAccountStorageEnum.SQL, new SQLUserManager());
+                        if (modules.ActiveDirectoryLdap.Active) UserManagers.StorageManagerList.Add(UserAccountStorageEnum.LDAP, new ADUserManager(modules.ActiveDirectoryLdap.DomainControllers));
+                        if (modules.AzureActiveDirectory.Active) UserManagers.StorageManagerList.Add(UserAccountStorageEnum.AZURE, new AzureUserManager());
                         CustomPagesConfig.Load();
                         Install.CheckRequestorInstallation();
 

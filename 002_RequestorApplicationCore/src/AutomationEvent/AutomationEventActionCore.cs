@@ -172,13 +172,13 @@ namespace Requestor.Application.Core.AutomationEvent
             ref Service service)
         {
             // Sources where a solver or ticket type change is written through the ticket service.
-            // At TicketSubmit the solver is only handed back through the ref parameter instead.
+            // At CreateNewTicket the solver is only handed back through the ref parameter instead.
             List<AutomationEventSourceEnum> sourcesForChageSolver = new List<AutomationEventSourceEnum>
             {
-                AutomationEventSourceEnum.TicketOperatorAdd,
-                AutomationEventSourceEnum.TicketOperatorSet,
-                AutomationEventSourceEnum.TrackTime,
-                AutomationEventSourceEnum.EmailImport,
+                AutomationEventSourceEnum.TicketTimer,
+                AutomationEventSourceEnum.TicketStateChange,
+                AutomationEventSourceEnum.TicketCategoryChange,
+                AutomationEventSourceEnum.TicketCustomFormChange,
             };
 
             // Resolved on each call, unlike the static fields above.
@@ -212,8 +212,8 @@ namespace Requestor.Application.Core.AutomationEvent
 
                 // Once a Delete has been applied (by this or an earlier event sharing the list),
                 // only e-mail actions still run. Everything else is skipped without a log entry.
-                if (appliedActions.Any(an => an == AutomationEventActionEnum.Delete) &&
-                    action.ActionType != AutomationEventActionEnum.SendEmailToSolver)
+                if (appliedActions.Any(an => an == AutomationEventActionEnum.DeleteTicket) &&
+                    action.ActionType != AutomationEventActionEnum.SendEmail)
                 {
                     continue;
                 }
@@ -229,7 +229,7 @@ namespace Requestor.Application.Core.AutomationEvent
 
                     switch (action.ActionType)
                     {
-                        case AutomationEventActionEnum.AddTicketSticky:
+                        case AutomationEventActionEnum.AddNote:
                         {
                             // Creates the collection for tickets that have none yet. The note is
                             // only added to the in-memory ticket here; saving is up to the caller.
@@ -254,7 +254,7 @@ namespace Requestor.Application.Core.AutomationEvent
                             break;
                         }
 
-                        case AutomationEventActionEnum.AddTag:
+                        case AutomationEventActionEnum.AddTicketTag:
                         {
                             // Tag ids come from ValueInt of every action value. Ids with no
                             // matching tag are silently ignored.
@@ -289,7 +289,7 @@ namespace Requestor.Application.Core.AutomationEvent
                             break;
                         }
 
-                        case AutomationEventActionEnum.RemoveTag:
+                        case AutomationEventActionEnum.DeleteTicketTag:
                         {
                             var deleteIds = action.AutomationEventActionValues.Select(x => x.ValueInt);
 
@@ -333,7 +333,7 @@ namespace Requestor.Application.Core.AutomationEvent
                             break;
                         }
 
-                        case AutomationEventActionEnum.Delete:
+                        case AutomationEventActionEnum.DeleteTicket:
                         {
                             // Logged before deleting, so the entry is written while the ticket
                             // still exists.
@@ -348,7 +348,7 @@ namespace Requestor.Application.Core.AutomationEvent
                             break;
                         }
 
-                        case AutomationEventActionEnum.SendEmailToSolver:
+                        case AutomationEventActionEnum.SendEmail:
                         {
                             // Each action value is one recipient rule. Several values send several
                             // e-mails.
@@ -356,7 +356,7 @@ namespace Requestor.Application.Core.AutomationEvent
                             {
                                 // With the managers marker but no service on the ticket, this
                                 // value falls through to the e-mail address check below.
-                                if (value.ValueSpecial == TicketActionSpecialValueEnum.TicketServiceManagers &&
+                                if (value.ValueSpecial == TicketActionSpecialValueEnum.TICKET_MANAGER &&
                                     ticket.Service != null)
                                 {
                                     foreach (var managerOnService in ticket.Service.Managers)
@@ -366,7 +366,7 @@ namespace Requestor.Application.Core.AutomationEvent
                                         SendEmailWithUser(ticket, manager, action, eventSource);
                                     }
                                 }
-                                else if (value.ValueSpecial == TicketActionSpecialValueEnum.TicketSolver)
+                                else if (value.ValueSpecial == TicketActionSpecialValueEnum.TICKET_SOLVER)
                                 {
                                     // Looks up the current solver on the ticket. A solver set at
                                     // submit only through the ref parameter is not seen here.
@@ -375,7 +375,7 @@ namespace Requestor.Application.Core.AutomationEvent
 
                                     SendEmailWithUser(ticket, solver, action, eventSource);
                                 }
-                                else if (value.ValueSpecial == TicketActionSpecialValueEnum.TicketSubmitter)
+                                else if (value.ValueSpecial == TicketActionSpecialValueEnum.TICKET_SUBMITTER)
                                 {
                                     MembershipUserR submitter = MembershipR.GetUserByUserProviderKey(
                                         ticket.SubmitterKey); //Submitter can be Customer or User
@@ -421,7 +421,7 @@ namespace Requestor.Application.Core.AutomationEvent
                             break;
                         }
 
-                        case AutomationEventActionEnum.ChangeService:
+                        case AutomationEventActionEnum.SetService:
                         {
                             // With no ServiceId nothing changes, but the action is still logged,
                             // flagged as failed.
@@ -439,7 +439,7 @@ namespace Requestor.Application.Core.AutomationEvent
                             break;
                         }
 
-                        case AutomationEventActionEnum.SetTicketPriority:
+                        case AutomationEventActionEnum.SetPriority:
                         {
                             // Only updates a priority entry that already exists on the ticket for
                             // this PriorityId. It never adds one.
@@ -467,7 +467,7 @@ namespace Requestor.Application.Core.AutomationEvent
                             break;
                         }
 
-                        case AutomationEventActionEnum.SolvedByUser:
+                        case AutomationEventActionEnum.SetSolver:
                         {
                             // Uses the first action value's ValueString as the user key. An action
                             // with no values throws here and is handled by the catch below.
@@ -481,7 +481,7 @@ namespace Requestor.Application.Core.AutomationEvent
                             {
                                 // At submit the new solver is only returned through solverKey for
                                 // the caller to apply.
-                                if (eventSource == AutomationEventSourceEnum.TicketSubmit)
+                                if (eventSource == AutomationEventSourceEnum.CreateNewTicket)
                                 {
                                     solverKey = user.UserProviderKey;
                                     success = true;
@@ -508,8 +508,8 @@ namespace Requestor.Application.Core.AutomationEvent
                         case AutomationEventActionEnum.SetTicketType:
                         {
                             //Convert
-                            if ((ticket.TicketType == TicketTypeEnum.Issue) &&
-                                (action.TicketType.Value == TicketTypeEnum.Request ||
+                            if ((ticket.TicketType == TicketTypeEnum.Incident) &&
+                                (action.TicketType.Value == TicketTypeEnum.ServiceRequest ||
                                  action.TicketType.Value == TicketTypeEnum.Problem))
                             {
                                 // A ticket without a service borrows the ServiceId of the first
@@ -518,14 +518,14 @@ namespace Requestor.Application.Core.AutomationEvent
                                 int? serviceId = (ticket.ServiceId != null)
                                     ? ticket.ServiceId
                                     : automationEvent.Actions.OrderBy(oq => oq.Index)
-                                        .Where(aw => aw.ActionType == AutomationEventActionEnum.ChangeService)
+                                        .Where(aw => aw.ActionType == AutomationEventActionEnum.SetService)
                                         .FirstOrDefault()?.ServiceId;
 
                                 if (serviceId != null)
                                 {
                                     // At submit the submitter must be allowed to submit this type
                                     // on that service. Elsewhere the permission check is skipped.
-                                    if (eventSource == AutomationEventSourceEnum.TicketSubmit)
+                                    if (eventSource == AutomationEventSourceEnum.CreateNewTicket)
                                     {
                                         MembershipUserR user = MembershipR.GetUserByUserProviderKey(
                                             ticket.SubmitterKey); //Submitter can be Customer or User
@@ -573,8 +573,8 @@ namespace Requestor.Application.Core.AutomationEvent
                                         ticket, action.TicketType.Value, serviceId == null);
                                 }
                             }
-                            else if (ticket.TicketType != TicketTypeEnum.Issue &&
-                                     action.TicketType.Value == TicketTypeEnum.Issue)
+                            else if (ticket.TicketType != TicketTypeEnum.Incident &&
+                                     action.TicketType.Value == TicketTypeEnum.Incident)
                             {
                                 _automationEventLogService.InsertTicketType(action.ActionType, automationEvent.Id,
                                     eventSource,
@@ -629,7 +629,7 @@ namespace Requestor.Application.Core.AutomationEvent
                         }        
 
 
-                        case AutomationEventActionEnum.SpamCasePhase:
+                        case AutomationEventActionEnum.SetSpam:
                         {
                             // Spam marking only applies to tickets that came from e-mail. Other
                             // tickets are logged as failed.
@@ -644,7 +644,7 @@ namespace Requestor.Application.Core.AutomationEvent
                             break;
                         }
 
-                        case AutomationEventActionEnum.Webhook:
+                        case AutomationEventActionEnum.SendWebhook:
                         {
                             // Only queues the webhook. Sending happens elsewhere.
                             SendWebhookAsync(action, eventSource, ticket);
@@ -689,30 +689,30 @@ namespace Requestor.Application.Core.AutomationEvent
                         }
 
 
-                        case AutomationEventActionEnum.DoActionOnChildOrParentCase:
+                        case AutomationEventActionEnum.CancelPostponementInParentTicket:
                         {
-                            // Acts on the parent ticket, based on the parent's own state. Nothing
-                            // is logged when there is no open parent or the state matches no case.
+                            // Acts on the parent ticket: a postponed parent gets its postponement
+                            // canceled. Nothing is logged when there is no open parent or the
+                            // parent is not postponed.
                             Ticket parentTicket = ticketService.GetParentTicket(ticket.Id);
                             if (parentTicket != null && !parentTicket.Closed)
                             {
                                 TicketActionEnum? ticketActionEnum = null;
 
-                                //If request is solved set action solve
-                                if (parentTicket.TicketType == TicketTypeEnum.Request &&
-                                    parentTicket.TicketState == TicketStateEnum.Solved)
+                                if (parentTicket.TicketType == TicketTypeEnum.ServiceRequest &&
+                                    parentTicket.TicketState == TicketStateEnum.ServiceRequestPostponed)
                                 {
-                                    ticketActionEnum = TicketActionEnum.SolveRequest;
+                                    ticketActionEnum = TicketActionEnum.ServiceRequestCancelPostponementByAutomation;
                                 }
                                 else if (parentTicket.TicketType == TicketTypeEnum.Problem &&
-                                         parentTicket.TicketState == TicketStateEnum.CloseAfterFinalPhase)
+                                         parentTicket.TicketState == TicketStateEnum.ProblemPostponed)
                                 {
-                                    ticketActionEnum = TicketActionEnum.CloseProblem;
+                                    ticketActionEnum = TicketActionEnum.ProblemCancelPostponementByAutomation;
                                 }
-                                else if (parentTicket.TicketType == TicketTypeEnum.Change &&
-                                         parentTicket.TicketState == TicketStateEnum.ChangeSolved)
+                                else if (parentTicket.TicketType == TicketTypeEnum.Incident &&
+                                         parentTicket.TicketState == TicketStateEnum.IncidentPostponed)
                                 {
-                                    ticketActionEnum = TicketActionEnum.ChangeConfirm;
+                                    ticketActionEnum = TicketActionEnum.IncidentCancelPostponementByAutomation;
                                 }
 
                                 if (ticketActionEnum != null)
@@ -732,7 +732,7 @@ namespace Requestor.Application.Core.AutomationEvent
                         }
 
 
-                        case AutomationEventActionEnum.SetCustomForms:
+                        case AutomationEventActionEnum.SetForm:
                         {
                             // When forms cannot be saved, a failure with a fixed message is
                             // logged.
@@ -783,7 +783,7 @@ namespace Requestor.Application.Core.AutomationEvent
                             break;
                         }
 
-                        case AutomationEventActionEnum.AddUsersToTicket:
+                        case AutomationEventActionEnum.CreateInvitation:
                         {
                             // Starts with explicit user keys. Union below also drops duplicates,
                             // so a user found in several groups is invited once.
@@ -822,7 +822,7 @@ namespace Requestor.Application.Core.AutomationEvent
                             // above.
                             if (usersToAdd.Any())
                             {
-                                OperationMessage inviteUserOperation = TicketInvitations.InviteUsers(usersToAdd, ticket.Id, null, TicketInvitationTypeEnum.Standard, false, action.Text);    
+                                OperationMessage inviteUserOperation = TicketInvitations.InviteUsers(usersToAdd, ticket.Id, null, TicketInvitationTypeEnum.Basic, false, action.Text);    
                                 // Only an Error message type counts as failure. Other non-success
                                 // types are logged as success.
                                 _automationEventLogService.Insert(action.ActionType, automationEvent.Id, eventSource, ticket, inviteUserOperation.Type == MessageType.Error);
@@ -1025,7 +1025,7 @@ namespace Requestor.Application.Core.AutomationEvent
 
                 switch (action.ActionType)
                 {
-                    case AutomationEventActionEnum.Webhook:
+                    case AutomationEventActionEnum.SendWebhook:
                         SendWebhook(action, automationEventSource, user);
                         break;
 
@@ -1118,7 +1118,7 @@ namespace Requestor.Application.Core.AutomationEvent
 
                 switch (action.ActionType)
                 {
-                    case AutomationEventActionEnum.Webhook:
+                    case AutomationEventActionEnum.SendWebhook:
                         SendWebhook(action, automationEventSource, customer);
                         break;
 
@@ -1171,7 +1171,7 @@ namespace Requestor.Application.Core.AutomationEvent
             // Runs every available time-record event until one is flagged to stop. There are no
             // conditions and no interface-source filtering.
             foreach (AutomationEvent automationEvent in _automationEventService
-                .GetAllAvailableAutomationEvents(AutomationEventAreaTypeEnum.TakeTimeRecord, eventSource))
+                .GetAllAvailableAutomationEvents(AutomationEventAreaTypeEnum.TrackTimeRecord, eventSource))
             {
                 DoAutomationEventAction(trackTimeRecord, automationEvent, eventSource,
                     ref appliedActions);
@@ -1200,7 +1200,7 @@ namespace Requestor.Application.Core.AutomationEvent
 
                 switch (action.ActionType)
                 {
-                    case AutomationEventActionEnum.Webhook:
+                    case AutomationEventActionEnum.SendWebhook:
                         SendWebhook(action, automationEventSource, trackTimeRecord);
                         break;
 

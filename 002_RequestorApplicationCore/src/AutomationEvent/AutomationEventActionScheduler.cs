@@ -71,9 +71,6 @@ namespace Requestor.Application.Core.AutomationEvent
                         foreach (var ticket in tickets.ToList())
                         {
                             AutomationEventActionCore.DoAutomationEventAction(ticket, automationEvent, AutomationEventSourceEnum.TicketTimer, ActionInterfaceSourceEnum.Automatic, out List<AutomationEventActionEnum> allExecutedActions);
-                            // Runs that created a ticket are neither recorded as a run nor
-                            // counted.
-                            if (!allExecutedActions.Any(an => an == AutomationEventActionEnum.CreateTicket))
                             {
                                 _automationEventService.InsertAutomationEventRun(ticket.Id, automationEvent.Id);
                                 count++;

@@ -113,27 +113,27 @@ namespace Requestor.Application.Core.Call
             {
                 case CustomerFieldTypeEnum.City:
                     return customer?.City;
-                case CustomerFieldTypeEnum.Country:
+                case CustomerFieldTypeEnum.CountryCode:
                     return customer?.CountryCode;
                 case CustomerFieldTypeEnum.Description:
                     return customer?.Description;
-                case CustomerFieldTypeEnum.EmailDomains:
+                case CustomerFieldTypeEnum.Domain:
                     if (!(customer?.EmailDomains?.Any() == true))
                         return null;
                     return string.Join(", ", customer.EmailDomains.Select(ed => ed.Domain));
-                case CustomerFieldTypeEnum.Emails:
+                case CustomerFieldTypeEnum.Email:
                     if (!(customer?.Emails?.Any() == true))
                         return null;
                     return customer.Emails.Select(e => e.Email);
                 case CustomerFieldTypeEnum.Name:
                     return customer?.Name;
-                case CustomerFieldTypeEnum.Phones:
+                case CustomerFieldTypeEnum.Phone:
                     if (!(customer?.Phones?.Any() == true))
                         return null;
                     return customer.Phones.Select(p => p.Phone);
                 case CustomerFieldTypeEnum.PostalCode:
                     return customer?.PostalCode;
-                case CustomerFieldTypeEnum.StreetNo:
+                case CustomerFieldTypeEnum.StreetNumber:
                     return customer?.StreetNo;
                 case CustomerFieldTypeEnum.Tags:
                     if (customer == null)
@@ -141,9 +141,9 @@ namespace Requestor.Application.Core.Call
                     return customer.CustomerTags.Select(ct => ct.Tag).Select(t => new { t.BackgroundColor, t.BorderColor, t.TextColor, t.Name });
                 case CustomerFieldTypeEnum.TimeZone:
                     return customer?.TimeZone.DisplayName;
-                case CustomerFieldTypeEnum.Web:
+                case CustomerFieldTypeEnum.Www:
                     return customer?.Web;
-                case CustomerFieldTypeEnum.CustomField:
+                case CustomerFieldTypeEnum.Custom:
                     if (customerFieldData != null && customerField.CustomFieldType != null)
                     {
                         switch (customerField.CustomFieldType)
@@ -154,30 +154,22 @@ namespace Requestor.Application.Core.Call
                                 return customerFieldData.DateValue.Value.ToString("d");
                             case CustomFieldTypeEnum.DropDown:
                                 return customerFieldData.CustomerFieldItem?.Title;
-                            case CustomFieldTypeEnum.Float:
+                            case CustomFieldTypeEnum.Decimal:
                                 if (customerFieldData.DoubleValue == null)
                                     return null;
                                 return customerFieldData.DoubleValue.Value.ToString();
-                            case CustomFieldTypeEnum.Flag:
+                            case CustomFieldTypeEnum.CheckBox:
                                 return customerFieldData.CheckBoxValue == null ? (bool?)null : customerFieldData.CheckBoxValue.Value;
-                            case CustomFieldTypeEnum.Integer:
+                            case CustomFieldTypeEnum.Numeric:
                                 if (customerFieldData.LongValue == null)
                                     return null;
                                 return customerFieldData.LongValue.Value.ToString();
-                            case CustomFieldTypeEnum.MultiLineText:
+                            case CustomFieldTypeEnum.MultiLine:
                                 return customerFieldData.TextBoxValue;
-                            case CustomFieldTypeEnum.Password:
-                            case CustomFieldTypeEnum.ReadOnlyText:
-                            case CustomFieldTypeEnum.SingleLineText:
+                            case CustomFieldTypeEnum.Textbox:
                                 return customerFieldData.TextBoxValue;
                         }
                     }
-                    break;
-                // impossible
-                case CustomerFieldTypeEnum.BillingName:
-                case CustomerFieldTypeEnum.BillingStreetNo:
-                case CustomerFieldTypeEnum.BillingCity:
-                case CustomerFieldTypeEnum.BillingCountry:
                     break;
             }
             return null;
@@ -212,13 +204,13 @@ namespace Requestor.Application.Core.Call
                     if (phones == null)
                         return null;
                     return phones.Where(p => !string.IsNullOrWhiteSpace(p));
-                case UserFieldTypeEnum.HighestRole:
+                case UserFieldTypeEnum.Role:
                     return user.HighestRole;
                 case UserFieldTypeEnum.TimeZone:
                     return user.TimeZone.DisplayName;
-                case UserFieldTypeEnum.UserLoginName:
+                case UserFieldTypeEnum.UserName:
                     return user.UserName;
-                case UserFieldTypeEnum.CustomField:
+                case UserFieldTypeEnum.Custom:
                     if (userFieldData != null && userField.CustomFieldType != null)
                     {
                         switch (userField.CustomFieldType.Value)
@@ -229,27 +221,22 @@ namespace Requestor.Application.Core.Call
                                 return userFieldData.DateValue.Value.ToString("d");
                             case CustomFieldTypeEnum.DropDown:
                                 return userFieldData.UserFieldItem?.Title;
-                            case CustomFieldTypeEnum.Float:
+                            case CustomFieldTypeEnum.Decimal:
                                 if (userFieldData.DoubleValue == null)
                                     return null;
                                 return userFieldData.DoubleValue.Value.ToString();
-                            case CustomFieldTypeEnum.Flag:
+                            case CustomFieldTypeEnum.CheckBox:
                                 return userFieldData.CheckBoxValue == null ? (bool?)null : userFieldData.CheckBoxValue.Value;
-                            case CustomFieldTypeEnum.Integer:
+                            case CustomFieldTypeEnum.Numeric:
                                 if (userFieldData.LongValue == null)
                                     return null;
                                 return userFieldData.LongValue.Value.ToString();
-                            case CustomFieldTypeEnum.MultiLineText:
+                            case CustomFieldTypeEnum.MultiLine:
                                 return userFieldData.TextBoxValue;
-                            case CustomFieldTypeEnum.Password:
-                            case CustomFieldTypeEnum.ReadOnlyText:
-                            case CustomFieldTypeEnum.SingleLineText:
+                            case CustomFieldTypeEnum.Textbox:
                                 return userFieldData.TextBoxValue;
                         }
                     }
-                    break;
-                // impossible
-                case UserFieldTypeEnum.Photo:
                     break;
             }
             return null;
@@ -292,7 +279,7 @@ namespace Requestor.Application.Core.Call
                             ? df.UserField
                             : null,
                     CustomerField =
-                        df.UserSimpleRoleSpecificType == UserSimpleRoleDisplayFormFieldTypeEnum.EndUserSpecific && df.CustomerFieldId.HasValue
+                        df.UserSimpleRoleSpecificType == UserSimpleRoleDisplayFormFieldTypeEnum.CustomerField && df.CustomerFieldId.HasValue
                             ? df.CustomerField
                             : null
                 }).ToArray();
@@ -318,7 +305,7 @@ namespace Requestor.Application.Core.Call
                             ? null
                             : (user.User.CustomerUsers.FirstOrDefault(cu => cu.IsDefault).Customer.CustomerFieldData.FirstOrDefault(fd => fd.CustomerFieldId == f.CustomerField.Id)),
                     CustomerGroupData =
-                        f.UserSimpleRoleSpecificType == UserSimpleRoleDisplayFormFieldTypeEnum.OperatorSpecific && cgSet
+                        f.UserSimpleRoleSpecificType == UserSimpleRoleDisplayFormFieldTypeEnum.CustomerGroups && cgSet
                             ? user.User.CustomerUsers.FirstOrDefault(cu => cu.IsDefault).Customer.CustomerGroups
                             : null
                 }).ToArray();
@@ -359,29 +346,29 @@ namespace Requestor.Application.Core.Call
             {
                 // Added to exclude tickets whose state value equals 5 when closed tickets are not
                 // configured to be shown.
-                var viewRule2 = new ViewRule() { IsAND = true, Index = 2, RuleOperator = ViewRuleOperatorEnum.NotEqualTo, RuleField = ViewRuleFieldEnum.State, ViewRuleValues = new List<ViewRuleValue>() { new ViewRuleValue() { RuleValueInt = 5 } } };
+                var viewRule2 = new ViewRule() { IsAND = true, Index = 2, RuleOperator = ViewRuleOperatorEnum.IsNot, RuleField = ViewRuleFieldEnum.TicketSummaryState, ViewRuleValues = new List<ViewRuleValue>() { new ViewRuleValue() { RuleValueInt = 5 } } };
 
-                var viewRules = new List<ViewRule>() { new ViewRule() { IsAND = true, Index = 1, RuleOperator = ViewRuleOperatorEnum.EqualTo, RuleField = ViewRuleFieldEnum.UserTicketsOnly, ViewRuleValues = new List<ViewRuleValue>() { new ViewRuleValue() { RuleValueString = user.UserProviderKey } } } };
+                var viewRules = new List<ViewRule>() { new ViewRule() { IsAND = true, Index = 1, RuleOperator = ViewRuleOperatorEnum.Is, RuleField = ViewRuleFieldEnum.TicketClient, ViewRuleValues = new List<ViewRuleValue>() { new ViewRuleValue() { RuleValueString = user.UserProviderKey } } } };
                 if (!FENROMEXConfig.loadedConfig.CallUserClosedTickets)
                     viewRules.Add(viewRule2);
                 // The list query is run twice: once for the newest N tickets (N from config) and
                 // once for the full count, so the count can be larger than the number of tickets
                 // shown.
-                tickets = ticketService.QueryTicketList(viewRules, loggedUser.UserProviderKey, loggedUser.IsOperator, loggedUser.IsSuperOperator, loggedUser.TimeZone, baseTicketSet: BaseTicketSetEnum.AllTickets)
+                tickets = ticketService.QueryTicketList(viewRules, loggedUser.UserProviderKey, loggedUser.IsOperator, loggedUser.IsSuperOperator, loggedUser.TimeZone, archived: null, baseTicketSet: BaseTicketSetEnum.SuperOperator)
                     .OrderByDescending(t => t.ticket.CreatedUTC).Take(FENROMEXConfig.loadedConfig.CallUserTicketsNum).ToArray();
-                ticketsOfUserCount = ticketService.QueryTicketList(viewRules, loggedUser.UserProviderKey, loggedUser.IsOperator, loggedUser.IsSuperOperator, loggedUser.TimeZone, baseTicketSet: BaseTicketSetEnum.AllTickets)
+                ticketsOfUserCount = ticketService.QueryTicketList(viewRules, loggedUser.UserProviderKey, loggedUser.IsOperator, loggedUser.IsSuperOperator, loggedUser.TimeZone, archived: null, baseTicketSet: BaseTicketSetEnum.SuperOperator)
                     .Count();
 
                 // Customer tickets are queried only for users with a positive customer id.
                 // Otherwise they stay null with a count of 0.
                 if (user.CustomerId > 0)
                 {
-                    var viewRules2 = new List<ViewRule>() { new ViewRule() { IsAND = true, Index = 1, RuleOperator = ViewRuleOperatorEnum.EqualTo, RuleField = ViewRuleFieldEnum.CustomerId, ViewRuleValues = new List<ViewRuleValue>() { new ViewRuleValue() { RuleValueInt = user.CustomerId } } } };
+                    var viewRules2 = new List<ViewRule>() { new ViewRule() { IsAND = true, Index = 1, RuleOperator = ViewRuleOperatorEnum.Is, RuleField = ViewRuleFieldEnum.Customer, ViewRuleValues = new List<ViewRuleValue>() { new ViewRuleValue() { RuleValueInt = user.CustomerId } } } };
                     if (!FENROMEXConfig.loadedConfig.CallUserClosedTickets)
                         viewRules2.Add(viewRule2);
-                    tickets2 = ticketService.QueryTicketList(viewRules2, loggedUser.UserProviderKey, loggedUser.IsOperator, loggedUser.IsSuperOperator, loggedUser.TimeZone, baseTicketSet: BaseTicketSetEnum.AllTickets)
+                    tickets2 = ticketService.QueryTicketList(viewRules2, loggedUser.UserProviderKey, loggedUser.IsOperator, loggedUser.IsSuperOperator, loggedUser.TimeZone, archived: null, baseTicketSet: BaseTicketSetEnum.SuperOperator)
                         .OrderByDescending(t => t.ticket.CreatedUTC).Take(FENROMEXConfig.loadedConfig.CallUserTicketsNum).ToArray();
-                    ticketsOfUserCount2 = ticketService.QueryTicketList(viewRules2, loggedUser.UserProviderKey, loggedUser.IsOperator, loggedUser.IsSuperOperator, loggedUser.TimeZone, baseTicketSet: BaseTicketSetEnum.AllTickets)
+                    ticketsOfUserCount2 = ticketService.QueryTicketList(viewRules2, loggedUser.UserProviderKey, loggedUser.IsOperator, loggedUser.IsSuperOperator, loggedUser.TimeZone, archived: null, baseTicketSet: BaseTicketSetEnum.SuperOperator)
                         .Count();
                 }
             }
@@ -447,7 +434,7 @@ namespace Requestor.Application.Core.Call
                 Id = callField.Id,
                 Required = callField.Required,
             };
-            var cfdVal = callFieldData ?? (customField != null && callField.CustomFieldType == CustomFieldTypeEnum.SingleLineText && callField.CustomFieldTitle.ToLower() == "číslo balíku" ? new Requestor.Domain.Model.Entities.CallFieldData() { TextBoxValue = customField } : null);
+            var cfdVal = callFieldData ?? (customField != null && callField.CustomFieldType == CustomFieldTypeEnum.Textbox && callField.CustomFieldTitle.ToLower() == "číslo balíku" ? new Requestor.Domain.Model.Entities.CallFieldData() { TextBoxValue = customField } : null);
             // Value rule: a checked flag gives "1" and an unchecked flag gives null, then the
             // selected item id as text, then the text value.
             cfd.Val = cfdVal == null ? null : cfdVal.CheckBoxValue != null ? (cfdVal.CheckBoxValue.Value ? "1" : null) : (cfdVal.CallFieldItemId != null ? cfdVal.CallFieldItemId.Value.ToString() : cfdVal.TextBoxValue);
@@ -523,7 +510,7 @@ namespace Requestor.Application.Core.Call
                 PotentialUsers =
                     userService == null || phoneCallIsIn == null
                     ? null
-                    : userService.SearchForUser(userComunications: phoneCallIsIn.Value ? callSession.From : callSession.To)
+                    : userService.SearchForUser(phone: phoneCallIsIn.Value ? callSession.From : callSession.To)
                         .Select(u => UserProviderKey2PhoneUser(u.Id, null, null, callService)),
                 SelectedUser =
                     userService2 == null
@@ -582,7 +569,7 @@ namespace Requestor.Application.Core.Call
                                 CallSessions = bAdded.Select(sbs => CallSession2CallSession(sbs, null, null, null, null, userService, null)).ToList()
                             };
                             if (callUser.CallSessions != null)
-                                callUser.CallSessions.ForEach(cs => resCallUser.CallSessions.Insert(0, cs));
+                                callUser.CallSessions.ToList().ForEach(cs => resCallUser.CallSessions.Insert(0, cs));
                         }
                     }
                 }

@@ -43,18 +43,18 @@ namespace Requestor.Application.Core.EmailRules
         }
 
         /// <summary>
-        /// Rule ids 12 to 14 take a value from a select list. Every other id, including unknown
-        /// ones, takes free text.
+        /// Rule ids 12 to 14 (the attachment sizes and count) take a number. Every other id,
+        /// including unknown ones, takes free text.
         /// </summary>
         public static EmailRuleConditionValueTypeEnum GetFieldTypeAndValue(int RuleId)
         {
             //Zvolené pravidlo function
             if (RuleId >= 12 && RuleId <= 14)
             {
-                return EmailRuleConditionValueTypeEnum.FiltersSelectList;
+                return EmailRuleConditionValueTypeEnum.Spinner;
             }
 
-            return EmailRuleConditionValueTypeEnum.FiltersText;
+            return EmailRuleConditionValueTypeEnum.Textbox;
         }
 
         /// <summary>
@@ -70,24 +70,24 @@ namespace Requestor.Application.Core.EmailRules
             // get the string operators.
             if (ruleValue >= 1 && ruleValue <= 11)
             {
-                result.Add(new SelectListItem() { Text = Languages.GetText((Enum)EmailRuleConditionOperatorEnum.Equal), Value = ((int)EmailRuleConditionOperatorEnum.Equal).ToString(), Selected = ((int)EmailRuleConditionOperatorEnum.Equal) == selectedOperator });
-                result.Add(new SelectListItem() { Text = Languages.GetText((Enum)EmailRuleConditionOperatorEnum.NotEqual), Value = ((int)EmailRuleConditionOperatorEnum.NotEqual).ToString(), Selected = ((int)EmailRuleConditionOperatorEnum.NotEqual) == selectedOperator });
+                result.Add(new SelectListItem() { Text = Languages.GetText((Enum)EmailRuleConditionOperatorEnum.Is), Value = ((int)EmailRuleConditionOperatorEnum.Is).ToString(), Selected = ((int)EmailRuleConditionOperatorEnum.Is) == selectedOperator });
+                result.Add(new SelectListItem() { Text = Languages.GetText((Enum)EmailRuleConditionOperatorEnum.IsNot), Value = ((int)EmailRuleConditionOperatorEnum.IsNot).ToString(), Selected = ((int)EmailRuleConditionOperatorEnum.IsNot) == selectedOperator });
                 result.Add(new SelectListItem() { Text = Languages.GetText((Enum)EmailRuleConditionOperatorEnum.Contains), Value = ((int)EmailRuleConditionOperatorEnum.Contains).ToString(), Selected = ((int)EmailRuleConditionOperatorEnum.Contains) == selectedOperator });
-                result.Add(new SelectListItem() { Text = Languages.GetText((Enum)EmailRuleConditionOperatorEnum.DoesnotContain), Value = ((int)EmailRuleConditionOperatorEnum.DoesnotContain).ToString(), Selected = ((int)EmailRuleConditionOperatorEnum.DoesnotContain) == selectedOperator });
-                result.Add(new SelectListItem() { Text = Languages.GetText((Enum)EmailRuleConditionOperatorEnum.StartsWith), Value = ((int)EmailRuleConditionOperatorEnum.StartsWith).ToString(), Selected = ((int)EmailRuleConditionOperatorEnum.StartsWith) == selectedOperator });
+                result.Add(new SelectListItem() { Text = Languages.GetText((Enum)EmailRuleConditionOperatorEnum.DoesNotContain), Value = ((int)EmailRuleConditionOperatorEnum.DoesNotContain).ToString(), Selected = ((int)EmailRuleConditionOperatorEnum.DoesNotContain) == selectedOperator });
+                result.Add(new SelectListItem() { Text = Languages.GetText((Enum)EmailRuleConditionOperatorEnum.BeginsWith), Value = ((int)EmailRuleConditionOperatorEnum.BeginsWith).ToString(), Selected = ((int)EmailRuleConditionOperatorEnum.BeginsWith) == selectedOperator });
                 result.Add(new SelectListItem() { Text = Languages.GetText((Enum)EmailRuleConditionOperatorEnum.EndsWith), Value = ((int)EmailRuleConditionOperatorEnum.EndsWith).ToString(), Selected = ((int)EmailRuleConditionOperatorEnum.EndsWith) == selectedOperator });
             }
             else if (ruleValue >= 12 && ruleValue <= 14)
             {
-                result.Add(new SelectListItem() { Text = Languages.GetText((Enum)EmailRuleConditionOperatorEnum.Equal), Value = ((int)EmailRuleConditionOperatorEnum.Equal).ToString(), Selected = ((int)EmailRuleConditionOperatorEnum.Equal) == selectedOperator });
-                result.Add(new SelectListItem() { Text = Languages.GetText((Enum)EmailRuleConditionOperatorEnum.NotEqual), Value = ((int)EmailRuleConditionOperatorEnum.NotEqual).ToString(), Selected = ((int)EmailRuleConditionOperatorEnum.NotEqual) == selectedOperator });
-                result.Add(new SelectListItem() { Text = Languages.GetText((Enum)EmailRuleConditionOperatorEnum.GreaterThan), Value = ((int)EmailRuleConditionOperatorEnum.GreaterThan).ToString(), Selected = ((int)EmailRuleConditionOperatorEnum.GreaterThan) == selectedOperator });
-                result.Add(new SelectListItem() { Text = Languages.GetText((Enum)EmailRuleConditionOperatorEnum.LessThan), Value = ((int)EmailRuleConditionOperatorEnum.LessThan).ToString(), Selected = ((int)EmailRuleConditionOperatorEnum.LessThan) == selectedOperator });
+                result.Add(new SelectListItem() { Text = Languages.GetText((Enum)EmailRuleConditionOperatorEnum.Is), Value = ((int)EmailRuleConditionOperatorEnum.Is).ToString(), Selected = ((int)EmailRuleConditionOperatorEnum.Is) == selectedOperator });
+                result.Add(new SelectListItem() { Text = Languages.GetText((Enum)EmailRuleConditionOperatorEnum.IsNot), Value = ((int)EmailRuleConditionOperatorEnum.IsNot).ToString(), Selected = ((int)EmailRuleConditionOperatorEnum.IsNot) == selectedOperator });
+                result.Add(new SelectListItem() { Text = Languages.GetText((Enum)EmailRuleConditionOperatorEnum.IsGreaterThan), Value = ((int)EmailRuleConditionOperatorEnum.IsGreaterThan).ToString(), Selected = ((int)EmailRuleConditionOperatorEnum.IsGreaterThan) == selectedOperator });
+                result.Add(new SelectListItem() { Text = Languages.GetText((Enum)EmailRuleConditionOperatorEnum.IsLessThan), Value = ((int)EmailRuleConditionOperatorEnum.IsLessThan).ToString(), Selected = ((int)EmailRuleConditionOperatorEnum.IsLessThan) == selectedOperator });
             }
             else
             {
-                result.Add(new SelectListItem() { Text = Languages.GetText((Enum)EmailRuleConditionOperatorEnum.Equal), Value = ((int)EmailRuleConditionOperatorEnum.Equal).ToString(), Selected = ((int)EmailRuleConditionOperatorEnum.Equal) == selectedOperator });
-                result.Add(new SelectListItem() { Text = Languages.GetText((Enum)EmailRuleConditionOperatorEnum.NotEqual), Value = ((int)EmailRuleConditionOperatorEnum.NotEqual).ToString(), Selected = ((int)EmailRuleConditionOperatorEnum.NotEqual) == selectedOperator });
+                result.Add(new SelectListItem() { Text = Languages.GetText((Enum)EmailRuleConditionOperatorEnum.Is), Value = ((int)EmailRuleConditionOperatorEnum.Is).ToString(), Selected = ((int)EmailRuleConditionOperatorEnum.Is) == selectedOperator });
+                result.Add(new SelectListItem() { Text = Languages.GetText((Enum)EmailRuleConditionOperatorEnum.IsNot), Value = ((int)EmailRuleConditionOperatorEnum.IsNot).ToString(), Selected = ((int)EmailRuleConditionOperatorEnum.IsNot) == selectedOperator });
             }
 
             return result;

@@ -4,6 +4,7 @@ using System.IO;
 using System.Web;
 using System.Web.Hosting;
 using System.Web.Mvc;
+using Requestor.Domain.Model.Enumerations;
 
 namespace Requestor.Application.Core.Export
 {

@@ -13,6 +13,7 @@ using Requestor.Application.Core.Users;
 using Requestor.Domain.Enumerations;
 using System.Web.Caching;
 using Requestor.Domain.Model.Entities;
+using Requestor.Domain.Model.Enumerations;
 using Document = iTextSharp.text.Document;
 
 namespace Requestor.Application.Core.Export

@@ -67,31 +67,31 @@ namespace Requestor.Application.Core.Export
                 // table stays aligned. An empty value skips both cells.
                 if (!string.IsNullOrEmpty(_userDetail.FirstName))
                 {
-                    table.AddCell(new Phrase(Domain.Model.LocalizationRes.FirstName, font10));
+                    table.AddCell(new Phrase(Domain.Model.Enumerations.LocalizationRes.FirstName, font10));
                     table.AddCell(new Phrase(_userDetail.FirstName, font10));
                 }
 
                 if (!string.IsNullOrEmpty(_userDetail.LastName))
                 {
-                    table.AddCell(new Phrase(Domain.Model.LocalizationRes.LastName, font10));
+                    table.AddCell(new Phrase(Domain.Model.Enumerations.LocalizationRes.LastName, font10));
                     table.AddCell(new Phrase(_userDetail.LastName, font10));
                 }
 
                 if (!string.IsNullOrEmpty(_userDetail.DisplayName))
                 {
-                    table.AddCell(new Phrase(Domain.Model.LocalizationRes.DisplayName, font10));
+                    table.AddCell(new Phrase(Domain.Model.Enumerations.LocalizationRes.DisplayName, font10));
                     table.AddCell(new Phrase(_userDetail.DisplayName, font10));
                 }
 
                 if (!string.IsNullOrEmpty(_userDetail.NoteBesideName))
                 {
-                    table.AddCell(new Phrase(Domain.Model.LocalizationRes.NoteBesideName, font10));
+                    table.AddCell(new Phrase(Domain.Model.Enumerations.LocalizationRes.NoteBesideName, font10));
                     table.AddCell(new Phrase(_userDetail.NoteBesideName, font10));
                 }
 
                 if (_userDetail.User.Phones.Any())
                 {
-                    table.AddCell(new Phrase(Domain.Model.LocalizationRes.Phone, font10));
+                    table.AddCell(new Phrase(Domain.Model.Enumerations.LocalizationRes.Phone, font10));
                     // Phones are listed in their Index order and joined by commas.
                     table.AddCell(new Phrase(string.Join(", ", _userDetail.User.Phones.OrderBy(o => o.Index).Select(s => s.Phone)), font10));
                 }
@@ -99,7 +99,7 @@ namespace Requestor.Application.Core.Export
                 // The email row is shown when either the primary or any secondary address exists.
                 if (!string.IsNullOrEmpty(_userDetail.User.Email) || _userDetail.User.SecondaryEmails.Any())
                 {
-                    table.AddCell(new Phrase(Domain.Model.LocalizationRes.Email, font10));
+                    table.AddCell(new Phrase(Domain.Model.Enumerations.LocalizationRes.Email, font10));
                     var emails = _userDetail.User.SecondaryEmails.Select(s => s.Email).ToList();
                     // The primary address is placed after the secondary ones. If only secondary
                     // addresses exist, the list still ends with an empty primary entry.
@@ -108,15 +108,15 @@ namespace Requestor.Application.Core.Export
                 }
 
                 // Language and time zone are always shown, with no empty check.
-                table.AddCell(new Phrase(Domain.Model.LocalizationRes.Language, font10));
+                table.AddCell(new Phrase(Domain.Model.Enumerations.LocalizationRes.Language, font10));
                 table.AddCell(new Phrase(_userDetail.Language.ToLangTag(), font10));
 
-                table.AddCell(new Phrase(Domain.Model.LocalizationRes.Timezone, font10));
+                table.AddCell(new Phrase(Domain.Model.Enumerations.LocalizationRes.Timezone, font10));
                 table.AddCell(new Phrase(_userDetail.TimeZone.DisplayName, font10));
 
                 if (!string.IsNullOrEmpty(_userDetail.User.UserName))
                 {
-                    table.AddCell(new Phrase(Domain.Model.LocalizationRes.UserName, font10));
+                    table.AddCell(new Phrase(Domain.Model.Enumerations.LocalizationRes.UserName, font10));
                     table.AddCell(new Phrase(_userDetail.User.UserName, font10));
                 }
 

@@ -83,7 +83,7 @@ namespace Requestor.Application.Core.Facebook
                 var query = HttpUtility.ParseQueryString(uriBuilder.Uri);
                 if (queryParams != null)
                 {
-                    queryParams.ForEach(p => { query.Add(p.Key, p.Value); });
+                    queryParams.ToList().ForEach(p => { query.Add(p.Key, p.Value); });
                 }
                 // Keys are written unescaped and only values are escaped, so keys must already be
                 // URL-safe.

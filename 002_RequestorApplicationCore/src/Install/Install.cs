@@ -12,6 +12,7 @@ using Requestor.Application.Interfaces;
 using Requestor.Application.Security;
 using Requestor.Domain.Model.DataTypes;
 using Requestor.Domain.Model.Entities;
+using Requestor.Domain.Enumerations;
 using Requestor.Domain.Model.Enumerations;
 using Requestor.Domain.Repository;
 using Requestor.IoC;
@@ -30,11 +31,7 @@ using System.Web.Hosting;
 using System.Xml;
 using System.Xml.Linq;
 using Calendar = Requestor.Domain.Model.Entities.Calendar;
-using IdentityRole = Microsoft.AspNet.Identity.EntityFramework.IdentityRole;
-using IdentityUser = Microsoft.AspNet.Identity.EntityFramework.IdentityUser;
-using IdentityUserClaim = Microsoft.AspNet.Identity.EntityFramework.IdentityUserClaim;
 
-using IdentityUserLogin = Microsoft.AspNet.Identity.EntityFramework.IdentityUserLogin;
 using Role = System.Web.Security.Roles;
 
 

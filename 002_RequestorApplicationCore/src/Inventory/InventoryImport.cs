@@ -224,9 +224,6 @@ namespace Requestor.Application.Core.Inventory
                                         switch (field.Type)
                                         {
                                             case InventoryFieldTypeEnum.Text: //string
-                                            case InventoryFieldTypeEnum.Number: //nvarchar
-                                                // Number fields are stored as text, so their values
-                                                // are not parsed.
                                                 tempField.ValueString = reader[selectedColumn.ColumnIndex.Value].ToString();
                                                 break;
                                             case InventoryFieldTypeEnum.Number: //integer

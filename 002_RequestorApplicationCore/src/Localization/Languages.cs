@@ -14,12 +14,12 @@ namespace Requestor.Application.Core.Localization
     {
         private const string LANGUAGE_COOKIE_NAME = "Requestor_Language";
 
-        public static string GetText(Enum enumValue)
+        public static string GetText(this Enum enumValue)
         {
             return GetText(enumValue, System.Globalization.CultureInfo.CurrentCulture);
         }
 
-        public static string GetText(Enum enumValue, CultureInfo culture)
+        public static string GetText(this Enum enumValue, CultureInfo culture)
         {
             return GetText(enumValue.GetType().Name, enumValue.ToString(), culture);
         }

@@ -95,7 +95,7 @@ namespace Requestor.Application.Core.Schedulers
                 // must also match.
                 while (!scheduler.Months.Any(an => an == nextRun.Month) ||
                        !scheduler.NthDaysOfWeekInMonth.Any(an => an == 5 ? IsLastDayOfWeekInMonth(nextRun) : nextRun.Day > (7 * (an - 1)) && nextRun.Day <= (7 * an)) ||
-                       !scheduler.DaysOfWeek.Any(an => an == (int)nextRun.DayOfWeek) ||
+                       !scheduler.DaysOfWeek.Any(an => an == (nextRun.DayOfWeek == DayOfWeek.Sunday ? 7 : (int)nextRun.DayOfWeek)) ||
                        !(nextRun > lastRunDate))
                 {
                     nextRun = nextRun.AddDays(1);
@@ -139,7 +139,7 @@ namespace Requestor.Application.Core.Schedulers
             nextRun = TimeZoneInfo.ConvertTimeFromUtc(nextRun, timeZone);
             DateTime lastRunDate = TimeZoneInfo.ConvertTimeFromUtc(scheduler.LastRunDate != null ? scheduler.LastRunDate.Value : DateTime.UtcNow, timeZone);
 
-            while (!scheduler.DaysOfWeek.Any(an => an == (int)nextRun.DayOfWeek)) //days to next run
+            while (!scheduler.DaysOfWeek.Any(an => an == (nextRun.DayOfWeek == DayOfWeek.Sunday ? 7 : (int)nextRun.DayOfWeek))) //days to next run
                 nextRun = nextRun.AddDays(1);
 
             // Whole weeks elapsed since the start, using integer division. A day 15 days after the
@@ -151,7 +151,7 @@ namespace Requestor.Application.Core.Schedulers
             {
                 nextRun = nextRun.AddDays(1);
 
-                while (!scheduler.DaysOfWeek.Any(an => an == (int)nextRun.DayOfWeek))
+                while (!scheduler.DaysOfWeek.Any(an => an == (nextRun.DayOfWeek == DayOfWeek.Sunday ? 7 : (int)nextRun.DayOfWeek)))
                     nextRun = nextRun.AddDays(1);
 
                 week = (int)(nextRun - startDate).TotalDays / 7;

@@ -25,9 +25,9 @@ namespace Requestor.Application.Core.Slas
         {
             get
             {
-                return new List<SlaGoalConditionFieldEnum>() { SlaGoalConditionFieldEnum.TicketType, SlaGoalConditionFieldEnum.TicketState,
-                SlaGoalConditionFieldEnum.TicketSource,  SlaGoalConditionFieldEnum.Service,SlaGoalConditionFieldEnum.Requestee, SlaGoalConditionFieldEnum.Customer,
-                    SlaGoalConditionFieldEnum.CustomerGroup, SlaGoalConditionFieldEnum.Operator};
+                return new List<SlaGoalConditionFieldEnum>() { SlaGoalConditionFieldEnum.TicketType, SlaGoalConditionFieldEnum.TicketSummaryState,
+                SlaGoalConditionFieldEnum.Source,  SlaGoalConditionFieldEnum.TicketService,SlaGoalConditionFieldEnum.TicketClient, SlaGoalConditionFieldEnum.Customer,
+                    SlaGoalConditionFieldEnum.CustomerGroup, SlaGoalConditionFieldEnum.TicketOperator};
             }
         }
 
@@ -93,36 +93,36 @@ namespace Requestor.Application.Core.Slas
             {
                 returnList.Add(new SelectListItem()
                 {
-                    Text = Languages.GetText(SlaGoalConditionOperatorEnum.IsEqualTo),
-                    Value = ((int)SlaGoalConditionOperatorEnum.IsEqualTo).ToString()
+                    Text = Languages.GetText(SlaGoalConditionOperatorEnum.Is),
+                    Value = ((int)SlaGoalConditionOperatorEnum.Is).ToString()
                 });
                 returnList.Add(new SelectListItem()
                 {
-                    Text = Languages.GetText(SlaGoalConditionOperatorEnum.IsNotEqualTo),
-                    Value = ((int)SlaGoalConditionOperatorEnum.IsNotEqualTo).ToString()
+                    Text = Languages.GetText(SlaGoalConditionOperatorEnum.IsNot),
+                    Value = ((int)SlaGoalConditionOperatorEnum.IsNot).ToString()
                 });
                 returnList.Add(new SelectListItem()
                 {
-                    Text = Languages.GetText(SlaGoalConditionOperatorEnum.GreaterOrEqualTo),
-                    Value = ((int)SlaGoalConditionOperatorEnum.GreaterOrEqualTo).ToString()
+                    Text = Languages.GetText(SlaGoalConditionOperatorEnum.IsGreaterThan),
+                    Value = ((int)SlaGoalConditionOperatorEnum.IsGreaterThan).ToString()
                 });
                 returnList.Add(new SelectListItem()
                 {
-                    Text = Languages.GetText(SlaGoalConditionOperatorEnum.LessOrEqualTo),
-                    Value = ((int)SlaGoalConditionOperatorEnum.LessOrEqualTo).ToString()
+                    Text = Languages.GetText(SlaGoalConditionOperatorEnum.IsLessThan),
+                    Value = ((int)SlaGoalConditionOperatorEnum.IsLessThan).ToString()
                 });
             }
             else
             {
                 returnList.Add(new SelectListItem()
                 {
-                    Text = Languages.GetText(SlaGoalConditionOperatorEnum.IsEqualTo),
-                    Value = ((int)SlaGoalConditionOperatorEnum.IsEqualTo).ToString()
+                    Text = Languages.GetText(SlaGoalConditionOperatorEnum.Is),
+                    Value = ((int)SlaGoalConditionOperatorEnum.Is).ToString()
                 });
                 returnList.Add(new SelectListItem()
                 {
-                    Text = Languages.GetText(SlaGoalConditionOperatorEnum.IsNotEqualTo),
-                    Value = ((int)SlaGoalConditionOperatorEnum.IsNotEqualTo).ToString()
+                    Text = Languages.GetText(SlaGoalConditionOperatorEnum.IsNot),
+                    Value = ((int)SlaGoalConditionOperatorEnum.IsNot).ToString()
                 });
             }
             return returnList;
@@ -136,7 +136,7 @@ namespace Requestor.Application.Core.Slas
             List<SelectListItem> returnList = new List<SelectListItem>();
             switch (slaGoalConditionField)
             {
-                case SlaGoalConditionFieldEnum.TicketSource:
+                case SlaGoalConditionFieldEnum.Source:
                     foreach (TicketSourceEnum s in Enum.GetValues(typeof(TicketSourceEnum)))
                     {
                         returnList.Add(new SelectListItem()
@@ -156,14 +156,14 @@ namespace Requestor.Application.Core.Slas
                         });
                     }
                     break;
-                case SlaGoalConditionFieldEnum.Service:
+                case SlaGoalConditionFieldEnum.TicketService:
                     IServiceService serviceService = IoC.IoCWorker.Resolve<IServiceService>();
                     // The "without" option's value is the enum's name, not its number, unlike the
                     // ids that follow.
                     returnList.Add(new SelectListItem()
                     {
                         Text = LocalizationRes.withoutService,
-                        Value = TicketConditionSpecialValueEnum.Without.ToString()
+                        Value = TicketConditionSpecialValueEnum.EMPTY_VALUE.ToString()
                     });
                     foreach (Domain.Model.Entities.Service s in serviceService.GetAllServicesNotDeleted())
                     {
@@ -174,25 +174,25 @@ namespace Requestor.Application.Core.Slas
                         });
                     }
                     break;
-                case SlaGoalConditionFieldEnum.Operator:
+                case SlaGoalConditionFieldEnum.TicketOperator:
                     returnList.Add(new SelectListItem()
                     {
                         Text = LocalizationRes.withoutOperator,
-                        Value = TicketConditionSpecialValueEnum.Without.ToString()
+                        Value = TicketConditionSpecialValueEnum.EMPTY_VALUE.ToString()
                     });
                     // Operator and requestee values are user provider keys rather than numeric
                     // ids.
-                    returnList.AddRange(RolesR.GetUsersInRole(RolesEnum.operators).Select(u => new SelectListItem { Text = u.FullName, Value = u.UserProviderKey }));
+                    returnList.AddRange(RolesR.GetUsersInRole(RolesEnum.Operator).Select(u => new SelectListItem { Text = u.FullName, Value = u.UserProviderKey }));
                     break;
-                case SlaGoalConditionFieldEnum.Requestee:
-                    returnList.AddRange(RolesR.GetUsersInRoles(RolesEnum.users, RolesEnum.administrators).Select(u => new SelectListItem { Text = u.FullName, Value = u.UserProviderKey }));
+                case SlaGoalConditionFieldEnum.TicketClient:
+                    returnList.AddRange(RolesR.GetUsersInRoles(new[] { RolesEnum.EndUser, RolesEnum.Administrator }).Select(u => new SelectListItem { Text = u.FullName, Value = u.UserProviderKey }));
                     break;
                 case SlaGoalConditionFieldEnum.Customer:
                     ICustomerService customerService = IoCWorker.Resolve<ICustomerService>();
                     returnList.Add(new SelectListItem()
                     {
                         Text = LocalizationRes.withoutCustomer,
-                        Value = TicketConditionSpecialValueEnum.Without.ToString()
+                        Value = TicketConditionSpecialValueEnum.EMPTY_VALUE.ToString()
                     });
                     returnList.AddRange(customerService.GetAll().Select(c => new SelectListItem() { Text = c.Name, Value = c.Id.ToString() }));
                     break;
@@ -200,7 +200,7 @@ namespace Requestor.Application.Core.Slas
                     ICustomerGroupService customergroupService = IoCWorker.Resolve<ICustomerGroupService>();
                     returnList.AddRange(customergroupService.CustomerGroupsQueryable().OrderBy(x => x.Name).Select(c => new SelectListItem() { Text = c.Name, Value = c.Id.ToString() }));
                     break;
-                case SlaGoalConditionFieldEnum.TicketState:
+                case SlaGoalConditionFieldEnum.TicketSummaryState:
                     foreach (TicketSummaryStateEnum s in Enum.GetValues(typeof(TicketSummaryStateEnum)))
                     {
                         returnList.Add(new SelectListItem()

@@ -65,8 +65,8 @@ namespace Requestor.Application.Core.Tickets
             if (submitter != null)
             {
                 // The caller's ticket type applies only when the service exists and is not
-                // disabled; otherwise SubmitNewTicket is used.
-                TicketTypeEnum _ticketTypeForService = TicketTypeEnum.SubmitNewTicket;
+                // disabled; otherwise EndUserTicket is used.
+                TicketTypeEnum _ticketTypeForService = TicketTypeEnum.EndUserTicket;
                 if (serviceId.HasValue)
                 {
                     Service service = serviceService.Get(serviceId.Value);

@@ -18,6 +18,7 @@ using System.Linq.Dynamic;
 using System.Linq.Expressions;
 using System.Web.Mvc;
 using LinqKit;
+using MailAddressTypeEnum = Requestor.Domain.Model.Enumerations.EmailAddressRecipientTypeEnum;
 
 namespace Requestor.Application.Core.Tickets
 {
@@ -90,25 +91,25 @@ namespace Requestor.Application.Core.Tickets
                 // equals its seed: false for Or operators, true for IsNot.
                 switch (condition.ConditionField)
                 {
-                    case TicketConditionFieldEnum.CreatedUtc:
-                        if (condition.ConditionOperator == TicketConditionOperatorEnum.LowerThatOrEqualTo)
+                    case TicketConditionFieldEnum.Created:
+                        if (condition.ConditionOperator == TicketConditionOperatorEnum.IsBefore)
                         {
                             // The comparison is strict, so a ticket created exactly at
                             // ValueDateTime matches neither operator. ValueDateTime must be set;
                             // .Value is read when the query is translated.
                             function = andOrOr(function, x => x.CreatedUTC < value.ValueDateTime.Value);
                         }
-                        else if (condition.ConditionOperator == TicketConditionOperatorEnum.TimeAfterThan)
+                        else if (condition.ConditionOperator == TicketConditionOperatorEnum.IsAfter)
                         {
                             function = andOrOr(function, x => x.CreatedUTC > value.ValueDateTime.Value);
                         }
                         break;
-                    case TicketConditionFieldEnum.CustomerId:
+                    case TicketConditionFieldEnum.Customer:
                         if (condition.ConditionOperator == TicketConditionOperatorEnum.Is)
                         {
                             // NoValue tests for a missing customer. It is checked before ValueInt,
                             // so a special value wins even if ValueInt is also set.
-                            if (value.ValueSpecialValue == TicketConditionSpecialValueEnum.NoValue)
+                            if (value.ValueSpecialValue == TicketConditionSpecialValueEnum.EMPTY_VALUE)
                             {
                                 function = andOrOr(function, x => x.CustomerId == null);
                             }
@@ -128,7 +129,7 @@ namespace Requestor.Application.Core.Tickets
                         }
                         else if (condition.ConditionOperator == TicketConditionOperatorEnum.IsNot)
                         {
-                            if (value.ValueSpecialValue == TicketConditionSpecialValueEnum.NoValue)
+                            if (value.ValueSpecialValue == TicketConditionSpecialValueEnum.EMPTY_VALUE)
                             {
                                 function = andOrOr(function, x => x.CustomerId != null);
                             }
@@ -145,7 +146,7 @@ namespace Requestor.Application.Core.Tickets
                             }
                         }
                         break;
-                    case TicketConditionFieldEnum.FirstEmail:
+                    case TicketConditionFieldEnum.SenderEmail:
                         if (condition.ConditionOperator == TicketConditionOperatorEnum.Is)
                         {
                             // Only email tickets that have a first user message with a non-null
@@ -169,7 +170,7 @@ namespace Requestor.Application.Core.Tickets
                             function = andOrOr(function, x => x.TicketSource == TicketSourceEnum.Email && x.TicketMessages.OfType<TicketUserMessage>().Any(fr => fr.FirstMessage) && x.TicketMessages.OfType<TicketUserMessage>().FirstOrDefault(fr => fr.FirstMessage).DeliveredEmailFrom != null &&
                                 !(x.TicketMessages.OfType<TicketUserMessage>().FirstOrDefault(fr => fr.FirstMessage).DeliveredEmailFrom.ToLower().Contains(value.ValueString.ToLower())));
                         }
-                        else if (condition.ConditionOperator == TicketConditionOperatorEnum.StartsWith)
+                        else if (condition.ConditionOperator == TicketConditionOperatorEnum.BeginsWith)
                         {
                             function = andOrOr(function, x => x.TicketSource == TicketSourceEnum.Email && x.TicketMessages.OfType<TicketUserMessage>().Any(fr => fr.FirstMessage) && x.TicketMessages.OfType<TicketUserMessage>().FirstOrDefault(fr => fr.FirstMessage).DeliveredEmailFrom != null &&
                                 (x.TicketMessages.OfType<TicketUserMessage>().FirstOrDefault(fr => fr.FirstMessage).DeliveredEmailFrom.ToLower().StartsWith(value.ValueString.ToLower())));
@@ -180,7 +181,7 @@ namespace Requestor.Application.Core.Tickets
                                 (x.TicketMessages.OfType<TicketUserMessage>().FirstOrDefault(fr => fr.FirstMessage).DeliveredEmailFrom.ToLower().EndsWith(value.ValueString.ToLower())));
                         }
                         break;
-                    case TicketConditionFieldEnum.FirstEmailFriendlyName:
+                    case TicketConditionFieldEnum.SenderName:
                         if (condition.ConditionOperator == TicketConditionOperatorEnum.Is)
                         {
                             function = andOrOr(function, x => x.TicketSource == TicketSourceEnum.Email && x.TicketMessages.OfType<TicketUserMessage>().Any(fr => fr.FirstMessage) && x.TicketMessages.OfType<TicketUserMessage>().FirstOrDefault(fr => fr.FirstMessage).DeliveredEmailFromFriendlyName != null &&
@@ -201,7 +202,7 @@ namespace Requestor.Application.Core.Tickets
                             function = andOrOr(function, x => x.TicketSource == TicketSourceEnum.Email && x.TicketMessages.OfType<TicketUserMessage>().Any(fr => fr.FirstMessage) && x.TicketMessages.OfType<TicketUserMessage>().FirstOrDefault(fr => fr.FirstMessage).DeliveredEmailFromFriendlyName != null &&
                                 !(x.TicketMessages.OfType<TicketUserMessage>().FirstOrDefault(fr => fr.FirstMessage).DeliveredEmailFromFriendlyName.ToLower().Contains(value.ValueString.ToLower())));
                         }
-                        else if (condition.ConditionOperator == TicketConditionOperatorEnum.StartsWith)
+                        else if (condition.ConditionOperator == TicketConditionOperatorEnum.BeginsWith)
                         {
                             function = andOrOr(function, x => x.TicketSource == TicketSourceEnum.Email && x.TicketMessages.OfType<TicketUserMessage>().Any(fr => fr.FirstMessage) && x.TicketMessages.OfType<TicketUserMessage>().FirstOrDefault(fr => fr.FirstMessage).DeliveredEmailFromFriendlyName != null &&
                                 (x.TicketMessages.OfType<TicketUserMessage>().FirstOrDefault(fr => fr.FirstMessage).DeliveredEmailFromFriendlyName.ToLower().StartsWith(value.ValueString.ToLower())));
@@ -212,7 +213,7 @@ namespace Requestor.Application.Core.Tickets
                                 (x.TicketMessages.OfType<TicketUserMessage>().FirstOrDefault(fr => fr.FirstMessage).DeliveredEmailFromFriendlyName.ToLower().EndsWith(value.ValueString.ToLower())));
                         }
                         break;
-                    case TicketConditionFieldEnum.FirstEmailFrom:
+                    case TicketConditionFieldEnum.RecipientEmail:
                         if (condition.ConditionOperator == TicketConditionOperatorEnum.Is)
                         {
                             // Searches the To and Cc addresses of the first user message. Is
@@ -238,7 +239,7 @@ namespace Requestor.Application.Core.Tickets
                             function = andOrOr(function, x => x.TicketSource == TicketSourceEnum.Email && x.TicketMessages.OfType<TicketUserMessage>().Any(fr => fr.FirstMessage) &&
                                 !(x.TicketMessages.OfType<TicketUserMessage>().FirstOrDefault(fr => fr.FirstMessage).DeliveredEmails.Where(y => y.Type == MailAddressTypeEnum.To || y.Type == MailAddressTypeEnum.Cc).Any(wh => wh.EmailAddress != null && wh.EmailAddress.ToLower().Contains(value.ValueString.ToLower()))));
                         }
-                        else if (condition.ConditionOperator == TicketConditionOperatorEnum.StartsWith)
+                        else if (condition.ConditionOperator == TicketConditionOperatorEnum.BeginsWith)
                         {
                             function = andOrOr(function, x => x.TicketSource == TicketSourceEnum.Email && x.TicketMessages.OfType<TicketUserMessage>().Any(fr => fr.FirstMessage) &&
                                 (x.TicketMessages.OfType<TicketUserMessage>().FirstOrDefault(fr => fr.FirstMessage).DeliveredEmails.Where(y => y.Type == MailAddressTypeEnum.To || y.Type == MailAddressTypeEnum.Cc).Any(wh => wh.EmailAddress != null && wh.EmailAddress.ToLower().StartsWith(value.ValueString.ToLower()))));
@@ -249,7 +250,7 @@ namespace Requestor.Application.Core.Tickets
                                 (x.TicketMessages.OfType<TicketUserMessage>().FirstOrDefault(fr => fr.FirstMessage).DeliveredEmails.Where(y => y.Type == MailAddressTypeEnum.To || y.Type == MailAddressTypeEnum.Cc).Any(wh => wh.EmailAddress != null && wh.EmailAddress.ToLower().EndsWith(value.ValueString.ToLower()))));
                         }
                         break;
-                    case TicketConditionFieldEnum.FirstEmailTo:
+                    case TicketConditionFieldEnum.RecipientName:
                         if (condition.ConditionOperator == TicketConditionOperatorEnum.Is)
                         {
                             // This field compares FriendlyName of the To and Cc recipients, not
@@ -272,7 +273,7 @@ namespace Requestor.Application.Core.Tickets
                             function = andOrOr(function, x => x.TicketSource == TicketSourceEnum.Email && x.TicketMessages.OfType<TicketUserMessage>().Any(fr => fr.FirstMessage) &&
                                 !(x.TicketMessages.OfType<TicketUserMessage>().FirstOrDefault(fr => fr.FirstMessage).DeliveredEmails.Where(y => y.Type == MailAddressTypeEnum.To || y.Type == MailAddressTypeEnum.Cc).Any(wh => wh.FriendlyName != null && wh.FriendlyName.ToLower().Contains(value.ValueString.ToLower()))));
                         }
-                        else if (condition.ConditionOperator == TicketConditionOperatorEnum.StartsWith)
+                        else if (condition.ConditionOperator == TicketConditionOperatorEnum.BeginsWith)
                         {
                             function = andOrOr(function, x => x.TicketSource == TicketSourceEnum.Email && x.TicketMessages.OfType<TicketUserMessage>().Any(fr => fr.FirstMessage) &&
                                 (x.TicketMessages.OfType<TicketUserMessage>().FirstOrDefault(fr => fr.FirstMessage).DeliveredEmails.Where(y => y.Type == MailAddressTypeEnum.To || y.Type == MailAddressTypeEnum.Cc).Any(wh => wh.FriendlyName != null && wh.FriendlyName.ToLower().StartsWith(value.ValueString.ToLower()))));
@@ -283,7 +284,7 @@ namespace Requestor.Application.Core.Tickets
                                 (x.TicketMessages.OfType<TicketUserMessage>().FirstOrDefault(fr => fr.FirstMessage).DeliveredEmails.Where(y => y.Type == MailAddressTypeEnum.To || y.Type == MailAddressTypeEnum.Cc).Any(wh => wh.FriendlyName != null && wh.FriendlyName.ToLower().EndsWith(value.ValueString.ToLower()))));
                         }
                         break;
-                    case TicketConditionFieldEnum.ServiceMailboxId:
+                    case TicketConditionFieldEnum.MailboxEmail:
                         if (condition.ConditionOperator == TicketConditionOperatorEnum.Is)
                         {
                             // value.ValueInt is nullable, so a null value compares against a null
@@ -295,7 +296,7 @@ namespace Requestor.Application.Core.Tickets
                             function = andOrOr(function, x => x.ServiceMailboxId != value.ValueInt);
                         }
                         break;
-                    case TicketConditionFieldEnum.PortalCategoryId:
+                    case TicketConditionFieldEnum.PortalCategory:
                         if (condition.ConditionOperator == TicketConditionOperatorEnum.Is)
                         {
                             function = andOrOr(function, x => x.PortalCategoryId == value.ValueInt);
@@ -305,7 +306,7 @@ namespace Requestor.Application.Core.Tickets
                             function = andOrOr(function, x => x.PortalCategoryId != value.ValueInt);
                         }
                         break;
-                    case TicketConditionFieldEnum.PortalItemId:
+                    case TicketConditionFieldEnum.PortalItem:
                         if (condition.ConditionOperator == TicketConditionOperatorEnum.Is)
                         {
                             function = andOrOr(function, x => x.PortalItemId == value.ValueInt);
@@ -322,30 +323,30 @@ namespace Requestor.Application.Core.Tickets
                             // can carry several TicketPriorities. AutoEvaluation schemes compare
                             // the stored PriorityValueId. Matrix schemes find the value in the
                             // matrix record whose urgency and impact equal the ticket's.
-                            function = andOrOr(function, x => x.TicketPriorities.Any(y => y.PriorityId == condition.PriorityId && ((y.Priority.PriorityType == PriorityTypeEnum.AutoEvaluation && y.PriorityValueId == value.ValueInt) || (y.Priority.PriorityType == PriorityTypeEnum.Matrix && y.Priority.PriorityMatrixRecords.Any(z => z.PriorityValueId == value.ValueInt && z.PriorityUrgencyId == y.PriorityUrgencyId && z.PriorityImpactId == y.PriorityImpactId)))));
+                            function = andOrOr(function, x => x.TicketPriorities.Any(y => y.PriorityId == condition.PriorityId && ((y.Priority.PriorityType == PriorityTypeEnum.SimplePriority && y.PriorityValueId == value.ValueInt) || (y.Priority.PriorityType == PriorityTypeEnum.PriorityMatrix && y.Priority.PriorityMatrixRecords.Any(z => z.PriorityValueId == value.ValueInt && z.PriorityUrgencyId == y.PriorityUrgencyId && z.PriorityImpactId == y.PriorityImpactId)))));
                         }
                         else if (condition.ConditionOperator == TicketConditionOperatorEnum.IsNot)
                         {
-                            function = andOrOr(function, x => x.TicketPriorities.Any(y => y.PriorityId == condition.PriorityId && ((y.Priority.PriorityType == PriorityTypeEnum.AutoEvaluation && y.PriorityValueId != value.ValueInt) || (y.Priority.PriorityType == PriorityTypeEnum.Matrix && y.Priority.PriorityMatrixRecords.Any(z => z.PriorityValueId != value.ValueInt && z.PriorityUrgencyId == y.PriorityUrgencyId && z.PriorityImpactId == y.PriorityImpactId)))));
+                            function = andOrOr(function, x => x.TicketPriorities.Any(y => y.PriorityId == condition.PriorityId && ((y.Priority.PriorityType == PriorityTypeEnum.SimplePriority && y.PriorityValueId != value.ValueInt) || (y.Priority.PriorityType == PriorityTypeEnum.PriorityMatrix && y.Priority.PriorityMatrixRecords.Any(z => z.PriorityValueId != value.ValueInt && z.PriorityUrgencyId == y.PriorityUrgencyId && z.PriorityImpactId == y.PriorityImpactId)))));
                         }
-                        else if (condition.ConditionOperator == TicketConditionOperatorEnum.LowerThan)
+                        else if (condition.ConditionOperator == TicketConditionOperatorEnum.IsLessThan)
                         {
                             // Index is a value's position in the priority's list, and
                             // GetConditionValuesForSelect lists values in that order. The Any on
                             // PriorityValues keeps out values that belong to another priority, so
                             // FirstOrDefault below always finds one.
                             function = andOrOr(function, x => x.TicketPriorities.Any(y => y.PriorityId == condition.PriorityId && y.Priority.PriorityValues.Any(z => z.Id == value.ValueInt) &&
-                                (((y.Priority.PriorityType == PriorityTypeEnum.AutoEvaluation && y.PriorityValue != null && y.PriorityValue.Index > y.Priority.PriorityValues.FirstOrDefault(z => z.Id == value.ValueInt).Index) ||
-                                (y.Priority.PriorityType == PriorityTypeEnum.Matrix && y.Priority.PriorityMatrixRecords.Any(z => z.PriorityUrgencyId == y.PriorityUrgencyId && z.PriorityImpactId == y.PriorityImpactId) && y.Priority.PriorityMatrixRecords.FirstOrDefault(z => z.PriorityUrgencyId == y.PriorityUrgencyId && z.PriorityImpactId == y.PriorityImpactId).PriorityValue.Index < y.Priority.PriorityValues.FirstOrDefault(z => z.Id == value.ValueInt).Index)))));
+                                (((y.Priority.PriorityType == PriorityTypeEnum.SimplePriority && y.PriorityValue != null && y.PriorityValue.Index > y.Priority.PriorityValues.FirstOrDefault(z => z.Id == value.ValueInt).Index) ||
+                                (y.Priority.PriorityType == PriorityTypeEnum.PriorityMatrix && y.Priority.PriorityMatrixRecords.Any(z => z.PriorityUrgencyId == y.PriorityUrgencyId && z.PriorityImpactId == y.PriorityImpactId) && y.Priority.PriorityMatrixRecords.FirstOrDefault(z => z.PriorityUrgencyId == y.PriorityUrgencyId && z.PriorityImpactId == y.PriorityImpactId).PriorityValue.Index < y.Priority.PriorityValues.FirstOrDefault(z => z.Id == value.ValueInt).Index)))));
                         }
-                        else if (condition.ConditionOperator == TicketConditionOperatorEnum.HigherThan)
+                        else if (condition.ConditionOperator == TicketConditionOperatorEnum.IsGreaterThan)
                         {
                             function = andOrOr(function, x => x.TicketPriorities.Any(y => y.PriorityId == condition.PriorityId && y.Priority.PriorityValues.Any(z => z.Id == value.ValueInt) &&
-                                (((y.Priority.PriorityType == PriorityTypeEnum.AutoEvaluation && y.PriorityValue != null && y.PriorityValue.Index > y.Priority.PriorityValues.FirstOrDefault(z => z.Id == value.ValueInt).Index) ||
-                                (y.Priority.PriorityType == PriorityTypeEnum.Matrix && y.Priority.PriorityMatrixRecords.Any(z => z.PriorityUrgencyId == y.PriorityUrgencyId && z.PriorityImpactId == y.PriorityImpactId) && y.Priority.PriorityMatrixRecords.FirstOrDefault(z => z.PriorityUrgencyId == y.PriorityUrgencyId && z.PriorityImpactId == y.PriorityImpactId).PriorityValue.Index > y.Priority.PriorityValues.FirstOrDefault(z => z.Id == value.ValueInt).Index)))));
+                                (((y.Priority.PriorityType == PriorityTypeEnum.SimplePriority && y.PriorityValue != null && y.PriorityValue.Index > y.Priority.PriorityValues.FirstOrDefault(z => z.Id == value.ValueInt).Index) ||
+                                (y.Priority.PriorityType == PriorityTypeEnum.PriorityMatrix && y.Priority.PriorityMatrixRecords.Any(z => z.PriorityUrgencyId == y.PriorityUrgencyId && z.PriorityImpactId == y.PriorityImpactId) && y.Priority.PriorityMatrixRecords.FirstOrDefault(z => z.PriorityUrgencyId == y.PriorityUrgencyId && z.PriorityImpactId == y.PriorityImpactId).PriorityValue.Index > y.Priority.PriorityValues.FirstOrDefault(z => z.Id == value.ValueInt).Index)))));
                         }
                         break;
-                    case TicketConditionFieldEnum.FirstMessageBody:
+                    case TicketConditionFieldEnum.TicketFirstMessage:
                         if (condition.ConditionOperator == TicketConditionOperatorEnum.Is)
                         {
                             // Needs a first user message. Body must not be null for the ToLower
@@ -369,7 +370,7 @@ namespace Requestor.Application.Core.Tickets
                             function = andOrOr(function, x => x.TicketMessages.OfType<TicketUserMessage>().Any(fr => fr.FirstMessage) &&
                                 !x.TicketMessages.OfType<TicketUserMessage>().FirstOrDefault(fr => fr.FirstMessage).Body.ToLower().Contains(value.ValueString.ToLower()));
                         }
-                        else if (condition.ConditionOperator == TicketConditionOperatorEnum.StartsWith)
+                        else if (condition.ConditionOperator == TicketConditionOperatorEnum.BeginsWith)
                         {
                             function = andOrOr(function, x => x.TicketMessages.OfType<TicketUserMessage>().Any(fr => fr.FirstMessage) &&
                                 x.TicketMessages.OfType<TicketUserMessage>().FirstOrDefault(fr => fr.FirstMessage).Body.ToLower().StartsWith(value.ValueString.ToLower()));
@@ -380,7 +381,7 @@ namespace Requestor.Application.Core.Tickets
                                 x.TicketMessages.OfType<TicketUserMessage>().FirstOrDefault(fr => fr.FirstMessage).Body.ToLower().EndsWith(value.ValueString.ToLower()));
                         }
                         break;
-                    case TicketConditionFieldEnum.Subject:
+                    case TicketConditionFieldEnum.TicketSubject:
                         if (condition.ConditionOperator == TicketConditionOperatorEnum.Is)
                         {
                             // Subject is lower-cased on both sides to ignore case. Contains with
@@ -399,7 +400,7 @@ namespace Requestor.Application.Core.Tickets
                         {
                             function = andOrOr(function, x => !x.Subject.ToLower().Contains(value.ValueString.ToLower()));
                         }
-                        else if (condition.ConditionOperator == TicketConditionOperatorEnum.StartsWith)
+                        else if (condition.ConditionOperator == TicketConditionOperatorEnum.BeginsWith)
                         {
                             function = andOrOr(function, x => x.Subject.ToLower().StartsWith(value.ValueString.ToLower()));
                         }
@@ -408,7 +409,7 @@ namespace Requestor.Application.Core.Tickets
                             function = andOrOr(function, x => x.Subject.ToLower().EndsWith(value.ValueString.ToLower()));
                         }
                         break;
-                    case TicketConditionFieldEnum.SolverKey:
+                    case TicketConditionFieldEnum.Solver:
                         if (condition.ConditionOperator == TicketConditionOperatorEnum.Is)
                         {
                             // Keys are compared exactly, without lower-casing.
@@ -419,7 +420,7 @@ namespace Requestor.Application.Core.Tickets
                             function = andOrOr(function, x => x.SolverKey != value.ValueString);
                         }
                         break;
-                    case TicketConditionFieldEnum.SubmitterKey:
+                    case TicketConditionFieldEnum.Submitter:
                         if (condition.ConditionOperator == TicketConditionOperatorEnum.Is)
                         {
                             function = andOrOr(function, x => x.SubmitterKey == value.ValueString);
@@ -429,7 +430,7 @@ namespace Requestor.Application.Core.Tickets
                             function = andOrOr(function, x => x.SubmitterKey != value.ValueString);
                         }
                         break;
-                    case TicketConditionFieldEnum.TicketSource:
+                    case TicketConditionFieldEnum.Source:
                         // The explicit cast from int? throws InvalidOperationException when
                         // ValueInt is null. It runs before the operator is checked, so any
                         // operator with a null value fails here.
@@ -454,12 +455,12 @@ namespace Requestor.Application.Core.Tickets
                             function = andOrOr(function, x => x.TicketType != ticketType);
                         }
                         break;
-                    case TicketConditionFieldEnum.ServiceId:
+                    case TicketConditionFieldEnum.TicketService:
                         if (condition.ConditionOperator == TicketConditionOperatorEnum.Is)
                         {
                             // NoValue means "without service". The editor offers it first in the
                             // ServiceId list, as the enum name string.
-                            if (value.ValueSpecialValue == TicketConditionSpecialValueEnum.NoValue)
+                            if (value.ValueSpecialValue == TicketConditionSpecialValueEnum.EMPTY_VALUE)
                             {
                                 function = andOrOr(function, x => x.ServiceId == null);
                             }
@@ -477,7 +478,7 @@ namespace Requestor.Application.Core.Tickets
                         }
                         else if (condition.ConditionOperator == TicketConditionOperatorEnum.IsNot)
                         {
-                            if (value.ValueSpecialValue == TicketConditionSpecialValueEnum.NoValue)
+                            if (value.ValueSpecialValue == TicketConditionSpecialValueEnum.EMPTY_VALUE)
                             {
                                 function = andOrOr(function, x => x.ServiceId != null);
                             }
@@ -494,10 +495,10 @@ namespace Requestor.Application.Core.Tickets
                             }
                         }
                         break;
-                    case TicketConditionFieldEnum.CustomFormFieldItemId:
+                    case TicketConditionFieldEnum.CustomFormField:
                         // Only combo-box form fields are supported. CustomFormField must be loaded
                         // on the condition, and CustomFormFieldId must be set for the int cast.
-                        if (condition.CustomFormField.Type == CustomFieldTypeEnum.ComboBox)
+                        if (condition.CustomFormField.Type == CustomFieldTypeEnum.DropDown)
                         {
                             if (condition.ConditionOperator == TicketConditionOperatorEnum.Is)
                             {
@@ -517,8 +518,8 @@ namespace Requestor.Application.Core.Tickets
                         }
 
                         break;
-                    case TicketConditionFieldEnum.CustomerFieldItemId:
-                        if (condition.CustomerField.CustomFieldType == CustomFieldTypeEnum.ComboBox)
+                    case TicketConditionFieldEnum.SubmitterCustomerField:
+                        if (condition.CustomerField.CustomFieldType == CustomFieldTypeEnum.DropDown)
                         {
                             if (condition.ConditionOperator == TicketConditionOperatorEnum.Is)
                             {
@@ -532,7 +533,7 @@ namespace Requestor.Application.Core.Tickets
                                 function = andOrOr(function, x => x.Submitter != null && x.Submitter.CustomerUsers.Any() && x.Submitter.CustomerUsers.SelectMany(cu => cu.Customer.CustomerFieldData).Any(wh => wh.CustomerFieldId == condition.CustomerFieldId && wh.CustomerFieldItemId != value.ValueInt));
                             }
                         }
-                        else if (condition.CustomerField.CustomFieldType == CustomFieldTypeEnum.TextBox)
+                        else if (condition.CustomerField.CustomFieldType == CustomFieldTypeEnum.Textbox)
                         {
                             if (condition.ConditionOperator == TicketConditionOperatorEnum.Is)
                             {
@@ -553,7 +554,7 @@ namespace Requestor.Application.Core.Tickets
                             {
                                 function = andOrOr(function, x => x.Submitter != null && x.Submitter.CustomerUsers.Any() && x.Submitter.CustomerUsers.SelectMany(cu => cu.Customer.CustomerFieldData).Any(wh => wh.CustomerFieldId == condition.CustomerFieldId && !wh.TextBoxValue.ToLower().Contains(value.ValueString.ToLower())));
                             }
-                            else if (condition.ConditionOperator == TicketConditionOperatorEnum.StartsWith)
+                            else if (condition.ConditionOperator == TicketConditionOperatorEnum.BeginsWith)
                             {
                                 function = andOrOr(function, x => x.Submitter != null && x.Submitter.CustomerUsers.Any() && x.Submitter.CustomerUsers.SelectMany(cu => cu.Customer.CustomerFieldData).Any(wh => wh.CustomerFieldId == condition.CustomerFieldId && wh.TextBoxValue.ToLower().StartsWith(value.ValueString.ToLower())));
                             }
@@ -563,7 +564,7 @@ namespace Requestor.Application.Core.Tickets
                             }
                         }
                         break;
-                    case TicketConditionFieldEnum.CategoryItemId:
+                    case TicketConditionFieldEnum.Category:
                         if (condition.ConditionOperator == TicketConditionOperatorEnum.Is)
                         {
                             // An item counts only if its category has no services, or if it is
@@ -579,7 +580,7 @@ namespace Requestor.Application.Core.Tickets
                     // Age is measured from the newest user message, not from ticket creation.
                     // Example: ValueInt 60 at 12:00 gives pastUTC 11:00, and LowerThatOrEqualTo
                     // matches tickets with a user message after 11:00.
-                    case TicketConditionFieldEnum.Age:
+                    case TicketConditionFieldEnum.TimeSpanSinceUpdate:
                         // A null value adds no clause, so the condition falls back to its seed.
                         if (value.ValueInt != null)
                         {
@@ -589,11 +590,11 @@ namespace Requestor.Application.Core.Tickets
                             // clock.
                             DateTime pastUTC = DateTime.UtcNow.AddMinutes(-minutesInPast);
 
-                            if (condition.ConditionOperator == TicketConditionOperatorEnum.LowerThatOrEqualTo)
+                            if (condition.ConditionOperator == TicketConditionOperatorEnum.IsLessThan)
                             {
                                 function = andOrOr(function, x => x.TicketMessages.OfType<TicketUserMessage>().Any(tum => tum.CreatedUTC > pastUTC));
                             }
-                            else if (condition.ConditionOperator == TicketConditionOperatorEnum.HigherThatOrEqualTo)
+                            else if (condition.ConditionOperator == TicketConditionOperatorEnum.IsGreaterOrEqual)
                             {
                                 // Also matches tickets with no user message at all, because the
                                 // negated Any is true for them.
@@ -601,7 +602,7 @@ namespace Requestor.Application.Core.Tickets
                             }
                         }
                         break;
-                    case TicketConditionFieldEnum.Deadline:
+                    case TicketConditionFieldEnum.TimeSpanTillDeadLine:
                         if (value.ValueInt != null)
                         {
                             int minutesInFuture = (int)value.ValueInt;
@@ -610,51 +611,51 @@ namespace Requestor.Application.Core.Tickets
                             // overdue ones included. Tickets without a deadline never match.
                             DateTime futureUTC = DateTime.UtcNow.AddMinutes(minutesInFuture);
 
-                            if (condition.ConditionOperator == TicketConditionOperatorEnum.LowerThatOrEqualTo)
+                            if (condition.ConditionOperator == TicketConditionOperatorEnum.IsLessThan)
                             {
                                 function = andOrOr(function, x => x.DeadlineUTC != null && x.DeadlineUTC < futureUTC);
                             }
-                            else if (condition.ConditionOperator == TicketConditionOperatorEnum.HigherThatOrEqualTo)
+                            else if (condition.ConditionOperator == TicketConditionOperatorEnum.IsGreaterOrEqual)
                             {
                                 function = andOrOr(function, x => x.DeadlineUTC != null && x.DeadlineUTC > futureUTC);
                             }
                         }
                         break;
-                    case TicketConditionFieldEnum.SolutionAge:
+                    case TicketConditionFieldEnum.TimeSpanSinceSolved:
                         if (value.ValueInt != null)
                         {
                             int minutesInPast = (int)value.ValueInt;
                             DateTime pastUTC = DateTime.UtcNow.AddMinutes(-minutesInPast);
 
-                            if (condition.ConditionOperator == TicketConditionOperatorEnum.LowerThatOrEqualTo)
+                            if (condition.ConditionOperator == TicketConditionOperatorEnum.IsLessThan)
                             {
                                 // Only tickets in a solved or approved state of any ticket type
                                 // count. Example: ValueInt 30 at 12:00 with LowerThatOrEqualTo
                                 // matches tickets marked solved after 11:30.
-                                function = andOrOr(function, x => x.MarkedAsSolvedUTC != null && x.MarkedAsSolvedUTC > pastUTC && (new TicketStateEnum[] { TicketStateEnum.IncidentSolved, TicketStateEnum.ProblemSolved, TicketStateEnum.ChangeSolved,
-                                    TicketStateEnum.ServiceRequestSolved, TicketStateEnum.IncidentApproved, TicketStateEnum.ProblemApproved, TicketStateEnum.ChangeApproved, TicketStateEnum.ServiceRequestApproved, }.Contains(x.TicketState)));
+                                function = andOrOr(function, x => x.MarkedAsSolvedUTC != null && x.MarkedAsSolvedUTC > pastUTC && (new TicketStateEnum[] { TicketStateEnum.IncidentSolved, TicketStateEnum.ProblemResolved, TicketStateEnum.ChangeImplementationDone,
+                                    TicketStateEnum.ServiceRequestSolved, TicketStateEnum.IncidentAccepted, TicketStateEnum.ProblemAccepted, TicketStateEnum.ChangeImplementationAccepted, TicketStateEnum.ServiceRequestAccepted, }.Contains(x.TicketState)));
                             }
-                            else if (condition.ConditionOperator == TicketConditionOperatorEnum.HigherThatOrEqualTo)
+                            else if (condition.ConditionOperator == TicketConditionOperatorEnum.IsGreaterOrEqual)
                             {
-                                function = andOrOr(function, x => x.MarkedAsSolvedUTC != null && x.MarkedAsSolvedUTC < pastUTC && (new TicketStateEnum[] { TicketStateEnum.IncidentSolved, TicketStateEnum.ProblemSolved, TicketStateEnum.ChangeSolved,
-                                    TicketStateEnum.ServiceRequestSolved, TicketStateEnum.IncidentApproved, TicketStateEnum.ProblemApproved, TicketStateEnum.ChangeApproved, TicketStateEnum.ServiceRequestApproved, }.Contains(x.TicketState)));
+                                function = andOrOr(function, x => x.MarkedAsSolvedUTC != null && x.MarkedAsSolvedUTC < pastUTC && (new TicketStateEnum[] { TicketStateEnum.IncidentSolved, TicketStateEnum.ProblemResolved, TicketStateEnum.ChangeImplementationDone,
+                                    TicketStateEnum.ServiceRequestSolved, TicketStateEnum.IncidentAccepted, TicketStateEnum.ProblemAccepted, TicketStateEnum.ChangeImplementationAccepted, TicketStateEnum.ServiceRequestAccepted, }.Contains(x.TicketState)));
                             }
                         }
                         break;
-                    case TicketConditionFieldEnum.UnassignedTime:
+                    case TicketConditionFieldEnum.TimeSpanWithoutSolver:
                         if (value.ValueInt != null)
                         {
                             int minutesInPast = (int)value.ValueInt;
                             DateTime pastUTC = DateTime.UtcNow.AddMinutes(-minutesInPast);
 
-                            if (condition.ConditionOperator == TicketConditionOperatorEnum.LowerThatOrEqualTo)
+                            if (condition.ConditionOperator == TicketConditionOperatorEnum.IsLessThan)
                             {
                                 // Counts only open tickets with no solver and measures from
                                 // creation. Example: ValueInt 15 at 12:00 with HigherThatOrEqualTo
                                 // matches unassigned tickets created before 11:45.
                                 function = andOrOr(function, x => x.SolverKey == null && !x.Closed && pastUTC < x.CreatedUTC);
                             }
-                            else if (condition.ConditionOperator == TicketConditionOperatorEnum.HigherThatOrEqualTo)
+                            else if (condition.ConditionOperator == TicketConditionOperatorEnum.IsGreaterOrEqual)
                             {
                                 function = andOrOr(function, x => x.SolverKey == null && !x.Closed && pastUTC > x.CreatedUTC);
                             }
@@ -683,7 +684,7 @@ namespace Requestor.Application.Core.Tickets
                             function = andOrOr(function, x => x.TicketState != ticketState);
                         }
                         break;
-                    case TicketConditionFieldEnum.DepartmentId:
+                    case TicketConditionFieldEnum.DepartmentParent:
                         if (value.ValueInt != null)
                         {
                             int selectedDepartmentId = (int)value.ValueInt;
@@ -695,7 +696,7 @@ namespace Requestor.Application.Core.Tickets
                             function = andOrOr(function, x => ((int)condition.ConditionOperator == (int)TicketConditionOperatorEnum.Is ? (x.ServiceId.HasValue && x.Service.ParentId == selectedDepartmentId) : (!x.ServiceId.HasValue || x.Service.ParentId != selectedDepartmentId)));
                         }
                         break;
-                    case TicketConditionFieldEnum.DepartmentsId:
+                    case TicketConditionFieldEnum.DepartmentIndirectParent:
                         if (value.ValueInt != null)
                         {
                             int selectedDepartmentsId = (int)value.ValueInt;
@@ -726,7 +727,7 @@ namespace Requestor.Application.Core.Tickets
                             }
                         }
                         break;
-                    case TicketConditionFieldEnum.ProductId:
+                    case TicketConditionFieldEnum.Product:
                         if (value.ValueInt != null)
                         {
                             if (condition.ConditionOperator == TicketConditionOperatorEnum.Is)
@@ -741,7 +742,7 @@ namespace Requestor.Application.Core.Tickets
                             }
                         }
                         break;
-                    case TicketConditionFieldEnum.ProductCategoryId:
+                    case TicketConditionFieldEnum.ProductCategory:
                         if (value.ValueInt != null)
                         {
                             if (condition.ConditionOperator == TicketConditionOperatorEnum.Is)
@@ -795,9 +796,10 @@ namespace Requestor.Application.Core.Tickets
         private static void PrepareFunctionForRuleAndSetOperator(TicketCondition automationEventCondition, ref AndOrOr andOrOr, ref Expression<Func<Ticket, bool>> function)
         {
             if (automationEventCondition.ConditionOperator == TicketConditionOperatorEnum.Is ||
-                  automationEventCondition.ConditionOperator == TicketConditionOperatorEnum.LowerThatOrEqualTo ||
-                  automationEventCondition.ConditionOperator == TicketConditionOperatorEnum.HigherThatOrEqualTo ||
-                  automationEventCondition.ConditionOperator == TicketConditionOperatorEnum.TimeAfterThan)
+                  automationEventCondition.ConditionOperator == TicketConditionOperatorEnum.IsLessThan ||
+                  automationEventCondition.ConditionOperator == TicketConditionOperatorEnum.IsBefore ||
+                  automationEventCondition.ConditionOperator == TicketConditionOperatorEnum.IsGreaterOrEqual ||
+                  automationEventCondition.ConditionOperator == TicketConditionOperatorEnum.IsAfter)
             {
                 andOrOr = LinqKit.PredicateBuilder.Or<Ticket>;
                 function = x => false;
@@ -822,29 +824,29 @@ namespace Requestor.Application.Core.Tickets
             {
                 return
                 new List<TicketConditionFieldEnum>() {
-                    TicketConditionFieldEnum.FirstEmail,
-                    TicketConditionFieldEnum.FirstEmailFriendlyName,
-                    TicketConditionFieldEnum.FirstEmailFrom,
-                    TicketConditionFieldEnum.FirstEmailTo,
-                    TicketConditionFieldEnum.SubmitterKey,
-                    TicketConditionFieldEnum.Subject,
-                    TicketConditionFieldEnum.FirstMessageBody,
-                    TicketConditionFieldEnum.ServiceId,
-                    TicketConditionFieldEnum.DepartmentId,
-                    TicketConditionFieldEnum.DepartmentsId,
+                    TicketConditionFieldEnum.SenderEmail,
+                    TicketConditionFieldEnum.SenderName,
+                    TicketConditionFieldEnum.RecipientEmail,
+                    TicketConditionFieldEnum.RecipientName,
+                    TicketConditionFieldEnum.Submitter,
+                    TicketConditionFieldEnum.TicketSubject,
+                    TicketConditionFieldEnum.TicketFirstMessage,
+                    TicketConditionFieldEnum.TicketService,
+                    TicketConditionFieldEnum.DepartmentParent,
+                    TicketConditionFieldEnum.DepartmentIndirectParent,
                     TicketConditionFieldEnum.TicketType,
                     TicketConditionFieldEnum.TicketState,
                     TicketConditionFieldEnum.TicketSummaryState,
-                    TicketConditionFieldEnum.TicketSource,
-                    TicketConditionFieldEnum.CustomerId,
-                    TicketConditionFieldEnum.CreatedUtc,
-                    TicketConditionFieldEnum.ServiceMailboxId,
-                    TicketConditionFieldEnum.SolutionAge,
-                    TicketConditionFieldEnum.Age,
-                    TicketConditionFieldEnum.Deadline,
-                    TicketConditionFieldEnum.UnassignedTime,
-                    TicketConditionFieldEnum.ProductId,
-                    TicketConditionFieldEnum.ProductCategoryId
+                    TicketConditionFieldEnum.Source,
+                    TicketConditionFieldEnum.Customer,
+                    TicketConditionFieldEnum.Created,
+                    TicketConditionFieldEnum.MailboxEmail,
+                    TicketConditionFieldEnum.TimeSpanSinceSolved,
+                    TicketConditionFieldEnum.TimeSpanSinceUpdate,
+                    TicketConditionFieldEnum.TimeSpanTillDeadLine,
+                    TicketConditionFieldEnum.TimeSpanWithoutSolver,
+                    TicketConditionFieldEnum.Product,
+                    TicketConditionFieldEnum.ProductCategory
             };
             }
         }
@@ -873,19 +875,19 @@ namespace Requestor.Application.Core.Tickets
 
             // Only enabled combo-box form fields are offered, which matches PreparePredicate,
             // where other field types throw.
-            List<CustomFormField> customFormFields = IoCWorker.Resolve<ICustomFormService>().GetAllCustomFormFields().Where(x => !x.Disabled && x.Type == CustomFieldTypeEnum.ComboBox).ToList();
+            List<CustomFormField> customFormFields = IoCWorker.Resolve<ICustomFormService>().GetAllCustomFormFields().Where(x => !x.Disabled && x.Type == CustomFieldTypeEnum.DropDown).ToList();
             foreach (CustomFormField customFormField in customFormFields)
             {
                 // GroupKey joins the form name and id, so forms with the same name still get
                 // separate groups.
-                selectList.Add(new GroupedSelectListItem() { Text = customFormField.Title, Value = ((int)TicketConditionFieldEnum.CustomFormFieldItemId).ToString(), GroupName = customFormField.CustomForm.Name, GroupKey = customFormField.CustomForm.Name + customFormField.CustomFormId, HtmlAttributes = new List<HtmlAttribute>() { new HtmlAttribute() { Name = "data-customformfieldid", Value = customFormField.Id.ToString() } }, Selected = customFormField.Id == customFormFieldId && (int)TicketConditionFieldEnum.CustomFormFieldItemId == selectedValue.GetValueOrDefault() });
+                selectList.Add(new GroupedSelectListItem() { Text = customFormField.Title, Value = ((int)TicketConditionFieldEnum.CustomFormField).ToString(), GroupName = customFormField.CustomForm.Name, GroupKey = customFormField.CustomForm.Name + customFormField.CustomFormId, HtmlAttributes = new List<HtmlAttribute>() { new HtmlAttribute() { Name = "data-customformfieldid", Value = customFormField.Id.ToString() } }, Selected = customFormField.Id == customFormFieldId && (int)TicketConditionFieldEnum.CustomFormField == selectedValue.GetValueOrDefault() });
             }
 
             // Lists only customer fields with this FieldType code, and only combo-box or text-box
             // fields. These are the two kinds GetConditionType and PreparePredicate handle.
-            foreach (CustomerField customerField in IoCWorker.Resolve<ICustomerFieldService>().GetAllAsQueryable().Where(wh => (int)wh.FieldType == 1000 && (wh.CustomFieldType == CustomFieldTypeEnum.ComboBox || wh.CustomFieldType == CustomFieldTypeEnum.TextBox)))
+            foreach (CustomerField customerField in IoCWorker.Resolve<ICustomerFieldService>().GetAllAsQueryable().Where(wh => (int)wh.FieldType == 1000 && (wh.CustomFieldType == CustomFieldTypeEnum.DropDown || wh.CustomFieldType == CustomFieldTypeEnum.Textbox)))
             {
-                selectList.Add(new GroupedSelectListItem() { Text = customerField.CustomFieldTitle, Value = ((int)TicketConditionFieldEnum.CustomerFieldItemId).ToString(), GroupName = "Společnost zadavatele", GroupKey = "SubmitterCompany", HtmlAttributes = new List<HtmlAttribute>() { new HtmlAttribute() { Name = "data-customerfieldid", Value = customerField.Id.ToString() } }, Selected = customerField.Id == customerFieldId && (int)TicketConditionFieldEnum.CustomerFieldItemId == selectedValue.GetValueOrDefault() });
+                selectList.Add(new GroupedSelectListItem() { Text = customerField.CustomFieldTitle, Value = ((int)TicketConditionFieldEnum.SubmitterCustomerField).ToString(), GroupName = "Společnost zadavatele", GroupKey = "SubmitterCompany", HtmlAttributes = new List<HtmlAttribute>() { new HtmlAttribute() { Name = "data-customerfieldid", Value = customerField.Id.ToString() } }, Selected = customerField.Id == customerFieldId && (int)TicketConditionFieldEnum.SubmitterCustomerField == selectedValue.GetValueOrDefault() });
             }
 
             // Categories are loaded for userProviderKey, so the list depends on what that user can
@@ -895,7 +897,7 @@ namespace Requestor.Application.Core.Tickets
             //To select active category
             foreach (Category category in categoriesForTicket)
             {
-                selectList.Add(new GroupedSelectListItem() { Text = category.Name, Value = ((int)TicketConditionFieldEnum.CategoryItemId).ToString(), GroupName = "Kategorie", GroupKey = "Category", HtmlAttributes = new List<HtmlAttribute>() { new HtmlAttribute() { Name = "data-category-id", Value = category.Id.ToString() } }, Selected = category.Id == categoryId && (int)TicketConditionFieldEnum.CategoryItemId == selectedValue.GetValueOrDefault() });
+                selectList.Add(new GroupedSelectListItem() { Text = category.Name, Value = ((int)TicketConditionFieldEnum.Category).ToString(), GroupName = "Kategorie", GroupKey = "Category", HtmlAttributes = new List<HtmlAttribute>() { new HtmlAttribute() { Name = "data-category-id", Value = category.Id.ToString() } }, Selected = category.Id == categoryId && (int)TicketConditionFieldEnum.Category == selectedValue.GetValueOrDefault() });
             }
 
             IPortalService portalService = IoCWorker.Resolve<IPortalService>();
@@ -904,12 +906,12 @@ namespace Requestor.Application.Core.Tickets
             // categories. Both use data-portal-id, with different field Values.
             foreach (Portal portal in portals)
             {
-                selectList.Add(new GroupedSelectListItem() { Text = portal.Name, Value = ((int)TicketConditionFieldEnum.PortalItemId).ToString(), GroupName = "Portálové položky", GroupKey = "PortalItems", HtmlAttributes = new List<HtmlAttribute>() { new HtmlAttribute() { Name = "data-portal-id", Value = portal.Id.ToString() } }, Selected = portal.Id == portalId && (int)TicketConditionFieldEnum.PortalItemId == selectedValue.GetValueOrDefault() });
+                selectList.Add(new GroupedSelectListItem() { Text = portal.Name, Value = ((int)TicketConditionFieldEnum.PortalItem).ToString(), GroupName = "Portálové položky", GroupKey = "PortalItems", HtmlAttributes = new List<HtmlAttribute>() { new HtmlAttribute() { Name = "data-portal-id", Value = portal.Id.ToString() } }, Selected = portal.Id == portalId && (int)TicketConditionFieldEnum.PortalItem == selectedValue.GetValueOrDefault() });
             }
 
             foreach (Portal portal in portals)
             {
-                selectList.Add(new GroupedSelectListItem() { Text = portal.Name, Value = ((int)TicketConditionFieldEnum.PortalCategoryId).ToString(), GroupName = "Portálové kategorie", GroupKey = "PortalCategories", HtmlAttributes = new List<HtmlAttribute>() { new HtmlAttribute() { Name = "data-portal-id", Value = portal.Id.ToString() } }, Selected = portal.Id == portalId && (int)TicketConditionFieldEnum.PortalCategoryId == selectedValue.GetValueOrDefault() });
+                selectList.Add(new GroupedSelectListItem() { Text = portal.Name, Value = ((int)TicketConditionFieldEnum.PortalCategory).ToString(), GroupName = "Portálové kategorie", GroupKey = "PortalCategories", HtmlAttributes = new List<HtmlAttribute>() { new HtmlAttribute() { Name = "data-portal-id", Value = portal.Id.ToString() } }, Selected = portal.Id == portalId && (int)TicketConditionFieldEnum.PortalCategory == selectedValue.GetValueOrDefault() });
             }
 
             return selectList;
@@ -927,7 +929,7 @@ namespace Requestor.Application.Core.Tickets
             List<SelectListItem> selectList = new List<SelectListItem>();
             switch (ruleId)
             {
-                case TicketConditionFieldEnum.TicketSource:
+                case TicketConditionFieldEnum.Source:
                     foreach (TicketSourceEnum ticketSource in Enum.GetValues(typeof(TicketSourceEnum)))
                     {
                         selectList.Add(new SelectListItem() { Text = ticketSource.GetText(), Value = ((int)ticketSource).ToString() });
@@ -985,11 +987,11 @@ namespace Requestor.Application.Core.Tickets
                         selectList.Add(new SelectListItem() { Text = ticketState.GetText(), Value = ((int)ticketState).ToString() });
                     }
                     break;
-                case TicketConditionFieldEnum.ServiceId:
+                case TicketConditionFieldEnum.TicketService:
                     IServiceService serviceService = IoCWorker.Resolve<IServiceService>();
                     // NoValue is sent as the enum name string. PreparePredicate reads it back as
                     // ValueSpecialValue, not as ValueInt.
-                    selectList.Add(new SelectListItem() { Text = LocalizationRes.withoutService, Value = TicketConditionSpecialValueEnum.NoValue.ToString() });
+                    selectList.Add(new SelectListItem() { Text = LocalizationRes.withoutService, Value = TicketConditionSpecialValueEnum.EMPTY_VALUE.ToString() });
                     var servicesForTicket = serviceService.GetAllServicesNotDeleted();
                     foreach (var service in servicesForTicket)
                     {
@@ -1000,13 +1002,13 @@ namespace Requestor.Application.Core.Tickets
                 // Customers are not all listed; only the values already chosen are turned back
                 // into options. Every entry other than NoValue must parse as an int, or int.Parse
                 // throws FormatException.
-                case TicketConditionFieldEnum.CustomerId:
+                case TicketConditionFieldEnum.Customer:
                     ICustomerService customerService = IoCWorker.Resolve<ICustomerService>();
                     List<int> ids = new List<int>();
                     foreach (string value in values)
                     {
-                        if (value == TicketConditionSpecialValueEnum.NoValue.ToString())
-                            selectList.Add(new SelectListItem() { Text = LocalizationRes.withoutCustomer, Value = TicketConditionSpecialValueEnum.NoValue.ToString() });
+                        if (value == TicketConditionSpecialValueEnum.EMPTY_VALUE.ToString())
+                            selectList.Add(new SelectListItem() { Text = LocalizationRes.withoutCustomer, Value = TicketConditionSpecialValueEnum.EMPTY_VALUE.ToString() });
                         else
                             ids.Add(int.Parse(value));
                     }
@@ -1015,11 +1017,11 @@ namespace Requestor.Application.Core.Tickets
                     // with no customer are dropped without a message.
                     selectList.AddRange(customerService.GetAllAsQueryable().Where(wh => ids.Contains(wh.Id)).Select(sl => new SelectListItem() { Text = sl.Name, Value = sl.Id.ToString() }));
                     break;
-                case TicketConditionFieldEnum.ServiceMailboxId:
+                case TicketConditionFieldEnum.MailboxEmail:
                     IServiceService serviceServiceMailboxes = IoCWorker.Resolve<IServiceService>();
                     // This mailbox field offers a NoValue entry, but PreparePredicate compares
                     // ServiceMailboxId with ValueInt only.
-                    selectList.Add(new SelectListItem() { Text = "-- bez schránky --", Value = TicketConditionSpecialValueEnum.NoValue.ToString() });
+                    selectList.Add(new SelectListItem() { Text = "-- bez schránky --", Value = TicketConditionSpecialValueEnum.EMPTY_VALUE.ToString() });
                     var serviceMailboxes = serviceServiceMailboxes.GetServiceMailboxes();
                     foreach (var serviceMailbox in serviceMailboxes)
                     {
@@ -1037,22 +1039,22 @@ namespace Requestor.Application.Core.Tickets
                         }
                     }
                     break;
-                case TicketConditionFieldEnum.PortalItemId:
+                case TicketConditionFieldEnum.PortalItem:
                     var portalItems = portal.PortalItems.ToList();
                     foreach (var portalItem in portalItems)
                     {
                         selectList.Add(new SelectListItem() { Text = portalItem.Name, Value = portalItem.Id.ToString() });
                     }
                     break;
-                case TicketConditionFieldEnum.PortalCategoryId:
+                case TicketConditionFieldEnum.PortalCategory:
                     var portalCategories = portal.PortalCategories.ToList();
                     foreach (var portalCategory in portalCategories)
                     {
                         selectList.Add(new SelectListItem() { Text = portalCategory.Name, Value = portalCategory.Id.ToString() });
                     }
                     break;
-                case TicketConditionFieldEnum.CustomFormFieldItemId:
-                    if (customFormField != null && customFormField.Type == CustomFieldTypeEnum.ComboBox)
+                case TicketConditionFieldEnum.CustomFormField:
+                    if (customFormField != null && customFormField.Type == CustomFieldTypeEnum.DropDown)
                     {
                         foreach (var customFormFieldItem in customFormField.CustomFormFieldItems)
                         {
@@ -1060,10 +1062,10 @@ namespace Requestor.Application.Core.Tickets
                         }
                     }
                     break;
-                case TicketConditionFieldEnum.CustomerFieldItemId:
+                case TicketConditionFieldEnum.SubmitterCustomerField:
                     // Text-box customer fields get no options, because their value is typed in
                     // (see GetConditionType).
-                    if (customerField != null && customerField.CustomFieldType == CustomFieldTypeEnum.ComboBox)
+                    if (customerField != null && customerField.CustomFieldType == CustomFieldTypeEnum.DropDown)
                     {
                         foreach (var customerFieldItem in customerField.CustomerFieldItems)
                         {
@@ -1071,7 +1073,7 @@ namespace Requestor.Application.Core.Tickets
                         }
                     }
                     break;
-                case TicketConditionFieldEnum.CategoryItemId:
+                case TicketConditionFieldEnum.Category:
                     if (category != null)
                     {
                         // Building starts from the root items (ParentId null). Children are added
@@ -1079,15 +1081,15 @@ namespace Requestor.Application.Core.Tickets
                         CreateOptionForCategory(category.CategoryItems.Where(wh => wh.ParentId == null).ToList(), 0, ref selectList);
                     }
                     break;
-                case TicketConditionFieldEnum.DepartmentId:
-                case TicketConditionFieldEnum.DepartmentsId:
+                case TicketConditionFieldEnum.DepartmentParent:
+                case TicketConditionFieldEnum.DepartmentIndirectParent:
                     IServiceService serviceServiceDepartments = IoCWorker.Resolve<IServiceService>();
                     foreach (Service service in serviceServiceDepartments.GetAllDepartments())
                     {
                         selectList.Add(new SelectListItem() { Text = service.Name, Value = service.Id.ToString() });
                     }
                     break;
-                case TicketConditionFieldEnum.ProductId:
+                case TicketConditionFieldEnum.Product:
                     IProductService productService = IoCWorker.Resolve<IProductService>();
                     var products = productService.ProductsQueryable().ToList();
                     foreach (var product in products)
@@ -1095,7 +1097,7 @@ namespace Requestor.Application.Core.Tickets
                         selectList.Add(new SelectListItem() { Text = product.Name, Value = product.Id.ToString() });
                     }
                     break;
-                case TicketConditionFieldEnum.ProductCategoryId:
+                case TicketConditionFieldEnum.ProductCategory:
                     IProductService productCategoryService = IoCWorker.Resolve<IProductService>();
                     var productCategories = productCategoryService.ProductCategoriesQueryable().ToList();
                     foreach (var productCategory in productCategories)
@@ -1135,36 +1137,36 @@ namespace Requestor.Application.Core.Tickets
             TicketConditionFieldEnum ruleId = (TicketConditionFieldEnum)RuleId;
             switch (ruleId)
             {
-                case TicketConditionFieldEnum.CreatedUtc:
-                    return TicketConditionValueTypeEnum.DateTime;
-                case TicketConditionFieldEnum.SubmitterKey:
-                    return TicketConditionValueTypeEnum.User;
-                case TicketConditionFieldEnum.CustomerId:
-                    return TicketConditionValueTypeEnum.Int;
-                case TicketConditionFieldEnum.ServiceId:
-                case TicketConditionFieldEnum.TicketSource:
+                case TicketConditionFieldEnum.Created:
+                    return TicketConditionValueTypeEnum.Date;
+                case TicketConditionFieldEnum.Submitter:
+                    return TicketConditionValueTypeEnum.DropDownListUser;
+                case TicketConditionFieldEnum.Customer:
+                    return TicketConditionValueTypeEnum.Spinner;
+                case TicketConditionFieldEnum.TicketService:
+                case TicketConditionFieldEnum.Source:
                 case TicketConditionFieldEnum.TicketType:
                 case TicketConditionFieldEnum.TicketState:
                 case TicketConditionFieldEnum.TicketSummaryState:
-                case TicketConditionFieldEnum.ServiceMailboxId:
+                case TicketConditionFieldEnum.MailboxEmail:
                 case TicketConditionFieldEnum.Priority:
-                case TicketConditionFieldEnum.PortalItemId:
-                case TicketConditionFieldEnum.PortalCategoryId:
-                case TicketConditionFieldEnum.CustomFormFieldItemId:
-                case TicketConditionFieldEnum.CategoryItemId:
-                case TicketConditionFieldEnum.DepartmentId:
-                case TicketConditionFieldEnum.DepartmentsId:
-                case TicketConditionFieldEnum.ProductId:
-                case TicketConditionFieldEnum.ProductCategoryId:
-                    return TicketConditionValueTypeEnum.List;
-                case TicketConditionFieldEnum.CustomerFieldItemId:
-                    if (customerField.CustomFieldType == CustomFieldTypeEnum.ComboBox)
+                case TicketConditionFieldEnum.PortalItem:
+                case TicketConditionFieldEnum.PortalCategory:
+                case TicketConditionFieldEnum.CustomFormField:
+                case TicketConditionFieldEnum.Category:
+                case TicketConditionFieldEnum.DepartmentParent:
+                case TicketConditionFieldEnum.DepartmentIndirectParent:
+                case TicketConditionFieldEnum.Product:
+                case TicketConditionFieldEnum.ProductCategory:
+                    return TicketConditionValueTypeEnum.DropDownList;
+                case TicketConditionFieldEnum.SubmitterCustomerField:
+                    if (customerField.CustomFieldType == CustomFieldTypeEnum.DropDown)
                     {
-                        return TicketConditionValueTypeEnum.List;
+                        return TicketConditionValueTypeEnum.DropDownList;
                     }
-                    else if (customerField.CustomFieldType == CustomFieldTypeEnum.TextBox)
+                    else if (customerField.CustomFieldType == CustomFieldTypeEnum.Textbox)
                     {
-                        return TicketConditionValueTypeEnum.String;
+                        return TicketConditionValueTypeEnum.Textbox;
                     }
                     else
                     {
@@ -1172,16 +1174,16 @@ namespace Requestor.Application.Core.Tickets
                         // GetConditionsForSelect offers only those two.
                         throw new Exception("Not implemented");
                     }
-                case TicketConditionFieldEnum.Age:
-                case TicketConditionFieldEnum.Deadline:
-                case TicketConditionFieldEnum.SolutionAge:
-                case TicketConditionFieldEnum.UnassignedTime:
-                    return TicketConditionValueTypeEnum.MinutesInTimespan;
-                case TicketConditionFieldEnum.FirstEmailFriendlyName:
+                case TicketConditionFieldEnum.TimeSpanSinceUpdate:
+                case TicketConditionFieldEnum.TimeSpanTillDeadLine:
+                case TicketConditionFieldEnum.TimeSpanSinceSolved:
+                case TicketConditionFieldEnum.TimeSpanWithoutSolver:
+                    return TicketConditionValueTypeEnum.Time;
+                case TicketConditionFieldEnum.SenderName:
                 // Unlisted fields, SolverKey and FirstEmail among them, fall back to a free-text
                 // value.
                 default:
-                    return TicketConditionValueTypeEnum.String;
+                    return TicketConditionValueTypeEnum.Textbox;
             }
         }
 
@@ -1194,67 +1196,67 @@ namespace Requestor.Application.Core.Tickets
             List<SelectListItem> operators = new List<SelectListItem>();
             switch (rule)
             {
-                case TicketConditionFieldEnum.CreatedUtc:
+                case TicketConditionFieldEnum.Created:
                     // Time-based fields get only the two range operators, which
                     // PrepareFunctionForRuleAndSetOperator combines with Or.
-                    operators.Add(new SelectListItem() { Text = TicketConditionOperatorEnum.TimeAfterThan.GetText(), Value = ((int)TicketConditionOperatorEnum.TimeAfterThan).ToString(), Selected = (int)TicketConditionOperatorEnum.TimeAfterThan == selectedOperator });
-                    operators.Add(new SelectListItem() { Text = TicketConditionOperatorEnum.LowerThatOrEqualTo.GetText(), Value = ((int)TicketConditionOperatorEnum.LowerThatOrEqualTo).ToString(), Selected = (int)TicketConditionOperatorEnum.LowerThatOrEqualTo == selectedOperator });
+                    operators.Add(new SelectListItem() { Text = TicketConditionOperatorEnum.IsAfter.GetText(), Value = ((int)TicketConditionOperatorEnum.IsAfter).ToString(), Selected = (int)TicketConditionOperatorEnum.IsAfter == selectedOperator });
+                    operators.Add(new SelectListItem() { Text = TicketConditionOperatorEnum.IsBefore.GetText(), Value = ((int)TicketConditionOperatorEnum.IsBefore).ToString(), Selected = (int)TicketConditionOperatorEnum.IsBefore == selectedOperator });
                     break;
-                case TicketConditionFieldEnum.CustomerFieldItemId:
+                case TicketConditionFieldEnum.SubmitterCustomerField:
                     operators.Add(new SelectListItem() { Text = TicketConditionOperatorEnum.Is.GetText(), Value = ((int)TicketConditionOperatorEnum.Is).ToString(), Selected = (int)TicketConditionOperatorEnum.Is == selectedOperator });
                     operators.Add(new SelectListItem() { Text = TicketConditionOperatorEnum.IsNot.GetText(), Value = ((int)TicketConditionOperatorEnum.IsNot).ToString(), Selected = (int)TicketConditionOperatorEnum.IsNot == selectedOperator });
                     // Combo-box customer fields get only Is and IsNot; text fields also get the
                     // string operators.
-                    if (customerField.CustomFieldType == CustomFieldTypeEnum.TextBox)
+                    if (customerField.CustomFieldType == CustomFieldTypeEnum.Textbox)
                     {
                         operators.Add(new SelectListItem() { Text = TicketConditionOperatorEnum.Contains.GetText(), Value = ((int)TicketConditionOperatorEnum.Contains).ToString(), Selected = (int)TicketConditionOperatorEnum.Contains == selectedOperator });
                         operators.Add(new SelectListItem() { Text = TicketConditionOperatorEnum.DoesNotContain.GetText(), Value = ((int)TicketConditionOperatorEnum.DoesNotContain).ToString(), Selected = (int)TicketConditionOperatorEnum.DoesNotContain == selectedOperator });
-                        operators.Add(new SelectListItem() { Text = TicketConditionOperatorEnum.StartsWith.GetText(), Value = ((int)TicketConditionOperatorEnum.StartsWith).ToString(), Selected = (int)TicketConditionOperatorEnum.StartsWith == selectedOperator });
+                        operators.Add(new SelectListItem() { Text = TicketConditionOperatorEnum.BeginsWith.GetText(), Value = ((int)TicketConditionOperatorEnum.BeginsWith).ToString(), Selected = (int)TicketConditionOperatorEnum.BeginsWith == selectedOperator });
                         operators.Add(new SelectListItem() { Text = TicketConditionOperatorEnum.EndsWith.GetText(), Value = ((int)TicketConditionOperatorEnum.EndsWith).ToString(), Selected = (int)TicketConditionOperatorEnum.EndsWith == selectedOperator });
                     }
                     break;
-                case TicketConditionFieldEnum.FirstEmail:
-                case TicketConditionFieldEnum.FirstEmailFriendlyName:
-                case TicketConditionFieldEnum.FirstEmailFrom:
-                case TicketConditionFieldEnum.FirstEmailTo:
-                case TicketConditionFieldEnum.Subject:
-                case TicketConditionFieldEnum.FirstMessageBody:
+                case TicketConditionFieldEnum.SenderEmail:
+                case TicketConditionFieldEnum.SenderName:
+                case TicketConditionFieldEnum.RecipientEmail:
+                case TicketConditionFieldEnum.RecipientName:
+                case TicketConditionFieldEnum.TicketSubject:
+                case TicketConditionFieldEnum.TicketFirstMessage:
                     operators.Add(new SelectListItem() { Text = TicketConditionOperatorEnum.Is.GetText(), Value = ((int)TicketConditionOperatorEnum.Is).ToString(), Selected = (int)TicketConditionOperatorEnum.Is == selectedOperator });
                     operators.Add(new SelectListItem() { Text = TicketConditionOperatorEnum.IsNot.GetText(), Value = ((int)TicketConditionOperatorEnum.IsNot).ToString(), Selected = (int)TicketConditionOperatorEnum.IsNot == selectedOperator });
                     operators.Add(new SelectListItem() { Text = TicketConditionOperatorEnum.Contains.GetText(), Value = ((int)TicketConditionOperatorEnum.Contains).ToString(), Selected = (int)TicketConditionOperatorEnum.Contains == selectedOperator });
                     operators.Add(new SelectListItem() { Text = TicketConditionOperatorEnum.DoesNotContain.GetText(), Value = ((int)TicketConditionOperatorEnum.DoesNotContain).ToString(), Selected = (int)TicketConditionOperatorEnum.DoesNotContain == selectedOperator });
-                    operators.Add(new SelectListItem() { Text = TicketConditionOperatorEnum.StartsWith.GetText(), Value = ((int)TicketConditionOperatorEnum.StartsWith).ToString(), Selected = (int)TicketConditionOperatorEnum.StartsWith == selectedOperator });
+                    operators.Add(new SelectListItem() { Text = TicketConditionOperatorEnum.BeginsWith.GetText(), Value = ((int)TicketConditionOperatorEnum.BeginsWith).ToString(), Selected = (int)TicketConditionOperatorEnum.BeginsWith == selectedOperator });
                     operators.Add(new SelectListItem() { Text = TicketConditionOperatorEnum.EndsWith.GetText(), Value = ((int)TicketConditionOperatorEnum.EndsWith).ToString(), Selected = (int)TicketConditionOperatorEnum.EndsWith == selectedOperator });
                     break;
-                case TicketConditionFieldEnum.Age:
-                case TicketConditionFieldEnum.Deadline:
-                case TicketConditionFieldEnum.SolutionAge:
-                case TicketConditionFieldEnum.UnassignedTime:
+                case TicketConditionFieldEnum.TimeSpanSinceUpdate:
+                case TicketConditionFieldEnum.TimeSpanTillDeadLine:
+                case TicketConditionFieldEnum.TimeSpanSinceSolved:
+                case TicketConditionFieldEnum.TimeSpanWithoutSolver:
                     // Age-type fields offer both range operators. PreparePredicate ignores any
                     // other operator for them.
-                    operators.Add(new SelectListItem() { Text = TicketConditionOperatorEnum.HigherThatOrEqualTo.GetText(), Value = ((int)TicketConditionOperatorEnum.HigherThatOrEqualTo).ToString(), Selected = (int)TicketConditionOperatorEnum.HigherThatOrEqualTo == selectedOperator });
-                    operators.Add(new SelectListItem() { Text = TicketConditionOperatorEnum.LowerThatOrEqualTo.GetText(), Value = ((int)TicketConditionOperatorEnum.LowerThatOrEqualTo).ToString(), Selected = (int)TicketConditionOperatorEnum.LowerThatOrEqualTo == selectedOperator });
+                    operators.Add(new SelectListItem() { Text = TicketConditionOperatorEnum.IsGreaterOrEqual.GetText(), Value = ((int)TicketConditionOperatorEnum.IsGreaterOrEqual).ToString(), Selected = (int)TicketConditionOperatorEnum.IsGreaterOrEqual == selectedOperator });
+                    operators.Add(new SelectListItem() { Text = TicketConditionOperatorEnum.IsLessThan.GetText(), Value = ((int)TicketConditionOperatorEnum.IsLessThan).ToString(), Selected = (int)TicketConditionOperatorEnum.IsLessThan == selectedOperator });
                     break;
                 case TicketConditionFieldEnum.Priority:
                     operators.Add(new SelectListItem() { Text = TicketConditionOperatorEnum.Is.GetText(), Value = ((int)TicketConditionOperatorEnum.Is).ToString(), Selected = (int)TicketConditionOperatorEnum.Is == selectedOperator });
                     operators.Add(new SelectListItem() { Text = TicketConditionOperatorEnum.IsNot.GetText(), Value = ((int)TicketConditionOperatorEnum.IsNot).ToString(), Selected = (int)TicketConditionOperatorEnum.IsNot == selectedOperator });
-                    operators.Add(new SelectListItem() { Text = TicketConditionOperatorEnum.HigherThan.GetText(), Value = ((int)TicketConditionOperatorEnum.HigherThan).ToString(), Selected = (int)TicketConditionOperatorEnum.HigherThan == selectedOperator });
-                    operators.Add(new SelectListItem() { Text = TicketConditionOperatorEnum.LowerThan.GetText(), Value = ((int)TicketConditionOperatorEnum.LowerThan).ToString(), Selected = (int)TicketConditionOperatorEnum.LowerThan == selectedOperator });
+                    operators.Add(new SelectListItem() { Text = TicketConditionOperatorEnum.IsGreaterThan.GetText(), Value = ((int)TicketConditionOperatorEnum.IsGreaterThan).ToString(), Selected = (int)TicketConditionOperatorEnum.IsGreaterThan == selectedOperator });
+                    operators.Add(new SelectListItem() { Text = TicketConditionOperatorEnum.IsLessThan.GetText(), Value = ((int)TicketConditionOperatorEnum.IsLessThan).ToString(), Selected = (int)TicketConditionOperatorEnum.IsLessThan == selectedOperator });
                     break;
 
-                case TicketConditionFieldEnum.ServiceId:
-                case TicketConditionFieldEnum.SolverKey:
-                case TicketConditionFieldEnum.TicketSource:
+                case TicketConditionFieldEnum.TicketService:
+                case TicketConditionFieldEnum.Solver:
+                case TicketConditionFieldEnum.Source:
                 case TicketConditionFieldEnum.TicketType:
-                case TicketConditionFieldEnum.CustomerId:
-                case TicketConditionFieldEnum.ServiceMailboxId:
-                case TicketConditionFieldEnum.PortalCategoryId:
-                case TicketConditionFieldEnum.CustomFormFieldItemId:
-                case TicketConditionFieldEnum.CategoryItemId:
+                case TicketConditionFieldEnum.Customer:
+                case TicketConditionFieldEnum.MailboxEmail:
+                case TicketConditionFieldEnum.PortalCategory:
+                case TicketConditionFieldEnum.CustomFormField:
+                case TicketConditionFieldEnum.Category:
                 case TicketConditionFieldEnum.TicketSummaryState:
-                case TicketConditionFieldEnum.DepartmentsId:
-                case TicketConditionFieldEnum.ProductId:
-                case TicketConditionFieldEnum.ProductCategoryId:
+                case TicketConditionFieldEnum.DepartmentIndirectParent:
+                case TicketConditionFieldEnum.Product:
+                case TicketConditionFieldEnum.ProductCategory:
                 case TicketConditionFieldEnum.TicketState:
                 // Any field not listed above gets Is and IsNot.
                 default:

@@ -29,272 +29,272 @@ namespace Requestor.Application.Core.Tickets
         {
             #region Create
 
-            new PartialStep { CurrentState = TicketStateEnum.Nowhere, Action = TicketActionEnum.CreateNonregisteredIncident, TargetState = TicketStateEnum.IncidentNew, ExtraParameterIsNeeded = true},
-            new PartialStep { CurrentState = TicketStateEnum.Nowhere, Action = TicketActionEnum.CreateNonregisteredServiceRequest, TargetState = TicketStateEnum.ServiceRequestNew, ExtraParameterIsNeeded = true},
-            new PartialStep { CurrentState = TicketStateEnum.Nowhere, Action = TicketActionEnum.CreateClosed, TargetState = TicketStateEnum.ClosedOnCreation, ConfirmationRecomended = true },
+            new PartialStep { CurrentState = TicketStateEnum.TicketInQueue, Action = TicketActionEnum.TicketConvertToIncident, TargetState = TicketStateEnum.IncidentInQueue, ExtraParameterIsNeeded = true},
+            new PartialStep { CurrentState = TicketStateEnum.TicketInQueue, Action = TicketActionEnum.TicketConvertToServiceRequest, TargetState = TicketStateEnum.ServiceRequestInQueue, ExtraParameterIsNeeded = true},
+            new PartialStep { CurrentState = TicketStateEnum.TicketInQueue, Action = TicketActionEnum.TicketClose, TargetState = TicketStateEnum.TicketClosed, ConfirmationRecomended = true },
 
             #endregion
             #region Incident
 
-            new PartialStep { CurrentState = TicketStateEnum.IncidentNew, Action = TicketActionEnum.TakeFromQueueIncident, TargetState = TicketStateEnum.IncidentConfirmed },
-            new PartialStep { CurrentState = TicketStateEnum.IncidentNew, Action = TicketActionEnum.AssignIncident, TargetState = TicketStateEnum.IncidentAssigned, ExtraParameterIsNeeded = true },
-            new PartialStep { CurrentState = TicketStateEnum.IncidentNew, Action = TicketActionEnum.AssignIncidentAutomatically, TargetState = TicketStateEnum.IncidentAssigned, ExtraParameterIsNeeded = true },
-            new PartialStep { CurrentState = TicketStateEnum.IncidentNew, Action = TicketActionEnum.AssignIncidentByAutomationEvent, TargetState = TicketStateEnum.IncidentAssigned, ExtraParameterIsNeeded = true },
+            new PartialStep { CurrentState = TicketStateEnum.IncidentInQueue, Action = TicketActionEnum.IncidentTakeFromQueue, TargetState = TicketStateEnum.IncidentConfirmed },
+            new PartialStep { CurrentState = TicketStateEnum.IncidentInQueue, Action = TicketActionEnum.IncidentAssign, TargetState = TicketStateEnum.IncidentAssigned, ExtraParameterIsNeeded = true },
+            new PartialStep { CurrentState = TicketStateEnum.IncidentInQueue, Action = TicketActionEnum.IncidentAssignByATA, TargetState = TicketStateEnum.IncidentAssigned, ExtraParameterIsNeeded = true },
+            new PartialStep { CurrentState = TicketStateEnum.IncidentInQueue, Action = TicketActionEnum.IncidentAssignByAutomation, TargetState = TicketStateEnum.IncidentAssigned, ExtraParameterIsNeeded = true },
 
-            new PartialStep { CurrentState = TicketStateEnum.IncidentAssigned, Action = TicketActionEnum.AcceptIncidentAssignment, TargetState = TicketStateEnum.IncidentConfirmed },
-            new PartialStep { CurrentState = TicketStateEnum.IncidentAssigned, Action = TicketActionEnum.RejectIncidentAssignment, TargetState = TicketStateEnum.IncidentAssignmentRejected, ConfirmationRecomended = true },
-            new PartialStep { CurrentState = TicketStateEnum.IncidentAssignmentRejected, Action = TicketActionEnum.ReassignIncident, TargetState = TicketStateEnum.IncidentAssigned, ExtraParameterIsNeeded = true },
+            new PartialStep { CurrentState = TicketStateEnum.IncidentAssigned, Action = TicketActionEnum.IncidentConfirmAssigning, TargetState = TicketStateEnum.IncidentConfirmed },
+            new PartialStep { CurrentState = TicketStateEnum.IncidentAssigned, Action = TicketActionEnum.IncidentRefuseAssigning, TargetState = TicketStateEnum.IncidentRefusedAssigning, ConfirmationRecomended = true },
+            new PartialStep { CurrentState = TicketStateEnum.IncidentRefusedAssigning, Action = TicketActionEnum.IncidentAssignOther, TargetState = TicketStateEnum.IncidentAssigned, ExtraParameterIsNeeded = true },
 
-            new PartialStep { CurrentState = TicketStateEnum.IncidentConfirmed, Action = TicketActionEnum.StartSolvingIncident, TargetState = TicketStateEnum.IncidentInProgress },
-            new PartialStep { CurrentState = TicketStateEnum.IncidentConfirmed, Action = TicketActionEnum.CloseConfirmedIncident, TargetState = TicketStateEnum.IncidentClosed, ConfirmationRecomended = true },
+            new PartialStep { CurrentState = TicketStateEnum.IncidentConfirmed, Action = TicketActionEnum.IncidentAnalyze, TargetState = TicketStateEnum.IncidentAnalyzed },
+            new PartialStep { CurrentState = TicketStateEnum.IncidentConfirmed, Action = TicketActionEnum.IncidentCloseFromConfirmed, TargetState = TicketStateEnum.IncidentClosed, ConfirmationRecomended = true },
 
-            new PartialStep { CurrentState = TicketStateEnum.IncidentInProgress, Action = TicketActionEnum.ReturnIncidentForMoreInformation, TargetState = TicketStateEnum.IncidentWaitingForInformation },
-            new PartialStep { CurrentState = TicketStateEnum.IncidentInProgress, Action = TicketActionEnum.SolveIncident, TargetState = TicketStateEnum.IncidentSolved },
-            new PartialStep { CurrentState = TicketStateEnum.IncidentInProgress, Action = TicketActionEnum.SolveAndCloseIncident, TargetState = TicketStateEnum.IncidentClosed },
-            new PartialStep { CurrentState = TicketStateEnum.IncidentInProgress, Action = TicketActionEnum.PostponeIncident, TargetState = TicketStateEnum.IncidentPostponed },
+            new PartialStep { CurrentState = TicketStateEnum.IncidentAnalyzed, Action = TicketActionEnum.IncidentSuspend, TargetState = TicketStateEnum.IncidentSuspended },
+            new PartialStep { CurrentState = TicketStateEnum.IncidentAnalyzed, Action = TicketActionEnum.IncidentFinishSolution, TargetState = TicketStateEnum.IncidentSolved },
+            new PartialStep { CurrentState = TicketStateEnum.IncidentAnalyzed, Action = TicketActionEnum.IncidentFinishSolutionAndClose, TargetState = TicketStateEnum.IncidentClosed },
+            new PartialStep { CurrentState = TicketStateEnum.IncidentAnalyzed, Action = TicketActionEnum.IncidentPostpone, TargetState = TicketStateEnum.IncidentPostponed },
 
-            new PartialStep { CurrentState = TicketStateEnum.IncidentPostponed, Action = TicketActionEnum.ResumePostponedIncident, TargetState = TicketStateEnum.IncidentInProgress },
-            new PartialStep { CurrentState = TicketStateEnum.IncidentPostponed, Action = TicketActionEnum.ResumePostponedIncidentAutomatically, TargetState = TicketStateEnum.IncidentInProgress },
+            new PartialStep { CurrentState = TicketStateEnum.IncidentPostponed, Action = TicketActionEnum.IncidentCancelPostponement, TargetState = TicketStateEnum.IncidentAnalyzed },
+            new PartialStep { CurrentState = TicketStateEnum.IncidentPostponed, Action = TicketActionEnum.IncidentCancelPostponementByAutomation, TargetState = TicketStateEnum.IncidentAnalyzed },
 
-            new PartialStep { CurrentState = TicketStateEnum.IncidentWaitingForInformation, Action = TicketActionEnum.SupplyIncidentInformation, TargetState = TicketStateEnum.IncidentInformationSupplied },
-            new PartialStep { CurrentState = TicketStateEnum.IncidentWaitingForInformation, Action = TicketActionEnum.SolveIncidentWaitingForInformation, TargetState = TicketStateEnum.IncidentSolved },
-            new PartialStep { CurrentState = TicketStateEnum.IncidentWaitingForInformation, Action = TicketActionEnum.SolveAndCloseIncidentWaitingForInformation, TargetState = TicketStateEnum.IncidentClosed },
+            new PartialStep { CurrentState = TicketStateEnum.IncidentSuspended, Action = TicketActionEnum.IncidentComplete, TargetState = TicketStateEnum.IncidentCompleted },
+            new PartialStep { CurrentState = TicketStateEnum.IncidentSuspended, Action = TicketActionEnum.IncidentFinishSolutionFromSuspended, TargetState = TicketStateEnum.IncidentSolved },
+            new PartialStep { CurrentState = TicketStateEnum.IncidentSuspended, Action = TicketActionEnum.IncidentFinishSolutionAndCloseFromSuspended, TargetState = TicketStateEnum.IncidentClosed },
 
-            new PartialStep { CurrentState = TicketStateEnum.IncidentInformationSupplied, Action = TicketActionEnum.ResumeIncident, TargetState = TicketStateEnum.IncidentInProgress },
-            new PartialStep { CurrentState = TicketStateEnum.IncidentInformationSupplied, Action = TicketActionEnum.ReturnIncidentForMoreInformationAgain, TargetState = TicketStateEnum.IncidentWaitingForInformation, ConfirmationRecomended = true },
+            new PartialStep { CurrentState = TicketStateEnum.IncidentCompleted, Action = TicketActionEnum.IncidentConfirmCompletion, TargetState = TicketStateEnum.IncidentAnalyzed },
+            new PartialStep { CurrentState = TicketStateEnum.IncidentCompleted, Action = TicketActionEnum.IncidentSuspendAgain, TargetState = TicketStateEnum.IncidentSuspended, ConfirmationRecomended = true },
 
-            new PartialStep { CurrentState = TicketStateEnum.IncidentSolved, Action = TicketActionEnum.AcceptIncidentSolution, TargetState = TicketStateEnum.IncidentSolutionAccepted },
-            new PartialStep { CurrentState = TicketStateEnum.IncidentSolved, Action = TicketActionEnum.RejectIncidentSolution, TargetState = TicketStateEnum.IncidentSolutionRejected, ConfirmationRecomended = true },
-            new PartialStep { CurrentState = TicketStateEnum.IncidentSolved, Action = TicketActionEnum.ReturnSolvedIncidentToWork, TargetState = TicketStateEnum.IncidentInProgress },
+            new PartialStep { CurrentState = TicketStateEnum.IncidentSolved, Action = TicketActionEnum.IncidentAcceptSolution, TargetState = TicketStateEnum.IncidentAccepted },
+            new PartialStep { CurrentState = TicketStateEnum.IncidentSolved, Action = TicketActionEnum.IncidentRefuseSolution, TargetState = TicketStateEnum.IncidentRejected, ConfirmationRecomended = true },
+            new PartialStep { CurrentState = TicketStateEnum.IncidentSolved, Action = TicketActionEnum.IncidentFinishSolutionCancel, TargetState = TicketStateEnum.IncidentAnalyzed },
 
-            new PartialStep { CurrentState = TicketStateEnum.IncidentSolutionRejected, Action = TicketActionEnum.ResumeRejectedIncident, TargetState = TicketStateEnum.IncidentInProgress },
-            new PartialStep { CurrentState = TicketStateEnum.IncidentSolutionAccepted, Action = TicketActionEnum.CloseIncident, TargetState = TicketStateEnum.IncidentClosed },
+            new PartialStep { CurrentState = TicketStateEnum.IncidentRejected, Action = TicketActionEnum.IncidentAnalyzeAgain, TargetState = TicketStateEnum.IncidentAnalyzed },
+            new PartialStep { CurrentState = TicketStateEnum.IncidentAccepted, Action = TicketActionEnum.IncidentClose, TargetState = TicketStateEnum.IncidentClosed },
 
-            new PartialStep { CurrentState = TicketStateEnum.IncidentClosed, Action = TicketActionEnum.ReactivateIncident, TargetState = TicketStateEnum.IncidentInProgress, ConfirmationRecomended = true },
-            new PartialStep { CurrentState = TicketStateEnum.IncidentClosed, Action = TicketActionEnum.ReactivateIncidentToQueue, TargetState = TicketStateEnum.IncidentNew, ConfirmationRecomended = true },
+            new PartialStep { CurrentState = TicketStateEnum.IncidentClosed, Action = TicketActionEnum.IncidentReactivateToSolution, TargetState = TicketStateEnum.IncidentAnalyzed, ConfirmationRecomended = true },
+            new PartialStep { CurrentState = TicketStateEnum.IncidentClosed, Action = TicketActionEnum.IncidentReactivateToBeginning, TargetState = TicketStateEnum.IncidentInQueue, ConfirmationRecomended = true },
 
-            new PartialStep { CurrentState = TicketStateEnum.IncidentInProgress, Action = TicketActionEnum.EscalateIncident, TargetState = TicketStateEnum.IncidentInProgress, ExtraParameterIsNeeded = true },
-            new PartialStep { CurrentState = TicketStateEnum.IncidentInProgress, Action = TicketActionEnum.TakeEscalatedIncident, TargetState = TicketStateEnum.IncidentInProgress },
-            new PartialStep { CurrentState = TicketStateEnum.IncidentInProgress, Action = TicketActionEnum.ReleaseEscalatedIncident, TargetState = TicketStateEnum.IncidentInProgress },
-            new PartialStep { CurrentState = TicketStateEnum.IncidentSolved, Action = TicketActionEnum.ReleaseEscalatedIncident, TargetState = TicketStateEnum.IncidentSolved },
-            new PartialStep { CurrentState = TicketStateEnum.IncidentSolutionAccepted, Action = TicketActionEnum.ReleaseEscalatedIncident, TargetState = TicketStateEnum.IncidentSolutionAccepted },
-            new PartialStep { CurrentState = TicketStateEnum.IncidentSolutionRejected, Action = TicketActionEnum.ReleaseEscalatedIncident, TargetState = TicketStateEnum.IncidentSolutionRejected },
+            new PartialStep { CurrentState = TicketStateEnum.IncidentAnalyzed, Action = TicketActionEnum.IncidentFunctionEscalate, TargetState = TicketStateEnum.IncidentAnalyzed, ExtraParameterIsNeeded = true },
+            new PartialStep { CurrentState = TicketStateEnum.IncidentAnalyzed, Action = TicketActionEnum.IncidentFunctionEscalatedTakeFromQueue, TargetState = TicketStateEnum.IncidentAnalyzed },
+            new PartialStep { CurrentState = TicketStateEnum.IncidentAnalyzed, Action = TicketActionEnum.IncidentFinishFunctionEscalation, TargetState = TicketStateEnum.IncidentAnalyzed },
+            new PartialStep { CurrentState = TicketStateEnum.IncidentSolved, Action = TicketActionEnum.IncidentFinishFunctionEscalation, TargetState = TicketStateEnum.IncidentSolved },
+            new PartialStep { CurrentState = TicketStateEnum.IncidentAccepted, Action = TicketActionEnum.IncidentFinishFunctionEscalation, TargetState = TicketStateEnum.IncidentAccepted },
+            new PartialStep { CurrentState = TicketStateEnum.IncidentRejected, Action = TicketActionEnum.IncidentFinishFunctionEscalation, TargetState = TicketStateEnum.IncidentRejected },
 
             #endregion
             #region Service request
 
-            new PartialStep { CurrentState = TicketStateEnum.ServiceRequestNew, Action = TicketActionEnum.TakeFromQueueServiceRequest, TargetState = TicketStateEnum.ServiceRequestConfirmed },
-            new PartialStep { CurrentState = TicketStateEnum.ServiceRequestNew, Action = TicketActionEnum.AssignServiceRequest, TargetState = TicketStateEnum.ServiceRequestAssigned, ExtraParameterIsNeeded = true },
-            new PartialStep { CurrentState = TicketStateEnum.ServiceRequestNew, Action = TicketActionEnum.AssignServiceRequestAutomatically, TargetState = TicketStateEnum.ServiceRequestAssigned, ExtraParameterIsNeeded = true },
-            new PartialStep { CurrentState = TicketStateEnum.ServiceRequestNew, Action = TicketActionEnum.AssignServiceRequestByAutomationEvent, TargetState = TicketStateEnum.ServiceRequestAssigned, ExtraParameterIsNeeded = true },
+            new PartialStep { CurrentState = TicketStateEnum.ServiceRequestInQueue, Action = TicketActionEnum.ServiceRequestTakeFromQueue, TargetState = TicketStateEnum.ServiceRequestConfirmed },
+            new PartialStep { CurrentState = TicketStateEnum.ServiceRequestInQueue, Action = TicketActionEnum.ServiceRequestAssign, TargetState = TicketStateEnum.ServiceRequestAssigned, ExtraParameterIsNeeded = true },
+            new PartialStep { CurrentState = TicketStateEnum.ServiceRequestInQueue, Action = TicketActionEnum.ServiceRequestAssignByATA, TargetState = TicketStateEnum.ServiceRequestAssigned, ExtraParameterIsNeeded = true },
+            new PartialStep { CurrentState = TicketStateEnum.ServiceRequestInQueue, Action = TicketActionEnum.ServiceRequestAssignByAutomation, TargetState = TicketStateEnum.ServiceRequestAssigned, ExtraParameterIsNeeded = true },
 
-            new PartialStep { CurrentState = TicketStateEnum.ServiceRequestAssigned, Action = TicketActionEnum.AcceptServiceRequestAssignment, TargetState = TicketStateEnum.ServiceRequestConfirmed },
-            new PartialStep { CurrentState = TicketStateEnum.ServiceRequestAssigned, Action = TicketActionEnum.RejectServiceRequestAssignment, TargetState = TicketStateEnum.ServiceRequestAssignmentRejected, ConfirmationRecomended = true },
-            new PartialStep { CurrentState = TicketStateEnum.ServiceRequestAssignmentRejected, Action = TicketActionEnum.ReassignServiceRequest, TargetState = TicketStateEnum.ServiceRequestAssigned, ExtraParameterIsNeeded = true },
+            new PartialStep { CurrentState = TicketStateEnum.ServiceRequestAssigned, Action = TicketActionEnum.ServiceRequestConfirmAssigning, TargetState = TicketStateEnum.ServiceRequestConfirmed },
+            new PartialStep { CurrentState = TicketStateEnum.ServiceRequestAssigned, Action = TicketActionEnum.ServiceRequestRefuseAssigning, TargetState = TicketStateEnum.ServiceRequestRefusedAssigning, ConfirmationRecomended = true },
+            new PartialStep { CurrentState = TicketStateEnum.ServiceRequestRefusedAssigning, Action = TicketActionEnum.ServiceRequestAssignOther, TargetState = TicketStateEnum.ServiceRequestAssigned, ExtraParameterIsNeeded = true },
 
-            new PartialStep { CurrentState = TicketStateEnum.ServiceRequestConfirmed, Action = TicketActionEnum.StartSolvingServiceRequest, TargetState = TicketStateEnum.ServiceRequestInProgress },
-            new PartialStep { CurrentState = TicketStateEnum.ServiceRequestConfirmed, Action = TicketActionEnum.CloseConfirmedServiceRequest, TargetState = TicketStateEnum.ServiceRequestClosed, ConfirmationRecomended = true },
+            new PartialStep { CurrentState = TicketStateEnum.ServiceRequestConfirmed, Action = TicketActionEnum.ServiceRequestAnalyze, TargetState = TicketStateEnum.ServiceRequestAnalyzed },
+            new PartialStep { CurrentState = TicketStateEnum.ServiceRequestConfirmed, Action = TicketActionEnum.ServiceRequestCloseFromConfirmed, TargetState = TicketStateEnum.ServiceRequestClosed, ConfirmationRecomended = true },
 
-            new PartialStep { CurrentState = TicketStateEnum.ServiceRequestInProgress, Action = TicketActionEnum.ReturnServiceRequestForMoreInformation, TargetState = TicketStateEnum.ServiceRequestWaitingForInformation },
-            new PartialStep { CurrentState = TicketStateEnum.ServiceRequestInProgress, Action = TicketActionEnum.SolveServiceRequest, TargetState = TicketStateEnum.ServiceRequestSolved },
-            new PartialStep { CurrentState = TicketStateEnum.ServiceRequestInProgress, Action = TicketActionEnum.SolveAndCloseServiceRequest, TargetState = TicketStateEnum.ServiceRequestClosed },
-            new PartialStep { CurrentState = TicketStateEnum.ServiceRequestInProgress, Action = TicketActionEnum.PostponeServiceRequest, TargetState = TicketStateEnum.ServiceRequestPostponed },
+            new PartialStep { CurrentState = TicketStateEnum.ServiceRequestAnalyzed, Action = TicketActionEnum.ServiceRequestSuspend, TargetState = TicketStateEnum.ServiceRequestSuspended },
+            new PartialStep { CurrentState = TicketStateEnum.ServiceRequestAnalyzed, Action = TicketActionEnum.ServiceRequestFinishSolution, TargetState = TicketStateEnum.ServiceRequestSolved },
+            new PartialStep { CurrentState = TicketStateEnum.ServiceRequestAnalyzed, Action = TicketActionEnum.ServiceRequestFinishSolutionAndClose, TargetState = TicketStateEnum.ServiceRequestClosed },
+            new PartialStep { CurrentState = TicketStateEnum.ServiceRequestAnalyzed, Action = TicketActionEnum.ServiceRequestPostpone, TargetState = TicketStateEnum.ServiceRequestPostponed },
 
-            new PartialStep { CurrentState = TicketStateEnum.ServiceRequestPostponed, Action = TicketActionEnum.ResumePostponedServiceRequest, TargetState = TicketStateEnum.ServiceRequestInProgress },
-            new PartialStep { CurrentState = TicketStateEnum.ServiceRequestPostponed, Action = TicketActionEnum.ResumePostponedServiceRequestAutomatically, TargetState = TicketStateEnum.ServiceRequestInProgress },
+            new PartialStep { CurrentState = TicketStateEnum.ServiceRequestPostponed, Action = TicketActionEnum.ServiceRequestCancelPostponement, TargetState = TicketStateEnum.ServiceRequestAnalyzed },
+            new PartialStep { CurrentState = TicketStateEnum.ServiceRequestPostponed, Action = TicketActionEnum.ServiceRequestCancelPostponementByAutomation, TargetState = TicketStateEnum.ServiceRequestAnalyzed },
 
-            new PartialStep { CurrentState = TicketStateEnum.ServiceRequestWaitingForInformation, Action = TicketActionEnum.SupplyServiceRequestInformation, TargetState = TicketStateEnum.ServiceRequestInformationSupplied },
-            new PartialStep { CurrentState = TicketStateEnum.ServiceRequestWaitingForInformation, Action = TicketActionEnum.SolveServiceRequestWaitingForInformation, TargetState = TicketStateEnum.ServiceRequestSolved },
-            new PartialStep { CurrentState = TicketStateEnum.ServiceRequestWaitingForInformation, Action = TicketActionEnum.SolveAndCloseServiceRequestWaitingForInformation, TargetState = TicketStateEnum.ServiceRequestClosed },
+            new PartialStep { CurrentState = TicketStateEnum.ServiceRequestSuspended, Action = TicketActionEnum.ServiceRequestComplete, TargetState = TicketStateEnum.ServiceRequestCompleted },
+            new PartialStep { CurrentState = TicketStateEnum.ServiceRequestSuspended, Action = TicketActionEnum.ServiceRequestFinishSolutionFromSuspended, TargetState = TicketStateEnum.ServiceRequestSolved },
+            new PartialStep { CurrentState = TicketStateEnum.ServiceRequestSuspended, Action = TicketActionEnum.ServiceRequestFinishSolutionAndCloseFromSuspended, TargetState = TicketStateEnum.ServiceRequestClosed },
 
-            new PartialStep { CurrentState = TicketStateEnum.ServiceRequestInformationSupplied, Action = TicketActionEnum.ResumeServiceRequest, TargetState = TicketStateEnum.ServiceRequestInProgress },
-            new PartialStep { CurrentState = TicketStateEnum.ServiceRequestInformationSupplied, Action = TicketActionEnum.ReturnServiceRequestForMoreInformationAgain, TargetState = TicketStateEnum.ServiceRequestWaitingForInformation, ConfirmationRecomended = true },
+            new PartialStep { CurrentState = TicketStateEnum.ServiceRequestCompleted, Action = TicketActionEnum.ServiceRequestConfirmCompletion, TargetState = TicketStateEnum.ServiceRequestAnalyzed },
+            new PartialStep { CurrentState = TicketStateEnum.ServiceRequestCompleted, Action = TicketActionEnum.ServiceRequestSuspendAgain, TargetState = TicketStateEnum.ServiceRequestSuspended, ConfirmationRecomended = true },
 
-            new PartialStep { CurrentState = TicketStateEnum.ServiceRequestSolved, Action = TicketActionEnum.AcceptServiceRequestSolution, TargetState = TicketStateEnum.ServiceRequestSolutionAccepted },
-            new PartialStep { CurrentState = TicketStateEnum.ServiceRequestSolved, Action = TicketActionEnum.RejectServiceRequestSolution, TargetState = TicketStateEnum.ServiceRequestSolutionRejected, ConfirmationRecomended = true },
-            new PartialStep { CurrentState = TicketStateEnum.ServiceRequestSolved, Action = TicketActionEnum.ReturnSolvedServiceRequestToWork, TargetState = TicketStateEnum.ServiceRequestInProgress },
+            new PartialStep { CurrentState = TicketStateEnum.ServiceRequestSolved, Action = TicketActionEnum.ServiceRequestAcceptSolution, TargetState = TicketStateEnum.ServiceRequestAccepted },
+            new PartialStep { CurrentState = TicketStateEnum.ServiceRequestSolved, Action = TicketActionEnum.ServiceRequestRefuseSolution, TargetState = TicketStateEnum.ServiceRequestRejected, ConfirmationRecomended = true },
+            new PartialStep { CurrentState = TicketStateEnum.ServiceRequestSolved, Action = TicketActionEnum.ServiceRequestFinishSolutionCancel, TargetState = TicketStateEnum.ServiceRequestAnalyzed },
 
-            new PartialStep { CurrentState = TicketStateEnum.ServiceRequestSolutionRejected, Action = TicketActionEnum.ResumeRejectedServiceRequest, TargetState = TicketStateEnum.ServiceRequestInProgress },
-            new PartialStep { CurrentState = TicketStateEnum.ServiceRequestSolutionAccepted, Action = TicketActionEnum.CloseServiceRequest, TargetState = TicketStateEnum.ServiceRequestClosed },
+            new PartialStep { CurrentState = TicketStateEnum.ServiceRequestRejected, Action = TicketActionEnum.ServiceRequestAnalyzeAgain, TargetState = TicketStateEnum.ServiceRequestAnalyzed },
+            new PartialStep { CurrentState = TicketStateEnum.ServiceRequestAccepted, Action = TicketActionEnum.ServiceRequestClose, TargetState = TicketStateEnum.ServiceRequestClosed },
 
-            new PartialStep { CurrentState = TicketStateEnum.ServiceRequestClosed, Action = TicketActionEnum.ReactivateServiceRequest, TargetState = TicketStateEnum.ServiceRequestInProgress, ConfirmationRecomended = true },
-            new PartialStep { CurrentState = TicketStateEnum.ServiceRequestClosed, Action = TicketActionEnum.ReactivateServiceRequestToQueue, TargetState = TicketStateEnum.ServiceRequestNew, ConfirmationRecomended = true },
+            new PartialStep { CurrentState = TicketStateEnum.ServiceRequestClosed, Action = TicketActionEnum.ServiceRequestReactivateToSolution, TargetState = TicketStateEnum.ServiceRequestAnalyzed, ConfirmationRecomended = true },
+            new PartialStep { CurrentState = TicketStateEnum.ServiceRequestClosed, Action = TicketActionEnum.ServiceRequestReactivateToBeginning, TargetState = TicketStateEnum.ServiceRequestInQueue, ConfirmationRecomended = true },
 
-            new PartialStep { CurrentState = TicketStateEnum.ServiceRequestInProgress, Action = TicketActionEnum.EscalateServiceRequest, TargetState = TicketStateEnum.ServiceRequestInProgress, ExtraParameterIsNeeded = true },
-            new PartialStep { CurrentState = TicketStateEnum.ServiceRequestInProgress, Action = TicketActionEnum.TakeEscalatedServiceRequest, TargetState = TicketStateEnum.ServiceRequestInProgress },
-            new PartialStep { CurrentState = TicketStateEnum.ServiceRequestInProgress, Action = TicketActionEnum.ReleaseEscalatedServiceRequest, TargetState = TicketStateEnum.ServiceRequestInProgress },
-            new PartialStep { CurrentState = TicketStateEnum.ServiceRequestSolved, Action = TicketActionEnum.ReleaseEscalatedServiceRequest, TargetState = TicketStateEnum.ServiceRequestSolved },
-            new PartialStep { CurrentState = TicketStateEnum.ServiceRequestSolutionAccepted, Action = TicketActionEnum.ReleaseEscalatedServiceRequest, TargetState = TicketStateEnum.ServiceRequestSolutionAccepted },
-            new PartialStep { CurrentState = TicketStateEnum.ServiceRequestSolutionRejected, Action = TicketActionEnum.ReleaseEscalatedServiceRequest, TargetState = TicketStateEnum.ServiceRequestSolutionRejected },
+            new PartialStep { CurrentState = TicketStateEnum.ServiceRequestAnalyzed, Action = TicketActionEnum.ServiceRequestFunctionEscalate, TargetState = TicketStateEnum.ServiceRequestAnalyzed, ExtraParameterIsNeeded = true },
+            new PartialStep { CurrentState = TicketStateEnum.ServiceRequestAnalyzed, Action = TicketActionEnum.ServiceRequestFunctionEscalatedTakeFromQueue, TargetState = TicketStateEnum.ServiceRequestAnalyzed },
+            new PartialStep { CurrentState = TicketStateEnum.ServiceRequestAnalyzed, Action = TicketActionEnum.ServiceRequestFinishFunctionEscalation, TargetState = TicketStateEnum.ServiceRequestAnalyzed },
+            new PartialStep { CurrentState = TicketStateEnum.ServiceRequestSolved, Action = TicketActionEnum.ServiceRequestFinishFunctionEscalation, TargetState = TicketStateEnum.ServiceRequestSolved },
+            new PartialStep { CurrentState = TicketStateEnum.ServiceRequestAccepted, Action = TicketActionEnum.ServiceRequestFinishFunctionEscalation, TargetState = TicketStateEnum.ServiceRequestAccepted },
+            new PartialStep { CurrentState = TicketStateEnum.ServiceRequestRejected, Action = TicketActionEnum.ServiceRequestFinishFunctionEscalation, TargetState = TicketStateEnum.ServiceRequestRejected },
 
             #endregion
             #region Problem
 
-            new PartialStep { CurrentState = TicketStateEnum.ProblemNew, Action = TicketActionEnum.AssignProblem, TargetState = TicketStateEnum.ProblemAssigned, ExtraParameterIsNeeded = true },
-            new PartialStep { CurrentState = TicketStateEnum.ProblemNew, Action = TicketActionEnum.AssignProblemByAutomationEvent, TargetState = TicketStateEnum.ProblemAssigned, ExtraParameterIsNeeded = true },
-            new PartialStep { CurrentState = TicketStateEnum.ProblemAssigned, Action = TicketActionEnum.StartSolvingProblem, TargetState = TicketStateEnum.ProblemInProgress },
-            new PartialStep { CurrentState = TicketStateEnum.ProblemPostponed, Action = TicketActionEnum.ResumePostponedProblem, TargetState = TicketStateEnum.ProblemInProgress },
-            new PartialStep { CurrentState = TicketStateEnum.ProblemPostponed, Action = TicketActionEnum.ResumePostponedProblemAutomatically, TargetState = TicketStateEnum.ProblemInProgress },
-            new PartialStep { CurrentState = TicketStateEnum.ProblemInProgress, Action = TicketActionEnum.SolveProblem, TargetState = TicketStateEnum.ProblemSolved },
-            new PartialStep { CurrentState = TicketStateEnum.ProblemInProgress, Action = TicketActionEnum.PostponeProblem, TargetState = TicketStateEnum.ProblemPostponed },
-            new PartialStep { CurrentState = TicketStateEnum.ProblemSolutionRejected, Action = TicketActionEnum.ResumeRejectedProblem, TargetState = TicketStateEnum.ProblemInProgress },
-            new PartialStep { CurrentState = TicketStateEnum.ProblemSolved, Action = TicketActionEnum.AcceptProblemSolution, TargetState = TicketStateEnum.ProblemSolutionAccepted },
-            new PartialStep { CurrentState = TicketStateEnum.ProblemSolved, Action = TicketActionEnum.RejectProblemSolution, TargetState = TicketStateEnum.ProblemSolutionRejected },
-            new PartialStep { CurrentState = TicketStateEnum.ProblemSolutionAccepted, Action = TicketActionEnum.MarkProblemAsKnownError, TargetState = TicketStateEnum.ProblemKnownError, ConfirmationRecomended = true },
-            new PartialStep { CurrentState = TicketStateEnum.ProblemKnownError, Action = TicketActionEnum.CloseKnownErrorProblem, TargetState = TicketStateEnum.ProblemClosed, ConfirmationRecomended = true },
-            new PartialStep { CurrentState = TicketStateEnum.ProblemSolutionAccepted, Action = TicketActionEnum.CloseProblem, TargetState = TicketStateEnum.ProblemClosed },
-            new PartialStep { CurrentState = TicketStateEnum.ProblemClosed, Action = TicketActionEnum.ReactivateProblem, TargetState = TicketStateEnum.ProblemInProgress, ConfirmationRecomended = true },
-            new PartialStep { CurrentState = TicketStateEnum.ProblemClosed, Action = TicketActionEnum.ReactivateProblemToQueue, TargetState = TicketStateEnum.ProblemNew, ConfirmationRecomended = true },
+            new PartialStep { CurrentState = TicketStateEnum.ProblemRegistered, Action = TicketActionEnum.ProblemAssign, TargetState = TicketStateEnum.ProblemAssigned, ExtraParameterIsNeeded = true },
+            new PartialStep { CurrentState = TicketStateEnum.ProblemRegistered, Action = TicketActionEnum.ProblemAssignByAutomation, TargetState = TicketStateEnum.ProblemAssigned, ExtraParameterIsNeeded = true },
+            new PartialStep { CurrentState = TicketStateEnum.ProblemAssigned, Action = TicketActionEnum.ProblemInvestigate, TargetState = TicketStateEnum.ProblemInvestigated },
+            new PartialStep { CurrentState = TicketStateEnum.ProblemPostponed, Action = TicketActionEnum.ProblemCancelPostponement, TargetState = TicketStateEnum.ProblemInvestigated },
+            new PartialStep { CurrentState = TicketStateEnum.ProblemPostponed, Action = TicketActionEnum.ProblemCancelPostponementByAutomation, TargetState = TicketStateEnum.ProblemInvestigated },
+            new PartialStep { CurrentState = TicketStateEnum.ProblemInvestigated, Action = TicketActionEnum.ProblemReasonFound, TargetState = TicketStateEnum.ProblemResolved },
+            new PartialStep { CurrentState = TicketStateEnum.ProblemInvestigated, Action = TicketActionEnum.ProblemPostpone, TargetState = TicketStateEnum.ProblemPostponed },
+            new PartialStep { CurrentState = TicketStateEnum.ProblemRejected, Action = TicketActionEnum.ProblemInvestigateAgain, TargetState = TicketStateEnum.ProblemInvestigated },
+            new PartialStep { CurrentState = TicketStateEnum.ProblemResolved, Action = TicketActionEnum.ProblemAcceptReason, TargetState = TicketStateEnum.ProblemAccepted },
+            new PartialStep { CurrentState = TicketStateEnum.ProblemResolved, Action = TicketActionEnum.ProblemRefuseReason, TargetState = TicketStateEnum.ProblemRejected },
+            new PartialStep { CurrentState = TicketStateEnum.ProblemAccepted, Action = TicketActionEnum.ProblemCreateRFC, TargetState = TicketStateEnum.ProblemChangePending, ConfirmationRecomended = true },
+            new PartialStep { CurrentState = TicketStateEnum.ProblemChangePending, Action = TicketActionEnum.ProblemFinishChangeManagement, TargetState = TicketStateEnum.ProblemClosed, ConfirmationRecomended = true },
+            new PartialStep { CurrentState = TicketStateEnum.ProblemAccepted, Action = TicketActionEnum.ProblemClose, TargetState = TicketStateEnum.ProblemClosed },
+            new PartialStep { CurrentState = TicketStateEnum.ProblemClosed, Action = TicketActionEnum.ProblemReactivateToSolution, TargetState = TicketStateEnum.ProblemInvestigated, ConfirmationRecomended = true },
+            new PartialStep { CurrentState = TicketStateEnum.ProblemClosed, Action = TicketActionEnum.ProblemReactivateToBeginning, TargetState = TicketStateEnum.ProblemRegistered, ConfirmationRecomended = true },
 
             #endregion
             #region Change
 
-            new PartialStep { CurrentState = TicketStateEnum.ChangeNew, Action = TicketActionEnum.AssignChange, TargetState = TicketStateEnum.ChangeAssigned, ExtraParameterIsNeeded = true },
-            new PartialStep { CurrentState = TicketStateEnum.ChangeNew, Action = TicketActionEnum.AssignChangeByAutomationEvent, TargetState = TicketStateEnum.ChangeAssigned, ExtraParameterIsNeeded = true },
-            new PartialStep { CurrentState = TicketStateEnum.ChangeNew, Action = TicketActionEnum.TakeFromQueueChange, TargetState = TicketStateEnum.ChangeAssigned },
-            new PartialStep { CurrentState = TicketStateEnum.ChangeAssigned, Action = TicketActionEnum.StartChangePreparation, TargetState = TicketStateEnum.ChangePreparation },
-            new PartialStep { CurrentState = TicketStateEnum.ChangePreparation, Action = TicketActionEnum.SubmitChangeForApproval, TargetState = TicketStateEnum.ChangeWaitingForApproval },
-            new PartialStep { CurrentState = TicketStateEnum.ChangeWaitingForApproval, Action = TicketActionEnum.RejectChange, TargetState = TicketStateEnum.ChangeRejected },
-            new PartialStep { CurrentState = TicketStateEnum.ChangeWaitingForApproval, Action = TicketActionEnum.ApproveChange, TargetState = TicketStateEnum.ChangeApproved },
-            new PartialStep { CurrentState = TicketStateEnum.ChangeRejected, Action = TicketActionEnum.ReturnRejectedChangeToPreparation, TargetState = TicketStateEnum.ChangePreparation },
-            new PartialStep { CurrentState = TicketStateEnum.ChangeApproved, Action = TicketActionEnum.StartChangeImplementation, TargetState = TicketStateEnum.ChangeImplementation },
-            new PartialStep { CurrentState = TicketStateEnum.ChangeImplementation, Action = TicketActionEnum.SubmitChangeForTesting, TargetState = TicketStateEnum.ChangeTesting },
-            new PartialStep { CurrentState = TicketStateEnum.ChangeTesting, Action = TicketActionEnum.FailChangeTest, TargetState = TicketStateEnum.ChangeTestFailed },
-            new PartialStep { CurrentState = TicketStateEnum.ChangeTesting, Action = TicketActionEnum.PassChangeTest, TargetState = TicketStateEnum.ChangeSolved },
-            new PartialStep { CurrentState = TicketStateEnum.ChangeTestFailed, Action = TicketActionEnum.ResumeFailedChangeTest, TargetState = TicketStateEnum.ChangeImplementation },
-            new PartialStep { CurrentState = TicketStateEnum.ChangeSolved, Action = TicketActionEnum.RejectChangeSolution, TargetState = TicketStateEnum.ChangeSolutionRejected },
-            new PartialStep { CurrentState = TicketStateEnum.ChangeSolved, Action = TicketActionEnum.AcceptChangeSolution, TargetState = TicketStateEnum.ChangeSolutionAccepted },
-            new PartialStep { CurrentState = TicketStateEnum.ChangeSolutionRejected, Action = TicketActionEnum.ResumeRejectedChange, TargetState = TicketStateEnum.ChangeImplementation },
-            new PartialStep { CurrentState = TicketStateEnum.ChangeSolutionAccepted, Action = TicketActionEnum.CloseChange, TargetState = TicketStateEnum.ChangeClosed },
-            new PartialStep { CurrentState = TicketStateEnum.ChangeAssigned, Action = TicketActionEnum.StartChangeImplementationDirectly, TargetState = TicketStateEnum.ChangeImplementation },
-            new PartialStep { CurrentState = TicketStateEnum.ChangeImplementation, Action = TicketActionEnum.CloseStandardChange, TargetState = TicketStateEnum.ChangeClosed },
-            new PartialStep { CurrentState = TicketStateEnum.ChangeClosed, Action = TicketActionEnum.ReactivateChange, TargetState = TicketStateEnum.ChangeImplementation },
-            new PartialStep { CurrentState = TicketStateEnum.ChangeClosed, Action = TicketActionEnum.ReactivateChangeToQueue, TargetState = TicketStateEnum.ChangeNew },
+            new PartialStep { CurrentState = TicketStateEnum.ChangeRegistered, Action = TicketActionEnum.ChangeAssign, TargetState = TicketStateEnum.ChangeAssigned, ExtraParameterIsNeeded = true },
+            new PartialStep { CurrentState = TicketStateEnum.ChangeRegistered, Action = TicketActionEnum.ChangeAssignByAutomation, TargetState = TicketStateEnum.ChangeAssigned, ExtraParameterIsNeeded = true },
+            new PartialStep { CurrentState = TicketStateEnum.ChangeRegistered, Action = TicketActionEnum.ChangeTakeFromQueue, TargetState = TicketStateEnum.ChangeAssigned },
+            new PartialStep { CurrentState = TicketStateEnum.ChangeAssigned, Action = TicketActionEnum.ChangeStartPreparation, TargetState = TicketStateEnum.ChangePreparation },
+            new PartialStep { CurrentState = TicketStateEnum.ChangePreparation, Action = TicketActionEnum.ChangeFinishPreparation, TargetState = TicketStateEnum.ChangePreparationDone },
+            new PartialStep { CurrentState = TicketStateEnum.ChangePreparationDone, Action = TicketActionEnum.ChangeRejectPreparation, TargetState = TicketStateEnum.ChangePreparationRejected },
+            new PartialStep { CurrentState = TicketStateEnum.ChangePreparationDone, Action = TicketActionEnum.ChangeAcceptPreparation, TargetState = TicketStateEnum.ChangePreparationAccepted },
+            new PartialStep { CurrentState = TicketStateEnum.ChangePreparationRejected, Action = TicketActionEnum.ChangeStartPreparationAgain, TargetState = TicketStateEnum.ChangePreparation },
+            new PartialStep { CurrentState = TicketStateEnum.ChangePreparationAccepted, Action = TicketActionEnum.ChangeStartImplementation, TargetState = TicketStateEnum.ChangeImplementation },
+            new PartialStep { CurrentState = TicketStateEnum.ChangeImplementation, Action = TicketActionEnum.ChangeFinishImplementation, TargetState = TicketStateEnum.ChangeTesting },
+            new PartialStep { CurrentState = TicketStateEnum.ChangeTesting, Action = TicketActionEnum.ChangeRejectTest, TargetState = TicketStateEnum.ChangeTestFailed },
+            new PartialStep { CurrentState = TicketStateEnum.ChangeTesting, Action = TicketActionEnum.ChangeAcceptTest, TargetState = TicketStateEnum.ChangeImplementationDone },
+            new PartialStep { CurrentState = TicketStateEnum.ChangeTestFailed, Action = TicketActionEnum.ChangeStartImplementationAgainAfterTestFailed, TargetState = TicketStateEnum.ChangeImplementation },
+            new PartialStep { CurrentState = TicketStateEnum.ChangeImplementationDone, Action = TicketActionEnum.ChangeRejectImplementation, TargetState = TicketStateEnum.ChangeImplementationRejected },
+            new PartialStep { CurrentState = TicketStateEnum.ChangeImplementationDone, Action = TicketActionEnum.ChangeAcceptImplementation, TargetState = TicketStateEnum.ChangeImplementationAccepted },
+            new PartialStep { CurrentState = TicketStateEnum.ChangeImplementationRejected, Action = TicketActionEnum.ChangeStartImplementationAgain, TargetState = TicketStateEnum.ChangeImplementation },
+            new PartialStep { CurrentState = TicketStateEnum.ChangeImplementationAccepted, Action = TicketActionEnum.ChangeClose, TargetState = TicketStateEnum.ChangeClosed },
+            new PartialStep { CurrentState = TicketStateEnum.ChangeAssigned, Action = TicketActionEnum.ChangeStartImplementationNoPreparation, TargetState = TicketStateEnum.ChangeImplementation },
+            new PartialStep { CurrentState = TicketStateEnum.ChangeImplementation, Action = TicketActionEnum.ChangeCloseNoApproval, TargetState = TicketStateEnum.ChangeClosed },
+            new PartialStep { CurrentState = TicketStateEnum.ChangeClosed, Action = TicketActionEnum.ChangeReactivateToSolution, TargetState = TicketStateEnum.ChangeImplementation },
+            new PartialStep { CurrentState = TicketStateEnum.ChangeClosed, Action = TicketActionEnum.ChangeReactivateToBeginning, TargetState = TicketStateEnum.ChangeRegistered },
 
             #endregion
         };
 
         /// <summary>
-        /// Every action should have an entry here. Missing actions are logged as Undefined, and
-        /// Empty entries log nothing. Several actions share a message, for example ReassignIncident
-        /// with AssignIncident.
+        /// Every action should have an entry here. Missing actions are logged as
+        /// Action2SysMessage_ERROR, and Action2SysMessage_ERROR entries log nothing. Several actions
+        /// share a message, for example IncidentAssignOther with IncidentAssign.
         /// </summary>
         private static readonly Dictionary<TicketActionEnum, TicketSysMessageResourceEnum> Action2SysMessage = new Dictionary<TicketActionEnum, TicketSysMessageResourceEnum>
         {
-            { TicketActionEnum.CreateClosed, TicketSysMessageResourceEnum.TicketCreatedAndClosed },
-            { TicketActionEnum.CreateNonregisteredIncident, TicketSysMessageResourceEnum.Empty },
-            { TicketActionEnum.CreateNonregisteredServiceRequest, TicketSysMessageResourceEnum.Empty },
+            { TicketActionEnum.TicketClose, TicketSysMessageResourceEnum.TicketClosed },
+            { TicketActionEnum.TicketConvertToIncident, TicketSysMessageResourceEnum.Action2SysMessage_ERROR },
+            { TicketActionEnum.TicketConvertToServiceRequest, TicketSysMessageResourceEnum.Action2SysMessage_ERROR },
 
             #region Incident
 
-            { TicketActionEnum.AssignIncident, TicketSysMessageResourceEnum.IncidentAssigned },
-            { TicketActionEnum.AssignIncidentAutomatically, TicketSysMessageResourceEnum.IncidentAssignedAutomatically },
-            { TicketActionEnum.AssignIncidentByAutomationEvent, TicketSysMessageResourceEnum.IncidentAssignedByAutomationEvent },
-            { TicketActionEnum.RejectIncidentAssignment, TicketSysMessageResourceEnum.IncidentAssignmentRejected },
-            { TicketActionEnum.ReassignIncident, TicketSysMessageResourceEnum.IncidentAssigned },
-            { TicketActionEnum.AcceptIncidentAssignment, TicketSysMessageResourceEnum.IncidentAssignmentAccepted },
-            { TicketActionEnum.TakeFromQueueIncident, TicketSysMessageResourceEnum.IncidentTakenFromQueue },
-            { TicketActionEnum.StartSolvingIncident, TicketSysMessageResourceEnum.IncidentSolvingStarted },
-            { TicketActionEnum.ReturnIncidentForMoreInformation, TicketSysMessageResourceEnum.IncidentReturnedForMoreInformation },
-            { TicketActionEnum.SupplyIncidentInformation, TicketSysMessageResourceEnum.IncidentInformationSupplied },
-            { TicketActionEnum.ReturnIncidentForMoreInformationAgain, TicketSysMessageResourceEnum.IncidentReturnedForMoreInformation },
-            { TicketActionEnum.ResumeIncident, TicketSysMessageResourceEnum.IncidentResumed },
-            { TicketActionEnum.PostponeIncident, TicketSysMessageResourceEnum.IncidentPostponed },
-            { TicketActionEnum.ResumePostponedIncident, TicketSysMessageResourceEnum.IncidentResumedFromPostpone },
-            { TicketActionEnum.ResumePostponedIncidentAutomatically, TicketSysMessageResourceEnum.IncidentResumedFromPostponeAutomatically },
-            { TicketActionEnum.SolveIncident, TicketSysMessageResourceEnum.IncidentSolved },
-            { TicketActionEnum.ReturnSolvedIncidentToWork, TicketSysMessageResourceEnum.IncidentSolvingStarted },
-            { TicketActionEnum.SolveIncidentWaitingForInformation, TicketSysMessageResourceEnum.IncidentSolved },
-            { TicketActionEnum.RejectIncidentSolution, TicketSysMessageResourceEnum.IncidentSolutionRejected },
-            { TicketActionEnum.ResumeRejectedIncident, TicketSysMessageResourceEnum.RejectedIncidentResumed },
-            { TicketActionEnum.AcceptIncidentSolution, TicketSysMessageResourceEnum.IncidentSolutionAccepted },
-            { TicketActionEnum.CloseIncident, TicketSysMessageResourceEnum.IncidentClosed },
-            { TicketActionEnum.SolveAndCloseIncident, TicketSysMessageResourceEnum.IncidentClosed },
-            { TicketActionEnum.SolveAndCloseIncidentWaitingForInformation, TicketSysMessageResourceEnum.IncidentClosed },
-            { TicketActionEnum.CloseConfirmedIncident, TicketSysMessageResourceEnum.IncidentClosed },
-            { TicketActionEnum.EscalateIncident, TicketSysMessageResourceEnum.IncidentEscalated },
-            { TicketActionEnum.TakeEscalatedIncident, TicketSysMessageResourceEnum.EscalatedIncidentTaken },
-            { TicketActionEnum.ReleaseEscalatedIncident, TicketSysMessageResourceEnum.EscalatedIncidentReleased },
-            { TicketActionEnum.ReactivateIncident, TicketSysMessageResourceEnum.IncidentReactivated },
-            { TicketActionEnum.ReactivateIncidentToQueue, TicketSysMessageResourceEnum.IncidentReactivated },
+            { TicketActionEnum.IncidentAssign, TicketSysMessageResourceEnum.IncidentAssigned },
+            { TicketActionEnum.IncidentAssignByATA, TicketSysMessageResourceEnum.IncidentAssignedByATA },
+            { TicketActionEnum.IncidentAssignByAutomation, TicketSysMessageResourceEnum.IncidentAssignedByAutomation },
+            { TicketActionEnum.IncidentRefuseAssigning, TicketSysMessageResourceEnum.IncidentRefusedAssigning },
+            { TicketActionEnum.IncidentAssignOther, TicketSysMessageResourceEnum.IncidentAssigned },
+            { TicketActionEnum.IncidentConfirmAssigning, TicketSysMessageResourceEnum.IncidentConfirmedAssigning },
+            { TicketActionEnum.IncidentTakeFromQueue, TicketSysMessageResourceEnum.IncidentTakenFromQueue },
+            { TicketActionEnum.IncidentAnalyze, TicketSysMessageResourceEnum.IncidentAnalyzed },
+            { TicketActionEnum.IncidentSuspend, TicketSysMessageResourceEnum.IncidentSuspended },
+            { TicketActionEnum.IncidentComplete, TicketSysMessageResourceEnum.IncidentCompleted },
+            { TicketActionEnum.IncidentSuspendAgain, TicketSysMessageResourceEnum.IncidentSuspended },
+            { TicketActionEnum.IncidentConfirmCompletion, TicketSysMessageResourceEnum.IncidentConfirmedCompletion },
+            { TicketActionEnum.IncidentPostpone, TicketSysMessageResourceEnum.IncidentPostponed },
+            { TicketActionEnum.IncidentCancelPostponement, TicketSysMessageResourceEnum.IncidentCanceledPostponement },
+            { TicketActionEnum.IncidentCancelPostponementByAutomation, TicketSysMessageResourceEnum.IncidentCanceledPostponementByAutomation },
+            { TicketActionEnum.IncidentFinishSolution, TicketSysMessageResourceEnum.IncidentFinishedSolution },
+            { TicketActionEnum.IncidentFinishSolutionCancel, TicketSysMessageResourceEnum.IncidentAnalyzed },
+            { TicketActionEnum.IncidentFinishSolutionFromSuspended, TicketSysMessageResourceEnum.IncidentFinishedSolution },
+            { TicketActionEnum.IncidentRefuseSolution, TicketSysMessageResourceEnum.IncidentRefusedSolution },
+            { TicketActionEnum.IncidentAnalyzeAgain, TicketSysMessageResourceEnum.IncidentAnalyzedAgain },
+            { TicketActionEnum.IncidentAcceptSolution, TicketSysMessageResourceEnum.IncidentAcceptedSolution },
+            { TicketActionEnum.IncidentClose, TicketSysMessageResourceEnum.IncidentClosed },
+            { TicketActionEnum.IncidentFinishSolutionAndClose, TicketSysMessageResourceEnum.IncidentClosed },
+            { TicketActionEnum.IncidentFinishSolutionAndCloseFromSuspended, TicketSysMessageResourceEnum.IncidentClosed },
+            { TicketActionEnum.IncidentCloseFromConfirmed, TicketSysMessageResourceEnum.IncidentClosed },
+            { TicketActionEnum.IncidentFunctionEscalate, TicketSysMessageResourceEnum.IncidentFunctionEscalated },
+            { TicketActionEnum.IncidentFunctionEscalatedTakeFromQueue, TicketSysMessageResourceEnum.IncidentFunctionEscalatedTakenFromQueue },
+            { TicketActionEnum.IncidentFinishFunctionEscalation, TicketSysMessageResourceEnum.IncidentFinishedFunctionEscalation },
+            { TicketActionEnum.IncidentReactivateToSolution, TicketSysMessageResourceEnum.IncidentReactivated },
+            { TicketActionEnum.IncidentReactivateToBeginning, TicketSysMessageResourceEnum.IncidentReactivated },
 
             #endregion
             #region Service request
 
-            { TicketActionEnum.AssignServiceRequest, TicketSysMessageResourceEnum.ServiceRequestAssigned },
-            { TicketActionEnum.AssignServiceRequestAutomatically, TicketSysMessageResourceEnum.ServiceRequestAssignedAutomatically },
-            { TicketActionEnum.AssignServiceRequestByAutomationEvent, TicketSysMessageResourceEnum.ServiceRequestAssignedByAutomationEvent },
-            { TicketActionEnum.RejectServiceRequestAssignment, TicketSysMessageResourceEnum.ServiceRequestAssignmentRejected },
-            { TicketActionEnum.ReassignServiceRequest, TicketSysMessageResourceEnum.ServiceRequestAssigned },
-            { TicketActionEnum.AcceptServiceRequestAssignment, TicketSysMessageResourceEnum.ServiceRequestAssignmentAccepted },
-            { TicketActionEnum.TakeFromQueueServiceRequest, TicketSysMessageResourceEnum.ServiceRequestTakenFromQueue },
-            { TicketActionEnum.StartSolvingServiceRequest, TicketSysMessageResourceEnum.ServiceRequestSolvingStarted },
-            { TicketActionEnum.ReturnServiceRequestForMoreInformation, TicketSysMessageResourceEnum.ServiceRequestReturnedForMoreInformation },
-            { TicketActionEnum.SupplyServiceRequestInformation, TicketSysMessageResourceEnum.ServiceRequestInformationSupplied },
-            { TicketActionEnum.ReturnServiceRequestForMoreInformationAgain, TicketSysMessageResourceEnum.ServiceRequestReturnedForMoreInformation },
-            { TicketActionEnum.ResumeServiceRequest, TicketSysMessageResourceEnum.ServiceRequestResumed },
-            { TicketActionEnum.PostponeServiceRequest, TicketSysMessageResourceEnum.ServiceRequestPostponed },
-            { TicketActionEnum.ResumePostponedServiceRequest, TicketSysMessageResourceEnum.ServiceRequestResumedFromPostpone },
-            { TicketActionEnum.ResumePostponedServiceRequestAutomatically, TicketSysMessageResourceEnum.ServiceRequestResumedFromPostponeAutomatically },
-            { TicketActionEnum.SolveServiceRequest, TicketSysMessageResourceEnum.ServiceRequestSolved },
-            { TicketActionEnum.ReturnSolvedServiceRequestToWork, TicketSysMessageResourceEnum.ServiceRequestSolvingStarted },
-            { TicketActionEnum.SolveServiceRequestWaitingForInformation, TicketSysMessageResourceEnum.ServiceRequestSolved },
-            { TicketActionEnum.RejectServiceRequestSolution, TicketSysMessageResourceEnum.ServiceRequestSolutionRejected },
-            { TicketActionEnum.ResumeRejectedServiceRequest, TicketSysMessageResourceEnum.RejectedServiceRequestResumed },
-            { TicketActionEnum.AcceptServiceRequestSolution, TicketSysMessageResourceEnum.ServiceRequestSolutionAccepted },
-            { TicketActionEnum.CloseServiceRequest, TicketSysMessageResourceEnum.ServiceRequestClosed },
-            { TicketActionEnum.SolveAndCloseServiceRequest, TicketSysMessageResourceEnum.ServiceRequestClosed },
-            { TicketActionEnum.SolveAndCloseServiceRequestWaitingForInformation, TicketSysMessageResourceEnum.ServiceRequestClosed },
-            { TicketActionEnum.CloseConfirmedServiceRequest, TicketSysMessageResourceEnum.ServiceRequestClosed },
-            { TicketActionEnum.EscalateServiceRequest, TicketSysMessageResourceEnum.ServiceRequestEscalated },
-            { TicketActionEnum.TakeEscalatedServiceRequest, TicketSysMessageResourceEnum.EscalatedServiceRequestTaken },
-            { TicketActionEnum.ReleaseEscalatedServiceRequest, TicketSysMessageResourceEnum.EscalatedServiceRequestReleased },
-            { TicketActionEnum.ReactivateServiceRequest, TicketSysMessageResourceEnum.ServiceRequestReactivated },
-            { TicketActionEnum.ReactivateServiceRequestToQueue, TicketSysMessageResourceEnum.ServiceRequestReactivated },
+            { TicketActionEnum.ServiceRequestAssign, TicketSysMessageResourceEnum.ServiceRequestAssigned },
+            { TicketActionEnum.ServiceRequestAssignByATA, TicketSysMessageResourceEnum.ServiceRequestAssignedByATA },
+            { TicketActionEnum.ServiceRequestAssignByAutomation, TicketSysMessageResourceEnum.ServiceRequestAssignedByAutomation },
+            { TicketActionEnum.ServiceRequestRefuseAssigning, TicketSysMessageResourceEnum.ServiceRequestRefusedAssigning },
+            { TicketActionEnum.ServiceRequestAssignOther, TicketSysMessageResourceEnum.ServiceRequestAssigned },
+            { TicketActionEnum.ServiceRequestConfirmAssigning, TicketSysMessageResourceEnum.ServiceRequestConfirmedAssigning },
+            { TicketActionEnum.ServiceRequestTakeFromQueue, TicketSysMessageResourceEnum.ServiceRequestTakenFromQueue },
+            { TicketActionEnum.ServiceRequestAnalyze, TicketSysMessageResourceEnum.ServiceRequestAnalyzed },
+            { TicketActionEnum.ServiceRequestSuspend, TicketSysMessageResourceEnum.ServiceRequestSuspended },
+            { TicketActionEnum.ServiceRequestComplete, TicketSysMessageResourceEnum.ServiceRequestCompleted },
+            { TicketActionEnum.ServiceRequestSuspendAgain, TicketSysMessageResourceEnum.ServiceRequestSuspended },
+            { TicketActionEnum.ServiceRequestConfirmCompletion, TicketSysMessageResourceEnum.ServiceRequestConfirmedCompletion },
+            { TicketActionEnum.ServiceRequestPostpone, TicketSysMessageResourceEnum.ServiceRequestPostponed },
+            { TicketActionEnum.ServiceRequestCancelPostponement, TicketSysMessageResourceEnum.ServiceRequestCanceledPostponement },
+            { TicketActionEnum.ServiceRequestCancelPostponementByAutomation, TicketSysMessageResourceEnum.ServiceRequestCanceledPostponementByAutomation },
+            { TicketActionEnum.ServiceRequestFinishSolution, TicketSysMessageResourceEnum.ServiceRequestFinishedSolution },
+            { TicketActionEnum.ServiceRequestFinishSolutionCancel, TicketSysMessageResourceEnum.ServiceRequestAnalyzed },
+            { TicketActionEnum.ServiceRequestFinishSolutionFromSuspended, TicketSysMessageResourceEnum.ServiceRequestFinishedSolution },
+            { TicketActionEnum.ServiceRequestRefuseSolution, TicketSysMessageResourceEnum.ServiceRequestRefusedSolution },
+            { TicketActionEnum.ServiceRequestAnalyzeAgain, TicketSysMessageResourceEnum.ServiceRequestAnalyzedAgain },
+            { TicketActionEnum.ServiceRequestAcceptSolution, TicketSysMessageResourceEnum.ServiceRequestAcceptedSolution },
+            { TicketActionEnum.ServiceRequestClose, TicketSysMessageResourceEnum.ServiceRequestClosed },
+            { TicketActionEnum.ServiceRequestFinishSolutionAndClose, TicketSysMessageResourceEnum.ServiceRequestClosed },
+            { TicketActionEnum.ServiceRequestFinishSolutionAndCloseFromSuspended, TicketSysMessageResourceEnum.ServiceRequestClosed },
+            { TicketActionEnum.ServiceRequestCloseFromConfirmed, TicketSysMessageResourceEnum.ServiceRequestClosed },
+            { TicketActionEnum.ServiceRequestFunctionEscalate, TicketSysMessageResourceEnum.ServiceRequestFunctionEscalated },
+            { TicketActionEnum.ServiceRequestFunctionEscalatedTakeFromQueue, TicketSysMessageResourceEnum.ServiceRequestFunctionEscalatedTakenFromQueue },
+            { TicketActionEnum.ServiceRequestFinishFunctionEscalation, TicketSysMessageResourceEnum.ServiceRequestFinishedFunctionEscalation },
+            { TicketActionEnum.ServiceRequestReactivateToSolution, TicketSysMessageResourceEnum.ServiceRequestReactivated },
+            { TicketActionEnum.ServiceRequestReactivateToBeginning, TicketSysMessageResourceEnum.ServiceRequestReactivated },
 
             #endregion
             #region Problem
 
-            { TicketActionEnum.AssignProblem, TicketSysMessageResourceEnum.ProblemAssigned },
-            { TicketActionEnum.AssignProblemByAutomationEvent, TicketSysMessageResourceEnum.ProblemAssignedByAutomationEvent },
-            { TicketActionEnum.StartSolvingProblem, TicketSysMessageResourceEnum.ProblemSolvingStarted },
-            { TicketActionEnum.PostponeProblem, TicketSysMessageResourceEnum.ProblemPostponed },
-            { TicketActionEnum.ResumePostponedProblem, TicketSysMessageResourceEnum.ProblemResumedFromPostpone },
-            { TicketActionEnum.ResumePostponedProblemAutomatically, TicketSysMessageResourceEnum.ProblemResumedFromPostponeAutomatically },
-            { TicketActionEnum.SolveProblem, TicketSysMessageResourceEnum.ProblemSolved },
-            { TicketActionEnum.RejectProblemSolution, TicketSysMessageResourceEnum.ProblemSolutionRejected },
-            { TicketActionEnum.ResumeRejectedProblem, TicketSysMessageResourceEnum.RejectedProblemResumed },
-            { TicketActionEnum.AcceptProblemSolution, TicketSysMessageResourceEnum.ProblemSolutionAccepted },
-            { TicketActionEnum.MarkProblemAsKnownError, TicketSysMessageResourceEnum.ProblemMarkedAsKnownError },
-            { TicketActionEnum.CloseKnownErrorProblem, TicketSysMessageResourceEnum.KnownErrorProblemClosed },
-            { TicketActionEnum.CloseProblem, TicketSysMessageResourceEnum.ProblemClosed },
-            { TicketActionEnum.ReactivateProblem, TicketSysMessageResourceEnum.ProblemReactivated },
-            { TicketActionEnum.ReactivateProblemToQueue, TicketSysMessageResourceEnum.ProblemReactivated },
+            { TicketActionEnum.ProblemAssign, TicketSysMessageResourceEnum.ProblemAssigned },
+            { TicketActionEnum.ProblemAssignByAutomation, TicketSysMessageResourceEnum.ProblemAssignedByAutomation },
+            { TicketActionEnum.ProblemInvestigate, TicketSysMessageResourceEnum.ProblemInvestigated },
+            { TicketActionEnum.ProblemPostpone, TicketSysMessageResourceEnum.ProblemPostponed },
+            { TicketActionEnum.ProblemCancelPostponement, TicketSysMessageResourceEnum.ProblemCanceledPostponement },
+            { TicketActionEnum.ProblemCancelPostponementByAutomation, TicketSysMessageResourceEnum.ProblemCanceledPostponementByAutomation },
+            { TicketActionEnum.ProblemReasonFound, TicketSysMessageResourceEnum.ProblemReasonFound },
+            { TicketActionEnum.ProblemRefuseReason, TicketSysMessageResourceEnum.ProblemRefusedReason },
+            { TicketActionEnum.ProblemInvestigateAgain, TicketSysMessageResourceEnum.ProblemInvestigatedAgain },
+            { TicketActionEnum.ProblemAcceptReason, TicketSysMessageResourceEnum.ProblemAcceptedReason },
+            { TicketActionEnum.ProblemCreateRFC, TicketSysMessageResourceEnum.ProblemCreatedRFC },
+            { TicketActionEnum.ProblemFinishChangeManagement, TicketSysMessageResourceEnum.ProblemFinishedChangeManagement },
+            { TicketActionEnum.ProblemClose, TicketSysMessageResourceEnum.ProblemClosed },
+            { TicketActionEnum.ProblemReactivateToSolution, TicketSysMessageResourceEnum.ProblemReactivated },
+            { TicketActionEnum.ProblemReactivateToBeginning, TicketSysMessageResourceEnum.ProblemReactivated },
 
             #endregion
             #region Change
 
-            { TicketActionEnum.AssignChange, TicketSysMessageResourceEnum.ChangeAssigned },
-            { TicketActionEnum.AssignChangeByAutomationEvent, TicketSysMessageResourceEnum.ChangeAssignedByAutomationEvent },
-            { TicketActionEnum.TakeFromQueueChange, TicketSysMessageResourceEnum.ChangeTakenFromQueue },
-            { TicketActionEnum.StartChangePreparation, TicketSysMessageResourceEnum.ChangePreparationStarted },
-            { TicketActionEnum.SubmitChangeForApproval, TicketSysMessageResourceEnum.ChangeSubmittedForApproval },
-            { TicketActionEnum.RejectChange, TicketSysMessageResourceEnum.ChangeRejected },
-            { TicketActionEnum.ReturnRejectedChangeToPreparation, TicketSysMessageResourceEnum.RejectedChangeReturnedToPreparation },
-            { TicketActionEnum.ApproveChange, TicketSysMessageResourceEnum.ChangeApproved },
-            { TicketActionEnum.StartChangeImplementation, TicketSysMessageResourceEnum.ChangeImplementationStarted },
-            { TicketActionEnum.StartChangeImplementationDirectly, TicketSysMessageResourceEnum.ChangeImplementationStarted },
-            { TicketActionEnum.SubmitChangeForTesting, TicketSysMessageResourceEnum.ChangeSubmittedForTesting },
-            { TicketActionEnum.FailChangeTest, TicketSysMessageResourceEnum.ChangeTestFailed },
-            { TicketActionEnum.ResumeFailedChangeTest, TicketSysMessageResourceEnum.ChangeImplementationResumed },
-            { TicketActionEnum.PassChangeTest, TicketSysMessageResourceEnum.ChangeTestPassed },
-            { TicketActionEnum.RejectChangeSolution, TicketSysMessageResourceEnum.ChangeSolutionRejected },
-            { TicketActionEnum.ResumeRejectedChange, TicketSysMessageResourceEnum.ChangeImplementationResumed },
-            { TicketActionEnum.AcceptChangeSolution, TicketSysMessageResourceEnum.ChangeSolutionAccepted },
-            { TicketActionEnum.CloseChange, TicketSysMessageResourceEnum.ChangeClosed },
-            { TicketActionEnum.CloseStandardChange, TicketSysMessageResourceEnum.ChangeClosed },
-            { TicketActionEnum.ReactivateChange, TicketSysMessageResourceEnum.ChangeReactivated },
-            { TicketActionEnum.ReactivateChangeToQueue, TicketSysMessageResourceEnum.ChangeReactivated }
+            { TicketActionEnum.ChangeAssign, TicketSysMessageResourceEnum.ChangeAssigned },
+            { TicketActionEnum.ChangeAssignByAutomation, TicketSysMessageResourceEnum.ChangeAssignedByAutomation },
+            { TicketActionEnum.ChangeTakeFromQueue, TicketSysMessageResourceEnum.ChangeTakenFromQueue },
+            { TicketActionEnum.ChangeStartPreparation, TicketSysMessageResourceEnum.ChangePreparationStarted },
+            { TicketActionEnum.ChangeFinishPreparation, TicketSysMessageResourceEnum.ChangePreparationFinished },
+            { TicketActionEnum.ChangeRejectPreparation, TicketSysMessageResourceEnum.ChangePreparationRejected },
+            { TicketActionEnum.ChangeStartPreparationAgain, TicketSysMessageResourceEnum.ChangePreparationStartedAgain },
+            { TicketActionEnum.ChangeAcceptPreparation, TicketSysMessageResourceEnum.ChangePreparationAccepted },
+            { TicketActionEnum.ChangeStartImplementation, TicketSysMessageResourceEnum.ChangeImplementationStarted },
+            { TicketActionEnum.ChangeStartImplementationNoPreparation, TicketSysMessageResourceEnum.ChangeImplementationStarted },
+            { TicketActionEnum.ChangeFinishImplementation, TicketSysMessageResourceEnum.ChangeImplementationFinished },
+            { TicketActionEnum.ChangeRejectTest, TicketSysMessageResourceEnum.ChangeTestRejected },
+            { TicketActionEnum.ChangeStartImplementationAgainAfterTestFailed, TicketSysMessageResourceEnum.ChangeImplementationStartedAgain },
+            { TicketActionEnum.ChangeAcceptTest, TicketSysMessageResourceEnum.ChangeTestAccepted },
+            { TicketActionEnum.ChangeRejectImplementation, TicketSysMessageResourceEnum.ChangeImplementationRejected },
+            { TicketActionEnum.ChangeStartImplementationAgain, TicketSysMessageResourceEnum.ChangeImplementationStartedAgain },
+            { TicketActionEnum.ChangeAcceptImplementation, TicketSysMessageResourceEnum.ChangeImplementationAccepted },
+            { TicketActionEnum.ChangeClose, TicketSysMessageResourceEnum.ChangeClosed },
+            { TicketActionEnum.ChangeCloseNoApproval, TicketSysMessageResourceEnum.ChangeClosed },
+            { TicketActionEnum.ChangeReactivateToSolution, TicketSysMessageResourceEnum.ChangeReactivated },
+            { TicketActionEnum.ChangeReactivateToBeginning, TicketSysMessageResourceEnum.ChangeReactivated }
 
             #endregion
         };
@@ -307,92 +307,92 @@ namespace Requestor.Application.Core.Tickets
         {
             #region Incident
 
-            { TicketActionEnum.AssignIncident, NotificationResourceEnum.IncidentAssigned },
-            { TicketActionEnum.AssignIncidentAutomatically, NotificationResourceEnum.IncidentAssignedAutomatically },
-            { TicketActionEnum.AssignIncidentByAutomationEvent, NotificationResourceEnum.IncidentAssignedByAutomationEvent },
-            { TicketActionEnum.RejectIncidentAssignment, NotificationResourceEnum.IncidentAssignmentRejected },
-            { TicketActionEnum.ReassignIncident, NotificationResourceEnum.IncidentAssigned },
-            { TicketActionEnum.AcceptIncidentAssignment, NotificationResourceEnum.IncidentAssignmentAccepted },
-            { TicketActionEnum.StartSolvingIncident, NotificationResourceEnum.IncidentSolvingStarted },
-            { TicketActionEnum.ReturnIncidentForMoreInformation, NotificationResourceEnum.IncidentReturnedForMoreInformation },
-            { TicketActionEnum.SupplyIncidentInformation, NotificationResourceEnum.IncidentInformationSupplied },
-            { TicketActionEnum.ReturnIncidentForMoreInformationAgain, NotificationResourceEnum.IncidentReturnedForMoreInformation },
-            { TicketActionEnum.PostponeIncident, NotificationResourceEnum.IncidentPostponed },
-            { TicketActionEnum.ResumePostponedIncident, NotificationResourceEnum.IncidentResumedFromPostpone },
-            { TicketActionEnum.ResumePostponedIncidentAutomatically, NotificationResourceEnum.IncidentResumedFromPostponeAutomatically },
-            { TicketActionEnum.SolveIncident, NotificationResourceEnum.IncidentSolved },
-            { TicketActionEnum.SolveAndCloseIncident, NotificationResourceEnum.TicketClosed },
-            { TicketActionEnum.SolveIncidentWaitingForInformation, NotificationResourceEnum.IncidentSolved },
-            { TicketActionEnum.SolveAndCloseIncidentWaitingForInformation, NotificationResourceEnum.TicketClosed },
-            { TicketActionEnum.CloseConfirmedIncident, NotificationResourceEnum.TicketClosed },
-            { TicketActionEnum.RejectIncidentSolution, NotificationResourceEnum.IncidentSolutionRejected },
-            { TicketActionEnum.AcceptIncidentSolution, NotificationResourceEnum.IncidentSolutionAccepted },
-            { TicketActionEnum.EscalateIncident, NotificationResourceEnum.IncidentEscalated },
-            { TicketActionEnum.TakeEscalatedIncident, NotificationResourceEnum.EscalatedIncidentTaken },
-            { TicketActionEnum.ReactivateIncident, NotificationResourceEnum.IncidentReactivated },
-            { TicketActionEnum.ReactivateIncidentToQueue, NotificationResourceEnum.IncidentReactivated },
-            { TicketActionEnum.CloseIncident, NotificationResourceEnum.TicketClosed },
+            { TicketActionEnum.IncidentAssign, NotificationResourceEnum.IncidentAssigned },
+            { TicketActionEnum.IncidentAssignByATA, NotificationResourceEnum.IncidentAssignedByATA },
+            { TicketActionEnum.IncidentAssignByAutomation, NotificationResourceEnum.IncidentAssignedByAutomation },
+            { TicketActionEnum.IncidentRefuseAssigning, NotificationResourceEnum.IncidentRefusedAssigning },
+            { TicketActionEnum.IncidentAssignOther, NotificationResourceEnum.IncidentAssigned },
+            { TicketActionEnum.IncidentConfirmAssigning, NotificationResourceEnum.IncidentConfirmedAssigning },
+            { TicketActionEnum.IncidentAnalyze, NotificationResourceEnum.IncidentAnalyzed },
+            { TicketActionEnum.IncidentSuspend, NotificationResourceEnum.IncidentSuspended },
+            { TicketActionEnum.IncidentComplete, NotificationResourceEnum.IncidentCompleted },
+            { TicketActionEnum.IncidentSuspendAgain, NotificationResourceEnum.IncidentSuspended },
+            { TicketActionEnum.IncidentPostpone, NotificationResourceEnum.IncidentPostponed },
+            { TicketActionEnum.IncidentCancelPostponement, NotificationResourceEnum.IncidentCanceledPostponement },
+            { TicketActionEnum.IncidentCancelPostponementByAutomation, NotificationResourceEnum.IncidentCanceledPostponementByAutomation },
+            { TicketActionEnum.IncidentFinishSolution, NotificationResourceEnum.IncidentFinishedSolution },
+            { TicketActionEnum.IncidentFinishSolutionAndClose, NotificationResourceEnum.TicketClosed },
+            { TicketActionEnum.IncidentFinishSolutionFromSuspended, NotificationResourceEnum.IncidentFinishedSolution },
+            { TicketActionEnum.IncidentFinishSolutionAndCloseFromSuspended, NotificationResourceEnum.TicketClosed },
+            { TicketActionEnum.IncidentCloseFromConfirmed, NotificationResourceEnum.TicketClosed },
+            { TicketActionEnum.IncidentRefuseSolution, NotificationResourceEnum.IncidentRefusedSolution },
+            { TicketActionEnum.IncidentAcceptSolution, NotificationResourceEnum.IncidentAcceptedSolution },
+            { TicketActionEnum.IncidentFunctionEscalate, NotificationResourceEnum.IncidentFunctionEscalated },
+            { TicketActionEnum.IncidentFunctionEscalatedTakeFromQueue, NotificationResourceEnum.IncidentFunctionEscalatedTakenFromQueue },
+            { TicketActionEnum.IncidentReactivateToSolution, NotificationResourceEnum.IncidentReactivated },
+            { TicketActionEnum.IncidentReactivateToBeginning, NotificationResourceEnum.IncidentReactivated },
+            { TicketActionEnum.IncidentClose, NotificationResourceEnum.TicketClosed },
 
             #endregion
             #region Service request
 
-            { TicketActionEnum.AssignServiceRequest, NotificationResourceEnum.ServiceRequestAssigned },
-            { TicketActionEnum.AssignServiceRequestAutomatically, NotificationResourceEnum.ServiceRequestAssignedAutomatically },
-            { TicketActionEnum.AssignServiceRequestByAutomationEvent, NotificationResourceEnum.ServiceRequestAssignedByAutomationEvent },
-            { TicketActionEnum.RejectServiceRequestAssignment, NotificationResourceEnum.ServiceRequestAssignmentRejected },
-            { TicketActionEnum.ReassignServiceRequest, NotificationResourceEnum.ServiceRequestAssigned },
-            { TicketActionEnum.AcceptServiceRequestAssignment, NotificationResourceEnum.ServiceRequestAssignmentAccepted },
-            { TicketActionEnum.StartSolvingServiceRequest, NotificationResourceEnum.ServiceRequestSolvingStarted },
-            { TicketActionEnum.ReturnServiceRequestForMoreInformation, NotificationResourceEnum.ServiceRequestReturnedForMoreInformation },
-            { TicketActionEnum.SupplyServiceRequestInformation, NotificationResourceEnum.ServiceRequestInformationSupplied },
-            { TicketActionEnum.ReturnServiceRequestForMoreInformationAgain, NotificationResourceEnum.ServiceRequestReturnedForMoreInformation },
-            { TicketActionEnum.PostponeServiceRequest, NotificationResourceEnum.ServiceRequestPostponed },
-            { TicketActionEnum.ResumePostponedServiceRequest, NotificationResourceEnum.ServiceRequestResumedFromPostpone },
-            { TicketActionEnum.SolveServiceRequest, NotificationResourceEnum.ServiceRequestSolved },
-            { TicketActionEnum.SolveAndCloseServiceRequest, NotificationResourceEnum.TicketClosed },
-            { TicketActionEnum.SolveServiceRequestWaitingForInformation, NotificationResourceEnum.ServiceRequestSolved },
-            { TicketActionEnum.SolveAndCloseServiceRequestWaitingForInformation, NotificationResourceEnum.TicketClosed },
-            { TicketActionEnum.CloseConfirmedServiceRequest, NotificationResourceEnum.TicketClosed },
-            { TicketActionEnum.RejectServiceRequestSolution, NotificationResourceEnum.ServiceRequestSolutionRejected },
-            { TicketActionEnum.AcceptServiceRequestSolution, NotificationResourceEnum.ServiceRequestSolutionAccepted },
-            { TicketActionEnum.EscalateServiceRequest, NotificationResourceEnum.ServiceRequestEscalated },
-            { TicketActionEnum.TakeEscalatedServiceRequest, NotificationResourceEnum.EscalatedServiceRequestTaken },
-            { TicketActionEnum.ReactivateServiceRequest, NotificationResourceEnum.ServiceRequestReactivated },
-            { TicketActionEnum.ReactivateServiceRequestToQueue, NotificationResourceEnum.ServiceRequestReactivated },
-            { TicketActionEnum.CloseServiceRequest, NotificationResourceEnum.TicketClosed },
+            { TicketActionEnum.ServiceRequestAssign, NotificationResourceEnum.ServiceRequestAssigned },
+            { TicketActionEnum.ServiceRequestAssignByATA, NotificationResourceEnum.ServiceRequestAssignedByATA },
+            { TicketActionEnum.ServiceRequestAssignByAutomation, NotificationResourceEnum.ServiceRequestAssignedByAutomation },
+            { TicketActionEnum.ServiceRequestRefuseAssigning, NotificationResourceEnum.ServiceRequestRefusedAssigning },
+            { TicketActionEnum.ServiceRequestAssignOther, NotificationResourceEnum.ServiceRequestAssigned },
+            { TicketActionEnum.ServiceRequestConfirmAssigning, NotificationResourceEnum.ServiceRequestConfirmedAssigning },
+            { TicketActionEnum.ServiceRequestAnalyze, NotificationResourceEnum.ServiceRequestAnalyzed },
+            { TicketActionEnum.ServiceRequestSuspend, NotificationResourceEnum.ServiceRequestSuspended },
+            { TicketActionEnum.ServiceRequestComplete, NotificationResourceEnum.ServiceRequestCompleted },
+            { TicketActionEnum.ServiceRequestSuspendAgain, NotificationResourceEnum.ServiceRequestSuspended },
+            { TicketActionEnum.ServiceRequestPostpone, NotificationResourceEnum.ServiceRequestPostponed },
+            { TicketActionEnum.ServiceRequestCancelPostponement, NotificationResourceEnum.ServiceRequestCanceledPostponement },
+            { TicketActionEnum.ServiceRequestFinishSolution, NotificationResourceEnum.ServiceRequestFinishedSolution },
+            { TicketActionEnum.ServiceRequestFinishSolutionAndClose, NotificationResourceEnum.TicketClosed },
+            { TicketActionEnum.ServiceRequestFinishSolutionFromSuspended, NotificationResourceEnum.ServiceRequestFinishedSolution },
+            { TicketActionEnum.ServiceRequestFinishSolutionAndCloseFromSuspended, NotificationResourceEnum.TicketClosed },
+            { TicketActionEnum.ServiceRequestCloseFromConfirmed, NotificationResourceEnum.TicketClosed },
+            { TicketActionEnum.ServiceRequestRefuseSolution, NotificationResourceEnum.ServiceRequestRefusedSolution },
+            { TicketActionEnum.ServiceRequestAcceptSolution, NotificationResourceEnum.ServiceRequestAcceptedSolution },
+            { TicketActionEnum.ServiceRequestFunctionEscalate, NotificationResourceEnum.ServiceRequestFunctionEscalated },
+            { TicketActionEnum.ServiceRequestFunctionEscalatedTakeFromQueue, NotificationResourceEnum.ServiceRequestFunctionEscalatedTakenFromQueue },
+            { TicketActionEnum.ServiceRequestReactivateToSolution, NotificationResourceEnum.ServiceRequestReactivated },
+            { TicketActionEnum.ServiceRequestReactivateToBeginning, NotificationResourceEnum.ServiceRequestReactivated },
+            { TicketActionEnum.ServiceRequestClose, NotificationResourceEnum.TicketClosed },
 
             #endregion
             #region Problem
 
-            { TicketActionEnum.AssignProblem, NotificationResourceEnum.ProblemAssigned },
-            { TicketActionEnum.AssignProblemByAutomationEvent, NotificationResourceEnum.ProblemAssignedByAutomationEvent },
-            { TicketActionEnum.StartSolvingProblem, NotificationResourceEnum.ProblemSolvingStarted },
-            { TicketActionEnum.PostponeProblem, NotificationResourceEnum.ProblemPostponed },
-            { TicketActionEnum.ResumePostponedProblem, NotificationResourceEnum.ProblemResumedFromPostpone },
-            { TicketActionEnum.SolveProblem, NotificationResourceEnum.ProblemSolved },
-            { TicketActionEnum.RejectProblemSolution, NotificationResourceEnum.ProblemSolutionRejected },
-            { TicketActionEnum.ResumeRejectedProblem, NotificationResourceEnum.ProblemSolvingStarted },
-            { TicketActionEnum.AcceptProblemSolution, NotificationResourceEnum.ProblemSolutionAccepted },
-            { TicketActionEnum.MarkProblemAsKnownError, NotificationResourceEnum.ProblemMarkedAsKnownError },
-            { TicketActionEnum.CloseKnownErrorProblem, NotificationResourceEnum.KnownErrorProblemClosed },
-            { TicketActionEnum.ReactivateProblem, NotificationResourceEnum.ProblemReactivated },
-            { TicketActionEnum.ReactivateProblemToQueue, NotificationResourceEnum.ProblemReactivated },
-            { TicketActionEnum.CloseProblem, NotificationResourceEnum.TicketClosed },
+            { TicketActionEnum.ProblemAssign, NotificationResourceEnum.ProblemAssigned },
+            { TicketActionEnum.ProblemAssignByAutomation, NotificationResourceEnum.ProblemAssignedByAutomation },
+            { TicketActionEnum.ProblemInvestigate, NotificationResourceEnum.ProblemInvestigated },
+            { TicketActionEnum.ProblemPostpone, NotificationResourceEnum.ProblemPostponed },
+            { TicketActionEnum.ProblemCancelPostponement, NotificationResourceEnum.ProblemCanceledPostponement },
+            { TicketActionEnum.ProblemReasonFound, NotificationResourceEnum.ProblemReasonFound },
+            { TicketActionEnum.ProblemRefuseReason, NotificationResourceEnum.ProblemRefusedReason },
+            { TicketActionEnum.ProblemInvestigateAgain, NotificationResourceEnum.ProblemInvestigated },
+            { TicketActionEnum.ProblemAcceptReason, NotificationResourceEnum.ProblemAcceptedReason },
+            { TicketActionEnum.ProblemCreateRFC, NotificationResourceEnum.ProblemCreatedRFC },
+            { TicketActionEnum.ProblemFinishChangeManagement, NotificationResourceEnum.ProblemFinishedChangeManagement },
+            { TicketActionEnum.ProblemReactivateToSolution, NotificationResourceEnum.ProblemReactivated },
+            { TicketActionEnum.ProblemReactivateToBeginning, NotificationResourceEnum.ProblemReactivated },
+            { TicketActionEnum.ProblemClose, NotificationResourceEnum.TicketClosed },
 
             #endregion
             #region Change
 
-            { TicketActionEnum.AssignChange, NotificationResourceEnum.ChangeAssigned },
-            { TicketActionEnum.AssignChangeByAutomationEvent, NotificationResourceEnum.ChangeAssignedByAutomationEvent },
-            { TicketActionEnum.SubmitChangeForApproval, NotificationResourceEnum.ChangeSubmittedForApproval },
-            { TicketActionEnum.RejectChange, NotificationResourceEnum.ChangeRejected },
-            { TicketActionEnum.ApproveChange, NotificationResourceEnum.ChangeApproved },
-            { TicketActionEnum.SubmitChangeForTesting, NotificationResourceEnum.ChangeSubmittedForTesting },
-            { TicketActionEnum.RejectChangeSolution, NotificationResourceEnum.ChangeSolutionRejected },
-            { TicketActionEnum.AcceptChangeSolution, NotificationResourceEnum.ChangeSolutionAccepted },
-            { TicketActionEnum.ReactivateChange, NotificationResourceEnum.ChangeReactivated },
-            { TicketActionEnum.ReactivateChangeToQueue, NotificationResourceEnum.ChangeReactivated },
-            { TicketActionEnum.CloseChange, NotificationResourceEnum.TicketClosed },
+            { TicketActionEnum.ChangeAssign, NotificationResourceEnum.ChangeAssigned },
+            { TicketActionEnum.ChangeAssignByAutomation, NotificationResourceEnum.ChangeAssignedByAutomation },
+            { TicketActionEnum.ChangeFinishPreparation, NotificationResourceEnum.ChangePreparationFinished },
+            { TicketActionEnum.ChangeRejectPreparation, NotificationResourceEnum.ChangePreparationRejected },
+            { TicketActionEnum.ChangeAcceptPreparation, NotificationResourceEnum.ChangePreparationAccepted },
+            { TicketActionEnum.ChangeFinishImplementation, NotificationResourceEnum.ChangeImplementationFinished },
+            { TicketActionEnum.ChangeRejectImplementation, NotificationResourceEnum.ChangeImplementationRejected },
+            { TicketActionEnum.ChangeAcceptImplementation, NotificationResourceEnum.ChangeImplementationAccepted },
+            { TicketActionEnum.ChangeReactivateToSolution, NotificationResourceEnum.ChangeReactivated },
+            { TicketActionEnum.ChangeReactivateToBeginning, NotificationResourceEnum.ChangeReactivated },
+            { TicketActionEnum.ChangeClose, NotificationResourceEnum.TicketClosed },
 
             #endregion
         };
@@ -411,35 +411,35 @@ namespace Requestor.Application.Core.Tickets
                 {
                     #region Incident
 
-                    TicketActionEnum.SolveIncident,
-                    TicketActionEnum.SolveAndCloseIncident,
-                    TicketActionEnum.SolveIncidentWaitingForInformation,
-                    TicketActionEnum.SolveAndCloseIncidentWaitingForInformation,
-                    TicketActionEnum.CloseIncident,
-                    TicketActionEnum.CloseConfirmedIncident,
+                    TicketActionEnum.IncidentFinishSolution,
+                    TicketActionEnum.IncidentFinishSolutionAndClose,
+                    TicketActionEnum.IncidentFinishSolutionFromSuspended,
+                    TicketActionEnum.IncidentFinishSolutionAndCloseFromSuspended,
+                    TicketActionEnum.IncidentClose,
+                    TicketActionEnum.IncidentCloseFromConfirmed,
 
                     #endregion
                     #region Service request
 
-                    TicketActionEnum.SolveServiceRequest,
-                    TicketActionEnum.SolveServiceRequestWaitingForInformation,
-                    TicketActionEnum.SolveAndCloseServiceRequestWaitingForInformation,
-                    TicketActionEnum.CloseServiceRequest,
-                    TicketActionEnum.CloseConfirmedServiceRequest,
-                    TicketActionEnum.SolveAndCloseServiceRequest,
+                    TicketActionEnum.ServiceRequestFinishSolution,
+                    TicketActionEnum.ServiceRequestFinishSolutionFromSuspended,
+                    TicketActionEnum.ServiceRequestFinishSolutionAndCloseFromSuspended,
+                    TicketActionEnum.ServiceRequestClose,
+                    TicketActionEnum.ServiceRequestCloseFromConfirmed,
+                    TicketActionEnum.ServiceRequestFinishSolutionAndClose,
 
                     #endregion
                     #region Problem
 
-                    TicketActionEnum.SolveProblem,
-                    TicketActionEnum.CloseProblem,
+                    TicketActionEnum.ProblemReasonFound,
+                    TicketActionEnum.ProblemClose,
 
                     #endregion
                     #region Change
 
-                    TicketActionEnum.SubmitChangeForTesting,
-                    TicketActionEnum.CloseChange,
-                    TicketActionEnum.CloseStandardChange
+                    TicketActionEnum.ChangeFinishImplementation,
+                    TicketActionEnum.ChangeClose,
+                    TicketActionEnum.ChangeCloseNoApproval
 
                     #endregion
 
@@ -492,7 +492,7 @@ namespace Requestor.Application.Core.Tickets
                 {
                     #region Create
 
-                    case TicketActionEnum.CreateNonregisteredIncident:
+                    case TicketActionEnum.TicketConvertToIncident:
                         if (!user.IsOperator)
                             continue;
                         if (ticket.Service != null)
@@ -503,7 +503,7 @@ namespace Requestor.Application.Core.Tickets
                         availableList.Add(ps);
                         break;
 
-                    case TicketActionEnum.CreateNonregisteredServiceRequest:
+                    case TicketActionEnum.TicketConvertToServiceRequest:
                         if (!user.IsOperator)
                             continue;
                         if (ticket.Service != null)
@@ -514,7 +514,7 @@ namespace Requestor.Application.Core.Tickets
                         availableList.Add(ps);
                         break;
 
-                    case TicketActionEnum.CreateClosed:
+                    case TicketActionEnum.TicketClose:
                         if (!(user.IsOperator || ticket.SubmitterKey == userProviderKey || customerService.CanManageOthersTickets(userProviderKey, ticket.SubmitterKey, ticket.CustomerId)))
                             continue;
                         availableList.Add(ps);
@@ -523,7 +523,7 @@ namespace Requestor.Application.Core.Tickets
                     #endregion
                     #region Incident
 
-                    case TicketActionEnum.TakeFromQueueIncident:
+                    case TicketActionEnum.IncidentTakeFromQueue:
                         if (ticket.Service == null)
                             continue;
                         // Taking from the queue requires three things: the service does not
@@ -536,14 +536,14 @@ namespace Requestor.Application.Core.Tickets
                         // When the Confirmed state is skipped, taking would chain straight into
                         // StartSolvingIncident, which is blocked by active or declined Created
                         // approvals. The same block is therefore applied here.
-                        if (ticket.Service.WfDisableIncidentConfirmedState && approvalService.ExistActiveOrDeclinedTicketApprovals(ticket.Id, ApprovalStartWorkflowPhaseEnum.Created))
+                        if (ticket.Service.WfDisableIncidentConfirmedState && approvalService.ExistActiveOrDeclinedTicketApprovals(ticket.Id, ApprovalStartWorkflowPhaseEnum.Beginning))
                             continue;
 
                         availableList.Add(ps);
                         break;
 
-                    case TicketActionEnum.AssignIncident:
-                    case TicketActionEnum.ReassignIncident:
+                    case TicketActionEnum.IncidentAssign:
+                    case TicketActionEnum.IncidentAssignOther:
                         if (ticket.Service == null)
                             continue;
                         if (!(ticket.Service.Managers.Any(x => x.TicketType == TicketTypeEnum.Incident && x.UserProviderKey == userProviderKey)))
@@ -551,38 +551,38 @@ namespace Requestor.Application.Core.Tickets
                         // The same reasoning as for taking from the queue applies: with Confirmed
                         // disabled, assignment chains into starting work, so pending Created
                         // approvals must block it too.
-                        if (ticket.Service.WfDisableIncidentConfirmedState && approvalService.ExistActiveOrDeclinedTicketApprovals(ticket.Id, ApprovalStartWorkflowPhaseEnum.Created))
+                        if (ticket.Service.WfDisableIncidentConfirmedState && approvalService.ExistActiveOrDeclinedTicketApprovals(ticket.Id, ApprovalStartWorkflowPhaseEnum.Beginning))
                             continue;
 
                         availableList.Add(ps);
                         break;
 
-                    case TicketActionEnum.RejectIncidentAssignment:
-                    case TicketActionEnum.AcceptIncidentAssignment:
-                    case TicketActionEnum.CloseConfirmedIncident:
+                    case TicketActionEnum.IncidentRefuseAssigning:
+                    case TicketActionEnum.IncidentConfirmAssigning:
+                    case TicketActionEnum.IncidentCloseFromConfirmed:
                         if (ticket.SolverKey != userProviderKey)
                             continue;
                         availableList.Add(ps);
                         break;
 
-                    case TicketActionEnum.StartSolvingIncident:
+                    case TicketActionEnum.IncidentAnalyze:
                         if (ticket.SolverKey != userProviderKey)
                             continue;
                         // Work cannot start while a Created-phase approval is still running or has
                         // been declined.
-                        if (approvalService.ExistActiveOrDeclinedTicketApprovals(ticket.Id, ApprovalStartWorkflowPhaseEnum.Created))
+                        if (approvalService.ExistActiveOrDeclinedTicketApprovals(ticket.Id, ApprovalStartWorkflowPhaseEnum.Beginning))
                             continue;
 
                         availableList.Add(ps);
                         break;
 
-                    case TicketActionEnum.ReturnIncidentForMoreInformation:
-                    case TicketActionEnum.ReturnIncidentForMoreInformationAgain:
-                    case TicketActionEnum.ResumeIncident:
-                    case TicketActionEnum.ResumeRejectedIncident:
-                    case TicketActionEnum.CloseIncident:
-                    case TicketActionEnum.ReturnSolvedIncidentToWork:
-                    case TicketActionEnum.ResumePostponedIncident:
+                    case TicketActionEnum.IncidentSuspend:
+                    case TicketActionEnum.IncidentSuspendAgain:
+                    case TicketActionEnum.IncidentConfirmCompletion:
+                    case TicketActionEnum.IncidentAnalyzeAgain:
+                    case TicketActionEnum.IncidentClose:
+                    case TicketActionEnum.IncidentFinishSolutionCancel:
+                    case TicketActionEnum.IncidentCancelPostponement:
                         // The solver always qualifies. The escalation holder qualifies only when
                         // the service lets specialists control the incident workflow.
                         if (ticket.SolverKey != userProviderKey && (ticket.Escalated2ndLineSupportKey != userProviderKey || ticket.Service == null || !ticket.Service.IncidentSpecialistCanControlWorkflow))
@@ -591,7 +591,7 @@ namespace Requestor.Application.Core.Tickets
                         availableList.Add(ps);
                         break;
 
-                    case TicketActionEnum.PostponeIncident:
+                    case TicketActionEnum.IncidentPostpone:
                         // Postponing can be disabled per service. Otherwise it requires the same
                         // solver or specialist rights as the group above.
                         if (ticket.Service == null || ticket.Service.WfDisableIncidentPostponeAction || (ticket.SolverKey != userProviderKey && (ticket.Escalated2ndLineSupportKey != userProviderKey || !ticket.Service.IncidentSpecialistCanControlWorkflow)))
@@ -600,8 +600,8 @@ namespace Requestor.Application.Core.Tickets
                         availableList.Add(ps);
                         break;
 
-                    case TicketActionEnum.SolveIncident:
-                    case TicketActionEnum.SolveIncidentWaitingForInformation:
+                    case TicketActionEnum.IncidentFinishSolution:
+                    case TicketActionEnum.IncidentFinishSolutionFromSuspended:
                         // The submitter's account is needed to tell whether the submitter is an
                         // operator. A missing account hides the Solve actions.
                         MembershipUserR ur1 = MembershipR.GetUserByUserProviderKey(ticket.SubmitterKey);
@@ -614,7 +614,7 @@ namespace Requestor.Application.Core.Tickets
                         // solve step is disabled, or for email tickets whose requestor is shielded
                         // (including when there is no mailbox) and who is not an operator, unless
                         // a Completed approval will be required.
-                        if (ticket.Service.WfDisableIncidentFinishSolutionAction || (ticket.EmailBehavior && ((ticket.ServiceMailbox == null || ticket.ServiceMailbox.ShieldTheRequestor) && !ur1.IsOperator && !approvalService.ShoudBeApproved(ticket.Id, ApprovalStartWorkflowPhaseEnum.Completed))))
+                        if (ticket.Service.WfDisableIncidentFinishSolutionAction || (ticket.EmailBehavior && ((ticket.ServiceMailbox == null || ticket.ServiceMailbox.ShieldTheRequestor) && !ur1.IsOperator && !approvalService.ShoudBeApproved(ticket.Id, ApprovalStartWorkflowPhaseEnum.Resolution))))
                             continue;
                         // Portal tickets with a shielded requestor who is not an operator cannot
                         // use the accept/reject round, so plain Solve is hidden and only
@@ -624,8 +624,8 @@ namespace Requestor.Application.Core.Tickets
                         availableList.Add(ps);
                         break;
 
-                    case TicketActionEnum.SolveAndCloseIncident:
-                    case TicketActionEnum.SolveAndCloseIncidentWaitingForInformation:
+                    case TicketActionEnum.IncidentFinishSolutionAndClose:
+                    case TicketActionEnum.IncidentFinishSolutionAndCloseFromSuspended:
 
                         MembershipUserR ur2 = MembershipR.GetUserByUserProviderKey(ticket.SubmitterKey);
 
@@ -635,29 +635,29 @@ namespace Requestor.Application.Core.Tickets
                         if ((ticket.SolverKey != userProviderKey && (ticket.Escalated2ndLineSupportKey != userProviderKey || ticket.Service == null || !ticket.Service.IncidentSpecialistCanControlWorkflow))
                             || (!ticket.Service.WfDisableIncidentFinishSolutionAction 
                                 && ur2 != null 
-                                    && !(ticket.EmailBehavior && ticket.ServiceMailbox != null && ticket.ServiceMailbox.ShieldTheRequestor && !ur2.IsOperator && !approvalService.ShoudBeApproved(ticket.Id, ApprovalStartWorkflowPhaseEnum.Completed)) 
+                                    && !(ticket.EmailBehavior && ticket.ServiceMailbox != null && ticket.ServiceMailbox.ShieldTheRequestor && !ur2.IsOperator && !approvalService.ShoudBeApproved(ticket.Id, ApprovalStartWorkflowPhaseEnum.Resolution)) 
                                         && !(ticket.TicketSource == TicketSourceEnum.Portal && CustomPagesConfig.loadedConfig.LogOnPage.ShieldTheRequestor && !ur2.IsOperator)))
                             continue;
                         availableList.Add(ps);
                         break;
 
-                    case TicketActionEnum.EscalateIncident:
+                    case TicketActionEnum.IncidentFunctionEscalate:
                         if (ticket.SolverKey != userProviderKey)
                             continue;
                         if (ticket.Service == null || !ticket.Service.IncidentEnableEscalation)
                             continue;
                         // A ticket can be escalated again only when it is not escalated or has
-                        // been released (EscalatedAtFn).
-                        if (ticket.TicketEscalationState != TicketEscalationStateEnum.Normal && ticket.TicketEscalationState != TicketEscalationStateEnum.EscalatedAtFn)
+                        // been released (EscalationFinished).
+                        if (ticket.TicketEscalationState != TicketEscalationStateEnum.NotEscalated && ticket.TicketEscalationState != TicketEscalationStateEnum.EscalationFinished)
                             continue;
 
                         availableList.Add(ps);
                         break;
 
-                    case TicketActionEnum.TakeEscalatedIncident:
+                    case TicketActionEnum.IncidentFunctionEscalatedTakeFromQueue:
                         if (!user.IsOperator)
                             continue;
-                        if (ticket.TicketEscalationState != TicketEscalationStateEnum.EscalatedAtFo)
+                        if (ticket.TicketEscalationState != TicketEscalationStateEnum.InQueue)
                             continue;
                         if (ticket.Service == null)
                             continue;
@@ -668,10 +668,10 @@ namespace Requestor.Application.Core.Tickets
                         availableList.Add(ps);
                         break;
 
-                    case TicketActionEnum.ReleaseEscalatedIncident:
+                    case TicketActionEnum.IncidentFinishFunctionEscalation:
                         if (!user.IsOperator)
                             continue;
-                        if (ticket.TicketEscalationState != TicketEscalationStateEnum.EscalatedAtFo && ticket.TicketEscalationState != TicketEscalationStateEnum.EscalatedAtBackup)
+                        if (ticket.TicketEscalationState != TicketEscalationStateEnum.InQueue && ticket.TicketEscalationState != TicketEscalationStateEnum.InSolution)
                             continue;
                         // The escalation holder, the solver or an incident manager of the service
                         // may release.
@@ -681,7 +681,7 @@ namespace Requestor.Application.Core.Tickets
                         availableList.Add(ps);
                         break;
 
-                    case TicketActionEnum.SupplyIncidentInformation:
+                    case TicketActionEnum.IncidentComplete:
                         // Submitters, and customers who may manage their tickets, supply
                         // information unless the service completes this step from the submitter's
                         // message. Otherwise only the solver or an allowed specialist can record
@@ -698,8 +698,8 @@ namespace Requestor.Application.Core.Tickets
                         availableList.Add(ps);
                         break;
 
-                    case TicketActionEnum.RejectIncidentSolution:
-                    case TicketActionEnum.AcceptIncidentSolution:
+                    case TicketActionEnum.IncidentRefuseSolution:
+                    case TicketActionEnum.IncidentAcceptSolution:
                         if (ticket.SubmitterKey != userProviderKey && !customerService.CanManageOthersTickets(userProviderKey, ticket.SubmitterKey, ticket.CustomerId))
                         {
                             // When the submitter cannot answer through the system (shielded, or
@@ -708,9 +708,9 @@ namespace Requestor.Application.Core.Tickets
                             // behalf.
                             var submitterIsShielded = (ticket.EmailBehavior && ticket.ServiceMailbox != null && ticket.ServiceMailbox.ShieldTheRequestor)
                                 || (ticket.TicketSource == TicketSourceEnum.Portal && CustomPagesConfig.loadedConfig.LogOnPage.ShieldTheRequestor)
-                                || ticket.TicketSource == TicketSourceEnum.Personal
-                                || ticket.TicketSource == TicketSourceEnum.Other
-                                || ticket.TicketSource == TicketSourceEnum.Phone;
+                                || ticket.TicketSource == TicketSourceEnum.OperatorPersonally
+                                || ticket.TicketSource == TicketSourceEnum.OperatorEmail
+                                || ticket.TicketSource == TicketSourceEnum.OperatorPhoneCall;
                             if (!submitterIsShielded)
                                 continue;
                             if (ticket.SolverKey != userProviderKey && (ticket.Escalated2ndLineSupportKey != userProviderKey || ticket.Service == null || !ticket.Service.IncidentSpecialistCanControlWorkflow))
@@ -718,13 +718,13 @@ namespace Requestor.Application.Core.Tickets
                         }
                         // Acceptance waits until no Completed-phase approval is still active.
                         // Declined approvals do not block it.
-                        if (approvalService.ExistActiveTicketApprovals(ticket.Id, ApprovalStartWorkflowPhaseEnum.Completed))
+                        if (approvalService.ExistActiveTicketApprovals(ticket.Id, ApprovalStartWorkflowPhaseEnum.Resolution))
                             continue;
 
                         availableList.Add(ps);
                         break;
 
-                    case TicketActionEnum.ReactivateIncidentToQueue:
+                    case TicketActionEnum.IncidentReactivateToBeginning:
                         if (ticket.Service == null || !ticket.Service.AllowReactivateIncidents)
                             continue;
                         if (!IsWithinReactivationPeriod(ticket.ClosedUTC, ticket.Service.AllowReactivateIncidentsMinutes))
@@ -735,7 +735,7 @@ namespace Requestor.Application.Core.Tickets
                         if ((ticket.SubmitterKey == userProviderKey || customerService.CanManageOthersTickets(userProviderKey, ticket.SubmitterKey, ticket.CustomerId))
                             && ticket.SolverKey != userProviderKey
                             && !ticket.Service.Managers.Any(x => x.TicketType == TicketTypeEnum.Incident && x.UserProviderKey == userProviderKey)
-                            && ticket.Service.ReactivationTypeBySubmitterIncidents == TicketReactivationTypeEnum.ToQueue)
+                            && ticket.Service.ReactivationTypeBySubmitterIncidents == TicketReactivationTypeEnum.ToBeginning)
                         {
                             availableList.Add(ps);
                             break;
@@ -747,7 +747,7 @@ namespace Requestor.Application.Core.Tickets
                         if ((ticket.SolverKey == userProviderKey
                                 || (ticket.Escalated2ndLineSupportKey == userProviderKey && ticket.Service.IncidentSpecialistCanControlWorkflow)
                                 || ticket.Service.Managers.Any(x => x.TicketType == TicketTypeEnum.Incident && x.UserProviderKey == userProviderKey))
-                            && approvalService.ExistActiveOrDeclinedTicketApprovals(ticketId, ApprovalStartWorkflowPhaseEnum.Created))
+                            && approvalService.ExistActiveOrDeclinedTicketApprovals(ticketId, ApprovalStartWorkflowPhaseEnum.Beginning))
                         {
                             availableList.Add(ps);
                             break;
@@ -763,7 +763,7 @@ namespace Requestor.Application.Core.Tickets
                         availableList.Add(ps);
                         break;
 
-                    case TicketActionEnum.ReactivateIncident:
+                    case TicketActionEnum.IncidentReactivateToSolution:
                         if (ticket.Service == null || !ticket.Service.AllowReactivateIncidents)
                             continue;
                         if (!IsWithinReactivationPeriod(ticket.ClosedUTC, ticket.Service.AllowReactivateIncidentsMinutes))
@@ -776,7 +776,7 @@ namespace Requestor.Application.Core.Tickets
                             && (ticket.SolverKey == userProviderKey
                                 || (ticket.Escalated2ndLineSupportKey == userProviderKey && ticket.Service.IncidentSpecialistCanControlWorkflow)
                                 || ticket.Service.Managers.Any(x => x.TicketType == TicketTypeEnum.Incident && x.UserProviderKey == userProviderKey))
-                            && !approvalService.ExistActiveOrDeclinedTicketApprovals(ticketId, ApprovalStartWorkflowPhaseEnum.Created))
+                            && !approvalService.ExistActiveOrDeclinedTicketApprovals(ticketId, ApprovalStartWorkflowPhaseEnum.Beginning))
                         {
                             availableList.Add(ps);
                             break;
@@ -789,7 +789,7 @@ namespace Requestor.Application.Core.Tickets
                             || ticket.SolverKey == null || ticket.SolverKey == userProviderKey)
                             continue;
                         if (ticket.Service.Managers.Any(x => x.TicketType == TicketTypeEnum.Incident && x.UserProviderKey == userProviderKey)
-                            || ticket.Service.ReactivationTypeBySubmitterIncidents != TicketReactivationTypeEnum.ToSolver)
+                            || ticket.Service.ReactivationTypeBySubmitterIncidents != TicketReactivationTypeEnum.ToSolution)
                             continue;
 
                         availableList.Add(ps);
@@ -798,7 +798,7 @@ namespace Requestor.Application.Core.Tickets
                     #endregion
                     #region Service request
 
-                    case TicketActionEnum.TakeFromQueueServiceRequest:
+                    case TicketActionEnum.ServiceRequestTakeFromQueue:
                         if (ticket.Service == null)
                             continue;
                         if (!ticket.Service.TicketTypeParams.Any(x => x.TicketType == TicketTypeEnum.ServiceRequest && !x.WfDisableTakeFromQueueAction) || !user.IsOperator)
@@ -807,49 +807,49 @@ namespace Requestor.Application.Core.Tickets
                             continue;
                         // This mirrors the incident rule: with Confirmed skipped, taking chains
                         // into starting work, so pending Created approvals block it.
-                        if (ticket.Service.WfDisableServiceRequestConfirmedState && approvalService.ExistActiveOrDeclinedTicketApprovals(ticket.Id, ApprovalStartWorkflowPhaseEnum.Created))
+                        if (ticket.Service.WfDisableServiceRequestConfirmedState && approvalService.ExistActiveOrDeclinedTicketApprovals(ticket.Id, ApprovalStartWorkflowPhaseEnum.Beginning))
                             continue;
 
                         availableList.Add(ps);
                         break;
 
-                    case TicketActionEnum.AssignServiceRequest:
-                    case TicketActionEnum.ReassignServiceRequest:
+                    case TicketActionEnum.ServiceRequestAssign:
+                    case TicketActionEnum.ServiceRequestAssignOther:
                         if (ticket.Service == null)
                             continue;
                         if (!(ticket.Service.Managers.Any(x => x.TicketType == TicketTypeEnum.ServiceRequest && x.UserProviderKey == userProviderKey)))
                             continue;
-                        if (ticket.Service.WfDisableServiceRequestConfirmedState && approvalService.ExistActiveOrDeclinedTicketApprovals(ticket.Id, ApprovalStartWorkflowPhaseEnum.Created))
+                        if (ticket.Service.WfDisableServiceRequestConfirmedState && approvalService.ExistActiveOrDeclinedTicketApprovals(ticket.Id, ApprovalStartWorkflowPhaseEnum.Beginning))
                             continue;
 
                         availableList.Add(ps);
                         break;
 
-                    case TicketActionEnum.StartSolvingServiceRequest:
+                    case TicketActionEnum.ServiceRequestAnalyze:
                         if (ticket.SolverKey != userProviderKey)
                             continue;
                         // Work cannot start while Created approvals are active or declined.
-                        if (approvalService.ExistActiveOrDeclinedTicketApprovals(ticket.Id, ApprovalStartWorkflowPhaseEnum.Created))
+                        if (approvalService.ExistActiveOrDeclinedTicketApprovals(ticket.Id, ApprovalStartWorkflowPhaseEnum.Beginning))
                             continue;
 
                         availableList.Add(ps);
                         break;
 
-                    case TicketActionEnum.RejectServiceRequestAssignment:
-                    case TicketActionEnum.AcceptServiceRequestAssignment:
-                    case TicketActionEnum.CloseConfirmedServiceRequest:
+                    case TicketActionEnum.ServiceRequestRefuseAssigning:
+                    case TicketActionEnum.ServiceRequestConfirmAssigning:
+                    case TicketActionEnum.ServiceRequestCloseFromConfirmed:
                         if (ticket.SolverKey != userProviderKey)
                             continue;
                         availableList.Add(ps);
                         break;
 
-                    case TicketActionEnum.ReturnServiceRequestForMoreInformation:
-                    case TicketActionEnum.ReturnServiceRequestForMoreInformationAgain:
-                    case TicketActionEnum.ResumeServiceRequest:
-                    case TicketActionEnum.ResumePostponedServiceRequest:
-                    case TicketActionEnum.ResumeRejectedServiceRequest:
-                    case TicketActionEnum.CloseServiceRequest:
-                    case TicketActionEnum.ReturnSolvedServiceRequestToWork:
+                    case TicketActionEnum.ServiceRequestSuspend:
+                    case TicketActionEnum.ServiceRequestSuspendAgain:
+                    case TicketActionEnum.ServiceRequestConfirmCompletion:
+                    case TicketActionEnum.ServiceRequestCancelPostponement:
+                    case TicketActionEnum.ServiceRequestAnalyzeAgain:
+                    case TicketActionEnum.ServiceRequestClose:
+                    case TicketActionEnum.ServiceRequestFinishSolutionCancel:
                         // For service requests the specialist check uses
                         // ServiceRequestSpecialistCanControlWorkflow.
                         if (ticket.SolverKey != userProviderKey && (ticket.Escalated2ndLineSupportKey != userProviderKey || ticket.Service == null || !ticket.Service.ServiceRequestSpecialistCanControlWorkflow))
@@ -858,15 +858,15 @@ namespace Requestor.Application.Core.Tickets
                         availableList.Add(ps);
                         break;
 
-                    case TicketActionEnum.PostponeServiceRequest:
+                    case TicketActionEnum.ServiceRequestPostpone:
                         if (ticket.Service == null || ticket.Service.WfDisableServiceRequestPostponeAction || (ticket.SolverKey != userProviderKey && (ticket.Escalated2ndLineSupportKey != userProviderKey || !ticket.Service.ServiceRequestSpecialistCanControlWorkflow)))
                             continue;
 
                         availableList.Add(ps);
                         break;
 
-                    case TicketActionEnum.SolveServiceRequest:
-                    case TicketActionEnum.SolveServiceRequestWaitingForInformation:
+                    case TicketActionEnum.ServiceRequestFinishSolution:
+                    case TicketActionEnum.ServiceRequestFinishSolutionFromSuspended:
                         MembershipUserR ur3 = MembershipR.GetUserByUserProviderKey(ticket.SubmitterKey);
 
                         if (ur3 == null || ticket.Service == null)
@@ -875,15 +875,15 @@ namespace Requestor.Application.Core.Tickets
                             continue;
                         // This mirrors the incident Solve rule, including when there is no
                         // mailbox.
-                        if (ticket.Service.WfDisableServiceRequestFinishSolutionAction || (ticket.EmailBehavior && ((ticket.ServiceMailbox == null || ticket.ServiceMailbox.ShieldTheRequestor) && !ur3.IsOperator && !approvalService.ShoudBeApproved(ticket.Id, ApprovalStartWorkflowPhaseEnum.Completed))))
+                        if (ticket.Service.WfDisableServiceRequestFinishSolutionAction || (ticket.EmailBehavior && ((ticket.ServiceMailbox == null || ticket.ServiceMailbox.ShieldTheRequestor) && !ur3.IsOperator && !approvalService.ShoudBeApproved(ticket.Id, ApprovalStartWorkflowPhaseEnum.Resolution))))
                             continue;
                         if (ticket.TicketSource == TicketSourceEnum.Portal && CustomPagesConfig.loadedConfig.LogOnPage.ShieldTheRequestor && !ur3.IsOperator)
                             continue;
                         availableList.Add(ps);
                         break;
 
-                    case TicketActionEnum.SolveAndCloseServiceRequest:
-                    case TicketActionEnum.SolveAndCloseServiceRequestWaitingForInformation:
+                    case TicketActionEnum.ServiceRequestFinishSolutionAndClose:
+                    case TicketActionEnum.ServiceRequestFinishSolutionAndCloseFromSuspended:
 
                         MembershipUserR ur4 = MembershipR.GetUserByUserProviderKey(ticket.SubmitterKey);
 
@@ -893,27 +893,27 @@ namespace Requestor.Application.Core.Tickets
                             || (ticket.SolverKey != userProviderKey && (ticket.Escalated2ndLineSupportKey != userProviderKey || ticket.Service == null || !ticket.Service.ServiceRequestSpecialistCanControlWorkflow))
                             || (!ticket.Service.WfDisableServiceRequestFinishSolutionAction
                                 && ur4 != null
-                                    && !(ticket.EmailBehavior && ticket.ServiceMailbox != null && ticket.ServiceMailbox.ShieldTheRequestor && !ur4.IsOperator && !approvalService.ShoudBeApproved(ticket.Id, ApprovalStartWorkflowPhaseEnum.Completed))
+                                    && !(ticket.EmailBehavior && ticket.ServiceMailbox != null && ticket.ServiceMailbox.ShieldTheRequestor && !ur4.IsOperator && !approvalService.ShoudBeApproved(ticket.Id, ApprovalStartWorkflowPhaseEnum.Resolution))
                                         && !(ticket.TicketSource == TicketSourceEnum.Portal && CustomPagesConfig.loadedConfig.LogOnPage.ShieldTheRequestor && !ur4.IsOperator)))
                             continue;
                         availableList.Add(ps);
                         break;
 
-                    case TicketActionEnum.EscalateServiceRequest:
+                    case TicketActionEnum.ServiceRequestFunctionEscalate:
                         if (ticket.SolverKey != userProviderKey)
                             continue;
                         if (ticket.Service == null || !ticket.Service.ServiceRequestEnableEscalation)
                             continue;
-                        if (ticket.TicketEscalationState != TicketEscalationStateEnum.Normal && ticket.TicketEscalationState != TicketEscalationStateEnum.EscalatedAtFn)
+                        if (ticket.TicketEscalationState != TicketEscalationStateEnum.NotEscalated && ticket.TicketEscalationState != TicketEscalationStateEnum.EscalationFinished)
                             continue;
 
                         availableList.Add(ps);
                         break;
 
-                    case TicketActionEnum.TakeEscalatedServiceRequest:
+                    case TicketActionEnum.ServiceRequestFunctionEscalatedTakeFromQueue:
                         if (!user.IsOperator)
                             continue;
-                        if (ticket.TicketEscalationState != TicketEscalationStateEnum.EscalatedAtFo)
+                        if (ticket.TicketEscalationState != TicketEscalationStateEnum.InQueue)
                             continue;
                         if (ticket.Service == null)
                             continue;
@@ -923,10 +923,10 @@ namespace Requestor.Application.Core.Tickets
                         availableList.Add(ps);
                         break;
 
-                    case TicketActionEnum.ReleaseEscalatedServiceRequest:
+                    case TicketActionEnum.ServiceRequestFinishFunctionEscalation:
                         if (!user.IsOperator)
                             continue;
-                        if (ticket.TicketEscalationState != TicketEscalationStateEnum.EscalatedAtFo && ticket.TicketEscalationState != TicketEscalationStateEnum.EscalatedAtBackup)
+                        if (ticket.TicketEscalationState != TicketEscalationStateEnum.InQueue && ticket.TicketEscalationState != TicketEscalationStateEnum.InSolution)
                             continue;
                         if (ticket.Escalated2ndLineSupportKey != userProviderKey && ticket.SolverKey != userProviderKey && !ticket.Service.Managers.Any(x => x.TicketType == TicketTypeEnum.ServiceRequest && x.UserProviderKey == userProviderKey))
                             continue;
@@ -934,7 +934,7 @@ namespace Requestor.Application.Core.Tickets
                         availableList.Add(ps);
                         break;
 
-                    case TicketActionEnum.SupplyServiceRequestInformation:
+                    case TicketActionEnum.ServiceRequestComplete:
                         // Submitter-side supply is allowed unless the service completes this step
                         // from the submitter's message.
                         if ((ticket.SubmitterKey == userProviderKey || customerService.CanManageOthersTickets(userProviderKey, ticket.SubmitterKey, ticket.CustomerId))
@@ -949,29 +949,29 @@ namespace Requestor.Application.Core.Tickets
                         availableList.Add(ps);
                         break;
 
-                    case TicketActionEnum.RejectServiceRequestSolution:
-                    case TicketActionEnum.AcceptServiceRequestSolution:
+                    case TicketActionEnum.ServiceRequestRefuseSolution:
+                    case TicketActionEnum.ServiceRequestAcceptSolution:
                         if (ticket.SubmitterKey != userProviderKey && !customerService.CanManageOthersTickets(userProviderKey, ticket.SubmitterKey, ticket.CustomerId))
                         {
                             // This mirrors the incident shielding rule for acting on the
                             // submitter's behalf.
                             var submitterIsShielded = (ticket.EmailBehavior && ticket.ServiceMailbox != null && ticket.ServiceMailbox.ShieldTheRequestor)
                                 || (ticket.TicketSource == TicketSourceEnum.Portal && CustomPagesConfig.loadedConfig.LogOnPage.ShieldTheRequestor)
-                                || ticket.TicketSource == TicketSourceEnum.Personal
-                                || ticket.TicketSource == TicketSourceEnum.Other
-                                || ticket.TicketSource == TicketSourceEnum.Phone;
+                                || ticket.TicketSource == TicketSourceEnum.OperatorPersonally
+                                || ticket.TicketSource == TicketSourceEnum.OperatorEmail
+                                || ticket.TicketSource == TicketSourceEnum.OperatorPhoneCall;
                             if (!submitterIsShielded)
                                 continue;
                             if (ticket.SolverKey != userProviderKey && (ticket.Escalated2ndLineSupportKey != userProviderKey || ticket.Service == null || !ticket.Service.ServiceRequestSpecialistCanControlWorkflow))
                                 continue;
                         }
-                        if (approvalService.ExistActiveTicketApprovals(ticket.Id, ApprovalStartWorkflowPhaseEnum.Completed))
+                        if (approvalService.ExistActiveTicketApprovals(ticket.Id, ApprovalStartWorkflowPhaseEnum.Resolution))
                             continue;
 
                         availableList.Add(ps);
                         break;
 
-                    case TicketActionEnum.ReactivateServiceRequestToQueue:
+                    case TicketActionEnum.ServiceRequestReactivateToBeginning:
                         if (ticket.Service == null || !ticket.Service.AllowReactivateServiceRequests)
                             continue;
                         if (!IsWithinReactivationPeriod(ticket.ClosedUTC, ticket.Service.AllowReactivateServiceRequestsMinutes))
@@ -982,7 +982,7 @@ namespace Requestor.Application.Core.Tickets
                         if ((ticket.SubmitterKey == userProviderKey || customerService.CanManageOthersTickets(userProviderKey, ticket.SubmitterKey, ticket.CustomerId))
                             && ticket.SolverKey != userProviderKey
                             && !ticket.Service.Managers.Any(x => x.TicketType == TicketTypeEnum.ServiceRequest && x.UserProviderKey == userProviderKey)
-                            && ticket.Service.ReactivationTypeBySubmitterServiceRequests == TicketReactivationTypeEnum.ToQueue)
+                            && ticket.Service.ReactivationTypeBySubmitterServiceRequests == TicketReactivationTypeEnum.ToBeginning)
                         {
                             availableList.Add(ps);
                             break;
@@ -991,7 +991,7 @@ namespace Requestor.Application.Core.Tickets
                         if ((ticket.SolverKey == userProviderKey
                                 || (ticket.Escalated2ndLineSupportKey == userProviderKey && ticket.Service.ServiceRequestSpecialistCanControlWorkflow)
                                 || ticket.Service.Managers.Any(x => x.TicketType == TicketTypeEnum.ServiceRequest && x.UserProviderKey == userProviderKey))
-                            && approvalService.ExistActiveOrDeclinedTicketApprovals(ticketId, ApprovalStartWorkflowPhaseEnum.Created))
+                            && approvalService.ExistActiveOrDeclinedTicketApprovals(ticketId, ApprovalStartWorkflowPhaseEnum.Beginning))
                         {
                             availableList.Add(ps);
                             break;
@@ -1005,7 +1005,7 @@ namespace Requestor.Application.Core.Tickets
                         availableList.Add(ps);
                         break;
 
-                    case TicketActionEnum.ReactivateServiceRequest:
+                    case TicketActionEnum.ServiceRequestReactivateToSolution:
                         if (ticket.Service == null || !ticket.Service.AllowReactivateServiceRequests)
                             continue;
                         if (!IsWithinReactivationPeriod(ticket.ClosedUTC, ticket.Service.AllowReactivateServiceRequestsMinutes))
@@ -1017,7 +1017,7 @@ namespace Requestor.Application.Core.Tickets
                             && (ticket.SolverKey == userProviderKey
                                 || (ticket.Escalated2ndLineSupportKey == userProviderKey && ticket.Service.ServiceRequestSpecialistCanControlWorkflow)
                                 || ticket.Service.Managers.Any(x => x.TicketType == TicketTypeEnum.ServiceRequest && x.UserProviderKey == userProviderKey))
-                            && !approvalService.ExistActiveOrDeclinedTicketApprovals(ticketId, ApprovalStartWorkflowPhaseEnum.Created))
+                            && !approvalService.ExistActiveOrDeclinedTicketApprovals(ticketId, ApprovalStartWorkflowPhaseEnum.Beginning))
                         {
                             availableList.Add(ps);
                             break;
@@ -1027,7 +1027,7 @@ namespace Requestor.Application.Core.Tickets
                             || ticket.SolverKey == null || ticket.SolverKey == userProviderKey)
                             continue;
                         if (ticket.Service.Managers.Any(x => x.TicketType == TicketTypeEnum.ServiceRequest && x.UserProviderKey == userProviderKey)
-                            || ticket.Service.ReactivationTypeBySubmitterServiceRequests != TicketReactivationTypeEnum.ToSolver)
+                            || ticket.Service.ReactivationTypeBySubmitterServiceRequests != TicketReactivationTypeEnum.ToSolution)
                             continue;
 
                         availableList.Add(ps);
@@ -1036,54 +1036,54 @@ namespace Requestor.Application.Core.Tickets
                     #endregion
                     #region Problem
 
-                    case TicketActionEnum.AssignProblem:
+                    case TicketActionEnum.ProblemAssign:
                         if (ticket.Service == null)
                             continue;
                         if (!ticket.Service.Managers.Any(x => x.TicketType == TicketTypeEnum.Problem && x.UserProviderKey == userProviderKey))
                             continue;
                         // Problems can be assigned only once no Created approval is active.
                         // Declined approvals do not block assignment.
-                        if (approvalService.ExistActiveTicketApprovals(ticket.Id, ApprovalStartWorkflowPhaseEnum.Created))
+                        if (approvalService.ExistActiveTicketApprovals(ticket.Id, ApprovalStartWorkflowPhaseEnum.Beginning))
                             continue;
 
                         availableList.Add(ps);
                         break;
 
-                    case TicketActionEnum.RejectProblemSolution:
-                    case TicketActionEnum.AcceptProblemSolution:
+                    case TicketActionEnum.ProblemRefuseReason:
+                    case TicketActionEnum.ProblemAcceptReason:
                         if (ticket.Service == null)
                             continue;
                         if (!ticket.Service.Managers.Any(x => x.TicketType == TicketTypeEnum.Problem && x.UserProviderKey == userProviderKey))
                             continue;
                         // Managers accept or reject a problem solution once the Completed
                         // approvals are no longer active.
-                        if (approvalService.ExistActiveTicketApprovals(ticket.Id, ApprovalStartWorkflowPhaseEnum.Completed))
+                        if (approvalService.ExistActiveTicketApprovals(ticket.Id, ApprovalStartWorkflowPhaseEnum.Resolution))
                             continue;
 
                         availableList.Add(ps);
                         break;
 
-                    case TicketActionEnum.StartSolvingProblem:
+                    case TicketActionEnum.ProblemInvestigate:
                         if (ticket.SolverKey != userProviderKey)
                             continue;
-                        if (approvalService.ExistActiveOrDeclinedTicketApprovals(ticket.Id, ApprovalStartWorkflowPhaseEnum.Created))
+                        if (approvalService.ExistActiveOrDeclinedTicketApprovals(ticket.Id, ApprovalStartWorkflowPhaseEnum.Beginning))
                             continue;
 
                         availableList.Add(ps);
                         break;
 
-                    case TicketActionEnum.PostponeProblem:
-                    case TicketActionEnum.ResumePostponedProblem:
-                    case TicketActionEnum.SolveProblem:
-                    case TicketActionEnum.ResumeRejectedProblem:
-                    case TicketActionEnum.CloseProblem:
+                    case TicketActionEnum.ProblemPostpone:
+                    case TicketActionEnum.ProblemCancelPostponement:
+                    case TicketActionEnum.ProblemReasonFound:
+                    case TicketActionEnum.ProblemInvestigateAgain:
+                    case TicketActionEnum.ProblemClose:
                         if (ticket.SolverKey != userProviderKey)
                             continue;
                         availableList.Add(ps);
                         break;
 
-                    case TicketActionEnum.MarkProblemAsKnownError:
-                    case TicketActionEnum.CloseKnownErrorProblem:
+                    case TicketActionEnum.ProblemCreateRFC:
+                    case TicketActionEnum.ProblemFinishChangeManagement:
                         if (ticket.Service == null)
                             continue;
                         // The solver or a problem manager of the service may mark a known error or
@@ -1095,12 +1095,12 @@ namespace Requestor.Application.Core.Tickets
                         availableList.Add(ps);
                         break;
 
-                    case TicketActionEnum.ReactivateProblemToQueue:
+                    case TicketActionEnum.ProblemReactivateToBeginning:
                         // For problems, only the submitter in person qualifies; delegated customer
                         // management is not checked.
                         if (ticket.Service != null && ticket.SubmitterKey == userProviderKey && ticket.SolverKey != userProviderKey
                             && !ticket.Service.Managers.Any(x => x.TicketType == TicketTypeEnum.Problem && x.UserProviderKey == userProviderKey)
-                            && ticket.Service.ReactivationTypeBySubmitterProblems == TicketReactivationTypeEnum.ToQueue)
+                            && ticket.Service.ReactivationTypeBySubmitterProblems == TicketReactivationTypeEnum.ToBeginning)
                         {
                             availableList.Add(ps);
                             break;
@@ -1108,7 +1108,7 @@ namespace Requestor.Application.Core.Tickets
 
                         if (ticket.Service != null
                             && (ticket.SolverKey == userProviderKey || ticket.Service.Managers.Any(x => x.TicketType == TicketTypeEnum.Problem && x.UserProviderKey == userProviderKey))
-                            && approvalService.ExistActiveOrDeclinedTicketApprovals(ticketId, ApprovalStartWorkflowPhaseEnum.Created))
+                            && approvalService.ExistActiveOrDeclinedTicketApprovals(ticketId, ApprovalStartWorkflowPhaseEnum.Beginning))
                         {
                             availableList.Add(ps);
                             break;
@@ -1122,12 +1122,12 @@ namespace Requestor.Application.Core.Tickets
                         availableList.Add(ps);
                         break;
 
-                    case TicketActionEnum.ReactivateProblem:
+                    case TicketActionEnum.ProblemReactivateToSolution:
                         // The solver or a manager may reopen to the solver when no Created
                         // approval is pending or declined.
                         if (ticket.Service != null && ticket.SolverKey != null
                             && (ticket.SolverKey == userProviderKey || ticket.Service.Managers.Any(x => x.TicketType == TicketTypeEnum.Problem && x.UserProviderKey == userProviderKey))
-                            && !approvalService.ExistActiveOrDeclinedTicketApprovals(ticketId, ApprovalStartWorkflowPhaseEnum.Created))
+                            && !approvalService.ExistActiveOrDeclinedTicketApprovals(ticketId, ApprovalStartWorkflowPhaseEnum.Beginning))
                         {
                             availableList.Add(ps);
                             break;
@@ -1136,7 +1136,7 @@ namespace Requestor.Application.Core.Tickets
                         if (ticket.Service == null || ticket.SolverKey == null || ticket.SubmitterKey != userProviderKey || ticket.SolverKey == userProviderKey)
                             continue;
                         if (ticket.Service.Managers.Any(x => x.TicketType == TicketTypeEnum.Problem && x.UserProviderKey == userProviderKey)
-                            || ticket.Service.ReactivationTypeBySubmitterProblems != TicketReactivationTypeEnum.ToSolver)
+                            || ticket.Service.ReactivationTypeBySubmitterProblems != TicketReactivationTypeEnum.ToSolution)
                             continue;
 
                         availableList.Add(ps);
@@ -1145,18 +1145,18 @@ namespace Requestor.Application.Core.Tickets
                     #endregion
                     #region Change
 
-                    case TicketActionEnum.AssignChange:
+                    case TicketActionEnum.ChangeAssign:
                         if (ticket.Service == null)
                             continue;
                         if (!ticket.Service.Managers.Any(x => x.TicketType == TicketTypeEnum.Change && x.UserProviderKey == userProviderKey))
                             continue;
-                        if (approvalService.ExistActiveTicketApprovals(ticket.Id, ApprovalStartWorkflowPhaseEnum.Created))
+                        if (approvalService.ExistActiveTicketApprovals(ticket.Id, ApprovalStartWorkflowPhaseEnum.Beginning))
                             continue;
 
                         availableList.Add(ps);
                         break;
 
-                    case TicketActionEnum.TakeFromQueueChange:
+                    case TicketActionEnum.ChangeTakeFromQueue:
                         if (ticket.Service == null)
                             continue;
                         if (!ticket.Service.TicketTypeParams.Any(x => x.TicketType == TicketTypeEnum.Change && !x.WfDisableTakeFromQueueAction) || !user.IsOperator)
@@ -1165,35 +1165,35 @@ namespace Requestor.Application.Core.Tickets
                             continue;
                         // Taking a change from the queue waits for active Created approvals to
                         // finish.
-                        if (approvalService.ExistActiveTicketApprovals(ticket.Id, ApprovalStartWorkflowPhaseEnum.Created))
+                        if (approvalService.ExistActiveTicketApprovals(ticket.Id, ApprovalStartWorkflowPhaseEnum.Beginning))
                             continue;
 
                         availableList.Add(ps);
                         break;
 
-                    case TicketActionEnum.StartChangePreparation:
+                    case TicketActionEnum.ChangeStartPreparation:
                         if (ticket.Service == null || ticket.Service.WfDisableChangeStartPreparationAction)
                             continue;
                         // Standard changes skip preparation and use
                         // StartChangeImplementationDirectly instead.
-                        if (ticket.TicketSubType == TicketSubTypeEnum.Standard || ticket.SolverKey != userProviderKey)
+                        if (ticket.TicketSubType == TicketSubTypeEnum.StandardChange || ticket.SolverKey != userProviderKey)
                             continue;
                         availableList.Add(ps);
                         break;
 
-                    case TicketActionEnum.SubmitChangeForApproval:
-                    case TicketActionEnum.ReturnRejectedChangeToPreparation:
-                    case TicketActionEnum.StartChangeImplementation:
-                    case TicketActionEnum.ResumeRejectedChange:
-                    case TicketActionEnum.CloseChange:
-                    case TicketActionEnum.ResumeFailedChangeTest:
+                    case TicketActionEnum.ChangeFinishPreparation:
+                    case TicketActionEnum.ChangeStartPreparationAgain:
+                    case TicketActionEnum.ChangeStartImplementation:
+                    case TicketActionEnum.ChangeStartImplementationAgain:
+                    case TicketActionEnum.ChangeClose:
+                    case TicketActionEnum.ChangeStartImplementationAgainAfterTestFailed:
                         if (ticket.SolverKey != userProviderKey)
                             continue;
                         availableList.Add(ps);
                         break;
 
-                    case TicketActionEnum.RejectChange:
-                    case TicketActionEnum.ApproveChange:
+                    case TicketActionEnum.ChangeRejectPreparation:
+                    case TicketActionEnum.ChangeAcceptPreparation:
                         if (ticket.Service == null)
                             continue;
                         // The submitter or a change manager decides approval, once the
@@ -1201,14 +1201,14 @@ namespace Requestor.Application.Core.Tickets
                         if (ticket.SubmitterKey != userProviderKey)
                             if (!ticket.Service.Managers.Any(x => x.TicketType == TicketTypeEnum.Change && x.UserProviderKey == userProviderKey))
                                 continue;
-                        if (approvalService.ExistActiveTicketApprovals(ticket.Id, ApprovalStartWorkflowPhaseEnum.Prepared))
+                        if (approvalService.ExistActiveTicketApprovals(ticket.Id, ApprovalStartWorkflowPhaseEnum.Preparation))
                             continue;
 
                         availableList.Add(ps);
                         break;
 
-                    case TicketActionEnum.FailChangeTest:
-                    case TicketActionEnum.PassChangeTest:
+                    case TicketActionEnum.ChangeRejectTest:
+                    case TicketActionEnum.ChangeAcceptTest:
                         if (ticket.Service == null)
                             continue;
                         if (ticket.SubmitterKey != userProviderKey)
@@ -1216,55 +1216,55 @@ namespace Requestor.Application.Core.Tickets
                                 continue;
                         // Test results are recorded by the submitter or a manager after
                         // Implemented approvals finish.
-                        if (approvalService.ExistActiveTicketApprovals(ticket.Id, ApprovalStartWorkflowPhaseEnum.Implemented))
+                        if (approvalService.ExistActiveTicketApprovals(ticket.Id, ApprovalStartWorkflowPhaseEnum.Testing))
                             continue;
 
                         availableList.Add(ps);
                         break;
 
-                    case TicketActionEnum.RejectChangeSolution:
-                    case TicketActionEnum.AcceptChangeSolution:
+                    case TicketActionEnum.ChangeRejectImplementation:
+                    case TicketActionEnum.ChangeAcceptImplementation:
                         if (ticket.Service == null)
                             continue;
                         if (ticket.SubmitterKey != userProviderKey)
                             if (!ticket.Service.Managers.Any(x => x.TicketType == TicketTypeEnum.Change && x.UserProviderKey == userProviderKey))
                                 continue;
-                        if (approvalService.ExistActiveTicketApprovals(ticket.Id, ApprovalStartWorkflowPhaseEnum.Completed))
+                        if (approvalService.ExistActiveTicketApprovals(ticket.Id, ApprovalStartWorkflowPhaseEnum.Resolution))
                             continue;
 
                         availableList.Add(ps);
                         break;
 
-                    case TicketActionEnum.StartChangeImplementationDirectly:
+                    case TicketActionEnum.ChangeStartImplementationNoPreparation:
                         if (ticket.Service == null)
                             continue;
                         // Direct implementation is for Standard changes, or for any change when
                         // the service disables preparation. It is only for the solver.
-                        if ((ticket.TicketSubType != TicketSubTypeEnum.Standard && !ticket.Service.WfDisableChangeStartPreparationAction) || ticket.SolverKey != userProviderKey)
+                        if ((ticket.TicketSubType != TicketSubTypeEnum.StandardChange && !ticket.Service.WfDisableChangeStartPreparationAction) || ticket.SolverKey != userProviderKey)
                             continue;
                         availableList.Add(ps);
                         break;
 
-                    case TicketActionEnum.SubmitChangeForTesting:
+                    case TicketActionEnum.ChangeFinishImplementation:
                         // Standard changes are closed with CloseStandardChange instead of going
                         // through testing.
-                        if (ticket.TicketSubType == TicketSubTypeEnum.Standard || ticket.SolverKey != userProviderKey)
+                        if (ticket.TicketSubType == TicketSubTypeEnum.StandardChange || ticket.SolverKey != userProviderKey)
                             continue;
                         availableList.Add(ps);
                         break;
 
-                    case TicketActionEnum.CloseStandardChange:
-                        if (ticket.TicketSubType != TicketSubTypeEnum.Standard || ticket.SolverKey != userProviderKey)
+                    case TicketActionEnum.ChangeCloseNoApproval:
+                        if (ticket.TicketSubType != TicketSubTypeEnum.StandardChange || ticket.SolverKey != userProviderKey)
                             continue;
                         availableList.Add(ps);
                         break;
 
-                    case TicketActionEnum.ReactivateChangeToQueue:
+                    case TicketActionEnum.ChangeReactivateToBeginning:
                         // Change reactivation has no time limit or enable flag here, unlike
                         // incidents and service requests.
                         if (ticket.Service != null && ticket.SubmitterKey == userProviderKey && ticket.SolverKey != userProviderKey
                             && !ticket.Service.Managers.Any(x => x.TicketType == TicketTypeEnum.Change && x.UserProviderKey == userProviderKey)
-                            && ticket.Service.ReactivationTypeBySubmitterChanges == TicketReactivationTypeEnum.ToQueue)
+                            && ticket.Service.ReactivationTypeBySubmitterChanges == TicketReactivationTypeEnum.ToBeginning)
                         {
                             availableList.Add(ps);
                             break;
@@ -1272,7 +1272,7 @@ namespace Requestor.Application.Core.Tickets
 
                         if (ticket.Service != null
                             && (ticket.SolverKey == userProviderKey || ticket.Service.Managers.Any(x => x.TicketType == TicketTypeEnum.Change && x.UserProviderKey == userProviderKey))
-                            && approvalService.ExistActiveOrDeclinedTicketApprovals(ticketId, ApprovalStartWorkflowPhaseEnum.Created))
+                            && approvalService.ExistActiveOrDeclinedTicketApprovals(ticketId, ApprovalStartWorkflowPhaseEnum.Beginning))
                         {
                             availableList.Add(ps);
                             break;
@@ -1286,12 +1286,12 @@ namespace Requestor.Application.Core.Tickets
                         availableList.Add(ps);
                         break;
 
-                    case TicketActionEnum.ReactivateChange:
+                    case TicketActionEnum.ChangeReactivateToSolution:
                         // The solver or a change manager may reopen to the same solver when no
                         // Created approval is pending or declined.
                         if (ticket.Service != null && ticket.SolverKey != null
                             && (ticket.SolverKey == userProviderKey || ticket.Service.Managers.Any(x => x.TicketType == TicketTypeEnum.Change && x.UserProviderKey == userProviderKey))
-                            && !approvalService.ExistActiveOrDeclinedTicketApprovals(ticketId, ApprovalStartWorkflowPhaseEnum.Created))
+                            && !approvalService.ExistActiveOrDeclinedTicketApprovals(ticketId, ApprovalStartWorkflowPhaseEnum.Beginning))
                         {
                             availableList.Add(ps);
                             break;
@@ -1300,7 +1300,7 @@ namespace Requestor.Application.Core.Tickets
                         if (ticket.Service == null || ticket.SolverKey == null || ticket.SubmitterKey != userProviderKey || ticket.SolverKey == userProviderKey)
                             continue;
                         if (ticket.Service.Managers.Any(x => x.TicketType == TicketTypeEnum.Change && x.UserProviderKey == userProviderKey)
-                            || ticket.Service.ReactivationTypeBySubmitterChanges != TicketReactivationTypeEnum.ToSolver)
+                            || ticket.Service.ReactivationTypeBySubmitterChanges != TicketReactivationTypeEnum.ToSolution)
                             continue;
 
                         availableList.Add(ps);
@@ -1317,21 +1317,21 @@ namespace Requestor.Application.Core.Tickets
             {
                 // Find returns the first matching step. At most one can exist, because each state
                 // has a single row for each action.
-                if (availableList.Any(x => x.Action == TicketActionEnum.ReactivateIncidentToQueue))
-                    if (availableList.Any(x => x.Action == TicketActionEnum.ReactivateIncident))
-                        availableList.Remove(availableList.Find(x => x.Action == TicketActionEnum.ReactivateIncidentToQueue));
+                if (availableList.Any(x => x.Action == TicketActionEnum.IncidentReactivateToBeginning))
+                    if (availableList.Any(x => x.Action == TicketActionEnum.IncidentReactivateToSolution))
+                        availableList.Remove(availableList.Find(x => x.Action == TicketActionEnum.IncidentReactivateToBeginning));
 
-                if (availableList.Any(x => x.Action == TicketActionEnum.ReactivateServiceRequestToQueue))
-                    if (availableList.Any(x => x.Action == TicketActionEnum.ReactivateServiceRequest))
-                        availableList.Remove(availableList.Find(x => x.Action == TicketActionEnum.ReactivateServiceRequestToQueue));
+                if (availableList.Any(x => x.Action == TicketActionEnum.ServiceRequestReactivateToBeginning))
+                    if (availableList.Any(x => x.Action == TicketActionEnum.ServiceRequestReactivateToSolution))
+                        availableList.Remove(availableList.Find(x => x.Action == TicketActionEnum.ServiceRequestReactivateToBeginning));
 
-                if (availableList.Any(x => x.Action == TicketActionEnum.ReactivateProblemToQueue))
-                    if (availableList.Any(x => x.Action == TicketActionEnum.ReactivateProblem))
-                        availableList.Remove(availableList.Find(x => x.Action == TicketActionEnum.ReactivateProblemToQueue));
+                if (availableList.Any(x => x.Action == TicketActionEnum.ProblemReactivateToBeginning))
+                    if (availableList.Any(x => x.Action == TicketActionEnum.ProblemReactivateToSolution))
+                        availableList.Remove(availableList.Find(x => x.Action == TicketActionEnum.ProblemReactivateToBeginning));
 
-                if (availableList.Any(x => x.Action == TicketActionEnum.ReactivateChangeToQueue))
-                    if (availableList.Any(x => x.Action == TicketActionEnum.ReactivateChange))
-                        availableList.Remove(availableList.Find(x => x.Action == TicketActionEnum.ReactivateChangeToQueue));
+                if (availableList.Any(x => x.Action == TicketActionEnum.ChangeReactivateToBeginning))
+                    if (availableList.Any(x => x.Action == TicketActionEnum.ChangeReactivateToSolution))
+                        availableList.Remove(availableList.Find(x => x.Action == TicketActionEnum.ChangeReactivateToBeginning));
             }
 
             return availableList;
@@ -1381,14 +1381,14 @@ namespace Requestor.Application.Core.Tickets
 
                 switch (action)
                 {
-                    case TicketActionEnum.AssignIncident:
-                    case TicketActionEnum.ReassignIncident:
-                    case TicketActionEnum.AssignIncidentAutomatically:
-                    case TicketActionEnum.AssignIncidentByAutomationEvent:
-                    case TicketActionEnum.AssignServiceRequest:
-                    case TicketActionEnum.ReassignServiceRequest:
-                    case TicketActionEnum.AssignServiceRequestAutomatically:
-                    case TicketActionEnum.AssignServiceRequestByAutomationEvent:
+                    case TicketActionEnum.IncidentAssign:
+                    case TicketActionEnum.IncidentAssignOther:
+                    case TicketActionEnum.IncidentAssignByATA:
+                    case TicketActionEnum.IncidentAssignByAutomation:
+                    case TicketActionEnum.ServiceRequestAssign:
+                    case TicketActionEnum.ServiceRequestAssignOther:
+                    case TicketActionEnum.ServiceRequestAssignByATA:
+                    case TicketActionEnum.ServiceRequestAssignByAutomation:
                         // isUserSolver is set only for incident and service request assignments.
                         // It tells InsertSysMessage that the solver fields describe the newly
                         // assigned solver.
@@ -1403,7 +1403,7 @@ namespace Requestor.Application.Core.Tickets
                         solverFullName = user1.FullName_PreferDisplayName;
                         solverUserProviderKey = user1.UserProviderKey;
 
-                        if (action == TicketActionEnum.AssignIncidentAutomatically || action == TicketActionEnum.AssignServiceRequestAutomatically)
+                        if (action == TicketActionEnum.IncidentAssignByATA || action == TicketActionEnum.ServiceRequestAssignByATA)
                         {
                             // Automatic and automation-event assignments run without a signed-in
                             // user. The rule or event name is then used as the actor in the log.
@@ -1411,7 +1411,7 @@ namespace Requestor.Application.Core.Tickets
                                 userFullName = automaticTicketAssignment.Name;
                         }
 
-                        if (action == TicketActionEnum.AssignIncidentByAutomationEvent || action == TicketActionEnum.AssignServiceRequestByAutomationEvent)
+                        if (action == TicketActionEnum.IncidentAssignByAutomation || action == TicketActionEnum.ServiceRequestAssignByAutomation)
                         {
                             if (userFullName == null && automationEvent != null)
                                 userFullName = automationEvent.Name;
@@ -1419,8 +1419,8 @@ namespace Requestor.Application.Core.Tickets
 
                         break;
 
-                    case TicketActionEnum.EscalateIncident:
-                    case TicketActionEnum.EscalateServiceRequest:
+                    case TicketActionEnum.IncidentFunctionEscalate:
+                    case TicketActionEnum.ServiceRequestFunctionEscalate:
 
                         // For escalation param1 is optional. Without it the log shows the
                         // localized queue name in parentheses instead of a person.
@@ -1429,10 +1429,10 @@ namespace Requestor.Application.Core.Tickets
                         solverUserProviderKey = (user1 != null ? param1 : null);
                         break;
 
-                    case TicketActionEnum.AssignProblem:
-                    case TicketActionEnum.AssignProblemByAutomationEvent:
-                    case TicketActionEnum.AssignChange:
-                    case TicketActionEnum.AssignChangeByAutomationEvent:
+                    case TicketActionEnum.ProblemAssign:
+                    case TicketActionEnum.ProblemAssignByAutomation:
+                    case TicketActionEnum.ChangeAssign:
+                    case TicketActionEnum.ChangeAssignByAutomation:
                         user1 = MembershipR.GetUserByUserProviderKey(param1);
 
                         if (user1 == null)
@@ -1441,7 +1441,7 @@ namespace Requestor.Application.Core.Tickets
                         solverFullName = user1.FullName_PreferDisplayName;
                         solverUserProviderKey = user1.UserProviderKey;
 
-                        if (action == TicketActionEnum.AssignProblemByAutomationEvent || action == TicketActionEnum.AssignChangeByAutomationEvent)
+                        if (action == TicketActionEnum.ProblemAssignByAutomation || action == TicketActionEnum.ChangeAssignByAutomation)
                         {
                             if (userFullName == null && automationEvent != null)
                                 userFullName = automationEvent.Name;
@@ -1461,29 +1461,29 @@ namespace Requestor.Application.Core.Tickets
 
                 switch (action)
                 {
-                    case TicketActionEnum.TakeFromQueueIncident:
-                    case TicketActionEnum.TakeFromQueueServiceRequest:
-                    case TicketActionEnum.TakeFromQueueChange:
+                    case TicketActionEnum.IncidentTakeFromQueue:
+                    case TicketActionEnum.ServiceRequestTakeFromQueue:
+                    case TicketActionEnum.ChangeTakeFromQueue:
                         ticket.SolverKey = userProviderKey;
                         ticket.SolverFullName = user.FullName_PreferDisplayName.Truncate(256);
                         ticket.SolverFullNameLastNameFirst = user.FullName_PreferDisplayName_ElseLastNameFirst.Truncate(256);
                         // Response time is measured from creation. For example, a ticket created
                         // at 09:00 and taken at 09:45 records 45 minutes.
-                        ticketService.InsertTicketMetric(ticketId, DateTime.UtcNow - ticket.CreatedUTC, TicketMetricsEnum.SolverResponseTime);
+                        ticketService.InsertTicketMetric(ticketId, DateTime.UtcNow - ticket.CreatedUTC, TicketMetricsEnum.FirstAssignTime);
                         break;
 
-                    case TicketActionEnum.AssignIncident:
-                    case TicketActionEnum.ReassignIncident:
-                    case TicketActionEnum.AssignIncidentAutomatically:
-                    case TicketActionEnum.AssignIncidentByAutomationEvent:
-                    case TicketActionEnum.AssignServiceRequest:
-                    case TicketActionEnum.ReassignServiceRequest:
-                    case TicketActionEnum.AssignServiceRequestAutomatically:
-                    case TicketActionEnum.AssignServiceRequestByAutomationEvent:
-                    case TicketActionEnum.AssignProblem:
-                    case TicketActionEnum.AssignProblemByAutomationEvent:
-                    case TicketActionEnum.AssignChange:
-                    case TicketActionEnum.AssignChangeByAutomationEvent:
+                    case TicketActionEnum.IncidentAssign:
+                    case TicketActionEnum.IncidentAssignOther:
+                    case TicketActionEnum.IncidentAssignByATA:
+                    case TicketActionEnum.IncidentAssignByAutomation:
+                    case TicketActionEnum.ServiceRequestAssign:
+                    case TicketActionEnum.ServiceRequestAssignOther:
+                    case TicketActionEnum.ServiceRequestAssignByATA:
+                    case TicketActionEnum.ServiceRequestAssignByAutomation:
+                    case TicketActionEnum.ProblemAssign:
+                    case TicketActionEnum.ProblemAssignByAutomation:
+                    case TicketActionEnum.ChangeAssign:
+                    case TicketActionEnum.ChangeAssignByAutomation:
                         ticket.SolverKey = param1;
                         ticket.SolverFullName = user1.FullName_PreferDisplayName.Truncate(256);
                         ticket.SolverFullNameLastNameFirst = user1.FullName_PreferDisplayName_ElseLastNameFirst.Truncate(256);
@@ -1491,42 +1491,42 @@ namespace Requestor.Application.Core.Tickets
                         // record a response-time metric. Only assignments the user was entitled to
                         // make are recorded.
                         if (!forceRight)
-                            ticketService.InsertTicketMetric(ticketId, DateTime.UtcNow - ticket.CreatedUTC, TicketMetricsEnum.SolverResponseTime);
+                            ticketService.InsertTicketMetric(ticketId, DateTime.UtcNow - ticket.CreatedUTC, TicketMetricsEnum.FirstAssignTime);
                         break;
 
-                    case TicketActionEnum.StartSolvingIncident:
-                    case TicketActionEnum.StartSolvingServiceRequest:
-                    case TicketActionEnum.StartSolvingProblem:
-                    case TicketActionEnum.StartChangePreparation:
-                    case TicketActionEnum.StartChangeImplementationDirectly:
+                    case TicketActionEnum.IncidentAnalyze:
+                    case TicketActionEnum.ServiceRequestAnalyze:
+                    case TicketActionEnum.ProblemInvestigate:
+                    case TicketActionEnum.ChangeStartPreparation:
+                    case TicketActionEnum.ChangeStartImplementationNoPreparation:
                         // Only the first start is recorded. Resuming, reactivating to the solver
                         // or repeating preparation keeps the original StartSolvingUTC.
                         if (ticket.StartSolvingUTC == null)
                             ticket.StartSolvingUTC = DateTime.UtcNow;
                         break;
 
-                    case TicketActionEnum.SolveIncident:
-                    case TicketActionEnum.SolveIncidentWaitingForInformation:
-                    case TicketActionEnum.SolveServiceRequest:
-                    case TicketActionEnum.SolveServiceRequestWaitingForInformation:
-                    case TicketActionEnum.SolveProblem:
-                    case TicketActionEnum.PassChangeTest:
+                    case TicketActionEnum.IncidentFinishSolution:
+                    case TicketActionEnum.IncidentFinishSolutionFromSuspended:
+                    case TicketActionEnum.ServiceRequestFinishSolution:
+                    case TicketActionEnum.ServiceRequestFinishSolutionFromSuspended:
+                    case TicketActionEnum.ProblemReasonFound:
+                    case TicketActionEnum.ChangeAcceptTest:
                         // Solving starts the Completed approval round before the state changes.
                         // That round then blocks Accept/RejectSolution in GetAvailablePartialSteps
                         // while any of its approvals is active.
                         ticket.MarkedAsSolvedUTC = DateTime.UtcNow;
-                        approvalService.InitiateTicketApprovals(ticket, ApprovalStartWorkflowPhaseEnum.Completed);
-                        // Both the Solution SLA and the TotalPossible SLA stop when the ticket is
-                        // marked solved, not when it is closed.
-                        slaService.FinishActiveTicketSlas(ticket, SlaTypeEnum.Solution);
-                        slaService.FinishActiveTicketSlas(ticket, SlaTypeEnum.TotalPossible);
+                        approvalService.InitiateTicketApprovals(ticket, ApprovalStartWorkflowPhaseEnum.Resolution);
+                        // The ResolutionTime SLA, and a StartSolvingTime SLA still running, stop
+                        // when the ticket is marked solved, not when it is closed.
+                        slaService.FinishActiveTicketSlas(ticket, SlaTypeEnum.ResolutionTime);
+                        slaService.FinishActiveTicketSlas(ticket, SlaTypeEnum.StartSolvingTime);
                         break;
 
-                    case TicketActionEnum.SolveAndCloseIncident:
-                    case TicketActionEnum.SolveAndCloseIncidentWaitingForInformation:
-                    case TicketActionEnum.SolveAndCloseServiceRequest:
-                    case TicketActionEnum.SolveAndCloseServiceRequestWaitingForInformation:
-                    case TicketActionEnum.CloseStandardChange:
+                    case TicketActionEnum.IncidentFinishSolutionAndClose:
+                    case TicketActionEnum.IncidentFinishSolutionAndCloseFromSuspended:
+                    case TicketActionEnum.ServiceRequestFinishSolutionAndClose:
+                    case TicketActionEnum.ServiceRequestFinishSolutionAndCloseFromSuspended:
+                    case TicketActionEnum.ChangeCloseNoApproval:
 
                         // Closing is refused while any subticket is still open. The returned
                         // warning lists their references, for example "INC-12, INC-15", in the
@@ -1548,32 +1548,32 @@ namespace Requestor.Application.Core.Tickets
                         ticketService.CloseTicketFromWorkflow(ticket, userProviderKey, blockSatisfactionAndSurveyAndEmailAndPushNotifications);
                         break;
 
-                    case TicketActionEnum.RejectIncidentSolution:
-                    case TicketActionEnum.RejectServiceRequestSolution:
-                    case TicketActionEnum.RejectProblemSolution:
-                    case TicketActionEnum.RejectChangeSolution:
+                    case TicketActionEnum.IncidentRefuseSolution:
+                    case TicketActionEnum.ServiceRequestRefuseSolution:
+                    case TicketActionEnum.ProblemRefuseReason:
+                    case TicketActionEnum.ChangeRejectImplementation:
                         // Rejecting a solution clears the solved timestamp but keeps the Completed
                         // approvals. They are only deleted when work resumes, through
                         // ResumeRejected*.
                         ticket.MarkedAsSolvedUTC = null;
                         break;
 
-                    case TicketActionEnum.ReturnSolvedIncidentToWork:
-                    case TicketActionEnum.ReturnSolvedServiceRequestToWork:
+                    case TicketActionEnum.IncidentFinishSolutionCancel:
+                    case TicketActionEnum.ServiceRequestFinishSolutionCancel:
                         ticket.MarkedAsSolvedUTC = null;
                         // Returning a solved ticket to work discards the Completed approval round,
                         // so the next Solve starts a fresh one.
-                        approvalService.DeleteTicketApprovals(ticket.Id, ApprovalStartWorkflowPhaseEnum.Completed);
+                        approvalService.DeleteTicketApprovals(ticket.Id, ApprovalStartWorkflowPhaseEnum.Resolution);
                         break;
 
-                    case TicketActionEnum.CreateClosed:
-                    case TicketActionEnum.CloseIncident:
-                    case TicketActionEnum.CloseConfirmedIncident:
-                    case TicketActionEnum.CloseServiceRequest:
-                    case TicketActionEnum.CloseConfirmedServiceRequest:
-                    case TicketActionEnum.CloseKnownErrorProblem:
-                    case TicketActionEnum.CloseProblem:
-                    case TicketActionEnum.CloseChange:
+                    case TicketActionEnum.TicketClose:
+                    case TicketActionEnum.IncidentClose:
+                    case TicketActionEnum.IncidentCloseFromConfirmed:
+                    case TicketActionEnum.ServiceRequestClose:
+                    case TicketActionEnum.ServiceRequestCloseFromConfirmed:
+                    case TicketActionEnum.ProblemFinishChangeManagement:
+                    case TicketActionEnum.ProblemClose:
+                    case TicketActionEnum.ChangeClose:
                         // The plain close actions, including CreateClosed, apply the same
                         // subticket rule as the solve-and-close ones.
                         var unclosedSubtickets1 = ticketService.GetUnclosedSubtickets(ticket.Id);
@@ -1586,48 +1586,48 @@ namespace Requestor.Application.Core.Tickets
                         ticketService.CloseTicketFromWorkflow(ticket, userProviderKey, blockSatisfactionAndSurveyAndEmailAndPushNotifications);
                         break;
 
-                    case TicketActionEnum.EscalateIncident:
-                    case TicketActionEnum.EscalateServiceRequest:
+                    case TicketActionEnum.IncidentFunctionEscalate:
+                    case TicketActionEnum.ServiceRequestFunctionEscalate:
                         ticket.FunctionEscalatedTo2ndLineSupport = true;
                         if (!string.IsNullOrEmpty(param1))
                         {
                             ticket.Escalated2ndLineSupportKey = param1;
                             // An escalation with a named user goes straight to that user
-                            // (EscalatedAtBackup). An empty param1 leaves the ticket for any
-                            // level-2 operator to take (EscalatedAtFo).
+                            // (InSolution). An empty param1 leaves the ticket for any
+                            // level-2 operator to take (InQueue).
                             ticket.Escalated2ndLineSupportFullName = MembershipR.GetUserByUserProviderKey(param1).FullName_PreferDisplayName.Truncate(256);
-                            ticket.TicketEscalationState = TicketEscalationStateEnum.EscalatedAtBackup;
+                            ticket.TicketEscalationState = TicketEscalationStateEnum.InSolution;
                         }
                         else
                         {
-                            ticket.TicketEscalationState = TicketEscalationStateEnum.EscalatedAtFo;
+                            ticket.TicketEscalationState = TicketEscalationStateEnum.InQueue;
                         }
                         break;
 
-                    case TicketActionEnum.TakeEscalatedIncident:
-                    case TicketActionEnum.TakeEscalatedServiceRequest:
+                    case TicketActionEnum.IncidentFunctionEscalatedTakeFromQueue:
+                    case TicketActionEnum.ServiceRequestFunctionEscalatedTakeFromQueue:
                         // The user who takes the ticket becomes the escalation holder. From then
                         // on, the IncidentSpecialistCanControlWorkflow /
                         // ServiceRequestSpecialistCanControlWorkflow checks grant that user
                         // workflow rights.
                         ticket.Escalated2ndLineSupportKey = userProviderKey;
                         ticket.Escalated2ndLineSupportFullName = user.FullName_PreferDisplayName.Truncate(256);
-                        ticket.TicketEscalationState = TicketEscalationStateEnum.EscalatedAtBackup;
+                        ticket.TicketEscalationState = TicketEscalationStateEnum.InSolution;
 
                         break;
 
-                    case TicketActionEnum.ReleaseEscalatedIncident:
-                    case TicketActionEnum.ReleaseEscalatedServiceRequest:
-                        // Releasing returns the ticket to EscalatedAtFn but leaves
+                    case TicketActionEnum.IncidentFinishFunctionEscalation:
+                    case TicketActionEnum.ServiceRequestFinishFunctionEscalation:
+                        // Releasing returns the ticket to EscalationFinished but leaves
                         // Escalated2ndLineSupportKey set. Escalation is allowed again from this
                         // state.
-                        ticket.TicketEscalationState = TicketEscalationStateEnum.EscalatedAtFn;
+                        ticket.TicketEscalationState = TicketEscalationStateEnum.EscalationFinished;
                         break;
 
-                    case TicketActionEnum.ReactivateIncident:
-                    case TicketActionEnum.ReactivateServiceRequest:
-                    case TicketActionEnum.ReactivateProblem:
-                    case TicketActionEnum.ReactivateChange:
+                    case TicketActionEnum.IncidentReactivateToSolution:
+                    case TicketActionEnum.ServiceRequestReactivateToSolution:
+                    case TicketActionEnum.ProblemReactivateToSolution:
+                    case TicketActionEnum.ChangeReactivateToSolution:
                         var parentTicket = ticketService.GetParentTicket(ticket.Id);
                         // A child cannot be reopened while its parent is closed, which keeps the
                         // rule that a parent closes only after all its children. The message key
@@ -1657,7 +1657,7 @@ namespace Requestor.Application.Core.Tickets
                         // ticket can fire again after reopening.
                         automationEventService.DeleteAutomationEventRuns(ticketId);
 
-                        approvalService.DeleteTicketApprovals(ticket.Id, ApprovalStartWorkflowPhaseEnum.Completed);
+                        approvalService.DeleteTicketApprovals(ticket.Id, ApprovalStartWorkflowPhaseEnum.Resolution);
 
                         // Surveys and satisfaction records for the earlier closing are removed, so
                         // a new close can request them again.
@@ -1665,9 +1665,9 @@ namespace Requestor.Application.Core.Tickets
                         satisfactionService.DeleteSatisfactionsForTicket(ticket.Id);
                         break;
 
-                    case TicketActionEnum.ReactivateIncidentToQueue:
-                    case TicketActionEnum.ReactivateServiceRequestToQueue:
-                    case TicketActionEnum.ReactivateProblemToQueue:
+                    case TicketActionEnum.IncidentReactivateToBeginning:
+                    case TicketActionEnum.ServiceRequestReactivateToBeginning:
+                    case TicketActionEnum.ProblemReactivateToBeginning:
                         var parentTicket1 = ticketService.GetParentTicket(ticket.Id);
                         if (parentTicket1 != null && parentTicket1.Closed)
                         {
@@ -1696,12 +1696,12 @@ namespace Requestor.Application.Core.Tickets
                         automationEventService.DeleteAutomationEventRuns(ticketId);
 
 
-                        approvalService.DeleteTicketApprovals(ticket.Id, ApprovalStartWorkflowPhaseEnum.Completed);
+                        approvalService.DeleteTicketApprovals(ticket.Id, ApprovalStartWorkflowPhaseEnum.Resolution);
 
                         // Returning to New restarts the Created approval round. This matters
                         // because StartSolving* and TakeFromQueue/Assign are blocked while Created
                         // approvals are active or declined.
-                        approvalService.InitiateTicketApprovals(ticket, ApprovalStartWorkflowPhaseEnum.Created);
+                        approvalService.InitiateTicketApprovals(ticket, ApprovalStartWorkflowPhaseEnum.Beginning);
 
                         surveyService.DeleteSurveysForTicket(ticket.Id);
                         satisfactionService.DeleteSatisfactionsForTicket(ticket.Id);
@@ -1710,7 +1710,7 @@ namespace Requestor.Application.Core.Tickets
                     // Changes are handled separately from the other queue reactivations. Created,
                     // Completed and Prepared approvals are all deleted, and no Created round is
                     // started again.
-                    case TicketActionEnum.ReactivateChangeToQueue:
+                    case TicketActionEnum.ChangeReactivateToBeginning:
                         var parentTicket3 = ticketService.GetParentTicket(ticket.Id);
                         if (parentTicket3 != null && parentTicket3.Closed)
                         {
@@ -1735,38 +1735,38 @@ namespace Requestor.Application.Core.Tickets
 
                         automationEventService.DeleteAutomationEventRuns(ticketId);
 
-                        approvalService.DeleteTicketApprovals(ticket.Id, ApprovalStartWorkflowPhaseEnum.Created);
-                        approvalService.DeleteTicketApprovals(ticket.Id, ApprovalStartWorkflowPhaseEnum.Completed);
-                        approvalService.DeleteTicketApprovals(ticket.Id, ApprovalStartWorkflowPhaseEnum.Prepared);
+                        approvalService.DeleteTicketApprovals(ticket.Id, ApprovalStartWorkflowPhaseEnum.Beginning);
+                        approvalService.DeleteTicketApprovals(ticket.Id, ApprovalStartWorkflowPhaseEnum.Resolution);
+                        approvalService.DeleteTicketApprovals(ticket.Id, ApprovalStartWorkflowPhaseEnum.Preparation);
 
                         surveyService.DeleteSurveysForTicket(ticket.Id);
                         satisfactionService.DeleteSatisfactionsForTicket(ticket.Id);
                         break;
 
-                    case TicketActionEnum.SubmitChangeForApproval:
-                        approvalService.InitiateTicketApprovals(ticket, ApprovalStartWorkflowPhaseEnum.Prepared);
+                    case TicketActionEnum.ChangeFinishPreparation:
+                        approvalService.InitiateTicketApprovals(ticket, ApprovalStartWorkflowPhaseEnum.Preparation);
                         break;
 
-                    case TicketActionEnum.ResumeRejectedIncident:
-                    case TicketActionEnum.ResumeRejectedServiceRequest:
-                    case TicketActionEnum.ResumeRejectedProblem:
-                    case TicketActionEnum.ResumeRejectedChange:
+                    case TicketActionEnum.IncidentAnalyzeAgain:
+                    case TicketActionEnum.ServiceRequestAnalyzeAgain:
+                    case TicketActionEnum.ProblemInvestigateAgain:
+                    case TicketActionEnum.ChangeStartImplementationAgain:
                         // The Completed round from the rejected solution is cleared here, so that
                         // the next Solve or PassChangeTest initiates new approvals.
-                        approvalService.DeleteTicketApprovals(ticket.Id, ApprovalStartWorkflowPhaseEnum.Completed);
+                        approvalService.DeleteTicketApprovals(ticket.Id, ApprovalStartWorkflowPhaseEnum.Resolution);
                         break;
-                    case TicketActionEnum.SubmitChangeForTesting:
+                    case TicketActionEnum.ChangeFinishImplementation:
                         // The Implemented approval round only starts when testing is enabled.
                         // Otherwise the chained PassChangeTest below moves the change on at once,
                         // and an approval round here would have no Testing state to block.
                         if (!ticket.Service.WfDisableChangeTestingState)
                         {
-                            approvalService.InitiateTicketApprovals(ticket, ApprovalStartWorkflowPhaseEnum.Implemented);
+                            approvalService.InitiateTicketApprovals(ticket, ApprovalStartWorkflowPhaseEnum.Testing);
                         }
                         break;
 
-                    case TicketActionEnum.ResumePostponedIncident:
-                    case TicketActionEnum.ResumePostponedServiceRequest:
+                    case TicketActionEnum.IncidentCancelPostponement:
+                    case TicketActionEnum.ServiceRequestCancelPostponement:
                         // Any pending automatic resume time is cleared when a user resumes
                         // manually. The automatic resume actions do not clear it here.
                         ticket.PostponedUntilUtc = null;
@@ -1784,20 +1784,21 @@ namespace Requestor.Application.Core.Tickets
                 // In skipMode only the two StartSolving actions reach this block. Even for them,
                 // the inner check writes no system message, so only their notifications go out.
                 // Every other chained step is silent.
-                if (!skipMode || action == TicketActionEnum.StartSolvingIncident || action == TicketActionEnum.StartSolvingServiceRequest)
+                if (!skipMode || action == TicketActionEnum.IncidentAnalyze || action == TicketActionEnum.ServiceRequestAnalyze)
                 {
                     // skipTicketSysMessage suppresses only the log entry. Notifications below are
                     // still sent unless skipMode also applies.
                     if (!skipMode && !skipTicketSysMessage)
                     {
-                        // An action missing from Action2SysMessage is still logged, as Undefined,
-                        // rather than silently dropped. Mapping an action to Empty is the way to
-                        // log nothing on purpose, as the two create actions do.
+                        // An action missing from Action2SysMessage is still logged, as
+                        // Action2SysMessage_ERROR, rather than silently dropped. Mapping an action to
+                        // Action2SysMessage_ERROR is the way to log nothing on purpose, as the two
+                        // convert actions do.
                         if (Action2SysMessage.ContainsKey(action))
                         {
                             var sysMessageResource = Action2SysMessage[action];
 
-                            if (sysMessageResource != TicketSysMessageResourceEnum.Empty)
+                            if (sysMessageResource != TicketSysMessageResourceEnum.Action2SysMessage_ERROR)
                             {
                                 ticketService.InsertSysMessage(ticket, sysMessageResource, isUserSolver, userFullName, userUserProviderKey, solverFullName,
                                     solverUserProviderKey);
@@ -1805,7 +1806,7 @@ namespace Requestor.Application.Core.Tickets
                         }
                         else
                         {
-                            ticketService.InsertSysMessage(ticket, TicketSysMessageResourceEnum.Undefined, isUserSolver, userFullName, userUserProviderKey, solverFullName,
+                            ticketService.InsertSysMessage(ticket, TicketSysMessageResourceEnum.Action2SysMessage_ERROR, isUserSolver, userFullName, userUserProviderKey, solverFullName,
                                 solverUserProviderKey);
                         }
                     }
@@ -1833,9 +1834,9 @@ namespace Requestor.Application.Core.Tickets
                 var alreadyDone = false;
                 switch(action)
                 {
-                    case TicketActionEnum.AssignIncident:
-                    case TicketActionEnum.AssignIncidentAutomatically:
-                    case TicketActionEnum.AssignIncidentByAutomationEvent:
+                    case TicketActionEnum.IncidentAssign:
+                    case TicketActionEnum.IncidentAssignByATA:
+                    case TicketActionEnum.IncidentAssignByAutomation:
                         if (ticket.Service.WfDisableIncidentAssignedState)
                         {
                             // This auto-accepts when the service skips the Assigned state. It
@@ -1844,81 +1845,81 @@ namespace Requestor.Application.Core.Tickets
                             // hidden step. The chained call can chain again: if the Confirmed
                             // state is also disabled, AcceptIncidentAssignment goes on to
                             // StartSolvingIncident, so one assign can pass through three states.
-                            DoAction(ticketId, userProviderKey, TicketActionEnum.AcceptIncidentAssignment, null, actionInterfaceSource,
+                            DoAction(ticketId, userProviderKey, TicketActionEnum.IncidentConfirmAssigning, null, actionInterfaceSource,
                                 forceRight: true, skipMode: true);
                             alreadyDone = true;
                         }
                         break;
-                    case TicketActionEnum.TakeFromQueueIncident:
-                    case TicketActionEnum.AcceptIncidentAssignment:
+                    case TicketActionEnum.IncidentTakeFromQueue:
+                    case TicketActionEnum.IncidentConfirmAssigning:
                         if (ticket.Service.WfDisableIncidentConfirmedState)
                         {
-                            DoAction(ticketId, userProviderKey, TicketActionEnum.StartSolvingIncident, null, actionInterfaceSource,
+                            DoAction(ticketId, userProviderKey, TicketActionEnum.IncidentAnalyze, null, actionInterfaceSource,
                                 forceRight: true, skipMode: true);
                             alreadyDone = true;
                         }
                         break;
-                    case TicketActionEnum.SupplyIncidentInformation:
+                    case TicketActionEnum.IncidentComplete:
                         // Information supplied by the solver, or any supply on a service without
                         // the Completed step, resumes work at once. The ticket then never rests in
                         // InformationSupplied.
                         if (ticket.Service.WfDisableIncidentCompletedState || userProviderKey == ticket.SolverKey)
                         {
-                            DoAction(ticketId, userProviderKey, TicketActionEnum.ResumeIncident, null, actionInterfaceSource,
+                            DoAction(ticketId, userProviderKey, TicketActionEnum.IncidentConfirmCompletion, null, actionInterfaceSource,
                                 forceRight: true, skipMode: true);
                             alreadyDone = true;
                         }
                         break;
-                    case TicketActionEnum.AcceptIncidentSolution:
+                    case TicketActionEnum.IncidentAcceptSolution:
                         // When the Accepted state is disabled, accepting a solution closes the
                         // ticket in the same request. CloseIncident may return a warning about
                         // unclosed subtickets, and that result is discarded here, so the ticket
                         // can remain in SolutionAccepted.
                         if (ticket.Service.WfDisableIncidentAcceptedState)
                         {
-                            DoAction(ticketId, userProviderKey, TicketActionEnum.CloseIncident, null, actionInterfaceSource,
+                            DoAction(ticketId, userProviderKey, TicketActionEnum.IncidentClose, null, actionInterfaceSource,
                                 forceRight: true, skipMode: true);
                             alreadyDone = true;
                         }
                         break;
-                    case TicketActionEnum.AssignServiceRequest:
-                    case TicketActionEnum.AssignServiceRequestAutomatically:
-                    case TicketActionEnum.AssignServiceRequestByAutomationEvent:
+                    case TicketActionEnum.ServiceRequestAssign:
+                    case TicketActionEnum.ServiceRequestAssignByATA:
+                    case TicketActionEnum.ServiceRequestAssignByAutomation:
                         if (ticket.Service.WfDisableServiceRequestAssignedState)
                         {
-                            DoAction(ticketId, userProviderKey, TicketActionEnum.AcceptServiceRequestAssignment, null, actionInterfaceSource,
+                            DoAction(ticketId, userProviderKey, TicketActionEnum.ServiceRequestConfirmAssigning, null, actionInterfaceSource,
                                 forceRight: true, skipMode: true);
                             alreadyDone = true;
                         }
                         break;
-                    case TicketActionEnum.TakeFromQueueServiceRequest:
-                    case TicketActionEnum.AcceptServiceRequestAssignment:
+                    case TicketActionEnum.ServiceRequestTakeFromQueue:
+                    case TicketActionEnum.ServiceRequestConfirmAssigning:
                         if (ticket.Service.WfDisableServiceRequestConfirmedState)
                         {
-                            DoAction(ticketId, userProviderKey, TicketActionEnum.StartSolvingServiceRequest, null, actionInterfaceSource,
+                            DoAction(ticketId, userProviderKey, TicketActionEnum.ServiceRequestAnalyze, null, actionInterfaceSource,
                                 forceRight: true, skipMode: true);
                             alreadyDone = true;
                         }
                         break;
-                    case TicketActionEnum.SupplyServiceRequestInformation:
+                    case TicketActionEnum.ServiceRequestComplete:
                         if (ticket.Service.WfDisableServiceRequestCompletedState || userProviderKey == ticket.SolverKey)
                         {
-                            DoAction(ticketId, userProviderKey, TicketActionEnum.ResumeServiceRequest, null, actionInterfaceSource,
+                            DoAction(ticketId, userProviderKey, TicketActionEnum.ServiceRequestConfirmCompletion, null, actionInterfaceSource,
                                 forceRight: true, skipMode: true);
                             alreadyDone = true;
                         }
                         break;
-                    case TicketActionEnum.AcceptServiceRequestSolution:
+                    case TicketActionEnum.ServiceRequestAcceptSolution:
                         if (ticket.Service.WfDisableServiceRequestAcceptedState)
                         {
-                            DoAction(ticketId, userProviderKey, TicketActionEnum.CloseServiceRequest, null, actionInterfaceSource,
+                            DoAction(ticketId, userProviderKey, TicketActionEnum.ServiceRequestClose, null, actionInterfaceSource,
                                 forceRight: true, skipMode: true);
                             alreadyDone = true;
                         }
                         break;
-                    case TicketActionEnum.AssignChange:
-                    case TicketActionEnum.TakeFromQueueChange:
-                    case TicketActionEnum.AssignChangeByAutomationEvent:
+                    case TicketActionEnum.ChangeAssign:
+                    case TicketActionEnum.ChangeTakeFromQueue:
+                    case TicketActionEnum.ChangeAssignByAutomation:
                         if (ticket.Service.WfDisableChangeAssignedState)
                         {
                             // Standard changes, and services that disable the preparation action,
@@ -1928,22 +1929,22 @@ namespace Requestor.Application.Core.Tickets
                             // non-Standard changes on services that keep preparation. forceRight
                             // bypasses those checks here, so choosing the wrong action would put
                             // the ticket on a path the user could not have chosen.
-                            var nextAction = ticket.TicketSubType == TicketSubTypeEnum.Standard || ticket.Service.WfDisableChangeStartPreparationAction
-                                ? TicketActionEnum.StartChangeImplementationDirectly
-                                : TicketActionEnum.StartChangePreparation;
+                            var nextAction = ticket.TicketSubType == TicketSubTypeEnum.StandardChange || ticket.Service.WfDisableChangeStartPreparationAction
+                                ? TicketActionEnum.ChangeStartImplementationNoPreparation
+                                : TicketActionEnum.ChangeStartPreparation;
                             DoAction(ticketId, userProviderKey, nextAction, null, actionInterfaceSource,
                                 forceRight: true, skipMode: true);
                             alreadyDone = true;
                         }
                         break;
-                    case TicketActionEnum.SubmitChangeForTesting:
+                    case TicketActionEnum.ChangeFinishImplementation:
                         if (ticket.Service.WfDisableChangeTestingState)
                         {
                             // When the Testing state is disabled, submitting for testing
                             // immediately passes the test. That records MarkedAsSolvedUTC, starts
                             // Completed approvals and finishes the solution SLAs inside the nested
                             // call.
-                            DoAction(ticketId, userProviderKey, TicketActionEnum.PassChangeTest, null, actionInterfaceSource,
+                            DoAction(ticketId, userProviderKey, TicketActionEnum.ChangeAcceptTest, null, actionInterfaceSource,
                                 forceRight: true, skipMode: true);
                             alreadyDone = true;
                         }
@@ -1961,12 +1962,12 @@ namespace Requestor.Application.Core.Tickets
 
                     taskTemplateSetService.InitiateTasksFromTemplateSets(ticket);
 
-                    ticketService.SendTicketHasChangedEvent(ticket.Id, TicketChangeEnum.NewState, null, ViewRuleFieldEnum.Workflow, userProviderKey);
+                    ticketService.SendTicketHasChangedEvent(ticket.Id, TicketChangeEnum.TicketStateChanged, null, ViewRuleFieldEnum.TicketStates, userProviderKey);
 
                     // Automation events can trigger further actions, including the
                     // AssignByAutomationEvent actions, so they run last, after the ticket is saved
                     // and logged.
-                    AutomationEventActionCore.CheckAndRunAutomationEvents(ticket, AutomationEventSourceEnum.Action, actionInterfaceSource);
+                    AutomationEventActionCore.CheckAndRunAutomationEvents(ticket, AutomationEventSourceEnum.TicketStateChange, actionInterfaceSource);
                 }
 
                 return new OperationMessage("OK", MessageType.Success);

@@ -105,10 +105,8 @@ namespace Requestor.Application.Core.Utils
         public static int GetIso8601Year(DateTime time)
         {
             var day = CultureInfo.InvariantCulture.Calendar.GetDayOfWeek(time);
-            if ((day >= DayOfWeek.Monday) && (day <= DayOfWeek.Wednesday))
-            {
-                time = time.AddDays(3);
-            }
+            // The Thursday of the ISO week decides its year.
+            time = time.AddDays(4 - (day == DayOfWeek.Sunday ? 7 : (int)day));
 
             return time.Year;
         }

@@ -2,6 +2,7 @@
 
 namespace ASP
 {
+    using RequestorWebMVC;
     #line default
     #line hidden
     using System;
@@ -30,6 +31,7 @@ namespace ASP
     #line hidden
     
     #line 6 "..\..\CustomFields\Add.cshtml"
+    using LocalResources.CustomFields;
 
     #line default
     #line hidden

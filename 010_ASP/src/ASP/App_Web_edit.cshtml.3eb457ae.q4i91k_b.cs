@@ -1,4 +1,5 @@
 namespace ASP {
+    using RequestorWebMVC;
     using System;
     using System.IO;
     using System.Web;

@@ -1,4 +1,5 @@
 namespace ASP {
+    using RequestorWebMVC;
     using System.Web;
     using System.Web.Caching;
     using System.Web.DynamicData;

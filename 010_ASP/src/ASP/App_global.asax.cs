@@ -1,4 +1,4 @@
-namespace ASP
+namespace RequestorWebMVC
 {
     using System;
     using System.Data;

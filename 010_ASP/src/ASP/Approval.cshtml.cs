@@ -2,6 +2,7 @@
 
 namespace ASP
 {
+    using RequestorWebMVC;
     #line hidden
     using System;
         using System.Linq;
@@ -39,6 +40,7 @@ namespace ASP
         #line default
         #line hidden
         #line 3 "..\..\Views\ApprovalManagement\Approval.cshtml"
+        using LocalResources.ApprovalManagement;
         
         #line default
         #line hidden

@@ -1,5 +1,6 @@
 #pragma warning disable 1591
 namespace ASP {
+    using RequestorWebMVC;
     #line 1 "..\..\Views\Account\Approve.cshtml"
     using System;
     

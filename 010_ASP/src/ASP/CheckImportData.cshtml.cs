@@ -1,4 +1,5 @@
 namespace ASP {
+    using RequestorWebMVC;
     
     
     public class _Page_Views_Account_CheckImportData_cshtml : System.Web.Mvc.WebViewPage<object> {

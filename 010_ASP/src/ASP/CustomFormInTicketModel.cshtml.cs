@@ -1,5 +1,6 @@
 namespace ASP
 {
+    using RequestorWebMVC;
     #line 1 "..\..\Views\Shared\EditorTemplates\CustomFormInTicketModel.cshtml"
     using System.Web.Http;
     

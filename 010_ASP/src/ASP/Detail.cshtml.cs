@@ -29,11 +29,11 @@ namespace ASP
             return isCategory;
         }
 
-protected global::ASP.global_asax ApplicationInstance
+protected global::RequestorWebMVC.global_asax ApplicationInstance
 {
     get
     {
-        return ((global::ASP.global_asax)(Context.ApplicationInstance));
+        return ((global::RequestorWebMVC.global_asax)(Context.ApplicationInstance));
     }
 }
 public override void Execute()

@@ -37,6 +37,7 @@ namespace ASP {
     #line hidden
     
     #line 5 "..\..\Areas\Inventory\Views\Products\Detail.cshtml"
+    using LocalResources.Inventory;
     
     #line default
     #line hidden

@@ -2,6 +2,7 @@
 
 namespace ASP
 {
+    using RequestorWebMVC;
     using System;
     using System.Diagnostics.CodeAnalysis;
     using System.IO;

@@ -1,4 +1,5 @@
 namespace ASP {
+    using RequestorWebMVC;
     #line 1 "..\..\Views\Account\ExportUsers.cshtml"
     
     #line default

@@ -1,5 +1,6 @@
 namespace ASP
 {
+    using RequestorWebMVC;
     using RequestorLicense;
     using System;
     using System.Data;

@@ -1,5 +1,7 @@
 namespace ASP
 {
+    using RequestorWebMVC;
+    using LocalResources.Administration.ProductCategories;
     using Requestor.Application.Core;
     using System;
     using System.Web;

@@ -3,6 +3,7 @@ using System.Web.Mvc.Html;
 
 namespace ASP
 {
+    using RequestorWebMVC;
     
     /// <summary>
     /// Compiled page for the custom reports index, typed on ReportListModel, which supplies the

@@ -12,6 +12,7 @@ using GlobalResources;
 using LocalResources;
 
 namespace ASP {
+    using RequestorWebMVC;
 /// <summary>
 /// This page is a shell only. The tag list arrives later through the ReloadTable call, and every
 /// edit or delete goes through ManageTag or Delete followed by another reload.

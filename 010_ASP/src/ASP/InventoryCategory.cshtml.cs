@@ -1,6 +1,7 @@
 #pragma warning disable 1591
 
 namespace ASP {
+    using RequestorWebMVC;
     using System;
     using System.IO;
     using System.Linq;
@@ -16,6 +17,7 @@ namespace ASP {
     using System.Web.WebPages.Html;
     using Trirand.Web.Mvc;
     using GlobalResources;
+    using LocalResources.Users;
     using Requestor.Domain.Model.Entities;
     using Requestor.Domain.Model.Enumerations;
     using RequestorWebMVC.Areas.Inventory.Models;
@@ -42,6 +44,8 @@ namespace ASP {
     
     #line default
     #line hidden
+    using LocalResources.Inventory.InventoryAdministration;
+    using LocalResources.Inventory.CustomFieldsManager;
     
     
     /// <summary>

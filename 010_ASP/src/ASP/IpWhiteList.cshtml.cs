@@ -1,5 +1,6 @@
 namespace ASP
 {
+    using RequestorWebMVC;
     using LocalResources.Administration;
     using RequestorWebMVC.Controllers;
     using System;

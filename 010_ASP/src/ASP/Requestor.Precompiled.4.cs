@@ -13,9 +13,9 @@ using System.Web.WebPages;
         /// Typed access to the application object for this view, cast from the current request
         /// context.
         /// </summary>
-        protected ASP.global_asax ApplicationInstance {
+        protected RequestorWebMVC.global_asax ApplicationInstance {
             get {
-                return ((ASP.global_asax)(this.Context.ApplicationInstance));
+                return ((RequestorWebMVC.global_asax)(this.Context.ApplicationInstance));
             }
         }
         public override void Execute() {

@@ -2,6 +2,7 @@
 [assembly: global::System.Reflection.AssemblyProductAttribute("Requestor.Precompiled")]
 [assembly: global::System.Reflection.AssemblyVersionAttribute("4.11.7639.16767")]
 namespace ASP {
+    using RequestorWebMVC;
     #line 1 "..\..\Views\Applications\Index.cshtml"
     using System;
     

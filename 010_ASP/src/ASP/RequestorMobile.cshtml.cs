@@ -1,5 +1,6 @@
 namespace ASP
 {
+    using RequestorWebMVC;
     using GlobalResources;
     using LocalResources.Administration;
     using RequestorWebMVC.Controllers;

@@ -2,6 +2,7 @@
 
 namespace ASP
 {
+    using RequestorWebMVC;
     using RequestorWebMVC.Areas.Inventory.Models;
     using System;
     using System.IO;

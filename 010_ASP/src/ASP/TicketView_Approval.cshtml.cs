@@ -2,6 +2,7 @@
 
 namespace ASP
 {
+    using RequestorWebMVC;
     using LocalResources.Tickets;
     using Requestor.Application.Core.Users;
     using Requestor.Domain.Model.Entities;

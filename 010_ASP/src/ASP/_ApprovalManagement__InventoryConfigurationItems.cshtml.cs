@@ -180,6 +180,7 @@ Write(Html.DropDownList("SelectedInventoryConfigurationItems", Model.Items, new 
 }
 namespace ASP
 {
+    using RequestorWebMVC;
     #line 1 "..\..\Views\ApprovalManagement\Helpers.cshtml"
 using GlobalResources;
 

@@ -2,6 +2,7 @@
 
 namespace ASP
 {
+    using RequestorWebMVC;
     using Newtonsoft.Json;
     using Newtonsoft.Json.Converters;
     using Requestor.Application.Core;

@@ -2,6 +2,7 @@
 
 namespace ASP
 {
+    using RequestorWebMVC;
     #line hidden
     using System;
     using System.Web.Helpers;

@@ -12,6 +12,7 @@ using System.IO;
 
 namespace ASP
 {
+    using RequestorWebMVC;
     /// <summary>
     /// Renders the contact form for a chat. Guest mode shows an editable form with a start button;
     /// staff mode shows a read-only table plus a fieldset that only becomes visible in edit mode.

@@ -10,6 +10,7 @@ using System.Web.WebPages;
 
 namespace ASP
 {
+    using RequestorWebMVC;
     /// <summary>
     /// Renders visitor details from the Knockout context: location, browser, IP, chat profile,
     /// source page, wait time and chat history.

@@ -1,4 +1,5 @@
 namespace ASP {
+    using RequestorWebMVC;
     using System;
     using System.Linq;
     using System.Web.Mvc;

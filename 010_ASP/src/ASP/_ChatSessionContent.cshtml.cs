@@ -2,6 +2,7 @@
 
 namespace ASP
 {
+    using RequestorWebMVC;
     using System;
     using System.Web.Mvc.Html;
 

@@ -1,4 +1,5 @@
 namespace ASP {
+    using RequestorWebMVC;
     using System.Data.Common;
     using System.Data.SqlClient;
     using System.Linq;

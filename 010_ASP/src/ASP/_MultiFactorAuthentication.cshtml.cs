@@ -2,6 +2,7 @@
 
 namespace ASP
 {
+    using RequestorWebMVC;
     using RequestorWebMVC.Models;
     using System;
     

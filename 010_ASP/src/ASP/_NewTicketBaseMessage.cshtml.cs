@@ -1,5 +1,6 @@
 namespace ASP
 {
+    using RequestorWebMVC;
     #line 8 "..\..\Transmitter\Rqst4.11.7639\TFS\Rules\Project7667\TFS.S014\Code\RequestorWebMVC\Views\Tickets\_NewTicketBaseMessage.cshtml"
     using System;
     

@@ -5,6 +5,7 @@ using RequestorWebMVC.Models.Extensions;
 
 namespace ASP
 {
+    using RequestorWebMVC;
     /// <summary>
     /// Renders the inventory block of the new-ticket form: a list of selected items, a hidden
     /// required flag, a hidden error label and a hidden next-index counter. The selection dialog

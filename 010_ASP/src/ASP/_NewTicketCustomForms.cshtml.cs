@@ -1,6 +1,7 @@
 #pragma warning disable 1591
 
 namespace ASP {
+    using RequestorWebMVC;
     using RequestorWebMVC.Models;
     using System.Collections.Generic;
     using System.Linq.Expressions;

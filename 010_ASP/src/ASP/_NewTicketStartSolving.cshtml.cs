@@ -2,6 +2,7 @@
 
 namespace ASP
 {
+    using RequestorWebMVC;
     #line 2 "..\..\Views\Tickets\_NewTicketStartSolving.cshtml"
     
     #line default

@@ -65,6 +65,7 @@ namespace ASP
     #line hidden
     
     #line 2 "..\..\Areas\Admin\Views\AdUserGroups\_AdUserGroupsList.cshtml"
+    using LocalResources.Administration.Users;
     
     #line default
     #line hidden
@@ -133,11 +134,11 @@ namespace ASP
         public _Page_Areas_Admin_Views_AdUserGroups__AdUserGroupsList_cshtml()
         {
         }
-        protected ASP.global_asax ApplicationInstance
+        protected RequestorWebMVC.global_asax ApplicationInstance
         {
             get
             {
-                return ((ASP.global_asax)(Context.ApplicationInstance));
+                return ((RequestorWebMVC.global_asax)(Context.ApplicationInstance));
             }
         }
         public override void Execute()

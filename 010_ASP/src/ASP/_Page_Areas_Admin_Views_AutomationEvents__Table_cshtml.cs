@@ -1,4 +1,5 @@
 namespace ASP {
+    using RequestorWebMVC;
     using System;
     using System.Collections.Generic;
     using System.Data;
@@ -7,6 +8,7 @@ namespace ASP {
     using System.Web;
     using System.Web.Http;
     using System.Web.Mvc;
+    using System.Web.Mvc.Html;
     using Requestor.Application.Core.Localization;
     using Requestor.Application.Core;
     using Requestor.Application.Security;

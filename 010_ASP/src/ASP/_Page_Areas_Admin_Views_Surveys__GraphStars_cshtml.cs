@@ -13,6 +13,7 @@ using Requestor.Domain.Model.Entities;
 using Requestor.Application.Interfaces;
 
 namespace ASP {
+    using RequestorWebMVC;
 public class _Page_Areas_Admin_Views_Surveys__GraphStars_cshtml : System.Web.Mvc.WebViewPage<Requestor.Application.Interfaces.SurveyForEvaluation> {
     /// <summary>
     /// Builds the Highcharts series literal holding the average star rating. The trailing comma is

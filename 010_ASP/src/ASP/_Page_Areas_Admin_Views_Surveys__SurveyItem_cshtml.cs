@@ -11,6 +11,7 @@ using Requestor.Domain.Model.Entities;
 using Requestor.Application.Interfaces;
 
 namespace ASP {
+    using RequestorWebMVC;
 /// <summary>
 /// Wraps one survey question in a form-group whose data attributes let client script find the
 /// question and know its type.

@@ -14,6 +14,7 @@ using Requestor.Domain.Model.Entities;
 using Requestor.Application.Interfaces;
 
 namespace ASP {
+    using RequestorWebMVC;
 /// <summary>
 /// Renders one node of the inventory category tree and recursively renders its children, sorted by
 /// name, through the same partial.

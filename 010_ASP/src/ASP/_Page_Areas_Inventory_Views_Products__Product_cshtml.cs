@@ -1,6 +1,7 @@
 #pragma warning disable 1591
 
 namespace ASP {
+    using RequestorWebMVC;
     using System.Collections.Generic;
     using System.Web;
     using System.Web.Helpers;

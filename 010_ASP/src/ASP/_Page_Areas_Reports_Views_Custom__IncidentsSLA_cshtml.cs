@@ -1,5 +1,6 @@
 namespace ASP
 {
+    using RequestorWebMVC;
     using RequestorWebMVC.Controllers;
     using RequestorWebMVC.Models;
     using Trirand.Web.Mvc;

@@ -15,6 +15,7 @@ namespace ASP
     using MvcSiteMapProvider.Web.Html;
     
     #line 1 "..\..\Account\_UserAccount_ResetPassword.cshtml"
+    using LocalResources.Account;
     
     #line default
     #line hidden

@@ -1,5 +1,6 @@
 namespace ASP
 {
+    using RequestorWebMVC;
     #line 1 "..\..\Views\Account\_UserInfo.cshtml"
     using System;
     

@@ -1,4 +1,5 @@
 namespace ASP {
+    using RequestorWebMVC;
     
     
     #line 2 "..\..\Views\Chat\_ChatGuestHeader.cshtml"
@@ -32,11 +33,13 @@ namespace ASP {
     #line hidden
     
     #line 3 "..\..\Views\Chat\_ChatGuestHeader.cshtml"
+    using LocalResources.Chat;
     
     #line default
     #line hidden
     
     #line 4 "..\..\Views\Chat\_ChatGuestHeader.cshtml"
+    using LocalResources.Common;
     
     #line default
     #line hidden

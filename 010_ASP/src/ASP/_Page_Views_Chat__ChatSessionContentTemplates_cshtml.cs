@@ -2,6 +2,7 @@
 
 namespace ASP
 {
+    using RequestorWebMVC;
     #line hidden
     using System;
     using System.Web;
@@ -17,6 +18,7 @@ namespace ASP
     using Trirand.Web.Mvc;
     
     #line 2 "..\..\Views\Chat\_ChatSessionContentTemplates.cshtml"
+    using LocalResources.Chat;
     
     #line default
     #line hidden

@@ -1,4 +1,5 @@
 namespace ASP {
+    using RequestorWebMVC;
     using System;
     using System.Web;
     using System.Web.Mvc;
@@ -17,6 +18,7 @@ namespace ASP {
     #line hidden
     
     #line 4 "..\..\Views\Chat\_MessengerChats.cshtml"
+    using LocalResources.Chat;
     
     #line default
     #line hidden

@@ -1,5 +1,6 @@
 namespace ASP
 {
+    using RequestorWebMVC;
     #line 1 "Compiled/Views/Customers/Edit/_Page_Views_Customers_Edit_cshtml.cshtml"
     using System;
 

@@ -1,4 +1,5 @@
 namespace ASP {
+    using RequestorWebMVC;
     #line 5 "..\..\Views\EmailNotifications\Edit.cshtml"
     using System;
     

@@ -3,6 +3,7 @@
 
 namespace ASP
 {
+    using RequestorWebMVC;
     using System;
     using Requestor;
     using Requestor.Domain.Model.Entities;

@@ -1,5 +1,6 @@
 namespace ASP
 {
+    using RequestorWebMVC;
     using Microsoft.CSharp.RuntimeBinder;
     using Requestor.Application.Core.Localization;
     using Requestor.Application.Security;

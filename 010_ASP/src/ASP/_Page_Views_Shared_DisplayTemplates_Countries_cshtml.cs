@@ -1,9 +1,11 @@
 namespace ASP {
+    using RequestorWebMVC;
     using System.Collections.Generic;
     using System.Linq;
     using System.Web;
     using System.Web.Helpers;
     using System.Web.Mvc;
+    using System.Web.Mvc.Html;
     using System.Web.Mvc.Ajax;
     using Microsoft.AspNet.Identity;
     using MvcSiteMapProvider.Web.Html;

@@ -2,6 +2,7 @@
 
 namespace ASP
 {
+    using RequestorWebMVC;
     #line 1 "c:\PROGS\NET\requestor-4-11-6931xx\Requestor.Services\RequestorWebMVC\Views\Shared\EditorTemplates\PriorityFilterRow.cshtml"
     using System;
     

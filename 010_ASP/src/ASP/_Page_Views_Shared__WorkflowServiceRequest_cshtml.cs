@@ -2,6 +2,7 @@
 
 namespace ASP
 {
+    using RequestorWebMVC;
     using System;
     using System.Collections.Generic;
     using System.IO;

@@ -1,5 +1,6 @@
 namespace ASP
 {
+    using RequestorWebMVC;
     using System;
     using System.Security.Principal;
     using System.Web;

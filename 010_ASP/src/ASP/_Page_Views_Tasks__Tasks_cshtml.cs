@@ -2,6 +2,7 @@
 
 namespace ASP
 {
+    using RequestorWebMVC;
     using System.Runtime.CompilerServices;
     using System.Web;
     using System.Web.WebPages;

@@ -2,6 +2,7 @@
 
 namespace ASP
 {
+    using RequestorWebMVC;
     using Requestor;
     using System;
     using System.Linq;

@@ -13,6 +13,7 @@ using RequestorWebMVC.Models;
 #endregion
 
 namespace ASP {
+    using RequestorWebMVC;
 	public class _Page_Views_ManageShowForService__ServiceRelationship_cshtml : System.Web.Mvc.WebViewPage<ServiceRelationshipModels> {
 public _Page_Views_ManageShowForService__ServiceRelationship_cshtml() {
 }

@@ -1,5 +1,6 @@
 namespace ASP
 {
+    using RequestorWebMVC;
     using Requestor.Application.Core;
     using Requestor.Application.Core.KnowledgeBase;
     using Requestor.Application.Core.Users;

@@ -1,5 +1,6 @@
 namespace ASP
 {
+    using RequestorWebMVC;
 #line hidden
     using System;
     using System.Data.Entity;

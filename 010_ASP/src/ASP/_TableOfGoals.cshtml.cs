@@ -1,5 +1,6 @@
 namespace ASP
 {
+    using RequestorWebMVC;
     #line 4 "..\..\Views\SLAs\_TableOfGoals.cshtml"
     using RequestorWebMVC.Models;
     

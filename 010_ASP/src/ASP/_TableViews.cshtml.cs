@@ -1,5 +1,6 @@
 namespace ASP
 {
+    using RequestorWebMVC;
     using LocalResources;
     using Requestor.Application.Core.Localization;
     using Requestor.Application.Core.Users;

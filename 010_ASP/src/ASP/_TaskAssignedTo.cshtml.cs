@@ -2,6 +2,7 @@
 
 namespace ASP
 {
+    using RequestorWebMVC;
     #line 1 "..\..\Views\Tasks\_TaskAssignedTo.cshtml"
     using System;
     

@@ -24,6 +24,7 @@ using Requestor.Application.Core.Users;
 using Requestor.Domain.Model;
 using Requestor.Domain.Model.Enumerations;
 
+using LocalResources.TaskTemplateSets;
 using Requestor.Application.Interfaces;
 using Requestor.Application.Security;
 using RequestorWebMVC.Models;

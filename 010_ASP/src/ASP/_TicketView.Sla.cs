@@ -14,6 +14,7 @@ using RequestorWebMVC.Models;
 
 namespace ASP
 {
+    using RequestorWebMVC;
     public class _Page_Views_Tickets__TicketView_Sla_cshtml : WebViewPage<TicketViewModel>
     {
         public _Page_Views_Tickets__TicketView_Sla_cshtml()

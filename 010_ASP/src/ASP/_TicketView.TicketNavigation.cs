@@ -6,6 +6,7 @@ using RequestorWebMVC.Models;
 
 namespace ASP
 {
+    using RequestorWebMVC;
     public class _Page_Views_Tickets__TicketView_TicketNavigation_cshtml : WebViewPage<TicketNavigationModel>
     {
         public _Page_Views_Tickets__TicketView_TicketNavigation_cshtml()

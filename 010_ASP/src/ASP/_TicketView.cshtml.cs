@@ -24,6 +24,7 @@ using RequestorWebMVC.Views.Call;
 
 namespace ASP
 {
+    using RequestorWebMVC;
     /// <summary>
     ///_Page_Views_Tickets__TicketView_cshtml は、ページの実行中に遭遇する
     ///HTML マークアップ、C#、VB ディレクティブなどを表します。

@@ -2,6 +2,7 @@
 
 namespace ASP
 {
+    using RequestorWebMVC;
     #line 2 "..\..\Views\Tickets\_TicketView_Categories.cshtml"
     using System;
     

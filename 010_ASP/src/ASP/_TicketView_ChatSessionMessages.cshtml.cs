@@ -1,5 +1,6 @@
 namespace ASP
 {
+    using RequestorWebMVC;
     using System.Collections.Generic;
     using System.Linq;
     using System.Web;

@@ -2,6 +2,7 @@
 
 namespace ASP
 {
+    using RequestorWebMVC;
     using System;
     using System.Web;
     using System.Web.Helpers;
@@ -241,7 +242,7 @@ WriteAttribute("style", Tuple.Create(" style=\"", 1679), Tuple.Create("\"", 1701
     
     #line 43 "..\..\Views\Tickets\_TicketView_MainEvents.cshtml"
 , Tuple.Create(Tuple.Create("", 1687), Tuple.Create("width:", 1687), true)
-, Tuple.Create(Tuple.Create(" ", 1693), Tuple.Create(
+, Tuple.Create(Tuple.Create(" ", 1693), Tuple.Create<System.Object, System.Int32>(
 #line 43 "..\..\Views\Tickets\_TicketView_MainEvents.cshtml"
                       progress
 

@@ -1,5 +1,6 @@
 namespace ASP
 {
+    using RequestorWebMVC;
     using System;
     using Requestor.IoC;
     using RequestorLicense;

@@ -1,6 +1,7 @@
 #pragma warning disable 1591
 
 namespace ASP {
+    using RequestorWebMVC;
     #line 2 ".\Views\Tickets\_TicketView_WorkflowActions.cshtml"
     using System;
     

@@ -15,11 +15,11 @@ namespace ASP
         {
         }
 
-        protected ASP.global_asax ApplicationInstance
+        protected RequestorWebMVC.global_asax ApplicationInstance
         {
             get
             {
-                return ((ASP.global_asax)(Context.ApplicationInstance));
+                return ((RequestorWebMVC.global_asax)(Context.ApplicationInstance));
             }
         }
 

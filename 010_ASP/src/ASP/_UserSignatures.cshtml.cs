@@ -2,6 +2,7 @@
 
 namespace ASP
 {
+    using RequestorWebMVC;
     using System;
     
     #line 2 "..\..\Views\Account\_UserSignatures.cshtml"

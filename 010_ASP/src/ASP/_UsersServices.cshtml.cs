@@ -1,5 +1,6 @@
 namespace ASP
 {
+    using RequestorWebMVC;
 #line 1 "..\..\Areas\Admin\Views\Services\_UsersServices.cshtml"
 using System;
 

@@ -1,5 +1,6 @@
 namespace ASP
 {
+    using RequestorWebMVC;
     #line 4 "..\..\Areas\Admin\Views\SmtpServers\Log.cshtml"
     
     #line default

@@ -5,7 +5,6 @@ using Newtonsoft.Json.Linq;
 using Requestor.Application.Core;
 using Requestor.Application.Core.AutomationEvent;
 using Requestor.Application.Core.Config;
-using Requestor.Application.Core.Email;
 using Requestor.Application.Core.Log;
 using Requestor.Application.Core.Users;
 using Requestor.Application.Core.Utils;

@@ -20,17 +20,14 @@ using Requestor.Domain.Enumerations;
 using Requestor.Application.Core;
 using Requestor.Application.Core.Config;
 using Requestor.Application.Core.Emails;
-using Requestor.Application.Core.Files;
 using Requestor.Application.Core.Localization;
 using Requestor.Application.Core.Log;
-using Requestor.Application.Core.Tasks;
 using Requestor.Application.Core.Tickets;
 using Requestor.Application.Core.Users;
 
 using RequestorWebMVC.Models.Attributes;
 using Requestor.Application.Security;
 using Microsoft.AspNet.Identity;
-using Salesforce.Common.Models;
 using Requestor.Application.Interfaces;
 using RequestorLicense;
 using System.Web.Hosting;

@@ -8,7 +8,6 @@ using Microsoft.AspNet.Identity;
 using Microsoft.AspNet.SignalR.Hubs;
 using Owin;
 using RequestorLicense;
-using RequestorWebMVC.Hubs;
 using RequestorWebMVC.Models;
 using System;
 using RequestorWebMVC.Models.Attributes;

@@ -4,7 +4,6 @@ using MvcSiteMapProvider;
 using MvcSiteMapProvider.Web.Html;
 using Requestor.Application.Core.Config;
 using Requestor.Application.Core.Emails;
-using Requestor.Application.Core.Events;
 using Requestor.Application.Core.Localization;
 using Requestor.Application.Core.Roles;
 using Requestor.Application.Core.Users;

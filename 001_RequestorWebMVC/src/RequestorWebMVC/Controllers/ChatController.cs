@@ -15,6 +15,7 @@ using Requestor.Domain.Enumerations;
 using Requestor.Domain.Model.Chat;
 using Requestor.Domain.Model.DataTypes;
 using Requestor.Domain.Model.Entities;
+using ChatGuestSession = Requestor.Domain.Model.Entities.ChatGuestSession;
 using Requestor.Domain.Model.Enumerations;
 using Requestor.Domain.Model.OperationMessages;
 using RequestorWebMVC.CustomSerializers;

@@ -10,7 +10,6 @@ using Requestor.Application.Core;
 using Requestor.Domain.Model.Entities;
 using System.Text.RegularExpressions;
 using RequestorWebMVC.Models.Attributes;
-using RequestorWebMVC.Resources;
 
 namespace RequestorWebMVC.Controllers
 {

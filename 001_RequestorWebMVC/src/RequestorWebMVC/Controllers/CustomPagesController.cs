@@ -7,7 +7,6 @@ using Requestor.Application.Interfaces;
 using Requestor.Domain.Model.Enumerations;
 using RequestorWebMVC.Models;
 using RequestorWebMVC.Models.Attributes;
-using WebActivatorEx;
 
 namespace RequestorWebMVC.Controllers
 {

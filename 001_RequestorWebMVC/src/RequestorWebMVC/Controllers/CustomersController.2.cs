@@ -7,7 +7,6 @@ using System.Reflection;
 using System.Web.Mvc;
 using Requestor.Application.Core.Users;
 using Requestor.Domain.Model.Enumerations;
-using RequestorWebMVC.App_GlobalResources;
 using RequestorWebMVC.Models;
 using Requestor.Domain.Model.Entities;
 using RequestorWebMVC.Models.Attributes;

@@ -13,7 +13,6 @@ using Requestor.Application.Core.Utils;
 using Requestor.Application.Core.Users;
 using Requestor.Application.Interfaces;
 using Requestor.Domain.Model.Entities;
-using Requestor.Domain.Model.Extensions;
 using Requestor.Domain.Model.OperationMessages;
 using Requestor.Domain.Model;
 using RequestorWebMVC.Models;

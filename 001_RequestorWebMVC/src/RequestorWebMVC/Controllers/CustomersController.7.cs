@@ -17,14 +17,10 @@ using Requestor.Application.Core.Utils;
 using Requestor.Application.Interfaces;
 using RequestorWebMVC.Models;
 using RequestorWebMVC.Models.Attributes;
-using Requestor.Application.Interfaces.Users;
-using RequestorWebMVC.Resources;
 using Trirand.Web.Mvc;
 using System.Configuration;
-using Requestor.Application.Core.ExtensionMethods;
 using Requestor.Application.Core.Notifications;
 using Requestor.Application.Core.Users;
-using RequestorWebMVC.Models.Tickets;
 using Newtonsoft.Json;
 
 namespace RequestorWebMVC.Controllers

@@ -15,7 +15,6 @@ using RequestorWebMVC.Models.Attributes;
 using Requestor.Application.Core;
 using Requestor.Application.Core.Roles;
 using Requestor.Application.Core.Users;
-using RequestorWebMVC.Tools;
 
 namespace RequestorWebMVC.Controllers
 {

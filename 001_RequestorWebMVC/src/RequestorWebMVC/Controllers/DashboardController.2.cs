@@ -3,7 +3,6 @@ using System.Web.Mvc;
 using Newtonsoft.Json;
 using Requestor.Application.Core.Config;
 using Requestor.Application.Core.Localization;
-using Requestor.Application.Core.Logging;
 using Requestor.Application.Core.Utils;
 using Requestor.Application.Interfaces;
 using Requestor.Domain.Model.Entities;

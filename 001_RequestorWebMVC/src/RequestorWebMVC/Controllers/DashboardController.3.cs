@@ -20,7 +20,6 @@ using System.Web.Http.Description;
 using System.Web.Http.Results;
 using System.Web.Http.ValueProviders;
 using System.Web.Mvc;
-using WebActivatorEx;
 
 namespace RequestorWebMVC.Controllers
 {

@@ -8,7 +8,6 @@ using Newtonsoft.Json;
 using Requestor.Application.Core;
 using Requestor.Application.Core.Users;
 using Requestor.Application.Core.Utils;
-using Requestor.Application.Interfaces.Services;
 using Requestor.Domain.Enumerations;
 using Requestor.Domain.Model.Entities;
 using RequestorWebMVC.Models;

@@ -17,7 +17,6 @@ using RequestorWebMVC.Models.Extensions;
 namespace RequestorWebMVC.Controllers
 {
     [ExtendedAuthorize]
-    [RequestorModuleAuthorize]
     public partial class DashboardController : Controller
     {
         private readonly IDashboardService _dashboardService;

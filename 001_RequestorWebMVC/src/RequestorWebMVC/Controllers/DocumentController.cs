@@ -23,9 +23,7 @@ using Requestor.Domain.Model.Enumerations;
 using RequestorWebMVC.Models;
 using RequestorWebMVC.Models.Attributes;
 using RequestorWebMVC.Models.Extensions;
-using RequestorWebMVC.Models.ViewModels;
 using Document = Requestor.Domain.Model.Entities.Document;
-using ControllerResources = RequestorWebMVC.App_GlobalResources.ControllerResources;
 
 namespace RequestorWebMVC.Controllers
 {

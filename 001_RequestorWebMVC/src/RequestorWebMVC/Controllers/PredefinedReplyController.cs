@@ -4,7 +4,6 @@ using System.Web.Mvc;
 using Requestor.Application.Core.Roles;
 using Requestor.Application.Core.Users;
 using Requestor.Application.Interfaces;
-using Requestor.Domain.Model.Enums;
 using RequestorWebMVC.Models;
 using RequestorWebMVC.Models.Administration;
 using RequestorWebMVC.Models.Attributes;

@@ -9,7 +9,6 @@ using Requestor.Domain.Model;
 using Requestor.Domain.Model.Entities;
 using RequestorWebMVC.Models;
 using RequestorWebMVC.Models.Attributes;
-using RequestorWebMVC.Models.Filters;
 using System;
 using System.Web;
 using System.Web.Mvc;

@@ -15,7 +15,6 @@ using Requestor.Application.Core.Roles;
 using Requestor.Domain.Model.OperationMessages;
 using Requestor.Domain.Model.Enumerations;
 using Newtonsoft.Json.Linq;
-using Requestor.Application.Core.Files;
 using Requestor.Application.Core.Slas;
 using Requestor.Application.Core.Utils;
 

@@ -4,7 +4,6 @@ using System.Web.Mvc;
 using System.Linq;
 using RequestorWebMVC.Models.Administration;
 using System;
-using RequestorWebMVC.Helpers;
 using RequestorWebMVC.Models;
 using Newtonsoft.Json;
 using System.Linq.Expressions;

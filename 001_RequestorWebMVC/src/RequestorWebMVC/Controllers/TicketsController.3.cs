@@ -8,7 +8,6 @@ using RequestorWebMVC.Models;
 using RequestorWebMVC.Models.Attributes;
 using Requestor.Application.Core.Config;
 using Requestor.Domain.Model.Enumerations;
-using RequestorWebMVC.Models.Filters;
 using System.Web.Security;
 using Requestor.Application.Core.Users;
 using System.Security.Principal;

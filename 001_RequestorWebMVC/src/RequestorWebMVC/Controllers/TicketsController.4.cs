@@ -3,7 +3,6 @@ using System.Linq;
 using System.Web.Mvc;
 using Requestor.Application.Interfaces;
 using Requestor.Application.Core.Roles;
-using Requestor.Application.Core.Security;
 using Requestor.Application.Core.Users;
 using Requestor.Domain.Model.Enumerations;
 using Requestor.Application.Core;
@@ -14,14 +13,11 @@ using Requestor.Application.Core.Utils;
 using Requestor.Domain.Model.DataTypes;
 using Requestor.Application.Core.Log;
 
-using Requestor.Application.Core.Resources;
 
 using System.Collections.Generic;
 
 using System.Web.Mvc.Html;
 using Requestor.Domain.Model;
-using Requestor.Application.Core.Resources;
-using Requestor.Application.Interfaces.Reporting;
 using HtmlAgilityPack;
 using Requestor.Application.Core.Emails;
 using Requestor.Domain.Enumerations;
@@ -33,7 +29,6 @@ using Requestor.Application.Core;
 using Requestor.Application.Core.Utils;
 using Requestor.Application.Core.Config;
 using Requestor.Domain.Model;
-using Requestor.Application.Interfaces.Reporting;
 using RequestorWebMVC.Models;
 using Requestor.Domain.Model.DataTypes;
 using RequestorWebMVC.Models;

@@ -17,7 +17,6 @@ using Requestor.Domain.Model.OperationMessages;
 using RequestorWebMVC.Models;
 using RequestorWebMVC.Models.Attributes;
 using RequestorWebMVC.Models.Extensions;
-using ControllerResources = RequestorWebMVC.Resources;
 
 #endregion
 

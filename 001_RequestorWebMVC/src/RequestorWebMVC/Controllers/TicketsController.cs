@@ -24,7 +24,6 @@ using Requestor.Domain.Model.Enumerations;
 using Requestor.Domain.Model.OperationMessages;
 using RequestorWebMVC.Models;
 using RequestorWebMVC.Models.Attributes;
-using RequestorWebMVC.Models.Tickets;
 using Trirand.Web.Mvc;
 using TicketType = Requestor.Domain.Model.Enumerations.TicketTypeEnum;
 using TicketsModel = RequestorWebMVC.Models.TicketsModel;

@@ -11,14 +11,12 @@ using System.Security.Principal;
 using System.DirectoryServices.AccountManagement;
 using HtmlAgilityPack;
 using DataAnnotationsExtensions;
-using WebActivatorEx;
 using Requestor.Application.Core.Views;
 using Requestor.Application.Core.Users;
 using Requestor.Application.Interfaces;
 using RequestorWebMVC.Models.Attributes;
 using Requestor.Application.Core.Localization;
 using RequestorWebMVC.Models.Extensions;
-using Requestor.Application.Core.Settings;
 using System.Data.SqlClient;
 
 namespace RequestorWebMVC.Controllers

@@ -70,7 +70,7 @@ namespace RequestorWebMVC.Models
             {
                 // Each read of this property resolves the tag service and runs a new query, so
                 // read it once per render rather than in a loop.
-                return Requestor.IoC.IoCWorker.Resolve<Requestor.Application.Interfaces.ITagService>().AllTagsQueryable(Requestor.Domain.Model.Enumerations.TagTypeEnum.User).ToList();
+                return Requestor.IoC.IoCWorker.Resolve<Requestor.Application.Interfaces.ITagService>().AllTagsQueryable(Requestor.Domain.Model.Enumerations.TagTypeEnum.UserAndCompany).ToList();
             }
         }
 
@@ -114,13 +114,13 @@ namespace RequestorWebMVC.Models
                 HintText = sl.HintText,
                 Required = sl.Required,
                 Index = sl.Index,
-                StringValues = sl.FieldType == Requestor.Domain.Model.Enumerations.UserFieldTypeEnum.Text ? new List<string> { phoneNumber ?? string.Empty } : new List<string>(),
+                StringValues = sl.FieldType == Requestor.Domain.Model.Enumerations.UserFieldTypeEnum.Phone ? new List<string> { phoneNumber ?? string.Empty } : new List<string>(),
                 Items = sl.UserFieldItems.OrderBy(or => or.Index).Select(fi => new SelectListItem() { Text = fi.Title, Value = fi.Id.ToString() }).ToList()
             }).ToList();
 
-            // The empty-value placeholder goes only on Phone fields marked PleaseSelect, at index
+            // The empty-value placeholder goes only on drop-down fields marked PleaseSelect, at index
             // 0, after the items were already sorted by Index.
-            foreach (var item in this.Fields.Where(wh => wh.CustomFieldType == Requestor.Domain.Enumerations.CustomFieldTypeEnum.Phone && wh.PleaseSelect))
+            foreach (var item in this.Fields.Where(wh => wh.CustomFieldType == Requestor.Domain.Enumerations.CustomFieldTypeEnum.DropDown && wh.PleaseSelect))
             {
                 item.Items.Insert(0, new SelectListItem() { Text = GlobalResources.Global.PleaseSelect, Value = "" });
             }
@@ -144,25 +144,25 @@ namespace RequestorWebMVC.Models
             }
 
 
-            // FirstOrDefault returns null when no shown registration field has type UserRole, and
+            // FirstOrDefault returns null when no shown registration field has type Role, and
             // the next line then throws.
-            var roleField = this.Fields.FirstOrDefault(fr => fr.FieldType == Requestor.Domain.Model.Enumerations.UserFieldTypeEnum.UserRole);
+            var roleField = this.Fields.FirstOrDefault(fr => fr.FieldType == Requestor.Domain.Model.Enumerations.UserFieldTypeEnum.Role);
             roleField.Items = new List<SelectListItem>() { 
-                    new SelectListItem() { Text = Requestor.Application.Core.Localization.Languages.GetText(Requestor.Application.Core.Roles.RolesEnum.User), Value = ((int)Requestor.Application.Core.Roles.RolesEnum.User).ToString() },
-                    new SelectListItem() { Text = Requestor.Application.Core.Localization.Languages.GetText(Requestor.Application.Core.Roles.RolesEnum.CustomerUser), Value = ((int)Requestor.Application.Core.Roles.RolesEnum.CustomerUser).ToString() }
+                    new SelectListItem() { Text = Requestor.Application.Core.Localization.Languages.GetText(Requestor.Application.Core.Roles.RolesEnum.EndUser), Value = ((int)Requestor.Application.Core.Roles.RolesEnum.EndUser).ToString() },
+                    new SelectListItem() { Text = Requestor.Application.Core.Localization.Languages.GetText(Requestor.Application.Core.Roles.RolesEnum.SmartUser), Value = ((int)Requestor.Application.Core.Roles.RolesEnum.SmartUser).ToString() }
                 };
 
-            // With no customer preset the role defaults to User; with a customer it defaults to
-            // CustomerUser.
-            roleField.SelectedItem = this.CustomerId == null ? (int)Requestor.Application.Core.Roles.RolesEnum.User : (int)Requestor.Application.Core.Roles.RolesEnum.CustomerUser;
+            // With no customer preset the role defaults to EndUser; with a customer it defaults to
+            // SmartUser.
+            roleField.SelectedItem = this.CustomerId == null ? (int)Requestor.Application.Core.Roles.RolesEnum.EndUser : (int)Requestor.Application.Core.Roles.RolesEnum.SmartUser;
 
             // Only administrators, and only when the form is not restricted to customers, can also
-            // assign Operator, Administrator and ExternalUser.
+            // assign Operator, Administrator and SuperOperator.
             if (user.IsAdministrator && !showAsCustomerOnly)
             {
                 roleField.Items.Add(new SelectListItem() { Text = Requestor.Application.Core.Localization.Languages.GetText(Requestor.Application.Core.Roles.RolesEnum.Operator), Value = ((int)Requestor.Application.Core.Roles.RolesEnum.Operator).ToString() });
                 roleField.Items.Add(new SelectListItem() { Text = Requestor.Application.Core.Localization.Languages.GetText(Requestor.Application.Core.Roles.RolesEnum.Administrator), Value = ((int)Requestor.Application.Core.Roles.RolesEnum.Administrator).ToString() });
-                roleField.Items.Add(new SelectListItem() { Text = Requestor.Application.Core.Localization.Languages.GetText(Requestor.Application.Core.Roles.RolesEnum.ExternalUser), Value = ((int)Requestor.Application.Core.Roles.RolesEnum.ExternalUser).ToString() });
+                roleField.Items.Add(new SelectListItem() { Text = Requestor.Application.Core.Localization.Languages.GetText(Requestor.Application.Core.Roles.RolesEnum.SuperOperator), Value = ((int)Requestor.Application.Core.Roles.RolesEnum.SuperOperator).ToString() });
             }
 
             if (this.CustomerId != null)

@@ -161,9 +161,9 @@ namespace RequestorWebMVC.Models
             // For an int-based enum, GetHashCode returns the numeric value, so Value binds
             // straight to TicketType.
             AllTicketType.Add(new SelectListItem { Value = TicketTypeEnum.Incident.GetHashCode().ToString(), Text = TicketTypeEnum.Incident.GetText() });
-            AllTicketType.Add(new SelectListItem { Value = TicketTypeEnum.Request.GetHashCode().ToString(), Text = TicketTypeEnum.Request.GetText() });
+            AllTicketType.Add(new SelectListItem { Value = TicketTypeEnum.ServiceRequest.GetHashCode().ToString(), Text = TicketTypeEnum.ServiceRequest.GetText() });
             AllTicketType.Add(new SelectListItem { Value = TicketTypeEnum.Problem.GetHashCode().ToString(), Text = TicketTypeEnum.Problem.GetText() });
-            AllTicketType.Add(new SelectListItem { Value = TicketTypeEnum.Task.GetHashCode().ToString(), Text = TicketTypeEnum.Task.GetText() });
+            AllTicketType.Add(new SelectListItem { Value = TicketTypeEnum.Change.GetHashCode().ToString(), Text = TicketTypeEnum.Change.GetText() });
 
             Repeats = new List<SelectListItem>();
             // Repeat codes are not in list order: Once is 4, Daily 1, Weekly 2, Monthly 3.

@@ -46,7 +46,7 @@ public class KnowledgeBaseController : BaseApiController
 
     [HttpGet]
     [ResponseType(typeof(GetKnowledgeBaseArticlesResult))]
-    public IHttpActionResult GetArticles(int id, int? pageIndex = null, int? pageSize = null, ArticlesSortingEnum sortColumn = ArticlesSortingEnum.LastUpdate, TypeSortingEnum sortType = TypeSortingEnum.DESC)
+    public IHttpActionResult GetArticles(int id, int? pageIndex = null, int? pageSize = null, ArticlesSortingEnum sortColumn = ArticlesSortingEnum.DateLastUpdateThenDateCreate, TypeSortingEnum sortType = TypeSortingEnum.Descending)
     {
         var user = GetUser();
         var pageIndex2 = pageIndex ?? 0;
@@ -55,15 +55,15 @@ public class KnowledgeBaseController : BaseApiController
         IOrderedEnumerable<KbArticle> orderedEnumerable = null;
         switch (sortColumn)
         {
-            case ArticlesSortingEnum.LastUpdate:
-                orderedEnumerable = ((sortType != TypeSortingEnum.ASC) ? (from or in list
+            case ArticlesSortingEnum.DateLastUpdateThenDateCreate:
+                orderedEnumerable = ((sortType != TypeSortingEnum.Ascending) ? (from or in list
                     orderby or.LastUpdatedUTC descending
                     select or).ThenByDescending((KbArticle or) => or.CreatedUTC) : (from or in list
                     orderby or.LastUpdatedUTC
                     select or).ThenBy((KbArticle or) => or.CreatedUTC));
                 break;
-            case ArticlesSortingEnum.Title:
-                orderedEnumerable = ((sortType != TypeSortingEnum.ASC) ? (from or in list
+            case ArticlesSortingEnum.TitleForTree:
+                orderedEnumerable = ((sortType != TypeSortingEnum.Ascending) ? (from or in list
                     orderby or.TitleForTree descending
                     select or) : (from or in list
                     orderby or.TitleForTree

@@ -11,18 +11,15 @@ using Requestor.Domain.Repository;
 using Requestor.Application.Interfaces;
 using Requestor.Application.Core;
 using Requestor.Application.Core.Users;
-using Requestor.Application.Core.Security;
 using Requestor.Application.Core.Config;
 using System.Web.Http.Description;
 using System.Data.Entity;
 using Requestor.Application.Security;
-using Requestor.Domain.Exceptions;
 using Requestor.Domain.Enumerations;
 using RequestorLicense;
 using Requestor.Application.Core.Services;
 using RequestorWebMVC.Models;
 using RequestorWebMVC.Models.Extensions;
-using Requestor.Application.Core.Users.Extensions;
 
 namespace RequestorWebMVC.Controllers.API
 {

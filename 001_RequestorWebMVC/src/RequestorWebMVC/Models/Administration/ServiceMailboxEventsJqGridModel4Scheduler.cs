@@ -3,7 +3,10 @@ using System;
 using System.Collections.Generic;
 using System.Web;
 using Resources;
+using System.Web.UI.WebControls;
 using Trirand.Web.Mvc;
+using SortDirection = Trirand.Web.Mvc.SortDirection;
+using TextAlign = Trirand.Web.Mvc.TextAlign;
 
 namespace RequestorWebMVC.Models.Administration
 {

@@ -182,7 +182,7 @@ namespace RequestorWebMVC.Models.Extensions
 
             if (operatorGroupsIds != null && operatorGroupsIds.Any())
             {
-                var operatorGroups = (ServiceFactory.Create<IOperatorGroupService, OperatorGroup>()).GetAllAsQueryable()
+                var operatorGroups = IoCWorker.Resolve<IOperatorGroupService>().GetAllAsQueryable()
                     .Where(g => operatorGroupsIds.Contains(g.Id));
 
                 selectList = operatorGroups.Select(group => new UserGroupsAjaxSelect2SelectListItem()

@@ -3,7 +3,6 @@ using System.Web.Mvc;
 using System.Web.Security;
 using Requestor.Domain.Model.Enumerations;
 using Requestor.Application.Core;
-using Requestor.Application.Core.Security;
 using Requestor.Application.Core.Config;
 using RequestorWebMVC.Controllers;
 using RequestorWebMVC.Models.Attributes;

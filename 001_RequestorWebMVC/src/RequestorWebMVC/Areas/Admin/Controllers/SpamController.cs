@@ -3,7 +3,6 @@ using RequestorWebMVC.Areas.Admin.Models;
 using RequestorWebMVC.Models.Attributes;
 using System;
 using System.Web.Mvc;
-using ControllerResources = LocalizationResources.Controllers;
 
 
 namespace RequestorWebMVC.Areas.Admin.Controllers

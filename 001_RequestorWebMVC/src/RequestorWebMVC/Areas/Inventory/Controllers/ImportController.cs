@@ -1,5 +1,4 @@
 using RequestorWebMVC.Models.Attributes;
-using RequestorWebMVC.Models.ViewModels;
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -8,7 +8,6 @@ using LinqKit;
 using Requestor.Application.Core;
 using Requestor.Application.Core.Export;
 using Requestor.Application.Core.Localization;
-using Requestor.Application.Core.Security;
 using Requestor.Application.Core.Users;
 using Requestor.Domain.Model;
 using Requestor.Domain.Model.DataTypes;

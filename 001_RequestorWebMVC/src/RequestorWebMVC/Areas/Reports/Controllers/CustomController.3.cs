@@ -8,9 +8,7 @@ using Requestor.Domain.Model.DataTypes;
 using Requestor.Domain.Model.Entities;
 using Requestor.Domain.Model.Enumerations;
 using RequestorApiDataStructures;
-using RequestorWebMVC.Helpers;
 using RequestorWebMVC.Models.Attributes;
-using RequestorWebMVC.Models.Reports;
 using Trirand.Web.Mvc;
 using LocalResources;
 

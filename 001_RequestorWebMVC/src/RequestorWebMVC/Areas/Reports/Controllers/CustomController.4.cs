@@ -4,16 +4,11 @@ using System.Web.Mvc;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Requestor.Application.Core.Config;
-using Requestor.Application.Core.Logging;
-using Requestor.Application.Core.Tasks;
 using Requestor.Application.Core.Users;
 using Requestor.Domain.Model.Entities;
 using Requestor.Domain.Model.Enumerations;
-using Requestor.Domain.Repository.UnitOfWork;
 using RequestorWebMVC.Controllers;
 using RequestorWebMVC.Models.Attributes;
-using RequestorWebMVC.Models.Reports;
-using RequestorWebMVC.Models.Tickets;
 
 namespace RequestorWebMVC.Areas.Reports.Controllers
 {

@@ -5,7 +5,6 @@ using System.Web.Mvc;
 using RequestorWebMVC.Models;
 using RequestorWebMVC.Models.Administration;
 using RequestorWebMVC.Models.Attributes;
-using Requestor.Application.Interfaces.Reporting;
 using Requestor.Infrastructure.Repository.EF;
 using System;
 using System.Web;

@@ -5,7 +5,6 @@ using RequestorWebMVC.Controllers;
 using RequestorWebMVC.Models.Attributes;
 using System.Web.Mvc;
 using X.PagedList;
-using RequestorWebMVC.Helpers;
 using Requestor.Application.Core;
 using Requestor.Domain.Repository;
 using Requestor.Domain.Model.Enumerations;

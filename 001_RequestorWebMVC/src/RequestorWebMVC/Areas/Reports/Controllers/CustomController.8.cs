@@ -16,7 +16,6 @@ using DAL = Requestor.Infrastructure.Repository.EF;
 
 
 
-using RequestorWebMVC.Helpers;
 using RequestorWebMVC.Models;
 using RequestorWebMVC.Models.Attributes;
 using System.IO.Compression;

@@ -3,7 +3,6 @@ using System.Web.Mvc;
 using Requestor.Application.Interfaces;
 using RequestorWebMVC.Models;
 using LinqKit;
-using Requestor.Application.Core.Extensions;
 using RequestorWebMVC.Models.Attributes;
 
 namespace RequestorWebMVC.Areas.Reports.Controllers

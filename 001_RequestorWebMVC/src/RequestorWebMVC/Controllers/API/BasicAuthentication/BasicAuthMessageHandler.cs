@@ -8,12 +8,10 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Security.Principal;
 using Requestor.Application.Core.Users;
-using Requestor.Application.Core.Services;
 using Requestor.Application.Core.Config;
 using Requestor.Domain.Model.Entities;
 using Requestor.Domain.Model.Enumerations;
 using Requestor.Application.Security;
-using RequestorLicense;
 
 namespace RequestorWebMVC.Controllers.API.BasicAuthentication
 {

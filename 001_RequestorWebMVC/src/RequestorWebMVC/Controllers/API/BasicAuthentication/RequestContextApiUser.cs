@@ -23,12 +23,12 @@ namespace RequestorWebMVC.Controllers.API.BasicAuthentication
                     if (userName.Contains("\\") && (RequestorConfig.loadedConfig.AuthentificationModules.ActiveDirectoryLdap.Active || RequestorConfig.loadedConfig.AuthentificationModules.ActiveDirectoryGlobalCatalog.Active))
                     {
                         if (RequestorConfig.loadedConfig.AuthentificationModules.ActiveDirectoryLdap.Active)
-                            storage = UserAccountStorageEnum.ActiveDirectoryLdap;
+                            storage = UserAccountStorageEnum.LDAP;
                         else
-                            storage = UserAccountStorageEnum.ActiveDirectoryGlobalCatalog;
+                            storage = UserAccountStorageEnum.LDAP;
                     }
                     else if (RequestorConfig.loadedConfig.AuthentificationModules.Sql.Active)
-                        storage = UserAccountStorageEnum.Sql;
+                        storage = UserAccountStorageEnum.SQL;
                     else
                         throw new Exception("BaseApiController GetUser() ERROR, cannot identify user storage.");
 

@@ -49,15 +49,15 @@ namespace RequestorWebMVC.Controllers.API.BasicAuthentication
             {
                 UserAccountStorageEnum uas;
                 if (RequestorConfig.loadedConfig.AuthentificationModules.ActiveDirectoryLdap.Active && !string.IsNullOrEmpty(nc.Domain))
-                    uas = UserAccountStorageEnum.ActiveDirectoryLdap;
+                    uas = UserAccountStorageEnum.LDAP;
                 else if (RequestorConfig.loadedConfig.AuthentificationModules.ActiveDirectoryGlobalCatalog.Active && !string.IsNullOrEmpty(nc.Domain))
-                    uas = UserAccountStorageEnum.ActiveDirectoryGlobalCatalog;
+                    uas = UserAccountStorageEnum.LDAP;
                 else if (RequestorConfig.loadedConfig.AuthentificationModules.ActiveDirectoryLdap.Active && string.IsNullOrEmpty(nc.Domain) && !RequestorConfig.loadedConfig.AuthentificationModules.Sql.Active && RequestorConfig.loadedConfig.AuthentificationModules.ActiveDirectoryLdap.DomainControllers.Count == 1)
-                    uas = UserAccountStorageEnum.ActiveDirectoryLdap;
+                    uas = UserAccountStorageEnum.LDAP;
                 else if (RequestorConfig.loadedConfig.AuthentificationModules.ActiveDirectoryGlobalCatalog.Active && string.IsNullOrEmpty(nc.Domain) && !RequestorConfig.loadedConfig.AuthentificationModules.Sql.Active)
-                    uas = UserAccountStorageEnum.ActiveDirectoryGlobalCatalog;
+                    uas = UserAccountStorageEnum.LDAP;
                 else if (RequestorConfig.loadedConfig.AuthentificationModules.Sql.Active)
-                    uas = UserAccountStorageEnum.Sql;
+                    uas = UserAccountStorageEnum.SQL;
                 else
                     throw new Exception("CreatePrincipal cannot recognize user storage.");
 

@@ -22,7 +22,7 @@ namespace RequestorWebMVC.Controllers.OData.BasicAuthentication
         {
             // This is only a starting value. It is overwritten by the store that was last asked to
             // validate.
-            UserAccountStorageEnum userAccountStorage = UserAccountStorageEnum.ActiveDirectoryLdap;
+            UserAccountStorageEnum userAccountStorage = UserAccountStorageEnum.LDAP;
             cancellationToken.ThrowIfCancellationRequested();
             bool isValidUserName = false;
 
@@ -41,21 +41,21 @@ namespace RequestorWebMVC.Controllers.OData.BasicAuthentication
                     {
                         if (RequestorConfig.loadedConfig.AuthentificationModules.ActiveDirectoryLdap.Active)
                         {
-                            isValidUserName = MembershipR.ValidateUser(userName, password, UserAccountStorageEnum.ActiveDirectoryLdap);
-                            userAccountStorage = UserAccountStorageEnum.ActiveDirectoryLdap;
+                            isValidUserName = MembershipR.ValidateUser(userName, password, UserAccountStorageEnum.LDAP, false);
+                            userAccountStorage = UserAccountStorageEnum.LDAP;
                         }
                         else if (RequestorConfig.loadedConfig.AuthentificationModules.ActiveDirectoryGlobalCatalog.Active)
                         {
-                            isValidUserName = MembershipR.ValidateUser(userName, password, UserAccountStorageEnum.ActiveDirectoryGlobalCatalog);
-                            userAccountStorage = UserAccountStorageEnum.ActiveDirectoryGlobalCatalog;
+                            isValidUserName = MembershipR.ValidateUser(userName, password, UserAccountStorageEnum.LDAP, false);
+                            userAccountStorage = UserAccountStorageEnum.LDAP;
                         }
                     }
 
                     // SQL is the fallback when directory validation failed or was never tried.
                     if (!isValidUserName && RequestorConfig.loadedConfig.AuthentificationModules.Sql.Active)
                     {
-                        isValidUserName = MembershipR.ValidateUser(userName, password, UserAccountStorageEnum.SQLServer);
-                        userAccountStorage = UserAccountStorageEnum.SQLServer;
+                        isValidUserName = MembershipR.ValidateUser(userName, password, UserAccountStorageEnum.SQL, false);
+                        userAccountStorage = UserAccountStorageEnum.SQL;
                     }
                 }
                 catch (Exception ex)
