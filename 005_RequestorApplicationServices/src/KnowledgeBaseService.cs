@@ -352,9 +352,9 @@ namespace Requestor.Application.Services
             var result = new List<KbArticle>();
             foreach (var art in d)
             {
-                if (MembershipR.GetUserByUserProviderKey(userProviderKey).CheckRule(art))
+                if (KnowledgeBaseCategoryExtensions.CheckRule(MembershipR.GetUserByUserProviderKey(userProviderKey), art))
                 {
-                    if (userProviderKey.CheckRule(art.MainCategory))
+                    if (KnowledgeBaseCategoryExtensions.CheckRule(userProviderKey, art.MainCategory))
                     {
                         result.Add(art);
                         continue;
@@ -362,7 +362,7 @@ namespace Requestor.Application.Services
 
                     foreach (var c in art.Categories)
                     {
-                        if (userProviderKey.CheckRule(c))
+                        if (KnowledgeBaseCategoryExtensions.CheckRule(userProviderKey, c))
                         {
                             result.Add(art);
                             break;

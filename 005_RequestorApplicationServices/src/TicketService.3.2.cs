@@ -107,7 +107,7 @@ namespace Requestor.Application.Services /* DO NOT CHANGE */
             return _ticketRepository.CanAccessTicket(ticketType, ticketTypeIdREF, userProviderKey, isOperator, isSuperOperator);
         }
         
-        public bool CanAccessTicket(int ticketId, string userProviderKey, bool isOperator, bool isSuperOperator, Domain.Enumerations.BaseTicketSetEnum baseTicketSet = Domain.Enumerations.BaseTicketSetEnum.Active)
+        public bool CanAccessTicket(int ticketId, string userProviderKey, bool isOperator, bool isSuperOperator, Domain.Enumerations.BaseTicketSetEnum baseTicketSet = Domain.Enumerations.BaseTicketSetEnum.Standard)
         {
             return _ticketRepository.CanAccessTicket(ticketId, userProviderKey, isOperator, isSuperOperator, baseTicketSet);
         }

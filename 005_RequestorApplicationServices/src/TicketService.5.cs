@@ -127,7 +127,7 @@ namespace Requestor.Application.Services
 
         public IQueryable<TicketListResult> QueryTicketList(string userProviderKey,
             bool isOperator, bool isSuperOperator,
-            bool? archived, BaseTicketSetEnum baseTicketSet = BaseTicketSetEnum.NotNew)
+            bool? archived, BaseTicketSetEnum baseTicketSet = BaseTicketSetEnum.Standard)
         {
             return _ticketRepository.QueryWithServiceAndRights(userProviderKey, isOperator, isSuperOperator,
                 archived, baseTicketSet);
@@ -144,7 +144,7 @@ namespace Requestor.Application.Services
         public IQueryable<TicketListResult> QueryTicketList(List<ViewRule> viewRules, string userProviderKey,
             bool isOperator, bool isSuperOperator,
             TimeZoneInfo userTimeZoneInfo,
-            bool? archived, BaseTicketSetEnum baseTicketSet = BaseTicketSetEnum.NotNew)
+            bool? archived, BaseTicketSetEnum baseTicketSet = BaseTicketSetEnum.Standard)
         {
             return _ticketRepository.QueryWithServiceAndRights(viewRules, userProviderKey, isOperator, isSuperOperator, userTimeZoneInfo,
                 archived, baseTicketSet);

@@ -11,7 +11,12 @@ namespace Microsoft.Owin.Security.DataProtection
         byte[] Unprotect(byte[] protectedData);
     }
 
-    public class DpapiDataProtectionProvider
+    public interface IDataProtectionProvider
+    {
+        IDataProtector Create(params string[] purposes);
+    }
+
+    public class DpapiDataProtectionProvider : IDataProtectionProvider
     {
         public IDataProtector Create(params string[] purposes)
         {

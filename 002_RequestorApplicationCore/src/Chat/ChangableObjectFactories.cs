@@ -2,10 +2,16 @@ using Requestor.Application.Interfaces;
 using Requestor.Domain.Enumerations;
 using Requestor.Domain.Model.Chat;
 using Requestor.Domain.Model.Entities;
+using ChatFacebookSession = Requestor.Domain.Model.Chat.ChatFacebookSession;
+using ChatGuestSession = Requestor.Domain.Model.Chat.ChatGuestSession;
+using ChatMessengerUserSession = Requestor.Domain.Model.Chat.ChatMessengerUserSession;
+using ChatMessengerSession = Requestor.Domain.Model.Chat.ChatMessengerSession;
+using ChatSession = Requestor.Domain.Model.Chat.ChatSession;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using Task = System.Threading.Tasks.Task;
 
 namespace Requestor.Application.Core.Chat
 {
@@ -79,19 +85,19 @@ namespace Requestor.Application.Core.Chat
             // ChatGuestSession.
             foreach (ChatGuestSession session in sessionsQuery)
             {
-                // Active gives OperatorReadyToHelp; inactive gives OperatorBusy when deliberate,
-                // otherwise OperatorLeftNothing.
+                // Active gives Enter; inactive gives Leave when deliberate,
+                // otherwise ConnectionLost.
                 var message = user.IsActive
                     ? new ChatEventMessage(
-                        messageId: null,
+                        id: null,
                         date: now,
-                        senderId: user.UserProviderKey,
-                        senderName: user.FullName,
+                        userProviderKey: user.UserProviderKey,
+                        fullName: user.FullName,
                         sessionId: session.SessionId,
-                        type: ChatMessageType.OperatorReadyToHelp,
-                        fileName: null,
-                        attachmentFileName: null)
-                    : new ChatEventMessage(null, now, user.UserProviderKey, user.FullName, session.SessionId, user.IsInactiveDeliberately ? ChatMessageType.OperatorBusy : ChatMessageType.OperatorLeftNothing, null, null);
+                        type: ChatMessageType.Enter,
+                        user2ProviderKey: null,
+                        user2FullName: null)
+                    : new ChatEventMessage(null, now, user.UserProviderKey, user.FullName, session.SessionId, user.IsInactiveDeliberately ? ChatMessageType.Leave : ChatMessageType.ConnectionLost, null, null);
                 // An inactive user loses the session's Expressions entry, so a later status change
                 // posts no further notice to that session.
                 if (!user.IsActive)
@@ -178,7 +184,7 @@ namespace Requestor.Application.Core.Chat
             }
             else if (session.Type == ChatSessionType.Facebook)
             {
-                userSession = new FacebookUserSession(user, session);
+                userSession = new ChatUserSession(user, session);
             }
             else
             {

@@ -1,4 +1,4 @@
-using Requestor.Application.Core.Chat.Domain;
+using Requestor.Domain.Model.Chat;
 
 namespace Requestor.Application.Core.Chat
 {

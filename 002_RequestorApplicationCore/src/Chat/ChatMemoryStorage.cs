@@ -15,6 +15,10 @@ using Requestor.Domain.Model.Enumerations;
 using Requestor.Domain.Model.Chat;
 using Requestor.Domain.Model.DataTypes;
 using Requestor.Domain.Model.Entities;
+using ChatCall = Requestor.Domain.Model.Chat.ChatCall;
+using ChatConnection = Requestor.Domain.Model.Chat.ChatConnection;
+using ChatForm = Requestor.Domain.Model.Chat.ChatForm;
+using ChatMessengerUserSession = Requestor.Domain.Model.Chat.ChatMessengerUserSession;
 using Requestor.Infrastructure.Repository.EF;
 using Requestor.IoC;
 using Newtonsoft.Json;
@@ -168,7 +172,7 @@ namespace Requestor.Application.Core.Chat
                     {
                         try
                         {
-                            _chatService.SetMessengerUser(userInfo.UserProviderKey, false, ChatMessengerUserStatusEnum.Online, DateTime.UtcNow);
+                            _chatService.SetMessengerUser(userInfo.UserProviderKey, false, ChatMessengerUserStatusEnum.Available, DateTime.UtcNow);
                         }
                         finally
                         {
@@ -264,7 +268,7 @@ namespace Requestor.Application.Core.Chat
                             {
                                 foreach (var us in relationalUserSessions)
                                 {
-                                    if (DisposeSessionAndItsUserSessionsIfNeeded(us.Session) && us.Session is ChatGuestSession guestSession)
+                                    if (DisposeSessionAndItsUserSessionsIfNeeded((ChatSession)us.Session) && us.Session is ChatGuestSession guestSession)
                                         ProcessMissedChatIfNeeded(guestSession);
                                 }
                             }
@@ -371,9 +375,9 @@ namespace Requestor.Application.Core.Chat
 
                                 var email = new Email
                                 {
-                                    Subject = string.Format(Localization.Messages.MissedChatSubject, session.GuestUserSession.User.FullName),
+                                    Subject = string.Format(Chat.MissedChatSubject, session.GuestUserSession.User.FullName),
                                     Html = true,
-                                    Body = string.Format(Localization.Messages.MissedChatHtmlBody,
+                                    Body = string.Format(Chat.MissedChatHtmlBody,
                                         session.GuestUserSession.User.FullName,
                                         RequestorConfig.loadedConfig.BaseUrl.TrimEnd('/') + "/Chat/Session/" + session.SessionId,
                                         session.ComposeMissedChatMessages(),
@@ -512,7 +516,7 @@ namespace Requestor.Application.Core.Chat
                     var call = new ChatCall(DateTime.UtcNow, (ChatUser)callerUserSession.User, session);
                     session.AddCall(call);
 
-                    calleeUserSession.CallState = ChatUserSessionCallState.Called;
+                    calleeUserSession.CallState = ChatUserSessionCallState.Ringing;
                     callerUserSession.CallState = ChatUserSessionCallState.Calling;
                     callerUserSession.CallingConnectionId = connectionId;
 
@@ -549,7 +553,7 @@ namespace Requestor.Application.Core.Chat
                     if (userSessionOfCallee.CallState != ChatUserSessionCallState.Calling)
                     {
                         userSessionOfCallee.CallState = ChatUserSessionCallState.Calling;
-                        foreach (var userSessionOfCaller in session.GetAllUserSessions().Where(us => us.CallState == ChatUserSessionCallState.Called))
+                        foreach (var userSessionOfCaller in session.GetAllUserSessions().Where(us => us.CallState == ChatUserSessionCallState.Ringing))
                             userSessionOfCaller.CallState = ChatUserSessionCallState.None;
                     }
 
@@ -692,7 +696,7 @@ namespace Requestor.Application.Core.Chat
             // lower down covers the case where it is not counted as sent by a user.
             if (message.Type.SentByUser())
                 return new ChatTextMessage(message.Id,
-                    message.Type == ChatMessageType.Text || message.Type == ChatMessageType.IncompleteMessage ? ChatUtils.PlainTextToHtmlMessageText(message.Text) : null,
+                    message.Type == ChatMessageType.Common || message.Type == ChatMessageType.CommonIncomplete ? ChatUtils.PlainTextToHtmlMessageText(message.Text) : null,
                     message.Text, DateTime.SpecifyKind(message.Date, DateTimeKind.Utc), message.SenderProviderKey, message.SenderFullName, sessionId, message.Type);
             else if (message.Type.SentByBot())
                 return new ChatBotMessage(message.Id, message.Text, message.Text, message.Date, message.SenderProviderKey, message.SenderFullName, message.SessionId);
@@ -706,7 +710,7 @@ namespace Requestor.Application.Core.Chat
                     message.SenderFullName,
                     sessionId
                 );
-            else if (message.Type == ChatMessageType.IncompleteMessage)
+            else if (message.Type == ChatMessageType.CommonIncomplete)
                 throw new ArgumentException("Invalid message type.");
             else
                 return new ChatEventMessage(message.Id, DateTime.SpecifyKind(message.Date, DateTimeKind.Utc),
@@ -912,7 +916,7 @@ namespace Requestor.Application.Core.Chat
         {
             var now = DateTime.UtcNow;
 
-            AddMessage(sessionId, userProviderKey, text, now, ChatMessageType.IncompleteMessage, incompleteMessageLength);
+            AddMessage(sessionId, userProviderKey, text, now, ChatMessageType.CommonIncomplete, incompleteMessageLength);
 
             // The typing indicator is sent to Facebook only for messages from staff, never for the
             // guest's own typing, because the guest is on the Facebook side.
@@ -931,7 +935,7 @@ namespace Requestor.Application.Core.Chat
         {
             // The attachment is stored as serialized JSON in the message text. Only a message
             // accepted in memory is saved or forwarded.
-            if ((AddMessage(sessionId, userProviderKey, JsonConvert.SerializeObject(attachment), DateTime.UtcNow, ChatMessageType.Attachment) is ChatTextMessage message))
+            if ((AddMessage(sessionId, userProviderKey, JsonConvert.SerializeObject(attachment), DateTime.UtcNow, ChatMessageType.Attachments) is ChatTextMessage message))
             {
                 ChatUtils.AddMessageToDatabase(message, _chatService, true);
 
@@ -967,7 +971,7 @@ namespace Requestor.Application.Core.Chat
 
         public static async Task AddCommonMessage(string sessionId, string userProviderKey, string text)
         {
-            if ((AddMessage(sessionId, userProviderKey, text, DateTime.UtcNow, ChatMessageType.Text) is ChatTextMessage message))
+            if ((AddMessage(sessionId, userProviderKey, text, DateTime.UtcNow, ChatMessageType.Common) is ChatTextMessage message))
             {
                 ChatUtils.AddMessageToDatabase(message, _chatService, true);
 
@@ -997,7 +1001,7 @@ namespace Requestor.Application.Core.Chat
                                     {
                                         try
                                         {
-                                            botMessages.ForEach(m => ChatUtils.AddMessageToDatabase(m, _chatService, false));
+                                            botMessages.ToList().ForEach(m => ChatUtils.AddMessageToDatabase(m, _chatService, false));
                                         }
                                         finally
                                         {
@@ -1021,7 +1025,7 @@ namespace Requestor.Application.Core.Chat
 
             var optionChosen = options.ElementAt(optionIndex);
 
-            if ((AddMessage(sessionId, userProviderKey, optionChosen.Text, DateTime.UtcNow, ChatMessageType.Text) is ChatTextMessage message))
+            if ((AddMessage(sessionId, userProviderKey, optionChosen.Text, DateTime.UtcNow, ChatMessageType.Common) is ChatTextMessage message))
             {
                 ChatUtils.AddMessageToDatabase(message, _chatService, true);
 
@@ -1040,7 +1044,7 @@ namespace Requestor.Application.Core.Chat
                                 {
                                     try
                                     {
-                                        botMessages.ForEach(m => ChatUtils.AddMessageToDatabase(m, _chatService, false));
+                                        botMessages.ToList().ForEach(m => ChatUtils.AddMessageToDatabase(m, _chatService, false));
                                     }
                                     finally
                                     {
@@ -1101,7 +1105,7 @@ namespace Requestor.Application.Core.Chat
                 if (text != null)
                 {
                     var dt = ChatUtils.FromFacebookTime(timestamp);
-                    if (AddMessage(sessionId, userProviderKey, text, dt, ChatMessageType.Text) is ChatTextMessage message)
+                    if (AddMessage(sessionId, userProviderKey, text, dt, ChatMessageType.Common) is ChatTextMessage message)
                     {
                         ChatUtils.AddMessageToDatabase(message, _chatService, true);
                     }
@@ -1111,7 +1115,7 @@ namespace Requestor.Application.Core.Chat
                 {
                     foreach (var url in attachmentUrls)
                     {
-                        if ((AddMessage(sessionId, userProviderKey, url, ChatUtils.FromFacebookTime(timestamp), ChatMessageType.Attachment) is ChatTextMessage message))
+                        if ((AddMessage(sessionId, userProviderKey, url, ChatUtils.FromFacebookTime(timestamp), ChatMessageType.Attachments) is ChatTextMessage message))
                         {
                             ChatUtils.AddMessageToDatabase(message, _chatService, true);
                         }
@@ -1123,7 +1127,7 @@ namespace Requestor.Application.Core.Chat
         private static ChatBaseMessage AddMessage(string sessionId, string userProviderKey, string plainText, DateTime dateTime, ChatMessageType type, int? incompleteMessageLength = null)
         {
             // Empty text is rejected only for Text messages. A missing sender is always rejected.
-            if ((string.IsNullOrWhiteSpace(plainText) && type == ChatMessageType.Text) || string.IsNullOrEmpty(userProviderKey))
+            if ((string.IsNullOrWhiteSpace(plainText) && type == ChatMessageType.Common) || string.IsNullOrEmpty(userProviderKey))
                 throw new ArgumentException();
 
             lock (_lockObject)
@@ -1137,8 +1141,8 @@ namespace Requestor.Application.Core.Chat
                     string htmlMessageText;
                     switch (type)
                     {
-                        case ChatMessageType.Text:
-                        case ChatMessageType.IncompleteMessage:
+                        case ChatMessageType.Common:
+                        case ChatMessageType.CommonIncomplete:
                             htmlMessageText = ChatUtils.PlainTextToHtmlMessageText(plainText);
                             break;
                         default:
@@ -1156,7 +1160,7 @@ namespace Requestor.Application.Core.Chat
                         userSession.IncompleteMessage = null;
                         return message;
                     }
-                    else if (type == ChatMessageType.IncompleteMessage && incompleteMessageLength.HasValue)
+                    else if (type == ChatMessageType.CommonIncomplete && incompleteMessageLength.HasValue)
                     {
                         if (!string.IsNullOrEmpty(plainText))
                         {
@@ -1197,7 +1201,7 @@ namespace Requestor.Application.Core.Chat
                     if (!string.IsNullOrWhiteSpace(form.Name))
                     {
                         if (session.GuestUserSession != null)
-                            session.GuestUserSession.User.FullName = form.Name;
+                            ((ChatUser)session.GuestUserSession.User).FullName = form.Name;
                     }
 
                     Task.Run(() =>
@@ -1255,9 +1259,9 @@ namespace Requestor.Application.Core.Chat
                     {
                         var nowUtc = DateTime.UtcNow;
                         // The event message is written only when the session accepted the offer.
-                        if (session.SetOffer(user, acceptor.UserProviderKey, ChatSessionOfferType.Invitation, nowUtc))
+                        if (session.SetOffer(user, acceptor.UserProviderKey, ChatSessionOfferType.Add, nowUtc))
                         {
-                            var message = new ChatEventMessage(null, nowUtc, offerorProviderKey, user.FullName, sessionId, ChatMessageType.InvitationSent, acceptor.UserProviderKey, acceptor.FullName);
+                            var message = new ChatEventMessage(null, nowUtc, offerorProviderKey, user.FullName, sessionId, ChatMessageType.Offer, acceptor.UserProviderKey, acceptor.FullName);
                             session.AddMessage(message);
                             ChatUtils.AddMessageToDatabase(message, _chatService, true);
                         }
@@ -1322,7 +1326,7 @@ namespace Requestor.Application.Core.Chat
             // and are visibly Available. Operators who are not connected are always treated as
             // unavailable.
             if ((GetUserByUserProviderKey(operatorProviderKey) is ChatOperatorUser opUser) && opUser.CanReceiveNewGuests &&
-                opUser.Visibility == ChatUserVisibility.Available)
+                opUser.Visibility == ChatUserVisibility.VisibleToEverybody)
             {
                // Counts only sessions of this profile that this operator has accepted. The count
                // is skipped, as 0, when the profile has no per-operator limit, because the queue
@@ -1453,7 +1457,7 @@ namespace Requestor.Application.Core.Chat
                         if (res.Attitude != false || clearOffer)
                         {
                             var message = new ChatEventMessage(null, attitudeDT, refuserProviderKey, refuser.FullName, sessionId,
-                                res.Attitude == null ? ChatMessageType.InvitationRefused : ChatMessageType.UserRefused,
+                                ChatMessageType.Refuse,
                                     invitedUser?.UserProviderKey, invitedUser?.FullName);
                             session.AddMessage(message);
                             ChatUtils.AddMessageToDatabase(message, _chatService, false);
@@ -1487,8 +1491,8 @@ namespace Requestor.Application.Core.Chat
                         var invitedUser = res.Offer != null ? MembershipR.GetUserByUserProviderKey(res.Offer.OfferorProviderKey) : null;
 
                         message = new ChatEventMessage(null, attitudeTime, acceptorProviderKey, user.FullName, sessionId,
-                            res.Offer == null ? ChatMessageType.SessionAccepted :
-                                (res.Offer.Type == ChatSessionOfferType.Ordinary ? ChatMessageType.InvitationAccepted : ChatMessageType.InvitationAcceptedByOperatorNot),
+                            res.Offer == null ? ChatMessageType.Join :
+                                (res.Offer.Type == ChatSessionOfferType.Add ? ChatMessageType.Add : ChatMessageType.PassOn),
                             invitedUser?.UserProviderKey, invitedUser?.FullName);
                         session.AddMessage(message);
 

@@ -1,5 +1,9 @@
 using Requestor.Domain.Model.Chat;
 using Requestor.Domain.Model.Entities;
+using ChatFacebookSession = Requestor.Domain.Model.Chat.ChatFacebookSession;
+using ChatGuestSession = Requestor.Domain.Model.Chat.ChatGuestSession;
+using ChatMessengerSession = Requestor.Domain.Model.Chat.ChatMessengerSession;
+using ChatSession = Requestor.Domain.Model.Chat.ChatSession;
 using System;
 using System.Collections.Generic;
 

@@ -5,12 +5,14 @@ using System.Net.Http;
 using System.Security.Cryptography;
 using System.Text;
 using System.Threading.Tasks;
+using Task = System.Threading.Tasks.Task;
 
 using Requestor.Application.Core.Utils;
 using Requestor.Application.Interfaces;
 using Requestor.Domain.Enumerations;
 using Requestor.Domain.Model.Chat;
 using Requestor.Domain.Model.Entities;
+using ChatGuestSession = Requestor.Domain.Model.Chat.ChatGuestSession;
 using Requestor.Infrastructure.Repository.EF;
 
 using System.Web;
@@ -22,6 +24,25 @@ namespace Requestor.Application.Core.Chat
     /// </summary>
     public static class ChatUtils
     {
+        /// <summary>
+        /// The only element matching the predicate, or the default when none or several match.
+        /// </summary>
+        public static string ComposeMissedChatMessages(this ChatGuestSession session)
+        {
+            // One table row per text message, sender and text, for the missed chat e-mail.
+            return string.Concat(session.GetMessages().OfType<ChatTextMessage>().Select(m =>
+                $"<tr><td>{HttpUtility.HtmlEncode(m.FullName)} :</td><td>{m.Text}</td></tr>"));
+        }
+
+        /// <summary>
+        /// The only element matching the predicate, or the default when none or several match.
+        /// </summary>
+        public static T SingleWhenOnly<T>(this IEnumerable<T> source, Func<T, bool> predicate = null)
+        {
+            var matches = (predicate == null ? source : source.Where(predicate)).Take(2).ToList();
+            return matches.Count == 1 ? matches[0] : default(T);
+        }
+
         const int SessionIdLength = 26;             // must be lower then 32, because SessionId used as user name for SignalR and there is restriction on //
                                                     //    user name length in SignalR backplane (in our case SQL database)
 
@@ -39,30 +60,30 @@ namespace Requestor.Application.Core.Chat
             if (!string.IsNullOrEmpty(text)) { return text; }
             switch (type)
             {
-                case ChatMessageType.UserJoin:
-                    return string.Format(Resources.Chat.UserJoinedChat, senderFullName);
-                case ChatMessageType.UserAcceptsOperManagedChat:
-                    return string.Format(Resources.Chat.UserAcceptedChatFromOperator, senderFullName, user2FullName);
-                case ChatMessageType.UserPassesOperManagedChat:
-                    return string.Format(Resources.Chat.UserPassedChatOnFromOperator, senderFullName, user2FullName);
-                case ChatMessageType.OperPassesToAnotherOper:
-                    return string.Format(Resources.Chat.OperatorOfferedChat, senderFullName, user2FullName);
-                case ChatMessageType.UserRefuses:
+                case ChatMessageType.Join:
+                    return string.Format(Chat.UserJoinedChat, senderFullName);
+                case ChatMessageType.Add:
+                    return string.Format(Chat.UserAcceptedChatFromOperator, senderFullName, user2FullName);
+                case ChatMessageType.PassOn:
+                    return string.Format(Chat.UserPassedChatOnFromOperator, senderFullName, user2FullName);
+                case ChatMessageType.Offer:
+                    return string.Format(Chat.OperatorOfferedChat, senderFullName, user2FullName);
+                case ChatMessageType.Refuse:
                     // A refusal with no second user uses the single-name template.
-                    if (user2FullName == null) { return string.Format(Resources.Chat.UserRefusedChat, senderFullName); }
-                    return string.Format(Resources.Chat.UserRefusedChatFromOperator, senderFullName, user2FullName);
-                case ChatMessageType.OperClosesChat:
-                    return string.Format(Resources.Chat.OperatorClosedChat, senderFullName);
-                case ChatMessageType.OperJoins:
-                    return string.Format(Resources.Chat.OperatorEnteredToChat, senderFullName);
-                case ChatMessageType.OperLeftToSupport:
-                    return string.Format(Resources.Chat.OperatorLeftChat, senderFullName);
-                case ChatMessageType.OperDisconnects:
-                    return string.Format(Resources.Chat.OperatorLostConnectionWithChat, senderFullName);
-                case ChatMessageType.OperStartsCall:
-                    return string.Format(Resources.Chat.OperatorStartedCall, senderFullName);
-                case ChatMessageType.UserEndsCall:
-                    return string.Format(Resources.Chat.UserEndedCall, senderFullName);
+                    if (user2FullName == null) { return string.Format(Chat.UserRefusedChat, senderFullName); }
+                    return string.Format(Chat.UserRefusedChatFromOperator, senderFullName, user2FullName);
+                case ChatMessageType.Close:
+                    return string.Format(Chat.OperatorClosedChat, senderFullName);
+                case ChatMessageType.Enter:
+                    return string.Format(Chat.OperatorEnteredToChat, senderFullName);
+                case ChatMessageType.Leave:
+                    return string.Format(Chat.OperatorLeftChat, senderFullName);
+                case ChatMessageType.ConnectionLost:
+                    return string.Format(Chat.OperatorLostConnectionWithChat, senderFullName);
+                case ChatMessageType.CallStart:
+                    return string.Format(Chat.OperatorStartedCall, senderFullName);
+                case ChatMessageType.CallEnd:
+                    return string.Format(Chat.UserEndedCall, senderFullName);
                 // Any message type without a template throws, so each new event type needs a case
                 // here.
                 default:
@@ -221,8 +242,8 @@ namespace Requestor.Application.Core.Chat
             DateTime date = new DateTime(1970,1,1).AddMilliseconds(clientMessageScaffold.Date + clientTimeDiff);
             switch (clientMessageScaffold.Type)
             {
-                case ChatMessageType.ClientConfirmsClientInput:
-                case ChatMessageType.AutomationConfirmed:            // ChatBot messages
+                case ChatMessageType.BotOptions:
+                case ChatMessageType.BotCommon:            // ChatBot messages
                     var chatBotMessage = new ChatBotMessage(null, clientMessageScaffold.Text, clientMessageScaffold.Text, date, string.Empty, clientMessageScaffold.FullName, session.SessionId, false);
                     session.AddMessage(chatBotMessage);
                     messages.Add(chatBotMessage);

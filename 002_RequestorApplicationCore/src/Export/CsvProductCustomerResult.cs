@@ -7,6 +7,7 @@ using System.Web.Mvc;
 using System.Xml.Serialization;
 using Requestor.Application.Core.Localization;
 using Requestor.Domain.Model.Entities;
+using Requestor.Domain.Model.Enumerations;
 using Requestor.Application.Interfaces;
 
 namespace Requestor.Application.Core.Export
@@ -93,7 +94,7 @@ namespace Requestor.Application.Core.Export
 				// no data, or a field of another type, leaves an empty column.
 				foreach (var header in _productFields)
 				{
-					if (header.FieldType == Domain.Model.Enumerations.ProductFieldTypeEnum.CustomField)
+					if (header.FieldType == Domain.Model.Enumerations.ProductFieldTypeEnum.Custom)
 					{
 						// If an item has several data rows for one field, the first one wins.
 						var productData =
@@ -106,19 +107,17 @@ namespace Requestor.Application.Core.Export
 								case Domain.Enumerations.CustomFieldTypeEnum.CheckBox:
 									WriteValue(streamWriter, productData.CheckBoxValue.HasValue ? (productData.CheckBoxValue.Value ? LocalizationRes.yes : LocalizationRes.no) : string.Empty);
 									break;
-								case Domain.Enumerations.CustomFieldTypeEnum.TextBox:
-								case Domain.Enumerations.CustomFieldTypeEnum.Label:
-								case Domain.Enumerations.CustomFieldTypeEnum.LongText:
-								case Domain.Enumerations.CustomFieldTypeEnum.RichText:
+								case Domain.Enumerations.CustomFieldTypeEnum.Textbox:
+								case Domain.Enumerations.CustomFieldTypeEnum.MultiLine:
 									WriteValue(streamWriter, productData.TextBoxValue);
 									break;
-								case Domain.Enumerations.CustomFieldTypeEnum.DoubleTextBox:
+								case Domain.Enumerations.CustomFieldTypeEnum.Decimal:
 									WriteValue(streamWriter, productData.DoubleValue.ToString());
 									break;
-								case Domain.Enumerations.CustomFieldTypeEnum.NumericTextBox:
+								case Domain.Enumerations.CustomFieldTypeEnum.Numeric:
 									WriteValue(streamWriter, productData.LongValue.ToString());
 									break;
-								case Domain.Enumerations.CustomFieldTypeEnum.DateTextBox:
+								case Domain.Enumerations.CustomFieldTypeEnum.Date:
 									WriteValue(streamWriter, productData.DateValue.HasValue ? productData.DateValue.Value.ToShortDateString() : string.Empty);
 									break;
 								case Domain.Enumerations.CustomFieldTypeEnum.DropDown:
@@ -138,7 +137,7 @@ namespace Requestor.Application.Core.Export
 					{
 						WriteValue(streamWriter, productItem.ProductItem.Description);
 					}
-					else if (header.FieldType == Domain.Model.Enumerations.ProductFieldTypeEnum.Customer)
+					else if (header.FieldType == Domain.Model.Enumerations.ProductFieldTypeEnum.UserOrCompany)
 					{
 						WriteValue(streamWriter, productItem.ProductItem.Customer?.Name);
 					}
@@ -157,7 +156,7 @@ namespace Requestor.Application.Core.Export
 		{
 			foreach (var productField in _productFields)
 			{
-				if (productField.FieldType == Domain.Model.Enumerations.ProductFieldTypeEnum.CustomField)
+				if (productField.FieldType == Domain.Model.Enumerations.ProductFieldTypeEnum.Custom)
 				{
 					WriteValue(streamWriter, productField.CustomFieldTitle);
 				}
@@ -165,7 +164,7 @@ namespace Requestor.Application.Core.Export
 				{
 					WriteValue(streamWriter, LocalizationRes.Description);
 				}
-				else if (productField.FieldType == Domain.Model.Enumerations.ProductFieldTypeEnum.Customer)
+				else if (productField.FieldType == Domain.Model.Enumerations.ProductFieldTypeEnum.UserOrCompany)
 				{
 					WriteValue(streamWriter, LocalizationRes.Customer);
 				}

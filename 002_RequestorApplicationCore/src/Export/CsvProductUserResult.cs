@@ -63,7 +63,7 @@ namespace Requestor.Application.Core.Export
                 foreach (ProductField field in _productFields)
                 {
                     // Fields of any other type write nothing but still get their separator below.
-                    if (field.FieldType == ProductFieldTypeEnum.CustomField)
+                    if (field.FieldType == ProductFieldTypeEnum.Custom)
                     {
                         var fieldData = prdItemWData.ProductFieldData.FirstOrDefault(f => f.ProductFieldId == field.Id);
 
@@ -71,13 +71,12 @@ namespace Requestor.Application.Core.Export
                         {
                             switch (fieldData.ProductField.CustomFieldType)
                             {
-                                case CustomFieldTypeEnum.Checkbox:
+                                case CustomFieldTypeEnum.CheckBox:
                                     WriteValue(streamWriter, fieldData.CheckBoxValue != null ? (bool)fieldData.CheckBoxValue ? LocalizationRes.yes : LocalizationRes.no : string.Empty);
                                     break;
-                                case CustomFieldTypeEnum.LongText:
-                                case CustomFieldTypeEnum.ShortText:
+                                case CustomFieldTypeEnum.MultiLine:
+                                case CustomFieldTypeEnum.Textbox:
                                 case CustomFieldTypeEnum.Url:
-                                case CustomFieldTypeEnum.CountryCode:
                                     WriteValue(streamWriter, fieldData.TextBoxValue);
                                     break;
                                 case CustomFieldTypeEnum.Decimal:
@@ -86,14 +85,14 @@ namespace Requestor.Application.Core.Export
                                     // decimal mark.
                                     WriteValue(streamWriter, fieldData.DoubleValue);
                                     break;
-                                case CustomFieldTypeEnum.Int:
+                                case CustomFieldTypeEnum.Numeric:
                                     WriteValue(streamWriter, fieldData.LongValue);
                                     break;
                                 case CustomFieldTypeEnum.Date:
                                     // Short date in the current culture's format.
                                     WriteValue(streamWriter, fieldData.DateValue != null ? ((DateTime)fieldData.DateValue).ToShortDateString() : string.Empty);
                                     break;
-                                case CustomFieldTypeEnum.List:
+                                case CustomFieldTypeEnum.DropDown:
                                     if (fieldData.ProductFieldItemId != null)
                                         WriteValue(streamWriter, fieldData.ProductFieldItem.Title);
                                     else
@@ -110,7 +109,7 @@ namespace Requestor.Application.Core.Export
                     {
                         WriteValue(streamWriter, prdItemWData.ProductItem.Description);
                     }
-                    else if (field.FieldType == ProductFieldTypeEnum.UserAccount)
+                    else if (field.FieldType == ProductFieldTypeEnum.UserOrCompany)
                     {
                         // Looks the user up once per row. An unknown key gives null and so an
                         // empty cell.
@@ -130,7 +129,7 @@ namespace Requestor.Application.Core.Export
 
             foreach (ProductField field in _productFields)
             {
-                if (field.FieldType == ProductFieldTypeEnum.CustomField)
+                if (field.FieldType == ProductFieldTypeEnum.Custom)
                 {
                     WriteValue(streamWriter, field.CustomFieldTitle);
                 }
@@ -139,7 +138,7 @@ namespace Requestor.Application.Core.Export
                     WriteValue(streamWriter,
                         LocalizationRes.Description);
                 }
-                else if (field.FieldType == ProductFieldTypeEnum.UserAccount)
+                else if (field.FieldType == ProductFieldTypeEnum.UserOrCompany)
                 {
                     WriteValue(streamWriter,
                         LocalizationRes.User);

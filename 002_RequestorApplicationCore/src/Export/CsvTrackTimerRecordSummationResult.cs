@@ -89,9 +89,9 @@ namespace Requestor.Application.Core.Export {
         WriteValue(streamWriter, item.Count);
         streamWriter.Write(_separator);
 
-        // Invoiced services show their own unit label; other types show the localized name of the
+        // General activities show their own unit label; other types show the localized name of the
         // Unit enum.
-        WriteValue(streamWriter, item.Type == ActivityTypeEnum.InvoicedService ? item.UnitLabel : Languages.GetText((Enum)item.Unit));
+        WriteValue(streamWriter, item.Type == ActivityTypeEnum.General ? item.UnitLabel : Languages.GetText((Enum)item.Unit));
         streamWriter.Write(_separator);
 
         WriteValue(streamWriter, item.Currency.ToString());

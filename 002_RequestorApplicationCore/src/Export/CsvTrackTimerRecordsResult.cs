@@ -120,9 +120,9 @@ namespace Requestor.Application.Core.Export
                 // "01.01:01:01".
                 WriteValue(streamWriter, s.DurationInSeconds.HasValue == true ? System.TimeSpan.FromSeconds((double)s.DurationInSeconds.Value).ToString(@"dd\.hh\:mm\:ss") : "");
                 streamWriter.Write(_separator);
-                // The date of implementation is only filled for unit-cost activities. Other
+                // The date of implementation is only filled for general activities. Other
                 // activities get an empty cell.
-                WriteValue(streamWriter, s.Activity.Type == ActivityTypeEnum.UnitCost && s.DateOfImplementationUtc.HasValue == true ? TimeZoneInfo.ConvertTimeFromUtc(s.DateOfImplementationUtc.Value, _loggedUser.TimeZone).ToString("g") : "");
+                WriteValue(streamWriter, s.Activity.Type == ActivityTypeEnum.General && s.DateOfImplementationUtc.HasValue == true ? TimeZoneInfo.ConvertTimeFromUtc(s.DateOfImplementationUtc.Value, _loggedUser.TimeZone).ToString("g") : "");
                 streamWriter.Write(_separator);
                 WriteValue(streamWriter, s.Count);
                 streamWriter.Write(_separator);
@@ -140,7 +140,7 @@ namespace Requestor.Application.Core.Export
                 streamWriter.Write(_separator);
                 // Unit-cost rows show their own unit label. Time rows show the localized time
                 // unit, or an empty cell when none is set.
-                WriteValue(streamWriter, s.Activity.Type == ActivityTypeEnum.UnitCost ? s.GeneralUnitLabel : s.TimeUnit.HasValue ? Languages.GetText(s.TimeUnit.Value) : "");
+                WriteValue(streamWriter, s.Activity.Type == ActivityTypeEnum.General ? s.GeneralUnitLabel : s.TimeUnit.HasValue ? Languages.GetText(s.TimeUnit.Value) : "");
                 streamWriter.Write(_separator);
                 WriteValue(streamWriter, s.AssignedToUserFullName);
                 streamWriter.Write(_separator);

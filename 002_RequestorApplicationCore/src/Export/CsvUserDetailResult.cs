@@ -133,7 +133,7 @@ namespace Requestor.Application.Core.Export
                             streamWriter.Write(_separator);
                         }
                         break;
-                    case CustomFieldTypeEnum.List:
+                    case CustomFieldTypeEnum.DropDown:
                         if (fd.UserFieldItemId != null)
                         {
                             WriteValue(streamWriter, fd.UserField.CustomFieldTitle);
@@ -147,31 +147,22 @@ namespace Requestor.Application.Core.Export
                             streamWriter.Write(_separator);
                         }
                         break;
-                    case CustomFieldTypeEnum.Checkbox:
+                    case CustomFieldTypeEnum.CheckBox:
                         if (fd.CheckBoxValue != null)
                         {
                             WriteValue(streamWriter, fd.UserField.CustomFieldTitle);
                             streamWriter.Write(_separator);
                         }
                         break;
-                    case CustomFieldTypeEnum.Int:
+                    case CustomFieldTypeEnum.Numeric:
                         if (fd.LongValue != null)
                         {
                             WriteValue(streamWriter, fd.UserField.CustomFieldTitle);
                             streamWriter.Write(_separator);
                         }
                         break;
-                    case CustomFieldTypeEnum.CountryCode:
-                        if (!string.IsNullOrEmpty(fd.TextBoxValue))
-                        {
-                            WriteValue(streamWriter, fd.UserField.CustomFieldTitle);
-                            streamWriter.Write(_separator);
-                        }
-                        break;
-                    case CustomFieldTypeEnum.ShortText:
-                    case CustomFieldTypeEnum.LongText:
-                    case CustomFieldTypeEnum.Email:
-                    case CustomFieldTypeEnum.Phone:
+                    case CustomFieldTypeEnum.Textbox:
+                    case CustomFieldTypeEnum.MultiLine:
                         if (!string.IsNullOrEmpty(fd.TextBoxValue))
                         {
                             WriteValue(streamWriter, fd.UserField.CustomFieldTitle);
@@ -264,7 +255,7 @@ namespace Requestor.Application.Core.Export
                             WriteValue(streamWriter, fd.DateValue?.ToString("d"));
                         }
                         break;
-                    case CustomFieldTypeEnum.List:
+                    case CustomFieldTypeEnum.DropDown:
                         if (fd.UserFieldItemId != null)
                         {
                             WriteValue(streamWriter, fd.UserFieldItem?.Title);
@@ -278,7 +269,7 @@ namespace Requestor.Application.Core.Export
 
                         }
                         break;
-                    case CustomFieldTypeEnum.Checkbox:
+                    case CustomFieldTypeEnum.CheckBox:
                         if (fd.CheckBoxValue != null)
                         {
                             // The bool is written as text, so the cell holds "True" or "False" in
@@ -287,24 +278,15 @@ namespace Requestor.Application.Core.Export
 
                         }
                         break;
-                    case CustomFieldTypeEnum.Int:
+                    case CustomFieldTypeEnum.Numeric:
                         if (fd.LongValue != null)
                         {
                             WriteValue(streamWriter, fd.LongValue);
 
                         }
                         break;
-                    case CustomFieldTypeEnum.CountryCode:
-                        if (!string.IsNullOrEmpty(fd.TextBoxValue))
-                        {
-                            WriteValue(streamWriter, fd.TextBoxValue);
-
-                        }
-                        break;
-                    case CustomFieldTypeEnum.ShortText:
-                    case CustomFieldTypeEnum.LongText:
-                    case CustomFieldTypeEnum.Email:
-                    case CustomFieldTypeEnum.Phone:
+                    case CustomFieldTypeEnum.Textbox:
+                    case CustomFieldTypeEnum.MultiLine:
                         if (!string.IsNullOrEmpty(fd.TextBoxValue))
                         {
                             WriteValue(streamWriter, fd.TextBoxValue);

@@ -13,6 +13,7 @@ using System.Linq;
 using System.Web;
 using System.Web.Hosting;
 using System.Web.Mvc;
+using Document = iTextSharp.text.Document;
 
 namespace Requestor.Application.Core.Export
 {
@@ -75,25 +76,24 @@ namespace Requestor.Application.Core.Export
                 foreach (ProductField pf in _productFields)
                 {
 
-                    if (pf.FieldType == ProductFieldTypeEnum.CustomField)
+                    if (pf.FieldType == ProductFieldTypeEnum.Custom)
                     {
                         var fieldData = _productItemWithData.ProductFieldData.FirstOrDefault(f => f.ProductFieldId == pf.Id);
 
                         if (fieldData != null)
                         {
 
-                            if (pf.FieldType == ProductFieldTypeEnum.CustomField)
+                            if (pf.FieldType == ProductFieldTypeEnum.Custom)
                             {
                                 table.AddCell(new Phrase(fieldData.ProductField.CustomFieldTitle + ":", fontArial));
                                 switch (fieldData.ProductField.CustomFieldType)
                                 {
-                                    case CustomFieldTypeEnum.Checkbox:
+                                    case CustomFieldTypeEnum.CheckBox:
                                         table.AddCell(new Phrase(fieldData.CheckBoxValue != null ? (bool)fieldData.CheckBoxValue ? LocalizationRes.yes : LocalizationRes.no : string.Empty, fontArial));
                                         break;
-                                    case CustomFieldTypeEnum.LongText:
-                                    case CustomFieldTypeEnum.ShortText:
+                                    case CustomFieldTypeEnum.MultiLine:
+                                    case CustomFieldTypeEnum.Textbox:
                                     case CustomFieldTypeEnum.Url:
-                                    case CustomFieldTypeEnum.CountryCode:
                                         table.AddCell(new Phrase(fieldData.TextBoxValue, fontArial));
                                         break;
                                     case CustomFieldTypeEnum.Decimal:
@@ -101,13 +101,13 @@ namespace Requestor.Application.Core.Export
                                         // a missing number shows as a blank cell.
                                         table.AddCell(new Phrase(fieldData.DoubleValue.ToString(), fontArial));
                                         break;
-                                    case CustomFieldTypeEnum.Int:
+                                    case CustomFieldTypeEnum.Numeric:
                                         table.AddCell(new Phrase(fieldData.LongValue.ToString(), fontArial));
                                         break;
                                     case CustomFieldTypeEnum.Date:
                                         table.AddCell(new Phrase(fieldData.DateValue != null ? ((DateTime)fieldData.DateValue).ToShortDateString() : string.Empty, fontArial));
                                         break;
-                                    case CustomFieldTypeEnum.List:
+                                    case CustomFieldTypeEnum.DropDown:
                                         if (fieldData.ProductFieldItemId != null)
                                             table.AddCell(new Phrase(fieldData.ProductFieldItem.Title, fontArial));
                                         else

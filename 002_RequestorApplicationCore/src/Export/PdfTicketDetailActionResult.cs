@@ -185,10 +185,8 @@ namespace Requestor.Application.Core.Export
                                 case CustomFieldTypeEnum.CheckBox:
                                     customFormTable.AddCell(new Phrase((customFormFieldsAndData.customFormFieldDataTicket.CheckBoxValue.HasValue ? (customFormFieldsAndData.customFormFieldDataTicket.CheckBoxValue.Value ? LocalizationRes.yes : LocalizationRes.no) : string.Empty), fontTitleReport));
                                     break;
-                                case CustomFieldTypeEnum.TextBox:
-                                case CustomFieldTypeEnum.Username:
+                                case CustomFieldTypeEnum.Textbox:
                                 case CustomFieldTypeEnum.RegularExpression:
-                                case CustomFieldTypeEnum.Encrypted:
                                     customFormTable.AddCell(new Phrase(customFormFieldsAndData.customFormFieldDataTicket.TextBoxValue, fontTitleReport));
                                     break;
                                 case CustomFieldTypeEnum.Decimal:
@@ -196,10 +194,10 @@ namespace Requestor.Application.Core.Export
                                     // set.
                                     customFormTable.AddCell(new Phrase(customFormFieldsAndData.customFormFieldDataTicket.DecimalValue.ToString(), fontTitleReport));
                                     break;
-                                case CustomFieldTypeEnum.IntegerNumber:
+                                case CustomFieldTypeEnum.Numeric:
                                     customFormTable.AddCell(new Phrase(customFormFieldsAndData.customFormFieldDataTicket.IntegerValue.ToString(), fontTitleReport));
                                     break;
-                                case CustomFieldTypeEnum.MultipleChechboxes:
+                                case CustomFieldTypeEnum.CheckBoxList:
                                     // Options are listed one per row as "Title: yes/no" inside a
                                     // single value cell.
                                     var multipleCheckBoxTable = new PdfPTable(1);
@@ -211,10 +209,10 @@ namespace Requestor.Application.Core.Export
                                     }
                                     customFormTable.AddCell(multipleCheckBoxTable);
                                     break;
-                                case CustomFieldTypeEnum.DateSelector:
+                                case CustomFieldTypeEnum.Date:
                                     customFormTable.AddCell(new Phrase(customFormFieldsAndData.customFormFieldDataTicket.DateValue.HasValue ? customFormFieldsAndData.customFormFieldDataTicket.DateValue.Value.ToShortDateString() : string.Empty, fontTitleReport));
                                     break;
-                                case CustomFieldTypeEnum.DropDownList:
+                                case CustomFieldTypeEnum.DropDown:
                                     // The item's title is read only when an id is selected.
                                     if (customFormFieldsAndData.customFormFieldDataTicket.SelectedCustomFormFieldItemId.HasValue)
                                     {
@@ -224,7 +222,7 @@ namespace Requestor.Application.Core.Export
                                         customFormTable.AddCell(new Phrase(string.Empty, fontTitleReport));
                                     }
                                     break;
-                                case CustomFieldTypeEnum.TimeSpan:
+                                case CustomFieldTypeEnum.Time:
                                     // The value counts seconds, so 5400 becomes a TimeSpan of
                                     // 1:30:00 before formatting.
                                     if (customFormFieldsAndData.customFormFieldDataTicket.IntegerValue.HasValue){

@@ -225,9 +225,9 @@ namespace Requestor.Application.Core.Export
         tbl.AddCell(new Phrase(activityData.Name, rcFont));
         tbl.AddCell(new Phrase(activityData.Currency.ToString(), rcFont));
 
-        // Currency-type activities show a count with their unit label; all others show the summed
+        // General activities show a count with their unit label; all others show the summed
         // duration as text.
-        tbl.AddCell(new Phrase(activityData.Type == ActivityTypeEnum.Currency ? $"{activityData.Count} {activityData.UnitLabel}" : StringUtils.TimeSpan2Text(TimeSpan.FromSeconds(activityData.DurationInSeconds.Value), false), rcFont));
+        tbl.AddCell(new Phrase(activityData.Type == ActivityTypeEnum.General ? $"{activityData.Count} {activityData.UnitLabel}" : StringUtils.TimeSpan2Text(TimeSpan.FromSeconds(activityData.DurationInSeconds.Value), false), rcFont));
 
         // The amount and currency sit in two cells with the shared border removed so they read as
         // one right-aligned value. HorizontalAlignment 2 is right.

@@ -35,7 +35,7 @@ namespace Requestor.Application.Core.Export
         protected override void WriteFile(HttpResponseBase response)
         {
             // Same page size and margins as the note export.
-            var document = new Document(PageSize.A4, 60, 50, 50, 80);
+            var document = new iTextSharp.text.Document(PageSize.A4, 60, 50, 50, 80);
             var outputStream = response.OutputStream;
             using (var memoryStream = new MemoryStream())
             {
@@ -132,39 +132,33 @@ namespace Requestor.Application.Core.Export
                             // "d" is the short date pattern of the current thread culture.
                             table.AddCell(new Phrase(fieldData.DateValue.Value.ToString("d"), font10));
                             break;
-                        case CustomFieldTypeEnum.Radio:
+                        case CustomFieldTypeEnum.DropDown:
                             if (!fieldData.UserFieldItemId.HasValue) continue;
                             table.AddCell(new Phrase(fieldData.UserField.CustomFieldTitle, font10));
-                            // A Radio field is shown when an item id is set. If the item itself is
+                            // A drop-down field is shown when an item id is set. If the item itself is
                             // not loaded, the value cell gets a null text.
                             table.AddCell(new Phrase(fieldData.UserFieldItem?.Title, font10));
                             break;
-                        case CustomFieldTypeEnum.Number:
+                        case CustomFieldTypeEnum.Decimal:
                             if (!fieldData.DoubleValue.HasValue) continue;
                             table.AddCell(new Phrase(fieldData.UserField.CustomFieldTitle, font10));
                             table.AddCell(new Phrase(fieldData.DoubleValue.Value.ToString(), font10));
                             break;
-                        case CustomFieldTypeEnum.Checkbox:
+                        case CustomFieldTypeEnum.CheckBox:
                             if (!fieldData.CheckBoxValue.HasValue) continue;
                             table.AddCell(new Phrase(fieldData.UserField.CustomFieldTitle, font10));
                             table.AddCell(new Phrase(fieldData.CheckBoxValue.Value.ToString(), font10));
                             break;
-                        case CustomFieldTypeEnum.Integer:
+                        case CustomFieldTypeEnum.Numeric:
                             if (!fieldData.LongValue.HasValue) continue;
                             table.AddCell(new Phrase(fieldData.UserField.CustomFieldTitle, font10));
                             table.AddCell(new Phrase(fieldData.LongValue.Value.ToString(), font10));
                             break;
-                        case CustomFieldTypeEnum.Combobox:
-                            if (string.IsNullOrEmpty(fieldData.TextBoxValue)) continue;
-                            table.AddCell(new Phrase(fieldData.UserField.CustomFieldTitle, font10));
-                            table.AddCell(new Phrase(fieldData.TextBoxValue, font10));
-                            break;
-                        case CustomFieldTypeEnum.Link:
+                        case CustomFieldTypeEnum.Url:
                         // These text-based types share one rule: a row is added only when the text
                         // is non-empty. Types not listed here are never printed.
                         case CustomFieldTypeEnum.Textbox:
-                        case CustomFieldTypeEnum.CodeSnippet:
-                        case CustomFieldTypeEnum.MultilineTextBox:
+                        case CustomFieldTypeEnum.MultiLine:
                             if (!string.IsNullOrEmpty(fieldData.TextBoxValue))
                             {
                                 table.AddCell(new Phrase(fieldData.UserField.CustomFieldTitle, font10));

@@ -65,8 +65,8 @@ namespace Requestor.Application.Core.Import
 						}
 						else
 						{
-							// Only EndUserFQuestion tickets may leave ServiceName empty.
-							if (ticketType != TicketTypeEnum.EndUserFQuestion)
+							// Only end-user tickets may leave ServiceName empty.
+							if (ticketType != TicketTypeEnum.EndUserTicket)
 								throw new Exception(string.Format("ServiceName is required if the ticket is not End-User Ticket."));
 						}
 
@@ -77,8 +77,8 @@ namespace Requestor.Application.Core.Import
 						if (string.IsNullOrWhiteSpace(ticket.ReportedByUserID) && string.IsNullOrWhiteSpace(ticket.ReportedByUserName))
 							throw new Exception(string.Format("Nor ReportedByUserID or ReportedByUserName is required."));
 						// An operator is required up front only for closed tickets that are not
-						// EndUserFQuestion. Open tickets are checked later against their state.
-						if (string.IsNullOrWhiteSpace(ticket.OperatorUserID) && string.IsNullOrWhiteSpace(ticket.OperatorUserName) && ticket.ClosedUTC.HasValue && ticketType != TicketTypeEnum.EndUserFQuestion)
+						// end-user tickets. Open tickets are checked later against their state.
+						if (string.IsNullOrWhiteSpace(ticket.OperatorUserID) && string.IsNullOrWhiteSpace(ticket.OperatorUserName) && ticket.ClosedUTC.HasValue && ticketType != TicketTypeEnum.EndUserTicket)
 							throw new Exception(string.Format("Nor OperatorUserID or OperatorUserName is required if the ticket is closed and it is not End-User Ticket."));
 
 						if (ticket.Source != null && !Enum.TryParse(ticket.Source, out TicketSourceEnum ticketSource))
@@ -143,15 +143,15 @@ namespace Requestor.Application.Core.Import
 						{
 							if (!Enum.TryParse(ticket.TicketState, out TicketStateEnum ticketStateEnum))
 								throw new Exception(string.Format("TicketStateEnum {0} is not defined.", ticket.TicketState));
-							// Closed_SolvedByUser is in both lists, so it demands a ClosedUTC and
-							// is also exempt from the operator lookup below.
-							List<TicketStateEnum> closedTicketStates = new List<TicketStateEnum>() { TicketStateEnum.Closed_ClosedByUser, TicketStateEnum.Closed_ClosedAuto, TicketStateEnum.Closed_ClosedByOperator, TicketStateEnum.Closed_Solved, TicketStateEnum.Closed_SolvedByUser };
-							List<TicketStateEnum> pendingTicketStates = new List<TicketStateEnum>() { TicketStateEnum.Reported_Pending_ReportedByUser, TicketStateEnum.New_Pending_ReportedByUser, TicketStateEnum.Opened_Pending_ReportedByUser, TicketStateEnum.Solved_Pending_ReportedByUser, TicketStateEnum.FinalApprove_Pending_ReportedByUser, TicketStateEnum.Closed_SolvedByUser };
+							// Closed states demand a ClosedUTC; closed states and the states before
+							// an operator takes the ticket are exempt from the operator lookup below.
+							List<TicketStateEnum> closedTicketStates = new List<TicketStateEnum>() { TicketStateEnum.TicketClosed, TicketStateEnum.IncidentClosed, TicketStateEnum.ServiceRequestClosed, TicketStateEnum.ProblemClosed, TicketStateEnum.ChangeClosed };
+							List<TicketStateEnum> pendingTicketStates = new List<TicketStateEnum>() { TicketStateEnum.TicketInQueue, TicketStateEnum.IncidentInQueue, TicketStateEnum.ServiceRequestInQueue, TicketStateEnum.ProblemRegistered, TicketStateEnum.ChangeRegistered };
 							if (closedTicketStates.Contains(ticketStateEnum) && ticket.ClosedUTC == null)
 								throw new Exception(string.Format("TicketStateEnum {0} is closed state but the ClosedUTC has not been not filled.", ticket.TicketState));
 							// Each ticket type accepts only the states in its own list. Any other
 							// type, such as one not named here, skips this check.
-							if ((ticketType == TicketTypeEnum.EndUserFQuestion && !TicketStateEnumExtensions.EndUserTicketStates.Contains(ticketStateEnum)) ||
+							if ((ticketType == TicketTypeEnum.EndUserTicket && !TicketStateEnumExtensions.EndUserTicketStates.Contains(ticketStateEnum)) ||
 								(ticketType == TicketTypeEnum.Incident && !TicketStateEnumExtensions.IncidentStates.Contains(ticketStateEnum)) ||
 								(ticketType == TicketTypeEnum.ServiceRequest && !TicketStateEnumExtensions.ServiceRequestStates.Contains(ticketStateEnum)) ||
 								(ticketType == TicketTypeEnum.Problem && !TicketStateEnumExtensions.ProblemStates.Contains(ticketStateEnum)) ||
@@ -223,7 +223,7 @@ namespace Requestor.Application.Core.Import
 								var customFieldSingle = customFields.Single();
 								switch (customFieldSingle.CustomFieldType)
 								{
-									case CustomFieldTypeEnum.DropDownList:
+									case CustomFieldTypeEnum.DropDown:
 										// An empty dropdown or text value is accepted. Only a
 										// given value must match exactly one item, or fit within
 										// 256 characters.
@@ -236,7 +236,7 @@ namespace Requestor.Application.Core.Import
 												throw new Exception(string.Format("Item \"{0}\" in CustomField \"{1}\" is ambiguous.", customField.DropDownListValue, customField.Name));
 										}
 										break;
-									case CustomFieldTypeEnum.Text:
+									case CustomFieldTypeEnum.Textbox:
 										if (!string.IsNullOrWhiteSpace(customField.TextValue))
 										{
 											if (customField.TextValue.Length > 256)
@@ -270,7 +270,7 @@ namespace Requestor.Application.Core.Import
 									var customFormFieldSingle = customFormFields.Single();
 									switch (customFormFieldSingle.Type)
 									{
-										case CustomFieldTypeEnum.DropDownList:
+										case CustomFieldTypeEnum.DropDown:
 											if (!string.IsNullOrWhiteSpace(customFormField.DropDownListValue))
 											{
 												var customFormFieldItems = customFormFieldSingle.CustomFormFieldItems.Where(x => x.Title == customFormField.DropDownListValue).Count();
@@ -280,7 +280,7 @@ namespace Requestor.Application.Core.Import
 													throw new Exception(string.Format("Item \"{0}\" in CustomFormField \"{1}\" in CustomForm \"{2}\" is ambiguous.", customFormField.DropDownListValue, customFormField.Name, customForm.Name));
 											}
 											break;
-										case CustomFieldTypeEnum.Text:
+										case CustomFieldTypeEnum.Textbox:
 											if (!string.IsNullOrWhiteSpace(customFormField.TextValue))
 											{
 												if (customFormField.TextValue.Length > 256)
@@ -336,8 +336,10 @@ namespace Requestor.Application.Core.Import
 		{
 			if (_importUserName2MembershipUserRCache.ContainsKey(userName))
 				return _importUserName2MembershipUserRCache[userName];
-			// The name is split into domain and user parts before the membership lookup.
-			MembershipUserR mu = MembershipR.GetUser(new DomainUserName() { UserName = DomainUserName.GetUserName(userName), Domain = DomainUserName.GetUserDomain(userName) });
+			// The name is split into domain and user parts before the membership lookup; a name
+			// with a domain is looked up in LDAP, one without in SQL.
+			MembershipUserR mu = MembershipR.GetUser(new DomainUserName() { UserName = DomainUserName.GetUserName(userName), Domain = DomainUserName.GetUserDomain(userName) },
+				string.IsNullOrEmpty(DomainUserName.GetUserDomain(userName)) ? UserAccountStorageEnum.SQL : UserAccountStorageEnum.LDAP);
 			if (mu == null && createZombie)
 				mu = new MembershipUserR() { UserProviderKey = GetEmptyUserProviderKey(), UserName = userName };
 			if (mu == null)
@@ -408,7 +410,7 @@ namespace Requestor.Application.Core.Import
 			{
 				return new OperationMessage(string.Format("KbArtilcles import error: {0}", ex.Message), MessageType.Error);
 			}
-			return new OperationMessage("Administration stuff imported.");
+			return new OperationMessage("Administration stuff imported.", MessageType.Success);
 		}
 
 		public void Import_KbCategories()

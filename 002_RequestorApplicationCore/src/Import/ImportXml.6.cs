@@ -96,7 +96,7 @@ namespace Requestor.Application.Core.Import
                 // Admin and super operator are applied only when the operator flag is also set.
                 if (u.RoleOperator && u.RoleAdministrator && !tmpUser.IsAdministrator)
                 {
-                    RolesR.SetUserRole(tmpUser.UserProviderKey, RolesEnum.Admin, ActionInterfaceSourceEnum.Import);
+                    RolesR.SetUserRole(tmpUser.UserProviderKey, RolesEnum.Administrator, ActionInterfaceSourceEnum.Import);
                 }
                 if (u.RoleOperator && u.RoleSuperOperator && !tmpUser.IsSuperOperator)
                 {
@@ -221,19 +221,17 @@ namespace Requestor.Application.Core.Import
                             op.DoubleValue = double.Parse(f.Value);
                             break;
 
-                        case CustomFieldTypeEnum.Number:
+                        case CustomFieldTypeEnum.Numeric:
                             op.LongValue = long.Parse(f.Value);
                             break;
 
-                        case CustomFieldTypeEnum.TextArea:
+                        case CustomFieldTypeEnum.MultiLine:
                         case CustomFieldTypeEnum.Url:
-                        case CustomFieldTypeEnum.Json:
-                        case CustomFieldTypeEnum.Markdown:
-                        case CustomFieldTypeEnum.TextBox:
+                        case CustomFieldTypeEnum.Textbox:
                             op.TextBoxValue = f.Value;
                             break;
 
-                        case CustomFieldTypeEnum.List:
+                        case CustomFieldTypeEnum.DropDown:
                             {
                                 // The item is looked up by title alone, across all fields, so a
                                 // title that already exists under another field is reused with
@@ -270,7 +268,7 @@ namespace Requestor.Application.Core.Import
             var role = RolesEnum.EndUser;
             if (u.RoleAdministrator)
             {
-                role = RolesEnum.Admin;
+                role = RolesEnum.Administrator;
             }
             else if (u.RoleSuperOperator)
             {
@@ -291,7 +289,7 @@ namespace Requestor.Application.Core.Import
                 bool mailSended;
                 // Invitation sends the first e-mail, so Emails must not be null on this path.
                 // Language and time zone fall back to the configured defaults.
-                var operationMessage = MembershipR.CreateUserAndSendInvitation(u.UserName, u.Emails.FirstOrDefault(), role, u.FirstName, u.LastName, (u.TimeZoneId != null) ? TimeZoneInfo.FindSystemTimeZoneById(u.TimeZoneId) : RequestorConfig.loadedConfig.DefaultTimeZone, timeZoneUtcOffset: null, defaultOperatorGroupIds: null, defaultInternalGroupIds: null, language: u.Language != null ? (LanguageEnum)Enum.Parse(typeof(LanguageEnum), u.Language) : RequestorConfig.loadedConfig.DefaultLanguage, notifierTypes: null, user: out user, mailSended: out mailSended);
+                var operationMessage = MembershipR.CreateUserAndSendInvitation(u.UserName, u.Emails.FirstOrDefault(), role, u.FirstName, u.LastName, (u.TimeZoneId != null) ? TimeZoneInfo.FindSystemTimeZoneById(u.TimeZoneId) : RequestorConfig.loadedConfig.DefaultTimeZone, customerId: null, internalGroupIds: null, operatorGroupIds: null, language: u.Language != null ? (LanguageEnum)Enum.Parse(typeof(LanguageEnum), u.Language) : RequestorConfig.loadedConfig.DefaultLanguage, phones: null, newUser: out user, emailSent: out mailSended);
 
                 if (!operationMessage.Success)
                 {
@@ -319,9 +317,9 @@ namespace Requestor.Application.Core.Import
                 var user2 = user.User;
                 user2.IsApproved = false;
                 var manager = UserManagers.GetUserManager(user2.AccountStorage);
-                // The returned task is not awaited, and the cached user is refreshed straight
-                // after.
-                manager.UpdateAsync(user2);
+                // The user is written through the manager, and the cached user is refreshed
+                // straight after.
+                manager.Update(user2);
                 MembershipR.RefreshUserByUserProviderKey((user.UserProviderKey));
             }
 
@@ -382,19 +380,17 @@ namespace Requestor.Application.Core.Import
                         op.DoubleValue = double.Parse(f.Value);
                         break;
 
-                    case CustomFieldTypeEnum.Number:
+                    case CustomFieldTypeEnum.Numeric:
                         op.LongValue = long.Parse(f.Value);
                         break;
 
-                    case CustomFieldTypeEnum.TextArea:
+                    case CustomFieldTypeEnum.MultiLine:
                     case CustomFieldTypeEnum.Url:
-                    case CustomFieldTypeEnum.Json:
-                    case CustomFieldTypeEnum.Markdown:
-                    case CustomFieldTypeEnum.TextBox:
+                    case CustomFieldTypeEnum.Textbox:
                         op.TextBoxValue = f.Value;
                         break;
 
-                    case CustomFieldTypeEnum.List:
+                    case CustomFieldTypeEnum.DropDown:
                         {
                             var szFr = _userFieldItemRepository.Query().FirstOrDefault(fr => fr.Title == f.Value);
 

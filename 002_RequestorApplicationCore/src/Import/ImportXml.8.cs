@@ -53,14 +53,14 @@ namespace Requestor.Application.Core.Import
                     {
                         ticket.ReportedByUserName = "-";
                     }
-                    MembershipUserR reportedByUser = GetMembershipUserRFromUserName(ticket.ReportedByUserName, userRegisteredFromSource: true);
+                    MembershipUserR reportedByUser = GetMembershipUserRFromUserName(ticket.ReportedByUserName, createZombie: true);
                     string reportedByUserProviderKey = string.IsNullOrWhiteSpace(ticket.ReportedByUserID) ? reportedByUser.UserProviderKey : ticket.ReportedByUserID;
-                    string reportedByFullName = !string.IsNullOrWhiteSpace(ticket.ReportedByUserFullName) ? ticket.ReportedByUserFullName : GetMembershipUserRFromUserName(ticket.ReportedByUserName, userRegisteredFromSource: true).FullName_PreferDisplayName;
-                    string operatorUserProviderKey = !string.IsNullOrWhiteSpace(ticket.OperatorUserID) ? ticket.OperatorUserID : !string.IsNullOrWhiteSpace(ticket.OperatorUserName) ? GetMembershipUserRFromUserName(ticket.OperatorUserName, userRegisteredFromSource: true).UserProviderKey : null;
+                    string reportedByFullName = !string.IsNullOrWhiteSpace(ticket.ReportedByUserFullName) ? ticket.ReportedByUserFullName : GetMembershipUserRFromUserName(ticket.ReportedByUserName, createZombie: true).FullName_PreferDisplayName;
+                    string operatorUserProviderKey = !string.IsNullOrWhiteSpace(ticket.OperatorUserID) ? ticket.OperatorUserID : !string.IsNullOrWhiteSpace(ticket.OperatorUserName) ? GetMembershipUserRFromUserName(ticket.OperatorUserName, createZombie: true).UserProviderKey : null;
                     string operatorFullName = null;
                     if (!string.IsNullOrWhiteSpace(ticket.OperatorUserID) || !string.IsNullOrWhiteSpace(ticket.OperatorUserName) || !string.IsNullOrWhiteSpace(ticket.OperatorUserFullName))
                     {
-                        operatorFullName = !string.IsNullOrWhiteSpace(ticket.OperatorUserFullName) ? ticket.OperatorUserFullName : GetMembershipUserRFromUserName(ticket.OperatorUserName, userRegisteredFromSource: true).FullName_PreferDisplayName;
+                        operatorFullName = !string.IsNullOrWhiteSpace(ticket.OperatorUserFullName) ? ticket.OperatorUserFullName : GetMembershipUserRFromUserName(ticket.OperatorUserName, createZombie: true).FullName_PreferDisplayName;
                     }
 
                     // Ticket
@@ -68,7 +68,7 @@ namespace Requestor.Application.Core.Import
                     int? customerId = string.IsNullOrWhiteSpace(ticket.CustomerName) ? (int?)null : _customerRepository.Query().Where(x => x.Name == ticket.CustomerName).First().Id;
                     TicketTypeEnum type = (TicketTypeEnum)Enum.Parse(typeof(TicketTypeEnum), ticket.Type);
                     TicketSubTypeEnum? subtype = ticket.SubType == null ? (TicketSubTypeEnum?)null : (TicketSubTypeEnum?)Enum.Parse(typeof(TicketSubTypeEnum), ticket.SubType);
-                    var source = ticket.Source != null ? (TicketSourceEnum)Enum.Parse(typeof(TicketSourceEnum), ticket.Source) : TicketSourceEnum.Unknown;
+                    var source = ticket.Source != null ? (TicketSourceEnum)Enum.Parse(typeof(TicketSourceEnum), ticket.Source) : TicketSourceEnum.Imported;
                     UrgencyEnum? urgency = ticket.Urgency == null ? (UrgencyEnum?)null : (UrgencyEnum?)Enum.Parse(typeof(UrgencyEnum), ticket.Urgency);
                     ImpactEnum? impact = ticket.Impact == null ? (ImpactEnum?)null : (ImpactEnum?)Enum.Parse(typeof(ImpactEnum), ticket.Impact);
                     ProbabilityEnum? probality = ticket.ChangeRiskProbability == null ? (ProbabilityEnum?)null : (ProbabilityEnum?)Enum.Parse(typeof(ProbabilityEnum), ticket.ChangeRiskProbability);
@@ -92,11 +92,11 @@ namespace Requestor.Application.Core.Import
                             {
                                 message.UserName = "-";
                             }
-                            var userProviderKey = string.IsNullOrWhiteSpace(message.UserID) ? GetMembershipUserRFromUserName(message.UserName, userRegisteredFromSource: true).UserProviderKey : message.UserID;
-                            _ticketService.ImportUserMessage(ticketId, userProviderKey, !string.IsNullOrWhiteSpace(message.UserFullName) ? message.UserFullName : GetMembershipUserRFromUserName(message.UserName, userRegisteredFromSource: true).FullName_PreferDisplayName, message.Message, message.MessageIsHtml,
-                                historyEvent: false, isPrivate: message.IsPrivate, dateCreated: message.CreatedUTC, attachments: MakeAttachmentsList(message.Attachments),
+                            var userProviderKey = string.IsNullOrWhiteSpace(message.UserID) ? GetMembershipUserRFromUserName(message.UserName, createZombie: true).UserProviderKey : message.UserID;
+                            _ticketService.ImportUserMessage(ticketId, userProviderKey, !string.IsNullOrWhiteSpace(message.UserFullName) ? message.UserFullName : GetMembershipUserRFromUserName(message.UserName, createZombie: true).FullName_PreferDisplayName, message.Message, message.MessageIsHtml,
+                                firstMessage: false, isPrivate: message.IsPrivate, createdUTC: message.CreatedUTC, attachments: MakeAttachmentsList(message.Attachments),
                                 deliveredEmailFrom: message.DeliveredEmailFrom, deliveredEmailFromFriendlyName: message.DeliveredEmailFromFriendlyName, deliveredEmailsTo: message.DeliveredEmailsTo, deliveredEmailsCc: message.DeliveredEmailsCc,
-                                replyTo: message.DeliveredEmailsReplyTo, sendViaOutboundEmail: message.SendViaOutboundEmail, sentViaOutboundEmailFrom: message.SendViaOutboundEmailFrom, sentViaOutboundEmailTo: message.SendViaOutboundEmailTo, sentViaOutboundEmailCc: message.SendViaOutboundEmailCc, sentViaOutboundEmailBcc: message.SendViaOutboundEmailBc);
+                                deliveredEmailsReplyTo: message.DeliveredEmailsReplyTo, sendViaOutboundEmail: message.SendViaOutboundEmail, sendViaOutboundEmailFrom: message.SendViaOutboundEmailFrom, sendViaOutboundEmailTo: message.SendViaOutboundEmailTo, sendViaOutboundEmailCc: message.SendViaOutboundEmailCc, sendViaOutboundEmailBcc: message.SendViaOutboundEmailBc);
                         }
                     }
 
@@ -104,8 +104,8 @@ namespace Requestor.Application.Core.Import
                     {
                         foreach (ImportTrackTime trackTime in ticket.TrackTimes)
                         {
-                            var userProviderKey = string.IsNullOrWhiteSpace(trackTime.UserID) ? GetMembershipUserRFromUserName(trackTime.UserName, userRegisteredFromSource: true).UserProviderKey : trackTime.UserID;
-                            _trackTimeRecordService.ImportTrackTimeRecord(ticketId, TimeSpan.FromSeconds(trackTime.DurationInSeconds), trackTime.Description, userProviderKey, !string.IsNullOrWhiteSpace(trackTime.UserFullName) ? trackTime.UserFullName : GetMembershipUserRFromUserName(trackTime.UserName, userRegisteredFromSource: true).FullName_PreferDisplayName, trackTime.CreatedUTC);
+                            var userProviderKey = string.IsNullOrWhiteSpace(trackTime.UserID) ? GetMembershipUserRFromUserName(trackTime.UserName, createZombie: true).UserProviderKey : trackTime.UserID;
+                            _trackTimeRecordService.ImportTrackTimeRecord(ticketId, TimeSpan.FromSeconds(trackTime.DurationInSeconds), trackTime.Description, userProviderKey, !string.IsNullOrWhiteSpace(trackTime.UserFullName) ? trackTime.UserFullName : GetMembershipUserRFromUserName(trackTime.UserName, createZombie: true).FullName_PreferDisplayName, trackTime.CreatedUTC);
                         }
                     }
 
@@ -120,16 +120,16 @@ namespace Requestor.Application.Core.Import
                             int? selectedCustomFieldItemId = null;
                             switch (customFieldFromDb.CustomFieldType)
                             {
-                                case CustomFieldTypeEnum.Text: textVarchar1000 = customField.TextValue; break;
-                                case CustomFieldTypeEnum.Memo: textVarchar1000 = customField.MultilineTextValue; break;
+                                case CustomFieldTypeEnum.Textbox: textVarchar1000 = customField.TextValue; break;
+                                case CustomFieldTypeEnum.MultiLine: textVarchar1000 = customField.MultilineTextValue; break;
                                 case CustomFieldTypeEnum.RegularExpression: textVarchar1000 = customField.RegularExpressionValue; break;
-                                case CustomFieldTypeEnum.List: if (!string.IsNullOrWhiteSpace(customField.DropDownListValue)) selectedCustomFieldItemId = customFieldFromDb.CustomFieldItems.Where(x => x.Text == customField.DropDownListValue).First().Id; break;
+                                case CustomFieldTypeEnum.DropDown: if (!string.IsNullOrWhiteSpace(customField.DropDownListValue)) selectedCustomFieldItemId = customFieldFromDb.CustomFieldItems.Where(x => x.Text == customField.DropDownListValue).First().Id; break;
                             }
 
                             _ticketService.ImportCustomFieldInTicket(ticketId, customFieldFromDb.Id, textVarchar1000,
-                                decimalNumber: customFieldFromDb.CustomFieldType == CustomFieldTypeEnum.Float ? customField.DecimalValue : null,
-                                longNumber: customFieldFromDb.CustomFieldType == CustomFieldTypeEnum.Int ? (long?)customField.NumericValue : null,
-                                boolBit: customFieldFromDb.CustomFieldType == CustomFieldTypeEnum.Checkbox ? customField.CheckboxValue : null,
+                                decimalValue: customFieldFromDb.CustomFieldType == CustomFieldTypeEnum.Decimal ? customField.DecimalValue : null,
+                                integerValue: customFieldFromDb.CustomFieldType == CustomFieldTypeEnum.Numeric ? (long?)customField.NumericValue : null,
+                                checkBoxValue: customFieldFromDb.CustomFieldType == CustomFieldTypeEnum.CheckBox ? customField.CheckboxValue : null,
                                 selectedCustomFieldItemId: selectedCustomFieldItemId);
                         }
                     }
@@ -148,18 +148,18 @@ namespace Requestor.Application.Core.Import
                                 int? selectedCustomFieldItemId = null;
                                 switch (customFormFieldFromDb.Type)
                                 {
-                                    case CustomFieldTypeEnum.Text: textVarchar1000 = customFormField.TextValue; break;
-                                    case CustomFieldTypeEnum.Memo: textVarchar1000 = customFormField.MultilineTextValue; break;
+                                    case CustomFieldTypeEnum.Textbox: textVarchar1000 = customFormField.TextValue; break;
+                                    case CustomFieldTypeEnum.MultiLine: textVarchar1000 = customFormField.MultilineTextValue; break;
                                     case CustomFieldTypeEnum.RegularExpression: textVarchar1000 = customFormField.RegularExpressionValue; break;
-                                    case CustomFieldTypeEnum.List: if (!string.IsNullOrWhiteSpace(customFormField.DropDownListValue)) selectedCustomFieldItemId = customFormFieldFromDb.CustomFormFieldItems.Where(x => x.Title == customFormField.DropDownListValue).First().Id; break;
+                                    case CustomFieldTypeEnum.DropDown: if (!string.IsNullOrWhiteSpace(customFormField.DropDownListValue)) selectedCustomFieldItemId = customFormFieldFromDb.CustomFormFieldItems.Where(x => x.Title == customFormField.DropDownListValue).First().Id; break;
                                 }
 
                                 _ticketService.ImportCustomFormFieldInTicket(ticketId, customFormFieldFromDb.Id, textVarchar1000,
-                                    decimalNumber: customFormFieldFromDb.Type == CustomFieldTypeEnum.Float ? customFormField.DecimalValue : null,
-                                    longNumber: customFormFieldFromDb.Type == CustomFieldTypeEnum.Int ? (long?)customFormField.NumericValue : null,
-                                    boolBit: customFormFieldFromDb.Type == CustomFieldTypeEnum.Checkbox ? customFormField.CheckboxValue : null,
-                                    dateTime: customFormFieldFromDb.Type == CustomFieldTypeEnum.DateTime ? customFormField.DateValue : null,
-                                    selectedCustomFieldItemId: selectedCustomFieldItemId);
+                                    decimalValue: customFormFieldFromDb.Type == CustomFieldTypeEnum.Decimal ? customFormField.DecimalValue : null,
+                                    integerValue: customFormFieldFromDb.Type == CustomFieldTypeEnum.Numeric ? (long?)customFormField.NumericValue : null,
+                                    checkBoxValue: customFormFieldFromDb.Type == CustomFieldTypeEnum.CheckBox ? customFormField.CheckboxValue : null,
+                                    dateValue: customFormFieldFromDb.Type == CustomFieldTypeEnum.Date ? customFormField.DateValue : null,
+                                    selectedCustomFormFieldItemId: selectedCustomFieldItemId);
                             }
                         }
                     }

@@ -155,30 +155,28 @@ namespace Requestor.Application.Core.Import
                                     td.DateValue = DateTime.Parse(field.Value);
                                 }
                                 break;
-                            case CustomFieldTypeEnum.Double:
+                            case CustomFieldTypeEnum.Decimal:
                                 td.DoubleValue = null;
                                 if (!String.IsNullOrEmpty(field.Value))
                                 {
                                     td.DoubleValue = double.Parse(field.Value);
                                 }
                                 break;
-                            case CustomFieldTypeEnum.Int64:
+                            case CustomFieldTypeEnum.Numeric:
                                 td.LongValue = null;
                                 if (!String.IsNullOrEmpty(field.Value))
                                 {
                                     td.LongValue = long.Parse(field.Value);
                                 }
                                 break;
-                            case CustomFieldTypeEnum.TextBox:
-                            case CustomFieldTypeEnum.TextArea:
-                            case CustomFieldTypeEnum.TextAreaRich:
-                            case CustomFieldTypeEnum.TextAreaHtml:
+                            case CustomFieldTypeEnum.Textbox:
+                            case CustomFieldTypeEnum.MultiLine:
                             case CustomFieldTypeEnum.Url:
                                 // Text types copy the value as is, so an empty string overwrites
                                 // the stored text.
                                 td.TextBoxValue = field.Value;
                                 break;
-                            case CustomFieldTypeEnum.SelectList:
+                            case CustomFieldTypeEnum.DropDown:
                                 td.CustomerFieldItemId = null;
                                 if (!String.IsNullOrEmpty(field.Value))
                                 {
@@ -229,7 +227,7 @@ namespace Requestor.Application.Core.Import
                                 null,
                                 importCustomer.Tags,
                                 MembershipR.GetUser().UserProviderKey,
-                                Domain.Model.Enumerations.TagTypeEnum.Customer
+                                Domain.Model.Enumerations.TagTypeEnum.UserAndCompany
                                 );
                     }
 
@@ -272,9 +270,9 @@ namespace Requestor.Application.Core.Import
             var TagsSomethingNew = false;
             foreach (var tagName in importCustomer.Tags.Select(sl => sl.ToLower()).Where(wh => !string.IsNullOrEmpty(wh)))
             {
-                if (!_tagService.TagNameExists(tagName, Domain.Model.Enumerations.TagTypeEnum.Customer))
+                if (!_tagService.TagNameExists(tagName, Domain.Model.Enumerations.TagTypeEnum.UserAndCompany))
                 {
-                    _tagService.CreateTag(tagName, Domain.Model.Enumerations.TagTypeEnum.Customer);
+                    _tagService.CreateTag(tagName, Domain.Model.Enumerations.TagTypeEnum.UserAndCompany);
                     TagsSomethingNew = true;
                 }
             }
@@ -290,7 +288,7 @@ namespace Requestor.Application.Core.Import
             // ToList() runs the tag query against the store before the projection, so CustomerTag
             // objects are built in memory and CreationDateUtc is taken from this clock.
             newCustomer.CustomerTags =
-                _tagService.AllTagsQueryable(Domain.Model.Enumerations.TagTypeEnum.Customer)
+                _tagService.AllTagsQueryable(Domain.Model.Enumerations.TagTypeEnum.UserAndCompany)
                     .Where(wh => tagsLower.Contains(wh.NameLower))
                     .ToList()
                     .Select(sl => new CustomerTag
@@ -351,26 +349,24 @@ namespace Requestor.Application.Core.Import
                             cff.DateValue = DateTime.Parse(field.Value);
                         }
                         break;
-                    case CustomFieldTypeEnum.Double:
+                    case CustomFieldTypeEnum.Decimal:
                         if (!String.IsNullOrEmpty(field.Value))
                         {
                             cff.DoubleValue = double.Parse(field.Value);
                         }
                         break;
-                    case CustomFieldTypeEnum.Int64:
+                    case CustomFieldTypeEnum.Numeric:
                         if (!String.IsNullOrEmpty(field.Value))
                         {
                             cff.LongValue = long.Parse(field.Value);
                         }
                         break;
-                    case CustomFieldTypeEnum.TextBox:
-                    case CustomFieldTypeEnum.TextArea:
-                    case CustomFieldTypeEnum.TextAreaRich:
-                    case CustomFieldTypeEnum.TextAreaHtml:
+                    case CustomFieldTypeEnum.Textbox:
+                    case CustomFieldTypeEnum.MultiLine:
                     case CustomFieldTypeEnum.Url:
                         cff.TextBoxValue = field.Value;
                         break;
-                    case CustomFieldTypeEnum.SelectList:
+                    case CustomFieldTypeEnum.DropDown:
                         if (!String.IsNullOrEmpty(field.Value))
                         {
                             var customerFltItem = _customerFieldItemRepository.Query().Where(fr => fr.Title == field.Value && fr.CustomerFieldId == field.Key).FirstOrDefault();

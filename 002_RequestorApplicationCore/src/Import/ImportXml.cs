@@ -136,16 +136,16 @@ namespace Requestor.Application.Core.Import
                         {
                             switch (field.FieldType)
                             {
-                                case CustomerFieldTypeEnum.CustomerCity:
+                                case CustomerFieldTypeEnum.City:
                                     if (field.Required && string.IsNullOrEmpty(customer.City)) throw new Exception("City is required.");
                                     break;
-                                case CustomerFieldTypeEnum.CustomerCountry:
+                                case CustomerFieldTypeEnum.CountryCode:
                                     if (field.Required && string.IsNullOrEmpty(customer.CountryCode)) throw new Exception("CountryCode is required.");
                                     break;
-                                case CustomerFieldTypeEnum.CustomerDescription:
+                                case CustomerFieldTypeEnum.Description:
                                     if (field.Required && string.IsNullOrEmpty(customer.Description)) throw new Exception("Description is required.");
                                     break;
-                                case CustomerFieldTypeEnum.CustomerEmailDomain:
+                                case CustomerFieldTypeEnum.Domain:
                                     if (field.Required && string.IsNullOrEmpty(customer.EmailDomains)) throw new Exception("Domains is required.");
                                     if (!string.IsNullOrEmpty(customer.EmailDomains))
                                     {
@@ -154,13 +154,13 @@ namespace Requestor.Application.Core.Import
                                         if (invalidDomain) throw new Exception("Customer emaild domain is not valid.");
                                     }
                                     break;
-                                case CustomerFieldTypeEnum.CustomerEmailAddress:
+                                case CustomerFieldTypeEnum.Email:
                                     if (field.Required)
                                     {
                                         if (customer.Emails == null || !customer.Emails.Any()) throw new Exception("Emails is required.");
                                     }
                                     break;
-                                case CustomerFieldTypeEnum.CustomerName:
+                                case CustomerFieldTypeEnum.Name:
                                     if (field.Required && string.IsNullOrEmpty(customer.Name)) throw new Exception("Name is required.");
                                     // Duplicate names are caught only when a CustomerName field is
                                     // visible. Customers are registered here only after the
@@ -169,24 +169,24 @@ namespace Requestor.Application.Core.Import
                                     if (customerNames.Contains(customer.Name)) throw new Exception("Customer is twice in file");
                                     customerNames.Add(customer.Name);
                                     break;
-                                case CustomerFieldTypeEnum.CustomerPhone:
+                                case CustomerFieldTypeEnum.Phone:
                                     // Here Telephones is not checked for null before Any is
                                     // called, unlike Emails and Tags.
                                     if (field.Required && !customer.Telephones.Any()) throw new Exception("Telephones is required.");
                                     break;
-                                case CustomerFieldTypeEnum.CustomerPostOffice:
+                                case CustomerFieldTypeEnum.PostalCode:
                                     if (field.Required && string.IsNullOrEmpty(customer.PostalCode)) throw new Exception("PostalCode is required.");
                                     break;
-                                case CustomerFieldTypeEnum.CustomerStreetNumber:
+                                case CustomerFieldTypeEnum.StreetNumber:
                                     if (field.Required && string.IsNullOrEmpty(customer.StreetNo)) throw new Exception("StreetNo is required.");
                                     break;
-                                case CustomerFieldTypeEnum.CustomerTag:
+                                case CustomerFieldTypeEnum.Tags:
                                     if (field.Required)
                                     {
                                         if (customer.Tags == null || !customer.Tags.Any()) throw new Exception("Tags is required.");
                                     }
                                     break;
-                                case CustomerFieldTypeEnum.CustomerWebLink:
+                                case CustomerFieldTypeEnum.Www:
                                     if (field.Required && string.IsNullOrEmpty(customer.Www)) throw new Exception("Www is required.");
                                     if (!string.IsNullOrEmpty(customer.Www))
                                     {
@@ -194,7 +194,7 @@ namespace Requestor.Application.Core.Import
                                         if (!regex.IsMatch(customer.Www)) throw new Exception("Www is not valid.");
                                     }
                                     break;
-                                case CustomerFieldTypeEnum.CustomerTimeZone:
+                                case CustomerFieldTypeEnum.TimeZone:
                                     // A time zone is never required. When an id is given, it must
                                     // be one the machine running the import knows.
                                     if (customer.TimeZoneId != null)
@@ -209,7 +209,7 @@ namespace Requestor.Application.Core.Import
                                         }
                                     }
                                     break;
-                                case CustomerFieldTypeEnum.CustomField:
+                                case CustomerFieldTypeEnum.Custom:
                                     // A custom field that is missing from customer.Fields is
                                     // skipped, even when it is Required. Required is enforced only
                                     // when the key is present.
@@ -217,7 +217,7 @@ namespace Requestor.Application.Core.Import
                                     {
                                         switch (field.CustomFieldType)
                                         {
-                                            case CustomFieldTypeEnum.BoolCheckBox:
+                                            case CustomFieldTypeEnum.CheckBox:
                                                 bool boolValue;
                                                 // For the parsed types, Required means the value
                                                 // must parse, and an empty value fails as
@@ -226,7 +226,7 @@ namespace Requestor.Application.Core.Import
                                                 if (field.Required && !bool.TryParse(customer.Fields[field.Id], out boolValue)) throw new Exception(field.CustomFieldTitle + " is required.");
                                                 if (!string.IsNullOrEmpty(customer.Fields[field.Id]) && !bool.TryParse(customer.Fields[field.Id], out boolValue)) throw new Exception(field.CustomFieldTitle + " is not valid.");
                                                 break;
-                                            case CustomFieldTypeEnum.DateTime:
+                                            case CustomFieldTypeEnum.Date:
                                                 DateTime dtValue;
                                                 // DateTime.TryParse and Double.TryParse use the
                                                 // current culture, so the same file can pass on one
@@ -234,29 +234,23 @@ namespace Requestor.Application.Core.Import
                                                 if (field.Required && !DateTime.TryParse(customer.Fields[field.Id], out dtValue)) throw new Exception(field.CustomFieldTitle + " is required.");
                                                 if (!string.IsNullOrEmpty(customer.Fields[field.Id]) && !DateTime.TryParse(customer.Fields[field.Id], out dtValue)) throw new Exception(field.CustomFieldTitle + " is not valid.");
                                                 break;
-                                            case CustomFieldTypeEnum.DoubleNumber:
+                                            case CustomFieldTypeEnum.Decimal:
                                                 Double dblValue;
                                                 if (field.Required && !Double.TryParse(customer.Fields[field.Id], out dblValue)) throw new Exception(field.CustomFieldTitle + " is required.");
                                                 if (!string.IsNullOrEmpty(customer.Fields[field.Id]) && !Double.TryParse(customer.Fields[field.Id], out dblValue)) throw new Exception(field.CustomFieldTitle + " is not valid.");
                                                 break;
-                                            case CustomFieldTypeEnum.IntNumber:
+                                            case CustomFieldTypeEnum.Numeric:
                                                 Int64 intValue;
                                                 if (field.Required && !Int64.TryParse(customer.Fields[field.Id], out intValue)) throw new Exception(field.CustomFieldTitle + " is required.");
                                                 if (!string.IsNullOrEmpty(customer.Fields[field.Id]) && !Int64.TryParse(customer.Fields[field.Id], out intValue)) throw new Exception(field.CustomFieldTitle + " is not valid.");
                                                 break;
-                                            case CustomFieldTypeEnum.Text:
+                                            case CustomFieldTypeEnum.Textbox:
                                                 if (field.Required) if (string.IsNullOrEmpty(customer.Fields[field.Id])) throw new Exception(field.CustomFieldTitle + " is required.");
                                                 break;
-                                            case CustomFieldTypeEnum.TextArea:
+                                            case CustomFieldTypeEnum.MultiLine:
                                                 if (field.Required) if (string.IsNullOrEmpty(customer.Fields[field.Id])) throw new Exception(field.CustomFieldTitle + " is required.");
                                                 break;
-                                            case CustomFieldTypeEnum.TextBox:
-                                                if (field.Required) if (string.IsNullOrEmpty(customer.Fields[field.Id])) throw new Exception(field.CustomFieldTitle + " is required.");
-                                                break;
-                                            case CustomFieldTypeEnum.RichText:
-                                                if (field.Required) if (string.IsNullOrEmpty(customer.Fields[field.Id])) throw new Exception(field.CustomFieldTitle + " is required.");
-                                                break;
-                                            case CustomFieldTypeEnum.WebLink:
+                                            case CustomFieldTypeEnum.Url:
                                                 if (field.Required) if (string.IsNullOrEmpty(customer.Fields[field.Id])) throw new Exception(field.CustomFieldTitle + " is required.");
                                                 if (!string.IsNullOrEmpty(customer.Fields[field.Id]))
                                                 {
@@ -264,7 +258,7 @@ namespace Requestor.Application.Core.Import
                                                     if (!regex.IsMatch(customer.Fields[field.Id])) throw new Exception(field.CustomFieldTitle + " is not valid.");
                                                 }
                                                 break;
-                                            case CustomFieldTypeEnum.CustomId:
+                                            case CustomFieldTypeEnum.ID:
                                                 if (field.Required) if (string.IsNullOrEmpty(customer.Fields[field.Id])) throw new Exception(field.CustomFieldTitle + " is required.");
                                                 if (!string.IsNullOrEmpty(customer.Fields[field.Id]))
                                                 {
@@ -284,22 +278,11 @@ namespace Requestor.Application.Core.Import
 
                                                 // The id is compared with TextBoxValue on any stored
                                                 // CustomId field, not only on this field definition.
-                                                if (_customerRepository.Query().Where(x => x.CustomerFieldData.Any(an => an.TextBoxValue == ide && an.CustomerField.CustomFieldType == CustomFieldTypeEnum.CustomId)).Any())
+                                                if (_customerRepository.Query().Where(x => x.CustomerFieldData.Any(an => an.TextBoxValue == ide && an.CustomerField.CustomFieldType == CustomFieldTypeEnum.ID)).Any())
                                                     throw new Exception("Id already exists in database.");
                                                 break;
                                         }
                                     }
-                                    break;
-                                case CustomerFieldTypeEnum.Id:
-                                    // do nothing
-                                    break;
-                                case CustomerFieldTypeEnum.ForeignId:
-                                    // do nothing
-                                    break;
-                                case CustomerFieldTypeEnum.DateTime:
-                                    // do nothing
-                                    break;
-                                case CustomerFieldTypeEnum.TwitterId:
                                     break;
                                 default:
                                     //nothing to do
@@ -471,7 +454,7 @@ namespace Requestor.Application.Core.Import
             //CustomForm
             var customFormSample = _customFormRepository.Query()
                         .Where(x => x.CustomFormFields.Select(y => y.Type)
-                        .Intersect(new List<CustomFieldTypeEnum> { CustomFieldTypeEnum.TextArea, CustomFieldTypeEnum.DateTime })
+                        .Intersect(new List<CustomFieldTypeEnum> { CustomFieldTypeEnum.MultiLine, CustomFieldTypeEnum.Date })
                         .Count() == 2).FirstOrDefault();
 
             if (customFormSample != null)
@@ -483,8 +466,8 @@ namespace Requestor.Application.Core.Import
                         Name = customFormSample.Name,
                         CustomFields = new List<ImportCustomField>()
                         {
-                            new ImportCustomField(){ Name = customFormSample.CustomFormFields.FirstOrDefault(x=>x.Type == CustomFieldTypeEnum.TextArea).Title, TextValue = "Import textu"},
-                            new ImportCustomField(){ Name = customFormSample.CustomFormFields.FirstOrDefault(x=>x.Type == CustomFieldTypeEnum.DateTime).Title, DateValue = new DateTime(2018, 2, 26)}
+                            new ImportCustomField(){ Name = customFormSample.CustomFormFields.FirstOrDefault(x=>x.Type == CustomFieldTypeEnum.MultiLine).Title, TextValue = "Import textu"},
+                            new ImportCustomField(){ Name = customFormSample.CustomFormFields.FirstOrDefault(x=>x.Type == CustomFieldTypeEnum.Date).Title, DateValue = new DateTime(2018, 2, 26)}
                         }
                     }
                 };

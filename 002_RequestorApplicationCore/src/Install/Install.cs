@@ -31,6 +31,7 @@ using System.Web.Hosting;
 using System.Xml;
 using System.Xml.Linq;
 using Calendar = Requestor.Domain.Model.Entities.Calendar;
+using Task = System.Threading.Tasks.Task;
 
 using Role = System.Web.Security.Roles;
 
@@ -439,11 +440,10 @@ namespace Requestor.Application.Core.Install
                         if (membershipUserx != null)
                         {
                             createdAdmin = membershipUserx.User;
-                            // An AD user found this way is given all three administrative roles,
+                            // An AD user found this way is given both administrative roles,
                             // so the root department and the views can be owned by it.
                             RolesR.AddUserToRole(membershipUserx.UserProviderKey, RolesEnum.Administrator,false);
-                            RolesR.AddUserToRole(membershipUserx.UserProviderKey, RolesEnum.GroupAndQueueAdministrator, false);
-                            RolesR.AddUserToRole(membershipUserx.UserProviderKey, RolesEnum.GroupAndQueueManager, false);
+                            RolesR.AddUserToRole(membershipUserx.UserProviderKey, RolesEnum.SuperOperator, false);
                         }
                         else
                         {
@@ -601,13 +601,7 @@ namespace Requestor.Application.Core.Install
                 if (!_emailNotificationService.Exists(notificationResource))
                 {
                     // Only answer notifications include the ticket details by default.
-                    bool addDetailsOfNotification = (notificationResource == NotificationResourceEnum.TicketAddAnswer_Operator
-                        || notificationResource == NotificationResourceEnum.TicketAddAnswer_SmartUser
-                        || notificationResource == NotificationResourceEnum.PM_TicketAddAnswer_Operator
-                        || notificationResource == NotificationResourceEnum.PM_TicketAddAnswer_SmartUser
-                        || notificationResource == NotificationResourceEnum.TicketAnswerByEndUser_Operator
-                        || notificationResource == NotificationResourceEnum.PM_TicketAnswerByEndUser_Operator
-                        || notificationResource == NotificationResourceEnum.PM_TicketAnswerByEndUser_SmartUser
+                    bool addDetailsOfNotification = (notificationResource == NotificationResourceEnum.TicketMessageAdded
                     );
 
                     EmailNotificationDependsOnEnum? mailBoxType;
@@ -692,28 +686,10 @@ namespace Requestor.Application.Core.Install
 
             // Each call inserts only if a log of that type is missing, so this whole block can run
             // on every start.
-            _schedulerService.InsertSchedulerLogIfNotExists(new SchedulerLog() { SchedulerLogType = SchedulerLogTypeEnum.AutomationBatch });
-            _schedulerService.InsertSchedulerLogIfNotExists(new SchedulerLog() { SchedulerLogType = SchedulerLogTypeEnum.EmailDownloader });
-            _schedulerService.InsertSchedulerLogIfNotExists(new SchedulerLog() { SchedulerLogType = SchedulerLogTypeEnum.EmailQueueService });
-            _schedulerService.InsertSchedulerLogIfNotExists(new SchedulerLog() { SchedulerLogType = SchedulerLogTypeEnum.MaintenanceBatch });
-            _schedulerService.InsertSchedulerLogIfNotExists(new SchedulerLog() { SchedulerLogType = SchedulerLogTypeEnum.PingMonitoring });
-            _schedulerService.InsertSchedulerLogIfNotExists(new SchedulerLog() { SchedulerLogType = SchedulerLogTypeEnum.SelfServiceMonitoring });
-            _schedulerService.InsertSchedulerLogIfNotExists(new SchedulerLog() { SchedulerLogType = SchedulerLogTypeEnum.SlaBatch });
-            _schedulerService.InsertSchedulerLogIfNotExists(new SchedulerLog() { SchedulerLogType = SchedulerLogTypeEnum.SnmpTrapReceiver });
-            _schedulerService.InsertSchedulerLogIfNotExists(new SchedulerLog() { SchedulerLogType = SchedulerLogTypeEnum.SyslogServer });
-            _schedulerService.InsertSchedulerLogIfNotExists(new SchedulerLog() { SchedulerLogType = SchedulerLogTypeEnum.UserImport });
-            _schedulerService.InsertSchedulerLogIfNotExists(new SchedulerLog() { SchedulerLogType = SchedulerLogTypeEnum.DatabaseBackupService });
-
-            _schedulerService.InsertSchedulerLogIfNotExists(new SchedulerLog() { SchedulerLogType = SchedulerLogTypeEnum.OnEmail });
-            _schedulerService.InsertSchedulerLogIfNotExists(new SchedulerLog() { SchedulerLogType = SchedulerLogTypeEnum.OnLDAPsynchronization });
-            _schedulerService.InsertSchedulerLogIfNotExists(new SchedulerLog() { SchedulerLogType = SchedulerLogTypeEnum.OnEvent });
-            _schedulerService.InsertSchedulerLogIfNotExists(new SchedulerLog() { SchedulerLogType = SchedulerLogTypeEnum.OnSyslog });
-            _schedulerService.InsertSchedulerLogIfNotExists(new SchedulerLog() { SchedulerLogType = SchedulerLogTypeEnum.ExportService });
-            _schedulerService.InsertSchedulerLogIfNotExists(new SchedulerLog() { SchedulerLogType = SchedulerLogTypeEnum.ImportServiceFtp });
-            _schedulerService.InsertSchedulerLogIfNotExists(new SchedulerLog() { SchedulerLogType = SchedulerLogTypeEnum.ImportService });
-            _schedulerService.InsertSchedulerLogIfNotExists(new SchedulerLog() { SchedulerLogType = SchedulerLogTypeEnum.ImportServiceOnChange });
-
-            _schedulerService.InsertSchedulerLogIfNotExists(new SchedulerLog() { SchedulerLogType = SchedulerLogTypeEnum.OnResumeEvent });
+            foreach (SchedulerLogTypeEnum schedulerLogType in Enum.GetValues(typeof(SchedulerLogTypeEnum)))
+            {
+                _schedulerService.InsertSchedulerLogIfNotExists(new SchedulerLog() { SchedulerLogType = schedulerLogType });
+            }
 
             _unitOfWork.SaveChanges();
         }
@@ -732,7 +708,7 @@ namespace Requestor.Application.Core.Install
                     new ViewGroup () {
                         Name = Languages.GetText(res, "ForOperators", culture),
                         Color = "#FF9900",
-                        ShareType = ViewGroupShareTypeEnum.OnlyProjectedUsers,
+                        ShareType = ViewGroupShareTypeEnum.ForOperators,
                         UserProviderKey = likelyAdminUserProviderKey,
                         ShowOnDesktopDefault = true,
                         AdministratorsCanEdit = true
@@ -741,7 +717,7 @@ namespace Requestor.Application.Core.Install
                     new ViewGroup () {
                         Name = Languages.GetText(res, "ForCustomers", culture),
                         Color = "#FF9900",
-                        ShareType = ViewGroupShareTypeEnum.PublicRead,
+                        ShareType = ViewGroupShareTypeEnum.ForEndUsersAndSmartUsers,
                         UserProviderKey = likelyAdminUserProviderKey,
                         ShowOnDesktopDefault = true,
                         AdministratorsCanEdit = true
@@ -755,7 +731,7 @@ namespace Requestor.Application.Core.Install
                 List<View> views = new List<View>() {
 					new View () {
 						Title = Languages.GetText(res, "MyUnsolvedTickets", culture),
-						BaseTicketSet = BaseTicketSetEnum.MyTickets,
+						BaseTicketSet = BaseTicketSetEnum.Standard,
 						UserProviderKey = likelyAdminUserProviderKey, Color = "#808080",
 						ViewGroupId = viewGroups [0].Id,
 						ViewRules = new List<ViewRule> ()
@@ -765,30 +741,30 @@ namespace Requestor.Application.Core.Install
 								// rule must match.
 								IsAND = true,
 								Index = 0,
-								RuleField = ViewRuleFieldEnum.Status,
-								RuleOperator = ViewRuleOperatorEnum.Equal,
+								RuleField = ViewRuleFieldEnum.TicketSummaryState,
+								RuleOperator = ViewRuleOperatorEnum.Is,
 								ViewRuleValues = new List<ViewRuleValue>()
 								{
-									new ViewRuleValue() { RuleValueSpecial = TicketConditionSpecialValueEnum.OpenClosed }
+									new ViewRuleValue() { RuleValueInt = (int)TicketSummaryStateEnum.Registered }
 								}
 							},
 							new ViewRule() {
 								IsAND = true,
 								Index = 1,
 								RuleField = ViewRuleFieldEnum.TicketType,
-								RuleOperator = ViewRuleOperatorEnum.Equal,
+								RuleOperator = ViewRuleOperatorEnum.Is,
 								ViewRuleValues = new List<ViewRuleValue>()
 								{
-									new ViewRuleValue() { RuleValueInt = (int)TicketTypeEnum.Commercial },
-									new ViewRuleValue() { RuleValueInt = (int)TicketTypeEnum.Support },
-									new ViewRuleValue() { RuleValueInt = (int)TicketTypeEnum.Request  }
+									new ViewRuleValue() { RuleValueInt = (int)TicketTypeEnum.EndUserTicket },
+									new ViewRuleValue() { RuleValueInt = (int)TicketTypeEnum.Incident },
+									new ViewRuleValue() { RuleValueInt = (int)TicketTypeEnum.ServiceRequest  }
 								}
 							}
 						}
 					},
 					new View () {
 						Title = Languages.GetText(res, "UnassignedTickets", culture),
-						BaseTicketSet = BaseTicketSetEnum.AllForOperator,
+						BaseTicketSet = BaseTicketSetEnum.Standard,
 						UserProviderKey = likelyAdminUserProviderKey,
 						Color = "#808080",
 						ViewGroupId = viewGroups [0].Id,
@@ -797,28 +773,18 @@ namespace Requestor.Application.Core.Install
 							new ViewRule() {
 								IsAND = true,
 								Index = 0,
-								RuleField = ViewRuleFieldEnum.Status,
-								RuleOperator = ViewRuleOperatorEnum.Equal,
+								RuleField = ViewRuleFieldEnum.TicketSummaryState,
+								RuleOperator = ViewRuleOperatorEnum.Is,
 								ViewRuleValues = new List<ViewRuleValue>()
 								{
-									new ViewRuleValue() { RuleValueSpecial = TicketConditionSpecialValueEnum.UnsolvedTickets }
-								}
-							},
-							new ViewRule() {
-								IsAND = true,
-								Index = 1,
-								RuleField = ViewRuleFieldEnum.TicketType,
-								RuleOperator = ViewRuleOperatorEnum.NotEqual,
-								ViewRuleValues = new List<ViewRuleValue>()
-								{
-									new ViewRuleValue() { RuleValueInt = (int)TicketTypeEnum.Feedback }
+									new ViewRuleValue() { RuleValueInt = (int)TicketSummaryStateEnum.Registered }
 								}
 							},
 						}
 					},
 					 new View () {
 						Title = Languages.GetText(res, "UnreadTickets", culture),
-						BaseTicketSet = BaseTicketSetEnum.AllForOperator,
+						BaseTicketSet = BaseTicketSetEnum.Standard,
 						UserProviderKey = likelyAdminUserProviderKey, Color = "#808080",
 						ViewGroupId = viewGroups [0].Id,
 						ViewRules = new List<ViewRule> ()
@@ -826,18 +792,18 @@ namespace Requestor.Application.Core.Install
 							new ViewRule() {
 								IsAND = true,
 								Index = 0,
-								RuleField = ViewRuleFieldEnum.HasUnviewed,
-								RuleOperator = ViewRuleOperatorEnum.Equal,
+								RuleField = ViewRuleFieldEnum.TicketUserMessageRead,
+								RuleOperator = ViewRuleOperatorEnum.Is,
 								ViewRuleValues = new List<ViewRuleValue>()
 								{
-									new ViewRuleValue() { RuleValueBoolean = true }
+									new ViewRuleValue() { RuleValueBoolean = false }
 								}
 							}
 						}
 					},
 					new View () {
 						Title = Languages.GetText(res, "UnreadTickets", culture),
-						BaseTicketSet = BaseTicketSetEnum.AllForOperator,
+						BaseTicketSet = BaseTicketSetEnum.Standard,
 						UserProviderKey = likelyAdminUserProviderKey, Color = "#808080",
 						ViewGroupId = viewGroups [1].Id,
 						ViewRules = new List<ViewRule>()
@@ -845,11 +811,11 @@ namespace Requestor.Application.Core.Install
 							new ViewRule() {
 								IsAND = true,
 								Index = 0,
-								RuleField = ViewRuleFieldEnum.HasUnviewed,
-								RuleOperator = ViewRuleOperatorEnum.Equal,
+								RuleField = ViewRuleFieldEnum.TicketUserMessageRead,
+								RuleOperator = ViewRuleOperatorEnum.Is,
 								ViewRuleValues = new List<ViewRuleValue>()
 								{
-									new ViewRuleValue() { RuleValueBoolean = true }
+									new ViewRuleValue() { RuleValueBoolean = false }
 								}
 							}
 						}
@@ -925,11 +891,11 @@ namespace Requestor.Application.Core.Install
             {
                 MembershipUserR admin = MembershipR.GetUser(admin_username, admin_accountStorage);
                 IServiceService _serviceService = IoCWorker.Resolve<IServiceService>();
-                _ticketService.InsertTicket(TicketTypeEnum.Support, null, _serviceService.GetMainService().Id, null,
+                _ticketService.InsertTicket(TicketTypeEnum.Incident, null, _serviceService.GetMainService().Id, null,
                     Languages.GetText(res, "Ticket1Subject", culture), admin.UserProviderKey,
                     null, null,
                     Languages.GetText(res, "Ticket1Message1", culture),
-                    true, TicketSourceEnum.OperatorInternetUser, null, null, null, null, null, null, null, null, null,
+                    true, TicketSourceEnum.OperatorPersonally, null, null, null, null, null, null, null, null, null,
                     null, false, null, null,null,
                     null,
                     null,
@@ -940,18 +906,17 @@ namespace Requestor.Application.Core.Install
                 // Each ticket is saved first because the workflow actions below need the generated
                 // ticketId.
                 _unitOfWork.SaveChanges();
-                Workflow.DoAction(ticketId1, admin.UserProviderKey, TicketActionEnum.ResetView, actionInterfaceSource: ActionInterfaceSourceEnum.Automatic, mailAttachments: null, onPreview: true);
-                Workflow.DoAction(ticketId1, admin.UserProviderKey, TicketActionEnum.ChangeOwnerToAgent, actionInterfaceSource: ActionInterfaceSourceEnum.Automatic);
+                Workflow.DoAction(ticketId1, admin.UserProviderKey, TicketActionEnum.IncidentTakeFromQueue, param1: null, actionInterfaceSource: ActionInterfaceSourceEnum.Automatic);
                 _ticketService.InsertUserMessage(ticketId1, admin.UserProviderKey, admin.FullName_PreferDisplayName, Languages.GetText(res, "Ticket1SolverNoteBesideName", culture), null, null,
                     Languages.GetText(res, "Ticket1Message2", culture), true, false, false, false, false,
-                    TicketUserMessageSourceEnum.InternetUser, null, ActionInterfaceSourceEnum.Automatic);
+                    TicketUserMessageSourceEnum.Web, null, ActionInterfaceSourceEnum.Automatic);
 
 
-                _ticketService.InsertTicket(TicketTypeEnum.Support, null, _serviceService.GetMainService().Id, null,
+                _ticketService.InsertTicket(TicketTypeEnum.Incident, null, _serviceService.GetMainService().Id, null,
                     Languages.GetText(res, "Ticket2Subject", culture), admin.UserProviderKey,
                     null, null,
                     Languages.GetText(res, "Ticket2Message1", culture),
-                    true, TicketSourceEnum.InternetUser, null, null, null, null, null, null, null, null, null,
+                    true, TicketSourceEnum.Web, null, null, null, null, null, null, null, null, null,
                     null, false, null, null, null,
                     null,
                     null,
@@ -960,26 +925,22 @@ namespace Requestor.Application.Core.Install
                     out string trackingId2, out int ticketId2
                     );
                 _unitOfWork.SaveChanges();
-                Workflow.DoAction(ticketId2, admin.UserProviderKey, TicketActionEnum.ResetView, actionInterfaceSource: ActionInterfaceSourceEnum.Automatic, mailAttachments: null, onPreview: true);
-                Workflow.DoAction(ticketId2, admin.UserProviderKey, TicketActionEnum.ChangeOwnerToAgent, actionInterfaceSource: ActionInterfaceSourceEnum.Automatic);
+                Workflow.DoAction(ticketId2, admin.UserProviderKey, TicketActionEnum.IncidentTakeFromQueue, param1: null, actionInterfaceSource: ActionInterfaceSourceEnum.Automatic);
                 _ticketService.InsertUserMessage(ticketId2, admin.UserProviderKey, admin.FullName_PreferDisplayName, Languages.GetText(res, "Ticket2SolverNoteBesideName", culture), null, null,
                     Languages.GetText(res, "Ticket2Message2", culture), true, false, false, false, false,
-                    TicketUserMessageSourceEnum.InternetUser, null, ActionInterfaceSourceEnum.Automatic);
-                // Ticket 2 is moved to the lower group before the submitter's reply is added, so
-                // the sample thread shows that step in order.
-                Workflow.DoAction(ticketId2, admin.UserProviderKey, TicketActionEnum.ChangeOwnerToLowerGroup, actionInterfaceSource: ActionInterfaceSourceEnum.Automatic);
+                    TicketUserMessageSourceEnum.Web, null, ActionInterfaceSourceEnum.Automatic);
 
                 _ticketService.InsertUserMessage(ticketId2, admin.UserProviderKey,
                     Languages.GetText(res, "Ticket2SubmitterFullname", culture),
                     Languages.GetText(res, "Ticket2SubmitterNoteBesideName", culture), null, null,
                     Languages.GetText(res, "Ticket2Message3", culture), true, false, false, false, false,
-                    TicketUserMessageSourceEnum.InternetUser, null, ActionInterfaceSourceEnum.Automatic);
+                    TicketUserMessageSourceEnum.Web, null, ActionInterfaceSourceEnum.Automatic);
 
-                _ticketService.InsertTicket(TicketTypeEnum.Request, null, _serviceService.GetMainService().Id, null,
+                _ticketService.InsertTicket(TicketTypeEnum.ServiceRequest, null, _serviceService.GetMainService().Id, null,
                     Languages.GetText(res, "Ticket3Subject", culture), admin.UserProviderKey,
                     null, null,
                     Languages.GetText(res, "Ticket3Message1", culture),
-                    true, TicketSourceEnum.OperatorInternetUser, null, null, null, null, null, null, null, null, null,
+                    true, TicketSourceEnum.OperatorPersonally, null, null, null, null, null, null, null, null, null,
                     null, false, null, null, null,
                     null,
                     null,
@@ -988,17 +949,12 @@ namespace Requestor.Application.Core.Install
                      out string trackingId3, out int ticketId3
                     );
                 _unitOfWork.SaveChanges();
-                // Ticket 3 is created as a Request and then converted, so its history records the
-                // type change.
-                Workflow.DoAction(ticketId3, admin.UserProviderKey,
-                    TicketActionEnum.ChangeTypeToCommercial, actionInterfaceSource: ActionInterfaceSourceEnum.Automatic);
-                _unitOfWork.SaveChanges();
 
-                _ticketService.InsertTicket(TicketTypeEnum.Request, null, _serviceService.GetMainService().Id, null,
+                _ticketService.InsertTicket(TicketTypeEnum.ServiceRequest, null, _serviceService.GetMainService().Id, null,
                     Languages.GetText(res, "Ticket4Subject", culture), admin.UserProviderKey,
                     null, null,
                     Languages.GetText(res, "Ticket4Message1", culture),
-                    true, TicketSourceEnum.OperatorInternetUser, null, null, null, null, null, null, null, null, null,
+                    true, TicketSourceEnum.OperatorPersonally, null, null, null, null, null, null, null, null, null,
                     null, false, null, null, null,
                     null,
                     null,
@@ -1040,7 +996,7 @@ namespace Requestor.Application.Core.Install
             // skip categories that already exist.
             InventoryCategory hardwareCategory = new InventoryCategory()
             {
-                CategoryType = InventoryCategoryAndFieldTypeEnum.Hardware,
+                CategoryType = InventoryCategoryAndFieldTypeEnum.SystemHw,
                 LastUpdatedAtUTC = DateTime.UtcNow,
                 CreatedUTC = DateTime.UtcNow,
                 ParentId = null,
@@ -1054,7 +1010,7 @@ namespace Requestor.Application.Core.Install
                 Index = 1,
                 Field = new InventoryField()
                 {
-                    FieldType = InventoryCategoryAndFieldTypeEnum.HardwareName,
+                    FieldType = InventoryCategoryAndFieldTypeEnum.SystemName,
                     Name = Languages.GetText(res, "HwName", culture),
                     Shared = false,
                     Type = InventoryFieldTypeEnum.Text
@@ -1065,7 +1021,7 @@ namespace Requestor.Application.Core.Install
                 Index = 0,
                 Field = new InventoryField()
                 {
-                    FieldType = InventoryCategoryAndFieldTypeEnum.HardwareImpact,
+                    FieldType = InventoryCategoryAndFieldTypeEnum.Manual,
                     Name = Languages.GetText(res, "HwName", culture),
                     Shared = false,
                     Type = InventoryFieldTypeEnum.Number
@@ -1076,7 +1032,7 @@ namespace Requestor.Application.Core.Install
 
             InventoryCategory computers = new InventoryCategory
             {
-                CategoryType = InventoryCategoryAndFieldTypeEnum.Computer,
+                CategoryType = InventoryCategoryAndFieldTypeEnum.SystemComputers,
                 LastUpdatedAtUTC = DateTime.UtcNow,
                 CreatedUTC = DateTime.UtcNow,
                 Name = Languages.GetText(res, "Computers", culture)
@@ -1087,7 +1043,7 @@ namespace Requestor.Application.Core.Install
                 Index = 0,
                 Field = new InventoryField()
                 {
-                    FieldType = InventoryCategoryAndFieldTypeEnum.ComputerOSVersion,
+                    FieldType = InventoryCategoryAndFieldTypeEnum.SystemVersion,
                     Name = Languages.GetText(res, "ComputersOsVersion", culture),
                     Shared = false,
                     Type = InventoryFieldTypeEnum.Text
@@ -1098,7 +1054,7 @@ namespace Requestor.Application.Core.Install
                 Index = 2,
                 Field = new InventoryField()
                 {
-                    FieldType = InventoryCategoryAndFieldTypeEnum.ComputerIPAddress,
+                    FieldType = InventoryCategoryAndFieldTypeEnum.SystemIpAddress,
                     Name = Languages.GetText(res, "ComputersIpAddress", culture),
                     Shared = false,
                     Type = InventoryFieldTypeEnum.Text
@@ -1109,10 +1065,10 @@ namespace Requestor.Application.Core.Install
                 Index = 3,
                 Field = new InventoryField()
                 {
-                    FieldType = InventoryCategoryAndFieldTypeEnum.ComputerMemory,
+                    FieldType = InventoryCategoryAndFieldTypeEnum.SystemMemory,
                     Name = Languages.GetText(res, "ComputersMemory", culture),
                     Shared = false,
-                    Type = InventoryFieldTypeEnum.Integer
+                    Type = InventoryFieldTypeEnum.Number
                 }
             });
 
@@ -1121,7 +1077,7 @@ namespace Requestor.Application.Core.Install
                 Index = 4,
                 Field = new InventoryField()
                 {
-                    FieldType = InventoryCategoryAndFieldTypeEnum.ComputerProductKey,
+                    FieldType = InventoryCategoryAndFieldTypeEnum.SystemProductKey,
                     Name = Languages.GetText(res, "ComputersProductKey", culture),
                     Shared = false,
                     Type = InventoryFieldTypeEnum.Text
@@ -1133,10 +1089,10 @@ namespace Requestor.Application.Core.Install
                 Index = 1,
                 Field = new InventoryField()
                 {
-                    FieldType = InventoryCategoryAndFieldTypeEnum.ComputerOS,
+                    FieldType = InventoryCategoryAndFieldTypeEnum.SystemOs,
                     Name = Languages.GetText(res, "ComputersOs", culture),
                     Shared = false,
-                    Type = InventoryFieldTypeEnum.Combo,
+                    Type = InventoryFieldTypeEnum.DropDown,
                     Items = new List<InventoryFieldItem>
                         {
                         new InventoryFieldItem() {Index = 0, Value = "Microsoft Windows 7 Professional"},
@@ -1151,7 +1107,7 @@ namespace Requestor.Application.Core.Install
 
             InventoryCategory computerParts = new InventoryCategory
             {
-                CategoryType = InventoryCategoryAndFieldTypeEnum.ComputerParts,
+                CategoryType = InventoryCategoryAndFieldTypeEnum.SystemComponents,
                 LastUpdatedAtUTC = DateTime.UtcNow,
                 CreatedUTC = DateTime.UtcNow,
                 Name = Languages.GetText(res, "Components", culture)
@@ -1160,7 +1116,7 @@ namespace Requestor.Application.Core.Install
 
             InventoryCategory computerProcessors = new InventoryCategory
             {
-                CategoryType = InventoryCategoryAndFieldTypeEnum.ComputerProcessors,
+                CategoryType = InventoryCategoryAndFieldTypeEnum.SystemProcessor,
                 LastUpdatedAtUTC = DateTime.UtcNow,
                 CreatedUTC = DateTime.UtcNow,
                 ParentId = null,
@@ -1172,7 +1128,7 @@ namespace Requestor.Application.Core.Install
                 Index = 0,
                 Field = new InventoryField()
                 {
-                    FieldType = InventoryCategoryAndFieldTypeEnum.HardwareName,
+                    FieldType = InventoryCategoryAndFieldTypeEnum.SystemName,
                     Name = Languages.GetText(res, "ProcessorsName", culture),
                     Shared = false,
                     Type = InventoryFieldTypeEnum.Text
@@ -1183,10 +1139,10 @@ namespace Requestor.Application.Core.Install
                 Index = 1,
                 Field = new InventoryField()
                 {
-                    FieldType = InventoryCategoryAndFieldTypeEnum.ProcessorFrequency,
+                    FieldType = InventoryCategoryAndFieldTypeEnum.SystemFrequency,
                     Name = Languages.GetText(res, "ProcessorsFrequency", culture),
                     Shared = false,
-                    Type = InventoryFieldTypeEnum.Integer
+                    Type = InventoryFieldTypeEnum.Number
                 }
             });
 
@@ -1194,7 +1150,7 @@ namespace Requestor.Application.Core.Install
 
             InventoryCategory computerStorages = new InventoryCategory
             {
-                CategoryType = InventoryCategoryAndFieldTypeEnum.ComputerStorages,
+                CategoryType = InventoryCategoryAndFieldTypeEnum.SystemStorages,
                 LastUpdatedAtUTC = DateTime.UtcNow,
                 CreatedUTC = DateTime.UtcNow,
                 ParentId = null,
@@ -1206,7 +1162,7 @@ namespace Requestor.Application.Core.Install
                 Index = 0,
                 Field = new InventoryField()
                 {
-                    FieldType = InventoryCategoryAndFieldTypeEnum.HardwareName,
+                    FieldType = InventoryCategoryAndFieldTypeEnum.SystemName,
                     Name = Languages.GetText(res, "StoragesName", culture),
                     Shared = false,
                     Type = InventoryFieldTypeEnum.Text
@@ -1217,10 +1173,10 @@ namespace Requestor.Application.Core.Install
                 Index = 1,
                 Field = new InventoryField()
                 {
-                    FieldType = InventoryCategoryAndFieldTypeEnum.StorageCapacity,
+                    FieldType = InventoryCategoryAndFieldTypeEnum.SystemCapacity,
                     Name = Languages.GetText(res, "StoragesCapacity", culture),
                     Shared = false,
-                    Type = InventoryFieldTypeEnum.Integer
+                    Type = InventoryFieldTypeEnum.Number
                 }
             });
             computerStorages.Fields.Add(new InventoryCategoryRelationInventoryField()
@@ -1228,7 +1184,7 @@ namespace Requestor.Application.Core.Install
                 Index = 2,
                 Field = new InventoryField()
                 {
-                    FieldType = InventoryCategoryAndFieldTypeEnum.ComputerProductKey,
+                    FieldType = InventoryCategoryAndFieldTypeEnum.SystemProductKey,
                     Name = Languages.GetText(res, "StoragesSerialNumber", culture),
                     Shared = false,
                     Type = InventoryFieldTypeEnum.Text
@@ -1239,10 +1195,10 @@ namespace Requestor.Application.Core.Install
                 Index = 3,
                 Field = new InventoryField()
                 {
-                    FieldType = InventoryCategoryAndFieldTypeEnum.StorageType,
+                    FieldType = InventoryCategoryAndFieldTypeEnum.SystemType,
                     Name = Languages.GetText(res, "StoragesType", culture),
                     Shared = false,
-                    Type = InventoryFieldTypeEnum.Combo,
+                    Type = InventoryFieldTypeEnum.DropDown,
                     Items = new List<InventoryFieldItem>
                         {
                             new InventoryFieldItem() {Index = 1, Value = Languages.GetText(res, "StoragesStorage", culture)},
@@ -1255,7 +1211,7 @@ namespace Requestor.Application.Core.Install
 
             InventoryCategory computerRams = new InventoryCategory
             {
-                CategoryType = InventoryCategoryAndFieldTypeEnum.ComputerRams,
+                CategoryType = InventoryCategoryAndFieldTypeEnum.SystemRam,
                 LastUpdatedAtUTC = DateTime.UtcNow,
                 CreatedUTC = DateTime.UtcNow,
                 ParentId = null,
@@ -1267,10 +1223,10 @@ namespace Requestor.Application.Core.Install
                 Index = 0,
                 Field = new InventoryField()
                 {
-                    FieldType = InventoryCategoryAndFieldTypeEnum.RamNumSlots,
+                    FieldType = InventoryCategoryAndFieldTypeEnum.SystenNumSlots,
                     Name = Languages.GetText(res, "RamNumSlots", culture),
                     Shared = false,
-                    Type = InventoryFieldTypeEnum.Integer
+                    Type = InventoryFieldTypeEnum.Number
                 }
             });
             computerRams.Fields.Add(new InventoryCategoryRelationInventoryField()
@@ -1278,10 +1234,10 @@ namespace Requestor.Application.Core.Install
                 Index = 1,
                 Field = new InventoryField()
                 {
-                    FieldType = InventoryCategoryAndFieldTypeEnum.RamSpeed,
+                    FieldType = InventoryCategoryAndFieldTypeEnum.SystemSpeed,
                     Name = Languages.GetText(res, "RamSpeed", culture),
                     Shared = false,
-                    Type = InventoryFieldTypeEnum.Integer
+                    Type = InventoryFieldTypeEnum.Number
                 }
             });
             computerRams.Fields.Add(new InventoryCategoryRelationInventoryField()
@@ -1289,7 +1245,7 @@ namespace Requestor.Application.Core.Install
                 Index = 2,
                 Field = new InventoryField()
                 {
-                    FieldType = InventoryCategoryAndFieldTypeEnum.StorageType,
+                    FieldType = InventoryCategoryAndFieldTypeEnum.SystemType,
                     Name = Languages.GetText(res, "RamType", culture),
                     Shared = false,
                     Type = InventoryFieldTypeEnum.Text
@@ -1300,10 +1256,10 @@ namespace Requestor.Application.Core.Install
                 Index = 3,
                 Field = new InventoryField()
                 {
-                    FieldType = InventoryCategoryAndFieldTypeEnum.StorageCapacity,
+                    FieldType = InventoryCategoryAndFieldTypeEnum.SystemCapacity,
                     Name = Languages.GetText(res, "RamCapacity", culture),
                     Shared = false,
-                    Type = InventoryFieldTypeEnum.Integer
+                    Type = InventoryFieldTypeEnum.Number
                 }
             });
 
@@ -1311,7 +1267,7 @@ namespace Requestor.Application.Core.Install
 
             InventoryCategory computerVideos = new InventoryCategory
             {
-                CategoryType = InventoryCategoryAndFieldTypeEnum.ComputerVideos,
+                CategoryType = InventoryCategoryAndFieldTypeEnum.SystemVideos,
                 LastUpdatedAtUTC = DateTime.UtcNow,
                 CreatedUTC = DateTime.UtcNow,
                 ParentId = null,
@@ -1323,7 +1279,7 @@ namespace Requestor.Application.Core.Install
                 Index = 0,
                 Field = new InventoryField()
                 {
-                    FieldType = InventoryCategoryAndFieldTypeEnum.HardwareName,
+                    FieldType = InventoryCategoryAndFieldTypeEnum.SystemName,
                     Name = Languages.GetText(res, "VideosName", culture),
                     Shared = false,
                     Type = InventoryFieldTypeEnum.Text
@@ -1334,7 +1290,7 @@ namespace Requestor.Application.Core.Install
                 Index = 1,
                 Field = new InventoryField()
                 {
-                    FieldType = InventoryCategoryAndFieldTypeEnum.VideoChipset,
+                    FieldType = InventoryCategoryAndFieldTypeEnum.SystemChipset,
                     Name = Languages.GetText(res, "VideosChipset", culture),
                     Shared = false,
                     Type = InventoryFieldTypeEnum.Text
@@ -1345,10 +1301,10 @@ namespace Requestor.Application.Core.Install
                 Index = 2,
                 Field = new InventoryField()
                 {
-                    FieldType = InventoryCategoryAndFieldTypeEnum.ComputerMemory,
+                    FieldType = InventoryCategoryAndFieldTypeEnum.SystemMemory,
                     Name = Languages.GetText(res, "VideosMemory", culture),
                     Shared = false,
-                    Type = InventoryFieldTypeEnum.Integer
+                    Type = InventoryFieldTypeEnum.Number
                 }
             });
 
@@ -1357,7 +1313,7 @@ namespace Requestor.Application.Core.Install
                 Index = 3,
                 Field = new InventoryField()
                 {
-                    FieldType = InventoryCategoryAndFieldTypeEnum.VideoResolution,
+                    FieldType = InventoryCategoryAndFieldTypeEnum.SystemResolution,
                     Name = Languages.GetText(res, "VideosResolution", culture),
                     Shared = false,
                     Type = InventoryFieldTypeEnum.Text
@@ -1368,7 +1324,7 @@ namespace Requestor.Application.Core.Install
 
             InventoryCategory computerPrinters = new InventoryCategory
             {
-                CategoryType = InventoryCategoryAndFieldTypeEnum.ComputerPrinters,
+                CategoryType = InventoryCategoryAndFieldTypeEnum.SystemPrinters,
                 LastUpdatedAtUTC = DateTime.UtcNow,
                 CreatedUTC = DateTime.UtcNow,
                 ParentId = null,
@@ -1380,7 +1336,7 @@ namespace Requestor.Application.Core.Install
                 Index = 0,
                 Field = new InventoryField()
                 {
-                    FieldType = InventoryCategoryAndFieldTypeEnum.HardwareName,
+                    FieldType = InventoryCategoryAndFieldTypeEnum.SystemName,
                     Name = Languages.GetText(res, "PrintersName", culture),
                     Shared = false,
                     Type = InventoryFieldTypeEnum.Text
@@ -1391,7 +1347,7 @@ namespace Requestor.Application.Core.Install
                 Index = 1,
                 Field = new InventoryField()
                 {
-                    FieldType = InventoryCategoryAndFieldTypeEnum.PrinterDriver,
+                    FieldType = InventoryCategoryAndFieldTypeEnum.SystemDriver,
                     Name = Languages.GetText(res, "PrintersDriver", culture),
                     Shared = false,
                     Type = InventoryFieldTypeEnum.Text
@@ -1403,7 +1359,7 @@ namespace Requestor.Application.Core.Install
                 Index = 2,
                 Field = new InventoryField()
                 {
-                    FieldType = InventoryCategoryAndFieldTypeEnum.VideoResolution,
+                    FieldType = InventoryCategoryAndFieldTypeEnum.SystemResolution,
                     Name = Languages.GetText(res, "PrintersResolution", culture),
                     Shared = false,
                     Type = InventoryFieldTypeEnum.Text
@@ -1414,10 +1370,10 @@ namespace Requestor.Application.Core.Install
                 Index = 3,
                 Field = new InventoryField()
                 {
-                    FieldType = InventoryCategoryAndFieldTypeEnum.StorageType,
+                    FieldType = InventoryCategoryAndFieldTypeEnum.SystemType,
                     Name = Languages.GetText(res, "PrintersType", culture),
                     Shared = false,
-                    Type = InventoryFieldTypeEnum.Combo,
+                    Type = InventoryFieldTypeEnum.DropDown,
                     Items = new List<InventoryFieldItem>
                     {
                         new InventoryFieldItem() {Index = 0, Value = Languages.GetText(res, "PrintersLocal", culture)},
@@ -1430,7 +1386,7 @@ namespace Requestor.Application.Core.Install
 
             InventoryCategory computerMonitors = new InventoryCategory
             {
-                CategoryType = InventoryCategoryAndFieldTypeEnum.ComputerMonitors,
+                CategoryType = InventoryCategoryAndFieldTypeEnum.SystemMonitors,
                 LastUpdatedAtUTC = DateTime.UtcNow,
                 CreatedUTC = DateTime.UtcNow,
                 ParentId = null,
@@ -1442,7 +1398,7 @@ namespace Requestor.Application.Core.Install
                 Index = 0,
                 Field = new InventoryField()
                 {
-                    FieldType = InventoryCategoryAndFieldTypeEnum.ComputerProductKey,
+                    FieldType = InventoryCategoryAndFieldTypeEnum.SystemProductKey,
                     Name = Languages.GetText(res, "ComputersProductKey", culture),
                     Shared = false,
                     Type = InventoryFieldTypeEnum.Text
@@ -1453,7 +1409,7 @@ namespace Requestor.Application.Core.Install
                 Index = 1,
                 Field = new InventoryField()
                 {
-                    FieldType = InventoryCategoryAndFieldTypeEnum.MonitorPublisher,
+                    FieldType = InventoryCategoryAndFieldTypeEnum.SystemManufacture,
                     Name = Languages.GetText(res, "MonitorsPublisher", culture),
                     Shared = false,
                     Type = InventoryFieldTypeEnum.Text
@@ -1464,10 +1420,10 @@ namespace Requestor.Application.Core.Install
                 Index = 2,
                 Field = new InventoryField()
                 {
-                    FieldType = InventoryCategoryAndFieldTypeEnum.ComputerDescription,
+                    FieldType = InventoryCategoryAndFieldTypeEnum.SystemDescription,
                     Name = Languages.GetText(res, "ComputersDescription", culture),
                     Shared = false,
-                    Type = InventoryFieldTypeEnum.Note
+                    Type = InventoryFieldTypeEnum.Textarea
                 }
             });
 
@@ -1481,7 +1437,7 @@ namespace Requestor.Application.Core.Install
 
             InventoryCategory swCategory = new InventoryCategory()
             {
-                CategoryType = InventoryCategoryAndFieldTypeEnum.Computer_Software,
+                CategoryType = InventoryCategoryAndFieldTypeEnum.SystemSw,
                 LastUpdatedAtUTC = DateTime.UtcNow,
                 CreatedUTC = DateTime.UtcNow,
                 ParentId = null,
@@ -1493,7 +1449,7 @@ namespace Requestor.Application.Core.Install
                 Index = 1,
                 Field = new InventoryField()
                 {
-                    FieldType = InventoryCategoryAndFieldTypeEnum.HardwareName,
+                    FieldType = InventoryCategoryAndFieldTypeEnum.SystemName,
                     Name = Languages.GetText(res, "SwName", culture),
                     Shared = false,
                     Type = InventoryFieldTypeEnum.Text
@@ -1504,7 +1460,7 @@ namespace Requestor.Application.Core.Install
                 Index = 2,
                 Field = new InventoryField()
                 {
-                    FieldType = InventoryCategoryAndFieldTypeEnum.ComputerOSVersion,
+                    FieldType = InventoryCategoryAndFieldTypeEnum.SystemVersion,
                     Name = Languages.GetText(res, "SwVersion", culture),
                     Shared = false,
                     Type = InventoryFieldTypeEnum.Text
@@ -1515,10 +1471,10 @@ namespace Requestor.Application.Core.Install
                 Index = 3,
                 Field = new InventoryField()
                 {
-                    FieldType = InventoryCategoryAndFieldTypeEnum.SoftwareInstallDate,
+                    FieldType = InventoryCategoryAndFieldTypeEnum.SystemInstallDate,
                     Name = Languages.GetText(res, "SwInstallDate", culture),
                     Shared = false,
-                    Type = InventoryFieldTypeEnum.Date
+                    Type = InventoryFieldTypeEnum.DateTime
                 }
             });
             swCategory.Fields.Add(new InventoryCategoryRelationInventoryField()
@@ -1526,7 +1482,7 @@ namespace Requestor.Application.Core.Install
                 Index = 4,
                 Field = new InventoryField()
                 {
-                    FieldType = InventoryCategoryAndFieldTypeEnum.SoftwarePublisher,
+                    FieldType = InventoryCategoryAndFieldTypeEnum.SystemPublisher,
                     Name = Languages.GetText(res, "SwPublisher", culture),
                     Shared = false,
                     Type = InventoryFieldTypeEnum.Text
@@ -1537,7 +1493,7 @@ namespace Requestor.Application.Core.Install
                 Index = 0,
                 Field = new InventoryField()
                 {
-                    FieldType = InventoryCategoryAndFieldTypeEnum.HardwareImpact,
+                    FieldType = InventoryCategoryAndFieldTypeEnum.Manual,
                     Name = Languages.GetText(res, "SwPublisher", culture),
                     Shared = false,
                     Type = InventoryFieldTypeEnum.Number
@@ -1547,7 +1503,7 @@ namespace Requestor.Application.Core.Install
 
             InventoryCategory networkCategory = new InventoryCategory()
             {
-                CategoryType = InventoryCategoryAndFieldTypeEnum.NetworkDomain,
+                CategoryType = InventoryCategoryAndFieldTypeEnum.SystemDomains,
                 LastUpdatedAtUTC = DateTime.UtcNow,
                 CreatedUTC = DateTime.UtcNow,
                 ParentId = null,
@@ -1594,7 +1550,7 @@ namespace Requestor.Application.Core.Install
                 defaultSla.Name = Languages.GetText(res, "SlaDefaultName", culture);
                 defaultSla.Description = Languages.GetText(res, "SlaDefaultDescription", culture);
                 defaultSla.Disabled = false;
-                defaultSla.SlaType = SlaTypeEnum.Response_Repair;
+                defaultSla.SlaType = SlaTypeEnum.ResolutionTime;
                 defaultSla.SlaGoals = new List<SlaGoal>();
                 int i = 0;
                 // Priority values are walked from the highest Index down, so the value with the
@@ -1642,16 +1598,16 @@ namespace Requestor.Application.Core.Install
                             // hold for the goal to apply.
                             Index=0,
                             IsAND = true,
-                            ConditionField = SlaGoalConditionFieldEnum.Status,
-                            ConditionOperator = SlaGoalConditionOperatorEnum.equals,
+                            ConditionField = SlaGoalConditionFieldEnum.TicketSummaryState,
+                            ConditionOperator = SlaGoalConditionOperatorEnum.Is,
                             IntValue=2
                         },
                          new SlaGoalCondition()
                         {
                             Index=1,
                             IsAND = true,
-                            ConditionField = SlaGoalConditionFieldEnum.PriorityValue,
-                            ConditionOperator = SlaGoalConditionOperatorEnum.equals,
+                            ConditionField = SlaGoalConditionFieldEnum.Priority,
+                            ConditionOperator = SlaGoalConditionOperatorEnum.Is,
                             PriorityId=priority.Id,
                             IntValue=priorityValue.Id
                         }
@@ -1673,8 +1629,8 @@ namespace Requestor.Application.Core.Install
                         {
                             Index=0,
                             IsAND = true,
-                            ConditionField = SlaGoalConditionFieldEnum.Status,
-                            ConditionOperator = SlaGoalConditionOperatorEnum.equals,
+                            ConditionField = SlaGoalConditionFieldEnum.TicketSummaryState,
+                            ConditionOperator = SlaGoalConditionOperatorEnum.Is,
                             IntValue=3
                         }
                     }
@@ -1738,50 +1694,12 @@ namespace Requestor.Application.Core.Install
             // SmartUsers and EndUsers flags are not changed on existing rows.
             var existing = _requestorModuleRepository.Query().Select(x => x.Module).ToList();
 
-            if (!existing.Contains(RequestorModuleEnum.AutomationTime))
+            foreach (RequestorModuleEnum module in Enum.GetValues(typeof(RequestorModuleEnum)))
             {
-                _requestorModuleRepository.Insert(new RequestorModule() { Module = RequestorModuleEnum.AutomationTime, Available = true, Operators = true, SmartUsers = false, EndUsers = false });
-            }
-            if (!existing.Contains(RequestorModuleEnum.CustomFields))
-            {
-                _requestorModuleRepository.Insert(new RequestorModule() { Module = RequestorModuleEnum.CustomFields, Available = true, Operators = true, SmartUsers = false, EndUsers = false });
-            }
-            if (!existing.Contains(RequestorModuleEnum.CustomPages))
-            {
-                _requestorModuleRepository.Insert(new RequestorModule() { Module = RequestorModuleEnum.CustomPages, Available = true, Operators = true, SmartUsers = false, EndUsers = false });
-            }
-            if (!existing.Contains(RequestorModuleEnum.Email))
-            {
-                _requestorModuleRepository.Insert(new RequestorModule() { Module = RequestorModuleEnum.Email, Available = true, Operators = true, SmartUsers = false, EndUsers = false });
-            }
-            if (!existing.Contains(RequestorModuleEnum.Inventory))
-            {
-                _requestorModuleRepository.Insert(new RequestorModule() { Module = RequestorModuleEnum.Inventory, Available = true, Operators = true, SmartUsers = false, EndUsers = false });
-            }
-            if (!existing.Contains(RequestorModuleEnum.ManualTicketLink))
-            {
-                _requestorModuleRepository.Insert(new RequestorModule() { Module = RequestorModuleEnum.ManualTicketLink, Available = true, Operators = true, SmartUsers = false, EndUsers = false });
-            }
-            if (!existing.Contains(RequestorModuleEnum.MassChangeOfTickets))
-            {
-                _requestorModuleRepository.Insert(new RequestorModule() { Module = RequestorModuleEnum.MassChangeOfTickets, Available = true, Operators = true, SmartUsers = false, EndUsers = false });
-            }
-            if (!existing.Contains(RequestorModuleEnum.MyAccount))
-            {
-                _requestorModuleRepository.Insert(new RequestorModule() { Module = RequestorModuleEnum.MyAccount, Available = true, Operators = false, SmartUsers = false, EndUsers = false });
-            }
-            if (!existing.Contains(RequestorModuleEnum.MyInventory))
-            {
-                _requestorModuleRepository.Insert(new RequestorModule() { Module = RequestorModuleEnum.MyInventory, Available = true, Operators = true, SmartUsers = false, EndUsers = false });
-            }
-            if (!existing.Contains(RequestorModuleEnum.MyOperatorAccount))
-            {
-                _requestorModuleRepository.Insert(new RequestorModule() { Module = RequestorModuleEnum.MyOperatorAccount, Available = true, Operators = true, SmartUsers = false, EndUsers = false });
-            }
-
-            if (!existing.Contains(RequestorModuleEnum.ReOpenTicket))
-            {
-                _requestorModuleRepository.Insert(new RequestorModule() { Module = RequestorModuleEnum.ReOpenTicket, Available = true, Operators = true, SmartUsers = false, EndUsers = false });
+                if (!existing.Contains(module))
+                {
+                    _requestorModuleRepository.Insert(new RequestorModule() { Module = module, Available = true, Operators = true, SmartUsers = false, EndUsers = false });
+                }
             }
 
             // A save happens only when fewer rows existed than there are enum members. If every

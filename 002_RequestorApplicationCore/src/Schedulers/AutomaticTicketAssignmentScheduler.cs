@@ -79,11 +79,11 @@ namespace Requestor.Application.Core.Schedulers
                         // the filter from these roots.
                         List<TicketCondition> treeRoot = ata.Conditions.OfType<TicketCondition>().Where(x => x.ParentTicketConditionId.HasValue == false).OrderBy(x => x.Index).ToList();
 
-                        // Only unarchived tickets that are pending assignment or have a new
-                        // message are picked up, oldest first, so earlier tickets get operators
+                        // Only unarchived incidents and service requests waiting in the queue
+                        // are picked up, oldest first, so earlier tickets get operators
                         // first.
                         List<Ticket> tickets = _ticketService.Query()
-                            .Where(x => x.Archived == false && new TicketStateEnum[] { TicketStateEnum.NewTicketPendingAssignment, TicketStateEnum.NewMessageArrived }.Contains(x.TicketState))
+                            .Where(x => x.Archived == false && new TicketStateEnum[] { TicketStateEnum.IncidentInQueue, TicketStateEnum.ServiceRequestInQueue }.Contains(x.TicketState))
                             .Where(TicketConditionStuff.CreatePredicateFromTree(treeRoot))
                             .OrderBy(x => x.CreatedUTC).ToList();
 
@@ -116,8 +116,8 @@ namespace Requestor.Application.Core.Schedulers
 
                                     Dictionary<TicketStateEnum, TicketActionEnum> dict = new Dictionary<TicketStateEnum, TicketActionEnum>()
                                     {
-                                        { TicketStateEnum.NewTicketPendingAssignment, TicketActionEnum.Assign },
-                                        { TicketStateEnum.NewMessageArrived, TicketActionEnum.Reassign }
+                                        { TicketStateEnum.IncidentInQueue, TicketActionEnum.IncidentAssignByATA },
+                                        { TicketStateEnum.ServiceRequestInQueue, TicketActionEnum.ServiceRequestAssignByATA }
                                     };
 
                                     if (dict.ContainsKey(ticket.TicketState) == true)

@@ -119,37 +119,29 @@ namespace Requestor.Application.Core.Tickets
                     // this field, or whose field is inactive, gets null from FirstOrDefault. LINQ
                     // to Entities turns that into SQL NULL, so it does not throw, and the != null
                     // key places such tickets with the empty ones.
-                    case CustomFieldTypeEnum.Check:
+                    case CustomFieldTypeEnum.DropDown:
                         query = sortByDesc ? query.OrderByDescending(x => x.ticket.CustomFieldsInTicket.FirstOrDefault(y => y.CustomField.Active && y.CustomFieldId == customFieldId).SelectedCustomFieldItem.Text != null).OrderByDescending(x => x.ticket.CustomFieldsInTicket.FirstOrDefault(y => y.CustomField.Active && y.CustomFieldId == customFieldId).SelectedCustomFieldItem.Text) 
                                             : query.OrderByDescending(x => x.ticket.CustomFieldsInTicket.FirstOrDefault(y => y.CustomField.Active && y.CustomFieldId == customFieldId).SelectedCustomFieldItem.Text != null).ThenBy(x => x.ticket.CustomFieldsInTicket.FirstOrDefault(y => y.CustomField.Active && y.CustomFieldId == customFieldId).SelectedCustomFieldItem.Text);
                         break;
                     // CheckBoxValue is nullable, so HasValue separates unset values from false. A
                     // ticket with false still sorts among tickets that have a value.
-                    case CustomFieldTypeEnum.Bool:
+                    case CustomFieldTypeEnum.CheckBox:
                         query = sortByDesc ? query.OrderByDescending(x => x.ticket.CustomFieldsInTicket.FirstOrDefault(y => y.CustomField.Active && y.CustomFieldId == customFieldId).CheckBoxValue.HasValue).OrderByDescending(x => x.ticket.CustomFieldsInTicket.FirstOrDefault(y => y.CustomField.Active && y.CustomFieldId == customFieldId).CheckBoxValue)
                                             : query.OrderByDescending(x => x.ticket.CustomFieldsInTicket.FirstOrDefault(y => y.CustomField.Active && y.CustomFieldId == customFieldId).CheckBoxValue.HasValue).ThenBy(x => x.ticket.CustomFieldsInTicket.FirstOrDefault(y => y.CustomField.Active && y.CustomFieldId == customFieldId).CheckBoxValue);
                         break;
                     // Same first key as the other cases: tickets with an IntegerValue are grouped
                     // before tickets without one.
-                    case CustomFieldTypeEnum.Int:
+                    case CustomFieldTypeEnum.Numeric:
                         query = sortByDesc ? query.OrderByDescending(x => x.ticket.CustomFieldsInTicket.FirstOrDefault(y => y.CustomField.Active && y.CustomFieldId == customFieldId).IntegerValue.HasValue).OrderByDescending(x => x.ticket.CustomFieldsInTicket.FirstOrDefault(y => y.CustomField.Active && y.CustomFieldId == customFieldId).IntegerValue)
                                             : query.OrderByDescending(x => x.ticket.CustomFieldsInTicket.FirstOrDefault(y => y.CustomField.Active && y.CustomFieldId == customFieldId).IntegerValue.HasValue).ThenBy(x => x.ticket.CustomFieldsInTicket.FirstOrDefault(y => y.CustomField.Active && y.CustomFieldId == customFieldId).IntegerValue);
                         break;
-                    case CustomFieldTypeEnum.Select:
-                        query = sortByDesc ? query.OrderByDescending(x => x.ticket.CustomFieldsInTicket.FirstOrDefault(y => y.CustomField.Active && y.CustomFieldId == customFieldId).IntegerValue.HasValue).ThenBy(x => x.ticket.CustomFieldsInTicket.FirstOrDefault(y => y.CustomField.Active && y.CustomFieldId == customFieldId).IntegerValue)
-                                            : query.OrderBy(x => x.ticket.CustomFieldsInTicket.FirstOrDefault(y => y.CustomField.Active && y.CustomFieldId == customFieldId).IntegerValue.HasValue).ThenByDescending(x => x.ticket.CustomFieldsInTicket.FirstOrDefault(y => y.CustomField.Active && y.CustomFieldId == customFieldId).IntegerValue);
-                        break;
-                    case CustomFieldTypeEnum.Double:
+                    case CustomFieldTypeEnum.Decimal:
                         query = sortByDesc ? query.OrderByDescending(x => x.ticket.CustomFieldsInTicket.FirstOrDefault(y => y.CustomField.Active && y.CustomFieldId == customFieldId).DecimalValue.HasValue).OrderByDescending(x => x.ticket.CustomFieldsInTicket.FirstOrDefault(y => y.CustomField.Active && y.CustomFieldId == customFieldId).DecimalValue)
                                             : query.OrderByDescending(x => x.ticket.CustomFieldsInTicket.FirstOrDefault(y => y.CustomField.Active && y.CustomFieldId == customFieldId).DecimalValue.HasValue).ThenBy(x => x.ticket.CustomFieldsInTicket.FirstOrDefault(y => y.CustomField.Active && y.CustomFieldId == customFieldId).DecimalValue);
                         break;
-                    case CustomFieldTypeEnum.DateTime:
+                    case CustomFieldTypeEnum.Date:
                         query = sortByDesc ? query.OrderByDescending(x => x.ticket.CustomFieldsInTicket.FirstOrDefault(y => y.CustomField.Active && y.CustomFieldId == customFieldId).DateValue.HasValue).OrderByDescending(x => x.ticket.CustomFieldsInTicket.FirstOrDefault(y => y.CustomField.Active && y.CustomFieldId == customFieldId).DateValue)
                                             : query.OrderByDescending(x => x.ticket.CustomFieldsInTicket.FirstOrDefault(y => y.CustomField.Active && y.CustomFieldId == customFieldId).DateValue.HasValue).ThenBy(x => x.ticket.CustomFieldsInTicket.FirstOrDefault(y => y.CustomField.Active && y.CustomFieldId == customFieldId).DateValue);
-                        break;
-                    case CustomFieldTypeEnum.Division:
-                        query = sortByDesc ? query.OrderByDescending(x => x.ticket.CustomFieldsInTicket.FirstOrDefault(y => y.CustomField.Active && y.CustomFieldId == customFieldId).IntegerValue.HasValue).OrderByDescending(x => x.ticket.CustomFieldsInTicket.FirstOrDefault(y => y.CustomField.Active && y.CustomFieldId == customFieldId).IntegerValue)
-                                            : query.OrderByDescending(x => x.ticket.CustomFieldsInTicket.FirstOrDefault(y => y.CustomField.Active && y.CustomFieldId == customFieldId).IntegerValue.HasValue).ThenBy(x => x.ticket.CustomFieldsInTicket.FirstOrDefault(y => y.CustomField.Active && y.CustomFieldId == customFieldId).IntegerValue);
                         break;
                     default:
                         query = sortByDesc ? query.OrderByDescending(x => x.ticket.CustomFieldsInTicket.FirstOrDefault(y => y.CustomField.Active && y.CustomFieldId == customFieldId).TextBoxValue != null).OrderByDescending(x => x.ticket.CustomFieldsInTicket.FirstOrDefault(y => y.CustomField.Active && y.CustomFieldId == customFieldId).TextBoxValue)
@@ -168,35 +160,27 @@ namespace Requestor.Application.Core.Tickets
                 // field yields null, and those tickets are grouped after tickets with a value.
                 switch (type)
                 {
-                    // No ordering is added for Product, so the query keeps whatever order it
-                    // arrived with.
-                    case CustomFieldTypeEnum.Product:
-                        break;
                     // Tickets are compared on the selected item's Title, and tickets with no
                     // selected item come after the rest.
-                    case CustomFieldTypeEnum.Check:
+                    case CustomFieldTypeEnum.DropDown:
                         query = sortByDesc ? query.OrderByDescending(x => x.ticket.CustomFormFieldsData.FirstOrDefault(y => !y.CustomFormField.Disabled && y.CustomFormFieldId == customFormFieldId).SelectedCustomFormFieldItem.Title != null).ThenByDescending(x => x.ticket.CustomFormFieldsData.FirstOrDefault(y => !y.CustomFormField.Disabled && y.CustomFormFieldId == customFormFieldId).SelectedCustomFormFieldItem.Title)
                                             : query.OrderByDescending(x => x.ticket.CustomFormFieldsData.FirstOrDefault(y => !y.CustomFormField.Disabled && y.CustomFormFieldId == customFormFieldId).SelectedCustomFormFieldItem.Title != null).ThenBy(x => x.ticket.CustomFormFieldsData.FirstOrDefault(y => !y.CustomFormField.Disabled && y.CustomFormFieldId == customFormFieldId).SelectedCustomFormFieldItem.Title);
                         break;
-                    case CustomFieldTypeEnum.Bool:
+                    case CustomFieldTypeEnum.CheckBox:
                         query = sortByDesc ? query.OrderByDescending(x => x.ticket.CustomFormFieldsData.FirstOrDefault(y => !y.CustomFormField.Disabled && y.CustomFormFieldId == customFormFieldId).CheckBoxValue.HasValue).ThenByDescending(x => x.ticket.CustomFormFieldsData.FirstOrDefault(y => !y.CustomFormField.Disabled && y.CustomFormFieldId == customFormFieldId).CheckBoxValue)
                                             : query.OrderByDescending(x => x.ticket.CustomFormFieldsData.FirstOrDefault(y => !y.CustomFormField.Disabled && y.CustomFormFieldId == customFormFieldId).CheckBoxValue.HasValue).ThenBy(x => x.ticket.CustomFormFieldsData.FirstOrDefault(y => !y.CustomFormField.Disabled && y.CustomFormFieldId == customFormFieldId).CheckBoxValue);
                         break;
-                    case CustomFieldTypeEnum.Int:
+                    case CustomFieldTypeEnum.Numeric:
                         query = sortByDesc ? query.OrderByDescending(x => x.ticket.CustomFormFieldsData.FirstOrDefault(y => !y.CustomFormField.Disabled && y.CustomFormFieldId == customFormFieldId).IntegerValue.HasValue).ThenByDescending(x => x.ticket.CustomFormFieldsData.FirstOrDefault(y => !y.CustomFormField.Disabled && y.CustomFormFieldId == customFormFieldId).IntegerValue)
                                             : query.OrderByDescending(x => x.ticket.CustomFormFieldsData.FirstOrDefault(y => !y.CustomFormField.Disabled && y.CustomFormFieldId == customFormFieldId).IntegerValue.HasValue).ThenBy(x => x.ticket.CustomFormFieldsData.FirstOrDefault(y => !y.CustomFormField.Disabled && y.CustomFormFieldId == customFormFieldId).IntegerValue);
                         break;
-                    case CustomFieldTypeEnum.Double:
+                    case CustomFieldTypeEnum.Decimal:
                         query = sortByDesc ? query.OrderByDescending(x => x.ticket.CustomFormFieldsData.FirstOrDefault(y => !y.CustomFormField.Disabled && y.CustomFormFieldId == customFormFieldId).DecimalValue.HasValue).ThenByDescending(x => x.ticket.CustomFormFieldsData.FirstOrDefault(y => !y.CustomFormField.Disabled && y.CustomFormFieldId == customFormFieldId).DecimalValue)
                                             : query.OrderByDescending(x => x.ticket.CustomFormFieldsData.FirstOrDefault(y => !y.CustomFormField.Disabled && y.CustomFormFieldId == customFormFieldId).DecimalValue.HasValue).ThenBy(x => x.ticket.CustomFormFieldsData.FirstOrDefault(y => !y.CustomFormField.Disabled && y.CustomFormFieldId == customFormFieldId).DecimalValue);
                         break;
-                    case CustomFieldTypeEnum.DateTime:
+                    case CustomFieldTypeEnum.Date:
                         query = sortByDesc ? query.OrderByDescending(x => x.ticket.CustomFormFieldsData.FirstOrDefault(y => !y.CustomFormField.Disabled && y.CustomFormFieldId == customFormFieldId).DateValue.HasValue).ThenByDescending(x => x.ticket.CustomFormFieldsData.FirstOrDefault(y => !y.CustomFormField.Disabled && y.CustomFormFieldId == customFormFieldId).DateValue)
                                             : query.OrderByDescending(x => x.ticket.CustomFormFieldsData.FirstOrDefault(y => !y.CustomFormField.Disabled && y.CustomFormFieldId == customFormFieldId).DateValue.HasValue).ThenBy(x => x.ticket.CustomFormFieldsData.FirstOrDefault(y => !y.CustomFormField.Disabled && y.CustomFormFieldId == customFormFieldId).DateValue);
-                        break;
-                    case CustomFieldTypeEnum.Division:
-                        query = sortByDesc ? query.OrderByDescending(x => x.ticket.CustomFormFieldsData.FirstOrDefault(y => !y.CustomFormField.Disabled && y.CustomFormFieldId == customFormFieldId).IntegerValue.HasValue).ThenByDescending(x => x.ticket.CustomFormFieldsData.FirstOrDefault(y => !y.CustomFormField.Disabled && y.CustomFormFieldId == customFormFieldId).IntegerValue)
-                                            : query.OrderByDescending(x => x.ticket.CustomFormFieldsData.FirstOrDefault(y => !y.CustomFormField.Disabled && y.CustomFormFieldId == customFormFieldId).IntegerValue.HasValue).ThenBy(x => x.ticket.CustomFormFieldsData.FirstOrDefault(y => !y.CustomFormField.Disabled && y.CustomFormFieldId == customFormFieldId).IntegerValue);
                         break;
                     default:
                         query = sortByDesc ? query.OrderByDescending(x => x.ticket.CustomFormFieldsData.FirstOrDefault(y => !y.CustomFormField.Disabled && y.CustomFormFieldId == customFormFieldId).TextBoxValue != null).ThenByDescending(x => x.ticket.CustomFormFieldsData.FirstOrDefault(y => !y.CustomFormField.Disabled && y.CustomFormFieldId == customFormFieldId).TextBoxValue)
@@ -237,19 +221,19 @@ namespace Requestor.Application.Core.Tickets
 
                 if(priority != null)
                 {
-                    if(priority.PriorityType == PriorityTypeEnum.Simple)
+                    if(priority.PriorityType == PriorityTypeEnum.SimplePriority)
                     {
                         // Simple priority: tickets are compared on the Index of the chosen
                         // PriorityValue from their first entry for this priority.
                         priorityValueExpression = x => x.ticket.TicketPriorities.Where(y => y.Priority.Id == priorityId).Any() ? x.ticket.TicketPriorities.Where(y => y.Priority.Id == priorityId).FirstOrDefault().PriorityValue.Index : (int?) null;
                     }
-                    else if(priority.PriorityType == PriorityTypeEnum.Matrix)
+                    else if(priority.PriorityType == PriorityTypeEnum.PriorityMatrix)
                     {
                         // Matrix priority: the matrix record that matches the ticket's urgency and
                         // impact supplies the value, and its PriorityValue.Index is compared. If
                         // no record matches, or the stored entry is not a Matrix priority, the
                         // value is null.
-                        priorityValueExpression = x => x.ticket.TicketPriorities.Where(y => y.Priority.Id == priorityId).Any() && x.ticket.TicketPriorities.Where(y => y.Priority.Id == priorityId).FirstOrDefault().Priority.PriorityType == PriorityTypeEnum.Matrix && x.ticket.TicketPriorities.Where(y => y.Priority.Id == priorityId).FirstOrDefault().Priority.PriorityMatrixRecords.Where(y => y.PriorityUrgencyId == x.ticket.TicketPriorities.Where(z => z.Priority.Id == priorityId).FirstOrDefault().PriorityUrgencyId && y.PriorityImpactId == x.ticket.TicketPriorities.Where(z => z.Priority.Id == priorityId).FirstOrDefault().PriorityImpactId).Any() ? x.ticket.TicketPriorities.Where(y => y.Priority.Id == priorityId).FirstOrDefault().Priority.PriorityMatrixRecords.Where(y => y.PriorityUrgencyId == x.ticket.TicketPriorities.Where(z => z.Priority.Id == priorityId).FirstOrDefault().PriorityUrgencyId && y.PriorityImpactId == x.ticket.TicketPriorities.Where(z => z.Priority.Id == priorityId).FirstOrDefault().PriorityImpactId).FirstOrDefault().PriorityValue.Index : (int?)null;
+                        priorityValueExpression = x => x.ticket.TicketPriorities.Where(y => y.Priority.Id == priorityId).Any() && x.ticket.TicketPriorities.Where(y => y.Priority.Id == priorityId).FirstOrDefault().Priority.PriorityType == PriorityTypeEnum.PriorityMatrix && x.ticket.TicketPriorities.Where(y => y.Priority.Id == priorityId).FirstOrDefault().Priority.PriorityMatrixRecords.Where(y => y.PriorityUrgencyId == x.ticket.TicketPriorities.Where(z => z.Priority.Id == priorityId).FirstOrDefault().PriorityUrgencyId && y.PriorityImpactId == x.ticket.TicketPriorities.Where(z => z.Priority.Id == priorityId).FirstOrDefault().PriorityImpactId).Any() ? x.ticket.TicketPriorities.Where(y => y.Priority.Id == priorityId).FirstOrDefault().Priority.PriorityMatrixRecords.Where(y => y.PriorityUrgencyId == x.ticket.TicketPriorities.Where(z => z.Priority.Id == priorityId).FirstOrDefault().PriorityUrgencyId && y.PriorityImpactId == x.ticket.TicketPriorities.Where(z => z.Priority.Id == priorityId).FirstOrDefault().PriorityImpactId).FirstOrDefault().PriorityValue.Index : (int?)null;
                     }
                 }
 

@@ -175,7 +175,8 @@ namespace Requestor.Application.Core.Utils
                 {
                     return true;
                 }
-                return IsIpAddressInRange(leaf.right, ipAddress);
+                // a wider range that starts earlier stands in the left subtree
+                return IsIpAddressInRange(leaf.right, ipAddress) || IsIpAddressInRange(leaf.left, ipAddress);
             }
             else
             {

@@ -137,7 +137,7 @@ namespace Requestor.Application.Core.Utils
             return html;
         }
 
-        public static string PlainText2Html(string text)
+        public static string PlainText2Html(this string text)
         {
             return EmailStringUtils.PlainText2Html(text);
         }
@@ -168,7 +168,7 @@ namespace Requestor.Application.Core.Utils
         /// <summary>
         /// Web addresses in the text that are not links yet become links.
         /// </summary>
-        public static string ActiveHyperlinks(string html)
+        public static string ActiveHyperlinks(this string html)
         {
             if (string.IsNullOrEmpty(html))
                 return html;
@@ -179,6 +179,53 @@ namespace Requestor.Application.Core.Utils
                 return "<a href=\"" + href + "\" target=\"_blank\">" + url + "</a>";
             }, RegexOptions.IgnoreCase);
         }
+
+        /// <summary>
+        /// Chat bot text (already HTML-encoded) with plain web addresses and/or markdown links
+        /// [text](url) made into links.
+        /// </summary>
+        public static string ActiveAndMarkdownHyperlinks(this string html, bool activeHyperlinks, bool markdownHyperlinks)
+        {
+            if (string.IsNullOrEmpty(html))
+                return html;
+            if (markdownHyperlinks)
+                html = Regex.Replace(html, @"\[([^\]]+)\]\(((https?://|www\.)[^\s)]+)\)", m =>
+                    "<a href=\"" + (m.Groups[3].Value == "www." ? "http://" : "") + m.Groups[2].Value + "\" target=\"_blank\">" + m.Groups[1].Value + "</a>", RegexOptions.IgnoreCase);
+            return activeHyperlinks ? html.ActiveHyperlinks() : html;
+        }
+
+        /// <summary>
+        /// Consecutive lines starting with "- " or "* " become one bulleted list.
+        /// </summary>
+        public static string MarkdownlikeLists(this string text)
+        {
+            if (string.IsNullOrEmpty(text))
+                return text;
+            return Regex.Replace(text, @"(^[ \t]*[-*][ \t]+.*(\r?\n|$))+", m =>
+                "<ul>" + string.Concat(Regex.Matches(m.Value, @"^[ \t]*[-*][ \t]+(.*?)\r?$", RegexOptions.Multiline).Cast<Match>().Select(li => "<li>" + li.Groups[1].Value + "</li>")) + "</ul>",
+                RegexOptions.Multiline);
+        }
+
+        public static string MarkdownBoldToHtmlPairTags(this string text) =>
+            string.IsNullOrEmpty(text) ? text : Regex.Replace(text, @"(?<!\\)\*\*(.+?)(?<!\\)\*\*", "<b>$1</b>");
+
+        public static string MarkdownItalicToHtmlPairTags(this string text) =>
+            string.IsNullOrEmpty(text) ? text : Regex.Replace(text, @"(?<![\\\w])([*_])(?!\s)(.+?)(?<![\s\\])\1(?!\w)", "<i>$2</i>");
+
+        public static string MarkdownStrikeToHtmlPairTags(this string text) =>
+            string.IsNullOrEmpty(text) ? text : Regex.Replace(text, @"(?<!\\)~~(.+?)(?<!\\)~~", "<s>$1</s>");
+
+        /// <summary>
+        /// Line breaks become &lt;br /&gt;, except right after a closing list tag.
+        /// </summary>
+        public static string MarkdownNewLines(this string text) =>
+            string.IsNullOrEmpty(text) ? text : Regex.Replace(text, @"(?<!</ul>)\r?\n", "<br />");
+
+        /// <summary>
+        /// A backslash before a markdown sign keeps the sign as it is.
+        /// </summary>
+        public static string MarkdownEscapeSequences(this string text) =>
+            string.IsNullOrEmpty(text) ? text : Regex.Replace(text, @"\\([\\*_~\[\]()#+\-.!`])", "$1");
 
         /// <summary>
         /// A message body as PDF elements: HTML is parsed into paragraphs, tables, lists and

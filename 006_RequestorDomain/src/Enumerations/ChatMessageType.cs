@@ -21,6 +21,7 @@ namespace Requestor.Domain.Enumerations
         CallStart = 13,
         CallEnd = 14,
         BotOptions = 15,
-        BotCommon = 16
+        BotCommon = 16,
+        OperatorMessageReceivedAck = 17
     }
 }

@@ -15,11 +15,12 @@ namespace Requestor.Domain.Model.DataTypes
     }
 
     /// <summary>
-    /// A portal item and whether the user has marked it as favourite.
+    /// A portal item, whether the user has marked it as favourite, and the portal category it is shown under.
     /// </summary>
     public class PortalItemWithFavorite
     {
         public PortalItem portalItem { get; set; }
         public bool isFavorite { get; set; }
+        public int categoryId { get; set; }
     }
 }

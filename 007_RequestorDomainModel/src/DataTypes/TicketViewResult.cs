@@ -16,6 +16,11 @@ namespace Requestor.Domain.Model.DataTypes
         /// </summary>
         public bool readOnlyAccess { get; set; }
 
+        /// <summary>
+        /// The user's access to the ticket, as computed by the ticket service.
+        /// </summary>
+        public TicketAccessResult access { get; set; }
+
         public List<TicketViewResultMessage> ticketMessages { get; set; }
 
         /// <summary>

@@ -23,5 +23,10 @@ namespace Requestor.Domain.Model.Entities
         public string Description { get; set; }
 
         public virtual ICollection<Customer> Customers { get; set; }
+
+        /// <summary>
+        /// Operator groups that may access this customer group (table OperatorGroupsAccessToCustomerGroups).
+        /// </summary>
+        public virtual ICollection<OperatorGroupAccessToCustomerGroup> OperatorAccessToCustomerGroups { get; set; }
     }
 }

@@ -302,7 +302,8 @@ namespace Requestor.Domain.Model.Enumerations
     {
         Available = 0,
         Busy = 1,
-        Away = 2
+        Away = 2,
+        Offline = 3
     }
 
     public enum ChatProfileActionValueTypeEnum

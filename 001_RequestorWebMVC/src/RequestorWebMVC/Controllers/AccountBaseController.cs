@@ -90,7 +90,7 @@ namespace RequestorWebMVC.Controllers
                 if (model.Fields.FirstOrDefault(fr => fr.FieldType == UserFieldTypeEnum.Role)?.SelectedItem == (int)RolesEnum.Operator)
                     ModelState.AddModelError("", "You have no right to create an user account of this role.");
 
-                if (model.Fields.FirstOrDefault(fr => fr.FieldType == UserFieldTypeEnum.Role)?.SelectedItem == (int)RolesEnum.CompanyAdministrator)
+                if (model.Fields.FirstOrDefault(fr => fr.FieldType == UserFieldTypeEnum.Role)?.SelectedItem == (int)RolesEnum.SmartUser)
                     ModelState.AddModelError("", "You have no right to create an user account of this role.");
             }
 
@@ -131,7 +131,7 @@ namespace RequestorWebMVC.Controllers
                         // and language fall back to the configured defaults when their fields are
                         // missing or empty.
                         createResult = Requestor.Application.Core.Users.MembershipR.CreateUser(
-                            (string)model.Fields.FirstOrDefault(fr => fr.FieldType == (RequestorConfig.loadedConfig.AuthentificationModules.Sql.LogOnType == RequestorConfig.AuthentificationModulesConfig.SqlLoginTypeEnum.Username ? UserFieldTypeEnum.Username : UserFieldTypeEnum.Email)).StringValue,
+                            (string)model.Fields.FirstOrDefault(fr => fr.FieldType == (RequestorConfig.loadedConfig.AuthentificationModules.Sql.LogOnType == RequestorConfig.AuthentificationModulesConfig.SqlLoginTypeEnum.Username ? UserFieldTypeEnum.UserName : UserFieldTypeEnum.Email)).StringValue,
                             password,
                             (string)model.Fields.FirstOrDefault(fr => fr.FieldType == UserFieldTypeEnum.Email).StringValue,
                             (RolesEnum)model.Fields.FirstOrDefault(fr => fr.FieldType == UserFieldTypeEnum.Role).SelectedItem,
@@ -146,7 +146,7 @@ namespace RequestorWebMVC.Controllers
                             model.Fields.FirstOrDefault(fr => fr.FieldType == UserFieldTypeEnum.Language)?.SelectedItem != null ? (LanguageEnum)model.Fields.FirstOrDefault(fr => fr.FieldType == UserFieldTypeEnum.Language)?.SelectedItem.Value : RequestorConfig.loadedConfig.DefaultLanguage,
                             model.ChangePasswordAfterLogging,
                             null,
-                            model.Fields.FirstOrDefault(fr => fr.FieldType == UserFieldTypeEnum.SystemEmail)?.StringValues,
+                            model.Fields.FirstOrDefault(fr => fr.FieldType == UserFieldTypeEnum.Email)?.StringValues,
                             null,
                             null,
                             operatorUserProviderKey);
@@ -242,18 +242,18 @@ namespace RequestorWebMVC.Controllers
                         _tagService.SetTagsTo(
                             null,
                             user.UserProviderKey,
-                            model.Fields.FirstOrDefault(fr => fr.FieldType == UserFieldTypeEnum.Tag)?.StringValues.Distinct().ToList(),
+                            model.Fields.FirstOrDefault(fr => fr.FieldType == UserFieldTypeEnum.Tags)?.StringValues.Distinct().ToList(),
                             operatorUser.UserProviderKey,
-                            TagTypeEnum.User);
+                            TagTypeEnum.UserAndCompany);
 
                         // Automation rules run after the details and tags are saved, so any rule
                         // that reads the new user sees the full profile.
-                        AutomationEventActionCore.CheckAndRunAutomationEvents(createResult.User.User, AutomationEventSourceEnum.UserRegistered, ActionInterfaceSourceEnum.Backend);
+                        AutomationEventActionCore.CheckAndRunAutomationEvents(createResult.User.User, AutomationEventSourceEnum.UserCreated, ActionInterfaceSourceEnum.Web);
 
-                        if (user.User?.CustomerUser != null)
+                        if (user.User?.CustomerUsers?.FirstOrDefault() != null)
                         {
-                            user.User.CustomerUser.Customer.LastUpdatedUtc = DateTime.UtcNow;
-                            user.User.CustomerUser.Customer.LastUpdatedByUserProviderKey = operatorUser.UserProviderKey;
+                            user.User.CustomerUsers.First().Customer.LastUpdatedUtc = DateTime.UtcNow;
+                            user.User.CustomerUsers.First().Customer.LastUpdatedByUserProviderKey = operatorUser.UserProviderKey;
                             // The company's audit fields changed on a tracked entity, so the unit
                             // of work has to save them. This save is needed only when the user
                             // belongs to a company.
@@ -264,7 +264,7 @@ namespace RequestorWebMVC.Controllers
                         {
                             AutheticationType = model.AutheticationType,
                             UserProviderKey = user.UserProviderKey,
-                            UserName = (string)model.Fields.FirstOrDefault(fr => fr.FieldType == (RequestorConfig.loadedConfig.AuthentificationModules.Sql.LogOnType == RequestorConfig.AuthentificationModulesConfig.SqlLoginTypeEnum.Username ? UserFieldTypeEnum.Username : UserFieldTypeEnum.Email)).StringValue,
+                            UserName = (string)model.Fields.FirstOrDefault(fr => fr.FieldType == (RequestorConfig.loadedConfig.AuthentificationModules.Sql.LogOnType == RequestorConfig.AuthentificationModulesConfig.SqlLoginTypeEnum.Username ? UserFieldTypeEnum.UserName : UserFieldTypeEnum.Email)).StringValue,
                             Email = (string)model.Fields.FirstOrDefault(fr => fr.FieldType == UserFieldTypeEnum.Email).StringValue,
                             Password = password,
                             Language = model.Fields.FirstOrDefault(fr => fr.FieldType == UserFieldTypeEnum.Language)?.SelectedItem != null ? (LanguageEnum)model.Fields.FirstOrDefault(fr => fr.FieldType == UserFieldTypeEnum.Language)?.SelectedItem.Value : RequestorConfig.loadedConfig.DefaultLanguage,
@@ -309,7 +309,7 @@ namespace RequestorWebMVC.Controllers
                 {
                     // Invitation path: the account is created without a password the operator can
                     // see, and the user sets one through the emailed invitation.
-                    string username = (string)model.Fields.FirstOrDefault(fr => fr.FieldType == (RequestorConfig.loadedConfig.AuthentificationModules.Sql.LogOnType == RequestorConfig.AuthentificationModulesConfig.SqlLoginTypeEnum.Username ? UserFieldTypeEnum.Username : UserFieldTypeEnum.Email)).StringValue;
+                    string username = (string)model.Fields.FirstOrDefault(fr => fr.FieldType == (RequestorConfig.loadedConfig.AuthentificationModules.Sql.LogOnType == RequestorConfig.AuthentificationModulesConfig.SqlLoginTypeEnum.Username ? UserFieldTypeEnum.UserName : UserFieldTypeEnum.Email)).StringValue;
                     string email = (string)model.Fields.FirstOrDefault(fr => fr.FieldType == UserFieldTypeEnum.Email)?.StringValue;
 
                     var createOK = Requestor.Application.Core.Users.MembershipR.CreateUserAndSendInvitation(username, email,
@@ -317,7 +317,7 @@ namespace RequestorWebMVC.Controllers
                         (string)model.Fields.FirstOrDefault(fr => fr.FieldType == UserFieldTypeEnum.FirstName)?.StringValue, (string)model.Fields.FirstOrDefault(fr => fr.FieldType == UserFieldTypeEnum.LastName)?.StringValue,
                         model.Fields.FirstOrDefault(fr => fr.FieldType == UserFieldTypeEnum.TimeZone)?.TimeZoneValue ?? RequestorConfig.loadedConfig.DefaultTimeZone, model.CustomerId, model.InternalGroupIds, model.OperatorGroupIds,
                         model.Fields.FirstOrDefault(fr => fr.FieldType == UserFieldTypeEnum.Language)?.SelectedItem != null ? (LanguageEnum)model.Fields.FirstOrDefault(fr => fr.FieldType == UserFieldTypeEnum.Language)?.SelectedItem.Value : RequestorConfig.loadedConfig.DefaultLanguage,
-                        model.Fields.FirstOrDefault(fr => fr.FieldType == UserFieldTypeEnum.SystemEmail)?.StringValues,
+                        model.Fields.FirstOrDefault(fr => fr.FieldType == UserFieldTypeEnum.Email)?.StringValues,
                         out Requestor.Application.Core.Users.MembershipUserR newUser, out bool verificationEmailSent);
 
                     // Success is judged by newUser and not by createOK. An account can exist even
@@ -342,9 +342,9 @@ namespace RequestorWebMVC.Controllers
                         _tagService.SetTagsTo(
                             null,
                             newUser.UserProviderKey,
-                            model.Fields.FirstOrDefault(fr => fr.FieldType == UserFieldTypeEnum.Tag)?.StringValues.Distinct().ToList(),
+                            model.Fields.FirstOrDefault(fr => fr.FieldType == UserFieldTypeEnum.Tags)?.StringValues.Distinct().ToList(),
                             operatorUser.UserProviderKey,
-                            TagTypeEnum.User);
+                            TagTypeEnum.UserAndCompany);
 
                         _userDetailService.Update(
                             ud,
@@ -364,7 +364,7 @@ namespace RequestorWebMVC.Controllers
                         {
                             AutheticationType = model.AutheticationType,
                             UserProviderKey = newUser.UserProviderKey,
-                            UserName = (string)model.Fields.FirstOrDefault(fr => fr.FieldType == (RequestorConfig.loadedConfig.AuthentificationModules.Sql.LogOnType == RequestorConfig.AuthentificationModulesConfig.SqlLoginTypeEnum.Username ? UserFieldTypeEnum.Username : UserFieldTypeEnum.Email)).StringValue,
+                            UserName = (string)model.Fields.FirstOrDefault(fr => fr.FieldType == (RequestorConfig.loadedConfig.AuthentificationModules.Sql.LogOnType == RequestorConfig.AuthentificationModulesConfig.SqlLoginTypeEnum.Username ? UserFieldTypeEnum.UserName : UserFieldTypeEnum.Email)).StringValue,
                             Email = (string)model.Fields.FirstOrDefault(fr => fr.FieldType == UserFieldTypeEnum.Email).StringValue,
                             Language = model.Fields.FirstOrDefault(fr => fr.FieldType == UserFieldTypeEnum.Language)?.SelectedItem != null ? (LanguageEnum)model.Fields.FirstOrDefault(fr => fr.FieldType == UserFieldTypeEnum.Language)?.SelectedItem.Value : RequestorConfig.loadedConfig.DefaultLanguage,
                             VerificationEmailSent = verificationEmailSent,
@@ -450,7 +450,7 @@ namespace RequestorWebMVC.Controllers
 
                 switch (field.FieldType)
                 {
-                    case UserFieldTypeEnum.Tag:
+                    case UserFieldTypeEnum.Tags:
                     case UserFieldTypeEnum.Language:
                         //ignore
                         break;
@@ -478,7 +478,7 @@ namespace RequestorWebMVC.Controllers
                         }
                         else if (!string.IsNullOrEmpty(field.StringValue) && RequestorConfig.loadedConfig.AuthentificationModules.Sql.RequireUniqueEmail)
                         {
-                            if (Microsoft.AspNet.Identity.UserManagerExtensions.FindByEmail(UserManagers.GetUserManager(UserAccountStorageEnum.SQLServer), field.StringValue) != null)
+                            if (Microsoft.AspNet.Identity.UserManagerExtensions.FindByEmail(UserManagers.GetUserManager(UserAccountStorageEnum.SQL), field.StringValue) != null)
                             {
                                 isError = true;
                                 ModelState.AddModelError("Fields[" + i.ToString() + "].StringValue", ControllerResources.AccountController.ThisEmailExists);
@@ -496,7 +496,7 @@ namespace RequestorWebMVC.Controllers
                         {
                             if (!string.IsNullOrEmpty(field.StringValue))
                             {
-                                if (Requestor.Application.Core.Users.MembershipR.GetUser(new DomainUserName(field.StringValue), UserAccountStorageEnum.SQLServer) != null)
+                                if (Requestor.Application.Core.Users.MembershipR.GetUser(new DomainUserName(field.StringValue), UserAccountStorageEnum.SQL) != null)
                                 {
                                     isError = true;
                                     ModelState.AddModelError("Fields[" + i.ToString() + "].StringValue", ControllerResources.AccountController.ThisUsernameExists);
@@ -514,7 +514,7 @@ namespace RequestorWebMVC.Controllers
                             }
                         }
                         break;
-                    case UserFieldTypeEnum.Username:
+                    case UserFieldTypeEnum.UserName:
                         // Usernames cannot be changed on edit, so they are not checked there.
                         if (edit)
                         {
@@ -527,7 +527,7 @@ namespace RequestorWebMVC.Controllers
                         {
                             if (!string.IsNullOrEmpty(field.StringValue))
                             {
-                                if (Requestor.Application.Core.Users.MembershipR.GetUser(new DomainUserName(field.StringValue), UserAccountStorageEnum.SQLServer) != null)
+                                if (Requestor.Application.Core.Users.MembershipR.GetUser(new DomainUserName(field.StringValue), UserAccountStorageEnum.SQL) != null)
                                 {
                                     isError = true;
                                     ModelState.AddModelError("Fields[" + i.ToString() + "].StringValue", ControllerResources.AccountController.ThisUsernameExists);
@@ -548,7 +548,7 @@ namespace RequestorWebMVC.Controllers
                         break;
                     case UserFieldTypeEnum.FirstName:
                     case UserFieldTypeEnum.LastName:
-                    case UserFieldTypeEnum.UserNote:
+                    case UserFieldTypeEnum.NoteBesideName:
                     case UserFieldTypeEnum.DisplayName:
                     case UserFieldTypeEnum.AdditionalInformation:
                         if (userField.Required && string.IsNullOrEmpty(field.StringValue))
@@ -571,7 +571,7 @@ namespace RequestorWebMVC.Controllers
                             ModelState.AddModelError("Fields[" + i.ToString() + "].SelectedItem", ControllerResources.AccountController.FieldIsRequired);
                         }
                         break;
-                    case UserFieldTypeEnum.CustomField:
+                    case UserFieldTypeEnum.Custom:
                         if (userField.CustomFieldType != null)
                         {
                             switch (userField.CustomFieldType.Value)
@@ -589,9 +589,7 @@ namespace RequestorWebMVC.Controllers
                                     }
                                     break;
 
-                                case CustomFieldTypeEnum.Text:
-                                case CustomFieldTypeEnum.NonSpaceText:
-                                case CustomFieldTypeEnum.Email:
+                                case CustomFieldTypeEnum.Textbox:
                                     if (userField.Required && string.IsNullOrEmpty(field.StringValue))
                                     {
                                         isError = true;
@@ -599,7 +597,7 @@ namespace RequestorWebMVC.Controllers
                                     }
                                     break;
 
-                                case CustomFieldTypeEnum.Paragraph:
+                                case CustomFieldTypeEnum.MultiLine:
                                     if (userField.Required && string.IsNullOrEmpty(field.StringValue))
                                     {
                                         isError = true;
@@ -637,7 +635,7 @@ namespace RequestorWebMVC.Controllers
                                     }
                                     break;
 
-                                case CustomFieldTypeEnum.Integer:
+                                case CustomFieldTypeEnum.Numeric:
                                     if (userField.Required)
                                     {
                                         if (field.LongValue == null)
@@ -648,7 +646,7 @@ namespace RequestorWebMVC.Controllers
                                     }
                                     break;
 
-                                case CustomFieldTypeEnum.Double:
+                                case CustomFieldTypeEnum.Decimal:
                                     {
                                         double? dblValue = null;
                                         double dblParsed = 0;
@@ -693,7 +691,7 @@ namespace RequestorWebMVC.Controllers
                                     }
                                     break;
 
-                                case CustomFieldTypeEnum.List:
+                                case CustomFieldTypeEnum.DropDown:
                                     if (userField.Required && field.SelectedItem == null)
                                     {
                                         isError = true;
@@ -729,8 +727,8 @@ namespace RequestorWebMVC.Controllers
             if (fields.Any(fr => fr.FieldType == UserFieldTypeEnum.LastName))
                 ud.LastName = fields.FirstOrDefault(fr => fr.FieldType == UserFieldTypeEnum.LastName)?.StringValue?.Trim();
 
-            if (fields.Any(fr => fr.FieldType == UserFieldTypeEnum.UserNote))
-                ud.NoteBesideName = fields.FirstOrDefault(fr => fr.FieldType == UserFieldTypeEnum.UserNote)?.StringValue?.Trim();
+            if (fields.Any(fr => fr.FieldType == UserFieldTypeEnum.NoteBesideName))
+                ud.NoteBesideName = fields.FirstOrDefault(fr => fr.FieldType == UserFieldTypeEnum.NoteBesideName)?.StringValue?.Trim();
 
             if (fields.Any(fr => fr.FieldType == UserFieldTypeEnum.DisplayName))
                 ud.DisplayName = fields.FirstOrDefault(fr => fr.FieldType == UserFieldTypeEnum.DisplayName)?.StringValue?.Trim();

@@ -19,24 +19,14 @@ using RequestorWebMVC.Models;
 using RequestorWebMVC.Models.Attributes;
 using RequestorWebMVC.Models.Extensions;
 using RequestorSkill = Requestor.Domain.Model.Entities.Skill;
-using License;
 using Requestor.Domain.Model;
-using DataAnnotationsExtensions.ClientValidation;
 using Microsoft.Owin.Security;
 using Requestor.Application;
 
 namespace RequestorWebMVC.Controllers
 {
-    [ExtendedAuthorize]
-    public class AccountController : AccountBaseController
+    public partial class AccountController : AccountBaseController
     {
-        private IUserDetailService _userDetailService;
-        private IEventService _eventService;
-        private IUserFieldService _userFieldService;
-        private IUserService _userService;
-        private IRequestorModuleService _requestorModuleService;
-        private IServiceService _serviceService;
-        private IProductService _productService;
 
         /// <summary>
         /// Overall user's page

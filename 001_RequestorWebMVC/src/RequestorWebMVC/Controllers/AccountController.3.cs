@@ -6,7 +6,6 @@ using RequestorWebMVC.Models.Attributes;
 using System.Web.Mvc;
 using System.Data.Entity;
 using Requestor.Application.Core.Users;
-using GoogleAuthenticator;
 using RequestorWebMVC.Models;
 using Requestor.Application.Core;
 using Requestor.Domain.Model.OperationMessages;
@@ -22,11 +21,8 @@ using JavaScript = System.Web.Mvc.JavaScriptResult;
 using Requestor.Domain.Enumerations;
 using Requestor.Application.Core.Config;
 using Requestor.Domain.Model;
-using CommonTools;
 using Requestor.Application.Core.Utils;
-using GlobalResources.Global;
 using System.ServiceModel;
-using System.ServiceModel.Configuration;
 using System.ServiceModel.Description;
 using HtmlAgilityPack;
 using Requestor.Application.Core.Export;
@@ -46,13 +42,8 @@ using Log = Requestor.Application.Core.Log;
 
 namespace RequestorWebMVC.Controllers
 {
-    [ExtendedAuthorize]
-    public class AccountController : AccountBaseController
+    public partial class AccountController : AccountBaseController
     {
-        private IUnitOfWork _unitOfWork;
-        private IUserDetailService _userDetailService;
-        private IEmailNotificationService _emailNotificationService;
-        private ITagService _tagService;
 
         [HttpPost]
         [ValidateInput(false)]
@@ -104,7 +95,7 @@ namespace RequestorWebMVC.Controllers
                 IEnumerable<KeyValuePair<string, ModelState>> ret = ModelState.Where(x => x.Key == null);
                 if (ret.Any())
                 {
-                    message = new OperationMessage(string.Join("; ", ret.SelectMany(v => v.Value.Errors.Select(b => b.ErrorMessage))), MessageType.Failed);
+                    message = new OperationMessage(string.Join("; ", ret.SelectMany(v => v.Value.Errors.Select(b => b.ErrorMessage))), MessageType.Error);
                 }
                 return PartialView("_UserAccount", LoadUserAccountModel(model.UserProviderKey, model.TicketRef, message: message));
             }
@@ -177,7 +168,7 @@ namespace RequestorWebMVC.Controllers
             {
                 message = "Access denied";
             }
-            return Json(new { Message = new OperationMessage(message, MessageType.Failed) }); ;
+            return Json(new { Message = new OperationMessage(message, MessageType.Error) }); ;
         }
         [HttpPost]
         public JsonResult RemoveUserSecondaryEmail(string userProviderKey, string email)
@@ -212,7 +203,7 @@ namespace RequestorWebMVC.Controllers
             {
                 message = "Access denied";
             }
-            return Json(new { Message = new OperationMessage(message, MessageType.Failed) }); ;
+            return Json(new { Message = new OperationMessage(message, MessageType.Error) }); ;
         }
         [HttpPost]
         public JsonResult SetAsPrimaryEmail(string userProviderKey, string email)
@@ -254,7 +245,7 @@ namespace RequestorWebMVC.Controllers
             {
                 message = "Requestor SQL accounts are not active";
             }
-            return Json(new { Message = new OperationMessage(message, MessageType.Failed) });
+            return Json(new { Message = new OperationMessage(message, MessageType.Error) });
 
         }
 
@@ -325,7 +316,7 @@ namespace RequestorWebMVC.Controllers
             {
                 message = "Access denied";
             }
-            return Json(new { Message = new OperationMessage(message, MessageType.Failed) });
+            return Json(new { Message = new OperationMessage(message, MessageType.Error) });
         }
 
         [ExtendedAuthorize(Roles = "Administrator, Operator")]
@@ -355,7 +346,7 @@ namespace RequestorWebMVC.Controllers
             }
             else
             {
-                return Json(new OperationMessage("Access denied.", MessageType.Failed));
+                return Json(new OperationMessage("Access denied.", MessageType.Error));
             }
 
         }
@@ -384,7 +375,7 @@ namespace RequestorWebMVC.Controllers
             }
             else
             {
-                return Json(new OperationMessage("Access denied.", MessageType.Failed));
+                return Json(new OperationMessage("Access denied.", MessageType.Error));
             }
 
         }

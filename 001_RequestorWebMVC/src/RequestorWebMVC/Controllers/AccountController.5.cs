@@ -34,16 +34,8 @@ using ControllerResources;
 
 namespace RequestorWebMVC.Controllers
 {
-	[ExtendedAuthorize]
-	public class AccountController : AccountBaseController
+	public partial class AccountController : AccountBaseController
 	{
-		private IUnitOfWork _unitOfWork;
-		private IUserDetailService _userDetailService;
-		private ICustomerService _customerService;
-		private IInternalGroupService _internalGroupService;
-		private IOperatorGroupService _operatorGroupService;
-		private ICompanyOrganizationNodeService _companyOrganizationNodeService;
-		private IAdUserGroupService _adUserGroupService;
 		
 		private UserGroupsModel LoadUserGroupsModel(string id, bool showAsCustomerOnly, OperationMessage result = null)
 		{

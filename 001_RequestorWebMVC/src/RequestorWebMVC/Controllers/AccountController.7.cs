@@ -1,4 +1,3 @@
-using DataAnnotationsExtensions.ClientValidation;
 using System.Collections.Generic;
 using System.Linq;
 using System.Web;
@@ -20,7 +19,6 @@ using Requestor.Domain.Model.Entities;
 using Requestor.Application.Core.Emails;
 using Requestor.Application.Core.Utils;
 using Requestor.Domain.Model;
-using EntityType = Requestor.Domain.Enumerations.EntityType;
 using Requestor.Application.Core.Users;
 using Requestor.Domain.Model.OperationMessages;
 using Requestor.Application.Core.Notifications;
@@ -90,7 +88,7 @@ namespace RequestorWebMVC.Controllers
                     // A false result carries the reason in msg; exceptions are logged separately
                     // and returned to the caller as an operation message.
                     if (EmailCore.SendEmail(out msg, email))
-                        return Json(new OperationMessage(ControllerResources.AccountController.EmailSentSuccessfully, MessageType.Done));
+                        return Json(new OperationMessage(ControllerResources.AccountController.EmailSentSuccessfully, MessageType.Success));
 
                     return Json(new OperationMessage("Email credentials problem: " + msg, MessageType.Error));
                 }

@@ -23,7 +23,7 @@ using System.Collections.Generic;
 using System.Data.Entity.Migrations;
 using System.Data.Entity.Validation;
 using System.Linq;
-using System.Linq.Dynamic;
+using System.Linq.Dynamic.Core;
 using System.DirectoryServices.AccountManagement;
 using System.ServiceModel.Syndication;
 using GlobalResources;
@@ -106,7 +106,7 @@ namespace RequestorWebMVC.Controllers
             // the stored AgendaTransferModel.
             if (Session[SessionAgendaTransferSettings] == null)
             {
-                SharedStuff.ShowMessage(this, ControllerResources.AccountController.SessionTimeout, MessageType.Failed);
+                SharedStuff.ShowMessage(this, ControllerResources.AccountController.SessionTimeout, MessageType.Error);
                 return RedirectToAction("AgendaTransfer", new { controller = "Account" });
             }
 
@@ -336,7 +336,7 @@ namespace RequestorWebMVC.Controllers
                 switch (agendaTransferType)
                 {
                     case AgendaTransferTypeEnum.Tickets:
-                        SharedStuff.ShowMessage(this, ControllerResources.AccountController.TicketsCantBeTransfered, MessageType.Failed);
+                        SharedStuff.ShowMessage(this, ControllerResources.AccountController.TicketsCantBeTransfered, MessageType.Error);
                         return Json(new { redirect = Url.Action("AgendaTransfer", "Account") });
                 }
             }

@@ -22,7 +22,7 @@ using System;
 using System.Collections.Generic;
 using System.DirectoryServices.AccountManagement;
 using System.Linq;
-using System.Linq.Dynamic;
+using System.Linq.Dynamic.Core;
 using System.Resources;
 using System.Security.Claims;
 using System.Security.Principal;
@@ -38,7 +38,7 @@ using UserPrincipal = System.DirectoryServices.AccountManagement.UserPrincipal;
 namespace RequestorWebMVC.Controllers
 {
     [ExtendedAuthorize]
-    public class AccountController : AccountBaseController
+    public partial class AccountController : AccountBaseController
     {
         private IUnitOfWork _unitOfWork;
         private IUserDetailService _userDetailService;
@@ -50,6 +50,51 @@ namespace RequestorWebMVC.Controllers
         private IUserFieldService _userFieldService;
         private IUserService _userService;
         private IServiceService _serviceService;
+        private IRequestorModuleService _requestorModuleService;
+        private IProductService _productService;
+        private IEmailNotificationService _emailNotificationService;
+        private ITagService _tagService;
+        private ICompanyOrganizationNodeService _companyOrganizationNodeService;
+        private IAdUserGroupService _adUserGroupService;
+        private ITicketService _ticketService;
+        private IInventoryService _inventoryService;
+        private IClientInstanceService _clientInstanceService;
+        private IMultiFactorAuthenticationService _multiFactorAuthenticationService;
+        private IAutomaticTicketAssignmentService _automaticTicketAssignmentService;
+        private IAgendaTransferLogService _agendaTransferLogService;
+
+        /// <summary>
+        /// Session key under which SessionStateTempDataProvider keeps the TempData dictionary, and the
+        /// TempData key of a log-on error set outside a controller (the OWIN sign-in notifications).
+        /// </summary>
+        public const string TempDataKey = "__ControllerTempData";
+        public const string TempDataErrorKey = "LogOnError";
+
+        public AccountController(IUnitOfWork unitOfWork, IUserDetailService userDetailService, ICustomerService customerService, IInternalGroupService internalGroupService, IOperatorGroupService operatorGroupService, IEventService eventService, INotificationEmailFilterService notificationEmailFilterService, IUserFieldService userFieldService, IUserService userService, IServiceService serviceService, IRequestorModuleService requestorModuleService, IProductService productService, IEmailNotificationService emailNotificationService, ITagService tagService, ICompanyOrganizationNodeService companyOrganizationNodeService, IAdUserGroupService adUserGroupService, ITicketService ticketService, IInventoryService inventoryService, IClientInstanceService clientInstanceService, IMultiFactorAuthenticationService multiFactorAuthenticationService, IAutomaticTicketAssignmentService automaticTicketAssignmentService, IAgendaTransferLogService agendaTransferLogService)
+        {
+            _unitOfWork = unitOfWork;
+            _userDetailService = userDetailService;
+            _customerService = customerService;
+            _internalGroupService = internalGroupService;
+            _operatorGroupService = operatorGroupService;
+            _eventService = eventService;
+            _notificationEmailFilterService = notificationEmailFilterService;
+            _userFieldService = userFieldService;
+            _userService = userService;
+            _serviceService = serviceService;
+            _requestorModuleService = requestorModuleService;
+            _productService = productService;
+            _emailNotificationService = emailNotificationService;
+            _tagService = tagService;
+            _companyOrganizationNodeService = companyOrganizationNodeService;
+            _adUserGroupService = adUserGroupService;
+            _ticketService = ticketService;
+            _inventoryService = inventoryService;
+            _clientInstanceService = clientInstanceService;
+            _multiFactorAuthenticationService = multiFactorAuthenticationService;
+            _automaticTicketAssignmentService = automaticTicketAssignmentService;
+            _agendaTransferLogService = agendaTransferLogService;
+        }
 
         private List<string> GetOUPathUserProviderKeys(string ouPath, string domain)
         {

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Linq.Dynamic;
+using System.Linq.Dynamic.Core;
 using System.Web.Mvc;
 using Requestor.Application.Core.Holidays;
 using Requestor.Domain.Model.DataTypes;
@@ -203,7 +203,7 @@ namespace RequestorWebMVC.Controllers
                     string.Format(
                         ControllerResources.CalendarsController.CannotDeleteDueToSLA,
                         string.Join(", ", calendar.SlaGoals.Select(x => "\"" + x.Sla.Name + "\"").Distinct().ToArray())
-                    ), Requestor.Domain.Model.OperationMessages.MessageType.Exception);
+                    ), Requestor.Domain.Model.OperationMessages.MessageType.Error);
             }
             else if (calendar.ChatProfiles.Count > 0)
             {
@@ -211,7 +211,7 @@ namespace RequestorWebMVC.Controllers
                     string.Format(
                         ControllerResources.CalendarsController.CannotDeleteDueToChatProfile,
                         string.Join(", ", calendar.ChatProfiles.Select(x => "\"" + x.Name + "\"").Distinct().ToArray())
-                    ), Requestor.Domain.Model.OperationMessages.MessageType.Exception);
+                    ), Requestor.Domain.Model.OperationMessages.MessageType.Error);
             }
             else
             {

@@ -1,8 +1,7 @@
-using LocalResources = RequestorWebMVC.App_LocalResources;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Linq.Dynamic;
+using System.Linq.Dynamic.Core;
 using System.Reflection;
 using System.Web.Mvc;
 using Requestor.Application.Core.Users;
@@ -18,8 +17,6 @@ using Requestor.Application.Core.Utils;
 
 namespace RequestorWebMVC.Controllers
 {
-    [RequestorModuleAuthorize]
-    [ExtendedAuthorize(Roles = "Operator,Administrator")]
     public partial class CustomersController : AccountBaseController
     {
         public JsonResult CustomersData(string letter, int page, int rows, string sidx, string sord, CustomerFilterModel Customer, string Location)

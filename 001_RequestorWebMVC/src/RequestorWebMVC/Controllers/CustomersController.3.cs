@@ -12,15 +12,13 @@ using Requestor.Domain.Model.Entities;
 using Requestor.Domain.Model.Enumerations;
 using Requestor.Domain.Model.OperationMessages;
 using Requestor.Infrastructure.Repository.EF;
-using Salesforce.Common;
-using Salesforce.Force;
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Web;
 using System.Web.Mvc;
-using System.Linq.Dynamic;
+using System.Linq.Dynamic.Core;
 
 
 namespace RequestorWebMVC.Controllers

@@ -20,14 +20,8 @@ namespace RequestorWebMVC.Controllers
     /// <summary>
     /// Only operators and administrators reach these actions.
     /// </summary>
-    [ExtendedAuthorize(Roles = "Operator,Administrator")]
-    [RequestorModuleAuthorize()]
-    public class CustomersController : AccountBaseController
+    public partial class CustomersController : AccountBaseController
     {
-        private Requestor.Application.Interfaces.IUnitOfWork _unitOfWork;
-        private Requestor.Application.Interfaces.ICustomerService _customerService;
-        private Requestor.Application.Interfaces.ITagService _tagService;
-        private Requestor.Application.Interfaces.ICustomerFieldService _customerFieldService;
 
         #region Private Methods
 

@@ -11,7 +11,6 @@ using Requestor.Application.Security;
 using Requestor.Domain.Enumerations;
 using Requestor.Domain.Model.Entities;
 using Requestor.Domain.Model.Enumerations;
-using SysAdminToolkit.Core.Controllers;
 using System.Text;
 using Requestor.Application.Core.Utils;
 using Requestor.Application.Interfaces;
@@ -25,8 +24,6 @@ using Newtonsoft.Json;
 
 namespace RequestorWebMVC.Controllers
 {
-    [RequestorWebMVC.Models.Attributes.ExtendedAuthorize(Roles = "Operator,Administrator")]
-    [RequestorModuleAuthorize]
     public partial class CustomersController : AccountBaseController
     {
 

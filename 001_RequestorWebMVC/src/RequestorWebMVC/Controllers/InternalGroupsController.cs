@@ -12,7 +12,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using System.Linq.Dynamic;
+using System.Linq.Dynamic.Core;
 using System.Web.Mvc;
 
 namespace RequestorWebMVC.Controllers
@@ -81,7 +81,7 @@ namespace RequestorWebMVC.Controllers
 				};
 				_internalGroupService.Insert(internalGroup);
 				_unitOfWork.SaveChanges();
-				SharedStuff.ShowMessage(this, Resources.ControllerResources.InternalGroupsController.InternalGroupCreated, MessageType.Success);
+				SharedStuff.ShowMessage(this, ControllerResources.InternalGroupsController.InternalGroupCreated, MessageType.Success);
 
 				// Redirecting to Edit after saving needs the id, which is only set once
 				// SaveChanges has stored the group.
@@ -131,7 +131,7 @@ namespace RequestorWebMVC.Controllers
 				
 				_internalGroupService.Update(internalGroup);
 				_unitOfWork.SaveChanges();
-				SharedStuff.ShowMessage(this, Resources.ControllerResources.InternalGroupsController.InternalGroupSaved, MessageType.Success);
+				SharedStuff.ShowMessage(this, ControllerResources.InternalGroupsController.InternalGroupSaved, MessageType.Success);
 
 				return RedirectToAction("Edit", new { id = id });
 			}
@@ -293,7 +293,7 @@ namespace RequestorWebMVC.Controllers
 			// route.
 			_internalGroupService.Delete(id);
 			_unitOfWork.SaveChanges();
-			SharedStuff.ShowMessage(this, Resources.ControllerResources.InternalGroupsController.InternalGroupDeleted, MessageType.Success);
+			SharedStuff.ShowMessage(this, ControllerResources.InternalGroupsController.InternalGroupDeleted, MessageType.Success);
 			return RedirectToAction("Index");
 		}
 				

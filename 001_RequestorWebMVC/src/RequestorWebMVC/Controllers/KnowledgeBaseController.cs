@@ -4,7 +4,7 @@ using RequestorWebMVC.Models.Attributes;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Linq.Dynamic;
+using System.Linq.Dynamic.Core;
 using System.Web;
 using System.Web.Mvc;
 using System.Web.UI;

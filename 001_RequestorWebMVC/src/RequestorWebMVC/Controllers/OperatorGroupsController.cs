@@ -16,7 +16,7 @@ using RequestorWebMVC.Models.Shared;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Linq.Dynamic;
+using System.Linq.Dynamic.Core;
 using System.Web;
 using System.Web.Mvc;
 

@@ -312,7 +312,7 @@ namespace RequestorWebMVC.Controllers
 
         private bool IsSpecialValue(string value, out TicketConditionSpecialValueEnum e)
         {
-            e = TicketConditionSpecialValueEnum.CURRENT_AGENT;
+            e = TicketConditionSpecialValueEnum.CURRENT_USER;
 
             foreach (TicketConditionSpecialValueEnum se in Enum.GetValues(typeof(TicketConditionSpecialValueEnum)))
             {

@@ -169,7 +169,7 @@ namespace RequestorWebMVC.Controllers
             if (surveyData.CompletedUtc.HasValue && !surveyData.Survey.CanUserEdit)
             {
                 //Show a message
-                SharedStuff.ShowMessage(this, ControllerResources.SurveysController.TheSurveyWasSaved, Requestor.Domain.Model.OperationMessages.MessageType.Correct);
+                SharedStuff.ShowMessage(this, ControllerResources.SurveysController.TheSurveyWasSaved, Requestor.Domain.Model.OperationMessages.MessageType.Success);
 
                 model.WasCompleted = true;
             }

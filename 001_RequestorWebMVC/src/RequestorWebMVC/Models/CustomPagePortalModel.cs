@@ -8,6 +8,7 @@ using Requestor.Domain.Model.Enumerations;
 using Requestor.Application.Core.Localization;
 using Requestor.Application.Interfaces;
 using Requestor.Domain.Model.Entities;
+using static Requestor.Application.Core.Config.CustomPagesConfig;
 
 
 

@@ -107,16 +107,16 @@ namespace RequestorWebMVC.Models
             string sign;
             switch ((PriorityConditionOperatorEnum)filter.FilterOperator)
             {
-                case PriorityConditionOperatorEnum.IsEqual:
+                case PriorityConditionOperatorEnum.Is:
                     sign = "=";
                     break;
-                case PriorityConditionOperatorEnum.IsMore:
+                case PriorityConditionOperatorEnum.IsGreaterThan:
                     sign = ">";
                     break;
-                case PriorityConditionOperatorEnum.IsLess:
+                case PriorityConditionOperatorEnum.IsLessThan:
                     sign = "<";
                     break;
-                case PriorityConditionOperatorEnum.IsNotEqual:
+                case PriorityConditionOperatorEnum.IsNot:
                     sign = "<>";
                     break;
                 // An unmapped operator still renders, showing "UNKNOWN" as its sign.

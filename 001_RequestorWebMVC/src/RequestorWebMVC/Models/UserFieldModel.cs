@@ -48,6 +48,7 @@ namespace RequestorWebMVC.Models
         /// Fields with several values (phones, e-mails, tags).
         /// </summary>
         public List<string> StringValues { get; set; }
+        public double? DoubleValue { get; set; }
         public long? LongValue { get; set; }
         public bool BoolValue { get; set; }
         public DateTime? DateValue { get; set; }

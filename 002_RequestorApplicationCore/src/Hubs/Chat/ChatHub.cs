@@ -21,6 +21,10 @@ using Requestor.Domain.Enumerations;
 using Requestor.Domain.Model;
 using Requestor.Domain.Model.Chat;
 using Requestor.Domain.Model.Entities;
+using ChatConnection = Requestor.Domain.Model.Chat.ChatConnection;
+using ChatForm = Requestor.Domain.Model.Chat.ChatForm;
+using ChatGuestSession = Requestor.Domain.Model.Chat.ChatGuestSession;
+using ChatSession = Requestor.Domain.Model.Chat.ChatSession;
 using Requestor.Domain.Model.Enumerations;
 using Requestor.Domain.Repository;
 using Requestor.Infrastructure.Repository.EF;
@@ -561,7 +565,7 @@ namespace Requestor.Application.Core.Hubs.Chat
             try
             {
                 StartObserving();
-                ChatMemoryStorage.CreateGuestUserSessionIfNeeded(chatUserInfo, chatProfileKey, sessionId, clientMessagesScaffolds, Context.ConnectionId, false, string.IsNullOrEmpty(initialMessageText) ? null : new ChatTextMessage(null, initialMessageText, ChatUtils.PlainTextToHtmlMessageText(initialMessageText), DateTime.UtcNow, chatUserInfo.UserProviderKey, chatUserInfo.FullName, sessionId, ChatMessageType.Text));
+                ChatMemoryStorage.CreateGuestUserSessionIfNeeded(chatUserInfo, chatProfileKey, sessionId, clientMessagesScaffolds, Context.ConnectionId, false, string.IsNullOrEmpty(initialMessageText) ? null : new ChatTextMessage(null, initialMessageText, ChatUtils.PlainTextToHtmlMessageText(initialMessageText), DateTime.UtcNow, chatUserInfo.UserProviderKey, chatUserInfo.FullName, sessionId, ChatMessageType.Common));
             }
             finally
             {
@@ -722,7 +726,7 @@ namespace Requestor.Application.Core.Hubs.Chat
         public IEnumerable<IChatUser> GetUsers()
         {
             var myUserProviderKey = GetChatUserProviderKey();
-            return ChatMemoryStorage.Users.Where(u => u is ChatAuthenticatedUser && u.UserProviderKey != myUserProviderKey).Select(u => ChatHubUtils.ToHubUser(u, true, ChatUserVisibility.Visible)).ToList();
+            return ChatMemoryStorage.Users.Where(u => u is ChatAuthenticatedUser && u.UserProviderKey != myUserProviderKey).Select(u => ChatHubUtils.ToHubUser(u, true, ChatUserVisibility.InvisibleToGuests)).ToList();
         }
 
         public ChatHubSummary? GetSummary()
@@ -748,7 +752,7 @@ namespace Requestor.Application.Core.Hubs.Chat
                 {
                     if (!stripped)
                     {
-                        var users = ChatMemoryStorage.Users.Where(u => u is ChatAuthenticatedUser && u.UserProviderKey != myOperatorUser.UserProviderKey).Select(u => ChatHubUtils.ToHubUser(u, true, myUser is ChatAuthenticatedUser ? ChatUserVisibility.Visible : ChatUserVisibility.Auto));
+                        var users = ChatMemoryStorage.Users.Where(u => u is ChatAuthenticatedUser && u.UserProviderKey != myOperatorUser.UserProviderKey).Select(u => ChatHubUtils.ToHubUser(u, true, myUser is ChatAuthenticatedUser ? ChatUserVisibility.InvisibleToGuests : ChatUserVisibility.VisibleToEverybody));
                         foo.Users = users;
                         foo.ActiveUsersCount = users.Count(u => u.IsActive);
                     }
@@ -985,7 +989,7 @@ namespace Requestor.Application.Core.Hubs.Chat
                 {
                     if (usersToEmit != null)
                     {
-                        var users = usersToEmit.Select(u => ChatHubUtils.ToHubUser(u, true, myUser is ChatAuthenticatedUser ? ChatUserVisibility.Visible : ChatUserVisibility.Auto)).ToList();
+                        var users = usersToEmit.Select(u => ChatHubUtils.ToHubUser(u, true, myUser is ChatAuthenticatedUser ? ChatUserVisibility.InvisibleToGuests : ChatUserVisibility.VisibleToEverybody)).ToList();
                         if (users.Remove(myUser)) summary.MyUser = myUser;
                         summary.Users = users.Any() ? users : null;
                         if (summary.Users != null) summary.ActiveUsersCount = ChatMemoryStorage.Users.Count(u => u is ChatAuthenticatedUser && u.IsActive && u.UserProviderKey != myUser.UserProviderKey);

@@ -13,7 +13,7 @@ namespace Requestor.Application.Core.Hubs.Chat
 
         #region Constructors
         public ChatHubAuthenticatedUser(TUser user, bool stripped, ChatUserVisibility visibilityTreshold
-                                        = ChatUserVisibility.Advanced): base(user, stripped)
+                                        = ChatUserVisibility.InvisibleToEverybody): base(user, stripped)
         {
             _visibilityTreshold = visibilityTreshold;
         }
@@ -40,13 +40,15 @@ namespace Requestor.Application.Core.Hubs.Chat
             return !_stripped;
         }
 
+        public ChatUserVisibility Visibility => _user.Visibility;
+
         public ChatMessengerUserStatusEnum Status
         {
             get
             {
                 // Hidden users appear offline rather than revealing their real status.
                 if (_user.Visibility > _visibilityTreshold)
-                    return ChatMessengerUserStatusEnum.offline;
+                    return ChatMessengerUserStatusEnum.Offline;
                 return _user.Status;
             }
         }

@@ -35,7 +35,7 @@ namespace Requestor.Application.Core.Hubs.Chat
     {
         #region Constructors
         public ChatHubOperatorUser(IChatOperatorUser user, bool stripped, ChatUserVisibility visibilityTreshold
-                                   = ChatUserVisibility.Advanced): base(user, stripped, visibilityTreshold)
+                                   = ChatUserVisibility.InvisibleToEverybody): base(user, stripped, visibilityTreshold)
         {}
         #endregion
 
@@ -54,7 +54,7 @@ namespace Requestor.Application.Core.Hubs.Chat
         public new bool ShouldSerializeCanReceiveNewGuests()
         {
             // Viewers at visibility None never see this flag.
-            return _visibilityTreshold > ChatUserVisibility.None;
+            return _visibilityTreshold > ChatUserVisibility.VisibleToEverybody;
         }
 
         public bool IsInAnyChatProfile => _user.IsInAnyChatProfile;

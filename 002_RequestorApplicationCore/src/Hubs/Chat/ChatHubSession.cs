@@ -24,6 +24,10 @@ namespace Requestor.Application.Core.Hubs.Chat
         public bool Disposed => _session.Disposed;
 
         public ChatSessionType Type => _session.Type;
+
+        public bool IsActive => _session.IsActive;
+
+        public bool IsInactiveDeliberately => _session.IsInactiveDeliberately;
         #endregion
     }
 }

@@ -29,11 +29,11 @@ namespace Requestor.Application.Core.Hubs.Chat
         {
             _hubSession = hubSession;
             _userSession = userSession;
-            // Viewing yourself gives Advanced, another signed-in user gives Basic, anyone else
-            // None.
+            // Viewing yourself sees all, another signed-in user sees InvisibleToGuests, anyone else
+            // only VisibleToEverybody.
             _visibilityTreshold = viewer.UserProviderKey == userSession.User.UserProviderKey ? 
-                                      ChatUserVisibility.Advanced : viewer is IChatAuthenticatedUser ? 
-                                          ChatUserVisibility.Basic : ChatUserVisibility.None;
+                                      ChatUserVisibility.InvisibleToEverybody : viewer is IChatAuthenticatedUser ? 
+                                          ChatUserVisibility.InvisibleToGuests : ChatUserVisibility.VisibleToEverybody;
             // Passes false for stripped, so the user's connection and profile fields stay in the
             // payload, limited only by the threshold.
             _hubUser = ChatHubUtils.ToHubUser(userSession.User, false, _visibilityTreshold);
@@ -78,7 +78,7 @@ namespace Requestor.Application.Core.Hubs.Chat
         /// </summary>
         public bool ShouldSerializeCallingConnectionId()
         {
-            return _visibilityTreshold >= ChatUserVisibility.Advanced;
+            return _visibilityTreshold >= ChatUserVisibility.InvisibleToEverybody;
         }
 
         public System.DateTime SpotTimestamp => _userSession.SpotTimestamp;

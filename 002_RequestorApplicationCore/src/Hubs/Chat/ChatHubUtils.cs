@@ -16,6 +16,14 @@ namespace Requestor.Application.Core.Hubs.Chat
     public static class ChatHubUtils
 	{
         /// <summary>
+        /// Leaves out the caller's own connection when there is a caller.
+        /// </summary>
+        public static IEnumerable<string> ExceptMeIfSuitable(this IEnumerable<string> connectionIds, HubCallerContext callerContext)
+        {
+            return callerContext == null ? connectionIds : connectionIds.Where(id => id != callerContext.ConnectionId);
+        }
+
+        /// <summary>
         /// Only JSON errors are swallowed and give default(T); a null json argument is not caught
         /// here.
         /// </summary>
@@ -137,7 +145,7 @@ namespace Requestor.Application.Core.Hubs.Chat
         /// Matches the exact runtime type, so subclasses of these user types fall through and
         /// throw.
         /// </summary>
-        public static IChatUser ToHubUser(this IChatUser user, bool stripped, ChatUserVisibility visibilityTreshold = ChatUserVisibility.Users)
+        public static IChatUser ToHubUser(this IChatUser user, bool stripped, ChatUserVisibility visibilityTreshold = ChatUserVisibility.InvisibleToGuests)
         {
             if (user == null) return null;
 

@@ -141,7 +141,7 @@ namespace Requestor.Application.Core.Chat.ChatBot.Ixlebex
             var result = await ProcessAPIRequestAsync<MessageResult>(
                     RequestMethod.Post, 
                     "start-discussion",
-                    requestContent: new
+                    null, null, content: new
                     {
                         user_token = userToken
                     })
@@ -155,7 +155,7 @@ namespace Requestor.Application.Core.Chat.ChatBot.Ixlebex
             var result = await ProcessAPIRequestAsync<MessageResult>(
                     RequestMethod.Post, 
                     "message",
-                    requestContent: new
+                    null, null, content: new
                     {
                         user_token = userToken,
                         message_content = text
@@ -181,7 +181,7 @@ namespace Requestor.Application.Core.Chat.ChatBot.Ixlebex
             var result = await ProcessAPIRequestAsync<MessageResult>(
                     RequestMethod.Post, 
                     "message",
-                    requestContent: new
+                    null, null, content: new
                     {
                         user_token = userToken,
                         message_content = new

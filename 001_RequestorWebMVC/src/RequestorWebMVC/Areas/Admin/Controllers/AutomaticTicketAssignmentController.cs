@@ -9,7 +9,7 @@ using RequestorWebMVC.Models;
 using RequestorWebMVC.Models.Extensions;
 using Requestor.Application.Core.Config;
 using RequestorWebMVC.Models.Attributes;
-using System.Linq.Dynamic;
+using System.Linq.Dynamic.Core;
 using Requestor.Application.Core.Schedulers;
 using Requestor.Application.Core.Users;
 using Requestor.Application.Interfaces;

@@ -14,7 +14,7 @@ using Requestor.Application.Core.Localization;
 using RequestorWebMVC.Controllers;
 using Requestor.Application.Core.Config;
 using Requestor.Domain.Model.OperationMessages;
-using System.Linq.Dynamic;
+using System.Linq.Dynamic.Core;
 using RequestorWebMVC.Models;
 
 namespace RequestorWebMVC.Areas.Admin.Controllers

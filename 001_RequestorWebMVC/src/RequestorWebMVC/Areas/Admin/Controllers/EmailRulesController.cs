@@ -7,7 +7,7 @@ using Requestor.Application.Core.Config;
 using Requestor.Application.Core.Users;
 using Requestor.Domain.Model.OperationMessages;
 using RequestorWebMVC.Controllers;
-using System.Linq.Dynamic;
+using System.Linq.Dynamic.Core;
 using System.Linq;
 using System;
 using System.Collections.Generic;

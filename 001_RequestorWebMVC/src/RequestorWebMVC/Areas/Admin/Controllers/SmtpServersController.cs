@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
-using System.Linq.Dynamic;
+using System.Linq.Dynamic.Core;
 using System.Text.RegularExpressions;
 
 namespace RequestorWebMVC.Areas.Admin.Controllers
@@ -421,7 +421,7 @@ namespace RequestorWebMVC.Areas.Admin.Controllers
                 SmtpServersSelect = ":" + GlobalResources.Global.All + ";" + string.Join(";", filterList)
             };
 
-            var lastRun = _schedulerService.GetSchedulerLog(SchedulerLogTypeEnum.EmailQueue).LastRunUTC;
+            var lastRun = _schedulerService.GetSchedulerLog(SchedulerLogTypeEnum.SendEmailQueue).LastRunUTC;
             if (lastRun != null && lastRun.HasValue)
             {
                 var user = MembershipR.GetUser();

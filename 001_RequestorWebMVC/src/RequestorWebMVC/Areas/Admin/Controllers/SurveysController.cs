@@ -13,7 +13,7 @@ using RequestorWebMVC.Models;
 using Requestor.Application.Interfaces;
 using Requestor.Application.Core.Users;
 using RequestorWebMVC.Models.Attributes;
-using System.Linq.Dynamic;
+using System.Linq.Dynamic.Core;
 using Requestor.Application.Core;
 using Requestor.Application.Core.Utils;
 

@@ -8,7 +8,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Web.Mvc;
-using System.Linq.Dynamic;
+using System.Linq.Dynamic.Core;
 
 
 namespace RequestorWebMVC.Areas.Admin.Controllers

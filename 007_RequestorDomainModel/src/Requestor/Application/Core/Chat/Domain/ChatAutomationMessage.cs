@@ -8,8 +8,8 @@ namespace Requestor.Domain.Model.Chat
     /// </summary>
     public class ChatAutomationMessage : ChatTextMessage
     {
-        public ChatAutomationMessage(int id, string text, string plainText, DateTime date, string userProviderKey, string sessionId, int automationId)
-            : base(id, text, plainText, date, userProviderKey, sessionId, ChatMessageType.Automation)
+        public ChatAutomationMessage(int? id, string text, string plainText, DateTime date, string userProviderKey, string fullName, string sessionId, int automationId = 0)
+            : base(id, text, plainText, date, userProviderKey, fullName, sessionId, ChatMessageType.Automation)
         {
             AutomationId = automationId;
         }

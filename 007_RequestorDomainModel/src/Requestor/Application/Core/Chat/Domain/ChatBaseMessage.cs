@@ -9,9 +9,10 @@ namespace Requestor.Domain.Model.Chat
     /// </summary>
     public abstract class ChatBaseMessage : IChatBaseMessage
     {
-        protected ChatBaseMessage(int id, DateTime date, string userProviderKey, string sessionId, ChatMessageType type)
+        protected ChatBaseMessage(int? id, DateTime date, string userProviderKey, string fullName, string sessionId, ChatMessageType type)
         {
-            Id = id;
+            Id = id.GetValueOrDefault();
+            FullName = fullName;
             Date = date;
             UserProviderKey = userProviderKey;
             SessionId = sessionId;
@@ -30,5 +31,10 @@ namespace Requestor.Domain.Model.Chat
         public string SessionId { get; private set; }
 
         public ChatMessageType Type { get; private set; }
+
+        /// <summary>
+        /// The sender's full name as it was when the message was sent; null when not known.
+        /// </summary>
+        public string FullName { get; set; }
     }
 }

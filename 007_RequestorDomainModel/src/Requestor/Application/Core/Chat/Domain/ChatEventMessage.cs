@@ -9,8 +9,8 @@ namespace Requestor.Domain.Model.Chat
     /// </summary>
     public class ChatEventMessage : ChatBaseMessage
     {
-        public ChatEventMessage(int id, DateTime date, string userProviderKey, string sessionId, ChatMessageType type, string user2ProviderKey = null, string user2FullName = null)
-            : base(id, date, userProviderKey, sessionId, type)
+        public ChatEventMessage(int? id, DateTime date, string userProviderKey, string fullName, string sessionId, ChatMessageType type, string user2ProviderKey = null, string user2FullName = null)
+            : base(id, date, userProviderKey, fullName, sessionId, type)
         {
             User2ProviderKey = user2ProviderKey;
             User2FullName = user2FullName;

@@ -18,6 +18,11 @@ namespace Requestor.Domain.Model.Chat
         public string Language { get; private set; }
 
         /// <summary>
+        /// Difference between the client's clock and the server's, as reported by the client.
+        /// </summary>
+        public long ClientTimeDiff { get; protected set; }
+
+        /// <summary>
         /// Settable after construction, unlike the other visitor fields, so location can be filled
         /// in once it is known.
         /// </summary>

@@ -9,8 +9,8 @@ namespace Requestor.Domain.Model.Chat
     /// </summary>
     public class ChatIncompleteMessage : ChatTextMessage
     {
-        public ChatIncompleteMessage(string text, string plainText, DateTime date, string userProviderKey, string sessionId, int incompleteMessageLength)
-            : base(-1, text, plainText, date, userProviderKey, sessionId, ChatMessageType.CommonIncomplete)
+        public ChatIncompleteMessage(string text, string plainText, DateTime date, string userProviderKey, string fullName, string sessionId, int incompleteMessageLength)
+            : base(-1, text, plainText, date, userProviderKey, fullName, sessionId, ChatMessageType.CommonIncomplete)
         {
             IncompleteMessageLength = incompleteMessageLength;
         }

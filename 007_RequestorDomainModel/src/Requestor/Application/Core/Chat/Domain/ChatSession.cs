@@ -43,6 +43,14 @@ namespace Requestor.Domain.Model.Chat
         }
 
         /// <summary>
+        /// The messages whose id is fromMessageId or higher; all messages when fromMessageId is null.
+        /// </summary>
+        public IEnumerable<ChatBaseMessage> GetMessages(int? fromMessageId)
+        {
+            return fromMessageId == null ? _messages : _messages.Where(m => m.Id >= fromMessageId.Value);
+        }
+
+        /// <summary>
         /// Last message's id plus one, or 1 when there are none. It assumes ids grow with list
         /// order.
         /// </summary>

@@ -10,8 +10,8 @@ namespace Requestor.Domain.Model.Chat
     {
         private string _text;
 
-        public ChatTextMessage(int id, string text, string plainText, DateTime date, string userProviderKey, string sessionId, ChatMessageType type)
-            : base(id, date, userProviderKey, sessionId, type)
+        public ChatTextMessage(int? id, string text, string plainText, DateTime date, string userProviderKey, string fullName, string sessionId, ChatMessageType type)
+            : base(id, date, userProviderKey, fullName, sessionId, type)
         {
             _text = text;
             PlainText = plainText;

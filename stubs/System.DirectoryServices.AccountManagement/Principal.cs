@@ -1,0 +1,48 @@
+// Stand-in for System.DirectoryServices.AccountManagement (Principal, GroupPrincipal, IdentityType):
+// Active Directory can't be reached here, so every lookup throws.
+using System;
+
+namespace System.DirectoryServices.AccountManagement
+{
+    public enum IdentityType
+    {
+        SamAccountName = 0,
+        Name = 1,
+        UserPrincipalName = 2,
+        DistinguishedName = 3,
+        Sid = 4,
+        Guid = 5
+    }
+
+    public abstract class Principal : IDisposable
+    {
+        public PrincipalContext Context { get; protected set; }
+        public Guid? Guid { get; protected set; }
+        public string Name { get; set; }
+        public string SamAccountName { get; set; }
+        public string DistinguishedName { get; protected set; }
+
+        public void Dispose()
+        {
+        }
+    }
+
+    public class GroupPrincipal : Principal
+    {
+        public GroupPrincipal(PrincipalContext context, string samAccountName)
+        {
+            Context = context;
+            SamAccountName = samAccountName;
+        }
+
+        public static GroupPrincipal FindByIdentity(PrincipalContext context, IdentityType identityType, string identityValue)
+        {
+            throw PrincipalContext.Unreachable(context?.Name);
+        }
+
+        public PrincipalSearchResult<Principal> GetMembers()
+        {
+            throw PrincipalContext.Unreachable(Context?.Name);
+        }
+    }
+}
