@@ -26,22 +26,14 @@ namespace Requestor.Application.Core.AutomationEvent
                 // later reads.
                 return new List<AutomationEventActionEnum>
                 {
-                    AutomationEventActionEnum.BeginProductType,
-                    AutomationEventActionEnum.BeginAddReason,
-                    AutomationEventActionEnum.BeginAddSymptom,
-                    AutomationEventActionEnum.BeginDeleteReason,
-                    AutomationEventActionEnum.BeginDeleteSymptom,
-                    AutomationEventActionEnum.Status,
-                    AutomationEventActionEnum.Service,
-                    AutomationEventActionEnum.Responsible,
-                    AutomationEventActionEnum.TicketType,
-                    AutomationEventActionEnum.BeginResponsibleList,
-                    AutomationEventActionEnum.BeginResponsible_History,
-                    AutomationEventActionEnum.Spam,
-                    AutomationEventActionEnum.Send_Email_Without_Subject_and_Body,
-                    AutomationEventActionEnum.Send_Email_Accept_All_Fields,
-                    AutomationEventActionEnum.ChangeFormAnswer,
-                    AutomationEventActionEnum.CustomForm
+                    AutomationEventActionEnum.AddTicketTag,
+                    AutomationEventActionEnum.DeleteTicketTag,
+                    AutomationEventActionEnum.SetService,
+                    AutomationEventActionEnum.SetSolver,
+                    AutomationEventActionEnum.SetTicketType,
+                    AutomationEventActionEnum.SetSpam,
+                    AutomationEventActionEnum.SendEmail,
+                    AutomationEventActionEnum.SetForm
                 };
             }
         }
@@ -55,7 +47,7 @@ namespace Requestor.Application.Core.AutomationEvent
             {
                 return new List<AutomationEventActionEnum>
                 {
-                    AutomationEventActionEnum.Send_Email_Without_Subject_and_Body
+                    AutomationEventActionEnum.SendEmail
                 };
             }
         }
@@ -66,7 +58,7 @@ namespace Requestor.Application.Core.AutomationEvent
             {
                 return new List<AutomationEventActionEnum>
                 {
-                    AutomationEventActionEnum.Send_Email_Without_Subject_and_Body
+                    AutomationEventActionEnum.SendEmail
                 };
             }
         }
@@ -77,7 +69,7 @@ namespace Requestor.Application.Core.AutomationEvent
             {
                 return new List<AutomationEventActionEnum>
                 {
-                    AutomationEventActionEnum.Send_Email_Without_Subject_and_Body
+                    AutomationEventActionEnum.SendEmail
                 };
             }
         }
@@ -118,7 +110,7 @@ namespace Requestor.Application.Core.AutomationEvent
                     items.Add(new GroupedSelectListItem
                     {
                         Text = priority.Name,
-                        Value = ((int)AutomationEventActionEnum.Priority).ToString(),
+                        Value = ((int)AutomationEventActionEnum.SetPriority).ToString(),
                         GroupName = "Priority",
                         GroupKey = "Priority",
                         HtmlAttributes = new List<HtmlAttribute>()
@@ -129,7 +121,7 @@ namespace Requestor.Application.Core.AutomationEvent
                                 Value = priority.Id.ToString()
                             }
                         },
-                        Selected = selectedAction == AutomationEventActionEnum.Priority && selectedPriorityId == priority.Id
+                        Selected = selectedAction == AutomationEventActionEnum.SetPriority && selectedPriorityId == priority.Id
                     });
                 }
 
@@ -143,7 +135,7 @@ namespace Requestor.Application.Core.AutomationEvent
                     items.Add(new GroupedSelectListItem
                     {
                         Text = category.Name,
-                        Value = ((int)AutomationEventActionEnum.Category).ToString(),
+                        Value = ((int)AutomationEventActionEnum.SetCategory).ToString(),
                         GroupName = "Category",
                         GroupKey = "Category",
                         HtmlAttributes = new List<HtmlAttribute>()
@@ -154,7 +146,7 @@ namespace Requestor.Application.Core.AutomationEvent
                                 Value = category.Id.ToString()
                             }
                         },
-                        Selected = selectedAction == AutomationEventActionEnum.Category && selectedCategoryId == category.Id
+                        Selected = selectedAction == AutomationEventActionEnum.SetCategory && selectedCategoryId == category.Id
                     });
                 }
             }
@@ -218,57 +210,43 @@ namespace Requestor.Application.Core.AutomationEvent
         {
             switch (automationEventAction)
             {
-                case AutomationEventActionEnum.BeginResponsibleList:
-                case AutomationEventActionEnum.BeginResponsible_History:
-                    return AutomationEventActionValueTypeEnum.ResponsibleList;
+                case AutomationEventActionEnum.AddTicketTag:
+                    return AutomationEventActionValueTypeEnum.DropDownListMultiple;
 
-                case AutomationEventActionEnum.Status:
-                    return AutomationEventActionValueTypeEnum.Status;
-
-                case AutomationEventActionEnum.BeginProductType:
-                    return AutomationEventActionValueTypeEnum.DropDownMulti;
-
-                case AutomationEventActionEnum.BeginAddReason:
-                case AutomationEventActionEnum.BeginAddSymptom:
-                    return AutomationEventActionValueTypeEnum.BeginAddEdit;
-
-                case AutomationEventActionEnum.Service:
-                case AutomationEventActionEnum.TicketType:
-                case AutomationEventActionEnum.Category:
-                case AutomationEventActionEnum.Spam:
-                    return AutomationEventActionValueTypeEnum.DropDownSingle;
+                case AutomationEventActionEnum.SetService:
+                case AutomationEventActionEnum.SetTicketType:
+                case AutomationEventActionEnum.SetCategory:
+                case AutomationEventActionEnum.SetSpam:
+                    return AutomationEventActionValueTypeEnum.DropDownList;
 
                 // The input kind depends on the chosen priority: a simple priority is one
                 // dropdown, any other type needs combined impact and urgency fields.
-                case AutomationEventActionEnum.Priority:
+                case AutomationEventActionEnum.SetPriority:
                     if (priority != null)
                     {
                         if (priority.PriorityType == PriorityTypeEnum.SimplePriority)
                         {
-                            return AutomationEventActionValueTypeEnum.DropDownSingle;
+                            return AutomationEventActionValueTypeEnum.DropDownList;
                         }
 
-                        return AutomationEventActionValueTypeEnum.CombinedFields;
+                        return AutomationEventActionValueTypeEnum.Priority;
                     }
 
-                    // With no priority given this falls through to Undefine rather than guessing a
+                    // With no priority given this falls through to Nothing rather than guessing a
                     // field kind.
                     break;
 
-                case AutomationEventActionEnum.Responsible:
-                    return AutomationEventActionValueTypeEnum.Responsible;
-                case AutomationEventActionEnum.Send_Email_Without_Subject_and_Body:
-                    return AutomationEventActionValueTypeEnum.EmailAddress;
-                case AutomationEventActionEnum.CustomForm:
-                    return AutomationEventActionValueTypeEnum.CustomForm;
-                case AutomationEventActionEnum.ChangeFormAnswer:
-                    return AutomationEventActionValueTypeEnum.FormAnswer;
+                case AutomationEventActionEnum.SetSolver:
+                    return AutomationEventActionValueTypeEnum.DropDownListUserOperator;
+                case AutomationEventActionEnum.SendEmail:
+                    return AutomationEventActionValueTypeEnum.Email;
+                case AutomationEventActionEnum.SetForm:
+                    return AutomationEventActionValueTypeEnum.Form;
             }
 
 
-            // Actions not listed above, including Send_Email_Accept_All_Fields and the delete
-            // actions, get Undefine.
-            return AutomationEventActionValueTypeEnum.Undefine;
+            // Actions not listed above, including the delete actions, get Nothing.
+            return AutomationEventActionValueTypeEnum.Nothing;
         }
 
         /// <summary>
@@ -279,11 +257,10 @@ namespace Requestor.Application.Core.AutomationEvent
         {
             switch (actionId)
             {
-                case AutomationEventActionEnum.BeginAddReason:
-                case AutomationEventActionEnum.BeginAddSymptom:
+                case AutomationEventActionEnum.AddTicketTag:
                     ITagService tagService = IoCWorker.Resolve<ITagService>();
                     var getActionValues = new GetActionValues();
-                    getActionValues.Options = tagService.AllTagsQueryable(TagTypeEnum.Tag).Select(sl => new SelectListItem
+                    getActionValues.Options = tagService.AllTagsQueryable(TagTypeEnum.Ticket).Select(sl => new SelectListItem
                     {
                         Text = sl.Name,
                         Value = sl.Id.ToString()
@@ -291,7 +268,7 @@ namespace Requestor.Application.Core.AutomationEvent
 
                     return getActionValues;
 
-                case AutomationEventActionEnum.Priority:
+                case AutomationEventActionEnum.SetPriority:
 
                     if (priority != null)
                     {
@@ -325,16 +302,10 @@ namespace Requestor.Application.Core.AutomationEvent
                     }
 
                     break;
-                case AutomationEventActionEnum.TicketType:
+                case AutomationEventActionEnum.SetTicketType:
                     GetActionValues actionValueModel = new GetActionValues();
                     foreach (TicketTypeEnum ticketType in Enum.GetValues(typeof(TicketTypeEnum)))
                     {
-                        // Technical is never offered as a ticket type choice.
-                        if (ticketType == TicketTypeEnum.Technical)
-                        {
-                            continue;
-                        }
-
                         // Value is the enum's integer, so renumbering TicketTypeEnum changes what
                         // saved rules point to.
                         actionValueModel.Options.Add(new SelectListItem
@@ -346,7 +317,7 @@ namespace Requestor.Application.Core.AutomationEvent
 
                     return actionValueModel;
 
-                case AutomationEventActionEnum.Service:
+                case AutomationEventActionEnum.SetService:
                     var serviceModel = new GetActionValues();
                     foreach (var service in IoCWorker.Resolve<IServiceService>().GetAllServicesNotDeleted())
                     {
@@ -359,7 +330,7 @@ namespace Requestor.Application.Core.AutomationEvent
 
                     return serviceModel;
 
-                case AutomationEventActionEnum.Category:
+                case AutomationEventActionEnum.SetCategory:
                     if (category != null)
                     {
                         var items = new List<SelectListItem>();
@@ -371,23 +342,23 @@ namespace Requestor.Application.Core.AutomationEvent
                     }
 
                     break;
-                case AutomationEventActionEnum.Spam:
+                case AutomationEventActionEnum.SetSpam:
                     var spamModel = new GetActionValues();
-                    // Spam offers two fixed choices mapped to SpamTypeEnum Yes and No; the No
+                    // Spam offers two fixed choices, true (set as spam) and false; the false
                     // choice is labelled with the Cancel text.
                     spamModel.Options.Add(new SelectListItem
                     {
                         Text = LocalizationRes.SetSpam,
-                        Value = ((int)SpamTypeEnum.Yes).ToString()
+                        Value = bool.TrueString
                     });
                     spamModel.Options.Add(new SelectListItem
                     {
                         Text = LocalizationRes.Cancel,
-                        Value = ((int)SpamTypeEnum.No).ToString()
+                        Value = bool.FalseString
                     });
                     return spamModel;
 
-                case AutomationEventActionEnum.CustomForm:
+                case AutomationEventActionEnum.SetForm:
                     ICustomFormService customFormService = IoCWorker.Resolve<ICustomFormService>();
                     return new GetActionValues
                     {

@@ -65,32 +65,20 @@ namespace Requestor.Application.Core.Customers
                             {
                                 switch (setting.FieldType)
                                 {
-                                    // These field types are accepted but take no value from the
-                                    // file.
-                                    case CustomerFieldTypeEnum.Atsakingas_asmuo:
-                                        break;
-                                    case CustomerFieldTypeEnum.Atsakingas_operatorius:
-                                        break;
-                                    case CustomerFieldTypeEnum.Created_on:
-                                        break;
-                                    case CustomerFieldTypeEnum.Creator_id:
-                                        break;
-                                    case CustomerFieldTypeEnum.Customer_image:
-                                        break;
-                                    case CustomerFieldTypeEnum.Miestas_arba_rajonas:
+                                    case CustomerFieldTypeEnum.City:
                                         // Single-column cases read SelectedHeaderId.Value, which
                                         // throws if only SelectedHeaderIds was set for that field
                                         // type.
                                         importCustomer.City = csvReader[setting.SelectedHeaderId.Value];
                                         break;
-                                    case CustomerFieldTypeEnum.Papildoma_informacija:
+                                    case CustomerFieldTypeEnum.Description:
 
                                         importCustomer.Description = csvReader[setting.SelectedHeaderId.Value];
                                         break;
-                                    case CustomerFieldTypeEnum.Pastu_domenai:
+                                    case CustomerFieldTypeEnum.Domain:
                                         importCustomer.EmailDomains = csvReader[setting.SelectedHeaderId.Value];
                                         break;
-                                    case CustomerFieldTypeEnum.Pastu_dezutes:
+                                    case CustomerFieldTypeEnum.Email:
                                         // Each chosen column may hold several addresses separated
                                         // by spaces; all of them are added in column order.
                                         importCustomer.Emails = new List<string>();
@@ -102,29 +90,29 @@ namespace Requestor.Application.Core.Customers
                                             }
                                         }
                                         break;
-                                    case CustomerFieldTypeEnum.Pavadinimas:
+                                    case CustomerFieldTypeEnum.Name:
                                         importCustomer.Name = csvReader[setting.SelectedHeaderId.Value];
                                         break;
-                                    case CustomerFieldTypeEnum.Telefonu_dezutes:
+                                    case CustomerFieldTypeEnum.Phone:
                                         importCustomer.Telephones = new List<string>();
                                         foreach (int item in setting.SelectedHeaderIds)
                                         {
                                             importCustomer.Telephones.Add(csvReader[item]);
                                         }
                                         break;
-                                    case CustomerFieldTypeEnum.Tags_item:
+                                    case CustomerFieldTypeEnum.Tags:
                                         importCustomer.Tags = new List<string>();
                                         foreach (int item in setting.SelectedHeaderIds)
                                         {
                                             importCustomer.Tags.Add(csvReader[item]);
                                         }
                                         break;
-                                    case CustomerFieldTypeEnum.Timezone_info:
+                                    case CustomerFieldTypeEnum.TimeZone:
                                         // The time zone comes from the setting itself, not from
                                         // the file, so every row gets the same value.
                                         importCustomer.TimeZoneId = setting.TimeZone.Id;
                                         break;
-                                    case CustomerFieldTypeEnum.Unknown:
+                                    case CustomerFieldTypeEnum.Custom:
                                         if (setting.SelectedHeaderId != null)
                                         {
                                             // Custom fields are keyed by the setting Id; two
@@ -132,13 +120,13 @@ namespace Requestor.Application.Core.Customers
                                             importCustomer.Fields.Add(setting.Id, csvReader[setting.SelectedHeaderId.Value]);
                                         }
                                         break;
-                                    case CustomerFieldTypeEnum.Postal_index:
+                                    case CustomerFieldTypeEnum.PostalCode:
                                         importCustomer.PostalCode = csvReader[setting.SelectedHeaderId.Value];
                                         break;
-                                    case CustomerFieldTypeEnum.Street_and_Streetnumber:
+                                    case CustomerFieldTypeEnum.StreetNumber:
                                         importCustomer.StreetNo = csvReader[setting.SelectedHeaderId.Value];
                                         break;
-                                    case CustomerFieldTypeEnum.Web_page:
+                                    case CustomerFieldTypeEnum.Www:
                                         importCustomer.Www = csvReader[setting.SelectedHeaderId.Value];
                                         break;
                                     default:

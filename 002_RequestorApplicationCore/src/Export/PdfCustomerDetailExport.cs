@@ -79,9 +79,9 @@ namespace Requestor.Application.Core.Export
                 // The rule is 1.5 points thick, full width, black and centred, drawn 1 point below
                 // the baseline.
                 doc.Add(new Paragraph(new Chunk(line)));
-                doc.Add(Chunk.NEWLINE);
+                doc.Add(Chunk.Newline);
 
-                doc.Add(Chunk.NEWLINE);
+                doc.Add(Chunk.Newline);
 
                 var phoneLine = new Paragraph();
                 phoneLine.Add(new Chunk("Telefon: ", labelFont));
@@ -106,7 +106,7 @@ namespace Requestor.Application.Core.Export
                 webLine.Add(new Chunk(_customer.Web, labelFont));
                 doc.Add(webLine);
 
-                doc.Add(Chunk.NEWLINE);
+                doc.Add(Chunk.Newline);
 
                 var cityLine = new Paragraph();
                 cityLine.Add(new Chunk("Obec: ", labelFont));
@@ -123,14 +123,14 @@ namespace Requestor.Application.Core.Export
                 countryLine.Add(new Chunk(_customer.CountryCode, labelFont));
                 doc.Add(countryLine);
 
-                doc.Add(Chunk.NEWLINE);
+                doc.Add(Chunk.Newline);
 
                 var descriptionLine = new Paragraph();
                 descriptionLine.Add(new Chunk("Popis: ", labelFont));
                 descriptionLine.Add(new Chunk(_customer.Description, labelFont));
                 doc.Add(descriptionLine);
 
-                doc.Add(Chunk.NEWLINE);
+                doc.Add(Chunk.Newline);
 
                 // The logged-in user decides which tickets are queried below.
                 var loggedUser = Requestor.Application.Core.Users.MembershipR.GetUser();
@@ -163,7 +163,7 @@ namespace Requestor.Application.Core.Export
                     }
                     doc.Add(table);
 
-                    doc.Add(Chunk.NEWLINE);
+                    doc.Add(Chunk.Newline);
 
                 }
 
@@ -185,7 +185,7 @@ namespace Requestor.Application.Core.Export
                     }
                     doc.Add(table);
 
-                    doc.Add(Chunk.NEWLINE);
+                    doc.Add(Chunk.Newline);
                 }
 
                 if (_customer.CustomerDescriptions != null && _customer.CustomerDescriptions.Count > 0)
@@ -204,7 +204,7 @@ namespace Requestor.Application.Core.Export
                     {
                         // Notes are three cells per row: text with HTML entities removed, time
                         // added, and submitter.
-                        table.AddCell(new PdfPCell(new Phrase(cd.Text.RemoveHtmlEntities(), headerFont)));
+                        table.AddCell(new PdfPCell(new Phrase(cd.Text.Html2Plain(), headerFont)));
                         // The UTC time is shown in the logged-in user's time zone, in the current
                         // culture's short "g" format. For example, 12:00 UTC in a UTC+1 zone
                         // prints as 13:00.
@@ -213,7 +213,7 @@ namespace Requestor.Application.Core.Export
                     }
                     doc.Add(table);
 
-                    doc.Add(Chunk.NEWLINE);
+                    doc.Add(Chunk.Newline);
                 }
 
                 var ticketService = IoCWorker.Resolve<ITicketService>();
@@ -226,7 +226,7 @@ namespace Requestor.Application.Core.Export
                         IsAND = true,
                         Index = 1,
                         RuleOperator = ViewRuleOperatorEnum.Contains,
-                        RuleField = ViewRuleFieldEnum.CustomerId,
+                        RuleField = ViewRuleFieldEnum.Customer,
                         ViewRuleValues = new System.Collections.Generic.List<ViewRuleValue>
                         {
                             new ViewRuleValue
@@ -240,7 +240,7 @@ namespace Requestor.Application.Core.Export
                 // The query runs with the logged-in user's rights, skips inactive tickets and
                 // starts from that user's organization units. Tickets that user cannot see are not
                 // listed. Take caps the list at 10,000 rows.
-                var model = ticketService.QueryTicketList(filter, loggedUser.UserProviderKey, loggedUser.IsOperator, loggedUser.IsSuperOperator, loggedUser.TimeZone, showInactive: false, BaseTicketSetEnum.BaseOnMyOrganizationUnits)
+                var model = ticketService.QueryTicketList(filter, loggedUser.UserProviderKey, loggedUser.IsOperator, loggedUser.IsSuperOperator, loggedUser.TimeZone, archived: false, BaseTicketSetEnum.SuperOperator)
                 .Take(10000);
 
                 if (model != null && model.Any())
@@ -266,7 +266,7 @@ namespace Requestor.Application.Core.Export
                     }
                     doc.Add(table);
 
-                    doc.Add(Chunk.NEWLINE);
+                    doc.Add(Chunk.Newline);
                 }
 
                 // Closing writes the rest of the PDF. The bytes must be read only after this call.

@@ -34,9 +34,7 @@ namespace Requestor.Application.Core.Hubs
                 foreach (var userProviderKey in userProviderKeys)
                 {
                     MembershipUserR user = MembershipR.GetUserByUserProviderKey(userProviderKey);
-                    // An insert only triggers recounting for the user who made it; every other
-                    // kind of change recounts for all connected users.
-                    if (whatHasChanged != TicketChangeEnum.Insert || !(user.UserProviderKey != whoDidItUserProviderKey))
+                    // Every kind of change recounts for all connected users.
                     {
                         // Only views with a rule on the changed field can change their count; a
                         // user with none gets no message.
@@ -45,7 +43,7 @@ namespace Requestor.Application.Core.Hubs
                         {
                             // Lazy: the counts are queried again each time a connection's message
                             // is built, so a user with three tabs runs the queries three times.
-                            var viewsCounts = viewIds.Select(x => new { ViewID = x, TicketsCount = _ticketService.QueryTicketList(x, user.UserProviderKey, user.IsOperator, user.IsSuperOperator, user.TimeZone).Count() });
+                            var viewsCounts = viewIds.Select(x => new { ViewID = x, TicketsCount = _ticketService.QueryTicketList(x, user.UserProviderKey, user.IsOperator, user.IsSuperOperator, user.TimeZone, archived: null).Count() });
                             var connections = _connections.GetConnections(userProviderKey).ToList();
                             foreach (var connectionId in connections)
                             {

@@ -47,8 +47,8 @@ namespace Requestor.Application.Core.Hubs
                     {
                         case "NewTicketCreated":
                             // A new ticket is announced only to users allowed to see it under the
-                            // Seeable set, the creator included.
-                            if (!_ticketService.CanAccessTicket(ticket.Id, TicketListHubUser.UserProviderKey, TicketListHubUser.IsOperator, TicketListHubUser.IsSuperOperator, BaseTicketSetEnum.Seeable))
+                            // SuperOperator set (narrowed to what the user may see), the creator included.
+                            if (!_ticketService.CanAccessTicket(ticket.Id, TicketListHubUser.UserProviderKey, TicketListHubUser.IsOperator, TicketListHubUser.IsSuperOperator, BaseTicketSetEnum.SuperOperator))
                                 continue;
                             // The flag is true only when someone else created the ticket; for
                             // operators it also has to pass the configured
@@ -104,13 +104,11 @@ namespace Requestor.Application.Core.Hubs
                     // The user is loaded again by provider key instead of using the one stored at
                     // connect time, so the operator flags reflect the current state.
                     var TicketListHubUser = Users.MembershipR.GetUserByUserProviderKey(ticketListUser.User.UserProviderKey);
-                    // The author gets no notice of their own message or of their own assigned-user
-                    // addition; a process change reaches operators only.
-                    if (whatHasChanged == TicketChangeEnum.Message && TicketListHubUser.UserProviderKey == whoDidItUserProviderKey)
+                    // The author gets no notice of their own message; a state change reaches
+                    // operators only.
+                    if (whatHasChanged == TicketChangeEnum.NewMessageAdded && TicketListHubUser.UserProviderKey == whoDidItUserProviderKey)
                         continue;
-                    if (whatHasChanged == TicketChangeEnum.Process && !TicketListHubUser.IsOperator)
-                        continue;
-                    if (whatHasChanged == TicketChangeEnum.AssignedUserAdded && TicketListHubUser.UserProviderKey == whoDidItUserProviderKey)
+                    if (whatHasChanged == TicketChangeEnum.TicketStateChanged && !TicketListHubUser.IsOperator)
                         continue;
                     // Every user who got through the filters still receives ticketHasChanged; the
                     // flag only says whether it applies to them: false for the author, for users
@@ -118,7 +116,7 @@ namespace Requestor.Application.Core.Hubs
                     // can't see the message.
                     bool totalchanges = TicketListHubUser.UserProviderKey != whoDidItUserProviderKey;
                     totalchanges = totalchanges && _ticketService.CanAccessTicket(ticketId, TicketListHubUser.UserProviderKey, TicketListHubUser.IsOperator, TicketListHubUser.IsSuperOperator, RequestorConfig.loadedConfig.AutomaticRefreshNotificationMode);
-                    if (whatHasChanged == TicketChangeEnum.Message)
+                    if (whatHasChanged == TicketChangeEnum.NewMessageAdded)
                         totalchanges = totalchanges && _ticketService.CanAccessTicketMessage(ticketMessageId.Value, TicketListHubUser.UserProviderKey, TicketListHubUser.IsOperator, TicketListHubUser.IsSuperOperator);
                     foreach (var connectionId in _connections.GetConnections(ticketListUser))
                         context.Clients.Client(connectionId).ticketHasChanged(ticketId, totalchanges, whatHasChanged.ToString());
@@ -132,7 +130,7 @@ namespace Requestor.Application.Core.Hubs
                         if (favView.Any())
                         {
                             // When no favourite view matches, no counter notice is sent.
-                            var viewIdTest2 = favView.Select(x => new bb<int> { ViewId = x });
+                            var viewIdTest2 = favView.Select(x => new { ViewId = x });
                             foreach (var connectionId in _connections.GetConnections(ticketListUser))
                             {
                                 context.Clients.Client(connectionId).viewsCountCanBeChanged(viewIdTest2, totalchanges);

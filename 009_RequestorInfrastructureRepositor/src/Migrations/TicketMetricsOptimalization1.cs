@@ -12,11 +12,11 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations
             AddColumn("dbo.Statistics", "ComputedUtc", c => c.DateTime(nullable: false));
             AlterColumn("dbo.Statistics", "DateTimeUTC", c => c.DateTime());
 
-            Sql($"UPDATE [Tickets] SET TicketSubmitMode = {(int)Domain.Enumerations.ETicketSubmitMode.Simple}");
+            Sql($"UPDATE [Tickets] SET TicketSubmitMode = {(int)Domain.Model.Enumerations.TicketSubmitModeEnum.Standard}");
 
             Sql($@"
               UPDATE t
-              SET t.TicketSubmitMode = {(int)Domain.Enumerations.ETicketSubmitMode.Advanced}
+              SET t.TicketSubmitMode = {(int)Domain.Model.Enumerations.TicketSubmitModeEnum.Email}
               FROM [dbo].[Tickets] AS t
               WHERE t.EmailBehavior = 1 AND t.CreatedUTC > '2016-05-01' AND t.SubmitterKey <> (SELECT TOP 1 UserProviderKey FROM TicketMessages WHERE TicketId = t.Id AND FirstMessage = 1)
             ");
