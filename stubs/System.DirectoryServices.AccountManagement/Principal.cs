@@ -1,4 +1,4 @@
-// Stand-in for System.DirectoryServices.AccountManagement (Principal, GroupPrincipal, IdentityType):
+// Stand-in for System.DirectoryServices.AccountManagement (Principal, GroupPrincipal, UserPrincipal, IdentityType):
 // Active Directory can't be reached here, so every lookup throws.
 using System;
 
@@ -24,6 +24,14 @@ namespace System.DirectoryServices.AccountManagement
 
         public void Dispose()
         {
+        }
+    }
+
+    public class UserPrincipal : Principal
+    {
+        public UserPrincipal(PrincipalContext context)
+        {
+            Context = context;
         }
     }
 

@@ -57,7 +57,7 @@ namespace RequestorWebMVC.Controllers
             storageCookie.Value = model.SelectedStorage.ToString();
             storageCookie.Expires = DateTime.Now.AddYears(1);
 
-            if (model.SelectedStorage == UserAccountStorageEnum.ActiveDirectory || model.SelectedStorage == UserAccountStorageEnum.ActiveDirectoryAndSelfRegistration)
+            if (model.SelectedStorage == UserAccountStorageEnum.LDAP)
             {
                 if (RequestorConfig.loadedConfig.AuthentificationModules.ActiveDirectoryLdap.DomainControllers.Count > 1)
                 {
@@ -69,7 +69,7 @@ namespace RequestorWebMVC.Controllers
             
             // The domain field matters only for directory logins with more than one controller. In
             // all other cases its validation error is removed.
-            if ((model.SelectedStorage != UserAccountStorageEnum.ActiveDirectory && model.SelectedStorage != UserAccountStorageEnum.ActiveDirectoryAndSelfRegistration)
+            if ((model.SelectedStorage != UserAccountStorageEnum.LDAP)
                 || RequestorConfig.loadedConfig.AuthentificationModules.ActiveDirectoryLdap.DomainControllers.Count == 1)
             {
                 //we don't need to validate the domain textfield in case AD is not selected
@@ -99,9 +99,9 @@ namespace RequestorWebMVC.Controllers
             {
                 usernameToServerSiteCheck = model.UserNameOrEmail;
 
-                if (model.SelectedStorage == UserAccountStorageEnum.Sql && RequestorConfig.loadedConfig.AuthentificationModules.Sql.LogOnType == RequestorConfig.AuthentificationModulesConfig.SqlLoginTypeEnum.Email )
+                if (model.SelectedStorage == UserAccountStorageEnum.SQL && RequestorConfig.loadedConfig.AuthentificationModules.Sql.LogOnType == RequestorConfig.AuthentificationModulesConfig.SqlLoginTypeEnum.Email )
                 {
-                    var userOwin = UserManagers.GetUserManager(UserAccountStorageEnum.Sql).FindByEmail(model.UserNameOrEmail);
+                    var userOwin = UserManagers.GetUserManager(UserAccountStorageEnum.SQL).FindByEmail(model.UserNameOrEmail);
                     if (userOwin != null)
                     {
                         // In e-mail login mode, the captcha, lockout and credential checks all
@@ -123,7 +123,7 @@ namespace RequestorWebMVC.Controllers
                 {
                     //will not check captcha - is not needed
                 }
-                else if(RequestorConfig.loadedConfig.Captcha.Type == CaptchaTypeEnum.Image)
+                else if(RequestorConfig.loadedConfig.Captcha.Type == CaptchaTypeEnum.Requestor)
                 {
                     //check for empty captcha 
                     if (TempData["AccountCaptcha"] == null || string.IsNullOrEmpty(model.Captcha))
@@ -138,7 +138,7 @@ namespace RequestorWebMVC.Controllers
                         formIsValid = false;
                     }
                 }
-                else if (RequestorConfig.loadedConfig.Captcha.Type == CaptchaTypeEnum.reCaptcha || RequestorConfig.loadedConfig.Captcha.Type == CaptchaTypeEnum.reCaptchaInvisible)
+                else if (RequestorConfig.loadedConfig.Captcha.Type == CaptchaTypeEnum.ReCaptchaV2CheckBox || RequestorConfig.loadedConfig.Captcha.Type == CaptchaTypeEnum.ReCaptchaV2Invisible)
                 {
                     var response = Request.Form["g-recaptcha-response"];
                     if (response == null || string.IsNullOrEmpty(response))
@@ -170,7 +170,7 @@ namespace RequestorWebMVC.Controllers
 
                     try
                     {
-                        if (model.SelectedStorage == UserAccountStorageEnum.ActiveDirectory)
+                        if (model.SelectedStorage == UserAccountStorageEnum.LDAP)
                         {
                             if(!string.IsNullOrEmpty(model.Domain) && !DomainUserName.ContainsDomain(model.UserNameOrEmail))
                             {
@@ -201,7 +201,7 @@ namespace RequestorWebMVC.Controllers
                                 throw new Exception(ControllerResources.AccountController.InvalidDomain); 
                             }
                         }
-                        else if (model.SelectedStorage == UserAccountStorageEnum.ActiveDirectoryAndSelfRegistration)
+                        else if (model.SelectedStorage == UserAccountStorageEnum.LDAP)
                         {
                             if (!DomainUserName.ContainsDomain(model.UserNameOrEmail))
                             {
@@ -209,17 +209,17 @@ namespace RequestorWebMVC.Controllers
                             }
                         }
 
-                        if (model.SelectedStorage == UserAccountStorageEnum.Sql && RequestorConfig.loadedConfig.AuthentificationModules.Sql.LogOnType == RequestorConfig.AuthentificationModulesConfig.SqlLoginTypeEnum.Email)
+                        if (model.SelectedStorage == UserAccountStorageEnum.SQL && RequestorConfig.loadedConfig.AuthentificationModules.Sql.LogOnType == RequestorConfig.AuthentificationModulesConfig.SqlLoginTypeEnum.Email)
                         {
                             // e-mail mode validates under the user name resolved earlier. The
                             // other branch below also copies the typed name back, so the user
                             // lookup uses the final name that carries the domain.
-                            loginSuccessful = MembershipR.ValidateUser(usernameToServerSiteCheck, model.Password, model.SelectedStorage);
+                            loginSuccessful = MembershipR.ValidateUser(usernameToServerSiteCheck, model.Password, model.SelectedStorage, true);
                         }
                         else
                         {
                             //we need to make log in in system so that the loginModel.UserName would have the right casing
-                            loginSuccessful = MembershipR.ValidateUser(model.UserNameOrEmail, model.Password, model.SelectedStorage);
+                            loginSuccessful = MembershipR.ValidateUser(model.UserNameOrEmail, model.Password, model.SelectedStorage, true);
                             usernameToServerSiteCheck = model.UserNameOrEmail;
                         }
                     }
@@ -282,7 +282,7 @@ namespace RequestorWebMVC.Controllers
                                     }
                                 }
 
-                                if (model.SelectedStorage == UserAccountStorageEnum.Sql)
+                                if (model.SelectedStorage == UserAccountStorageEnum.SQL)
                                 {
                                     // Only database accounts are held to the password policy and
                                     // expiry. Directory passwords are not checked here. A failure
@@ -369,7 +369,7 @@ namespace RequestorWebMVC.Controllers
                             {
                                 // The generic message differs only by login type, e-mail or user
                                 // name, and does not say which part was wrong.
-                                if (model.SelectedStorage == UserAccountStorageEnum.Sql && RequestorConfig.loadedConfig.AuthentificationModules.Sql.LogOnType == RequestorConfig.AuthentificationModulesConfig.SqlLoginTypeEnum.Email)
+                                if (model.SelectedStorage == UserAccountStorageEnum.SQL && RequestorConfig.loadedConfig.AuthentificationModules.Sql.LogOnType == RequestorConfig.AuthentificationModulesConfig.SqlLoginTypeEnum.Email)
                                 {
                                     ModelState.AddModelError("", ControllerResources.AccountController.LoginEmailFailed);
                                 }
@@ -447,7 +447,7 @@ namespace RequestorWebMVC.Controllers
             var encTicket = FormsAuthentication.Encrypt(newTicket);
             cookie.Value = encTicket;
 
-            HttpContext.Current.Response.Cookies.Add(cookie);
+            System.Web.HttpContext.Current.Response.Cookies.Add(cookie);
         }
 
 
@@ -468,7 +468,7 @@ namespace RequestorWebMVC.Controllers
             FormsAuthentication.SignOut();
             if (!string.IsNullOrEmpty(instanceIdToken))
             {
-                _clientInstanceService.UnregisterClientInstance(instanceIdToken, ClientInstancePlatformEnum.Mvc);
+                _clientInstanceService.UnregisterClientInstance(instanceIdToken, ClientInstancePlatformEnum.Web);
             }
 
             // For SAML sessions, the remote logout URL is used only when one is configured.
@@ -489,7 +489,7 @@ namespace RequestorWebMVC.Controllers
         {
             // Captcha problems are added to ModelState, so the ModelState.IsValid check below also
             // blocks the reset mail.
-            if (RequestorConfig.loadedConfig.Captcha.Type == CaptchaTypeEnum.Image)
+            if (RequestorConfig.loadedConfig.Captcha.Type == CaptchaTypeEnum.Requestor)
             {
                 //check for empty captcha 
                 if (TempData["AccountCaptcha"] == null || string.IsNullOrEmpty(model.Captcha))
@@ -502,7 +502,7 @@ namespace RequestorWebMVC.Controllers
                     ModelState.AddModelError("", ControllerResources.TicketsController.CaptchaMismatch);
                 }
             }
-            else if (RequestorConfig.loadedConfig.Captcha.Type == CaptchaTypeEnum.reCaptcha || RequestorConfig.loadedConfig.Captcha.Type == CaptchaTypeEnum.reCaptchaInvisible)
+            else if (RequestorConfig.loadedConfig.Captcha.Type == CaptchaTypeEnum.ReCaptchaV2CheckBox || RequestorConfig.loadedConfig.Captcha.Type == CaptchaTypeEnum.ReCaptchaV2Invisible)
             {
                 var response = Request.Form["g-recaptcha-response"];
                 if (response == null || string.IsNullOrEmpty(response))
@@ -524,7 +524,7 @@ namespace RequestorWebMVC.Controllers
                 {
                     // Reset links go only to database accounts. One address can belong to several
                     // users, and each one gets its own link.
-                    var users = MembershipR.GetUsersByEmail(model.Email, UserAccountStorageEnum.Sql);
+                    var users = MembershipR.GetUsersByEmail(model.Email, UserAccountStorageEnum.SQL);
 
                     if (users != null && users.Any())
                     {
@@ -631,18 +631,18 @@ namespace RequestorWebMVC.Controllers
                         }
                         // Role and language come from the approval record itself and override any
                         // value copied from the stored fields.
-                        var roleField = model.Fields.FirstOrDefault(fr => fr.FieldType == UserFieldTypeEnum.FieldTypesUserRoleId);
+                        var roleField = model.Fields.FirstOrDefault(fr => fr.FieldType == UserFieldTypeEnum.Role);
                         if (roleField != null)
                         {
                             roleField.SelectedItem = (int)awaitingUser.Role;
                         }
-                        var langField = model.Fields.FirstOrDefault(fr => fr.FieldType == UserFieldTypeEnum.FieldTypesLanguage);
+                        var langField = model.Fields.FirstOrDefault(fr => fr.FieldType == UserFieldTypeEnum.Language);
                         if (langField != null)
                         {
                             langField.SelectedItem = (int)awaitingUser.Language;
                         }
                     }
-                    model.CustomerId = awaitingUser.CustomerId;
+                    model.CustomerId = awaitingUser.Customers.Select(x => (int?)x.CustomerId).FirstOrDefault();
                     model.InternalGroupIds = awaitingUser.InternalGroups.Select(x => x.Id).ToList();
                 }
             }
@@ -652,13 +652,13 @@ namespace RequestorWebMVC.Controllers
             if (internalgroup.HasValue)
             {
                 model.InternalGroupIds = new List<int> { internalgroup.Value };
-                model.Fields.FirstOrDefault(x => x.FieldType == UserFieldTypeEnum.FieldTypesUserRoleId).SelectedItem = (int)UserRoleEnum.Approver;
+                model.Fields.FirstOrDefault(x => x.FieldType == UserFieldTypeEnum.Role).SelectedItem = (int)Requestor.Application.Core.Roles.RolesEnum.SmartUser;
             }
 
             if (operatorgroup.HasValue)
             {
                 model.OperatorGroupIds = new List<int> { operatorgroup.Value };
-                model.Fields.FirstOrDefault(x => x.FieldType == UserFieldTypeEnum.FieldTypesUserRoleId).SelectedItem = (int)UserRoleEnum.Operator;
+                model.Fields.FirstOrDefault(x => x.FieldType == UserFieldTypeEnum.Role).SelectedItem = (int)Requestor.Application.Core.Roles.RolesEnum.Operator;
             }
 
 

@@ -102,7 +102,7 @@ namespace RequestorWebMVC.Controllers
             // below without a null check.
             var domainController = RequestorConfig.loadedConfig.AuthentificationModules
                 .ActiveDirectoryLdap.DomainControllers.FirstOrDefault(d => d.LDAPDomain == domain);
-            PrincipalContext domainPrincipalContext = ((ADUserManager)UserManagers.StorageManagerList[Requestor.Domain.Model.Enumerations.UserAccountStorageEnum.ActiveDirectoryLdap]).GetADPrincipalContext(domainController);
+            PrincipalContext domainPrincipalContext = ((ADUserManager)UserManagers.StorageManagerList[Requestor.Domain.Model.Enumerations.UserAccountStorageEnum.LDAP]).GetADPrincipalContext(domainController);
 
             // Trailing commas are trimmed before the context's container is appended, so
             // "OU=Sales," and "OU=Sales" both become "OU=Sales,<container>". The path must
@@ -160,12 +160,12 @@ namespace RequestorWebMVC.Controllers
                 return Json(new { Success = false, Message = ControllerResources.AdministrationController.NoUserSelected });
             // A missing storage means Membership. Keys that belong to users in any other storage
             // are silently dropped by the filter below.
-            UserAccountStorageEnum external = userStorage ?? UserAccountStorageEnum.Membership;
+            UserAccountStorageEnum external = userStorage ?? UserAccountStorageEnum.SQL;
 
             // The Where is deferred, so the filter runs again for Count() and for every case loop
             // below.
             var users = MembershipR.GetUsersByUserProviderKeys(userProviderKeys)
-                .Where(x => x.UserAccountStorage == external);
+                .Where(x => x.AccountStorage == external);
             var loggedUser = MembershipR.GetUser();
 
             if (users.Count() == 0)
@@ -181,26 +181,23 @@ namespace RequestorWebMVC.Controllers
                     // strings. An empty role means "no role".
                     var roleEnum = string.IsNullOrEmpty(role) ? (RolesEnum?)null : (RolesEnum?)Enum.Parse(typeof(RolesEnum), role);
                     List<RolesEnum> roleEnums;
-                    // InternalGroupManager and Administrator also grant Approver. A null role maps
+                    // Administrator also grants SuperOperator. A null role maps
                     // to an empty list, which clears the user's roles. Any other parsed value
                     // leaves roleEnums null, so no user changes, but the message below is still
                     // shown.
                     switch (roleEnum)
                     {
-                        case RolesEnum.Customer:
-                            roleEnums = new List<RolesEnum> { RolesEnum.Customer };
+                        case RolesEnum.EndUser:
+                            roleEnums = new List<RolesEnum> { RolesEnum.EndUser };
                             break;
                         case RolesEnum.Operator:
                             roleEnums = new List<RolesEnum> { RolesEnum.Operator };
                             break;
-                        case RolesEnum.Approver:
-                            roleEnums = new List<RolesEnum> { RolesEnum.Approver };
-                            break;
-                        case RolesEnum.InternalGroupManager:
-                            roleEnums = new List<RolesEnum> { RolesEnum.Approver, RolesEnum.InternalGroupManager };
+                        case RolesEnum.SuperOperator:
+                            roleEnums = new List<RolesEnum> { RolesEnum.SuperOperator };
                             break;
                         case RolesEnum.Administrator:
-                            roleEnums = new List<RolesEnum> { RolesEnum.Approver, RolesEnum.Administrator };
+                            roleEnums = new List<RolesEnum> { RolesEnum.SuperOperator, RolesEnum.Administrator };
                             break;
                         case null:
                             roleEnums = new List<RolesEnum>();
@@ -212,7 +209,7 @@ namespace RequestorWebMVC.Controllers
                     if (roleEnums != null)
                     {
                         // Role changes never touch the logged-in user or end and smart users.
-                        foreach (var user in users.Where(x => !x.IsLoggedUser && !(x.IsEndUser || x.IsSmartUser)))
+                        foreach (var user in users.Where(x => x.UserProviderKey != loggedUser.UserProviderKey && !(x.IsEndUser || x.IsSmartUser)))
                         {
                             RolesR.SetUserRoles(user.UserProviderKey, roleEnums.ToArray(), ActionInterfaceSourceEnum.Web);
                             changedUsers.Add(user.UserName);
@@ -455,7 +452,7 @@ namespace RequestorWebMVC.Controllers
                                 userAwaitingForApproval.FirstName,
                                 userAwaitingForApproval.LastName,
                                 RequestorConfig.loadedConfig.DefaultTimeZone,
-                                userAwaitingForApproval.CustomerId,
+                                userAwaitingForApproval.Customers.Select(x => (int?)x.CustomerId).FirstOrDefault(),
                                 userAwaitingForApproval.InternalGroups.Select(x => x.Id).ToList(),
                                 null,
                                 userAwaitingForApproval.Language,
@@ -482,9 +479,9 @@ namespace RequestorWebMVC.Controllers
                             _userDetailService.DeleteUserAwaitingForApproval(id);
                             // The rejection email is queued only when the notification filter
                             // allows it for that address.
-                            if (_notificationEmailFilterService.CanSendNotification(userAwaitingForApproval.Email, NotificationResourceEnum.NewUserRegistrationRejected))
+                            if (_notificationEmailFilterService.CanSendNotification(userAwaitingForApproval.Email, NotificationResourceEnum.UserAwaitingForApprovalRejectUser))
                             {
-                                EmailCore.InsertAutomaticReplyEmailToQueue(userAwaitingForApproval.Email, userAwaitingForApproval.UserName, NotificationResourceEnum.NewUserRegistrationRejected, null);
+                                EmailCore.InsertAutomaticReplyEmailToQueue(userAwaitingForApproval.Email, userAwaitingForApproval.UserName, NotificationResourceEnum.UserAwaitingForApprovalRejectUser, null);
                             }
                         }
                     }
@@ -523,9 +520,9 @@ namespace RequestorWebMVC.Controllers
                         field.FieldType = dbUserField.FieldType;
                         field.CustomFieldType = dbUserField.CustomFieldType;
                         field.CustomFieldTitle = dbUserField.CustomFieldTitle;
-                        if (dbUserField.FieldType == UserFieldEnum.CustomList)
+                        if (dbUserField.FieldType == UserFieldTypeEnum.Custom)
                         {
-                            if (dbUserField.CustomFieldType == CustomFieldTypeEnum.SingleChoice)
+                            if (dbUserField.CustomFieldType == CustomFieldTypeEnum.DropDown)
                             {
                                 // For single-choice lists the selected item id becomes its title,
                                 // or null if that item no longer exists.
@@ -557,7 +554,7 @@ namespace RequestorWebMVC.Controllers
                 User = userInfo,
                 LoggedUser = userInfo,
                 AnySkill = _userService.GetAllSkillsAsQueryable().Any(),
-                TotalEventsCount = _eventService.GetAllAsQueryable(userInfo.UserProviderKey, null, null, new List<string> { userInfo.UserProviderKey }).Count(),
+                TotalEventsCount = _eventService.GetAllAsQueryable(userInfo.UserProviderKey, null, null, new List<string> { userInfo.UserProviderKey }, null).Count(),
                 TotalUserSignaturesCount = _userDetailService.GetUserSignatures(userInfo.UserProviderKey).Count(),
                 UserServicesAccessCounts = userInfo.IsInAnyRole ? _serviceService.GetUserServicesAccessCounts(userInfo.UserProviderKey, userInfo.IsOperator) : null,
                 Show2FA = MultiFactorAuthenticationHelper.IsActivatedSome2FA()
