@@ -35,7 +35,7 @@ namespace Microsoft.Owin.Host.SystemWeb
             EnsureStarted();
             if (_pipeline != null)
             {
-                context.AddOnPostAcquireRequestStateAsync(BeginInvoke, EndInvoke);
+                context.PostAcquireRequestState += (sender, e) => InvokeAsync((HttpApplication)sender).GetAwaiter().GetResult();
             }
         }
 
@@ -67,38 +67,6 @@ namespace Microsoft.Owin.Host.SystemWeb
                     return;
                 }
             }
-        }
-
-        private static IAsyncResult BeginInvoke(object sender, EventArgs e, AsyncCallback callback, object state)
-        {
-            var application = (HttpApplication)sender;
-            var task = InvokeAsync(application);
-            var tcs = new TaskCompletionSource<object>(state);
-            task.ContinueWith(t =>
-            {
-                if (t.IsFaulted)
-                {
-                    tcs.TrySetException(t.Exception.InnerExceptions);
-                }
-                else if (t.IsCanceled)
-                {
-                    tcs.TrySetCanceled();
-                }
-                else
-                {
-                    tcs.TrySetResult(null);
-                }
-                if (callback != null)
-                {
-                    callback(tcs.Task);
-                }
-            }, TaskScheduler.Default);
-            return tcs.Task;
-        }
-
-        private static void EndInvoke(IAsyncResult result)
-        {
-            ((Task)result).GetAwaiter().GetResult();
         }
 
         private static async Task InvokeAsync(HttpApplication application)
