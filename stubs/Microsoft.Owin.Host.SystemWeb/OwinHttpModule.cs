@@ -64,6 +64,7 @@ namespace Microsoft.Owin.Host.SystemWeb
                     builder.Properties["host.OnAppDisposing"] = _appDisposing.Token;
                     configuration.Invoke(configuration.IsStatic ? null : Activator.CreateInstance(startupType), new object[] { builder });
                     _pipeline = builder.Build();
+                    System.Diagnostics.Trace.WriteLine("Microsoft.Owin.Host.SystemWeb: " + startupType.FullName + ".Configuration called");
                     return;
                 }
             }
