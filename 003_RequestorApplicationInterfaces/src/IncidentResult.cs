@@ -88,6 +88,6 @@ namespace Requestor.Application.Interfaces
 
         Passives = 2,
 
-        Detractors = 3
+        Detractors = 3,
     }
 }

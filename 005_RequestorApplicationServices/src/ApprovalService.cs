@@ -223,17 +223,17 @@ namespace Requestor.Application.Services
 
 					List<string> approvingUsersProviderKeys = null;
 
-					if (item.ApproveMode == ApprovalModeEnum.User)
+					if (item.ApproveMode == ApprovalModeEnum.SequentialUsers)
 					{
 						if (item.Users != null)
 							approvingUsersProviderKeys = item.Users.OrderBy(x => x.Index).Select(x => x.UserProviderKey).ToList();
 					}
-					else if (item.ApproveMode == ApprovalModeEnum.WorkPosition)
+					else if (item.ApproveMode == ApprovalModeEnum.SequentialWorkPositions)
 					{
 						if (item.CompanyOrganizationNodes != null)
 							approvingUsersProviderKeys = item.CompanyOrganizationNodes.OrderBy(or => or.Index).SelectMany(x => x.CompanyOrganizationNode.Users.OrderBy(or => or.Index)).Select(x => x.UserProviderKey).ToList();
 					}
-					else if (item.ApproveMode == ApprovalModeEnum.Object)
+					else if (item.ApproveMode == ApprovalModeEnum.Sequential)
 					{
 						approvingUsersProviderKeys = new List<string>();
 
@@ -245,7 +245,7 @@ namespace Requestor.Application.Services
 								{
 									switch (o.SpecialValue.Value)
 									{
-										case ApprovalItemApprovingObjectSpecialValueEnum.Submitter:
+										case ApprovalItemApprovingObjectSpecialValueEnum.SubmitterBossWorkPosition:
 											if (ticket != null)
 											{
 												List<CompanyOrganizationNode> userWorkPositions = _companyOrganizationNodeService.GetUserWorkPositions(ticket.SubmitterKey);
@@ -257,7 +257,7 @@ namespace Requestor.Application.Services
 											}
 											break;
 
-										case ApprovalItemApprovingObjectSpecialValueEnum.Requester:
+										case ApprovalItemApprovingObjectSpecialValueEnum.WorkPositionsOnConfigurationItem:
 											// Configuration items set on the approval take
 											// precedence. Otherwise the inventory category values
 											// that match the ticket's own configuration items are
@@ -273,12 +273,12 @@ namespace Requestor.Application.Services
 											}
 											break;
 
-										case ApprovalItemApprovingObjectSpecialValueEnum.Assigner:
+										case ApprovalItemApprovingObjectSpecialValueEnum.ParentWorkPositionsOfWorkPositionsOnConfigurationItem:
 											if (fromApproval.ConfigurationItems != null && fromApproval.ConfigurationItems.Any())
 											{
 												foreach (ConfigurationItem ci in fromApproval.ConfigurationItems)
 												{
-													// Assigner means users in the parent positions of
+													// This value means users in the parent positions of
 													// each configuration item's work positions.
 													var parentWorkPositions = _companyOrganizationNodeService.GetParentWorkPositions(ci.WorkPositions.ToList());
 													approvingUsersProviderKeys.AddRange(parentWorkPositions.SelectMany(x => x.Users.OrderBy(o => o.Index)).Select(x => x.UserProviderKey).ToList());
@@ -340,7 +340,7 @@ namespace Requestor.Application.Services
 						// pass, so the call repeats once per membership user found.
 						foreach (var u in membershipUsers)
 						{
-							NotificationCore.AddNotifications(NotificationResourceEnum.AssignedTicketApproval, toNotify, ticket, true, true);
+							NotificationCore.AddNotifications(NotificationResourceEnum.TicketApprovalVoteInvitation, toNotify, ticket, true, true);
 						}
 					}
 				}
@@ -452,7 +452,7 @@ namespace Requestor.Application.Services
 					var nextMembershipUser = MembershipR.GetUserByUserProviderKey(nextTaiau.UserProviderKey);
 					if (nextMembershipUser != null)
 					{
-						NotificationCore.AddNotifications(NotificationResourceEnum.AssignedTicketApproval, nextMembershipUser.UserProviderKey, ticketApproval.Ticket, true, true);
+						NotificationCore.AddNotifications(NotificationResourceEnum.TicketApprovalVoteInvitation, nextMembershipUser.UserProviderKey, ticketApproval.Ticket, true, true);
 					}
 				}
 			}
@@ -462,17 +462,17 @@ namespace Requestor.Application.Services
 			// Percentage with 4 users and ApprovePercentage 50: three approvals give 3*100/4 = 75,
 			// which is above 50, so the round is approved. Exactly 50 is not enough, because the
 			// test is strictly greater. Integer division truncates, so 2 of 3 gives 66.
-			if ((tai.ApproveMode == ApprovalModeEnum.OneUser && tai.Users.Any(x => x.Approved.HasValue && x.Approved.Value))
-				|| (tai.ApproveMode == ApprovalModeEnum.AllUsers && tai.Users.Count(x => x.Approved.HasValue && x.Approved.Value) == tai.Users.Count)
-				|| (tai.ApproveMode == ApprovalModeEnum.Percentage && tai.Users.Count() > 0 && tai.Users.Count(x => x.Approved.HasValue && x.Approved.Value) * 100 / tai.Users.Count() > tai.ApprovePercentage)
+			if ((tai.ApproveMode == ApprovalModeEnum.AtLeastOne && tai.Users.Any(x => x.Approved.HasValue && x.Approved.Value))
+				|| (tai.ApproveMode == ApprovalModeEnum.All && tai.Users.Count(x => x.Approved.HasValue && x.Approved.Value) == tai.Users.Count)
+				|| (tai.ApproveMode == ApprovalModeEnum.MoreThanPercentage && tai.Users.Count() > 0 && tai.Users.Count(x => x.Approved.HasValue && x.Approved.Value) * 100 / tai.Users.Count() > tai.ApprovePercentage)
 				|| (tai.IsSequential && tai.Users.Count(x => x.Approved.HasValue && x.Approved.Value) == tai.Users.Count)
 				)
 			{
 				ready = true;
 			}
-			else if ((tai.ApproveMode == ApprovalModeEnum.OneUser && tai.Users.Count(x => x.Approved.HasValue && !x.Approved.Value) == tai.Users.Count)
-				|| (tai.ApproveMode == ApprovalModeEnum.AllUsers && tai.Users.Any(x => x.Approved.HasValue && !x.Approved.Value))
-				|| (tai.ApproveMode == ApprovalModeEnum.Percentage && tai.Users.Count() > 0 && tai.Users.Count(x => (x.Approved.HasValue && x.Approved.Value) || !x.Approved.HasValue) * 100 / tai.Users.Count() <= tai.ApprovePercentage)
+			else if ((tai.ApproveMode == ApprovalModeEnum.AtLeastOne && tai.Users.Count(x => x.Approved.HasValue && !x.Approved.Value) == tai.Users.Count)
+				|| (tai.ApproveMode == ApprovalModeEnum.All && tai.Users.Any(x => x.Approved.HasValue && !x.Approved.Value))
+				|| (tai.ApproveMode == ApprovalModeEnum.MoreThanPercentage && tai.Users.Count() > 0 && tai.Users.Count(x => (x.Approved.HasValue && x.Approved.Value) || !x.Approved.HasValue) * 100 / tai.Users.Count() <= tai.ApprovePercentage)
 				|| (tai.IsSequential && tai.Users.Any(x => x.Approved.HasValue && !x.Approved.Value))
 				)
 			{
@@ -501,11 +501,11 @@ namespace Requestor.Application.Services
 					ticketActionEnum = (ticketApproval.Approved ? TicketActionEnum.IncidentWaitingSecondApprovalApproved : TicketActionEnum.IncidentWaitingSecondApprovalDeclined);
 				if (ticketApproval.Ticket.TicketType == TicketTypeEnum.Incident && ticketApproval.Ticket.TicketState == TicketStateEnum.IncidentAssigned)
 					ticketActionEnum = (ticketApproval.Approved ? TicketActionEnum.IncidentAssignedApproved : TicketActionEnum.IncidentAssignedDeclined);
-				if (ticketApproval.Ticket.TicketType == TicketTypeEnum.Service && ticketApproval.Ticket.TicketState == TicketStateEnum.ServiceWaitingApproval)
+				if (ticketApproval.Ticket.TicketType == TicketTypeEnum.ServiceRequest && ticketApproval.Ticket.TicketState == TicketStateEnum.ServiceWaitingApproval)
 					ticketActionEnum = (ticketApproval.Approved ? TicketActionEnum.ServiceWaitingApprovalApproved : TicketActionEnum.ServiceWaitingApprovalDeclined);
 				if (ticketApproval.Ticket.TicketType == TicketTypeEnum.Change && ticketApproval.Ticket.TicketState == TicketStateEnum.ChangeWaitingApproval)
 					ticketActionEnum = (ticketApproval.Approved ? TicketActionEnum.ChangeWaitingApprovalApproved : TicketActionEnum.ChangeWaitingApprovalDeclined);
-				if (ticketApproval.Ticket.TicketType == TicketTypeEnum.Request && ticketApproval.Ticket.TicketState == TicketStateEnum.RequestApproving)
+				if (ticketApproval.Ticket.TicketType == TicketTypeEnum.EndUserTicket && ticketApproval.Ticket.TicketState == TicketStateEnum.RequestApproving)
 					ticketActionEnum = (ticketApproval.Approved ? TicketActionEnum.RequestApprovingApproved : TicketActionEnum.RequestApprovingDeclined);
 
 				if (ticketActionEnum != null)

@@ -22,8 +22,8 @@ namespace Requestor.Application.Services
         /// </summary>
         private readonly List<ColumnFieldEnum> COLUMNS_FOR_OPERATOR_ONLY = new List<ColumnFieldEnum>() 
         { 
-            ColumnFieldEnum.CustomerField, 
-            ColumnFieldEnum.AdvancedSla,
+            ColumnFieldEnum.CustomFormField, 
+            ColumnFieldEnum.Sla,
             ColumnFieldEnum.Facebook
         };
 
@@ -37,11 +37,11 @@ namespace Requestor.Application.Services
         public List<Models.CustomColumn> GetColumns(string userProviderKey, bool isOperator)
         {
             // For non-operators, an operator-only type still passes when its custom form or SLA is
-            // not operator-only; a CustomerField column with no form field is dropped.
+            // not operator-only; a CustomFormField column with no form field is dropped.
             var items = _customColumnRepository.Query()
                 .Where(x => x.UserProviderKey == userProviderKey && (isOperator || !COLUMNS_FOR_OPERATOR_ONLY.Contains(x.ColumnFieldType) || 
-                (x.ColumnFieldType == ColumnFieldEnum.CustomerField && x.CustomFormField != null && !x.CustomFormField.CustomForm.OperatorsOnly) || 
-                (x.ColumnFieldType == ColumnFieldEnum.AdvancedSla && !x.Sla.OperatorsOnly)))
+                (x.ColumnFieldType == ColumnFieldEnum.CustomFormField && x.CustomFormField != null && !x.CustomFormField.CustomForm.OperatorsOnly) || 
+                (x.ColumnFieldType == ColumnFieldEnum.Sla && !x.Sla.OperatorsOnly)))
                 .OrderBy(x => x.RowIndex).ThenBy(x => x.ColumnIndex).ToList();
 
             // An empty result, including one where every saved column was filtered out, yields the
@@ -60,19 +60,19 @@ namespace Requestor.Application.Services
             {
                 new Models.CustomColumn
                 {
-                    ColumnFieldType = ColumnFieldEnum.Id,
+                    ColumnFieldType = ColumnFieldEnum.ID,
                     RowIndex = 0,
                     ColumnIndex = 0
                 },
                 new Models.CustomColumn
                 {
-                    ColumnFieldType = ColumnFieldEnum.Title,
+                    ColumnFieldType = ColumnFieldEnum.Subject,
                     RowIndex = 1,
                     ColumnIndex = 0
                 },
                 new Models.CustomColumn
                 {
-                    ColumnFieldType = ColumnFieldEnum.LastActionDate,
+                    ColumnFieldType = ColumnFieldEnum.LastActivityDate,
                     RowIndex = 0,
                     ColumnIndex = 1
                 },
@@ -84,19 +84,19 @@ namespace Requestor.Application.Services
                 },
                 new Models.CustomColumn
                 {
-                    ColumnFieldType = ColumnFieldEnum.CurrentDepartment,
+                    ColumnFieldType = ColumnFieldEnum.Department,
                     RowIndex = 0,
                     ColumnIndex = 2
                 },
                 new Models.CustomColumn
                 {
-                    ColumnFieldType = ColumnFieldEnum.Assignee,
+                    ColumnFieldType = ColumnFieldEnum.Operator,
                     RowIndex = 1,
                     ColumnIndex = 2
                 },
                 new Models.CustomColumn
                 {
-                    ColumnFieldType = ColumnFieldEnum.Status,
+                    ColumnFieldType = ColumnFieldEnum.TicketSummaryState,
                     RowIndex = 0,
                     ColumnIndex = 3
                 }
@@ -106,7 +106,7 @@ namespace Requestor.Application.Services
             // enabled SLA that is not operator-only.
             var sla = _slaRepository.Query().FirstOrDefault(x => (!x.Disabled && !x.OperatorsOnly) || isOperator);
             // Fills the free slot (0,4) beside Status at (0,3).
-            if (sla != null) list.Add(new Models.CustomColumn { ColumnFieldType = ColumnFieldEnum.AdvancedSla, Sla = sla, SlaId = sla.Id, RowIndex = 0, ColumnIndex = 4 });
+            if (sla != null) list.Add(new Models.CustomColumn { ColumnFieldType = ColumnFieldEnum.Sla, Sla = sla, SlaId = sla.Id, RowIndex = 0, ColumnIndex = 4 });
 
             var priority = _priorityRepository.Query().FirstOrDefault(x => !x.Disabled);
             // Priority takes (1,3), the slot under Status, which the fixed list leaves empty.

@@ -262,23 +262,23 @@ namespace Requestor.Application.Services
                         // selected item, decimal fields the decimal value, whole numbers and time
                         // pickers the integer value, and text-like fields the text value.
                         if (cffsitEx == null ||
-                            (cff.Type == CustomFieldTypeEnum.DropDownList &&
+                            (cff.Type == CustomFieldTypeEnum.DropDown &&
                              !cffsitEx.SelectedCustomFormFieldItemId.HasValue) ||
-                            (cff.Type == CustomFieldTypeEnum.DecimalTextBox &&
+                            (cff.Type == CustomFieldTypeEnum.Decimal &&
                              !cffsitEx.DecimalValue.HasValue) ||
-                            (cff.Type == CustomFieldTypeEnum.WholeTextBox &&
+                            (cff.Type == CustomFieldTypeEnum.Numeric &&
                              !cffsitEx.IntegerValue.HasValue) ||
-                            (cff.Type == CustomFieldTypeEnum.TimePicker &&
+                            (cff.Type == CustomFieldTypeEnum.Time &&
                              !cffsitEx.IntegerValue.HasValue) ||
-                            ((cff.Type == CustomFieldTypeEnum.MultiLineTextBox ||
-                              cff.Type == CustomFieldTypeEnum.RichTextBox ||
-                              cff.Type == CustomFieldTypeEnum.SingleLineTextBox ||
-                              cff.Type == CustomFieldTypeEnum.WebAddressControl) &&
+                            ((cff.Type == CustomFieldTypeEnum.MultiLine ||
+                              cff.Type == CustomFieldTypeEnum.Textbox ||
+                              cff.Type == CustomFieldTypeEnum.RegularExpression ||
+                              cff.Type == CustomFieldTypeEnum.Url) &&
                              string.IsNullOrEmpty(cffsitEx.TextBoxValue)))
                         {
                             sbMessage.AppendLine(string.Format(Localization.CustomFieldRequired, cff.Title));
                         }
-                        else if (cff.Type == CustomFieldTypeEnum.DateAndTimePicker)
+                        else if (cff.Type == CustomFieldTypeEnum.Date)
                         {
                             if (!cffsitEx.DateValue.HasValue)
                             {
@@ -296,35 +296,35 @@ namespace Requestor.Application.Services
                 {
                     switch (cff.Type)
                     {
-                        case CustomFieldTypeEnum.DecimalTextBox:
+                        case CustomFieldTypeEnum.Decimal:
                             if (!cffsitEx.DecimalValue.HasValue && !string.IsNullOrEmpty(cffsitEx.TextBoxValue))
                             {
                                 sbMessage.AppendLine(string.Format(Localization.CustomFieldMustBeDecimal, cff.Title));
                             }
 
                             break;
-                        case CustomFieldTypeEnum.WholeTextBox:
+                        case CustomFieldTypeEnum.Numeric:
                             if (!cffsitEx.IntegerValue.HasValue && !string.IsNullOrEmpty(cffsitEx.TextBoxValue))
                             {
                                 sbMessage.AppendLine(string.Format(Localization.CustomFieldMustBeInteger, cff.Title));
                             }
 
                             break;
-                        case CustomFieldTypeEnum.DateAndTimePicker:
+                        case CustomFieldTypeEnum.Date:
                             if (!cffsitEx.DateValue.HasValue && !string.IsNullOrEmpty(cffsitEx.TextBoxValue))
                             {
                                 sbMessage.AppendLine(string.Format(Localization.CustomFieldMustBeDate, cff.Title));
                             }
 
                             break;
-                        case CustomFieldTypeEnum.TimePicker:
+                        case CustomFieldTypeEnum.Time:
                             if (!cffsitEx.DateValue.HasValue && !string.IsNullOrEmpty(cffsitEx.TextBoxValue))
                             {
                                 sbMessage.AppendLine(string.Format(Localization.CustomFieldMustBeTime, cff.Title));
                             }
 
                             break;
-                        case CustomFieldTypeEnum.WebAddressControl:
+                        case CustomFieldTypeEnum.Url:
                             var regexUrl = new Regex(@"^(\w+:\/\/|(www\.)).*$", RegexOptions.IgnoreCase);
                             if (!string.IsNullOrEmpty(cffsitEx.TextBoxValue) && !regexUrl.IsMatch(cffsitEx.TextBoxValue))
                             {
@@ -332,7 +332,7 @@ namespace Requestor.Application.Services
                             }
 
                             break;
-                        case CustomFieldTypeEnum.SingleLineTextBox:
+                        case CustomFieldTypeEnum.RegularExpression:
                             // The stored pattern is wrapped in ^ and $, so the whole value must
                             // match, not just a part of it.
                             var regexTextBox = new Regex("^" + cff.RegularExpression + "$");
@@ -346,11 +346,11 @@ namespace Requestor.Application.Services
                 }
 
             }
-            // Every failing field adds one line. The result is Ok only when no line was added;
+            // Every failing field adds one line. The result is Success only when no line was added;
             // otherwise all lines are returned together as a single error.
             if (sbMessage.Length == 0)
             {
-                return new OperationMessage(MessageType.Ok);
+                return new OperationMessage(MessageType.Success);
             }
             else
             {

@@ -157,14 +157,14 @@ namespace Requestor.Application.Services
             _eventService.InsertUserActivityLog(new Event()
             {
                 DateAddUTC = DateTime.UtcNow,
-                Type = Domain.Enumerations.EventTypeEnum.UserHasCreatedNewCustomer,
+                Type = Domain.Enumerations.EventTypeEnum.NewCustomer,
                 FullName = user.FullName,
                 UserProviderKey = userProviderKey,
                 CustomerId = customer.Id,
                 CustomerName = customer.Name,
             });
 
-            AutomationEventActionCore.CheckAndRunAutomationEvents(customer, AutomationEventSourceEnum.CustomerModification, actionInterfaceSource);
+            AutomationEventActionCore.CheckAndRunAutomationEvents(customer, AutomationEventSourceEnum.CustomerUpdated, actionInterfaceSource);
         }
 
         public void Update(Customer customer, string userProviderKey, ActionInterfaceSourceEnum actionInterfaceSource)
@@ -242,7 +242,7 @@ namespace Requestor.Application.Services
             // change and resets the tags.
             if (String.Join(", ", customer.CustomerTags.Select(sl => sl.Tag.Name)) != String.Join(", ", dbCustomer.CustomerTags.Select(sl => sl.Tag.Name)))
             {
-                _tagService.SetTagsTo(customer.Id, null, customer.CustomerTags.Select(sl => sl.Tag.Name).ToList(), userProviderKey, TagTypeEnum.Customer);
+                _tagService.SetTagsTo(customer.Id, null, customer.CustomerTags.Select(sl => sl.Tag.Name).ToList(), userProviderKey, TagTypeEnum.UserAndCompany);
             }
 
             // Field data is matched by CustomerFieldId. Rows new to the customer are added without
@@ -320,7 +320,7 @@ namespace Requestor.Application.Services
                 _eventService.InsertUserActivityLog(new Event()
                 {
                     DateAddUTC = DateTime.UtcNow,
-                    Type = Domain.Enumerations.EventTypeEnum.UserHasDeletedCustomer,
+                    Type = Domain.Enumerations.EventTypeEnum.DeleteCustomer,
                     FullName = user.FullName,
                     UserProviderKey = userProviderKey,
                     CustomerName = dbCustomer.Name
@@ -377,7 +377,7 @@ namespace Requestor.Application.Services
                 // Set only on the in-memory object for the automation run. It is never saved.
                 dbCustomer.LastUpdatedUtc = DateTime.UtcNow;
 
-                AutomationEventActionCore.CheckAndRunAutomationEvents(dbCustomer, AutomationEventSourceEnum.CustomerRemove, actionInterfaceSource);
+                AutomationEventActionCore.CheckAndRunAutomationEvents(dbCustomer, AutomationEventSourceEnum.CustomerDeleted, actionInterfaceSource);
             }
 
             return operationMessage;
@@ -550,7 +550,7 @@ namespace Requestor.Application.Services
 
             MembershipR.RefreshUserByUserProviderKey(userProviderKey);
 
-            AutomationEventActionCore.CheckAndRunAutomationEvents(user.User, AutomationEventSourceEnum.UserModification, actionInterfaceSource);
+            AutomationEventActionCore.CheckAndRunAutomationEvents(user.User, AutomationEventSourceEnum.UserUpdated, actionInterfaceSource);
         }
 
         public void AddUserToCustomer(string userProviderKey, int customerId, bool canAccessOthersTickets, bool canManageOthersTickets, string whoDidItUserProviderKey, ActionInterfaceSourceEnum actionInterfaceSource)
@@ -583,7 +583,7 @@ namespace Requestor.Application.Services
 
                 MembershipR.RefreshUserByUserProviderKey(userProviderKey);
 
-                AutomationEventActionCore.CheckAndRunAutomationEvents(user.User, AutomationEventSourceEnum.UserModification, actionInterfaceSource);
+                AutomationEventActionCore.CheckAndRunAutomationEvents(user.User, AutomationEventSourceEnum.UserUpdated, actionInterfaceSource);
             }
         }
 
@@ -598,7 +598,7 @@ namespace Requestor.Application.Services
             customer.LastUpdatedUtc = changeTime;
             customer.LastUpdatedByUserProviderKey = whoDidItUserProviderKey;
 
-            AutomationEventActionCore.CheckAndRunAutomationEvents(customer, AutomationEventSourceEnum.CustomerUserModification, actionInterfaceSource);
+            AutomationEventActionCore.CheckAndRunAutomationEvents(customer, AutomationEventSourceEnum.CustomerUpdated, actionInterfaceSource);
         }
 
 
@@ -861,13 +861,13 @@ namespace Requestor.Application.Services
         {
             List<CustomerGridColumn> result = _customerGridColumnRepository.Query().Where(wh => wh.UserProviderKey == userProviderKey).OrderBy(or => or.Index).ToList();
 
-            var customColumnTypes = _customerGridColumnRepository.Query().Where(wh => wh.CustomerFieldId != null && wh.FieldType == CustomerGridFieldTypeEnum.CustomValue).Select(sl => sl.CustomerField.CustomFieldType.Value);
+            var customColumnTypes = _customerGridColumnRepository.Query().Where(wh => wh.CustomerFieldId != null && wh.FieldType == CustomerGridFieldTypeEnum.Custom).Select(sl => sl.CustomerField.CustomFieldType.Value);
             
             // Every non-custom column type the user lacks is appended as hidden, after the current
             // highest index. Example: with a max index of 4, the next one added gets 5.
             foreach (CustomerGridFieldTypeEnum fte in Enum.GetValues(typeof(CustomerGridFieldTypeEnum)).Cast<CustomerGridFieldTypeEnum>())
             {
-                if (fte != CustomerGridFieldTypeEnum.CustomValue)
+                if (fte != CustomerGridFieldTypeEnum.Custom)
                 {
                     if (!result.Any(an => an.FieldType == fte))
                     {
@@ -882,11 +882,11 @@ namespace Requestor.Application.Services
             }
 
             // Custom fields that have no grid column yet are appended as hidden in the same way.
-            foreach (var tf in _customerFieldRepository.Query().Where(wh => wh.FieldType == Domain.Enumerations.FieldTypeEnum.CustomerUpdatableProperties && customColumnTypes.Contains(wh.CustomFieldType.Value) == false).ToList())
+            foreach (var tf in _customerFieldRepository.Query().Where(wh => wh.FieldType == CustomerFieldTypeEnum.Custom && customColumnTypes.Contains(wh.CustomFieldType.Value) == false).ToList())
             {
                 result.Add(new CustomerGridColumn()
                 {
-                    FieldType = CustomerGridFieldTypeEnum.CustomValue,
+                    FieldType = CustomerGridFieldTypeEnum.Custom,
                     CustomerField = tf,
                     Index = (result.Any() ? result.Max(mx => mx.Index) : 0) + 1,
                     Show = false,
@@ -940,7 +940,7 @@ namespace Requestor.Application.Services
 
                 _customerGridColumnRepository.Insert(new CustomerGridColumn()
                 {
-                    FieldType = CustomerGridFieldTypeEnum.Customer,
+                    FieldType = CustomerGridFieldTypeEnum.Name,
                     Index = 1,
                     Show = true,
                     UserProviderKey = userProviderKey,
@@ -956,7 +956,7 @@ namespace Requestor.Application.Services
 
                 _customerGridColumnRepository.Insert(new CustomerGridColumn()
                 {
-                    FieldType = CustomerGridFieldTypeEnum.OpenedTickets,
+                    FieldType = CustomerGridFieldTypeEnum.TicketsCount,
                     Index = 1,
                     Show = true,
                     UserProviderKey = userProviderKey,
@@ -970,18 +970,18 @@ namespace Requestor.Application.Services
                     UserProviderKey = userProviderKey,
                 });
 
-                if (_customerFieldRepository.Query().Any(an => an.FieldType == Domain.Enumerations.FieldTypeEnum.Web && an.DoNotShow == false))
+                if (_customerFieldRepository.Query().Any(an => an.FieldType == CustomerFieldTypeEnum.Www && an.DoNotShow == false))
                 {
                     _customerGridColumnRepository.Insert(new CustomerGridColumn()
                     {
-                        FieldType = CustomerGridFieldTypeEnum.Web,
+                        FieldType = CustomerGridFieldTypeEnum.Www,
                         Index = 1,
                         Show = true,
                         UserProviderKey = userProviderKey,
                     });
                 }
 
-                if (_customerFieldRepository.Query().Any(an => an.FieldType == Domain.Enumerations.FieldTypeEnum.Email && an.DoNotShow == false))
+                if (_customerFieldRepository.Query().Any(an => an.FieldType == CustomerFieldTypeEnum.Email && an.DoNotShow == false))
                 {
                     _customerGridColumnRepository.Insert(new CustomerGridColumn()
                     {
@@ -992,7 +992,7 @@ namespace Requestor.Application.Services
                     });
                 }
 
-                if (_customerFieldRepository.Query().Any(an => an.FieldType == Domain.Enumerations.FieldTypeEnum.Phone && an.DoNotShow == false))
+                if (_customerFieldRepository.Query().Any(an => an.FieldType == CustomerFieldTypeEnum.Phone && an.DoNotShow == false))
                 {
                     _customerGridColumnRepository.Insert(new CustomerGridColumn()
                     {
@@ -1003,7 +1003,7 @@ namespace Requestor.Application.Services
                     });
                 }
 
-                if (_customerFieldRepository.Query().Any(an => an.FieldType == Domain.Enumerations.FieldTypeEnum.LastUpdatedUtc && an.DoNotShow == false))
+                if (_customerFieldRepository.Query().Any(an => an.FieldType == CustomerFieldTypeEnum.LastUpdatedUtc && an.DoNotShow == false))
                 {
                     _customerGridColumnRepository.Insert(new CustomerGridColumn()
                     {
@@ -1049,7 +1049,7 @@ namespace Requestor.Application.Services
                 }
 
                 _unitOfWork.SaveChanges();
-                AutomationEventActionCore.CheckAndRunAutomationEvents(customerUser.User, AutomationEventSourceEnum.UserModification, actionInterfaceSource);
+                AutomationEventActionCore.CheckAndRunAutomationEvents(customerUser.User, AutomationEventSourceEnum.UserUpdated, actionInterfaceSource);
             }
         }
 
@@ -1074,7 +1074,7 @@ namespace Requestor.Application.Services
                 {
                     customerUser.CanManageOthersTickets = manageOthersTickets;
                     _unitOfWork.SaveChanges();
-                    AutomationEventActionCore.CheckAndRunAutomationEvents(customerUser.User, AutomationEventSourceEnum.UserModification, actionInterfaceSource);
+                    AutomationEventActionCore.CheckAndRunAutomationEvents(customerUser.User, AutomationEventSourceEnum.UserUpdated, actionInterfaceSource);
                 }
             }
         }
@@ -1182,7 +1182,7 @@ namespace Requestor.Application.Services
                 FullName = user.FullName,
                 UserProviderKey = user.UserProviderKey,
                 DateAddUTC = DateTime.UtcNow,
-                Type = Domain.Enumerations.EventTypeEnum.UserHasEdited
+                Type = Domain.Enumerations.EventTypeEnum.ChangeCustomerProperty
             };
         }
 
@@ -1262,7 +1262,7 @@ namespace Requestor.Application.Services
 
             // All of these updates fire automation events with the customer-user modification
             // source.
-            AutomationEventActionCore.CheckAndRunAutomationEvents(customer, AutomationEventSourceEnum.CustomerUserModification, actionInterfaceSource);
+            AutomationEventActionCore.CheckAndRunAutomationEvents(customer, AutomationEventSourceEnum.CustomerUpdated, actionInterfaceSource);
         }
 
         public void SetCustomerToGroups(int id, List<int> groupIds)
@@ -1293,7 +1293,7 @@ namespace Requestor.Application.Services
 
             // Only customer-type tags are accepted. Adding a tag the customer already has does
             // nothing.
-            if (tag != null && tag.Type == TagTypeEnum.Customer && customer != null)
+            if (tag != null && tag.Type == TagTypeEnum.UserAndCompany && customer != null)
             {
                 if (!customer.CustomerTags.Any(ct => ct.TagId == tagId))
                 {
@@ -1308,7 +1308,7 @@ namespace Requestor.Application.Services
             var tag = _tagService.GetTag(tagId);
             var customer = _customerRepository.Get(customerId);
 
-            if (tag != null && tag.Type == TagTypeEnum.Customer && customer != null)
+            if (tag != null && tag.Type == TagTypeEnum.UserAndCompany && customer != null)
             {
                 var toRemove = customer.CustomerTags.FirstOrDefault(ct => ct.TagId == tagId);
                 if (toRemove != null)

@@ -142,7 +142,7 @@ namespace Requestor.Application.Services
 
 
             // Placeholder filling happens only for the ticket page with a ticket given.
-            if (area == IframeAreaEnum.TicketPage && ticket != null)
+            if (area == IframeAreaEnum.TicketView && ticket != null)
             {
                 foreach (var element in query.ToList())
                 {
@@ -263,12 +263,12 @@ namespace Requestor.Application.Services
                     case UserFieldTypeEnum.NoteBesideName:
                         result = user.UserDetail?.NoteBesideName;
                         break;
-                    case UserFieldTypeEnum.Phones:
+                    case UserFieldTypeEnum.Phone:
                         // Phones are joined in Index order with ";", so no phones gives an empty
                         // string.
                         result = string.Join( ";" , user.Phones.OrderBy(x => x.Index).Select(x => x.Phone) );
                         break;
-                    case UserFieldTypeEnum.Emails:
+                    case UserFieldTypeEnum.Email:
                         // The primary address comes first. Union drops duplicates, so a secondary
                         // equal to the primary appears once.
                         result = string.Join( ";", new [] {user.Email}.Union( user.SecondaryEmails.Select(x => x.Email) ) );
@@ -276,16 +276,16 @@ namespace Requestor.Application.Services
                     case UserFieldTypeEnum.AdditionalInformation:
                         result = user.UserDetail?.AdditionalInformation;
                         break;
-                    case UserFieldTypeEnum.PreferredLanguage:
+                    case UserFieldTypeEnum.Language:
                         result = user.UserDetail?.Language.ToString();
                         break;
-                    case UserFieldTypeEnum.PreferredTimeZone:
+                    case UserFieldTypeEnum.TimeZone:
                         result = user.UserDetail?.TimeZoneValue;
                         break;
-                    case UserFieldTypeEnum.Login:
+                    case UserFieldTypeEnum.UserName:
                         result = user.UserName;
                         break;
-                    case UserFieldTypeEnum.UserRoleInGenesys:
+                    case UserFieldTypeEnum.Role:
                     {
                         // The role comes from the membership store keyed by user id, not from the
                         // user entity. A user missing there yields null.
@@ -307,31 +307,31 @@ namespace Requestor.Application.Services
                         {
                             switch (userField.CustomFieldType)
                             {
-                                case CustomFieldTypeEnum.Text:
-                                case CustomFieldTypeEnum.TextArea:
+                                case CustomFieldTypeEnum.Textbox:
+                                case CustomFieldTypeEnum.MultiLine:
                                 case CustomFieldTypeEnum.Url:
                                 case CustomFieldTypeEnum.Street:
                                 case CustomFieldTypeEnum.City:
                                 case CustomFieldTypeEnum.ZIP:
                                     result = fieldData.TextBoxValue;
                                     break;
-                                case CustomFieldTypeEnum.Integer:
+                                case CustomFieldTypeEnum.Numeric:
                                     result = fieldData.LongValue?.ToString();
                                     break;
-                                case CustomFieldTypeEnum.Double:
+                                case CustomFieldTypeEnum.Decimal:
                                     // The invariant culture keeps "." as the decimal separator
                                     // whatever the server culture is.
                                     result = fieldData.DoubleValue?.ToString(System.Globalization.CultureInfo.InvariantCulture);
                                     break;
-                                case CustomFieldTypeEnum.Checkbox:
+                                case CustomFieldTypeEnum.CheckBox:
                                     result = fieldData.CheckBoxValue?.ToString();
                                     break;
-                                case CustomFieldTypeEnum.DateTime:
+                                case CustomFieldTypeEnum.Date:
                                     // "o" is the round-trip ISO 8601 format, so the value parses
                                     // back without loss.
                                     result = fieldData.DateValue?.ToString("o");
                                     break;
-                                case CustomFieldTypeEnum.CustomEntity:
+                                case CustomFieldTypeEnum.DropDown:
                                 case CustomFieldTypeEnum.Country:
                                 case CustomFieldTypeEnum.CustomEntity2:
                                     // These types store a chosen item, so the item's title is sent
@@ -369,35 +369,35 @@ namespace Requestor.Application.Services
                     case CustomerFieldTypeEnum.Name:
                         result = customer.Name;
                         break;
-                    case CustomerFieldTypeEnum.Phones:
+                    case CustomerFieldTypeEnum.Phone:
                         // Phones and emails are joined with ";" in Index order. Domains and tags
                         // keep the collection's own order.
                         result = string.Join(";", customer.Phones.OrderBy( x => x.Index ).Select( x => x.Phone ) );
                         break;
-                    case CustomerFieldTypeEnum.Emails:
+                    case CustomerFieldTypeEnum.Email:
                         result = string.Join(";", customer.Emails.OrderBy( x => x.Index ).Select( x => x.Email ) );
                         break;
-                    case CustomerFieldTypeEnum.EmailDomains:
+                    case CustomerFieldTypeEnum.Domain:
                         result = string.Join(";", customer.EmailDomains.Select( x => x.Domain ) );
                         break;
                     case CustomerFieldTypeEnum.Tags:
                         result = string.Join(";", customer.CustomerTags.Select( x => x.Tag.Name ) );
                         break;
-                    case CustomerFieldTypeEnum.PreferredTimeZone:
+                    case CustomerFieldTypeEnum.TimeZone:
                         result = customer.TimeZoneValue;
                         break;
-                    case CustomerFieldTypeEnum.Url:
+                    case CustomerFieldTypeEnum.Www:
                         result = customer.Web;
                         break;
                     case CustomerFieldTypeEnum.Country:
                         break;
-                    case CustomerFieldTypeEnum.Street:
+                    case CustomerFieldTypeEnum.StreetNumber:
                         result = customer.StreetNo;
                         break;
                     case CustomerFieldTypeEnum.City:
                         result = customer.City;
                         break;
-                    case CustomerFieldTypeEnum.ZIP:
+                    case CustomerFieldTypeEnum.PostalCode:
                         result = customer.PostalCode;
                         break;
                     case CustomerFieldTypeEnum.CountryCode:
@@ -415,29 +415,29 @@ namespace Requestor.Application.Services
                         {
                             switch (customerField.CustomFieldType)
                             {
-                                case CustomFieldTypeEnum.Text:
-                                case CustomFieldTypeEnum.TextArea:
+                                case CustomFieldTypeEnum.Textbox:
+                                case CustomFieldTypeEnum.MultiLine:
                                 case CustomFieldTypeEnum.Url:
                                 case CustomFieldTypeEnum.Street:
                                 case CustomFieldTypeEnum.City:
                                 case CustomFieldTypeEnum.ZIP:
                                     result = fieldData.TextBoxValue;
                                     break;
-                                case CustomFieldTypeEnum.Integer:
+                                case CustomFieldTypeEnum.Numeric:
                                     result = fieldData.LongValue?.ToString();
                                     break;
-                                case CustomFieldTypeEnum.Double:
+                                case CustomFieldTypeEnum.Decimal:
                                     // The invariant culture gives a stable decimal format in the
                                     // URL.
                                     result = fieldData.DoubleValue?.ToString(System.Globalization.CultureInfo.InvariantCulture);
                                     break;
-                                case CustomFieldTypeEnum.Checkbox:
+                                case CustomFieldTypeEnum.CheckBox:
                                     result = fieldData.CheckBoxValue?.ToString();
                                     break;
-                                case CustomFieldTypeEnum.DateTime:
+                                case CustomFieldTypeEnum.Date:
                                     result = fieldData.DateValue?.ToString("o");
                                     break;
-                                case CustomFieldTypeEnum.CustomEntity:
+                                case CustomFieldTypeEnum.DropDown:
                                     result = fieldData.CustomerFieldItem?.Title;
                                     break;
                                 default:

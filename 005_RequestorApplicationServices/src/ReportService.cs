@@ -10,7 +10,7 @@ using System;
 using System.Collections.Generic;
 using System.Data.Entity;
 using System.Linq;
-using System.Linq.Dynamic;
+using System.Linq.Dynamic.Core;
 
 namespace Requestor.Application.Services
 {
@@ -34,22 +34,22 @@ namespace Requestor.Application.Services
         /// </summary>
         private readonly List<ColumnFieldEnum> aggregateColumns = new List<ColumnFieldEnum>()
         {
-            ColumnFieldEnum.AvgTrackTime,
-            ColumnFieldEnum.CountTicket,
-            ColumnFieldEnum.CountTicketCloseOnTimeDL,
-            ColumnFieldEnum.CountTicketNotCloseOnTimeDL,
+            ColumnFieldEnum.GroupByAvgTrackTime,
+            ColumnFieldEnum.GroupByCount,
+            ColumnFieldEnum.GroupByDeadlineDiscusses,
+            ColumnFieldEnum.GroupByDeadlineClose,
             ColumnFieldEnum.CountTicketNotCloseOnTimeFAIL,
-            ColumnFieldEnum.CountTicketNotCloseOnTimeOK,
-            ColumnFieldEnum.CountTicketOutmTimeCLOSE,
-            ColumnFieldEnum.CountTicketOutmTimeOPEN,
-            ColumnFieldEnum.CountTicketWithoutDeadline,
+            ColumnFieldEnum.GroupByDeadlineOpen,
+            ColumnFieldEnum.GroupByCountClose,
+            ColumnFieldEnum.GroupByCountOpen,
+            ColumnFieldEnum.GroupByDeadlineWithoutTerm,
             ColumnFieldEnum.CountTicketWithoutSLAAchieved,
             ColumnFieldEnum.CountTicketWithoutSLABreached,
-            ColumnFieldEnum.SLAInTimeCount,
-            ColumnFieldEnum.SLABreachedCount,
+            ColumnFieldEnum.SlaInTimeCount,
+            ColumnFieldEnum.SlaBreachedCount,
             ColumnFieldEnum.SumBillingDuration,
             ColumnFieldEnum.SumTrackTime,
-            ColumnFieldEnum.SumWatchTime
+            ColumnFieldEnum.GroupBySumWatchTime
         };
 
         /// <summary>
@@ -220,11 +220,11 @@ namespace Requestor.Application.Services
                 {
                     // A ticket with no track-time records counts as 0 seconds. It is still
                     // included in the average and lowers it.
-                    case ColumnFieldEnum.AvgTrackTime:
+                    case ColumnFieldEnum.GroupByAvgTrackTime:
                         listHaving.Add(
                             "Average(iif(it.ticket.TrackTimeRecords.Any() ,it.ticket.TrackTimeRecords.Sum(DurationInSeconds), 0)) AS GroupByAvgTrackTime");
                         break;
-                    case ColumnFieldEnum.SumWatchTime:
+                    case ColumnFieldEnum.GroupBySumWatchTime:
                         listHaving.Add(
                             "Sum(iif(it.ticket.TrackTimeRecords.Any() ,it.ticket.TrackTimeRecords.Sum(DurationInSeconds), 0)) AS GroupBySumWatchTime");
                         break;
@@ -258,31 +258,31 @@ namespace Requestor.Application.Services
                     // Count() with no predicate counts rows, not distinct tickets. After the
                     // custom field join these are the same, because each ticket matches one row
                     // for the chosen field.
-                    case ColumnFieldEnum.CountTicket:
+                    case ColumnFieldEnum.GroupByCount:
                         listHaving.Add("Count() AS GroupByCount");
                         break;
-                    case ColumnFieldEnum.CountTicketOutmTimeCLOSE:
+                    case ColumnFieldEnum.GroupByCountClose:
                         listHaving.Add("Count(it.ticket.Closed) AS GroupByCountClose");
                         break;
-                    case ColumnFieldEnum.CountTicketWithoutDeadline:
+                    case ColumnFieldEnum.GroupByDeadlineWithoutTerm:
                         listHaving.Add("Count(it.ticket.DeadlineUTC == null) AS GroupByDeadlineWithoutTerm");
                         break;
-                    case ColumnFieldEnum.CountTicketNotCloseOnTimeDL:
+                    case ColumnFieldEnum.GroupByDeadlineClose:
                         listHaving.Add(
                             "Count(it.ticket.DeadlineUTC != null && (it.ticket.MarkedAsSolvedUTC != null && it.ticket.MarkedAsSolvedUTC > it.ticket.DeadlineUTC || it.ticket.MarkedAsSolvedUTC == null && DateTime.UtcNow > it.ticket.DeadlineUTC)) AS GroupByDeadlineClose");
                         break;
-                    case ColumnFieldEnum.CountTicketCloseOnTimeDL:
+                    case ColumnFieldEnum.GroupByDeadlineDiscusses:
                         listHaving.Add(
                             "Count(it.ticket.DeadlineUTC != null && it.ticket.MarkedAsSolvedUTC == null && DateTime.UtcNow < it.ticket.DeadlineUTC) AS GroupByDeadlineDiscusses");
                         break;
-                    case ColumnFieldEnum.CountTicketNotCloseOnTimeOK:
+                    case ColumnFieldEnum.GroupByDeadlineOpen:
                         listHaving.Add(
                             "Count(it.ticket.MarkedAsSolvedUTC != null && it.ticket.DeadlineUTC != null && it.ticket.MarkedAsSolvedUTC <= it.ticket.DeadlineUTC) AS GroupByDeadlineOpen");
                         break;
-                    case ColumnFieldEnum.CountTicketOutmTimeOPEN:
+                    case ColumnFieldEnum.GroupByCountOpen:
                         listHaving.Add("Count(!it.ticket.Closed) AS GroupByCountOpen");
                         break;
-                    case ColumnFieldEnum.SLAInTimeCount:
+                    case ColumnFieldEnum.SlaInTimeCount:
                         // An SLA id is passed as a numbered parameter. indexParam and listParams
                         // grow only when a line is actually added, so @n always matches position n
                         // in the parameter array. The alias ends with the SlaId, so two SLAs give
@@ -298,7 +298,7 @@ namespace Requestor.Application.Services
                             listParams.Add(column.SlaId);
                         }
                         break;
-                    case ColumnFieldEnum.SLABreachedCount:
+                    case ColumnFieldEnum.SlaBreachedCount:
                         lineAdd = "Select(it.ticket.TicketSlas.Where(it.SlaId == @" + indexParam + ")) AS SlaBreachedCount" + column.SlaId;
                         if (!listHaving.Contains(lineAdd))
                         {
@@ -739,7 +739,7 @@ namespace Requestor.Application.Services
             var listTrackTimeRecordsUntil = new List<TrackTimeRecord>();
             var listTasks = new List<Task>();
 
-            if (source == WorkSheetSourceEnum.Both || source == WorkSheetSourceEnum.TrackTimes)
+            if (source == WorkSheetSourceEnum.TicketsAndTicketTasks || source == WorkSheetSourceEnum.Tickets)
             {
                 if (fromUtc.HasValue && toUtc.HasValue)
                 {
@@ -815,7 +815,7 @@ namespace Requestor.Application.Services
                 }
             }
 
-            if (source == WorkSheetSourceEnum.Both || source == WorkSheetSourceEnum.Tasks)
+            if (source == WorkSheetSourceEnum.TicketsAndTicketTasks || source == WorkSheetSourceEnum.TicketTasks)
             {
                 if (fromUtc.HasValue && toUtc.HasValue)
                 {

@@ -257,7 +257,7 @@ namespace Requestor.Application.Services
             {
                 if(!string.IsNullOrEmpty(satisfactionOption.Satisfaction.Emails) || satisfactionOption.Satisfaction.ManagerEmail || satisfactionOption.Satisfaction.SolverEmail)
                 {
-                    var emailNotification = _emailNotificationService.GetOrGetNew(NotificationResourceEnum.CONFIRMATION_CODE);
+                    var emailNotification = _emailNotificationService.GetOrGetNew(NotificationResourceEnum.SatisfactionCompleted);
 
                     var ticket = _ticketRepository.Get(ticketId);
                     if (satisfactionOption.Satisfaction.SolverEmail && !string.IsNullOrEmpty(ticket.SolverKey))
@@ -265,9 +265,9 @@ namespace Requestor.Application.Services
                         var solver = MembershipR.GetUserByUserProviderKey(ticket.SolverKey);
                         if(solver != null)
                         {
-                            if (_notificationEmailFilterService.CanSendNotification(solver.User.Email, NotificationResourceEnum.CONFIRMATION_CODE))
+                            if (_notificationEmailFilterService.CanSendNotification(solver.User.Email, NotificationResourceEnum.SatisfactionCompleted))
                             {
-                                NotificationCore.InsertEmailToQueue(solver.User.Email, solver.FullName, NotificationResourceEnum.CONFIRMATION_CODE, ticket, MembershipR.GetUserByUserProviderKey(userProviderKey));
+                                NotificationCore.InsertEmailToQueue(solver.User.Email, solver.FullName, NotificationResourceEnum.SatisfactionCompleted, ticket, MembershipR.GetUserByUserProviderKey(userProviderKey));
                             }
                         }
                     }
@@ -278,9 +278,9 @@ namespace Requestor.Application.Services
                             var manager = MembershipR.GetUserByUserProviderKey(sm.UserProviderKey);
                             if (manager != null)
                             {
-                                if (_notificationEmailFilterService.CanSendNotification(manager.User.Email, NotificationResourceEnum.CONFIRMATION_CODE))
+                                if (_notificationEmailFilterService.CanSendNotification(manager.User.Email, NotificationResourceEnum.SatisfactionCompleted))
                                 {
-                                    NotificationCore.InsertEmailToQueue(manager.User.Email, manager.FullName, NotificationResourceEnum.CONFIRMATION_CODE, ticket, MembershipR.GetUserByUserProviderKey(userProviderKey));
+                                    NotificationCore.InsertEmailToQueue(manager.User.Email, manager.FullName, NotificationResourceEnum.SatisfactionCompleted, ticket, MembershipR.GetUserByUserProviderKey(userProviderKey));
                                 }
                             }
                         }
@@ -290,9 +290,9 @@ namespace Requestor.Application.Services
                         var storedEmails = satisfactionOption.Satisfaction.Emails.Split(';').ToList();
                         foreach (var item in storedEmails)
                         {
-                            if (_notificationEmailFilterService.CanSendNotification(item, NotificationResourceEnum.CONFIRMATION_CODE))
+                            if (_notificationEmailFilterService.CanSendNotification(item, NotificationResourceEnum.SatisfactionCompleted))
                             {
-                                NotificationCore.InsertEmailToQueue(item, null, NotificationResourceEnum.CONFIRMATION_CODE, ticket, MembershipR.GetUserByUserProviderKey(userProviderKey));
+                                NotificationCore.InsertEmailToQueue(item, null, NotificationResourceEnum.SatisfactionCompleted, ticket, MembershipR.GetUserByUserProviderKey(userProviderKey));
                             }
                         }
                     }
@@ -471,9 +471,9 @@ namespace Requestor.Application.Services
                     var resultCes = GetAllTicketSatisfactionsAsQuery().Where(wh => wh.Satisfaction.MetricsType == SatisfactionMetricsEnum.CES && wh.IsCompleted && wh.Ticket.CustomerId == customerId).GroupBy(value => ranges.Where(x => value.Value >= x).FirstOrDefault()).Select(sl => new { sl.Key, Count = sl.Count() }).ToList();
                     var sumCes = resultCes.Sum(sm => sm.Count);
                     return Convert.ToInt32(Math.Round(((float)(resultCes.FirstOrDefault(fr => fr.Key == ranges[0])?.Count ?? 0) - (resultCes.FirstOrDefault(fr => fr.Key == ranges[2])?.Count ?? 0)) / Convert.ToDouble(sumCes) * 100));
-                case SatisfactionMetricsEnum.CSAT:
+                case SatisfactionMetricsEnum.Csat:
                     float[] rangesCsat = { 0.625f, 0 };
-                    var resultCsat = GetAllTicketSatisfactionsAsQuery().Where(wh => wh.Satisfaction.MetricsType == SatisfactionMetricsEnum.CSAT && wh.IsCompleted && wh.Ticket.CustomerId == customerId).GroupBy(value => rangesCsat.Where(x => value.Value >= x).FirstOrDefault()).Select(sl => new { sl.Key, Count = sl.Count() }).ToList();
+                    var resultCsat = GetAllTicketSatisfactionsAsQuery().Where(wh => wh.Satisfaction.MetricsType == SatisfactionMetricsEnum.Csat && wh.IsCompleted && wh.Ticket.CustomerId == customerId).GroupBy(value => rangesCsat.Where(x => value.Value >= x).FirstOrDefault()).Select(sl => new { sl.Key, Count = sl.Count() }).ToList();
                     var sumCsat = resultCsat.Sum(sm => sm.Count);
                     return Convert.ToInt32(Math.Round((float)((resultCsat.FirstOrDefault(fr => fr.Key == rangesCsat[0])?.Count ?? 0) / Convert.ToSingle(sumCsat) * 100)));
             }
@@ -489,9 +489,9 @@ namespace Requestor.Application.Services
                     var resultCes = GetAllTicketSatisfactionsAsQuery().Where(wh => wh.Satisfaction.MetricsType == SatisfactionMetricsEnum.CES && wh.IsCompleted && wh.UserProviderKey == userProviderKey).GroupBy(value => ranges.Where(x => value.Value >= x).FirstOrDefault()).Select(sl => new { sl.Key, Count = sl.Count() }).ToList();
                     var sumCes = resultCes.Sum(sm => sm.Count);
                     return Convert.ToInt32(Math.Round(((float)(resultCes.FirstOrDefault(fr => fr.Key == ranges[0])?.Count ?? 0) - (resultCes.FirstOrDefault(fr => fr.Key == ranges[2])?.Count ?? 0)) / Convert.ToDouble(sumCes) * 100));
-                case SatisfactionMetricsEnum.CSAT:
+                case SatisfactionMetricsEnum.Csat:
                     float[] rangesCsat = { 0.625f, 0 };
-                    var resultCsat = GetAllTicketSatisfactionsAsQuery().Where(wh => wh.Satisfaction.MetricsType == SatisfactionMetricsEnum.CSAT && wh.IsCompleted && wh.UserProviderKey == userProviderKey).GroupBy(value => rangesCsat.Where(x => value.Value >= x).FirstOrDefault()).Select(sl => new { sl.Key, Count = sl.Count() }).ToList();
+                    var resultCsat = GetAllTicketSatisfactionsAsQuery().Where(wh => wh.Satisfaction.MetricsType == SatisfactionMetricsEnum.Csat && wh.IsCompleted && wh.UserProviderKey == userProviderKey).GroupBy(value => rangesCsat.Where(x => value.Value >= x).FirstOrDefault()).Select(sl => new { sl.Key, Count = sl.Count() }).ToList();
                     var sumCsat = resultCsat.Sum(sm => sm.Count);
                     return Convert.ToInt32(Math.Round((float)((resultCsat.FirstOrDefault(fr => fr.Key == rangesCsat[0])?.Count ?? 0) / Convert.ToSingle(sumCsat) * 100)));
             }
@@ -519,22 +519,22 @@ namespace Requestor.Application.Services
             Bitmap bitmap = null;
             switch ((IconTypeEnum)type)
             {
-                case IconTypeEnum.Emoji1:
+                case IconTypeEnum.Two:
                     bitmap = index == 0 ? new Bitmap(assembly.GetManifestResourceStream(startUrl + "face-dark3.png")) : new Bitmap(assembly.GetManifestResourceStream(startUrl + "face-dark5.png"));
                     break;
-                case IconTypeEnum.Emoji2:
+                case IconTypeEnum.Three:
                     bitmap = new Bitmap(assembly.GetManifestResourceStream(startUrl + "face-dark" + (index + 3).ToString() + ".png"));
                     break;
-                case IconTypeEnum.Emoji3:
+                case IconTypeEnum.Four:
                     bitmap = new Bitmap(assembly.GetManifestResourceStream(startUrl + "face-dark" + (index + 2 + (index < 2 ? 0 : 1) ).ToString() + ".png"));
                     break;
-                case IconTypeEnum.Emoji4:
+                case IconTypeEnum.Five:
                     bitmap = new Bitmap(assembly.GetManifestResourceStream(startUrl + "face-dark" + (index + 2).ToString() + ".png"));
                     break;
-                case IconTypeEnum.Emoji5:
+                case IconTypeEnum.Seven:
                     bitmap = new Bitmap(assembly.GetManifestResourceStream(startUrl + "face-dark" + (index + 1).ToString() + ".png"));
                     break;
-                case IconTypeEnum.NUM:
+                case IconTypeEnum.Ten:
                     bitmap = new Bitmap(assembly.GetManifestResourceStream(startUrl + "num-dark" + index.ToString() + ".png"));
                     break;
             }

@@ -263,7 +263,7 @@ namespace Requestor.Application.Services
                             // StartUtc, HistoryIndex
                             switch (sla.SlaType)
                             {
-                                case SlaTypeEnum.FirstResponse:
+                                case SlaTypeEnum.FirstResponseTime:
                                     {
                                         // First response isn't tracked when the submitter is the
                                         // solver or there is no submitter.
@@ -277,7 +277,7 @@ namespace Requestor.Application.Services
                                         // At most one first-response record per ticket, active or
                                         // finished. A later solver takeover therefore gets no
                                         // second one.
-                                        if (!ticket.TicketSlas.Any(x => x.Sla.SlaType == SlaTypeEnum.FirstResponse))
+                                        if (!ticket.TicketSlas.Any(x => x.Sla.SlaType == SlaTypeEnum.FirstResponseTime))
                                         {
                                             tSla.StartUtc = ticket.CreatedUTC;
                                             tSla.HistoryIndex = 0;
@@ -351,7 +351,7 @@ namespace Requestor.Application.Services
                                         }
                                     }
                                     break;
-                                case SlaTypeEnum.ResolutionTimeTo:
+                                case SlaTypeEnum.StartSolvingTime:
                                     {
                                         tSla.StartUtc = ticket.CreatedUTC;
                                         var historyIndex = ticket.TicketSlas.Where(x => x.SlaId == sla.Id).Select(x => (int?)x.HistoryIndex).Max();
@@ -360,7 +360,7 @@ namespace Requestor.Application.Services
                                         // One resolution-to record per entry into a
                                         // new-without-solver state. With 2 such log entries, only
                                         // indices 0 and 1 are created.
-                                        if (tSla.HistoryIndex > _ticketStateLogRepository.Query().Count(x => x.TicketId == ticket.Id && new TicketStateEnum[] { TicketStateEnum.SNewWithoutSolver, TicketStateEnum.PNewWithoutSolver, TicketStateEnum.ZNewWithoutSolver, TicketStateEnum.ENewWithoutSolver }.Contains(x.TicketState)) - 1)
+                                        if (tSla.HistoryIndex > _ticketStateLogRepository.Query().Count(x => x.TicketId == ticket.Id && new TicketStateEnum[] { TicketStateEnum.ServiceRequestInQueue, TicketStateEnum.ProblemRegistered, TicketStateEnum.ChangeRegistered, TicketStateEnum.IncidentInQueue }.Contains(x.TicketState)) - 1)
                                         {
                                             skipSlaGoal = true;
                                             break;
@@ -391,13 +391,13 @@ namespace Requestor.Application.Services
                                                 bool isChangePreparationStateActionDisabled = ticket.Service?.WfDisableChangeStartPreparationAction ?? false;
 
                                                 // The end is the latest entry into the solved state
-                                                // for the ticket type. For events, the state depends
+                                                // for the ticket type. For changes, the state depends
                                                 // on whether the preparation action is disabled.
                                                 IQueryable<TicketStateLog> stateQuery = _ticketStateLogRepository.Query().Where(x => x.TicketId == ticket.Id
-                                                               && ((ticket.TicketType == TicketTypeEnum.Incident && x.TicketState == TicketStateEnum.Incident) //Vyřešeno
-                                                                   || (ticket.TicketType == TicketTypeEnum.Problem && x.TicketState == TicketStateEnum.Problem) //Vyřešeno
-                                                                   || (ticket.TicketType == TicketTypeEnum.Request && x.TicketState == TicketStateEnum.Request) //Vyřešeno
-                                                                   || (ticket.TicketType == TicketTypeEnum.Event && ((x.TicketState == TicketStateEnum.EVyrizeni && !isChangePreparationStateActionDisabled) || (x.TicketState == TicketStateEnum.E_PripravaReseni && isChangePreparationStateActionDisabled)))
+                                                               && ((ticket.TicketType == TicketTypeEnum.Incident && x.TicketState == TicketStateEnum.IncidentSolved) //Vyřešeno
+                                                                   || (ticket.TicketType == TicketTypeEnum.Problem && x.TicketState == TicketStateEnum.ProblemResolved) //Vyřešeno
+                                                                   || (ticket.TicketType == TicketTypeEnum.ServiceRequest && x.TicketState == TicketStateEnum.ServiceRequestSolved) //Vyřešeno
+                                                                   || (ticket.TicketType == TicketTypeEnum.Change && ((x.TicketState == TicketStateEnum.ChangePreparationDone && !isChangePreparationStateActionDisabled) || (x.TicketState == TicketStateEnum.ChangeImplementationDone && isChangePreparationStateActionDisabled)))
                                                                    )
                                                               );
 
@@ -419,7 +419,7 @@ namespace Requestor.Application.Services
                                         }
                                     }
                                     break;
-                                case SlaTypeEnum.SolutionTime:
+                                case SlaTypeEnum.ResponseTime:
                                     {
                                         if (ticket.SubmitterKey == ticket.SolverKey || ticket.SubmitterKey == null)
                                         {
@@ -499,14 +499,14 @@ namespace Requestor.Application.Services
                     x => (x.Resource == TicketSysMessageResourceEnum.E_NewSolver && x.UserProviderKey3 != null && x.UserProviderKey3 == ticket.SolverKey)
                         || (sla.StopIfNoSolverIsAssigned && new[] { TicketSysMessageResourceEnum.M_NewSolver, TicketSysMessageResourceEnum.RV_NewSolver, TicketSysMessageResourceEnum.A_NewSolver, TicketSysMessageResourceEnum.P_NewSolver }.Contains(x.Resource) && x.UserProviderKey2 != null && x.UserProviderKey2 == ticket.SolverKey)
                         || (sla.StopIfNoSolverHasAccepted && new[] { TicketSysMessageResourceEnum.M_SolverHasAccepted, TicketSysMessageResourceEnum.RV_SolverHasAccepted, TicketSysMessageResourceEnum.A_SolverHasAccepted, TicketSysMessageResourceEnum.E_SolverHasAccepted }.Contains(x.Resource) && x.UserProviderKey1 != null && x.UserProviderKey1 == ticket.SolverKey)
-                        || (sla.StopIfNoSolverHasAccepted && ticket.TicketType == TicketTypeEnum.Event && isChangePreparationStateActionDisabled && TicketSysMessageResourceEnum.E_SolverHasAcceptedWithoutPreparation == x.Resource && x.UserProviderKey1 != null && x.UserProviderKey1 == ticket.SolverKey)
+                        || (sla.StopIfNoSolverHasAccepted && ticket.TicketType == TicketTypeEnum.Change && isChangePreparationStateActionDisabled && TicketSysMessageResourceEnum.E_SolverHasAcceptedWithoutPreparation == x.Resource && x.UserProviderKey1 != null && x.UserProviderKey1 == ticket.SolverKey)
                 )
                 .OrderByDescending(x => x.CreatedUTC)
                 .Select(x => (DateTime?)x.CreatedUTC).FirstOrDefault();
 
             var dtTicketState = _ticketStateLogRepository.Query()
                 .Where(x => x.TicketId == ticket.Id
-                    && new[] { TicketStateEnum.SNewWithoutSolver, TicketStateEnum.PNewWithoutSolver, TicketStateEnum.ZNewWithoutSolver, TicketStateEnum.ENewWithoutSolver }.Contains(x.TicketState)).OrderByDescending(x => x.EnteredUtc)
+                    && new[] { TicketStateEnum.ServiceRequestInQueue, TicketStateEnum.ProblemRegistered, TicketStateEnum.ChangeRegistered, TicketStateEnum.IncidentInQueue }.Contains(x.TicketState)).OrderByDescending(x => x.EnteredUtc)
                 .Select(x => (DateTime?)x.EnteredUtc).FirstOrDefault();
 
 

@@ -68,9 +68,9 @@ namespace Requestor.Application.Services
             };
             _surveyRepository.Insert(newSurvey);
             _unitOfWork.SaveChanges();
-            // Every new survey starts with one SearchedDropdown question so the editor has
+            // Every new survey starts with one Radios question so the editor has
             // something to show; the survey is saved first because the question needs its Id.
-            AddSurveyField(newSurvey.Id, SurveyQuestionTypeEnum.SearchedDropdown);
+            AddSurveyField(newSurvey.Id, SurveyQuestionTypeEnum.Radios);
             return newSurvey.Id;
         }
 
@@ -92,11 +92,11 @@ namespace Requestor.Application.Services
             switch (type)
             {
                 case SurveyQuestionTypeEnum.DropdownList:
-                    field.DisplayType = SurveyDisplayEnum.Dropdown;
+                    field.DisplayType = SurveyDisplayEnum.List;
                     break;
 
-                case SurveyQuestionTypeEnum.SearchedDropdown:
-                case SurveyQuestionTypeEnum.Checkbox:
+                case SurveyQuestionTypeEnum.Radios:
+                case SurveyQuestionTypeEnum.Checkboxes:
                     field.QuestionItems = new List<SurveyQuestionItem>();
                     field.QuestionItems.Add(new SurveyQuestionItem() { Text = Localization.Answer1 });
                     field.QuestionItems.Add(new SurveyQuestionItem() { Text = Localization.Answer2 });
@@ -108,7 +108,7 @@ namespace Requestor.Application.Services
                         OwnAnswer = true,
                         IsSelected = true
                     });
-                    // Checkbox and SearchedDropdown questions still get one placeholder column so
+                    // Checkboxes and Radios questions still get one placeholder column so
                     // each item answer can point at a column; SaveData falls back to the
                     // question's first column when none is given.
                     field.QuestionItemColumns = new List<SurveyQuestionItemColumn>();
@@ -116,15 +116,15 @@ namespace Requestor.Application.Services
                     {
                         Text = "ONLY FOR RELATIONSHIPS",
                     });
-                    field.DisplayType = SurveyDisplayEnum.Radiobox;
+                    field.DisplayType = SurveyDisplayEnum.MoreLines;
                     break;
-                case SurveyQuestionTypeEnum.Rating:
+                case SurveyQuestionTypeEnum.Stars:
                     field.NumberOfStars = 5;
                     break;
                 // Matrix questions start with three columns and three rows so the grid renders at
                 // once.
-                case SurveyQuestionTypeEnum.SingleRatingMatrix:
-                case SurveyQuestionTypeEnum.CustomMatrix:
+                case SurveyQuestionTypeEnum.MatrixRadios:
+                case SurveyQuestionTypeEnum.MatrixCheckboxes:
                     field.QuestionItemColumns = new List<SurveyQuestionItemColumn>();
                     field.QuestionItemColumns.Add(new SurveyQuestionItemColumn()
                     {
@@ -395,10 +395,10 @@ namespace Requestor.Application.Services
                         }
                     }
 
-                    // Restores the placeholder column if the edit left a Checkbox or
-                    // SearchedDropdown question without any, since answers rely on one existing.
-                    if (question.Type == SurveyQuestionTypeEnum.Checkbox ||
-                        question.Type == SurveyQuestionTypeEnum.SearchedDropdown)
+                    // Restores the placeholder column if the edit left a Checkboxes or
+                    // Radios question without any, since answers rely on one existing.
+                    if (question.Type == SurveyQuestionTypeEnum.Checkboxes ||
+                        question.Type == SurveyQuestionTypeEnum.Radios)
                     {
                         if (!question.QuestionItemColumns.Any())
                         {

@@ -34,7 +34,7 @@ namespace Requestor.Application.Services
                     ticket.ArchivedUTC = DateTime.UtcNow;
                     // A null userProviderKey marks the change as automatic archiving. Unarchiving
                     // is always recorded as a user action.
-                    InsertSysMessage(ticket, userProviderKey == null ? TicketSysMessageResourceEnum.TicketAutomaticArchiving : TicketSysMessageResourceEnum.TicketUserArchiving, false, userFullName, userProviderKey);
+                    InsertSysMessage(ticket, userProviderKey == null ? TicketSysMessageResourceEnum.TicketArchived : TicketSysMessageResourceEnum.TicketArchivedByUser, false, userFullName, userProviderKey);
                     _unitOfWork.SaveChanges();
                     return new OperationMessage("OK", MessageType.Success);
                 }
@@ -49,7 +49,7 @@ namespace Requestor.Application.Services
                 {
                     ticket.Archived = false;
                     ticket.ArchivedUTC = null;
-                    InsertSysMessage(ticket, TicketSysMessageResourceEnum.TicketUserUnarchiving, false, userFullName, userProviderKey);
+                    InsertSysMessage(ticket, TicketSysMessageResourceEnum.TicketUnarchivedByUser, false, userFullName, userProviderKey);
                     _unitOfWork.SaveChanges();
                     return new OperationMessage("OK", MessageType.Success);
                 }
@@ -205,7 +205,7 @@ namespace Requestor.Application.Services
         /// </summary>
         public List<int> GetTicketRelatedTicketsWhichHasParent(List<int> ticketIds)
         {
-            return _ticketRelatedTicketRepository.Query().Where(wh => wh.RelationType == TicketRelationTypeEnum.Subticket && ticketIds.Contains(wh.TicketIdFrom)).Select(sl => sl.TicketIdTo).ToList();
+            return _ticketRelatedTicketRepository.Query().Where(wh => wh.RelationType == TicketRelationTypeEnum.TreeRelation && ticketIds.Contains(wh.TicketIdFrom)).Select(sl => sl.TicketIdTo).ToList();
         }
 
         /// <summary>
@@ -215,7 +215,7 @@ namespace Requestor.Application.Services
         /// </summary>
         public List<int> GetTicketRelatedTicketsSubticket(int ticketId)
         {
-            List<int> allSubtickets = _ticketRelatedTicketRepository.Query().Where(wh => wh.RelationType == TicketRelationTypeEnum.Subticket && wh.TicketIdFrom == ticketId).Select(sl => sl.TicketIdTo).ToList();
+            List<int> allSubtickets = _ticketRelatedTicketRepository.Query().Where(wh => wh.RelationType == TicketRelationTypeEnum.TreeRelation && wh.TicketIdFrom == ticketId).Select(sl => sl.TicketIdTo).ToList();
             List<int> midSubtickets = new List<int>();
             
 
@@ -235,7 +235,7 @@ namespace Requestor.Application.Services
         /// </summary>
         public List<Ticket> GetUnclosedSubtickets(int ticketId)
         {
-            List<Ticket> allSubtickets = _ticketRelatedTicketRepository.Query().Where(wh => wh.RelationType == TicketRelationTypeEnum.Subticket && wh.TicketIdFrom == ticketId).Select(sl => sl.TicketTo).ToList();
+            List<Ticket> allSubtickets = _ticketRelatedTicketRepository.Query().Where(wh => wh.RelationType == TicketRelationTypeEnum.TreeRelation && wh.TicketIdFrom == ticketId).Select(sl => sl.TicketTo).ToList();
             List<Ticket> midSubtickets = new List<Ticket>();
 
             foreach (Ticket item in allSubtickets)
@@ -253,7 +253,7 @@ namespace Requestor.Application.Services
         /// </summary>
         private bool IsThereAnyUnclosedSubticket(int ticketId)
         {
-            List<Ticket> allssubtickets = _ticketRelatedTicketRepository.Query().Where(wh => wh.RelationType == TicketRelationTypeEnum.Subticket && wh.TicketIdFrom == ticketId).Select(sl => sl.TicketTo).ToList();
+            List<Ticket> allssubtickets = _ticketRelatedTicketRepository.Query().Where(wh => wh.RelationType == TicketRelationTypeEnum.TreeRelation && wh.TicketIdFrom == ticketId).Select(sl => sl.TicketTo).ToList();
 
             if (allssubtickets.Any(x => x.Closed == false))
             {
@@ -279,7 +279,7 @@ namespace Requestor.Application.Services
         /// </summary>
         public Ticket GetParentTicket(int ticketId)
         {
-            TicketRelatedTicket ticketRelTicket = _ticketRelatedTicketRepository.Query().FirstOrDefault(fr => fr.TicketIdTo == ticketId && fr.RelationType == TicketRelationTypeEnum.Subticket);
+            TicketRelatedTicket ticketRelTicket = _ticketRelatedTicketRepository.Query().FirstOrDefault(fr => fr.TicketIdTo == ticketId && fr.RelationType == TicketRelationTypeEnum.TreeRelation);
             if(ticketRelTicket == null)
             {
                 return null;
@@ -293,7 +293,7 @@ namespace Requestor.Application.Services
         /// </summary>
         public void GetTicketRootPath(int ticketId, ref List<int> rootPathTicketIds)
         {
-            TicketRelatedTicket ticketRelTicket = _ticketRelatedTicketRepository.Query().FirstOrDefault(fr => fr.TicketIdTo == ticketId && fr.RelationType == TicketRelationTypeEnum.Subticket);
+            TicketRelatedTicket ticketRelTicket = _ticketRelatedTicketRepository.Query().FirstOrDefault(fr => fr.TicketIdTo == ticketId && fr.RelationType == TicketRelationTypeEnum.TreeRelation);
             if (ticketRelTicket != null)
             {
                 rootPathTicketIds.Add(ticketRelTicket.TicketIdFrom);
@@ -307,7 +307,7 @@ namespace Requestor.Application.Services
         /// </summary>
         public Ticket GetTicketRootParent(int ticketId)
         {
-            TicketRelatedTicket ticketRelTicket = _ticketRelatedTicketRepository.Query().FirstOrDefault(fr => fr.TicketIdTo == ticketId && fr.RelationType == TicketRelationTypeEnum.Subticket);
+            TicketRelatedTicket ticketRelTicket = _ticketRelatedTicketRepository.Query().FirstOrDefault(fr => fr.TicketIdTo == ticketId && fr.RelationType == TicketRelationTypeEnum.TreeRelation);
             if (ticketRelTicket != null)
             {
                 return GetTicketRootParent(ticketRelTicket.TicketIdFrom);

@@ -140,7 +140,7 @@ namespace Requestor.Application.Services
                 RefreshLastActivityDate(ticket);
 
                 // This runs after the save, so rules see the new answers.
-                Core.AutomationEvent.AutomationEventActionCore.CheckAndRunAutomationEvents(ticket, AutomationEventSourceEnum.TicketsCustomFields, actionInterfaceSource);
+                Core.AutomationEvent.AutomationEventActionCore.CheckAndRunAutomationEvents(ticket, AutomationEventSourceEnum.TicketCustomFormChange, actionInterfaceSource);
             }
 
             return new OperationMessage(MessageType.Success);
@@ -198,10 +198,10 @@ namespace Requestor.Application.Services
                     // clauses check the value slot each type stores into.
                     if (isRequired && (cffst == null ||
                         (cff.Type == CustomFieldTypeEnum.DropDown && !cffst.SelectedCustomFormFieldItemId.HasValue) ||
-                        (cff.Type == CustomFieldTypeEnum.Number && !cffst.DecimalValue.HasValue) ||
-                        (cff.Type == CustomFieldTypeEnum.Integer && !cffst.IntegerValue.HasValue) ||
+                        (cff.Type == CustomFieldTypeEnum.Decimal && !cffst.DecimalValue.HasValue) ||
+                        (cff.Type == CustomFieldTypeEnum.Numeric && !cffst.IntegerValue.HasValue) ||
                         (cff.Type == CustomFieldTypeEnum.Time && !cffst.IntegerValue.HasValue) ||
-                        ((cff.Type == CustomFieldTypeEnum.Radio || cff.Type == CustomFieldTypeEnum.TextBox || cff.Type == CustomFieldTypeEnum.Regex || cff.Type == CustomFieldTypeEnum.URI) && string.IsNullOrEmpty(cffst.TextBoxValue))))
+                        ((cff.Type == CustomFieldTypeEnum.OptinList || cff.Type == CustomFieldTypeEnum.Textbox || cff.Type == CustomFieldTypeEnum.RegularExpression || cff.Type == CustomFieldTypeEnum.Url) && string.IsNullOrEmpty(cffst.TextBoxValue))))
                     {
                         sb.AppendLine(string.Format(Localization.CustomFieldRequired, cff.Title));
                     }
@@ -218,7 +218,7 @@ namespace Requestor.Application.Services
                 {
                     switch (cff.Type)
                     {
-                        case CustomFieldTypeEnum.Number:
+                        case CustomFieldTypeEnum.Decimal:
                             // A missing parsed value next to non-empty raw text means the text did
                             // not parse. Empty text is left to the required check.
                             if (!cffst.DecimalValue.HasValue && !string.IsNullOrEmpty(cffst.TextBoxValue))
@@ -226,7 +226,7 @@ namespace Requestor.Application.Services
                                 sb.AppendLine(string.Format(Localization.CustomFieldMustBeDecimal, cff.Title));
                             }
                             break;
-                        case CustomFieldTypeEnum.Integer:
+                        case CustomFieldTypeEnum.Numeric:
                             if (!cffst.IntegerValue.HasValue && !string.IsNullOrEmpty(cffst.TextBoxValue))
                             {
                                 sb.AppendLine(string.Format(Localization.CustomFieldMustBeInteger, cff.Title));
@@ -244,14 +244,14 @@ namespace Requestor.Application.Services
                                 sb.AppendLine(string.Format(Localization.CustomFieldMustBeTime, cff.Title));
                             }
                             break;
-                        case CustomFieldTypeEnum.URI:
+                        case CustomFieldTypeEnum.Url:
                             var regexUri = new Regex(@"^(\w+:\/\/|(www\.)).*$", RegexOptions.IgnoreCase);
                             if (!string.IsNullOrEmpty(cffst.TextBoxValue) && !regexUri.IsMatch(cffst.TextBoxValue))
                             {
                                 sb.AppendLine(string.Format(Localization.CustomFieldMustBeRegularValid, cff.Title));
                             }
                             break;
-                        case CustomFieldTypeEnum.Regex:
+                        case CustomFieldTypeEnum.RegularExpression:
                             // The field's pattern is wrapped in ^ and $ so that it must match the
                             // whole value, not just a part of it. Empty values are not checked
                             // against it.

@@ -102,19 +102,19 @@ namespace Requestor.Application.Services
                     switch (ticketType)
                     {
                         case TicketTypeEnum.Incident:
-                            newTicket.TicketState = TicketStateEnum.Incident_New;
+                            newTicket.TicketState = TicketStateEnum.IncidentInQueue;
                             break;
                         case TicketTypeEnum.ServiceRequest:
-                            newTicket.TicketState = TicketStateEnum.ServiceRequest_New;
+                            newTicket.TicketState = TicketStateEnum.ServiceRequestInQueue;
                             break;
                         case TicketTypeEnum.Problem:
-                            newTicket.TicketState = TicketStateEnum.Problem_New;
+                            newTicket.TicketState = TicketStateEnum.ProblemRegistered;
                             break;
-                        case TicketTypeEnum.RequestForChange:
-                            newTicket.TicketState = TicketStateEnum.Change_New;
+                        case TicketTypeEnum.Change:
+                            newTicket.TicketState = TicketStateEnum.ChangeRegistered;
                             break;
-                        case TicketTypeEnum.Task:
-                            newTicket.TicketState = TicketStateEnum.Task_New;
+                        case TicketTypeEnum.EndUserTicket:
+                            newTicket.TicketState = TicketStateEnum.TicketInQueue;
                             break;
                         default:
                             // A type with no "New" state is refused before anything is saved.
@@ -131,19 +131,19 @@ namespace Requestor.Application.Services
                 switch (ticketType)
                 {
                     case TicketTypeEnum.Incident:
-                        newTicket.TicketState = TicketStateEnum.Incident_Closed;
+                        newTicket.TicketState = TicketStateEnum.IncidentClosed;
                         break;
                     case TicketTypeEnum.ServiceRequest:
-                        newTicket.TicketState = TicketStateEnum.ServiceRequest_Closed;
+                        newTicket.TicketState = TicketStateEnum.ServiceRequestClosed;
                         break;
                     case TicketTypeEnum.Problem:
-                        newTicket.TicketState = TicketStateEnum.Problem_Closed;
+                        newTicket.TicketState = TicketStateEnum.ProblemClosed;
                         break;
-                    case TicketTypeEnum.RequestForChange:
-                        newTicket.TicketState = TicketStateEnum.Change_Closed;
+                    case TicketTypeEnum.Change:
+                        newTicket.TicketState = TicketStateEnum.ChangeClosed;
                         break;
-                    case TicketTypeEnum.Task:
-                        newTicket.TicketState = TicketStateEnum.Task_Closed;
+                    case TicketTypeEnum.EndUserTicket:
+                        newTicket.TicketState = TicketStateEnum.TicketClosed;
                         break;
                     default:
                         // A type with no "Closed" state is refused before anything is saved.
@@ -568,12 +568,12 @@ namespace Requestor.Application.Services
                 // generovat syst. zpravu pro dotcene ticket
                 InsertSysMessage(
                     ticket: ticketMerged,
-                    sysMessageResource: TicketSysMessageResourceEnum.merge,
-                    allowViewMergedToApi: false,
-                    fullName_PreferDisplayName: fullName_PreferDisplayName,
-                    originatorProviderKey: userProviderKey,
-                    params1: primaryTicket.TicketREF,
-                    params2: null);
+                    resource: TicketSysMessageResourceEnum.TicketMergedTo,
+                    isPrivate: false,
+                    codeBook1: fullName_PreferDisplayName,
+                    userProviderKey1: userProviderKey,
+                    codeBook2: primaryTicket.TicketREF,
+                    userProviderKey2: null);
 
                 mergedTicketRefs.Add(ticketMerged.TicketREF);
                 // zmena datumu posledni aktivity na hlavnim ticketu
@@ -591,21 +591,21 @@ namespace Requestor.Application.Services
 
             #region aktivity v grafu historie
             // pozvat lidi
-            TicketInvitations.InviteUsers(invitedUserProviderKeys.ToArray(), primaryTicketId, userProviderKey, TicketInvitationTypeEnum.seeActivityAsSolver, suppressSendMail: true, subject: null);
+            TicketInvitations.InviteUsers(invitedUserProviderKeys.ToArray(), primaryTicketId, userProviderKey, TicketInvitationTypeEnum.FromMerge, noNotifications: true);
 
-            // The mergeWith message is written only when at least one ticket was really merged.
+            // The TicketMergedFrom message is written only when at least one ticket was really merged.
             // When every id was the primary or an earlier merge, no message is added.
             if (mergedTicketRefs.Count > 0)
             {
                 // generovat syst. zpravu pro primarni ticket
                 InsertSysMessage(
                     ticket: primaryTicket, 
-                    sysMessageResource: TicketSysMessageResourceEnum.mergeWith, 
-                    allowViewMergedToApi: false, 
-                    fullName_PreferDisplayName: fullName_PreferDisplayName, 
-                    originatorProviderKey: userProviderKey, 
-                    params1: String.Join(", ", mergedTicketRefs), 
-                    params2: null);
+                    resource: TicketSysMessageResourceEnum.TicketMergedFrom, 
+                    isPrivate: false, 
+                    codeBook1: fullName_PreferDisplayName, 
+                    userProviderKey1: userProviderKey, 
+                    codeBook2: String.Join(", ", mergedTicketRefs), 
+                    userProviderKey2: null);
             }
 
             _unitOfWork.SaveChanges();

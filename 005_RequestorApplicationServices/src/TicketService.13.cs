@@ -140,13 +140,13 @@ namespace Requestor.Application.Services
                     foreach (var tagToInsert in tags.Where(x => !ticket.TicketTags.Any(an => an.Tag.Name.Equals(x))).ToList())
                     {
                         count++;
-                        var tag = _tagRepository.Query().FirstOrDefault(fr => fr.NameLower == tagToInsert.ToLower() && fr.Type == TagTypeEnum.TicketTag);
+                        var tag = _tagRepository.Query().FirstOrDefault(fr => fr.NameLower == tagToInsert.ToLower() && fr.Type == TagTypeEnum.Ticket);
                         if (tag == null)
                         {
                             string backgroundColor = "#f0f0f0";
                             _tagRepository.Insert(new Tag()
                             {
-                                Type = TagTypeEnum.TicketTag,
+                                Type = TagTypeEnum.Ticket,
                                 BackgroundColor = backgroundColor,
                                 TextColor = ColorUtils.GetTextColor(backgroundColor),
                                 BorderColor =ColorUtils.GetBorderColor(backgroundColor),
@@ -214,13 +214,13 @@ namespace Requestor.Application.Services
                 {
                     {
                         count++;
-                        var tagFromDb = _tagRepository.Query().FirstOrDefault(fr => fr.NameLower == tag.ToLower() && fr.Type == TagTypeEnum.TicketTag);
+                        var tagFromDb = _tagRepository.Query().FirstOrDefault(fr => fr.NameLower == tag.ToLower() && fr.Type == TagTypeEnum.Ticket);
                         if (tagFromDb == null)
                         {
                             string backgroundColor = "#f0f0f0";
                             _tagRepository.Insert(new Tag()
                             {
-                                Type = TagTypeEnum.TicketTag,
+                                Type = TagTypeEnum.Ticket,
                                 BackgroundColor = backgroundColor,
                                 TextColor = ColorUtils.GetTextColor(backgroundColor),
                                 BorderColor = ColorUtils.GetBorderColor(backgroundColor),
@@ -282,7 +282,7 @@ namespace Requestor.Application.Services
 
             TicketViewHub.SendTicketViewStickyNoteEvent("AddNewTicketStickyNote", ticketId, ticketStickyNote.Id, isPrivate, userProviderKey, exceptConnectionId);
 
-            TicketListHub.SendTicketHasChangedEvent(ticketId, isPrivate ? TicketChangeEnum.TicketStickyNoteInserted_Private : TicketChangeEnum.TicketStickyNoteInserted, null, null, userProviderKey);
+            TicketListHub.SendTicketHasChangedEvent(ticketId, isPrivate ? TicketChangeEnum.NewPrivateStickyNoteAdded : TicketChangeEnum.NewStickyNoteAdded, null, null, userProviderKey);
 
             return ticketStickyNote;
         }

@@ -150,7 +150,7 @@ namespace Requestor.Application.Services
                     // fires nothing.
                     if (lastIds.Except(values).Any() || values.Except(lastIds).Any())
                     {
-                        AutomationEventActionCore.CheckAndRunAutomationEvents(ticket, AutomationEventSourceEnum.Updated, actionInterfaceSource);
+                        AutomationEventActionCore.CheckAndRunAutomationEvents(ticket, AutomationEventSourceEnum.TicketCategoryChange, actionInterfaceSource);
                     }
 
                     return true;
@@ -196,7 +196,7 @@ namespace Requestor.Application.Services
                 // duplicates, so values [3,3] against previous [3] count as unchanged.
                 if (lastIds.Except(ids).Any() || ids.Except(lastIds).Any())
                 {
-                    AutomationEventActionCore.CheckAndRunAutomationEvents(ticket, AutomationEventSourceEnum.Updated, actionInterfaceSource);
+                    AutomationEventActionCore.CheckAndRunAutomationEvents(ticket, AutomationEventSourceEnum.TicketCategoryChange, actionInterfaceSource);
                 }
             }
         }
@@ -222,7 +222,7 @@ namespace Requestor.Application.Services
 
             // Blacklisting happens only when marking as spam, never when unmarking, and only after
             // the flag was stored.
-            if(spam && ret && RequestorConfig.loadedConfig.Spam.SpamAction != SpamActionEnum.Nothing)
+            if(spam && ret && RequestorConfig.loadedConfig.Spam.SpamAction != SpamActionEnum.DoNothingWithSenderEmail)
             {
                 MembershipUserR user = MembershipR.GetUser();
                 var tum = GetFirstTicketUserMessage(ticketId);
@@ -234,13 +234,13 @@ namespace Requestor.Application.Services
 
                     switch (RequestorConfig.loadedConfig.Spam.SpamAction)
                     {
-                        case SpamActionEnum.Block:
-                            emailBlackListActionEnum = EmailBlackListActionEnum.Block;
+                        case SpamActionEnum.BlockSenderEmail:
+                            emailBlackListActionEnum = EmailBlackListActionEnum.BlockEmail;
                             break;
-                        case SpamActionEnum.Discard:
-                            emailBlackListActionEnum = EmailBlackListActionEnum.Discard;
+                        case SpamActionEnum.AutomaticallySetTicketsFromSenderEmailAsSpam:
+                            emailBlackListActionEnum = EmailBlackListActionEnum.MarkTicketAsSpam;
                             break;
-                        case SpamActionEnum.Nothing:
+                        case SpamActionEnum.DoNothingWithSenderEmail:
                         // Nothing never reaches here because the outer condition excludes it, so
                         // only an unmapped value lands in this branch.
                         case SpamActionEnum.Count:
@@ -350,7 +350,7 @@ namespace Requestor.Application.Services
             
             // Only user-type tags are handled here. A tag already on the ticket is not added
             // twice.
-            if (tag != null && tag.Type == TagTypeEnum.User && ticket != null && !ticket.TicketTags.Any(ct => ct.Tag_Id == tagId))
+            if (tag != null && tag.Type == TagTypeEnum.UserAndCompany && ticket != null && !ticket.TicketTags.Any(ct => ct.Tag_Id == tagId))
             {
                 ticket.TicketTags.Add(new TicketTag { Ticket_Id = ticketId, Tag_Id = tagId, CreationDateUtc = DateTime.UtcNow, OwnerUserProviderKey = whoDidItUserProviderKey });
                 _unitOfWork.SaveChanges();
@@ -362,7 +362,7 @@ namespace Requestor.Application.Services
             Tag tag = _tagService.GetTag(tagId);
             Ticket ticket = _ticketRepository.Get(ticketId);
 
-            if (tag != null && tag.Type == TagTypeEnum.User && ticket != null)
+            if (tag != null && tag.Type == TagTypeEnum.UserAndCompany && ticket != null)
             {
                 TicketTag ticketTag = ticket.TicketTags.FirstOrDefault(ct => ct.Tag_Id == tagId);
                 if (ticketTag != null)

@@ -74,10 +74,10 @@ namespace Requestor.Application.Services
                 return;
             }
 
-            Requestor.Application.Core.Users.MembershipUserR submitterUser = Requestor.Application.Core.Users.MembershipR.GetUserByUserProviderKey(submitterKey, triggerDbSynchroIfNotExists: false);
+            Requestor.Application.Core.Users.MembershipUserR submitterUser = Requestor.Application.Core.Users.MembershipR.GetUserByUserProviderKey(submitterKey);
             // The first message author may differ from the submitter. It is dereferenced later
             // without a null check, so this key must resolve to an existing user.
-            Requestor.Application.Core.Users.MembershipUserR firstMessageUser = Requestor.Application.Core.Users.MembershipR.GetUserByUserProviderKey(firstMessageUserProviderKey, triggerDbSynchroIfNotExists: false);
+            Requestor.Application.Core.Users.MembershipUserR firstMessageUser = Requestor.Application.Core.Users.MembershipR.GetUserByUserProviderKey(firstMessageUserProviderKey);
 
             // An explicit createdUtc covers back-dated or imported tickets. Otherwise the ticket
             // is stamped with this call's time.
@@ -123,7 +123,7 @@ namespace Requestor.Application.Services
                 TicketSource = source,
                 EmailBehavior = (serviceMailboxId != null),
                 ChangeRiskProbability = (ticketType == TicketTypeEnum.Change && changeRiskProbability == null) ? ProbabilityEnum.not_sure : changeRiskProbability,
-                ChangeImpact = (ticketType == TicketTypeEnum.Change && changeImpact == null) ? ImpactEnum.Normal : changeImpact,
+                ChangeImpact = (ticketType == TicketTypeEnum.Change && changeImpact == null) ? ImpactEnum.Medium : changeImpact,
                 CreatedUTC = createdDate,
                 StartSolvingUTC = startSolvingUtc,
                 DeadlineUTC = deadlineUtc,
@@ -141,20 +141,20 @@ namespace Requestor.Application.Services
             // has already been drawn.
             switch (ticketType)
             {
-                case TicketTypeEnum.Request:
-                    ticket.TicketState = TicketStateEnum.R101_New;
+                case TicketTypeEnum.EndUserTicket:
+                    ticket.TicketState = TicketStateEnum.TicketInQueue;
                     break;
                 case TicketTypeEnum.Incident:
-                    ticket.TicketState = TicketStateEnum.I201_New;
+                    ticket.TicketState = TicketStateEnum.IncidentInQueue;
                     break;
                 case TicketTypeEnum.ServiceRequest:
-                    ticket.TicketState = TicketStateEnum.SR301_New;
+                    ticket.TicketState = TicketStateEnum.ServiceRequestInQueue;
                     break;
                 case TicketTypeEnum.Problem:
-                    ticket.TicketState = TicketStateEnum.P401_New;
+                    ticket.TicketState = TicketStateEnum.ProblemRegistered;
                     break;
                 case TicketTypeEnum.Change:
-                    ticket.TicketState = TicketStateEnum.Ch501_New;
+                    ticket.TicketState = TicketStateEnum.ChangeRegistered;
                     break;
                 default:
                     throw new System.Exception("InsertTicket unknown ticket type.");
@@ -209,7 +209,7 @@ namespace Requestor.Application.Services
                 TicketRef = ticket.TicketREF,
                 DateAddUTC = DateTime.UtcNow,
                 TicketId = ticket.Id,
-                Type = EventTypeEnum.New_Ticket,
+                Type = EventTypeEnum.NewTicket,
                 UserProviderKey = submitterKey
             });
 
@@ -218,14 +218,13 @@ namespace Requestor.Application.Services
 
             #endregion
 
-            // Sources other than Portal, MobilePortal and Email are recorded as AdminPortal
-            // messages.
-            TicketUserMessageSourceEnum messageSource = TicketUserMessageSourceEnum.AdminPortal;
+            // Sources other than Email are recorded as Web messages.
+            TicketUserMessageSourceEnum messageSource = TicketUserMessageSourceEnum.Web;
 
             switch (source)
             {
-                case TicketSourceEnum.Portal: messageSource = TicketUserMessageSourceEnum.Portal; break;
-                case TicketSourceEnum.MobilePortal: messageSource = TicketUserMessageSourceEnum.MobilePortal; break;
+                case TicketSourceEnum.Portal: messageSource = TicketUserMessageSourceEnum.Web; break;
+                case TicketSourceEnum.MobilePortal: messageSource = TicketUserMessageSourceEnum.Web; break;
                 case TicketSourceEnum.Email: messageSource = TicketUserMessageSourceEnum.Email; break;
             }
 
@@ -287,7 +286,7 @@ namespace Requestor.Application.Services
             // Automation may rewrite solverKey, ticketType and service by ref. The steps below use
             // the updated values.
             var appliedAc = Core.AutomationEvent.AutomationEventActionCore.CheckAndRunAutomationEvents(ticket
-                , AutomationEventSourceEnum.TicketFirstTime, actionInterfaceSource, ref solverKey, ref ticketType, ref service);
+                , AutomationEventSourceEnum.CreateNewTicket, actionInterfaceSource, ref solverKey, ref ticketType, ref service);
 
             // When automation suppresses the first message as a note or to the queue, all later
             // steps are skipped: assignment, notifications, relations, invitations, approvals,
@@ -317,20 +316,20 @@ namespace Requestor.Application.Services
 
                 if (unavailability != null && unavailability.RepresentationType != null)
                 {
-                    Requestor.Application.Core.Users.MembershipUserR solverUser = Requestor.Application.Core.Users.MembershipR.GetUserByUserProviderKey(solverKey, triggerDbSynchroIfNotExists: false);
+                    Requestor.Application.Core.Users.MembershipUserR solverUser = Requestor.Application.Core.Users.MembershipR.GetUserByUserProviderKey(solverKey);
 
-                    // DoNotAssign leaves the ticket unassigned, records a system message, and lets
+                    // NewRequestAddToQueue leaves the ticket unassigned, records a system message, and lets
                     // the new-ticket notification below go out.
-                    if (unavailability.RepresentationType.Value == CalendarSchedulerRepresentationType.DoNotAssign)
+                    if (unavailability.RepresentationType.Value == CalendarSchedulerRepresentationType.NewRequestAddToQueue)
                     {
                         solverAssigned = false;
 
-                        InsertSysMessage(ticket, TicketSysMessageResourceEnum.Solver_unavailable, false, solverUser.FullName, solverUser.UserProviderKey);
+                        InsertSysMessage(ticket, TicketSysMessageResourceEnum.TicketUserUnavailabilityRepresentationSolverNotAssigned, false, solverUser.FullName, solverUser.UserProviderKey);
                     }
-                    else if (unavailability.RepresentationType.Value == CalendarSchedulerRepresentationType.Representative
+                    else if (unavailability.RepresentationType.Value == CalendarSchedulerRepresentationType.NewRequestSendToUser
                         && String.IsNullOrEmpty(unavailability.RepresentationUserProviderKey) == false)
                     {
-                        Requestor.Application.Core.Users.MembershipUserR representativeUser = Requestor.Application.Core.Users.MembershipR.GetUserByUserProviderKey(unavailability.RepresentationUserProviderKey, triggerDbSynchroIfNotExists: false);
+                        Requestor.Application.Core.Users.MembershipUserR representativeUser = Requestor.Application.Core.Users.MembershipR.GetUserByUserProviderKey(unavailability.RepresentationUserProviderKey);
 
                         if (solverUser != null && representativeUser != null)
                         {
@@ -339,7 +338,7 @@ namespace Requestor.Application.Services
 
                             TicketSysMessageResourceEnum? solverSelectedMessage = null;
 
-                            // Request has no "selected by submitter" message, so none is written
+                            // EndUserTicket has no "selected by submitter" message, so none is written
                             // for it.
                             switch (ticket.TicketType)
                             {
@@ -362,7 +361,7 @@ namespace Requestor.Application.Services
                                 InsertSysMessage(ticket, solverSelectedMessage.Value, false, submitterUser.FullName, submitterUser.UserProviderKey, solverUser.FullName, solverUser.UserProviderKey);
                             }
 
-                            InsertSysMessage(ticket, TicketSysMessageResourceEnum.Solver_represented_by, false, solverUser.FullName, solverUser.UserProviderKey, representativeUser.FullName, representativeUser.UserProviderKey);
+                            InsertSysMessage(ticket, TicketSysMessageResourceEnum.TicketUserUnavailabilityRepresentationOtherSolverAssigned, false, solverUser.FullName, solverUser.UserProviderKey, representativeUser.FullName, representativeUser.UserProviderKey);
                         }
                     }
                 }
@@ -379,28 +378,28 @@ namespace Requestor.Application.Services
                         case TicketTypeEnum.Incident:
                             if (service.AllowSelectSolverBySubmitterForIncidents)
                             {
-                                assignAction = TicketActionEnum.I202_Assign_solver;
+                                assignAction = TicketActionEnum.IncidentAssign;
                             }
                             break;
                         case TicketTypeEnum.ServiceRequest:
                             if (service.AllowSelectSolverBySubmitterForServiceRequests)
                             {
-                                assignAction = TicketActionEnum.SR302_Assign_solver;
+                                assignAction = TicketActionEnum.ServiceRequestAssign;
                             }
                             break;
                         case TicketTypeEnum.Problem:
                             if (service.AllowSelectSolverBySubmitterForProblems)
                             {
-                                assignAction = TicketActionEnum.P401_Assign_solver;
+                                assignAction = TicketActionEnum.ProblemAssign;
                             }
                             break;
                         case TicketTypeEnum.Change:
                             if (service.AllowSelectSolverBySubmitterForChanges)
                             {
-                                assignAction = TicketActionEnum.Ch501_Assign_solver;
+                                assignAction = TicketActionEnum.ChangeAssign;
                             }
                             break;
-                        // Request reaches this default and throws when a solver key and service
+                        // EndUserTicket reaches this default and throws when a solver key and service
                         // are given.
                         default:
                             throw new System.Exception("New Ticket - operator assign - model.TicketType - missing case value.");
@@ -431,15 +430,15 @@ namespace Requestor.Application.Services
                         // With an operator present the notification is "assigned", otherwise
                         // "unassigned".
                         Core.Notifications.NotificationCore.AddNotifications(operatorKey != null
-                            ? NotificationResourceEnum.New_assigned_ticket
-                            : NotificationResourceEnum.New_unassigned_ticket
+                            ? NotificationResourceEnum.TicketCreatedByOperator
+                            : NotificationResourceEnum.TicketCreated
                             , ticket, actionUserProviderKey, teplateText, GetFirstTicketUserMessage(ticketId)
                             , deliveredEmailTo: deliveredEmailTo, deliveredEmailCc: deliveredEmailCc);
                     }
                 }
             }
 
-            // The relation needs relationType. For Subordinate_to it also needs
+            // The relation needs relationType. For TreeRelation it also needs
             // relationTypeIsParent, read through .Value, so a null there throws.
             if (relatedTicketREF != null)
             {
@@ -447,11 +446,11 @@ namespace Requestor.Application.Services
 
                 if (relatedTicketREF != null && relationType != null)
                 {
-                    if (relationType == TicketRelationTypeEnum.Related_to)
+                    if (relationType == TicketRelationTypeEnum.TwoWayRelation)
                     {
                         TicketRelationAdd(submitterKey, ticketServiceRelated.Id, ticket.Id, relationType.Value);
                     }
-                    else if (relationType == TicketRelationTypeEnum.Subordinate_to)
+                    else if (relationType == TicketRelationTypeEnum.TreeRelation)
                     {
                         // When the new ticket is the parent, the argument order is reversed so the
                         // related ticket becomes subordinate to it.
@@ -477,29 +476,29 @@ namespace Requestor.Application.Services
                             || source == TicketSourceEnum.Email
                             || (source == TicketSourceEnum.Portal && serviceMailboxId != null);
 
-                // Kiosk invitations send mail but are still typed as PassedInTicket.
+                // Kiosk invitations send mail but are still typed as Basic.
                 TicketInvitationTypeEnum invitationType = source == TicketSourceEnum.Email 
                     || (source == TicketSourceEnum.Portal && serviceMailboxId != null)
-                    ? TicketInvitationTypeEnum.ByMail
-                    : TicketInvitationTypeEnum.PassedInTicket;
+                    ? TicketInvitationTypeEnum.FromEmail
+                    : TicketInvitationTypeEnum.Basic;
 
                 TicketInvitations.InviteUsers(inviteUserProviderKeys.ToArray(), ticketId
                     , actionUserProviderKey
-                    , invitationType, mailSend: mailSend);
+                    , invitationType, noNotifications: !mailSend);
             }
 
             #endregion
 
-            // Emergency changes skip approvals at creation. All other types except Request start
+            // Emergency changes skip approvals at creation. All other types except EndUserTicket start
             // them.
             if (ticketType == TicketTypeEnum.Incident
                 || ticketType == TicketTypeEnum.ServiceRequest
                 || ticketType == TicketTypeEnum.Problem
                 || (ticketType == TicketTypeEnum.Change
-                    && ticketSubType != TicketSubTypeEnum.Emergency
+                    && ticketSubType != TicketSubTypeEnum.EmergencyChange
                     ))
             {
-                _approvalService.InitiateTicketApprovals(ticket, ApprovalStartWorkflowPhaseEnum.New_ticket);
+                _approvalService.InitiateTicketApprovals(ticket, ApprovalStartWorkflowPhaseEnum.Beginning);
             }
 
             // Refreshed again after assignment, automation and approvals, which may have changed
@@ -510,7 +509,7 @@ namespace Requestor.Application.Services
 
             _taskTemplateSetService.InitiateTasksFromTemplateSets(ticket);
 
-            Core.Hubs.TicketListHub.SendTicketListEvent("NewTicketCreated", ticket, null, updaterUserProviderKey: actionUserProviderKey);
+            Core.Hubs.TicketListHub.SendTicketListEvent("NewTicketCreated", ticket, null, whoDidItUserProviderKey: actionUserProviderKey);
         }
 
         /// <summary>
@@ -545,10 +544,10 @@ namespace Requestor.Application.Services
             switch (targetTicketType)
             {
                 case TicketTypeEnum.Incident:
-                    ticket.TicketState = TicketStateEnum.I201_New;
+                    ticket.TicketState = TicketStateEnum.IncidentInQueue;
                     break;
                 case TicketTypeEnum.ServiceRequest:
-                    ticket.TicketState = TicketStateEnum.SR301_New;
+                    ticket.TicketState = TicketStateEnum.ServiceRequestInQueue;
                     break;
                 // Only Incident and ServiceRequest are valid targets.
                 default:
@@ -567,13 +566,13 @@ namespace Requestor.Application.Services
             // different message layout.
             if (userProviderKey == null)
             {
-                InsertSysMessage(ticket, TicketSysMessageResourceEnum.Ticket_converted_from_mail_converter, false, fromTicketREF
+                InsertSysMessage(ticket, TicketSysMessageResourceEnum.TicketConvertedByAutomation, false, fromTicketREF
                     , null, ticket.TicketREF
                     , null, targetTicketType.ToString(), null);
             }
             else
             {
-                InsertSysMessage(ticket, TicketSysMessageResourceEnum.Ticket_converted_from, false, userFullName, userProviderKey
+                InsertSysMessage(ticket, TicketSysMessageResourceEnum.ConvertedFromTicket, false, userFullName, userProviderKey
                     , fromTicketREF, null, targetTicketType.ToString(), null, ticket.TicketREF);
             }
 
@@ -593,7 +592,7 @@ namespace Requestor.Application.Services
 
             #endregion
 
-            Core.Notifications.NotificationCore.AddNotifications(NotificationResourceEnum.Ticket_converted_from
+            Core.Notifications.NotificationCore.AddNotifications(NotificationResourceEnum.TicketConverted
                 , ticket, userProviderKey, fromTicketREF);
 
             _slaService.RefreshActiveTicketSlas(ticket, null, null);
@@ -602,7 +601,7 @@ namespace Requestor.Application.Services
 
             // Approvals are restarted as if the ticket were new, without the Emergency exception
             // used at creation.
-            _approvalService.InitiateTicketApprovals(ticket, ApprovalStartWorkflowPhaseEnum.New_ticket);
+            _approvalService.InitiateTicketApprovals(ticket, ApprovalStartWorkflowPhaseEnum.Beginning);
 
             Core.LuceneStuff.LuceneTickets.UpdateTicket(ticket);
         }

@@ -38,7 +38,7 @@ namespace Requestor.Application.Services
 
             // Priority types other than the two handled here keep both values at "-" and still go
             // on to be logged and saved.
-            if (ticketPriority.Priority.PriorityType == PriorityTypeEnum.PriorityValueOnly)
+            if (ticketPriority.Priority.PriorityType == PriorityTypeEnum.SimplePriority)
             {
                 oldValue = ticketPriority.PriorityValue.Name;
 
@@ -51,10 +51,10 @@ namespace Requestor.Application.Services
 
                 if (ticketPriority.PriorityValueId == priorityValueId)
                 {
-                    return new OperationMessage("Hodnota priority nebyla změněna.", MessageType.Info);
+                    return new OperationMessage("Hodnota priority nebyla změněna.", MessageType.Information);
                 }
             }
-            else if (ticketPriority.Priority.PriorityType == PriorityTypeEnum.UrgencyImpactMatrix)
+            else if (ticketPriority.Priority.PriorityType == PriorityTypeEnum.PriorityMatrix)
             {
                 // Without a matrix record for the current urgency and impact, the old value stays
                 // "-".
@@ -78,18 +78,18 @@ namespace Requestor.Application.Services
 
                     if (ticketPriority.PriorityUrgencyId == priorityUrgencyId && ticketPriority.PriorityImpactId == priorityImpactId)
                     {
-                        return new OperationMessage("Hodnoty naléhavosti a dopadu nebyly změněny.", MessageType.Info);
+                        return new OperationMessage("Hodnoty naléhavosti a dopadu nebyly změněny.", MessageType.Information);
                     }
                 }
             }
 
             // The system message and the activity log get the same priority name and old and new
             // values, so both show the same change.
-            InsertSysMessage(ticket, TicketSysMessageResourceEnum.ChangedPriority, false, userFullName, userProviderKey, priority.Name, null, oldValue, null, newValue);
+            InsertSysMessage(ticket, TicketSysMessageResourceEnum.TicketPriorityChanged, false, userFullName, userProviderKey, priority.Name, null, oldValue, null, newValue);
 
             // LOG UŽIVATELSKÉ AKTIVITY
 
-            _eventService.InsertUserActivityLog(new Event() { DateAddUTC = DateTime.UtcNow, TicketSubject = ticket.Subject, TicketRef = ticket.TicketREF, UserProviderKey = userProviderKey, TicketId = ticket.Id, Type = EventTypeEnum.TicketPriorityChanged, PriorityName = priority.Name, OldValue = oldValue, NewValue = newValue });
+            _eventService.InsertUserActivityLog(new Event() { DateAddUTC = DateTime.UtcNow, TicketSubject = ticket.Subject, TicketRef = ticket.TicketREF, UserProviderKey = userProviderKey, TicketId = ticket.Id, Type = EventTypeEnum.ChangePriority, PriorityName = priority.Name, OldValue = oldValue, NewValue = newValue });
 
             // The message and the priority change are saved together, before the SLA timers are
             // refreshed.
@@ -118,7 +118,7 @@ namespace Requestor.Application.Services
 
             // The category is read again after probability and impact are set, so the message
             // pairs the old category with the one that follows from the new inputs.
-            InsertSysMessage(ticket, TicketSysMessageResourceEnum.ChangedRiskCategory, false, operatorFullName, operatorUserProviderKey, oldRiskCategory.ToString(), null, ((int)ticket.ChangeRiskCategory.Value).ToString(), null);
+            InsertSysMessage(ticket, TicketSysMessageResourceEnum.TicketRiskCategoryChanged, false, operatorFullName, operatorUserProviderKey, oldRiskCategory.ToString(), null, ((int)ticket.ChangeRiskCategory.Value).ToString(), null);
      
         }
 
@@ -132,7 +132,7 @@ namespace Requestor.Application.Services
 
             // The deadline is shown to minutes with a " UTC" suffix, and a cleared deadline is
             // shown as a dash.
-            InsertSysMessage(ticket, TicketSysMessageResourceEnum.ChangedDeadline, false, operatorFullName, operatorUserProviderKey, ticket.DeadlineUTC.HasValue ? String.Format("{0:yyyy-MM-dd HH:mm} UTC", ticket.DeadlineUTC.Value) : "–", null);
+            InsertSysMessage(ticket, TicketSysMessageResourceEnum.TicketDeadlineChanged, false, operatorFullName, operatorUserProviderKey, ticket.DeadlineUTC.HasValue ? String.Format("{0:yyyy-MM-dd HH:mm} UTC", ticket.DeadlineUTC.Value) : "–", null);
 
         }
 

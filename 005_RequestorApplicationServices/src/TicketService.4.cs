@@ -194,7 +194,7 @@ namespace Requestor.Application.Services /* DO NOT CHANGE */
             if (!firstMessage || sendViaOutboundEmail)
             {
                 NotificationCore.AddNotifications(
-                    NotificationResourceEnum.TicketUserMessage,
+                    NotificationResourceEnum.TicketMessageAdded,
                     ticketUserMessage.Ticket,
                     submitterKey, null,
                     isPrivate,
@@ -222,14 +222,14 @@ namespace Requestor.Application.Services /* DO NOT CHANGE */
                 // note from someone else leaves the SLAs untouched.
                 if (submitterKey == ticket.SubmitterKey)
                 {
-                    _slaService.RefreshActiveTicketSlas(ticket, SlaTypeEnum.REACTION, null);
+                    _slaService.RefreshActiveTicketSlas(ticket, SlaTypeEnum.ResponseTime, null);
                 }
                 else
                 {
                     if (!isPrivate)
                     {
-                        _slaService.FinishActiveTicketSlas(ticket, SlaTypeEnum.RESOLUTION);
-                        _slaService.FinishActiveTicketSlas(ticket, SlaTypeEnum.REACTION);
+                        _slaService.FinishActiveTicketSlas(ticket, SlaTypeEnum.FirstResponseTime);
+                        _slaService.FinishActiveTicketSlas(ticket, SlaTypeEnum.ResponseTime);
                     }
                 }
 
@@ -240,7 +240,7 @@ namespace Requestor.Application.Services /* DO NOT CHANGE */
                 // Each waiting state is tested against the current TicketState in turn. If
                 // DoAction moves the ticket into a later state in this list, that later check can
                 // fire in the same call.
-                if (ticketUserMessage.Ticket.TicketState == TicketStateEnum.WaitingForIncidentDisposition)
+                if (ticketUserMessage.Ticket.TicketState == TicketStateEnum.IncidentSuspended)
                 {
                     if (ticketUserMessage.Ticket.ServiceId != null)
                     {
@@ -253,13 +253,13 @@ namespace Requestor.Application.Services /* DO NOT CHANGE */
                             // the step. Other operators' messages never advance the workflow.
                             if (submitterKey == ticketUserMessage.Ticket.SubmitterKey || user.IsEndUser || user.IsSmartUser)
                             {
-                                Requestor.Application.Core.Tickets.Workflow.DoAction(ticketUserMessage.TicketId, submitterKey, TicketActionEnum.IncidentDispositionComplete, null, actionInterfaceSource);
+                                Requestor.Application.Core.Tickets.Workflow.DoAction(ticketUserMessage.TicketId, submitterKey, TicketActionEnum.IncidentComplete, null, actionInterfaceSource);
                             }
                         }
                     }
                 }
 
-                if (ticketUserMessage.Ticket.TicketState == TicketStateEnum.WaitingForServiceRequestDisposition)
+                if (ticketUserMessage.Ticket.TicketState == TicketStateEnum.ServiceRequestSuspended)
                 {
                     if (ticketUserMessage.Ticket.ServiceId != null)
                     {
@@ -267,13 +267,13 @@ namespace Requestor.Application.Services /* DO NOT CHANGE */
                         {
                             if (submitterKey == ticketUserMessage.Ticket.SubmitterKey || user.IsEndUser || user.IsSmartUser)
                             {
-                                Requestor.Application.Core.Tickets.Workflow.DoAction(ticketUserMessage.TicketId, submitterKey, TicketActionEnum.ServiceRequestDispositionComplete, null, actionInterfaceSource);
+                                Requestor.Application.Core.Tickets.Workflow.DoAction(ticketUserMessage.TicketId, submitterKey, TicketActionEnum.ServiceRequestComplete, null, actionInterfaceSource);
                             }
                         }
                     }
                 }
 
-                if (ticketUserMessage.Ticket.TicketState == TicketStateEnum.WaitingForIncidentCancelPostponementByCustomer)
+                if (ticketUserMessage.Ticket.TicketState == TicketStateEnum.IncidentPostponed)
                 {
                     if (ticketUserMessage.Ticket.ServiceId != null)
                     {
@@ -281,13 +281,13 @@ namespace Requestor.Application.Services /* DO NOT CHANGE */
                         {
                             if (submitterKey == ticketUserMessage.Ticket.SubmitterKey || user.IsEndUser || user.IsSmartUser)
                             {
-                                Requestor.Application.Core.Tickets.Workflow.DoAction(ticketUserMessage.TicketId, submitterKey, TicketActionEnum.IncidentCancelPostponementBySubmitter, null, actionInterfaceSource);
+                                Requestor.Application.Core.Tickets.Workflow.DoAction(ticketUserMessage.TicketId, submitterKey, TicketActionEnum.IncidentCancelPostponement, null, actionInterfaceSource);
                             }
                         }
                     }
                 }
 
-                if (ticketUserMessage.Ticket.TicketState == TicketStateEnum.WaitingForServiceRequestCancelPostponementByCustomer)
+                if (ticketUserMessage.Ticket.TicketState == TicketStateEnum.ServiceRequestPostponed)
                 {
                     if (ticketUserMessage.Ticket.ServiceId != null)
                     {
@@ -295,7 +295,7 @@ namespace Requestor.Application.Services /* DO NOT CHANGE */
                         {
                             if (submitterKey == ticketUserMessage.Ticket.SubmitterKey || user.IsEndUser || user.IsSmartUser)
                             {
-                                Requestor.Application.Core.Tickets.Workflow.DoAction(ticketUserMessage.TicketId, submitterKey, TicketActionEnum.ServiceRequestCancelPostponementBySubmitter, null, actionInterfaceSource);
+                                Requestor.Application.Core.Tickets.Workflow.DoAction(ticketUserMessage.TicketId, submitterKey, TicketActionEnum.ServiceRequestCancelPostponement, null, actionInterfaceSource);
                             }
                         }
                     }
@@ -327,7 +327,7 @@ namespace Requestor.Application.Services /* DO NOT CHANGE */
                 }
 
                 TicketViewHub.SendTicketViewUserMessageEvent("AddNewTicketUserMessage", ticketId, ticketUserMessage.Id, isPrivate, submitterKey, exceptConnectionId);
-                TicketListHub.SendTicketListEvent("AddNewTicketUserMessage", ticket, ticketUserMessage.Id, notifyUsersProviderKey: submitterOrOperator);
+                TicketListHub.SendTicketListEvent("AddNewTicketUserMessage", ticket, ticketUserMessage.Id, whoDidItUserProviderKey: submitterOrOperator);
 
                 _eventService.InsertUserActivityLog(new Event
                 {
@@ -335,7 +335,7 @@ namespace Requestor.Application.Services /* DO NOT CHANGE */
                     TicketRef = ticket.TicketREF,
                     DateAddUTC = DateTime.UtcNow,
                     UserProviderKey = submitterKey,
-                    Type = EventTypeEnum.AddTicketMessageByUser,
+                    Type = EventTypeEnum.NewComment,
                     TicketId = ticket.Id,
                 });
             }
@@ -345,7 +345,7 @@ namespace Requestor.Application.Services /* DO NOT CHANGE */
             if (!isPrivate)
             {
                 // SendTicketHasChangedEvent
-                SendTicketHasChangedEvent(ticketId, TicketChangeEnum.MessageAdded, ticketUserMessage.Id, ViewRuleFieldEnum._last_message_author, notifyUsersProviderKey: submitterOrOperator);
+                SendTicketHasChangedEvent(ticketId, TicketChangeEnum.NewMessageAdded, ticketUserMessage.Id, ViewRuleFieldEnum._last_message_author, whoDidItUserProviderKey: submitterOrOperator);
             }
 
             // Persists the workflow, SLA and activity changes before the search index is updated.
@@ -369,7 +369,7 @@ namespace Requestor.Application.Services /* DO NOT CHANGE */
                 {
                     // Example: ticket created 10:00 UTC, operator message 10:45 UTC gives a
                     // 45-minute metric.
-                    InsertTicketMetric(ticketId, ticketUserMessage.CreatedUTC - ticket.CreatedUTC, TicketMetricsEnum.LenOperatorMessagePing);
+                    InsertTicketMetric(ticketId, ticketUserMessage.CreatedUTC - ticket.CreatedUTC, TicketMetricsEnum.FirstReplyTime);
                 }
             }
 

@@ -79,7 +79,7 @@ namespace Requestor.Application.Services
                     !tum.Deleted
                     && tum.TicketId == ticketId
                     && !tum.Private
-                    && (tum.Source == TicketMessageSourceEnum.FromOperator || tum.SentViaOutboundEmail)
+                    && (tum.OperatorKey != null || tum.SentViaOutboundEmail)
                 );
             // Only public messages written by an operator or sent by outbound email count, so the
             // newest such reply is returned, or null if there is none.
@@ -517,7 +517,7 @@ namespace Requestor.Application.Services
 
         public void RenameSubject(int ticketId, string userProviderKey, string userFullName, string subject)
         {
-            RenameSubject(ticketId, userProviderKey, userFullName, subject, TicketSysMessageResourceEnum.TicketRenamedFromTo);
+            RenameSubject(ticketId, userProviderKey, userFullName, subject, TicketSysMessageResourceEnum.TicketSubjectRenamed);
         }
 
         /// <summary>
@@ -529,7 +529,7 @@ namespace Requestor.Application.Services
         /// <remarks></remarks>
         public void RenameSubjectByAutomation(int ticketId, string subject)
         {
-            RenameSubject(ticketId, null, null, subject, TicketSysMessageResourceEnum.TicketRenamedFromToByAutomation);
+            RenameSubject(ticketId, null, null, subject, TicketSysMessageResourceEnum.TicketSubjectRenamedByAutomation);
         }
 
         private void RenameSubject(int ticketId, string userProviderKey, string userFullName, string subject, 
@@ -546,15 +546,15 @@ namespace Requestor.Application.Services
                 ticket.Subject = subjectTruncated;
                 _ticketRepository.Update(ticket);
 
-                if (resource == TicketSysMessageResourceEnum.TicketRenamedFromTo)
+                if (resource == TicketSysMessageResourceEnum.TicketSubjectRenamed)
                 {
                     // The user path logs the raw subject as given. The automation path logs the
                     // stored, truncated subject.
-                    InsertSysMessage(ticket, TicketSysMessageResourceEnum.TicketRenamedFromTo, false,
+                    InsertSysMessage(ticket, TicketSysMessageResourceEnum.TicketSubjectRenamed, false,
                         userFullName, userProviderKey, origSubject, null, subject, null);
-                } else if (resource == TicketSysMessageResourceEnum.TicketRenamedFromToByAutomation)
+                } else if (resource == TicketSysMessageResourceEnum.TicketSubjectRenamedByAutomation)
                 {
-                    InsertSysMessage(ticket, TicketSysMessageResourceEnum.TicketRenamedFromToByAutomation, false,
+                    InsertSysMessage(ticket, TicketSysMessageResourceEnum.TicketSubjectRenamedByAutomation, false,
                         origSubject, null, ticket.Subject, null);
                 } else
                 {
@@ -585,7 +585,7 @@ namespace Requestor.Application.Services
             bool hasRights = message.UserProviderKey == userProviderKey;
             if (!hasRights)
             {
-                hasRights = CanAccessTicket(message.Ticket.Id, userProviderKey, user.IsOperator, user.IsSuperOperator, BaseTicketSetEnum.NotNew)
+                hasRights = CanAccessTicket(message.Ticket.Id, userProviderKey, user.IsOperator, user.IsSuperOperator)
                     && CanAccessTicketMessage(messageId, userProviderKey, user.IsOperator, user.IsSuperOperator);
             }
             if (!hasRights)

@@ -89,11 +89,11 @@ namespace Requestor.Application.Services
 					_unitOfWork.SaveChanges();
 				}
 
-				NotificationCore.AddNotifications(NotificationResourceEnum.EditTicketUserMessage, tum.Ticket, userProviderKey, tum.Private, pmResult.PlainText, tum);
+				NotificationCore.AddNotifications(NotificationResourceEnum.TicketMessageEdited, tum.Ticket, userProviderKey, tum.Private, pmResult.PlainText, tum);
 
 				TicketViewHub.SendTicketViewUserMessageEvent("EditTicketUserMessage", tum.TicketId, messageId, tum.Private, userProviderKey, exceptConnectionId);
 				TicketListHub.SendTicketListEvent("EditTicketUserMessage", tum.Ticket, messageId, userProviderKey);
-				SendTicketHasChangedEvent(tum.TicketId, TicketChangeEnum.MessageUpdated, messageId, ViewRuleFieldEnum.View, userProviderKey);
+				SendTicketHasChangedEvent(tum.TicketId, TicketChangeEnum.MessageUpdated, messageId, ViewRuleFieldEnum.TicketUserMessageRead, userProviderKey);
 
 				LuceneTickets.UpdateTicketUserMessage(tum);
 
@@ -238,7 +238,7 @@ namespace Requestor.Application.Services
 			// repeated reads send nothing.
 			if (read)
 			{
-				SendTicketHasChangedEvent(ticketId, TicketChangeEnum.Read, null, ViewRuleFieldEnum.View, userProviderKey);
+				SendTicketHasChangedEvent(ticketId, TicketChangeEnum.TicketRead, null, ViewRuleFieldEnum.TicketUserMessageRead, userProviderKey);
 			}
 		}
 
@@ -265,20 +265,20 @@ namespace Requestor.Application.Services
 		{
 			if (ticketIdFrom != ticketIdTo)
 			{
-				if (relationType == TicketRelationTypeEnum.Relation)
+				if (relationType == TicketRelationTypeEnum.TwoWayRelation)
 				{
 					//if relation allready exists
-					if (_ticketRelatedTicketRepository.Query().Where(x => x.TicketIdFrom == ticketIdFrom && x.TicketIdTo == ticketIdTo && x.RelationType == TicketRelationTypeEnum.Relation).Any())
+					if (_ticketRelatedTicketRepository.Query().Where(x => x.TicketIdFrom == ticketIdFrom && x.TicketIdTo == ticketIdTo && x.RelationType == TicketRelationTypeEnum.TwoWayRelation).Any())
 					{
 						return false;
 					}
 					//if back relation exists
-					if (_ticketRelatedTicketRepository.Query().Where(x => x.TicketIdFrom == ticketIdTo && x.TicketIdTo == ticketIdFrom && x.RelationType == TicketRelationTypeEnum.Relation).Any())
+					if (_ticketRelatedTicketRepository.Query().Where(x => x.TicketIdFrom == ticketIdTo && x.TicketIdTo == ticketIdFrom && x.RelationType == TicketRelationTypeEnum.TwoWayRelation).Any())
 					{
 						return false;
 					}
 				}
-				else if (relationType == TicketRelationTypeEnum.Tree)
+				else if (relationType == TicketRelationTypeEnum.TreeRelation)
 				{
 					// Holds the ids above ticketIdFrom up to the root; if ticketIdTo is among
 					// them, the new link would close a cycle.
@@ -287,11 +287,11 @@ namespace Requestor.Application.Services
 					GetTicketRootPath(ticketIdFrom, ref rootPath);
 
 					//If request yet has parent
-					if (_ticketRelatedTicketRepository.Query().Any(x => x.TicketIdTo == ticketIdTo && x.RelationType == TicketRelationTypeEnum.Tree)
+					if (_ticketRelatedTicketRepository.Query().Any(x => x.TicketIdTo == ticketIdTo && x.RelationType == TicketRelationTypeEnum.TreeRelation)
 					//If child request is any of parent request
 					|| rootPath.Contains(ticketIdTo)
 					//If relation allready exists
-					|| _ticketRelatedTicketRepository.Query().Any(x => x.TicketIdFrom == ticketIdFrom && x.TicketIdTo == ticketIdTo && x.RelationType == TicketRelationTypeEnum.Tree))
+					|| _ticketRelatedTicketRepository.Query().Any(x => x.TicketIdFrom == ticketIdFrom && x.TicketIdTo == ticketIdTo && x.RelationType == TicketRelationTypeEnum.TreeRelation))
 					{
 						return false;
 					}
@@ -312,11 +312,11 @@ namespace Requestor.Application.Services
 		{
 			if (ticketIdFrom != ticketIdTo)
 			{
-				if (relationType == TicketRelationTypeEnum.Relation)
+				if (relationType == TicketRelationTypeEnum.TwoWayRelation)
 				{
 					// Each direction is checked and inserted on its own, so a half-stored relation
 					// is completed rather than doubled.
-					if (!_ticketRelatedTicketRepository.Query().Where(x => x.TicketIdFrom == ticketIdFrom && x.TicketIdTo == ticketIdTo && x.RelationType == TicketRelationTypeEnum.Relation).Any())
+					if (!_ticketRelatedTicketRepository.Query().Where(x => x.TicketIdFrom == ticketIdFrom && x.TicketIdTo == ticketIdTo && x.RelationType == TicketRelationTypeEnum.TwoWayRelation).Any())
 					{
 						TicketRelatedTicket ticketRelatedTicket = new TicketRelatedTicket()
 						{
@@ -324,13 +324,13 @@ namespace Requestor.Application.Services
 							TicketIdTo = ticketIdTo,
 							CreatedUTC = DateTime.UtcNow,
 							UserProviderKey = userProviderKey,
-							RelationType = TicketRelationTypeEnum.Relation
+							RelationType = TicketRelationTypeEnum.TwoWayRelation
 						};
 
 						_ticketRelatedTicketRepository.Insert(ticketRelatedTicket);
 					}
 
-					if (!_ticketRelatedTicketRepository.Query().Where(x => x.TicketIdFrom == ticketIdTo && x.TicketIdTo == ticketIdFrom && x.RelationType == TicketRelationTypeEnum.Relation).Any())
+					if (!_ticketRelatedTicketRepository.Query().Where(x => x.TicketIdFrom == ticketIdTo && x.TicketIdTo == ticketIdFrom && x.RelationType == TicketRelationTypeEnum.TwoWayRelation).Any())
 					{
 						TicketRelatedTicket ticketRelatedTicket = new TicketRelatedTicket()
 						{
@@ -338,13 +338,13 @@ namespace Requestor.Application.Services
 							TicketIdTo = ticketIdFrom,
 							CreatedUTC = DateTime.UtcNow,
 							UserProviderKey = userProviderKey,
-							RelationType = TicketRelationTypeEnum.Relation
+							RelationType = TicketRelationTypeEnum.TwoWayRelation
 						};
 
 						_ticketRelatedTicketRepository.Insert(ticketRelatedTicket);
 					}
 				}
-				else if (relationType == TicketRelationTypeEnum.Tree)
+				else if (relationType == TicketRelationTypeEnum.TreeRelation)
 				{
 					List<int> rootPath = new List<int>();
 
@@ -355,14 +355,14 @@ namespace Requestor.Application.Services
                     //If request has no parent
                     if (
                             //If request yet has parent
-                            !_ticketRelatedTicketRepository.Query().Any(x => x.TicketIdTo == ticketIdTo && x.RelationType == TicketRelationTypeEnum.Tree)
+                            !_ticketRelatedTicketRepository.Query().Any(x => x.TicketIdTo == ticketIdTo && x.RelationType == TicketRelationTypeEnum.TreeRelation)
                             //If child request is any of parent request
                             && !rootPath.Contains(ticketIdTo) 
                             )
                     {
                         if (
                             //If relation allready exists
-                            !_ticketRelatedTicketRepository.Query().Any(x => x.TicketIdFrom == ticketIdFrom && x.TicketIdTo == ticketIdTo && x.RelationType == TicketRelationTypeEnum.Tree)
+                            !_ticketRelatedTicketRepository.Query().Any(x => x.TicketIdFrom == ticketIdFrom && x.TicketIdTo == ticketIdTo && x.RelationType == TicketRelationTypeEnum.TreeRelation)
                             )
                         {
                             TicketRelatedTicket ticketRelatedTicket = new TicketRelatedTicket()
@@ -371,7 +371,7 @@ namespace Requestor.Application.Services
                                 TicketIdTo = ticketIdTo,
                                 CreatedUTC = DateTime.UtcNow,
                                 UserProviderKey = userProviderKey,
-                                RelationType = TicketRelationTypeEnum.Tree
+                                RelationType = TicketRelationTypeEnum.TreeRelation
                             };
 
                             _ticketRelatedTicketRepository.Insert(ticketRelatedTicket);
@@ -388,7 +388,7 @@ namespace Requestor.Application.Services
 
 		/// <summary>
 		/// The forward row is deleted whatever its type, but the reverse row only when it is a
-		/// plain Relation, so a tree link in the other direction stays.
+		/// plain TwoWayRelation, so a tree link in the other direction stays.
 		/// </summary>
 		public void TicketRelationRemove(int ticketIdFrom, int ticketIdTo)
 		{
@@ -400,7 +400,7 @@ namespace Requestor.Application.Services
 				_ticketRelatedTicketRepository.Delete(ticketRelatedTicket1);
 			}
 
-			if (ticketRelatedTicket2 != null && ticketRelatedTicket2.RelationType == TicketRelationTypeEnum.Relation)
+			if (ticketRelatedTicket2 != null && ticketRelatedTicket2.RelationType == TicketRelationTypeEnum.TwoWayRelation)
 			{
 				_ticketRelatedTicketRepository.Delete(ticketRelatedTicket2);
 			}

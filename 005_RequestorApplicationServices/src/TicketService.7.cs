@@ -179,7 +179,7 @@ namespace Requestor.Application.Services
             DateAddUTC = DateTime.UtcNow,
             TicketSubject = ticket.Subject,
             TicketRef = ticket.TicketREF,
-            Type = EventTypeEnum.TicketDeleted,
+            Type = EventTypeEnum.DeleteTicket,
             UserProviderKey = userProviderKey,
           });
           _unitOfWork.SaveChanges();
@@ -191,7 +191,7 @@ namespace Requestor.Application.Services
           return new OperationMessage("OK", MessageType.Success);
         }
       }
-      return new OperationMessage("Access denied.", MessageType.RedError);
+      return new OperationMessage("Access denied.", MessageType.Error);
     }
 
 
@@ -262,12 +262,12 @@ namespace Requestor.Application.Services
           if (operationMessage.Success)
           {
             // automation events
-            Core.AutomationEvent.AutomationEventActionCore.CheckAndRunAutomationEvents(ticket, AutomationEventSourceEnum.TicketClosed, actionInterfaceSource);
+            Core.AutomationEvent.AutomationEventActionCore.CheckAndRunAutomationEvents(ticket, AutomationEventSourceEnum.TicketStateChange, actionInterfaceSource);
           }
           return operationMessage;
         }
       }
-      return new OperationMessage("Access denied.", MessageType.RedError);
+      return new OperationMessage("Access denied.", MessageType.Error);
     }
 
 

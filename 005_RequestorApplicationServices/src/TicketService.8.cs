@@ -56,11 +56,11 @@ namespace Requestor.Application.Services
             ticket.ForceClosed = forceClose;
 
             // A closed ticket cannot stay escalated: first or second line escalation becomes
-            // Resolved and the second line flag is cleared.
-            if (ticket.TicketEscalationState == TicketEscalationStateEnum.Escalated1st ||
-                ticket.TicketEscalationState == TicketEscalationStateEnum.Escalated2nd)
+            // EscalationFinished and the second line flag is cleared.
+            if (ticket.TicketEscalationState == TicketEscalationStateEnum.InQueue ||
+                ticket.TicketEscalationState == TicketEscalationStateEnum.InSolution)
             {
-                ticket.TicketEscalationState = TicketEscalationStateEnum.Resolved;
+                ticket.TicketEscalationState = TicketEscalationStateEnum.EscalationFinished;
                 ticket.FunctionEscalatedTo2ndLineSupport = false;
             }
 
@@ -73,34 +73,34 @@ namespace Requestor.Application.Services
 
             TicketSysMessageResourceEnum message;
 
-            // Each ticket type has its own closed state and closed message. A type not listed here
+            // Each ticket type has its own closed state. A type not listed here
             // throws after the ticket has already been marked closed in memory but before
             // SaveChanges.
             switch (ticket.TicketType)
             {
-                case TicketTypeEnum.ProblemOrder:
-                    ticket.TicketState = TicketStateEnum.Order_Closed;
-                    message = TicketSysMessageResourceEnum.ClosedTicket_Problem;
+                case TicketTypeEnum.Problem:
+                    ticket.TicketState = TicketStateEnum.ProblemClosed;
+                    message = TicketSysMessageResourceEnum.TicketClosed;
                     break;
 
-                case TicketTypeEnum.Request:
-                    ticket.TicketState = TicketStateEnum.Request_Closed;
-                    message = TicketSysMessageResourceEnum.ClosedTicket_Request;
+                case TicketTypeEnum.ServiceRequest:
+                    ticket.TicketState = TicketStateEnum.ServiceRequestClosed;
+                    message = TicketSysMessageResourceEnum.TicketClosed;
                     break;
 
-                case TicketTypeEnum.Issue:
-                    ticket.TicketState = TicketStateEnum.Issue_Closed;
-                    message = TicketSysMessageResourceEnum.ClosedTicket_Issue;
+                case TicketTypeEnum.Incident:
+                    ticket.TicketState = TicketStateEnum.IncidentClosed;
+                    message = TicketSysMessageResourceEnum.TicketClosed;
                     break;
 
-                case TicketTypeEnum.HumanResourcesOrder:
-                    ticket.TicketState = TicketStateEnum.HrOrder_Closed;
-                    message = TicketSysMessageResourceEnum.ClosedTicket_HrOrder;
+                case TicketTypeEnum.EndUserTicket:
+                    ticket.TicketState = TicketStateEnum.TicketClosed;
+                    message = TicketSysMessageResourceEnum.TicketClosed;
                     break;
 
                 case TicketTypeEnum.Change:
-                    ticket.TicketState = TicketStateEnum.Change_Closed;
-                    message = TicketSysMessageResourceEnum.ClosedTicket_Change;
+                    ticket.TicketState = TicketStateEnum.ChangeClosed;
+                    message = TicketSysMessageResourceEnum.TicketClosed;
                     break;
 
                 default:
@@ -109,10 +109,10 @@ namespace Requestor.Application.Services
 
             // Escalation is cleared again after the state switch; the switch does not touch
             // escalation, so this repeats the same reset.
-            if (ticket.TicketEscalationState == TicketEscalationStateEnum.Escalated1st ||
-                ticket.TicketEscalationState == TicketEscalationStateEnum.Escalated2nd)
+            if (ticket.TicketEscalationState == TicketEscalationStateEnum.InQueue ||
+                ticket.TicketEscalationState == TicketEscalationStateEnum.InSolution)
             {
-                ticket.TicketEscalationState = TicketEscalationStateEnum.Resolved;
+                ticket.TicketEscalationState = TicketEscalationStateEnum.EscalationFinished;
                 ticket.FunctionEscalatedTo2ndLineSupport = false;
             }
 
@@ -136,7 +136,7 @@ namespace Requestor.Application.Services
 
                     // agent is used here without a null check, unlike the notification and
                     // activity log steps below.
-                    InsertSysMessage(ticket, TicketSysMessageResourceEnum.CancelledTicket, false, agent.FullName_PreferDisplayName, agent.UserProviderKey, cancellationReason);
+                    InsertSysMessage(ticket, TicketSysMessageResourceEnum.TicketCanceled, false, agent.FullName_PreferDisplayName, agent.UserProviderKey, cancellationReason, null);
                 }
                 else
                 {
@@ -144,7 +144,7 @@ namespace Requestor.Application.Services
                     // uses the type-specific message from the switch.
                     if (automation)
                     {
-                        InsertSysMessage(ticket, TicketSysMessageResourceEnum.ClosedTicket_Automation, false);
+                        InsertSysMessage(ticket, TicketSysMessageResourceEnum.TicketClosedByAutomation, false);
                     }
                     else
                     {
@@ -189,7 +189,7 @@ namespace Requestor.Application.Services
                     TicketRef = ticket.TicketREF,
                     DateAddUTC = DateTime.UtcNow,
                     TicketId = ticket.Id,
-                    Type = EventTypeEnum.TicketClosed,
+                    Type = EventTypeEnum.CloseTicket,
                     UserProviderKey = agent.UserProviderKey
                 });
             }
@@ -327,18 +327,18 @@ namespace Requestor.Application.Services
             {
                 // An automated change records the automation name instead of the acting user and
                 // sends the automation notification.
-                InsertSysMessage(ticket, TicketSysMessageResourceEnum.ChangedOperatorAutomation, false, solverFullName, oldSolverProviderKey, newSolver.FullName, newSolver.UserProviderKey, automationEvent.Name);
+                InsertSysMessage(ticket, TicketSysMessageResourceEnum.TicketOperatorChangedByAutomation, false, solverFullName, oldSolverProviderKey, newSolver.FullName, newSolver.UserProviderKey, automationEvent.Name, null);
 
                 // Notifications
-                Requestor.Application.Core.Notifications.NotificationCore.AddNotifications(NotificationResourceEnum.Automation_OperatorSolver_TicketOpenBy, ticket, userProviderKey, null, automationEvent);// TicketOpenby...(To:Operator) 
+                Requestor.Application.Core.Notifications.NotificationCore.AddNotifications(NotificationResourceEnum.TicketOperatorChangedByAutomation, ticket, userProviderKey, null, automationEvent);// TicketOpenby...(To:Operator) 
             }
             else
             {
                 // Insert sys. message
-                InsertSysMessage(ticket, TicketSysMessageResourceEnum.ChangedOperator, false, userFullName, userProviderKey, solverFullName, oldSolverProviderKey, newSolver.FullName, newSolver.UserProviderKey);
+                InsertSysMessage(ticket, TicketSysMessageResourceEnum.TicketOperatorChanged, false, userFullName, userProviderKey, solverFullName, oldSolverProviderKey, newSolver.FullName, newSolver.UserProviderKey);
 
                 // Notifications
-                Requestor.Application.Core.Notifications.NotificationCore.AddNotifications(NotificationResourceEnum.TicketOpen, ticket, userProviderKey);// TicketOpenby...(To:Operator) 
+                Requestor.Application.Core.Notifications.NotificationCore.AddNotifications(NotificationResourceEnum.TicketOperatorChanged, ticket, userProviderKey);// TicketOpenby...(To:Operator) 
             }
 
             // Insert user activity log
@@ -348,7 +348,7 @@ namespace Requestor.Application.Services
                 TicketSubject = ticket.Subject,
                 TicketRef = ticket.TicketREF,
                 UserProviderKey = userProviderKey,
-                Type = EventTypeEnum.OperatorChanged,
+                Type = EventTypeEnum.ChangeOperator,
                 TicketId = ticket.Id,
                 OldValue = solverFullName,
                 NewValue = newSolver.FullName
@@ -379,21 +379,21 @@ namespace Requestor.Application.Services
             if (userProviderKey != null)
             {
                 queueStatesAllowed = new Dictionary<TicketStateEnum, TicketActionEnum>{
-                    {TicketStateEnum.Request_ZZZ_InQueue_TaskList, TicketActionEnum.Request_Assign_TaskList},
+                    {TicketStateEnum.ServiceRequestInQueue, TicketActionEnum.ServiceRequestAssign},
                     {TicketStateEnum.Request_ZZZ_InQueue_PublicItemList, TicketActionEnum.Request_Assign_PublicItemList},
-                    {TicketStateEnum.Issue_ZZZ_InQueue_TaskList, TicketActionEnum.Issue_Assign_TaskList},
+                    {TicketStateEnum.IncidentInQueue, TicketActionEnum.IncidentAssign},
                     {TicketStateEnum.Issue_ZZZ_InQueue_PublicItemList, TicketActionEnum.Issue_Assign_PublicItemList},
 
-                    {TicketStateEnum.HrOrder_ZZZ_InQueue_TaskList, TicketActionEnum.HrOrder_Assign_TaskList},
-                    {TicketStateEnum.Change_ZZZ_InQueue_TaskList, TicketActionEnum.Change_Assign_TaskList}};
+                    {TicketStateEnum.TicketInQueue, TicketActionEnum.HrOrder_Assign_TaskList},
+                    {TicketStateEnum.ChangeRegistered, TicketActionEnum.ChangeAssign}};
             }
             else if (automationEvent != null)
             {
                 queueStatesAllowed = new Dictionary<TicketStateEnum, TicketActionEnum>{
-                    {TicketStateEnum.Request_ZZZ_InQueue_TaskList, TicketActionEnum.Request_Assign_Automation_TaskList},
-                    {TicketStateEnum.Issue_ZZZ_InQueue_TaskList, TicketActionEnum.Issue_Assign_Automation_TaskList},
-                    {TicketStateEnum.HrOrder_ZZZ_InQueue_TaskList, TicketActionEnum.HrOrder_Assign_Automation_TaskList},
-                    {TicketStateEnum.Change_ZZZ_InQueue_TaskList, TicketActionEnum.Change_Assign_Automation_TaskList}};
+                    {TicketStateEnum.ServiceRequestInQueue, TicketActionEnum.ServiceRequestAssignByAutomation},
+                    {TicketStateEnum.IncidentInQueue, TicketActionEnum.IncidentAssignByAutomation},
+                    {TicketStateEnum.TicketInQueue, TicketActionEnum.HrOrder_Assign_Automation_TaskList},
+                    {TicketStateEnum.ChangeRegistered, TicketActionEnum.ChangeAssignByAutomation}};
             }
 
             if (queueStatesAllowed.ContainsKey(ticket.TicketState))
@@ -431,7 +431,7 @@ namespace Requestor.Application.Services
 
         /// <summary>
         /// Replaces the second line specialist. The ticket and sys. message are changed for every
-        /// ticket type, but only Request and Issue reach SaveChanges.
+        /// ticket type, but only ServiceRequest and Incident reach SaveChanges.
         /// </summary>
         public void ChangeSpecialist(int ticketId, string userProviderKey, string userFullName, string specialistProviderKey, string specialistFullName)
         {
@@ -445,15 +445,15 @@ namespace Requestor.Application.Services
             _ticketRepository.Update(ticket);
 
             // Insert sys. message
-            InsertSysMessage(ticket, TicketSysMessageResourceEnum.ChangedSpecialist, false, userFullName, userProviderKey, oldSpecialistFullName, oldSpecialistProviderKey, specialistFullName, specialistProviderKey);
+            InsertSysMessage(ticket, TicketSysMessageResourceEnum.TicketSpecialistChanged, false, userFullName, userProviderKey, oldSpecialistFullName, oldSpecialistProviderKey, specialistFullName, specialistProviderKey);
 
             NotificationResourceEnum notificationResource;
 
-            if (ticket.TicketType == TicketTypeEnum.Request)
+            if (ticket.TicketType == TicketTypeEnum.ServiceRequest)
             {
                 notificationResource = NotificationResourceEnum.Request_NotificationOnSpecialistSolverChange;
             }
-            else if (ticket.TicketType == TicketTypeEnum.Issue)
+            else if (ticket.TicketType == TicketTypeEnum.Incident)
             {
                 notificationResource = NotificationResourceEnum.Issue_NotificationOnSpecialistSolverChange;
             }
@@ -537,12 +537,12 @@ namespace Requestor.Application.Services
             // submitter adds no submitter message.
             if (oldSubmitterUserProviderKey != ticket.SubmitterKey)
             {
-                InsertSysMessage(ticket, TicketSysMessageResourceEnum.ChangedSubmitter, false, userFullName, userProviderKey, oldSubmitterFullName, oldSubmitterUserProviderKey, submitter.FullName_PreferDisplayName, submitter.UserProviderKey);
+                InsertSysMessage(ticket, TicketSysMessageResourceEnum.TicketSubmitterChanged, false, userFullName, userProviderKey, oldSubmitterFullName, oldSubmitterUserProviderKey, submitter.FullName_PreferDisplayName, submitter.UserProviderKey);
             }
 
             if (oldCustomerId != ticket.CustomerId)
             {
-                InsertSysMessage(ticket, TicketSysMessageResourceEnum.ChangedCustomer, false, userFullName, userProviderKey, oldCustomerName, null, submitterCustomer != null ? submitterCustomer.Name : Localization.NoCustomer);
+                InsertSysMessage(ticket, TicketSysMessageResourceEnum.TicketCustomerChanged, false, userFullName, userProviderKey, oldCustomerName, null, submitterCustomer != null ? submitterCustomer.Name : Localization.NoCustomer, null);
 
                 // update track time records as well
                 foreach (TrackTimeRecord trackTimeRecord in ticket.TrackTimeRecords.Where(w => w.CustomerId == oldCustomerId).ToList())
@@ -594,7 +594,7 @@ namespace Requestor.Application.Services
             {
                 ticket.CreatedUTC = createdUtc;
 
-                InsertSysMessage(ticket, TicketSysMessageResourceEnum.ChangedCreationTime, true, userFullName, userProviderKey);
+                InsertSysMessage(ticket, TicketSysMessageResourceEnum.TicketCreationTimeChanged, true, userFullName, userProviderKey);
 
                 _unitOfWork.SaveChanges();
 
@@ -641,13 +641,13 @@ namespace Requestor.Application.Services
             {
                 ticket.StartSolvingUTC = startSolvingUtc;
 
-                InsertSysMessage(ticket, TicketSysMessageResourceEnum.ChangedStartSolvingTime, true, userFullName, userProviderKey);
+                InsertSysMessage(ticket, TicketSysMessageResourceEnum.TicketStartSolvingTimeChanged, true, userFullName, userProviderKey);
 
                 _unitOfWork.SaveChanges();
 
                 succeeded = true;
 
-                _slaService.RefreshActiveTicketSlas(ticket, SlaTypeEnum.Reaction);
+                _slaService.RefreshActiveTicketSlas(ticket, SlaTypeEnum.StartSolvingTime);
             }
 
             return new OperationMessage(message, succeeded ? MessageType.Information : MessageType.Error);

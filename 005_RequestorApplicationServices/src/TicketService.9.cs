@@ -39,23 +39,23 @@ namespace Requestor.Application.Services
                 ticket.MarkedAsSolvedUTC = markedAsSolvedUtc;
                 // The system message is added before the save so it is written in the same save as
                 // the new resolution time.
-                InsertSysMessage(ticket, TicketSysMessageResourceEnum.ResolutionTimeChanged, true, userFullName, userProviderKey);
+                InsertSysMessage(ticket, TicketSysMessageResourceEnum.TicketResolutionTimeChanged, true, userFullName, userProviderKey);
                 _unitOfWork.SaveChanges();
                 bRes = true;
                 TicketStateEnum? ticketStateSolved = null;
                 switch (ticket.TicketType)
                 {
                     case TicketTypeEnum.Incident:
-                        ticketStateSolved = TicketStateEnum.Incident_Solved;
+                        ticketStateSolved = TicketStateEnum.IncidentSolved;
                         break;
-                    case TicketTypeEnum.Alert:
-                        ticketStateSolved = TicketStateEnum.Alert_Solved;
+                    case TicketTypeEnum.Problem:
+                        ticketStateSolved = TicketStateEnum.ProblemResolved;
                         break;
-                    case TicketTypeEnum.Request:
-                        ticketStateSolved = TicketStateEnum.Request_Solved;
+                    case TicketTypeEnum.ServiceRequest:
+                        ticketStateSolved = TicketStateEnum.ServiceRequestSolved;
                         break;
                     case TicketTypeEnum.Change:
-                        ticketStateSolved = TicketStateEnum.Change_Solved;
+                        ticketStateSolved = TicketStateEnum.ChangeImplementationDone;
                         break;
                     default:
                         // An unknown ticket type returns an error even though the new resolution
@@ -139,12 +139,12 @@ namespace Requestor.Application.Services
                     // A required field counts as missing when it has no row, or when the value
                     // column used by its type is empty. Time values are held in IntegerValue.
                     if (cfit == null ||
-                        (cf.CustomFieldType == CustomFieldTypeEnum.List && !cfit.SelectedCustomFieldItemId.HasValue ||
+                        (cf.CustomFieldType == CustomFieldTypeEnum.DropDown && !cfit.SelectedCustomFieldItemId.HasValue ||
                         (cf.CustomFieldType == CustomFieldTypeEnum.Decimal && !cfit.DecimalValue.HasValue ||
-                        (cf.CustomFieldType == CustomFieldTypeEnum.Integer && !cfit.IntegerValue.HasValue ||
+                        (cf.CustomFieldType == CustomFieldTypeEnum.Numeric && !cfit.IntegerValue.HasValue ||
                         (cf.CustomFieldType == CustomFieldTypeEnum.Time && !cfit.IntegerValue.HasValue ||
                         (
-                        (cf.CustomFieldType == CustomFieldTypeEnum.String || cf.CustomFieldType == CustomFieldTypeEnum.Text || cf.CustomFieldType == CustomFieldTypeEnum.RegularExpression || cf.CustomFieldType == CustomFieldTypeEnum.Url) && string.IsNullOrEmpty(cfit.TextBoxValue)))))))
+                        (cf.CustomFieldType == CustomFieldTypeEnum.Textbox || cf.CustomFieldType == CustomFieldTypeEnum.MultiLine || cf.CustomFieldType == CustomFieldTypeEnum.RegularExpression || cf.CustomFieldType == CustomFieldTypeEnum.Url) && string.IsNullOrEmpty(cfit.TextBoxValue)))))))
                     {
                         sbErrors.AppendLine(string.Format(Localization.CustomFieldRequired, cf.OperatorTitle));
                     }
@@ -169,7 +169,7 @@ namespace Requestor.Application.Services
                                 sbErrors.AppendLine(string.Format(Localization.CustomFieldMustBeDecimal, cf.OperatorTitle));
                             }
                             break;
-                        case CustomFieldTypeEnum.Integer:
+                        case CustomFieldTypeEnum.Numeric:
                             if (!(cfit.IntegerValue.HasValue || string.IsNullOrEmpty(cfit.TextBoxValue)))
                             {
                                 sbErrors.AppendLine(string.Format(Localization.CustomFieldMustBeInteger, cf.OperatorTitle));
@@ -299,7 +299,7 @@ namespace Requestor.Application.Services
         {
             // Access is checked first. When access is refused, the text "Access denied." is
             // returned in place of the preview.
-            if (_ticketRepository.CanAccessTicket(ticketId, userProviderKey, isOperator, isSuperOperator, BaseTicketSetEnum.Initiator))
+            if (_ticketRepository.CanAccessTicket(ticketId, userProviderKey, isOperator, isSuperOperator, BaseTicketSetEnum.Standard))
             {
                 // Private messages are left out, so the preview never shows internal notes.
                 return _ticketMessageRepository.Query().OfType<TicketUserMessage>().Where(x => x.TicketId == ticketId && x.FirstMessage && !x.Deleted && !x.Private).Select(x => x.Body.Substring(0, max_length)).FirstOrDefault();
@@ -312,7 +312,7 @@ namespace Requestor.Application.Services
 
         public string GetLastPublicTicketUserMessagePreview(int ticketId, string userProviderKey, bool isOperator, bool isSuperOperator, int max_length)
         {
-            if (_ticketRepository.CanAccessTicket(ticketId, userProviderKey, isOperator, isSuperOperator, BaseTicketSetEnum.Initiator))
+            if (_ticketRepository.CanAccessTicket(ticketId, userProviderKey, isOperator, isSuperOperator, BaseTicketSetEnum.Standard))
             {
                 // The newest public, non-deleted message is chosen by creation time.
                 return _ticketMessageRepository.Query().OfType<TicketUserMessage>().Where(x => x.TicketId == ticketId && !x.Deleted && !x.Private).OrderByDescending(x => x.CreatedUTC).Select(x => x.Body.Substring(0, max_length)).FirstOrDefault();
@@ -349,12 +349,12 @@ namespace Requestor.Application.Services
 
             switch (archiveMode)
             {
-                case ArchiveModeEnum.Created:
+                case ArchiveModeEnum.FromCreation:
                     {
                         query = query.Where(x => x.CreatedUTC < past);
                         break;
                     }
-                case ArchiveModeEnum.Closed:
+                case ArchiveModeEnum.FromClosure:
                     {
                         // Tickets with no closure time do not meet this condition and are not
                         // selected.

@@ -111,24 +111,20 @@ namespace Requestor.Application.Services
 
 
         /// <summary>
-        /// These are the actions that count as closing a ticket. The list includes the deleted and
-        /// rollback variants, along with automatic resolution by the scheduler. The element type is
-        /// nullable so that the list can be compared directly against nullable action values.
+        /// These are the workflow actions that count as closing a ticket, one or two for each
+        /// ticket type. The element type is nullable so that the list can be compared directly
+        /// against nullable action values.
         /// </summary>
         private List<TicketActionEnum?> _closeActions = new List<TicketActionEnum?>
         {
-            TicketActionEnum.ClosedByAnonymousUser,
-            TicketActionEnum.ClosedByCustomer,
-            TicketActionEnum.ClosedByEmailFromUser,
-            TicketActionEnum.ClosedByLoggedUser,
-            TicketActionEnum.ClosedByScheduler,
-            TicketActionEnum.DeletedClosedByCustomer,
-            TicketActionEnum.DeletedClosedByEmailFromUser,
-            TicketActionEnum.DeletedClosedByLoggedUser,
-            TicketActionEnum.DeletedClosedByScheduler,
-            TicketActionEnum.AutoResolvedAndClosedByScheduler,
-            TicketActionEnum.RollbackClosedByLoggedUser,
-            TicketActionEnum.RollbackClosedByScheduler,
+            TicketActionEnum.TicketClose,
+            TicketActionEnum.IncidentClose,
+            TicketActionEnum.IncidentCloseFromConfirmed,
+            TicketActionEnum.ServiceRequestClose,
+            TicketActionEnum.ServiceRequestCloseFromConfirmed,
+            TicketActionEnum.ProblemClose,
+            TicketActionEnum.ChangeClose,
+            TicketActionEnum.ChangeCloseNoApproval,
         };
 
         private IUnitOfWork _unitOfWork;
@@ -497,7 +493,7 @@ namespace Requestor.Application.Services
             , out int ticketId)
         {
             // This overload supplies the portal item and portal category as null. It also always
-            // uses TicketSubmitModeEnum.AllToSubmitter, with the submitter's key passed as the
+            // uses TicketSubmitModeEnum.Standard, with the submitter's key passed as the
             // first message author, so the first message is attributed to the submitter. No
             // outbound e-mail data and no package numbers are passed.
             InsertTicket(
@@ -512,7 +508,7 @@ namespace Requestor.Application.Services
                 , submitterKey
                 , operatorKey
                 , solverKey
-                , TicketSubmitModeEnum.AllToSubmitter
+                , TicketSubmitModeEnum.Standard
                 , submitterKey
                 , bodyPlaintext
                 , bodyHtml

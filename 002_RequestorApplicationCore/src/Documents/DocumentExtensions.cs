@@ -15,7 +15,7 @@ namespace Requestor.Application.Core.Documents
         /// Operators and administrators see every folder; others only see unrestricted folders or
         /// ones whose groups, customers or user list contain their provider key.
         /// </summary>
-        public static bool CheckRule(MembershipUserR user, Folder folder)
+        public static bool CheckRule(this MembershipUserR user, Folder folder)
         {
             if (user.IsAdministrator || user.IsOperator)
             {
@@ -53,7 +53,7 @@ namespace Requestor.Application.Core.Documents
         /// Walks up the Parent chain, so a folder is visible only if it and every ancestor pass
         /// CheckRule; a null folder yields true.
         /// </summary>
-        public static bool CheckRuleAndParentRule(MembershipUserR user, Folder folder)
+        public static bool CheckRuleAndParentRule(this MembershipUserR user, Folder folder)
         {
             Folder f = folder;
 

@@ -6,7 +6,7 @@ namespace Requestor.Application.Core.Export
     /// A ticket list to export: the column titles and one row of values per ticket, in the same
     /// column order.
     /// </summary>
-    public class ExportTickets
+    public partial class ExportTickets
     {
         public class Row
         {

@@ -38,7 +38,7 @@ namespace Requestor.Application.Core.KnowledgeBase
         /// 	- je nastavení viditelnosti pro skupiny obsluhy (sl, isl, c) a uživatel je členem některé z těchto skupin
         /// 
         /// </summary>
-        public static bool CheckRule(MembershipUserR user, KbCategory category)
+        public static bool CheckRule(this MembershipUserR user, KbCategory category)
         {
             if (user.IsAdministrator)
             {
@@ -112,7 +112,7 @@ namespace Requestor.Application.Core.KnowledgeBase
         /// 	- je nastavení viditelnosti pro skupiny obsluhy (sl, isl, c) a uživatel je členem některé z těchto skupin
         /// 
         /// </summary>
-        public static bool CheckRuleAndParentRule(MembershipUserR user, KbCategory category)
+        public static bool CheckRuleAndParentRule(this MembershipUserR user, KbCategory category)
         {
             KbCategory checkCategory = category;
             while (checkCategory != null)
@@ -135,7 +135,7 @@ namespace Requestor.Application.Core.KnowledgeBase
         /// Metoda odstraní ze seznamu (a z podřízených kategorií) ty kategorie znalostní báze,
         /// které zadaný uživatel nemá právo vidět, a vrátí upravený seznam.
         /// </summary>
-        public static List<KbCategory> CheckRule(MembershipUserR user, List<KbCategory> categories)
+        public static List<KbCategory> CheckRule(this MembershipUserR user, List<KbCategory> categories)
         {
             var removeItems = new List<KbCategory>();
 
@@ -172,7 +172,7 @@ namespace Requestor.Application.Core.KnowledgeBase
         /// 	- je nastavení viditelnosti pro skupiny obsluhy (sl, isl, c) a uživatel je členem některé z těchto skupin
         /// 	- článek je draft a přihlášený uživatel je autorem článku
         /// </summary>
-        public static bool CheckRule(MembershipUserR user, KbArticle article)
+        public static bool CheckRule(this MembershipUserR user, KbArticle article)
         {
             if (article.Draft)
             {

@@ -44,5 +44,14 @@ namespace Requestor.Application.Core.Utils
         {
             return Emails.EmailStringUtils.Html2Plain(source);
         }
+
+        /// <summary>
+        /// The text with its HTML entities (&amp;amp;, &amp;nbsp;, &amp;#225; ...) turned into the
+        /// characters they stand for. Null stays null.
+        /// </summary>
+        public static string RemoveHtmlEntities(this string value)
+        {
+            return value == null ? null : System.Net.WebUtility.HtmlDecode(value);
+        }
     }
 }

@@ -43,23 +43,46 @@ namespace Requestor.Application.Core.Utils
 
         /// <summary>
         /// A duration as "1d 2h 30m". Without showDays the days are counted into the hours
-        /// ("26h 30m"). A negative duration starts with "-".
+        /// ("26h 30m"). A negative duration starts with "-". With dontShowSeconds false the seconds
+        /// follow ("1d 2h 30m 15s").
         /// </summary>
-        public static string TimeSpan2Text(TimeSpan timeSpan, bool showDays = true)
+        public static string TimeSpan2Text(TimeSpan timeSpan, bool showDays = true, bool dontShowSeconds = true)
         {
             string sign = timeSpan < TimeSpan.Zero ? "-" : "";
             timeSpan = timeSpan.Duration();
+            string seconds = dontShowSeconds ? "" : string.Format(" {0}s", timeSpan.Seconds);
             if (showDays && timeSpan.Days > 0)
-                return string.Format("{0}{1}d {2}h {3}m", sign, timeSpan.Days, timeSpan.Hours, timeSpan.Minutes);
-            return string.Format("{0}{1}h {2}m", sign, (long)timeSpan.TotalHours, timeSpan.Minutes);
+                return string.Format("{0}{1}d {2}h {3}m{4}", sign, timeSpan.Days, timeSpan.Hours, timeSpan.Minutes, seconds);
+            return string.Format("{0}{1}h {2}m{3}", sign, (long)timeSpan.TotalHours, timeSpan.Minutes, seconds);
         }
 
         /// <summary>
         /// TimeSpan2Text for a page: the parts are kept on one line.
         /// </summary>
-        public static string TimeSpan2Html(TimeSpan timeSpan, bool showDays = true)
+        public static string TimeSpan2Html(TimeSpan timeSpan, bool showDays = true, bool dontShowSeconds = true)
         {
-            return TimeSpan2Text(timeSpan, showDays).Replace(" ", "&nbsp;");
+            return TimeSpan2Text(timeSpan, showDays, dontShowSeconds).Replace(" ", "&nbsp;");
+        }
+
+        /// <summary>
+        /// Replaces only the first occurrence of search; text without it comes back unchanged.
+        /// </summary>
+        public static string ReplaceFirst(this string text, string search, string replace)
+        {
+            int index = text.IndexOf(search, StringComparison.Ordinal);
+            if (index < 0)
+                return text;
+            return text.Substring(0, index) + replace + text.Substring(index + search.Length);
+        }
+
+        /// <summary>
+        /// The text with its first letter in lower case, e.g. to continue a sentence with a title.
+        /// </summary>
+        public static string ToLowerFirstLetter(this string text)
+        {
+            if (string.IsNullOrEmpty(text))
+                return text;
+            return char.ToLower(text[0]) + text.Substring(1);
         }
 
         public static bool IsValidEmail(this string email)

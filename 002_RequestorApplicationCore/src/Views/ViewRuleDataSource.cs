@@ -33,36 +33,36 @@ namespace Requestor.Application.Core.Views
             {
                 var orderedList = new List<ViewRuleFieldEnum>();
                 orderedList.Add(ViewRuleFieldEnum.TicketType);
-                orderedList.Add(ViewRuleFieldEnum.Status);
-                orderedList.Add(ViewRuleFieldEnum.TicketState);
-                orderedList.Add(ViewRuleFieldEnum.EscalationStatus);
+                orderedList.Add(ViewRuleFieldEnum.TicketSummaryState);
+                orderedList.Add(ViewRuleFieldEnum.TicketStates);
+                orderedList.Add(ViewRuleFieldEnum.TicketEscalationState);
                 orderedList.Add(ViewRuleFieldEnum.Source);
-                orderedList.Add(ViewRuleFieldEnum.Service);
+                orderedList.Add(ViewRuleFieldEnum.TicketService);
                 orderedList.Add(ViewRuleFieldEnum.Department);
-                orderedList.Add(ViewRuleFieldEnum.User);
+                orderedList.Add(ViewRuleFieldEnum.TicketClient);
                 orderedList.Add(ViewRuleFieldEnum.Approver);
                 orderedList.Add(ViewRuleFieldEnum.Customer);
-                orderedList.Add(ViewRuleFieldEnum.Technician);
-                orderedList.Add(ViewRuleFieldEnum.Specialist);
+                orderedList.Add(ViewRuleFieldEnum.TicketOperator);
+                orderedList.Add(ViewRuleFieldEnum.TicketSpecialist);
                 orderedList.Add(ViewRuleFieldEnum.OperatorGroup);
                 orderedList.Add(ViewRuleFieldEnum.ReportedTo);
                 orderedList.Add(ViewRuleFieldEnum.ClosedBy);
                 orderedList.Add(ViewRuleFieldEnum.SolvedBy);
-                orderedList.Add(ViewRuleFieldEnum.Created);
+                orderedList.Add(ViewRuleFieldEnum.CreatedPeriod);
                 orderedList.Add(ViewRuleFieldEnum.CreatedBy);
                 orderedList.Add(ViewRuleFieldEnum.FinalDate);
                 orderedList.Add(ViewRuleFieldEnum.DueDate);
                 orderedList.Add(ViewRuleFieldEnum.Rating);
                 orderedList.Add(ViewRuleFieldEnum.IsUnread);
-                orderedList.Add(ViewRuleFieldEnum.Tags);
+                orderedList.Add(ViewRuleFieldEnum.TicketTags);
                 orderedList.Add(ViewRuleFieldEnum.Topics);
-                orderedList.Add(ViewRuleFieldEnum.Updated);
-                orderedList.Add(ViewRuleFieldEnum.AssetsInventoryItems);
+                orderedList.Add(ViewRuleFieldEnum.LastActivityDate);
+                orderedList.Add(ViewRuleFieldEnum.InventoryConfigurationItem);
                 orderedList.Add(ViewRuleFieldEnum.Final);
                 orderedList.Add(ViewRuleFieldEnum.AssetsProducts);
                 orderedList.Add(ViewRuleFieldEnum.ClosedDate);
                 orderedList.Add(ViewRuleFieldEnum.ProductCategory);
-                orderedList.Add(ViewRuleFieldEnum.ResolutionDate);
+                orderedList.Add(ViewRuleFieldEnum.MarkedAsSolvedDate);
                 orderedList.Add(ViewRuleFieldEnum.IsUnderSla);
 
                 // Products and ProductCategoryProducts are offered only while at least one product
@@ -72,7 +72,7 @@ namespace Requestor.Application.Core.Views
                 if (productService.ProductsQueryable().Any())
                 {
                     orderedList.Add(ViewRuleFieldEnum.Products);
-                    orderedList.Add(ViewRuleFieldEnum.ProductCategoryProducts);
+                    orderedList.Add(ViewRuleFieldEnum.ProductsCategories);
                 }
 
                 return orderedList;
@@ -89,9 +89,9 @@ namespace Requestor.Application.Core.Views
             {
                 var orderedList = new List<ViewRuleFieldEnum>
                                       {
-                                          ViewRuleFieldEnum.Approval,
+                                          ViewRuleFieldEnum.ApprovalName,
                                           ViewRuleFieldEnum.ApprovalState,
-                                          ViewRuleFieldEnum.Approvers
+                                          ViewRuleFieldEnum.ApprovalUser
                                       };
 
                 return orderedList;
@@ -205,7 +205,7 @@ namespace Requestor.Application.Core.Views
                         options.Add(new GroupedSelectListItem
                         {
                             Text = formField.Title,
-                            Value = ((int)ViewRuleFieldEnum.DynamicForm).ToString(),
+                            Value = ((int)ViewRuleFieldEnum.CustomFormField).ToString(),
                             GroupName = string.Format("{0} - {1}", LocalizationRes.ViewRuleGroupCustomForm, customForm.Name),
                             GroupKey = "CustomForm:" + customForm.Id.ToString(),
                             HtmlAttributes = new List<HtmlAttribute> { new HtmlAttribute { Name = "data-customformfieldid", Value = formField.Id.ToString() } },
@@ -347,7 +347,7 @@ namespace Requestor.Application.Core.Views
                         options.Add(new GroupedSelectListItem
                         {
                             Text = formField.Title,
-                            Value = ((int)ViewRuleFieldEnum.DynamicForm) + ":" + formField.Id,
+                            Value = ((int)ViewRuleFieldEnum.CustomFormField) + ":" + formField.Id,
                             GroupName = string.Format("{0} - {1}", LocalizationRes.ViewRuleGroupCustomForm, customForm.Name),
                             GroupKey = "CustomForm:" + customForm.Id,
                             HtmlAttributes = new List<HtmlAttribute> { new HtmlAttribute { Name = "data-customformfieldid", Value = formField.Id.ToString() } },
@@ -408,14 +408,14 @@ namespace Requestor.Application.Core.Views
                 case ViewRuleFieldEnum.Priority:
                     listItems.Add(new SelectListItem
                     {
-                        Text = Languages.GetText(ViewRuleOperatorEnum.Equal),
-                        Value = ((int)ViewRuleOperatorEnum.Equal).ToString(),
+                        Text = Languages.GetText(ViewRuleOperatorEnum.Is),
+                        Value = ((int)ViewRuleOperatorEnum.Is).ToString(),
                     });
 
                     listItems.Add(new SelectListItem
                     {
-                        Text = Languages.GetText(ViewRuleOperatorEnum.NotEqual),
-                        Value = ((int)ViewRuleOperatorEnum.NotEqual).ToString()
+                        Text = Languages.GetText(ViewRuleOperatorEnum.IsNot),
+                        Value = ((int)ViewRuleOperatorEnum.IsNot).ToString()
                     });
 
                     listItems.Add(new SelectListItem
@@ -435,27 +435,27 @@ namespace Requestor.Application.Core.Views
                 case ViewRuleFieldEnum.Rating:
                     listItems.Add(new SelectListItem
                     {
-                        Text = Languages.GetText(ViewRuleOperatorEnum.Equal),
-                        Value = ((int)ViewRuleOperatorEnum.Equal).ToString(),
+                        Text = Languages.GetText(ViewRuleOperatorEnum.Is),
+                        Value = ((int)ViewRuleOperatorEnum.Is).ToString(),
                         Selected = ViewRuleFieldEnum.TicketType == rule
                     });
 
                     listItems.Add(new SelectListItem
                     {
-                        Text = Languages.GetText(ViewRuleOperatorEnum.NotEqual),
-                        Value = ((int)ViewRuleOperatorEnum.NotEqual).ToString()
+                        Text = Languages.GetText(ViewRuleOperatorEnum.IsNot),
+                        Value = ((int)ViewRuleOperatorEnum.IsNot).ToString()
                     });
 
                     listItems.Add(new SelectListItem
                     {
-                        Text = Languages.GetText(ViewRuleOperatorEnum.Less),
-                        Value = ((int)ViewRuleOperatorEnum.Less).ToString()
+                        Text = Languages.GetText(ViewRuleOperatorEnum.IsLessThan),
+                        Value = ((int)ViewRuleOperatorEnum.IsLessThan).ToString()
                     });
 
                     listItems.Add(new SelectListItem
                     {
-                        Text = Languages.GetText(ViewRuleOperatorEnum.Greater),
-                        Value = ((int)ViewRuleOperatorEnum.Greater).ToString()
+                        Text = Languages.GetText(ViewRuleOperatorEnum.IsGreaterThan),
+                        Value = ((int)ViewRuleOperatorEnum.IsGreaterThan).ToString()
                     });
 
                     listItems.Add(new SelectListItem
@@ -466,8 +466,8 @@ namespace Requestor.Application.Core.Views
 
                     listItems.Add(new SelectListItem
                     {
-                        Text = Languages.GetText(ViewRuleOperatorEnum.GreaterOrEqual),
-                        Value = ((int)ViewRuleOperatorEnum.GreaterOrEqual).ToString()
+                        Text = Languages.GetText(ViewRuleOperatorEnum.IsGreaterOrEqual),
+                        Value = ((int)ViewRuleOperatorEnum.IsGreaterOrEqual).ToString()
                     });
                     break;
 
@@ -492,7 +492,7 @@ namespace Requestor.Application.Core.Views
                 case ViewRuleFieldEnum.CreatedBy:
                 case ViewRuleFieldEnum.FinalDate:
                 case ViewRuleFieldEnum.DueDate:
-                case ViewRuleFieldEnum.Updated:
+                case ViewRuleFieldEnum.LastActivityDate:
                 case ViewRuleFieldEnum.ProductCategory:
                 case ViewRuleFieldEnum.IsUnderSla:
                     listItems.Add(new SelectListItem
@@ -510,13 +510,13 @@ namespace Requestor.Application.Core.Views
 
                 // Date fields offer only Equal. The concrete range comes from the DatePeriodEnum
                 // values in GetRuleValuesByField.
-                case ViewRuleFieldEnum.Created:
+                case ViewRuleFieldEnum.CreatedPeriod:
                 case ViewRuleFieldEnum.ClosedDate:
-                case ViewRuleFieldEnum.ResolutionDate:
+                case ViewRuleFieldEnum.MarkedAsSolvedDate:
                     listItems.Add(new SelectListItem
                     {
-                        Text = Languages.GetText(ViewRuleOperatorEnum.Equal),
-                        Value = ((int)ViewRuleOperatorEnum.Equal).ToString(),
+                        Text = Languages.GetText(ViewRuleOperatorEnum.Is),
+                        Value = ((int)ViewRuleOperatorEnum.Is).ToString(),
                         Selected = ViewRuleFieldEnum.TicketType == rule
                     });
                     break;
@@ -526,18 +526,18 @@ namespace Requestor.Application.Core.Views
                 case ViewRuleFieldEnum.CustomField:
                     switch (customField.CustomFieldType)
                     {
-                        case CustomFieldTypeEnum.Toggle:
+                        case CustomFieldTypeEnum.CheckBox:
                             listItems.Add(new SelectListItem
                             {
-                                Text = Languages.GetText(ViewRuleOperatorEnum.Equal),
-                                Value = ((int)ViewRuleOperatorEnum.Equal).ToString(),
+                                Text = Languages.GetText(ViewRuleOperatorEnum.Is),
+                                Value = ((int)ViewRuleOperatorEnum.Is).ToString(),
                                 Selected = ViewRuleFieldEnum.TicketType == rule
                             });
 
                             listItems.Add(new SelectListItem
                             {
-                                Text = Languages.GetText(ViewRuleOperatorEnum.NotEqual),
-                                Value = ((int)ViewRuleOperatorEnum.NotEqual).ToString()
+                                Text = Languages.GetText(ViewRuleOperatorEnum.IsNot),
+                                Value = ((int)ViewRuleOperatorEnum.IsNot).ToString()
                             });
 
                             listItems.Add(new SelectListItem
@@ -561,15 +561,15 @@ namespace Requestor.Application.Core.Views
                         case CustomFieldTypeEnum.DateRange:
                             listItems.Add(new SelectListItem
                             {
-                                Text = Languages.GetText(ViewRuleOperatorEnum.Equal),
-                                Value = ((int)ViewRuleOperatorEnum.Equal).ToString(),
+                                Text = Languages.GetText(ViewRuleOperatorEnum.Is),
+                                Value = ((int)ViewRuleOperatorEnum.Is).ToString(),
                                 Selected = ViewRuleFieldEnum.TicketType == rule
                             });
 
                             listItems.Add(new SelectListItem
                             {
-                                Text = Languages.GetText(ViewRuleOperatorEnum.NotEqual),
-                                Value = ((int)ViewRuleOperatorEnum.NotEqual).ToString()
+                                Text = Languages.GetText(ViewRuleOperatorEnum.IsNot),
+                                Value = ((int)ViewRuleOperatorEnum.IsNot).ToString()
                             });
 
                             listItems.Add(new SelectListItem
@@ -587,32 +587,32 @@ namespace Requestor.Application.Core.Views
 
                         // Numeric-like types get equality and the four ordering comparisons.
                         case CustomFieldTypeEnum.Money:
-                        case CustomFieldTypeEnum.Number:
+                        case CustomFieldTypeEnum.Numeric:
                         case CustomFieldTypeEnum.Time:
                         case CustomFieldTypeEnum.Ticket:
                             listItems.Add(new SelectListItem
                             {
-                                Text = Languages.GetText(ViewRuleOperatorEnum.Equal),
-                                Value = ((int)ViewRuleOperatorEnum.Equal).ToString(),
+                                Text = Languages.GetText(ViewRuleOperatorEnum.Is),
+                                Value = ((int)ViewRuleOperatorEnum.Is).ToString(),
                                 Selected = ViewRuleFieldEnum.TicketType == rule
                             });
 
                             listItems.Add(new SelectListItem
                             {
-                                Text = Languages.GetText(ViewRuleOperatorEnum.NotEqual),
-                                Value = ((int)ViewRuleOperatorEnum.NotEqual).ToString()
+                                Text = Languages.GetText(ViewRuleOperatorEnum.IsNot),
+                                Value = ((int)ViewRuleOperatorEnum.IsNot).ToString()
                             });
 
                             listItems.Add(new SelectListItem
                             {
-                                Text = Languages.GetText(ViewRuleOperatorEnum.Less),
-                                Value = ((int)ViewRuleOperatorEnum.Less).ToString()
+                                Text = Languages.GetText(ViewRuleOperatorEnum.IsLessThan),
+                                Value = ((int)ViewRuleOperatorEnum.IsLessThan).ToString()
                             });
 
                             listItems.Add(new SelectListItem
                             {
-                                Text = Languages.GetText(ViewRuleOperatorEnum.Greater),
-                                Value = ((int)ViewRuleOperatorEnum.Greater).ToString()
+                                Text = Languages.GetText(ViewRuleOperatorEnum.IsGreaterThan),
+                                Value = ((int)ViewRuleOperatorEnum.IsGreaterThan).ToString()
                             });
 
                             listItems.Add(new SelectListItem
@@ -623,25 +623,25 @@ namespace Requestor.Application.Core.Views
 
                             listItems.Add(new SelectListItem
                             {
-                                Text = Languages.GetText(ViewRuleOperatorEnum.GreaterOrEqual),
-                                Value = ((int)ViewRuleOperatorEnum.GreaterOrEqual).ToString()
+                                Text = Languages.GetText(ViewRuleOperatorEnum.IsGreaterOrEqual),
+                                Value = ((int)ViewRuleOperatorEnum.IsGreaterOrEqual).ToString()
                             });
                             break;
 
                         // Picklist and any type not named above get only Equal and NotEqual.
-                        case CustomFieldTypeEnum.Picklist:
+                        case CustomFieldTypeEnum.DropDown:
                         default:
                             listItems.Add(new SelectListItem
                             {
-                                Text = Languages.GetText(ViewRuleOperatorEnum.Equal),
-                                Value = ((int)ViewRuleOperatorEnum.Equal).ToString(),
+                                Text = Languages.GetText(ViewRuleOperatorEnum.Is),
+                                Value = ((int)ViewRuleOperatorEnum.Is).ToString(),
                                 Selected = ViewRuleFieldEnum.TicketType == rule
                             });
 
                             listItems.Add(new SelectListItem
                             {
-                                Text = Languages.GetText(ViewRuleOperatorEnum.NotEqual),
-                                Value = ((int)ViewRuleOperatorEnum.NotEqual).ToString()
+                                Text = Languages.GetText(ViewRuleOperatorEnum.IsNot),
+                                Value = ((int)ViewRuleOperatorEnum.IsNot).ToString()
                             });
                             break;
 
@@ -651,21 +651,21 @@ namespace Requestor.Application.Core.Views
                 // Form fields follow the same type mapping as custom fields, except that Priority
                 // is not in the date group here. A Priority-typed form field therefore falls to
                 // the Equal / NotEqual default.
-                case ViewRuleFieldEnum.DynamicForm:
+                case ViewRuleFieldEnum.CustomFormField:
                     switch (customFormField.Type)
                     {
-                        case CustomFieldTypeEnum.Toggle:
+                        case CustomFieldTypeEnum.CheckBox:
                             listItems.Add(new SelectListItem
                             {
-                                Text = Languages.GetText(ViewRuleOperatorEnum.Equal),
-                                Value = ((int)ViewRuleOperatorEnum.Equal).ToString(),
+                                Text = Languages.GetText(ViewRuleOperatorEnum.Is),
+                                Value = ((int)ViewRuleOperatorEnum.Is).ToString(),
                                 Selected = ViewRuleFieldEnum.TicketType == rule
                             });
 
                             listItems.Add(new SelectListItem
                             {
-                                Text = Languages.GetText(ViewRuleOperatorEnum.NotEqual),
-                                Value = ((int)ViewRuleOperatorEnum.NotEqual).ToString()
+                                Text = Languages.GetText(ViewRuleOperatorEnum.IsNot),
+                                Value = ((int)ViewRuleOperatorEnum.IsNot).ToString()
                             });
 
                             listItems.Add(new SelectListItem
@@ -685,15 +685,15 @@ namespace Requestor.Application.Core.Views
                         case CustomFieldTypeEnum.DateRange:
                             listItems.Add(new SelectListItem
                             {
-                                Text = Languages.GetText(ViewRuleOperatorEnum.Equal),
-                                Value = ((int)ViewRuleOperatorEnum.Equal).ToString(),
+                                Text = Languages.GetText(ViewRuleOperatorEnum.Is),
+                                Value = ((int)ViewRuleOperatorEnum.Is).ToString(),
                                 Selected = ViewRuleFieldEnum.TicketType == rule
                             });
 
                             listItems.Add(new SelectListItem
                             {
-                                Text = Languages.GetText(ViewRuleOperatorEnum.NotEqual),
-                                Value = ((int)ViewRuleOperatorEnum.NotEqual).ToString()
+                                Text = Languages.GetText(ViewRuleOperatorEnum.IsNot),
+                                Value = ((int)ViewRuleOperatorEnum.IsNot).ToString()
                             });
 
                             listItems.Add(new SelectListItem
@@ -710,32 +710,32 @@ namespace Requestor.Application.Core.Views
                             break;
 
                         case CustomFieldTypeEnum.Money:
-                        case CustomFieldTypeEnum.Number:
+                        case CustomFieldTypeEnum.Numeric:
                         case CustomFieldTypeEnum.Time:
                         case CustomFieldTypeEnum.Ticket:
                             listItems.Add(new SelectListItem
                             {
-                                Text = Languages.GetText(ViewRuleOperatorEnum.Equal),
-                                Value = ((int)ViewRuleOperatorEnum.Equal).ToString(),
+                                Text = Languages.GetText(ViewRuleOperatorEnum.Is),
+                                Value = ((int)ViewRuleOperatorEnum.Is).ToString(),
                                 Selected = ViewRuleFieldEnum.TicketType == rule
                             });
 
                             listItems.Add(new SelectListItem
                             {
-                                Text = Languages.GetText(ViewRuleOperatorEnum.NotEqual),
-                                Value = ((int)ViewRuleOperatorEnum.NotEqual).ToString()
+                                Text = Languages.GetText(ViewRuleOperatorEnum.IsNot),
+                                Value = ((int)ViewRuleOperatorEnum.IsNot).ToString()
                             });
 
                             listItems.Add(new SelectListItem
                             {
-                                Text = Languages.GetText(ViewRuleOperatorEnum.Less),
-                                Value = ((int)ViewRuleOperatorEnum.Less).ToString()
+                                Text = Languages.GetText(ViewRuleOperatorEnum.IsLessThan),
+                                Value = ((int)ViewRuleOperatorEnum.IsLessThan).ToString()
                             });
 
                             listItems.Add(new SelectListItem
                             {
-                                Text = Languages.GetText(ViewRuleOperatorEnum.Greater),
-                                Value = ((int)ViewRuleOperatorEnum.Greater).ToString()
+                                Text = Languages.GetText(ViewRuleOperatorEnum.IsGreaterThan),
+                                Value = ((int)ViewRuleOperatorEnum.IsGreaterThan).ToString()
                             });
 
                             listItems.Add(new SelectListItem
@@ -746,24 +746,24 @@ namespace Requestor.Application.Core.Views
 
                             listItems.Add(new SelectListItem
                             {
-                                Text = Languages.GetText(ViewRuleOperatorEnum.GreaterOrEqual),
-                                Value = ((int)ViewRuleOperatorEnum.GreaterOrEqual).ToString()
+                                Text = Languages.GetText(ViewRuleOperatorEnum.IsGreaterOrEqual),
+                                Value = ((int)ViewRuleOperatorEnum.IsGreaterOrEqual).ToString()
                             });
                             break;
 
-                        case CustomFieldTypeEnum.Picklist:
+                        case CustomFieldTypeEnum.DropDown:
                         default:
                             listItems.Add(new SelectListItem
                             {
-                                Text = Languages.GetText(ViewRuleOperatorEnum.Equal),
-                                Value = ((int)ViewRuleOperatorEnum.Equal).ToString(),
+                                Text = Languages.GetText(ViewRuleOperatorEnum.Is),
+                                Value = ((int)ViewRuleOperatorEnum.Is).ToString(),
                                 Selected = ViewRuleFieldEnum.TicketType == rule
                             });
 
                             listItems.Add(new SelectListItem
                             {
-                                Text = Languages.GetText(ViewRuleOperatorEnum.NotEqual),
-                                Value = ((int)ViewRuleOperatorEnum.NotEqual).ToString()
+                                Text = Languages.GetText(ViewRuleOperatorEnum.IsNot),
+                                Value = ((int)ViewRuleOperatorEnum.IsNot).ToString()
                             });
                             break;
 
@@ -774,8 +774,8 @@ namespace Requestor.Application.Core.Views
 
                     listItems.Add(new SelectListItem
                     {
-                        Text = Languages.GetText(ViewRuleOperatorEnum.Equal),
-                        Value = ((int)ViewRuleOperatorEnum.Equal).ToString(),
+                        Text = Languages.GetText(ViewRuleOperatorEnum.Is),
+                        Value = ((int)ViewRuleOperatorEnum.Is).ToString(),
                         Selected = ViewRuleFieldEnum.TicketType == rule
                     });
                     break;
@@ -783,50 +783,50 @@ namespace Requestor.Application.Core.Views
                 case ViewRuleFieldEnum.IsUnread:
                     listItems.Add(new SelectListItem
                     {
-                        Text = Languages.GetText(ViewRuleOperatorEnum.Equal),
-                        Value = ((int)ViewRuleOperatorEnum.Equal).ToString(),
+                        Text = Languages.GetText(ViewRuleOperatorEnum.Is),
+                        Value = ((int)ViewRuleOperatorEnum.Is).ToString(),
                         Selected = ViewRuleFieldEnum.TicketType == rule
                     });
                     break;
                 // Approvers are tested by the outcome of their evaluation rather than by equality.
-                case ViewRuleFieldEnum.Approvers:
+                case ViewRuleFieldEnum.ApprovalUser:
                     listItems.Add(new SelectListItem
                     {
-                        Text = Languages.GetText(ViewRuleOperatorEnum.Unevaluated),
-                        Value = ((int)ViewRuleOperatorEnum.Unevaluated).ToString(),
-                        Selected = (ViewRuleFieldEnum)ViewRuleOperatorEnum.Unevaluated == rule
+                        Text = Languages.GetText(ViewRuleOperatorEnum.NotDecidedYet),
+                        Value = ((int)ViewRuleOperatorEnum.NotDecidedYet).ToString(),
+                        Selected = (ViewRuleFieldEnum)ViewRuleOperatorEnum.NotDecidedYet == rule
                     });
                     listItems.Add(new SelectListItem
                     {
-                        Text = Languages.GetText(ViewRuleOperatorEnum.Accepted),
-                        Value = ((int)ViewRuleOperatorEnum.Accepted).ToString(),
-                        Selected = (ViewRuleFieldEnum)ViewRuleOperatorEnum.Accepted == rule
+                        Text = Languages.GetText(ViewRuleOperatorEnum.Approved),
+                        Value = ((int)ViewRuleOperatorEnum.Approved).ToString(),
+                        Selected = (ViewRuleFieldEnum)ViewRuleOperatorEnum.Approved == rule
                     });
                     listItems.Add(new SelectListItem
                     {
-                        Text = Languages.GetText(ViewRuleOperatorEnum.Declined),
-                        Value = ((int)ViewRuleOperatorEnum.Declined).ToString(),
-                        Selected = (ViewRuleFieldEnum)ViewRuleOperatorEnum.Declined == rule
+                        Text = Languages.GetText(ViewRuleOperatorEnum.NotApproved),
+                        Value = ((int)ViewRuleOperatorEnum.NotApproved).ToString(),
+                        Selected = (ViewRuleFieldEnum)ViewRuleOperatorEnum.NotApproved == rule
                     });
                     listItems.Add(new SelectListItem
                     {
-                        Text = Languages.GetText(ViewRuleOperatorEnum.NewlyRequested),
-                        Value = ((int)ViewRuleOperatorEnum.NewlyRequested).ToString(),
-                        Selected = (ViewRuleFieldEnum)ViewRuleOperatorEnum.NewlyRequested == rule
+                        Text = Languages.GetText(ViewRuleOperatorEnum.WaitingForApproval),
+                        Value = ((int)ViewRuleOperatorEnum.WaitingForApproval).ToString(),
+                        Selected = (ViewRuleFieldEnum)ViewRuleOperatorEnum.WaitingForApproval == rule
                     });
                     break;
                 default:
                     listItems.Add(new SelectListItem
                     {
-                        Text = Languages.GetText(ViewRuleOperatorEnum.Equal),
-                        Value = ((int)ViewRuleOperatorEnum.Equal).ToString(),
+                        Text = Languages.GetText(ViewRuleOperatorEnum.Is),
+                        Value = ((int)ViewRuleOperatorEnum.Is).ToString(),
                         Selected = ViewRuleFieldEnum.TicketType == rule
                     });
 
                     listItems.Add(new SelectListItem
                     {
-                        Text = Languages.GetText(ViewRuleOperatorEnum.NotEqual),
-                        Value = ((int)ViewRuleOperatorEnum.NotEqual).ToString()
+                        Text = Languages.GetText(ViewRuleOperatorEnum.IsNot),
+                        Value = ((int)ViewRuleOperatorEnum.IsNot).ToString()
                     });
                     break;
 
@@ -842,8 +842,8 @@ namespace Requestor.Application.Core.Views
         /// is asked for. Their members are read without a check. The other arguments are not used
         /// by the shown cases.
         /// </summary>
-        public static List<SelectListItem> GetRuleValuesByField(ViewRuleFieldEnum viewRuleField, CustomField customField,
-            CustomFormField customFormField, Sla sla, Priority priority, Category category, Portal portal)
+        public static List<SelectListItem> GetRuleValuesByField(ViewRuleFieldEnum viewRuleField, CustomField customField = null,
+            CustomFormField customFormField = null, Sla sla = null, Priority priority = null, Category category = null, Portal portal = null)
         {
             var listItems = new List<SelectListItem>();
 
@@ -874,7 +874,7 @@ namespace Requestor.Application.Core.Views
                     }
                     break;
 
-                case ViewRuleFieldEnum.Service:
+                case ViewRuleFieldEnum.TicketService:
                     var serviceService = IoCWorker.Resolve<IServiceService>();
 
                     // The "no service" choice uses the enum member's name as its value rather than
@@ -882,7 +882,7 @@ namespace Requestor.Application.Core.Views
                     listItems.Add(new SelectListItem
                     {
                         Text = LocalizationRes.withoutService,
-                        Value = TicketConditionSpecialValueEnum.Nothing.ToString(),
+                        Value = TicketConditionSpecialValueEnum.EMPTY_VALUE.ToString(),
                     });
 
                     // Only services that are not deleted are offered.
@@ -910,17 +910,17 @@ namespace Requestor.Application.Core.Views
                 // Approver and Technician share one list: nobody, the logged-in user, then every
                 // operator.
                 case ViewRuleFieldEnum.Approver:
-                case ViewRuleFieldEnum.Technician:
+                case ViewRuleFieldEnum.TicketOperator:
                     listItems.Add(new SelectListItem
                     {
                         Text = LocalizationRes.withoutOperator,
-                        Value = TicketConditionSpecialValueEnum.Nothing.ToString(),
+                        Value = TicketConditionSpecialValueEnum.EMPTY_VALUE.ToString(),
                     });
 
                     listItems.Add(new SelectListItem
                     {
-                        Text = Languages.GetText(TicketConditionSpecialValueEnum.LoggedInUser),
-                        Value = TicketConditionSpecialValueEnum.LoggedInUser.ToString()
+                        Text = Languages.GetText(TicketConditionSpecialValueEnum.CURRENT_USER),
+                        Value = TicketConditionSpecialValueEnum.CURRENT_USER.ToString()
                     });
 
                     // User options carry the UserProviderKey as value, not a numeric id.
@@ -928,17 +928,17 @@ namespace Requestor.Application.Core.Views
 
                     break;
                 // Same shape as Technician, but with its own "without specialist" text.
-                case ViewRuleFieldEnum.Specialist:
+                case ViewRuleFieldEnum.TicketSpecialist:
                     listItems.Add(new SelectListItem
                     {
                         Text = LocalizationRes.withoutSpecialist,
-                        Value = TicketConditionSpecialValueEnum.Nothing.ToString(),
+                        Value = TicketConditionSpecialValueEnum.EMPTY_VALUE.ToString(),
                     });
 
                     listItems.Add(new SelectListItem
                     {
-                        Text = Languages.GetText(TicketConditionSpecialValueEnum.LoggedInUser),
-                        Value = TicketConditionSpecialValueEnum.LoggedInUser.ToString()
+                        Text = Languages.GetText(TicketConditionSpecialValueEnum.CURRENT_USER),
+                        Value = TicketConditionSpecialValueEnum.CURRENT_USER.ToString()
                     });
 
                     foreach (var member in RolesR.GetUsersInRole(RolesEnum.Operator))
@@ -949,14 +949,14 @@ namespace Requestor.Application.Core.Views
 
                 // Requesters and end users are listed here. There is no "nobody" entry, because a
                 // ticket always has a user.
-                case ViewRuleFieldEnum.User:
+                case ViewRuleFieldEnum.TicketClient:
                     listItems.Add(new SelectListItem
                     {
-                        Text = Languages.GetText(TicketConditionSpecialValueEnum.LoggedInUser),
-                        Value = TicketConditionSpecialValueEnum.LoggedInUser.ToString()
+                        Text = Languages.GetText(TicketConditionSpecialValueEnum.CURRENT_USER),
+                        Value = TicketConditionSpecialValueEnum.CURRENT_USER.ToString()
                     });
 
-                    foreach (var user in RolesR.GetUsersInRoles(RolesEnum.Requester, RolesEnum.EndUser))
+                    foreach (var user in RolesR.GetUsersInRoles(new[] { RolesEnum.SmartUser, RolesEnum.EndUser }))
                     {
                         listItems.Add(new SelectListItem { Text = user.FullName, Value = user.UserProviderKey });
                     }
@@ -969,7 +969,7 @@ namespace Requestor.Application.Core.Views
                     listItems.Add(new SelectListItem
                     {
                         Text = LocalizationRes.withoutCustomer,
-                        Value = TicketConditionSpecialValueEnum.Nothing.ToString()
+                        Value = TicketConditionSpecialValueEnum.EMPTY_VALUE.ToString()
                     });
 
                     foreach (var customer in customerService.GetAll())
@@ -987,8 +987,8 @@ namespace Requestor.Application.Core.Views
                 case ViewRuleFieldEnum.ReportedTo:
                     listItems.Add(new SelectListItem
                     {
-                        Text = Languages.GetText(TicketConditionSpecialValueEnum.LoggedInUser),
-                        Value = TicketConditionSpecialValueEnum.LoggedInUser.ToString()
+                        Text = Languages.GetText(TicketConditionSpecialValueEnum.CURRENT_USER),
+                        Value = TicketConditionSpecialValueEnum.CURRENT_USER.ToString()
                     });
 
                     foreach (var operatorUser in RolesR.GetUsersInRole(RolesEnum.Operator))
@@ -997,7 +997,7 @@ namespace Requestor.Application.Core.Views
                     }
                     break;
 
-                case ViewRuleFieldEnum.Status:
+                case ViewRuleFieldEnum.TicketSummaryState:
                     foreach (TicketSummaryStateEnum state in Enum.GetValues(typeof(TicketSummaryStateEnum)))
                     {
                         listItems.Add(new SelectListItem
@@ -1027,7 +1027,7 @@ namespace Requestor.Application.Core.Views
                     }
                     break;
 
-                case ViewRuleFieldEnum.EscalationStatus:
+                case ViewRuleFieldEnum.TicketEscalationState:
                     foreach (TicketEscalationStateEnum state in Enum.GetValues(typeof(TicketEscalationStateEnum)))
                     {
                         listItems.Add(new SelectListItem
@@ -1040,9 +1040,9 @@ namespace Requestor.Application.Core.Views
 
                 // Date fields are picked as relative periods from DatePeriodEnum, not as calendar
                 // dates.
-                case ViewRuleFieldEnum.Created:
+                case ViewRuleFieldEnum.CreatedPeriod:
                 case ViewRuleFieldEnum.ClosedDate:
-                case ViewRuleFieldEnum.ResolutionDate:
+                case ViewRuleFieldEnum.MarkedAsSolvedDate:
                     foreach (DatePeriodEnum period in Enum.GetValues(typeof(DatePeriodEnum)))
                     {
                         listItems.Add(new SelectListItem
@@ -1057,14 +1057,14 @@ namespace Requestor.Application.Core.Views
                 case ViewRuleFieldEnum.CustomField:
                     // Only Picklist, Priority and CheckBox custom fields have fixed values. Every
                     // other type returns an empty list.
-                    if (customField.CustomFieldType == CustomFieldTypeEnum.Picklist)
+                    if (customField.CustomFieldType == CustomFieldTypeEnum.DropDown)
                     {
                         // The "not selected" entry lets a rule match tickets where the picklist is
                         // empty. Its value is the enum name.
                         listItems.Add(new SelectListItem
                         {
                             Text = LocalizationRes.NotSelected,
-                            Value = TicketConditionSpecialValueEnum.Nothing.ToString()
+                            Value = TicketConditionSpecialValueEnum.EMPTY_VALUE.ToString()
                         });
 
                         foreach (var customFieldItem in customField.CustomFieldItems)
@@ -1081,11 +1081,11 @@ namespace Requestor.Application.Core.Views
                         // Fixed order from most to least urgent. The order follows this list, not
                         // the enum's declaration order.
                         var priorities = new List<PriorityEnum>();
-                        priorities.Add(PriorityEnum.Immediate);
+                        priorities.Add(PriorityEnum.Critical);
                         priorities.Add(PriorityEnum.High);
                         priorities.Add(PriorityEnum.Medium);
                         priorities.Add(PriorityEnum.Low);
-                        priorities.Add(PriorityEnum.Lowest);
+                        priorities.Add(PriorityEnum.VeryLow);
                         foreach (var priorityValue in priorities)
                         {
                             listItems.Add(new SelectListItem
@@ -1112,15 +1112,15 @@ namespace Requestor.Application.Core.Views
                     }
                     break;
 
-                case ViewRuleFieldEnum.DynamicForm:
+                case ViewRuleFieldEnum.CustomFormField:
                     // For form fields, MultiPicklist is handled like Picklist.
-                    if (customFormField.Type == CustomFieldTypeEnum.Picklist
-                        || customFormField.Type == CustomFieldTypeEnum.MultiPicklist)
+                    if (customFormField.Type == CustomFieldTypeEnum.DropDown
+                        || customFormField.Type == CustomFieldTypeEnum.CheckBoxList)
                     {
                         listItems.Add(new SelectListItem
                         {
                             Text = LocalizationRes.NotSelected,
-                            Value = TicketConditionSpecialValueEnum.Nothing.ToString()
+                            Value = TicketConditionSpecialValueEnum.EMPTY_VALUE.ToString()
                         });
 
                         foreach (var customFormFieldItem in customFormField.CustomFormFieldItems)
@@ -1193,12 +1193,12 @@ namespace Requestor.Application.Core.Views
                     });
                     break;
 
-                case ViewRuleFieldEnum.Tags:
+                case ViewRuleFieldEnum.TicketTags:
                 case ViewRuleFieldEnum.Topics:
                     var tagService = IoCWorker.Resolve<ITagService>();
                     // Tags read plain tags and Topics read knowledge tags, both from the same
                     // service.
-                    var currentTagType = viewRuleField == ViewRuleFieldEnum.Tags ? TagTypeEnum.Tags : TagTypeEnum.Knowledge;
+                    var currentTagType = viewRuleField == ViewRuleFieldEnum.TicketTags ? TagTypeEnum.Ticket : TagTypeEnum.Knowledge;
 
                     foreach (var tag in tagService.AllTagsQueryable(currentTagType))
                     {
@@ -1227,7 +1227,7 @@ namespace Requestor.Application.Core.Views
                     }
                     break;
 
-                case ViewRuleFieldEnum.ProductCategoryProducts:
+                case ViewRuleFieldEnum.ProductsCategories:
                     var productCategories = IoCWorker.Resolve<IProductService>().ProductCategoriesQueryable().ToList();
                     foreach (var eachProductCategory in productCategories)
                     {
@@ -1239,7 +1239,7 @@ namespace Requestor.Application.Core.Views
                     }
                     break;
 
-                case ViewRuleFieldEnum.AssetsInventoryItems:
+                case ViewRuleFieldEnum.InventoryConfigurationItem:
                     var inventoryService = IoCWorker.Resolve<IInventoryService>();
                     var configurationItems = inventoryService.GetConfigurationItems(-1);
 
@@ -1256,7 +1256,7 @@ namespace Requestor.Application.Core.Views
                 // Ticket states are grouped by ticket type, and only types enabled in the loaded
                 // configuration are included. If none is enabled, the list stays empty. One state
                 // can appear under several groups when it belongs to several state sets.
-                case ViewRuleFieldEnum.TicketState:
+                case ViewRuleFieldEnum.TicketStates:
                     if (RequestorConfig.loadedConfig.AllowEndUserTickets)
                     {
                         foreach (var state in TicketStateEnumExtensions.EndUserTicketStates)
@@ -1344,7 +1344,7 @@ namespace Requestor.Application.Core.Views
                     }
                     break;
 
-                case ViewRuleFieldEnum.Approval:
+                case ViewRuleFieldEnum.ApprovalName:
                     foreach (var approvalItem in IoCWorker.Resolve<IApprovalService>().GetAll())
                     {
                         listItems.Add(new SelectListItem
@@ -1355,11 +1355,11 @@ namespace Requestor.Application.Core.Views
                     }
                     break;
                 // Same list as Technician, but with no "nobody" entry.
-                case ViewRuleFieldEnum.Approvers:
+                case ViewRuleFieldEnum.ApprovalUser:
                     listItems.Add(new SelectListItem
                     {
-                        Text = Languages.GetText(TicketConditionSpecialValueEnum.LoggedInUser),
-                        Value = TicketConditionSpecialValueEnum.LoggedInUser.ToString()
+                        Text = Languages.GetText(TicketConditionSpecialValueEnum.CURRENT_USER),
+                        Value = TicketConditionSpecialValueEnum.CURRENT_USER.ToString()
                     });
 
                     listItems.AddRange(RolesR.GetUsersInRole(RolesEnum.Operator).Select(u => new SelectListItem { Text = u.FullName, Value = u.UserProviderKey }));

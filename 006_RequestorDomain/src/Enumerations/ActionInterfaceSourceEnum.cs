@@ -9,6 +9,7 @@ namespace Requestor.Domain.Enumerations
         Email = 2,
         Api = 3,
         Automatic = 4,
-        Import = 5
+        Import = 5,
+        Chat = 6,
     }
 }

@@ -8,6 +8,12 @@ namespace Requestor.Domain.Enumerations
         Standard = 0,
         SuperOperator = 1,
         ManagersInclude = 2,
-        ManagersOnly = 3
+        ManagersOnly = 3,
+        /// Automatic refresh notifications: tickets in the user's inbox
+        inbox = 4,
+        /// Automatic refresh notifications: tickets in the user's queues
+        queues = 5,
+        /// Automatic refresh notifications: tickets in the user's assigned
+        assigned = 6,
     }
 }

@@ -22,6 +22,8 @@ namespace Requestor.Domain.Enumerations
         CallEnd = 14,
         BotOptions = 15,
         BotCommon = 16,
-        OperatorMessageReceivedAck = 17
+        OperatorMessageReceivedAck = 17,
+        OfflineMessage = 18,
+        FormPostedTemplateA = 19,
     }
 }

@@ -23,6 +23,13 @@ namespace Requestor.Domain.Enumerations
         CountryCode = 15,
         Description = 16,
         Groups = 17,
-        Custom = 1000
+        Custom = 1000,
+        LastUpdatedUtc = 21,
+        Number = 22,
+        ClosedTickets = 23,
+        /// Check box tag column
+        CustomerCheckboxTag = 30,
+        /// Variable column
+        CustomerVariable = 31,
     }
 }

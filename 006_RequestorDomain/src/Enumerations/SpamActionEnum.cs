@@ -7,6 +7,7 @@ namespace Requestor.Domain.Enumerations
     {
         BlockSenderEmail = 1,
         AutomaticallySetTicketsFromSenderEmailAsSpam = 2,
-        DoNothingWithSenderEmail = 3
+        DoNothingWithSenderEmail = 3,
+        Count = 4,
     }
 }

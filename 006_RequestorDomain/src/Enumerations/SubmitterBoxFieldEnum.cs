@@ -9,6 +9,8 @@ namespace Requestor.Domain.Enumerations
         CustomerField = 2,
         UserFullName = 3,
 
-        CustomerGroups = 4
+        CustomerGroups = 4,
+        SmartUserAndEndUserUserSpecificField = 5,
+        SmartUserSpecificField = 6,
     }
 }

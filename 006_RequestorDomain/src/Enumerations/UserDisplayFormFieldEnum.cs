@@ -9,6 +9,7 @@ namespace Requestor.Domain.Enumerations
         UserFullName = 2,
         InternalGroups = 3,
         OperatorGroups = 4,
-        Specific = 1000
+        Specific = 1000,
+        Email = 5,
     }
 }

@@ -6,6 +6,8 @@ namespace Requestor.Domain.Enumerations
     public enum UserSimpleRoleDisplayFormFieldTypeEnum
     {
         CustomerField = 1,
-        CustomerGroups = 2
+        CustomerGroups = 2,
+        Assignee = 3,
+        CustomerNameAndRegistrationNumber = 4,
     }
 }

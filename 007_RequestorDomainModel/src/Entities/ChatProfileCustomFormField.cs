@@ -46,5 +46,16 @@ namespace Requestor.Domain.Model.Entities
             }
             return localization;
         }
+
+        /// <summary>
+        /// The same lookup; foundLangTag gets the tag of the localization returned (the fallback's
+        /// when it fell back), or langTag when there is none.
+        /// </summary>
+        public static ChatProfileCustomFormFieldLocalization SingleOrDefaultLang(this ICollection<ChatProfileCustomFormFieldLocalization> collection, string langTag, out string foundLangTag)
+        {
+            var localization = collection.SingleOrDefaultLang(langTag);
+            foundLangTag = localization != null ? localization.LangTag : langTag;
+            return localization;
+        }
     }
 }

@@ -152,6 +152,64 @@ namespace Requestor.Domain.Model.Entities
                 return states;
             }
         }
+
+        /// <summary>
+        /// The ticket states in which the SLA timer stands still. Closed states always pause it;
+        /// each flag adds the states it names: postponed, no solver yet (in queue or refused),
+        /// assigned but not yet accepted by the solver, and solved awaiting acceptance. Built fresh
+        /// on every call.
+        /// </summary>
+        [NotMapped]
+        public List<TicketStateEnum> SlaResolutionPausedStates
+        {
+            get
+            {
+                var states = new List<TicketStateEnum>
+                {
+                    TicketStateEnum.TicketClosed,
+                    TicketStateEnum.IncidentClosed,
+                    TicketStateEnum.ServiceRequestClosed,
+                    TicketStateEnum.ProblemClosed,
+                    TicketStateEnum.ChangeClosed,
+                };
+
+                if (StopInPosponedState)
+                {
+                    states.Add(TicketStateEnum.IncidentPostponed);
+                    states.Add(TicketStateEnum.ServiceRequestPostponed);
+                    states.Add(TicketStateEnum.ProblemPostponed);
+                }
+
+                if (StopIfNoSolverIsAssigned)
+                {
+                    states.Add(TicketStateEnum.TicketInQueue);
+                    states.Add(TicketStateEnum.IncidentInQueue);
+                    states.Add(TicketStateEnum.IncidentRefusedAssigning);
+                    states.Add(TicketStateEnum.ServiceRequestInQueue);
+                    states.Add(TicketStateEnum.ServiceRequestRefusedAssigning);
+                    states.Add(TicketStateEnum.ProblemRegistered);
+                    states.Add(TicketStateEnum.ChangeRegistered);
+                }
+
+                if (StopIfNoSolverHasAccepted)
+                {
+                    states.Add(TicketStateEnum.IncidentAssigned);
+                    states.Add(TicketStateEnum.ServiceRequestAssigned);
+                    states.Add(TicketStateEnum.ProblemAssigned);
+                    states.Add(TicketStateEnum.ChangeAssigned);
+                }
+
+                if (StopIfSolvedEvenIfSubmitterWillNotAcceptSolution)
+                {
+                    states.Add(TicketStateEnum.IncidentSolved);
+                    states.Add(TicketStateEnum.ServiceRequestSolved);
+                    states.Add(TicketStateEnum.ProblemResolved);
+                    states.Add(TicketStateEnum.ChangeImplementationDone);
+                }
+
+                return states;
+            }
+        }
         #endregion
     }
 }

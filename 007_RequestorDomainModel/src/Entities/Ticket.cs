@@ -606,6 +606,14 @@ namespace Requestor.Domain.Model.Entities
             return this.MarkedAsSolvedUTC != null && this.ServiceId != null && TicketType != TicketTypeEnum.EndUserTicket && Closed == false && ((TicketType == TicketTypeEnum.Incident && this.Service.AllowChangeResolutionDateTimeForIncidents) || (TicketType == TicketTypeEnum.ServiceRequest && this.Service.AllowChangeResolutionDateTimeForServiceRequests) || (TicketType == TicketTypeEnum.Problem && this.Service.AllowChangeResolutionDateTimeForProblems) || (TicketType == TicketTypeEnum.Change && this.Service.AllowChangeResolutionDateTimeForChanges)) && (SolverKey == userProviderKey || IsManager(userProviderKey));
         }
 
+        /// <summary>
+        /// A resolution can be written once the ticket has its solver and until it is closed.
+        /// </summary>
+        public bool IsReadyForResolution()
+        {
+            return !string.IsNullOrEmpty(SolverKey) && Closed == false;
+        }
+
         public bool CanArchive(string userProviderKey, bool isSuperOperator)
         {            
             // Only closed tickets that are not yet archived qualify. A super operator bypasses the

@@ -139,6 +139,29 @@ namespace Requestor.Domain.Model.Entities
         }
 
         /// <summary>
+        /// Expects the state logs sorted newest first. The first log entered at or before pointerUtc
+        /// is the ticket state in force at that moment; the SLA is paused when that state is one of
+        /// its SLA's paused states. A null list, or no such entry, means the SLA is not paused. Sla
+        /// must be loaded.
+        /// </summary>
+        public bool IsInResolutionPausedTicketState(DateTime pointerUtc, System.Collections.Generic.List<TicketStateLog> ticketStateLogsDescendingOrder)
+        {
+            if (ticketStateLogsDescendingOrder != null)
+            {
+                TicketStateLog stackedState = ticketStateLogsDescendingOrder.FirstOrDefault(x => x.EnteredUtc <= (pointerUtc));
+                if (stackedState == null)
+                {
+                    return false;
+                }
+                return this.Sla.SlaResolutionPausedStates.Contains(stackedState.TicketState);
+            }
+            else
+            {
+                return false;
+            }
+        }
+
+        /// <summary>
         /// Expects the logs sorted newest first. The first log entered at or before pointerUtc is
         /// the state in force at that moment. A null list, or no such entry, means the SLA is not
         /// paused. Sla must be loaded, because the check reads its paused-states collection.

@@ -35,6 +35,9 @@ namespace Requestor.Domain.Model.Enumerations
         /// <summary>
         /// Typeneintrag für Benutzer & Fima
         /// </summary>
-        UserAndCompany = 2
+        UserAndCompany = 2,
+        /// <summary>Knowledge base topics</summary>
+        Knowledge = 3,
+        None = 0,
     }
 }

@@ -74,14 +74,14 @@ namespace Requestor.Domain.Model.Enumerations
         [Display(Name = "CustomFormFieldItem", ResourceType = typeof(Requestor.Domain.Model.Enumerations.Localization.ApprovalInitiatorEnum))]
         CustomFormFieldItem = 1,
         [Display(Name = "InventoryConfigurationItem", ResourceType = typeof(Requestor.Domain.Model.Enumerations.Localization.ApprovalInitiatorEnum))]
-        InventoryConfigurationItem = 2
+        InventoryConfigurationItem = 2,
     }
 
     public enum ApprovalItemApprovingObjectSpecialValueEnum
     {
         WorkPositionsOnConfigurationItem = 1,
         SubmitterBossWorkPosition = 2,
-        ParentWorkPositionsOfWorkPositionsOnConfigurationItem = 3
+        ParentWorkPositionsOfWorkPositionsOnConfigurationItem = 3,
     }
 
     /// <summary>
@@ -100,7 +100,8 @@ namespace Requestor.Domain.Model.Enumerations
         [Display(Name = "SequentialWorkPositions", ResourceType = typeof(Requestor.Domain.Model.Enumerations.Localization.ApprovalModeEnum))]
         SequentialWorkPositions = 5,
         [Display(Name = "Sequential", ResourceType = typeof(Requestor.Domain.Model.Enumerations.Localization.ApprovalModeEnum))]
-        Sequential = 6
+        Sequential = 6,
+        SequentialWorkPositionsInConfigurationItemAndWorkPositions = 7,
     }
 
     public enum ApprovalStartWorkflowPhaseEnum
@@ -108,7 +109,7 @@ namespace Requestor.Domain.Model.Enumerations
         Beginning = 1,
         Preparation = 2,
         Testing = 3,
-        Resolution = 4
+        Resolution = 4,
     }
 
     public enum ApprovalStateEnum
@@ -183,7 +184,9 @@ namespace Requestor.Domain.Model.Enumerations
         SendWebhook = 16,
         CancelPostponementInParentTicket = 17,
         SetBlacklist = 18,
-        CreateInvitation = 19
+        CreateInvitation = 19,
+        Not_add_first_user_message_note_to_ticket = 20,
+        Not_add_first_user_message_ticket_to_queue = 21,
     }
 
     /// <summary>
@@ -234,7 +237,21 @@ namespace Requestor.Domain.Model.Enumerations
         CustomerDeleted = 203,
         TrackTimeRecordCreated = 301,
         TrackTimeRecordUpdated = 302,
-        TrackTimeRecordDeleted = 303
+        TrackTimeRecordDeleted = 303,
+        Edit_Entity = 6,
+        Delet_Entity = 7,
+        Recurrence_Finalize = 8,
+        VisualTemplate_Entity = 9,
+        User_Assign2ORG = 104,
+        SetWorkflow = 10,
+        NotifyRole = 11,
+        Cancel = 12,
+        CancelAll = 13,
+        EscalateAction = 14,
+        RemindAction = 15,
+        ReminderFired = 16,
+        WaitForIt = 17,
+        MoveTicketToNextStage = 18,
     }
 
     public enum CalendarSchedulerEventReminderTypeEnum
@@ -271,7 +288,10 @@ namespace Requestor.Domain.Model.Enumerations
         Categories = 2,
         TicketRelations = 3,
         UserRelation = 4,
-        Note = 5
+        Note = 5,
+        TodaysLastCalls = 6,
+        SimilarPeopleTickets = 7,
+        CallCategoryInfo = 8,
     }
 
     /// <summary>
@@ -370,7 +390,7 @@ namespace Requestor.Domain.Model.Enumerations
     public enum ChatProfileDisplayStyleTypeEnum
     {
         Small = 1,
-        Rectangle = 2
+        Rectangle = 2,
     }
 
     public enum ChatProfilePositionEnum
@@ -394,7 +414,7 @@ namespace Requestor.Domain.Model.Enumerations
     {
         Small = 1,
         Medium = 2,
-        Large = 3
+        Large = 3,
     }
 
     /// <summary>
@@ -467,7 +487,42 @@ namespace Requestor.Domain.Model.Enumerations
         SlaOverTime = 304,
         SlaAll = 305,
         Priority = 400,
-        Categories = 401
+        Categories = 401,
+        CountTicketNotCloseOnTimeFAIL = 55,
+        CountTicketWithoutSLAAchieved = 56,
+        CountTicketWithoutSLABreached = 57,
+        SumBillingDuration = 58,
+        SumTrackTime = 59,
+        Facebook = 60,
+        LastPublicMessageDate = 61,
+        CreatedDate = 62,
+        Urgency = 63,
+        Impact = 64,
+        LocationCountry = 65,
+        LocationName = 66,
+        ResponseTime = 67,
+        ResolvedFlag = 68,
+        TechnicianEmail = 69,
+        EmailsSentOut = 70,
+        GeneralCommentCount = 71,
+        ClosedFlag = 72,
+        SatisfactionSurveyAnswered = 73,
+        ClientFirstName = 74,
+        ClientLastName = 75,
+        ApprovalNeeded = 76,
+        ApprovalStatus = 77,
+        ApprovalApprovedFlag = 78,
+        ApprovalRejectedFlag = 79,
+        DateSplitDay = 80,
+        DateSplitMonth = 81,
+        DateSplitYear = 82,
+        UniqueCount = 83,
+        Sum = 84,
+        ApprovalApprovedPercent = 85,
+        ApprovalRejectedPercent = 86,
+        ClosedRequestPercent = 87,
+        OpenedRequestPercent = 88,
+        None = 0,
     }
 
     public enum CompanyOrganizationNodeEnum
@@ -485,7 +540,7 @@ namespace Requestor.Domain.Model.Enumerations
     public enum ConfigurationItemRelationEnum
     {
         Manual = 1,
-        System = 2
+        System = 2,
     }
 
     public enum ContentTypeEnum
@@ -532,7 +587,12 @@ namespace Requestor.Domain.Model.Enumerations
         NumberOfTicketWithProductInTime = 34,
         NumberOfTicketWithProductCategoryInTime = 35,
         ProductNumberOfTicket = 36,
-        ProductCategoryNumberOfTicket = 37
+        ProductCategoryNumberOfTicket = 37,
+        AverageDuration = 38,
+        LongestDuration = 39,
+        ShortestDuration = 40,
+        TotalDuration = 41,
+        ChatVolume = 42,
     }
 
     public enum DashboardLayoutEnum
@@ -585,7 +645,7 @@ namespace Requestor.Domain.Model.Enumerations
     public enum EmailNotificationDependsOnEnum
     {
         ServiceMailbox = 1,
-        Service = 2
+        Service = 2,
     }
 
     public enum EmailRuleConditionFieldEnum
@@ -654,7 +714,7 @@ namespace Requestor.Domain.Model.Enumerations
     public enum FormMethodEnum
     {
         Post = 1,
-        Get = 2
+        Get = 2,
     }
 
     /// <summary>
@@ -668,7 +728,7 @@ namespace Requestor.Domain.Model.Enumerations
         Four = 4,
         Five = 5,
         Seven = 7,
-        Ten = 10
+        Ten = 10,
     }
 
     /// <summary>
@@ -731,7 +791,8 @@ namespace Requestor.Domain.Model.Enumerations
         SystemSpeed = 30,
         SystemCapacity = 31,
         SystemFrequency = 32,
-        SystemProductAndVendor = 33
+        SystemProductAndVendor = 33,
+        MainItem = 34,
     }
 
     public enum InventoryFieldTypeEnum
@@ -746,7 +807,9 @@ namespace Requestor.Domain.Model.Enumerations
         Textarea = 8,
         Attachments = 9,
         Pictures = 10,
-        ProductAndVendor = 11
+        ProductAndVendor = 11,
+        Signature = 12,
+        Email = 13,
     }
 
     /// <summary>
@@ -763,7 +826,8 @@ namespace Requestor.Domain.Model.Enumerations
         Everyone = 1,
         OperatorsOnly = 2,
         CustomRights = 3,
-        Public = 4
+        Public = 4,
+        LoadUsers = 5,
     }
 
     public enum LineGraphTypeEnum
@@ -892,7 +956,19 @@ namespace Requestor.Domain.Model.Enumerations
         ChangeImplementationFinished = 509,
         ChangeImplementationRejected = 510,
         ChangeImplementationAccepted = 512,
-        ChangeReactivated = 514
+        ChangeReactivated = 514,
+        IncidentImpactChanged = 225,
+        IncidentPriorityChanged = 226,
+        IncidentRequest2ndLineApproval = 227,
+        IncidentRequestAttachApproval = 228,
+        IncidentRequestWorkflowTransitionApproval = 229,
+        IncidentSolutionApproval = 230,
+        ServiceRequestPriorityChanged = 325,
+        ServiceRequestSolutionApproval = 326,
+        InternalResponse_CreateSubmitter = 25,
+        InternalResponse_AssignEveryone = 26,
+        Issue_NotificationOnSpecialistSolverChange = 231,
+        Request_NotificationOnSpecialistSolverChange = 327,
     }
 
     /// <summary>
@@ -963,7 +1039,7 @@ namespace Requestor.Domain.Model.Enumerations
         High = 2,
         Medium = 3,
         Low = 4,
-        VeryLow = 5
+        VeryLow = 5,
     }
 
     /// <summary>
@@ -972,14 +1048,15 @@ namespace Requestor.Domain.Model.Enumerations
     public enum PriorityTypeEnum
     {
         SimplePriority = 0,
-        PriorityMatrix = 1
+        PriorityMatrix = 1,
     }
 
     public enum ProbabilityEnum
     {
         High = 1,
         Medium = 2,
-        Low = 3
+        Low = 3,
+        not_sure = 4,
     }
 
     public enum ReportGraphTypeEnum
@@ -998,7 +1075,7 @@ namespace Requestor.Domain.Model.Enumerations
     {
         ListReport = 1,
         GroupBy = 2,
-        Time = 3
+        Time = 3,
     }
 
     public enum RequestorModuleEnum
@@ -1014,7 +1091,8 @@ namespace Requestor.Domain.Model.Enumerations
         Events = 9,
         TrackTimeRecords = 10,
         Tasks = 11,
-        Products = 12
+        Products = 12,
+        OperatorGroupsAccessToManageCustomerGroups = 13,
     }
 
     /// <summary>
@@ -1026,7 +1104,7 @@ namespace Requestor.Domain.Model.Enumerations
         High = 2,
         Medium = 3,
         Low = 4,
-        VeryLow = 5
+        VeryLow = 5,
     }
 
     public enum SatisfactionEvaluationType
@@ -1039,7 +1117,8 @@ namespace Requestor.Domain.Model.Enumerations
     {
         Average = 1,
         Nps = 2,
-        Csat = 3
+        Csat = 3,
+        CES = 4,
     }
 
     public enum SatisfactionQuestionType
@@ -1124,7 +1203,7 @@ namespace Requestor.Domain.Model.Enumerations
         TicketOperator = 8,
         CustomerGroup = 9,
         Priority = 103,
-        Category = 104
+        Category = 104,
     }
 
     public enum SlaGoalConditionOperatorEnum
@@ -1153,12 +1232,13 @@ namespace Requestor.Domain.Model.Enumerations
         Text = 3,
         Stars = 4,
         MatrixRadios = 5,
-        MatrixCheckboxes = 6
+        MatrixCheckboxes = 6,
+        DropdownList = 7,
     }
 
     public enum SurveyTypeEnum
     {
-        Form = 1
+        Form = 1,
     }
 
     public enum TaskCategoryShareTypeEnum
@@ -1183,7 +1263,9 @@ namespace Requestor.Domain.Model.Enumerations
         TICKET_SUBMITTER = 3,
         TICKET_SOLVER = 4,
         TICKET_MANAGER = 5,
-        SERVICE_OPERATORS = 6
+        SERVICE_OPERATORS = 6,
+        ASSIGNED_TEAM = 7,
+        ObjectCategorySolver = 8,
     }
 
     public enum TicketChangeEnum
@@ -1192,7 +1274,8 @@ namespace Requestor.Domain.Model.Enumerations
         TicketRead = 2,
         TicketStateChanged = 3,
         NewStickyNoteAdded = 4,
-        NewPrivateStickyNoteAdded = 5
+        NewPrivateStickyNoteAdded = 5,
+        MessageUpdated = 6,
     }
 
     /// <summary>
@@ -1230,6 +1313,16 @@ namespace Requestor.Domain.Model.Enumerations
         Priority = 103,
         CustomFormField = 104,
         SubmitterCustomerField = 105,
-        Category = 106
+        Category = 106,
+        BreachTime = 27,
+        ReactionTime = 28,
+        ResolveTime = 29,
+        LogTime = 30,
+        WatchList = 31,
+        CreatedBy = 32,
+        ApprovalResponsibleUserOrRole = 33,
+        FirstResponseBy = 34,
+        ClosedBy = 35,
+        Flags = 36,
     }
 }

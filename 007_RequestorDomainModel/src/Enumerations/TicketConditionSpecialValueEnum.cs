@@ -19,4 +19,6 @@ public enum TicketConditionSpecialValueEnum
     /// EMPTY_VALUE
     /// </summary>
     EMPTY_VALUE = 7,
+    ExternalAgentGroups = 8,
+    NotSpecialValue = 0,
 }

@@ -19,4 +19,6 @@ public enum TicketInvitationTypeEnum
     /// FromMerge
     /// </summary>
     FromMerge = 3,
+    /// Invitation handed over to another user by an agenda transfer
+    Related = 4,
 }

@@ -19,4 +19,5 @@ public enum TicketMessagesOrderEnum
     /// Descending with first up
     /// </summary>
     DescendingFirstUp = 3,
+    ChatOrder = 4,
 }

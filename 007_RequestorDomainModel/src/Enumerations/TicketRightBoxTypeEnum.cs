@@ -104,4 +104,10 @@ public enum TicketRightBoxTypeEnum
     /// Invitations
     /// </summary>
     Invitations = 20,
+    Messages = 21,
+    RelatedPages = 22,
+    CallUserBox = 23,
+    UserDisplayFormField = 24,
+    UserOperatorRoleDisplayFormField = 25,
+    CallButtons = 26,
 }

@@ -19,4 +19,6 @@ public enum TicketSubTypeEnum
     /// Emergency change
     /// </summary>
     EmergencyChange = 3,
+    Important = 4,
+    None = 0,
 }

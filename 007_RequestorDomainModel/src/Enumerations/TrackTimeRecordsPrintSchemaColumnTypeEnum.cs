@@ -69,4 +69,6 @@ public enum TrackTimeRecordsPrintSchemaColumnTypeEnum
     /// Unit
     /// </summary>
     Unit = 13,
+    /// Url of the ticket
+    Url = 14,
 }

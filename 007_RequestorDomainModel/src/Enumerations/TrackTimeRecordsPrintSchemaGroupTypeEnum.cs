@@ -14,4 +14,6 @@ public enum TrackTimeRecordsPrintSchemaGroupTypeEnum
     /// ByCompanies
     /// </summary>
     ByCompanies = 2,
+    /// ByOperators
+    Operator = 3,
 }

@@ -19,4 +19,6 @@ public enum UserAccountStorageEnum
     /// AZURE
     /// </summary>
     AZURE = 4,
+    /// Active Directory global catalog (the free 3 between LDAP and AZURE).
+    ActiveDirectoryGC = 3,
 }

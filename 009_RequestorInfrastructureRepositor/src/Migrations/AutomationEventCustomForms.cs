@@ -2,6 +2,8 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations
 {
     using System;
     using System.Data.Entity.Migrations;
+    using Requestor.Domain.Model.Entities;
+    using Requestor.Domain.Model.Enumerations;
     
     public partial class AutomationEventCustomForms : DbMigration
     {
@@ -38,13 +40,13 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations
             AlterColumn("dbo.CustomFormFieldsInData", "TicketId", c => c.Int());
             // Every row present at this point came from a ticket, so all of them are tagged as
             // ticket data.
-            Sql($"UPDATE {nameof(Model.Tables.CustomFormFieldsInData)} SET {nameof(CustomFormFieldData.Discriminator)} = '{nameof(CustomFormFieldDataTicket)}'");
+            Sql($"UPDATE {nameof(Model.Tables.CustomFormFieldsInData)} SET Discriminator = '{nameof(CustomFormFieldDataTicket)}'");
             // Links each item to its parent through the old pair of TicketId and
             // CustomFormFieldId, so this must run before the item TicketId column is dropped at
             // the end.
             Sql($@"UPDATE dbo.{nameof(Model.Tables.CustomFormFieldItemsData)} SET {nameof(CustomFormFieldItemData.CustomFormFieldDataId)} = dbo.{nameof(Model.Tables.CustomFormFieldsInData)}.Id 
 FROM dbo.{nameof(Model.Tables.CustomFormFieldItemsData)} 
-INNER JOIN dbo.{nameof(Model.Tables.CustomFormFieldsInData)} ON dbo.{nameof(Model.Tables.CustomFormFieldsInData)}.{nameof(CustomFormFieldDataTicket.TicketId)} = dbo.{nameof(Model.Tables.CustomFormFieldItemsData)}.{nameof(CustomFormFieldItemData.TicketId)} AND dbo.{nameof(Model.Tables.CustomFormFieldsInData)}.{nameof(CustomFormFieldDataTicket.CustomFormFieldId)} = dbo.{nameof(Model.Tables.CustomFormFieldItemsData)}.{nameof(CustomFormFieldItemData.CustomFormFieldId)}");
+INNER JOIN dbo.{nameof(Model.Tables.CustomFormFieldsInData)} ON dbo.{nameof(Model.Tables.CustomFormFieldsInData)}.{nameof(CustomFormFieldDataTicket.TicketId)} = dbo.{nameof(Model.Tables.CustomFormFieldItemsData)}.TicketId AND dbo.{nameof(Model.Tables.CustomFormFieldsInData)}.{nameof(CustomFormFieldDataTicket.CustomFormFieldId)} = dbo.{nameof(Model.Tables.CustomFormFieldItemsData)}.{nameof(CustomFormFieldItemData.CustomFormFieldId)}");
             AddPrimaryKey("dbo.CustomFormFieldsInData", "Id");
             AddPrimaryKey("dbo.CustomFormFieldItemsData", new[] { "CustomFormFieldItemId", "CustomFormFieldId", "CustomFormFieldDataId" });
             CreateIndex("dbo.AutomationEventLogs", "CustomFormId");
@@ -85,14 +87,14 @@ INNER JOIN dbo.{nameof(Model.Tables.CustomFormFieldsInData)} ON dbo.{nameof(Mode
                 INNER JOIN dbo.{nameof(Model.Tables.CustomFormFieldsInData)} ON 
                 dbo.{nameof(Model.Tables.CustomFormFieldsInData)}.{nameof(CustomFormFieldData.CustomFormFieldId)} = dbo.{ nameof(Model.Tables.CustomFormFieldItemsData)}.{nameof(CustomFormFieldItemData.CustomFormFieldId)} AND 
                 dbo.{nameof(Model.Tables.CustomFormFieldsInData)}.{nameof(CustomFormFieldData.Id)} = dbo.{nameof(Model.Tables.CustomFormFieldItemsData)}.{nameof(CustomFormFieldItemData.CustomFormFieldDataId)}
-                 WHERE dbo.{nameof(Model.Tables.CustomFormFieldsInData)}.{nameof(CustomFormFieldData.Discriminator)} != '{nameof(CustomFormFieldDataTicket)}'");
+                 WHERE dbo.{nameof(Model.Tables.CustomFormFieldsInData)}.Discriminator != '{nameof(CustomFormFieldDataTicket)}'");
                 //Delete CustomForms of automation data
-                Sql($"DELETE FROM dbo.{ nameof(Model.Tables.CustomFormFieldsInData)} WHERE {nameof(CustomFormFieldData.Discriminator)} != '{nameof(CustomFormFieldDataTicket)}'");
+                Sql($"DELETE FROM dbo.{ nameof(Model.Tables.CustomFormFieldsInData)} WHERE Discriminator != '{nameof(CustomFormFieldDataTicket)}'");
             }
             //Delete automaition actions after removal of automation forms
-            Sql($"DELETE FROM dbo.{ nameof(Model.Tables.AutomationEventActions)} WHERE {nameof(Automations.Model.AutomationEventAction.ActionType)} = {(int)Automations.Model.AutomationActionType.CreateCustomFormAction}");
+            Sql($"DELETE FROM dbo.{ nameof(Model.Tables.AutomationEventActions)} WHERE {nameof(AutomationEventAction.ActionType)} = {(int)AutomationEventActionEnum.SetForm}");
             //Restore ticket id to customformitemdata
-            Sql($"UPDATE dbo.{nameof(Model.Tables.CustomFormFieldItemsData)} SET dbo.{nameof(Model.Tables.CustomFormFieldItemsData)}.{nameof(CustomFormFieldItemData.TicketId)} = dbo.{nameof(Model.Tables.CustomFormFieldsInData)}.{nameof(CustomFormFieldDataTicket.TicketId)} " +
+            Sql($"UPDATE dbo.{nameof(Model.Tables.CustomFormFieldItemsData)} SET dbo.{nameof(Model.Tables.CustomFormFieldItemsData)}.TicketId = dbo.{nameof(Model.Tables.CustomFormFieldsInData)}.{nameof(CustomFormFieldDataTicket.TicketId)} " +
                 $"FROM dbo.{nameof(Model.Tables.CustomFormFieldItemsData)} " +
                 $"INNER JOIN dbo.{nameof(Model.Tables.CustomFormFieldsInData)} ON " +
                 $"dbo.{nameof(Model.Tables.CustomFormFieldsInData)}.{nameof(CustomFormFieldDataTicket.CustomFormFieldId)} = dbo.{nameof(Model.Tables.CustomFormFieldItemsData)}.{nameof(CustomFormFieldItemData.CustomFormFieldId)} AND " +

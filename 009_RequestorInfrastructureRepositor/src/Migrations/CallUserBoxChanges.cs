@@ -2,6 +2,7 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations
 {
     using System;
     using System.Data.Entity.Migrations;
+    using Requestor.Domain.Enumerations;
     
     public partial class CallUserBoxChanges : DbMigration
     {
@@ -11,8 +12,8 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations
 
             // This is the same remap as for display form fields. 2 and 4 become 1000, split by
             // role-specific type, and only then does 3 become 2.
-            Sql($"UPDATE dbo.CallUserBoxFields SET Type = {1000}, UserSimpleRoleSpecificType = {(int)Enumerations.UserSimpleRoleSpecificType.User} WHERE Type = 2");
-            Sql($"UPDATE dbo.CallUserBoxFields SET Type = {1000}, UserSimpleRoleSpecificType = {(int)Enumerations.UserSimpleRoleSpecificType.Administrator} WHERE Type = 4");
+            Sql($"UPDATE dbo.CallUserBoxFields SET Type = {1000}, UserSimpleRoleSpecificType = {(int)UserSimpleRoleDisplayFormFieldTypeEnum.CustomerField} WHERE Type = 2");
+            Sql($"UPDATE dbo.CallUserBoxFields SET Type = {1000}, UserSimpleRoleSpecificType = {(int)UserSimpleRoleDisplayFormFieldTypeEnum.CustomerGroups} WHERE Type = 4");
             Sql($"UPDATE dbo.CallUserBoxFields SET Type = {2} WHERE Type = 3");
         }
         

@@ -4,6 +4,7 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations {
     using System.Data.Entity.Migrations.Infrastructure;
     using System.Resources;
     using Requestor.Domain.Enumerations;
+    using Requestor.Domain.Model.Enumerations;
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("EntityFramework.Migrations", "6.1.3-40302")]
     public sealed class Identity_Branch : DbMigration, IMigrationMetadata {
@@ -451,24 +452,24 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations {
             CreateIndex("dbo.Events", "CustomerId");
             AddForeignKey("dbo.Events", "CustomerId", "dbo.Customers", "Id");
 
-            Sql("INSERT INTO dbo.CustomerFields (FieldType, [Index], Required, DoNotShow, IsUnique, PleaseSelect) VALUES ( " + ((int)CustomerFieldType.Name).ToString() + ", 0, 1, 0, 0, 0)");
-            Sql("INSERT INTO dbo.CustomerFields (FieldType, [Index], Required, DoNotShow, IsUnique, PleaseSelect) VALUES ( " + ((int)CustomerFieldType.Street).ToString() + ", 1, 0, 0, 0, 0)");
-            Sql("INSERT INTO dbo.CustomerFields (FieldType, [Index], Required, DoNotShow, IsUnique, PleaseSelect) VALUES ( " + ((int)CustomerFieldType.City).ToString() + ", 2, 0, 0, 0, 0)");
-            Sql("INSERT INTO dbo.CustomerFields (FieldType, [Index], Required, DoNotShow, IsUnique, PleaseSelect) VALUES ( " + ((int)CustomerFieldType.Phone).ToString() + ", 3, 0, 0, 0, 0)");
-            Sql("INSERT INTO dbo.CustomerFields (FieldType, [Index], Required, DoNotShow, IsUnique, PleaseSelect) VALUES ( " + ((int)CustomerFieldType.Fax).ToString() + ", 4, 0, 0, 0, 0)");
-            Sql("INSERT INTO dbo.CustomerFields (FieldType, [Index], Required, DoNotShow, IsUnique, PleaseSelect) VALUES ( " + ((int)CustomerFieldType.Web).ToString() + ", 5, 0, 0, 0, 0)");
-            Sql("INSERT INTO dbo.CustomerFields (FieldType, [Index], Required, DoNotShow, IsUnique, PleaseSelect) VALUES ( " + ((int)CustomerFieldType.ContactPerson).ToString() + ", 6, 0, 0, 0, 0)");
-            Sql("INSERT INTO dbo.CustomerFields (FieldType, [Index], Required, DoNotShow, IsUnique, PleaseSelect) VALUES ( " + ((int)CustomerFieldType.Note).ToString() + ", 7, 0, 0, 0, 0)");
-            Sql("INSERT INTO dbo.CustomerFields (FieldType, [Index], Required, DoNotShow, IsUnique, PleaseSelect) VALUES ( " + ((int)CustomerFieldType.Country).ToString() + ", 8, 0, 0, 0, 0)");
-            Sql("INSERT INTO dbo.CustomerFields (FieldType, [Index], Required, DoNotShow, IsUnique, PleaseSelect) VALUES ( " + ((int)CustomerFieldType.Description).ToString() + ", 9, 0, 0, 0, 0)");
-            Sql("INSERT INTO dbo.CustomerFields (FieldType, [Index], Required, DoNotShow, IsUnique, PleaseSelect) VALUES ( " + ((int)CustomerFieldType.Email).ToString() + ", 10, 0, 0, 0, 0)");
-            Sql("INSERT INTO dbo.CustomerFields (FieldType, [Index], Required, DoNotShow, IsUnique, PleaseSelect) VALUES ( " + ((int)CustomerFieldType.ZipCode).ToString() + ", 11, 0, 0, 0, 0)");
+            Sql("INSERT INTO dbo.CustomerFields (FieldType, [Index], Required, DoNotShow, IsUnique, PleaseSelect) VALUES ( " + ((int)CustomerFieldTypeEnum.Name).ToString() + ", 0, 1, 0, 0, 0)");
+            Sql("INSERT INTO dbo.CustomerFields (FieldType, [Index], Required, DoNotShow, IsUnique, PleaseSelect) VALUES ( " + ((int)CustomerFieldTypeEnum.StreetNumber).ToString() + ", 1, 0, 0, 0, 0)");
+            Sql("INSERT INTO dbo.CustomerFields (FieldType, [Index], Required, DoNotShow, IsUnique, PleaseSelect) VALUES ( " + ((int)CustomerFieldTypeEnum.City).ToString() + ", 2, 0, 0, 0, 0)");
+            Sql("INSERT INTO dbo.CustomerFields (FieldType, [Index], Required, DoNotShow, IsUnique, PleaseSelect) VALUES ( " + ((int)CustomerFieldTypeEnum.Phone).ToString() + ", 3, 0, 0, 0, 0)");
+            Sql("INSERT INTO dbo.CustomerFields (FieldType, [Index], Required, DoNotShow, IsUnique, PleaseSelect) VALUES ( " + ((int)CustomerFieldTypeEnum.Fax).ToString() + ", 4, 0, 0, 0, 0)");
+            Sql("INSERT INTO dbo.CustomerFields (FieldType, [Index], Required, DoNotShow, IsUnique, PleaseSelect) VALUES ( " + ((int)CustomerFieldTypeEnum.Www).ToString() + ", 5, 0, 0, 0, 0)");
+            Sql("INSERT INTO dbo.CustomerFields (FieldType, [Index], Required, DoNotShow, IsUnique, PleaseSelect) VALUES ( " + ((int)CustomerFieldTypeEnum.ContactPerson).ToString() + ", 6, 0, 0, 0, 0)");
+            Sql("INSERT INTO dbo.CustomerFields (FieldType, [Index], Required, DoNotShow, IsUnique, PleaseSelect) VALUES ( " + ((int)CustomerFieldTypeEnum.Note).ToString() + ", 7, 0, 0, 0, 0)");
+            Sql("INSERT INTO dbo.CustomerFields (FieldType, [Index], Required, DoNotShow, IsUnique, PleaseSelect) VALUES ( " + ((int)CustomerFieldTypeEnum.CountryCode).ToString() + ", 8, 0, 0, 0, 0)");
+            Sql("INSERT INTO dbo.CustomerFields (FieldType, [Index], Required, DoNotShow, IsUnique, PleaseSelect) VALUES ( " + ((int)CustomerFieldTypeEnum.Description).ToString() + ", 9, 0, 0, 0, 0)");
+            Sql("INSERT INTO dbo.CustomerFields (FieldType, [Index], Required, DoNotShow, IsUnique, PleaseSelect) VALUES ( " + ((int)CustomerFieldTypeEnum.Email).ToString() + ", 10, 0, 0, 0, 0)");
+            Sql("INSERT INTO dbo.CustomerFields (FieldType, [Index], Required, DoNotShow, IsUnique, PleaseSelect) VALUES ( " + ((int)CustomerFieldTypeEnum.PostalCode).ToString() + ", 11, 0, 0, 0, 0)");
 
             Sql(
             @"
             IF EXISTS (SELECT IdentificationNumber FROM dbo.Customers WHERE IdentificationNumber IS NOT NULL) BEGIN
                 INSERT INTO dbo.CustomerFields (FieldType, CustomFieldType, CustomFieldTitle, [Index], Required, DoNotShow, IsUnique, PleaseSelect) 
-                                        VALUES ( " + ((int)CustomerFieldType.Custom).ToString() + "," + ((int)CustomFieldType.TextBox).ToString() + @",'IČ', 12, 0, 0, 0, 0)
+                                        VALUES ( " + ((int)CustomerFieldTypeEnum.Custom).ToString() + "," + ((int)CustomFieldTypeEnum.Textbox).ToString() + @",'IČ', 12, 0, 0, 0, 0)
 
                 INSERT INTO dbo.CustomerFieldData(TextBoxValue, CustomerId, CustomerFieldId)
                                 SELECT IdentificationNumber, Id, (SELECT SCOPE_IDENTITY())
@@ -480,7 +481,7 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations {
             Sql(
            @"
             IF EXISTS (SELECT TaxIdentificationNumber FROM dbo.Customers WHERE TaxIdentificationNumber IS NOT NULL) BEGIN
-                INSERT INTO dbo.CustomerFields (FieldType, CustomFieldType, CustomFieldTitle, [Index], Required, DoNotShow, IsUnique, PleaseSelect) VALUES ( " + ((int)CustomerFieldType.Custom).ToString() + "," + ((int)CustomFieldType.TextBox).ToString() + @",'DIČ', 13, 0, 0, 0, 0)
+                INSERT INTO dbo.CustomerFields (FieldType, CustomFieldType, CustomFieldTitle, [Index], Required, DoNotShow, IsUnique, PleaseSelect) VALUES ( " + ((int)CustomerFieldTypeEnum.Custom).ToString() + "," + ((int)CustomFieldTypeEnum.Textbox).ToString() + @",'DIČ', 13, 0, 0, 0, 0)
 
                 INSERT INTO dbo.CustomerFieldData(TextBoxValue,CustomerId, CustomerFieldId)
                                 SELECT TaxIdentificationNumber, Id, (SELECT SCOPE_IDENTITY())
@@ -577,17 +578,17 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations {
                 .ForeignKey("dbo.UserFields", t => t.UserFieldId, cascadeDelete: true)
                 .Index(t => t.UserFieldId);
 
-            Sql("INSERT INTO dbo.UserFields (FieldType, [Index], Required, Show, IsUnique, PleaseSelect, ShowInRegistrationForm, ShowInPublicRegistrationForm) VALUES ( " + ((int)UserFieldType.FirstName).ToString() + ", 1, 0, 1, 0, 0, 1, 1)");
-            Sql("INSERT INTO dbo.UserFields (FieldType, [Index], Required, Show, IsUnique, PleaseSelect, ShowInRegistrationForm, ShowInPublicRegistrationForm) VALUES ( " + ((int)UserFieldType.LastName).ToString() + ", 2, 0, 1, 0, 0, 1, 1)");
-            Sql("INSERT INTO dbo.UserFields (FieldType, [Index], Required, Show, IsUnique, PleaseSelect, ShowInRegistrationForm, ShowInPublicRegistrationForm) VALUES ( " + ((int)UserFieldType.Phone).ToString() + ", 3, 0, 1, 0, 0, 1, 0)");
-            Sql("INSERT INTO dbo.UserFields (FieldType, [Index], Required, Show, IsUnique, PleaseSelect, ShowInRegistrationForm, ShowInPublicRegistrationForm) VALUES ( " + ((int)UserFieldType.MobilePhone).ToString() + ", 4, 0, 1, 0, 0, 1, 0)");
-            Sql("INSERT INTO dbo.UserFields (FieldType, [Index], Required, Show, IsUnique, PleaseSelect, ShowInRegistrationForm, ShowInPublicRegistrationForm) VALUES ( " + ((int)UserFieldType.Department).ToString() + ", 5, 0, 1, 0, 0, 1, 0)");
-            Sql("INSERT INTO dbo.UserFields (FieldType, [Index], Required, Show, IsUnique, PleaseSelect, ShowInRegistrationForm, ShowInPublicRegistrationForm) VALUES ( " + ((int)UserFieldType.Customer).ToString() + ", 6, 1, 1, 0, 0, 1, 1)");
-            Sql("INSERT INTO dbo.UserFields (FieldType, [Index], Required, Show, IsUnique, PleaseSelect, ShowInRegistrationForm, ShowInPublicRegistrationForm) VALUES ( " + ((int)UserFieldType.Position).ToString() + ", 7, 0, 1, 0, 0, 1, 0)");
-            Sql("INSERT INTO dbo.UserFields (FieldType, [Index], Required, Show, IsUnique, PleaseSelect, ShowInRegistrationForm, ShowInPublicRegistrationForm) VALUES ( " + ((int)UserFieldType.Address).ToString() + ", 8, 0, 1, 0, 0, 1, 0)");
-            Sql("INSERT INTO dbo.UserFields (FieldType, [Index], Required, Show, IsUnique, PleaseSelect, ShowInRegistrationForm, ShowInPublicRegistrationForm) VALUES ( " + ((int)UserFieldType.Note).ToString() + ", 9, 0, 1, 0, 0, 1, 0)");
-            Sql("INSERT INTO dbo.UserFields (FieldType, [Index], Required, Show, IsUnique, PleaseSelect, ShowInRegistrationForm, ShowInPublicRegistrationForm) VALUES ( " + ((int)UserFieldType.Language).ToString() + ", 10, 1, 1, 0, 0, 1, 1)");
-            Sql("INSERT INTO dbo.UserFields (FieldType, [Index], Required, Show, IsUnique, PleaseSelect, ShowInRegistrationForm, ShowInPublicRegistrationForm) VALUES ( " + ((int)UserFieldType.TimeZone).ToString() + ", 11, 0, 1, 0, 0, 1, 0)");
+            Sql("INSERT INTO dbo.UserFields (FieldType, [Index], Required, Show, IsUnique, PleaseSelect, ShowInRegistrationForm, ShowInPublicRegistrationForm) VALUES ( " + ((int)UserFieldTypeEnum.FirstName).ToString() + ", 1, 0, 1, 0, 0, 1, 1)");
+            Sql("INSERT INTO dbo.UserFields (FieldType, [Index], Required, Show, IsUnique, PleaseSelect, ShowInRegistrationForm, ShowInPublicRegistrationForm) VALUES ( " + ((int)UserFieldTypeEnum.LastName).ToString() + ", 2, 0, 1, 0, 0, 1, 1)");
+            Sql("INSERT INTO dbo.UserFields (FieldType, [Index], Required, Show, IsUnique, PleaseSelect, ShowInRegistrationForm, ShowInPublicRegistrationForm) VALUES ( " + ((int)UserFieldTypeEnum.Phone).ToString() + ", 3, 0, 1, 0, 0, 1, 0)");
+            Sql("INSERT INTO dbo.UserFields (FieldType, [Index], Required, Show, IsUnique, PleaseSelect, ShowInRegistrationForm, ShowInPublicRegistrationForm) VALUES ( " + ((int)UserFieldTypeEnum.MobilePhone).ToString() + ", 4, 0, 1, 0, 0, 1, 0)");
+            Sql("INSERT INTO dbo.UserFields (FieldType, [Index], Required, Show, IsUnique, PleaseSelect, ShowInRegistrationForm, ShowInPublicRegistrationForm) VALUES ( " + ((int)UserFieldTypeEnum.Department).ToString() + ", 5, 0, 1, 0, 0, 1, 0)");
+            Sql("INSERT INTO dbo.UserFields (FieldType, [Index], Required, Show, IsUnique, PleaseSelect, ShowInRegistrationForm, ShowInPublicRegistrationForm) VALUES ( " + ((int)UserFieldTypeEnum.Customer).ToString() + ", 6, 1, 1, 0, 0, 1, 1)");
+            Sql("INSERT INTO dbo.UserFields (FieldType, [Index], Required, Show, IsUnique, PleaseSelect, ShowInRegistrationForm, ShowInPublicRegistrationForm) VALUES ( " + ((int)UserFieldTypeEnum.Position).ToString() + ", 7, 0, 1, 0, 0, 1, 0)");
+            Sql("INSERT INTO dbo.UserFields (FieldType, [Index], Required, Show, IsUnique, PleaseSelect, ShowInRegistrationForm, ShowInPublicRegistrationForm) VALUES ( " + ((int)UserFieldTypeEnum.Address).ToString() + ", 8, 0, 1, 0, 0, 1, 0)");
+            Sql("INSERT INTO dbo.UserFields (FieldType, [Index], Required, Show, IsUnique, PleaseSelect, ShowInRegistrationForm, ShowInPublicRegistrationForm) VALUES ( " + ((int)UserFieldTypeEnum.Note).ToString() + ", 9, 0, 1, 0, 0, 1, 0)");
+            Sql("INSERT INTO dbo.UserFields (FieldType, [Index], Required, Show, IsUnique, PleaseSelect, ShowInRegistrationForm, ShowInPublicRegistrationForm) VALUES ( " + ((int)UserFieldTypeEnum.Language).ToString() + ", 10, 1, 1, 0, 0, 1, 1)");
+            Sql("INSERT INTO dbo.UserFields (FieldType, [Index], Required, Show, IsUnique, PleaseSelect, ShowInRegistrationForm, ShowInPublicRegistrationForm) VALUES ( " + ((int)UserFieldTypeEnum.TimeZone).ToString() + ", 11, 0, 1, 0, 0, 1, 0)");
         }
 
         private void UserFields_Down()

@@ -43,7 +43,7 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations
                 .Index(t => t.OperatorGroupId);
 
             Sql($@"INSERT INTO [dbo].[RequestorModules] ([Module],[Available],[Operators],[SmartUsers],[EndUsers],[IndividualAccess]) 
-                    VALUES ({(int)Requestor.Domain.Enumerations.RequestorModules.OperatorGroupsAccessToManageCustomerGroups},1,1,0,0,0)");
+                    VALUES ({(int)Requestor.Domain.Model.Enumerations.RequestorModuleEnum.OperatorGroupsAccessToManageCustomerGroups},1,1,0,0,0)");
 
         }
         
@@ -55,7 +55,7 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations
             DropIndex("dbo.OperatorGroupsAccessToCustomerGroups", new[] { "CustomerGroupId" });
             DropTable("dbo.OperatorGroupsAccessToCustomerGroups");
 
-            Sql($"DELETE FROM [dbo].[RequestorModules] WHERE [Module] = {(int)Requestor.Domain.Enumerations.RequestorModules.OperatorGroupsAccessToManageCustomerGroups}");
+            Sql($"DELETE FROM [dbo].[RequestorModules] WHERE [Module] = {(int)Requestor.Domain.Model.Enumerations.RequestorModuleEnum.OperatorGroupsAccessToManageCustomerGroups}");
         }
     }
 }

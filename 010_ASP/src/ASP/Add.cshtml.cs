@@ -126,7 +126,7 @@ WriteLiteral(">\r\n\t\t\t<h2>");
 
             
             #line 18 "..\..\CustomFields\Add.cshtml"
-			   Write(Html.ActionLink(CustomFields.Text,    "New", new { type = CustomFieldTypeEnum.Text }));
+			   Write(Html.ActionLink(CustomFields.Text,    "New", new { type = CustomFieldTypeEnum.Textbox }));
 
             
             #line default
@@ -160,7 +160,7 @@ WriteLiteral(">\r\n\t\t\t<h2>");
 
             
             #line 23 "..\..\CustomFields\Add.cshtml"
-				Write(Html.ActionLink(CustomFields.MultiLineText, "New", new { type = CustomFieldTypeEnum.MultiLineText }));
+				Write(Html.ActionLink(CustomFields.MultiLineText, "New", new { type = CustomFieldTypeEnum.MultiLine }));
 
             
             #line default
@@ -262,7 +262,7 @@ WriteLiteral(">\r\n\t\t\t<h2>");
 
             
             #line 38 "..\..\CustomFields\Add.cshtml"
-				Write(Html.ActionLink(CustomFields.Checkbox, "New", new { type = CustomFieldTypeEnum.Checkbox}));
+				Write(Html.ActionLink(CustomFields.Checkbox, "New", new { type = CustomFieldTypeEnum.CheckBox}));
 
             
             #line default

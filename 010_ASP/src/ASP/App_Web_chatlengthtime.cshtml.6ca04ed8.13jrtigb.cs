@@ -214,7 +214,7 @@ WriteLiteral(@"
                          // must already exist as globals in the page when this script runs.
                          switch (settings.Scale)
                         {
-                            case HistoryTimePeriodType.WithinLast24Hours:
+                            case HistoryTimePeriodType.Last24Hours:
 
             
             #line default
@@ -284,7 +284,7 @@ WriteLiteral(@"                    },
                      // from choosing finer ticks in short months.
                      switch (settings.Scale)
                     {
-                        case HistoryTimePeriodType.WithinLast24Hours:
+                        case HistoryTimePeriodType.Last24Hours:
 
             
             #line default
@@ -409,7 +409,7 @@ WriteLiteral("this.x\r\n");
             
             #line 101 "..\..\Views\Dashboard\_ChatLengthTime.cshtml"
                                        break;
-                                    case HistoryTimePeriodType.WithinLast24Hours:
+                                    case HistoryTimePeriodType.Last24Hours:
 
             
             #line default
@@ -490,7 +490,7 @@ WriteLiteral("        chart: {\r\n            type: \'");
             
             #line 127 "..\..\Views\Dashboard\_ChatLengthTime.cshtml"
              // Any ChartType other than Line is drawn as columns.
-             Write(settings.ChartType == ChartType.Line ? "line" : "column");
+             Write(settings.ChartType == (int)NewTicketsChartType.Line ? "line" : "column");
 
             
             #line default
@@ -541,7 +541,7 @@ WriteLiteral("            ");
        // plotLines and plotOptions are written inside the yAxis object. Highcharts reads
        // plotOptions only at the top level of the chart options, so the column padding here does
        // not reach the series.
-       if (settings.ChartType == ChartType.Line)
+       if (settings.ChartType == (int)NewTicketsChartType.Line)
         {
 
             

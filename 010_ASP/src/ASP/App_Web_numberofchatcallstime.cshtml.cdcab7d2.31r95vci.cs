@@ -445,7 +445,7 @@ WriteLiteral("\r\n");
             #line 93 "..\..\Views\Dashboard\_NumberOfChatCallsTime.cshtml"
                         break;
 
-                        case Models.HistoryTimePeriodType.AllTime:
+                        case Models.HistoryTimePeriodType.All:
               
             
             #line default
@@ -533,7 +533,7 @@ WriteLiteral("\r\n");
             #line 114 "..\..\Views\Dashboard\_NumberOfChatCallsTime.cshtml"
            break;
 
-                case Models.HistoryTimePeriodType.AllTime:
+                case Models.HistoryTimePeriodType.All:
       
             
             #line default

@@ -81,7 +81,7 @@ WriteLiteral("                            ");
                    // Every drop-down gets a fresh GUID as its id, so the id is unique across rows
                    // and differs on every render. Scripts should find the drop-down by its
                    // dropDownColumn class, not by its id.
-                   Write(Html.DropDownGroupListFor(x => column.ColumnFieldTypeValue, Model.GetColumnFieldTypes(column, Model.ReportType), new { @class = "dropDownColumn", id = Guid.NewGuid().ToString() }));
+                   Write(Html.DropDownGroupListFor(x => column.ColumnFieldTypeValue, Model.GetColumnFieldTypes(column, (Requestor.Domain.Model.Enumerations.ReportTypeEnum)Model.ReportType), new { @class = "dropDownColumn", id = Guid.NewGuid().ToString() }));
 
             
             #line default

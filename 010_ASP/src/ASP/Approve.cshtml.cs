@@ -346,7 +346,7 @@ namespace ASP {
                  // The UserName column is written only when the SQL log-on type is UserName, and
                  // the setting is read on every render. The emitted entry ends in a comma, so the
                  // column array stays valid whether or not it is included.
-                 if (RequestorConfig.loadedConfig.AuthentificationModules.Sql.LogOnType == RequestorConfig.AuthentificationModulesConfig.SqlLoginTypeEnum.UserName)
+                 if (RequestorConfig.loadedConfig.AuthentificationModules.Sql.LogOnType == RequestorConfig.AuthentificationModulesConfig.SqlLoginTypeEnum.Username)
                 {
 
 #line default

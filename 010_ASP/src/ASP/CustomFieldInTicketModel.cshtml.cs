@@ -170,10 +170,10 @@ WriteLiteral(">\r\n");
             #line 46 "..\..\Views\Shared\EditorTemplates\CustomFieldInTicketModel.cshtml"
          switch (Model.CustomFieldDefinition.CustomFieldType)
         {
-            case CustomFieldTypeEnum.DropDownList:
-            case CustomFieldTypeEnum.SingleLineOfText:
-            case CustomFieldTypeEnum.MultiLineOfText:
-            case CustomFieldTypeEnum.PositiveNumber:
+            case CustomFieldTypeEnum.DropDown:
+            case CustomFieldTypeEnum.Textbox:
+            case CustomFieldTypeEnum.MultiLine:
+            case CustomFieldTypeEnum.Numeric:
             case CustomFieldTypeEnum.NegativeNumber:
             case CustomFieldTypeEnum.CommaSeparatedList:
             case CustomFieldTypeEnum.UsStateDropDownList:
@@ -193,7 +193,7 @@ WriteLiteral(">\r\n");
                                   
 
                 break;
-            case CustomFieldTypeEnum.Checkbox:
+            case CustomFieldTypeEnum.CheckBox:
 
             
             #line default
@@ -233,7 +233,7 @@ WriteLiteral(">\r\n");
 
             
             #line 64 "..\..\Views\Shared\EditorTemplates\CustomFieldInTicketModel.cshtml"
-         if (Model.CustomFieldDefinition.CustomFieldType == CustomFieldTypeEnum.Checkbox)
+         if (Model.CustomFieldDefinition.CustomFieldType == CustomFieldTypeEnum.CheckBox)
         {
 
             
@@ -327,7 +327,7 @@ WriteLiteral("\r\n");
 
             
             #line 80 "..\..\Views\Shared\EditorTemplates\CustomFieldInTicketModel.cshtml"
-         if (Model.CustomFieldDefinition.CustomFieldType != CustomFieldTypeEnum.Checkbox)
+         if (Model.CustomFieldDefinition.CustomFieldType != CustomFieldTypeEnum.CheckBox)
         {
 
             
@@ -347,7 +347,7 @@ WriteLiteral(">\r\n\r\n");
             #line 83 "..\..\Views\Shared\EditorTemplates\CustomFieldInTicketModel.cshtml"
          switch (Model.CustomFieldDefinition.CustomFieldType)
          {
-            case CustomFieldTypeEnum.SingleLineOfText:
+            case CustomFieldTypeEnum.Textbox:
 
             
             #line default
@@ -363,7 +363,7 @@ WriteLiteral(">\r\n\r\n");
             #line 86 "..\..\Views\Shared\EditorTemplates\CustomFieldInTicketModel.cshtml"
                                                                                     
                break;
-            case CustomFieldTypeEnum.MultiLineOfText:
+            case CustomFieldTypeEnum.MultiLine:
 
             
             #line default
@@ -430,7 +430,7 @@ WriteLiteral("$\" });\r\n                                });\r\n                
             #line 96 "..\..\Views\Shared\EditorTemplates\CustomFieldInTicketModel.cshtml"
                 }
                 break;
-            case CustomFieldTypeEnum.PositiveNumber:
+            case CustomFieldTypeEnum.Numeric:
 
 
                 htmlAttributes.Add("maxlength", "50");
@@ -529,7 +529,7 @@ WriteLiteral("[0-9]+)?$\" });                                \r\n               
             #line 113 "..\..\Views\Shared\EditorTemplates\CustomFieldInTicketModel.cshtml"
                 }
                 break;
-            case CustomFieldTypeEnum.DropDownList:
+            case CustomFieldTypeEnum.DropDown:
 
             
             #line default
@@ -631,7 +631,7 @@ WriteLiteral(">\r\n");
 
             
             #line 139 "..\..\Views\Shared\EditorTemplates\CustomFieldInTicketModel.cshtml"
-         if (Model.CustomFieldDefinition.CustomFieldType == CustomFieldTypeEnum.DropDownList ||
+         if (Model.CustomFieldDefinition.CustomFieldType == CustomFieldTypeEnum.DropDown ||
                 Model.CustomFieldDefinition.CustomFieldType == CustomFieldTypeEnum.UsStateDropDownList)
         {
 

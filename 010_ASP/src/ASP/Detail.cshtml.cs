@@ -211,7 +211,7 @@ WriteLiteral(">");
 
 WriteLiteral("</span></a></li>\r\n");
 
- if (CheckParent(Model.Category, Requestor.Domain.Model.Enumerations.InventoryCategoryAndFieldTypeEnum.SW)){
+ if (CheckParent(Model.Category, Requestor.Domain.Model.Enumerations.InventoryCategoryAndFieldTypeEnum.SystemSw)){
 
 WriteLiteral("            <li");
 
@@ -264,7 +264,7 @@ WriteLiteral("</span></a></li>\r\n");
 }
 WriteLiteral("        ");
 
- if (CheckParent(Model.Category, Requestor.Domain.Model.Enumerations.InventoryCategoryAndFieldTypeEnum.Host))
+ if (CheckParent(Model.Category, Requestor.Domain.Model.Enumerations.InventoryCategoryAndFieldTypeEnum.SystemComputers))
         {
 
 WriteLiteral("            <li");

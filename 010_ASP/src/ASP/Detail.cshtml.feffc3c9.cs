@@ -38,6 +38,7 @@ namespace ASP {
     
     #line 5 "..\..\Areas\Inventory\Views\Products\Detail.cshtml"
     using LocalResources.Inventory;
+    using ConfigurationItem = LocalResources.Inventory.ConfigurationItem;
     
     #line default
     #line hidden

@@ -4,6 +4,7 @@ namespace ASP
 {
     using RequestorWebMVC;
     using System;
+    using Requestor.Application.Core.Config;
     using System.Diagnostics.CodeAnalysis;
     using System.IO;
     using System.Linq;

@@ -3,6 +3,7 @@
 namespace ASP
 {
     using System;
+    using SurveyQuestionType = Requestor.Domain.Model.Enumerations.SurveyQuestionTypeEnum;
     using System.Collections.Generic;
     using System.Web;
     using System.Web.Helpers;
@@ -32,11 +33,9 @@ namespace ASP
     
     
     #line 1 "..\..\Areas\Admin\Views\Surveys\Edit.cshtml"
-    using LocalResources = App_LocalResources;
     
     #line default
     #line hidden
-    using GlobalResources = App_GlobalResources;
     using Trirand.Web.Mvc;
     
     #line 7 "..\..\Areas\Admin\Views\Surveys\Edit.cshtml"
@@ -246,7 +245,7 @@ WriteLiteral(" <span class=\"caret\"></span>\r\n                                
 // Each menu item carries the integer value of a SurveyQuestionType member in data-fieldtype. The
 // page script reads that number to know which question type to add. Renumbering the enum changes
 // what these items send, and the server and script must agree on the same values.
-Write((int)SurveyQuestionType.OneChoiceFromMoreOptions);
+Write((int)SurveyQuestionType.Radios);
 
 WriteLiteral("\"><i class=\"fa fa-list-ul fa-fw\" aria-hidden=\"true\"></i> ");
 
@@ -254,7 +253,7 @@ Write(LocalResources.Administration.Surveys.Edit.OneChoiceFromMoreOptions);
 
 WriteLiteral("</a></li>\r\n                                    <li><a href=\"javascript:void(0)\" data-fieldtype=\"");
 
-Write((int)SurveyQuestionType.MultipleChoice);
+Write((int)SurveyQuestionType.Checkboxes);
 
 WriteLiteral("\"><i class=\"fa fa-th-list fa-fw\" aria-hidden=\"true\"></i> ");
 
@@ -262,7 +261,7 @@ Write(LocalResources.Administration.Surveys.Edit.MultipleChoice);
 
 WriteLiteral("</a></li>\r\n                                    <li><a href=\"javascript:void(0)\" data-fieldtype=\"");
 
-Write((int)SurveyQuestionType.TextAnswer);
+Write((int)SurveyQuestionType.Text);
 
 WriteLiteral("\"><i class=\"fa fa-comment-o fa-fw\" aria-hidden=\"true\"></i> ");
 
@@ -270,7 +269,7 @@ Write(LocalResources.Administration.Surveys.Edit.TextAnswer);
 
 WriteLiteral("</a></li>\r\n                                    <li><a href=\"javascript:void(0)\" data-fieldtype=\"");
 
-Write((int)SurveyQuestionType.HappinessValueControl);
+Write((int)SurveyQuestionType.Stars);
 
 WriteLiteral("\"><i class=\"fa fa-star-o fa-fw\" aria-hidden=\"true\"></i> ");
 
@@ -278,7 +277,7 @@ Write(LocalResources.Administration.Surveys.Edit.RatingByStars);
 
 WriteLiteral("</a></li>\r\n                                    <li><a href=\"javascript:void(0)\" data-fieldtype=\"");
 
-Write((int)SurveyQuestionType.GridOneChoiceFromMoreOptions);
+Write((int)SurveyQuestionType.MatrixRadios);
 
 WriteLiteral("\"><i class=\"fa fa-th-large fa-fw\" aria-hidden=\"true\"></i> ");
 
@@ -286,7 +285,7 @@ Write(LocalResources.Administration.Surveys.Edit.MatrixSingleResponse);
 
 WriteLiteral("</a></li>\r\n                                    <li><a href=\"javascript:void(0)\" data-fieldtype=\"");
 
-Write((int)SurveyQuestionType.GridMultipleChoices);
+Write((int)SurveyQuestionType.MatrixCheckboxes);
 
 WriteLiteral("\"><i class=\"fa fa-th fa-fw\" aria-hidden=\"true\"></i> ");
 

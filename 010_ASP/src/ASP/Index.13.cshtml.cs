@@ -13,11 +13,9 @@ namespace ASP
     using System.Web.WebPages;
 
 #line 1 "..\..\Areas\Admin\Views\Tags\Index.cshtml"
-    using Requestor.Application.Core.Helpers
 
 #line default
 #line hidden
-    ;
 
 #line 2 "..\..\Areas\Admin\Views\Tags\Index.cshtml"
     using Requestor.Domain.Enumerations
@@ -64,11 +62,9 @@ namespace ASP
     ;
 
 #line 5 "..\..\Areas\Admin\Views\Tags\Index.cshtml"
-    using RequestorWebMVC.Helpers
 
 #line default
 #line hidden
-    ;
 
 #line 3 "..\..\Areas\Admin\Views\Tags\Index.cshtml"
     using RequestorWebMVC.Models

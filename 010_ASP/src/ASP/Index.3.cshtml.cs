@@ -23,6 +23,8 @@ namespace ASP
     
     #line 1 "..\..\Views\OperatorGroups\Index.cshtml"
     using LocalResources;
+    using InternalGroups = LocalResources.InternalGroups;
+    using OperatorGroups = LocalResources.OperatorGroups;
     
     #line default
     #line hidden

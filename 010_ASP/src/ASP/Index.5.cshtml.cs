@@ -43,7 +43,7 @@ WriteLiteral(" style=\"margin-bottom: 0px; margin-top: 0px;\"");
 WriteLiteral(">\r\n    <a");
 
 WriteAttribute("href", Tuple.Create(" href=\"", 412), Tuple.Create("\"", 450)
-, Tuple.Create(Tuple.Create("", 419), Tuple.Create<System.Object, System.Int32>(Url.Action("History", new hd())
+, Tuple.Create(Tuple.Create("", 419), Tuple.Create<System.Object, System.Int32>(Url.Action("History", new { })
 , 419), false)
 );
 
@@ -215,15 +215,15 @@ WriteLiteral(">\r\n            <p>\r\n");
                     var allowedTicketTypes = new List<TicketTypeEnum>();
                     if (RequestorConfig.loadedConfig.AllowEndUserTickets)
                     {
-                        allowedTicketTypes.Add(TicketTypeEnum.END_USER);
+                        allowedTicketTypes.Add(TicketTypeEnum.EndUserTicket);
                     }
                     if (RequestorConfig.loadedConfig.AllowIncidents)
                     {
-                        allowedTicketTypes.Add(TicketTypeEnum.INCIDENT);
+                        allowedTicketTypes.Add(TicketTypeEnum.Incident);
                     }
                     if (RequestorConfig.loadedConfig.AllowServiceRequests)
                     {
-                        allowedTicketTypes.Add(TicketTypeEnum.SERVICE_REQUEST);
+                        allowedTicketTypes.Add(TicketTypeEnum.ServiceRequest);
                     }
 
 WriteLiteral("\r\n\r\n");

@@ -1,6 +1,8 @@
 namespace ASP {
     using RequestorWebMVC;
     using System;
+    using System.Web.Mvc.Html;
+    using RequestorWebMVC.Models.Extensions;
     using Microsoft.CSharp.RuntimeBinder;
     
     

@@ -51,11 +51,9 @@ namespace ASP
     #line hidden
     
     #line 7 "..\..\Views\InternalGroups\Index.cshtml"
-    using Requestor.Localization
     
     #line default
     #line hidden
-    ;
     
     #line 8 "..\..\Views\InternalGroups\Index.cshtml"
     

@@ -17,7 +17,6 @@ namespace ASP {
     using System.Web.WebPages.Html;
     using Trirand.Web.Mvc;
     using GlobalResources;
-    using LocalResources.Users;
     using Requestor.Domain.Model.Entities;
     using Requestor.Domain.Model.Enumerations;
     using RequestorWebMVC.Areas.Inventory.Models;

@@ -35,6 +35,7 @@ namespace ASP
     using Requestor.Application.Interfaces;
     using Requestor.Domain.Enumerations;
     using Requestor.Domain.Model;
+    using Requestor.Domain.Model.Enumerations;
     using Requestor.Domain.Model.Entities;
     using Requestor.Domain.Repository;
     
@@ -80,7 +81,7 @@ WriteLiteral(" >\r\n");
 
             
             #line 16 "..\..\Areas\Inventory\Views\Shared\EditorTemplates\InventoryCategoryRelationInventoryField.cshtml"
-     if (Model.Field.Type == InventoryFieldTypeEnum.Product)
+     if (Model.Field.Type == InventoryFieldTypeEnum.ProductAndVendor)
     {
 
             
@@ -171,7 +172,7 @@ WriteLiteral(" />\r\n");
             #line 34 "..\..\Areas\Inventory\Views\Shared\EditorTemplates\InventoryCategoryRelationInventoryField.cshtml"
      switch (Model.Field.Type)
     {
-        case InventoryFieldTypeEnum.Date:
+        case InventoryFieldTypeEnum.DateTime:
             
             #line default
             #line hidden
@@ -277,7 +278,7 @@ WriteLiteral(" />\r\n");
             #line hidden
             
             #line 48 "..\..\Areas\Inventory\Views\Shared\EditorTemplates\InventoryCategoryRelationInventoryField.cshtml"
-        case InventoryFieldTypeEnum.Check:
+        case InventoryFieldTypeEnum.Checkbox:
             
             #line default
             #line hidden
@@ -337,7 +338,7 @@ WriteLiteral(" />\r\n");
             #line hidden
             
             #line 53 "..\..\Areas\Inventory\Views\Shared\EditorTemplates\InventoryCategoryRelationInventoryField.cshtml"
-        case InventoryFieldTypeEnum.Item:
+        case InventoryFieldTypeEnum.DropDown:
             
             #line default
             #line hidden
@@ -412,7 +413,7 @@ WriteLiteral("            </select>\r\n");
             #line hidden
             
             #line 60 "..\..\Areas\Inventory\Views\Shared\EditorTemplates\InventoryCategoryRelationInventoryField.cshtml"
-        case InventoryFieldTypeEnum.Product:
+        case InventoryFieldTypeEnum.ProductAndVendor:
             
             #line default
             #line hidden
@@ -601,7 +602,7 @@ WriteLiteral(" />\r\n");
             #line hidden
             
             #line 81 "..\..\Areas\Inventory\Views\Shared\EditorTemplates\InventoryCategoryRelationInventoryField.cshtml"
-        case InventoryFieldTypeEnum.Paragraph:
+        case InventoryFieldTypeEnum.Textarea:
             
             #line default
             #line hidden
@@ -647,7 +648,7 @@ WriteLiteral("></textarea>\r\n");
             #line hidden
             
             #line 85 "..\..\Areas\Inventory\Views\Shared\EditorTemplates\InventoryCategoryRelationInventoryField.cshtml"
-        case InventoryFieldTypeEnum.File:
+        case InventoryFieldTypeEnum.Attachments:
             
 
             
@@ -693,7 +694,7 @@ WriteLiteral(">\r\n                    </div>\r\n                </div>\r\n     
             #line hidden
             
             #line 100 "..\..\Areas\Inventory\Views\Shared\EditorTemplates\InventoryCategoryRelationInventoryField.cshtml"
-        case InventoryFieldTypeEnum.Picture:
+        case InventoryFieldTypeEnum.Pictures:
             
 
             
@@ -756,7 +757,7 @@ WriteLiteral("    </div>\r\n</div>\r\n\r\n");
 
             
             #line 121 "..\..\Areas\Inventory\Views\Shared\EditorTemplates\InventoryCategoryRelationInventoryField.cshtml"
- if (Model.Field.Type == InventoryFieldTypeEnum.Product) {
+ if (Model.Field.Type == InventoryFieldTypeEnum.ProductAndVendor) {
 
             
             #line default

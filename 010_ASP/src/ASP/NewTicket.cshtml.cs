@@ -489,7 +489,7 @@ Write(Html.DisplayNameFor(m => m.CustomerIdDDL));
 
 WriteLiteral("</th>\r\n                            <td>\r\n                                <div>");
 
-Write(Html.DropDownListFor(m => m.CustomerIdManyCustomers, Model.Customers, new { id = "ddlManyCustomers" }));
+Write(Html.DropDownListFor(m => m.CustomerIdDDL, Model.Customers, new { id = "ddlManyCustomers" }));
 
 WriteLiteral("</div>\r\n                                <div");
 

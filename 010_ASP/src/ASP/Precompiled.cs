@@ -273,7 +273,7 @@ WriteLiteral("\",\r\n            width: \"100%\",\r\n            ajax: {\r\n    
                         // ticket. It must match the action that BulkChangeSubmitters enforces, or
                         // the green and red labels would not reflect what the change will actually
                         // do.
-                        Write(RequestorWebMVC.Models.BulkTicketsAction.CHANGE_REQUEST_SUBMITTER);
+                        Write(RequestorWebMVC.Models.BulkTicketsAction.ChangeSubmitter);
 
             
             #line default

@@ -5,6 +5,7 @@ namespace ASP {
     #line default
     #line hidden
     using Newtonsoft.Json;
+    using ShareType = Requestor.Domain.Model.Enumerations.ViewGroupShareTypeEnum;
     
     #line 2 "..\..\Views\InternalNotifications\_DialogInternalNotificationNewAndEdit.cshtml"
     using RequestorWebMVC.Models.Extensions;
@@ -43,7 +44,6 @@ namespace ASP {
     #line default
     #line hidden
     
-    [System.Runtime.CompilerServices.CompilerHiddenAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("RazorGenerator", "2.0.0.0")]
     [System.Web.WebPages.PageVirtualPathAttribute("~/Views/InternalNotifications/_DialogInternalNotificationNewAndEdit.cshtml")]
     public class _Page_Views_InternalNotifications__DialogInternalNotificationNewAndEdit_cshtml : System.Web.Mvc.WebViewPage<AddOrUpdateInternalNotificationModel> {

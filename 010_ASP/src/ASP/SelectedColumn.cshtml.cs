@@ -62,7 +62,7 @@ namespace ASP
             #line 2 "..\..\Areas\Inventory\Views\Import\SelectedColumn.cshtml"
   
     ViewBag.Title = "SelectedColumn";
-    string ver = Version._Current.VersionQueryString;
+    string ver = RequestorWebMVC.App_Start.Version._Current.VersionQueryString;
 
             
             #line default
@@ -355,7 +355,7 @@ WriteLiteral("</h2>\r\n");
             #line hidden
             
             #line 55 "..\..\Areas\Inventory\Views\Import\SelectedColumn.cshtml"
-                 foreach (var ff in item.Fields.Where(fl => fl.Field.Type != Requestor.Domain.Model.Enumerations.InventoryFieldTypeEnum.Attachment && fl.Field.Type != Requestor.Domain.Model.Enumerations.InventoryFieldTypeEnum.Image && fl.Field.Type != Requestor.Domain.Model.Enumerations.InventoryFieldTypeEnum.Signature)) {
+                 foreach (var ff in item.Fields.Where(fl => fl.Field.Type != Requestor.Domain.Model.Enumerations.InventoryFieldTypeEnum.Attachments && fl.Field.Type != Requestor.Domain.Model.Enumerations.InventoryFieldTypeEnum.Pictures && fl.Field.Type != Requestor.Domain.Model.Enumerations.InventoryFieldTypeEnum.Signature)) {
 
             
             #line default

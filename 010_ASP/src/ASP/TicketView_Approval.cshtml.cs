@@ -59,18 +59,18 @@ WriteLiteral(">\r\n\r\n");
                 string approveHeading = "";
                 switch (tickApproval.StartWorkflowPhase)
                 {
-                    case ApprovalStartWorkflowPhaseEnum.Initiation:
+                    case ApprovalStartWorkflowPhaseEnum.Beginning:
                         approveHeading = Model.TicketType == TicketTypeEnum.Problem 
                             ? _TicketView_Approval.ApproveInitiationProblem 
                             : _TicketView_Approval.ApproveInitiation;
                         break;
-                    case ApprovalStartWorkflowPhaseEnum.ProposedChanges:
+                    case ApprovalStartWorkflowPhaseEnum.Preparation:
                         approveHeading = _TicketView_Approval.ApproveProposedChanges;
                         break;
                     case ApprovalStartWorkflowPhaseEnum.Testing:
                         approveHeading = _TicketView_Approval.ApproveOutcomeTesting;
                         break;
-                    case ApprovalStartWorkflowPhaseEnum.Outcom:                        
+                    case ApprovalStartWorkflowPhaseEnum.Resolution:                        
                         if (Model.TicketType == TicketTypeEnum.Problem)
                         {
                             approveHeading = _TicketView_Approval.ApproveOutcomeProblem;
@@ -252,7 +252,7 @@ WriteLiteral(":\r\n\r\n");
             #line 81 "..\..\Views\Tickets\_TicketView_Approval.cshtml"
                     switch (tickApprItemApproving.ApproveMode)
                     {
-                        case ApprovalModeEnum.AtLeastOneUser:
+                        case ApprovalModeEnum.AtLeastOne:
                 
 #line default
 #line hidden
@@ -270,7 +270,7 @@ WriteLiteral("\r\n");
             
             #line 85 "..\..\Views\Tickets\_TicketView_Approval.cshtml"
                             break;
-                        case ApprovalModeEnum.AllUsers:
+                        case ApprovalModeEnum.All:
                 
 #line default
 #line hidden
@@ -288,7 +288,7 @@ WriteLiteral("\r\n");
             
             #line 88 "..\..\Views\Tickets\_TicketView_Approval.cshtml"
                             break;
-                        case ApprovalModeEnum.MoreThan:
+                        case ApprovalModeEnum.MoreThanPercentage:
                 
 #line default
 #line hidden
@@ -326,7 +326,7 @@ WriteLiteral("\r\n");
             
             #line 91 "..\..\Views\Tickets\_TicketView_Approval.cshtml"
                             break;
-                        case ApprovalModeEnum.UsersConsecutively:
+                        case ApprovalModeEnum.SequentialUsers:
                 
 #line default
 #line hidden
@@ -344,7 +344,7 @@ WriteLiteral("\r\n");
             
             #line 94 "..\..\Views\Tickets\_TicketView_Approval.cshtml"
                             break;
-                        case ApprovalModeEnum.WorkPositionSequential:
+                        case ApprovalModeEnum.SequentialWorkPositions:
                 
 #line default
 #line hidden
@@ -362,7 +362,7 @@ WriteLiteral("\r\n");
             
             #line 97 "..\..\Views\Tickets\_TicketView_Approval.cshtml"
                             break;
-                        case ApprovalModeEnum.WorkPositionInInventarSequential:
+                        case ApprovalModeEnum.SequentialWorkPositionsInConfigurationItemAndWorkPositions:
                 
 #line default
 #line hidden

@@ -254,9 +254,9 @@ namespace ASP {
     public class _Page_Views_Dashboard__NumberOfTicketsForCustomer_cshtml : System.Web.Mvc.WebViewPage<RequestorWebMVC.Models.DashboardItemModel> {
         public _Page_Views_Dashboard__NumberOfTicketsForCustomer_cshtml() {
         }
-        protected global_asax ApplicationInstance {
+        protected RequestorWebMVC.global_asax ApplicationInstance {
             get {
-                return ((global_asax)(this.Context.ApplicationInstance));
+                return ((RequestorWebMVC.global_asax)(this.Context.ApplicationInstance));
             }
         }
         public override void Execute() {
@@ -480,9 +480,9 @@ namespace ASP {
     public class _Page_Views_Dashboard__NumberOfChatOfflineFormsTime_cshtml : System.Web.Mvc.WebViewPage<RequestorWebMVC.Models.DashboardItemModel> {
         public _Page_Views_Dashboard__NumberOfChatOfflineFormsTime_cshtml() {
         }
-        protected global_asax ApplicationInstance {
+        protected RequestorWebMVC.global_asax ApplicationInstance {
             get {
-                return ((global_asax)(this.Context.ApplicationInstance));
+                return ((RequestorWebMVC.global_asax)(this.Context.ApplicationInstance));
             }
         }
         public override void Execute() {
@@ -541,7 +541,7 @@ WriteLiteral("\',\r\n        },\r\n        xAxis: {\r\n");
             // The Hours scale uses one category label per row. Every other scale uses a datetime
             // axis. The data loop further down checks the same condition, so a change here must be
             // made there as well.
-            if(settings.Scale == RequestorWebMVC.Models.HistoryTimePeriodType.Hours) {
+            if(settings.Scale == RequestorWebMVC.Models.HistoryTimePeriodType.Hour) {
             
             #line default
             #line hidden
@@ -609,7 +609,7 @@ WriteLiteral("\r\n");
             
             #line 31 "..\..\Views\Dashboard\_NumberOfChatOfflineFormsTime.cshtml"
                             break;
-                        case RequestorWebMVC.Models.HistoryTimePeriodType.Days:                                     
+                        case RequestorWebMVC.Models.HistoryTimePeriodType.Day:                                     
             
             #line default
             #line hidden
@@ -622,7 +622,7 @@ WriteLiteral("\r\n");
             
             #line 34 "..\..\Views\Dashboard\_NumberOfChatOfflineFormsTime.cshtml"
                             break;
-                        case RequestorWebMVC.Models.HistoryTimePeriodType.Weeks:
+                        case RequestorWebMVC.Models.HistoryTimePeriodType.Week:
                         
             
             #line default
@@ -636,7 +636,7 @@ WriteLiteral("\r\n");
             
             #line 37 "..\..\Views\Dashboard\_NumberOfChatOfflineFormsTime.cshtml"
                             break;
-                        case RequestorWebMVC.Models.HistoryTimePeriodType.Months:
+                        case RequestorWebMVC.Models.HistoryTimePeriodType.Month:
                         
             
             #line default
@@ -688,7 +688,7 @@ WriteLiteral("\r\n");
             
             #line 48 "..\..\Views\Dashboard\_NumberOfChatOfflineFormsTime.cshtml"
                     break;
-                case RequestorWebMVC.Models.HistoryTimePeriodType.Days:                                     
+                case RequestorWebMVC.Models.HistoryTimePeriodType.Day:                                     
             
             #line default
             #line hidden
@@ -700,7 +700,7 @@ WriteLiteral("\r\n");
             
             #line 51 "..\..\Views\Dashboard\_NumberOfChatOfflineFormsTime.cshtml"
                     break;
-                case RequestorWebMVC.Models.HistoryTimePeriodType.Weeks:
+                case RequestorWebMVC.Models.HistoryTimePeriodType.Week:
                 
             
             #line default
@@ -713,7 +713,7 @@ WriteLiteral("\r\n");
             
             #line 54 "..\..\Views\Dashboard\_NumberOfChatOfflineFormsTime.cshtml"
                     break;
-                case RequestorWebMVC.Models.HistoryTimePeriodType.Months:
+                case RequestorWebMVC.Models.HistoryTimePeriodType.Month:
                 
             
             #line default
@@ -817,7 +817,7 @@ WriteLiteral("\r\n");
                     // counts matched to the titles by position. On every other scale the x axis is
                     // datetime and each point carries its own timestamp. The two forms must stay
                     // in step with the axis choice made above.
-                    if(settings.Scale == RequestorWebMVC.Models.HistoryTimePeriodType.Hours) {
+                    if(settings.Scale == RequestorWebMVC.Models.HistoryTimePeriodType.Hour) {
             
             #line default
             #line hidden

@@ -59,11 +59,11 @@ namespace ASP {
         /// <summary>
         /// Typed access to the application instance, which is a global_asax.
         /// </summary>
-        protected global_asax ApplicationInstance
+        protected RequestorWebMVC.global_asax ApplicationInstance
         {
             get
             {
-                return ((global_asax)(this.Context.ApplicationInstance));
+                return ((RequestorWebMVC.global_asax)(this.Context.ApplicationInstance));
             }
         }
         public override void Execute()

@@ -493,7 +493,7 @@ WriteLiteral("\',\r\n            },\r\n            xAxis: {\r\n");
             #line 99 "..\..\Views\Dashboard\_AverageFirstAssignTime.cshtml"
                 // Range charts use a category axis labelled by each row's Title. All other scales
                 // use a datetime axis, and their points carry their own x value.
-                if (settings.Scale == HistoryTimePeriodType.Range){
+                if (settings.Scale == HistoryTimePeriodType.Custom){
 
             
             #line default
@@ -909,7 +909,7 @@ WriteLiteral("\',\r\n                        color: \'#7CBB2F\',\r\n            
                                 // In Range mode every row must emit exactly one entry, a value or
                                 // null, or the values shift against the category titles.
                                 if(item.Number2 != null ) {
-                                    if (settings.Scale == HistoryTimePeriodType.Range){
+                                    if (settings.Scale == HistoryTimePeriodType.Custom){
 
             
             #line default
@@ -973,7 +973,7 @@ WriteLiteral("\r\n");
             #line 208 "..\..\Views\Dashboard\_AverageFirstAssignTime.cshtml"
                                     }
                                 } else {
-                                    if (settings.Scale == HistoryTimePeriodType.Range){
+                                    if (settings.Scale == HistoryTimePeriodType.Custom){
 
             
             #line default
@@ -1084,7 +1084,7 @@ WriteLiteral("\',\r\n                        color: \'#8D6CAB\',\r\n            
                                 // The reply series reads Number1, unlike the assignment series,
                                 // which reads Number2.
                                 if(item.Number1 != null ) {
-                                    if (settings.Scale == HistoryTimePeriodType.Range){
+                                    if (settings.Scale == HistoryTimePeriodType.Custom){
 
             
             #line default
@@ -1139,7 +1139,7 @@ WriteLiteral("\r\n");
             #line 235 "..\..\Views\Dashboard\_AverageFirstAssignTime.cshtml"
                                     }
                                 } else {
-                                    if (settings.Scale == HistoryTimePeriodType.Range){
+                                    if (settings.Scale == HistoryTimePeriodType.Custom){
 
             
             #line default
@@ -1240,7 +1240,7 @@ WriteLiteral("\',\r\n                        color: \'#E68523\',\r\n            
             #line 252 "..\..\Views\Dashboard\_AverageFirstAssignTime.cshtml"
                           foreach (var item in Model.NewTickets) {
                                 if(item.Number4 != null ) {
-                                    if (settings.Scale == HistoryTimePeriodType.Range){
+                                    if (settings.Scale == HistoryTimePeriodType.Custom){
 
             
             #line default
@@ -1298,7 +1298,7 @@ WriteLiteral("\r\n");
             #line 262 "..\..\Views\Dashboard\_AverageFirstAssignTime.cshtml"
                                     }
                                 } else {
-                                    if (settings.Scale == HistoryTimePeriodType.Range){
+                                    if (settings.Scale == HistoryTimePeriodType.Custom){
 
             
             #line default

@@ -14,7 +14,6 @@ namespace ASP
     using System.Web.UI;
     using System.Web.WebPages;
     using Requestor;
-    using LocalResources = App_GlobalResources;
     
     #line 1 "..\..\Views\Dashboard\View\_AverageTicketMessagesNeededForCloseTicket.cshtml"
     
@@ -220,7 +219,7 @@ WriteLiteral("\r\n");
 #line hidden
 
 #line 41 "..\..\Views\Dashboard\View\_AverageTicketMessagesNeededForCloseTicket.cshtml"
-                    case HistoryTimePeriodType.Days:
+                    case HistoryTimePeriodType.Day:
 
 #line default
 #line hidden
@@ -238,7 +237,7 @@ WriteLiteral("\r\n");
 #line hidden
 
 #line 44 "..\..\Views\Dashboard\View\_AverageTicketMessagesNeededForCloseTicket.cshtml"
-                    case HistoryTimePeriodType.Weeks:
+                    case HistoryTimePeriodType.Week:
 
 #line default
 #line hidden
@@ -312,7 +311,7 @@ WriteLiteral("\r\n");
 #line hidden
 
 #line 59 "..\..\Views\Dashboard\View\_AverageTicketMessagesNeededForCloseTicket.cshtml"
-                    case HistoryTimePeriodType.Days:
+                    case HistoryTimePeriodType.Day:
 
 #line default
 #line hidden
@@ -329,7 +328,7 @@ WriteLiteral("\r\n");
 #line hidden
 
 #line 62 "..\..\Views\Dashboard\View\_AverageTicketMessagesNeededForCloseTicket.cshtml"
-                    case HistoryTimePeriodType.Weeks:
+                    case HistoryTimePeriodType.Week:
 
 #line default
 #line hidden

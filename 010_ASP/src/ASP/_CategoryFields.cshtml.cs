@@ -116,7 +116,7 @@ WriteLiteral(" </h2>\r\n");
          // Image and attachment fields cannot be export columns, so they get no inputs. Because
          // they are skipped, the Items indices within a category can have gaps. Ordering by Index
          // keeps the checkboxes in the category's field order.
-         foreach (var field in Model.Fields.Where(wh => wh.Field.Type != Requestor.Domain.Model.Enumerations.InventoryFieldTypeEnum.Image && wh.Field.Type != Requestor.Domain.Model.Enumerations.InventoryFieldTypeEnum.Attachment).OrderBy(or => or.Index))
+         foreach (var field in Model.Fields.Where(wh => wh.Field.Type != Requestor.Domain.Model.Enumerations.InventoryFieldTypeEnum.Pictures && wh.Field.Type != Requestor.Domain.Model.Enumerations.InventoryFieldTypeEnum.Attachments).OrderBy(or => or.Index))
         {
 
             
@@ -164,7 +164,7 @@ WriteLiteral(" />\r\n");
             #line 18 "..\..\Areas\Inventory\Views\Export\_CategoryFields.cshtml"
             // A configuration-item field offers two choices, product and vendor, posted as
             // Selected and SelectedVendor under the same item.
-            if (field.Field.Type == Requestor.Domain.Model.Enumerations.InventoryFieldTypeEnum.ConfigurationItem)
+            if (field.Field.Type == Requestor.Domain.Model.Enumerations.InventoryFieldTypeEnum.ProductAndVendor)
             {
 
             

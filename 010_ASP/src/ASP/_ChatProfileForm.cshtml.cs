@@ -2,6 +2,7 @@ namespace ASP {
     using RequestorWebMVC;
     using System;
     using System.Linq;
+    using Requestor.Domain.Model.Entities;
     using System.Web.Mvc;
     using System.Web.Mvc.Html;
     using Requestor.Application.Core.Localization;
@@ -1256,7 +1257,7 @@ WriteLiteral("                            ");
 
             
             #line 221 "..\..\Areas\Admin\Views\ChatProfiles\_ChatProfileForm.cshtml"
-                       Write(Html.DropDownListFor(m => m.TicketTypeValue, Model.TicketTypesDDL, new { id = "ddlTicketTypes", @class = "select2-100 form-control" }));
+                       Write(Html.DropDownListFor(m => m.TicketTypeValue, new SelectList(Model.TicketTypesDDL, "Key", "Value"), new { id = "ddlTicketTypes", @class = "select2-100 form-control" }));
 
             
             #line default
@@ -1598,7 +1599,7 @@ WriteLiteral("            ");
             #line 285 "..\..\Areas\Admin\Views\ChatProfiles\_ChatProfileForm.cshtml"
        // The language picker chooses which data-langtag localization the dialog edits. show() and
        // saveField both read its value.
-       Write(RequestorWebMVC.Models.Extensions.DropDownLanguagesHtmlHelper.DropDownLanguages(this.Html, Model.SelectedLangTag, new { id = "SelectedFieldLanguage", @class = "form-control" }));
+       Write(RequestorWebMVC.Models.Extensions.DropDownRequestorLanguagesHtmlHelper.DropDownReqeustorLanguages(this.Html, Model.SelectedLangTag != null ? new System.Collections.Generic.List<Requestor.Domain.Model.Enumerations.LanguageEnum> { (Requestor.Domain.Model.Enumerations.LanguageEnum)Enum.Parse(typeof(Requestor.Domain.Model.Enumerations.LanguageEnum), Model.SelectedLangTag) } : new System.Collections.Generic.List<Requestor.Domain.Model.Enumerations.LanguageEnum>(), false, new { id = "SelectedFieldLanguage", @class = "form-control" }));
 
             
             #line default

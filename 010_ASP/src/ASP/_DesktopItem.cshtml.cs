@@ -94,7 +94,7 @@ WriteAttribute("class", Tuple.Create(" class=\"", 510), Tuple.Create("\"", 700)
 , Tuple.Create(Tuple.Create("", 518), Tuple.Create("desktop-box", 518), true)
 , Tuple.Create(Tuple.Create(" ", 529), Tuple.Create("desktop-flex-item", 530), true)
 , Tuple.Create(Tuple.Create(" ", 547), Tuple.Create("desktop-view", 548), true)
-, Tuple.Create(Tuple.Create(" ", 560), Tuple.Create<System.Object, System.Int32>((viewModel.View.ViewGroup.ShareType != ViewGroupShareTypeEnum.Private ? "desktop-view-shared" : ""), 561), false)
+, Tuple.Create(Tuple.Create(" ", 560), Tuple.Create<System.Object, System.Int32>((viewModel.View.ViewGroup.ShareType != ViewGroupShareTypeEnum.Unshared ? "desktop-view-shared" : ""), 561), false)
 );
 
 // The style selectors below match on this data-id, so the Id must be unique on the page or one

@@ -44,11 +44,9 @@ namespace ASP
     #line hidden
     
     #line 6 "..\..\Views\InternalGroups\_InternalGroup.cshtml"
-    using Requestor.Localization
     
     #line default
     #line hidden
-    ;
     
     #line 7 "..\..\Views\InternalGroups\_InternalGroup.cshtml"
     

@@ -48,6 +48,7 @@ namespace ASP {
     using System.Web.UI.WebControls.WebParts;
     using RequestorWebMVC.Areas.Admin.Models;
     using RequestorWebMVC.Models;
+    using RequestorWebMVC.Models.Extensions;
     using RequestorWebMVC.Areas.Admin.Models;
     using RequestorWebMVC.Models;
     

@@ -59,6 +59,7 @@ namespace ASP
     using LocalResources.Tickets;
     using Requestor.Domain.Enumerations;
     using Requestor.Domain.Model.Entities;
+    using TicketSubType = Requestor.Domain.Model.Enumerations.TicketSubTypeEnum;
     using RequestorWebMVC.Models;
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("RazorGenerator", "2.0.0.0")]
@@ -554,7 +555,7 @@ WriteLiteral("            }\r\n        });\r\n\r\n\r\n        $(\'#ddlTicketSubT
 
             
             #line 192 "..\..\Transmitter\Rqst4.11.7639\TFS\Rules\Project7667\TFS.S014\Code\RequestorWebMVC\Views\Tickets\_NewTicketBaseMessage.cshtml"
-                  Write((int)TicketSubType.Standard);
+                  Write((int)TicketSubType.StandardChange);
 
             
             #line default
@@ -572,7 +573,7 @@ WriteLiteral("\";\r\n                    break;\r\n                case \'");
 
             
             #line 195 "..\..\Transmitter\Rqst4.11.7639\TFS\Rules\Project7667\TFS.S014\Code\RequestorWebMVC\Views\Tickets\_NewTicketBaseMessage.cshtml"
-                  Write((int)TicketSubType.Normal);
+                  Write((int)TicketSubType.NormalChange);
 
             
             #line default
@@ -590,7 +591,7 @@ WriteLiteral("\";\r\n                    break;\r\n                case \'");
 
             
             #line 198 "..\..\Transmitter\Rqst4.11.7639\TFS\Rules\Project7667\TFS.S014\Code\RequestorWebMVC\Views\Tickets\_NewTicketBaseMessage.cshtml"
-                  Write((int)TicketSubType.Emergency);
+                  Write((int)TicketSubType.EmergencyChange);
 
             
             #line default
@@ -614,7 +615,7 @@ WriteLiteral("\r\n\r\n        switch (ticketSubTypeEnumValue) {\r\n            c
 
             
             #line 226 "..\..\Transmitter\Rqst4.11.7639\TFS\Rules\Project7667\TFS.S014\Code\RequestorWebMVC\Views\Tickets\_NewTicketBaseMessage.cshtml"
-              Write((int)TicketSubType.Standard);
+              Write((int)TicketSubType.StandardChange);
 
             
             #line default
@@ -625,7 +626,7 @@ WriteLiteral("\':\r\n                $(\"#sliderChangeImpact\").slider(\"value\"
 
             
             #line 230 "..\..\Transmitter\Rqst4.11.7639\TFS\Rules\Project7667\TFS.S014\Code\RequestorWebMVC\Views\Tickets\_NewTicketBaseMessage.cshtml"
-                  Write((int)TicketSubType.Normal);
+                  Write((int)TicketSubType.NormalChange);
 
             
             #line default
@@ -636,7 +637,7 @@ WriteLiteral("\':\r\n                $(\"#sliderChangeImpact\").slider(\"enable\
 
             
             #line 234 "..\..\Transmitter\Rqst4.11.7639\TFS\Rules\Project7667\TFS.S014\Code\RequestorWebMVC\Views\Tickets\_NewTicketBaseMessage.cshtml"
-                  Write((int)TicketSubType.Emergency);
+                  Write((int)TicketSubType.EmergencyChange);
 
             
             #line default

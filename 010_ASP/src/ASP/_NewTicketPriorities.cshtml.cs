@@ -103,7 +103,7 @@ WriteLiteral("</span>\r\n        </th>\r\n        <td>\r\n");
                 // A type other than OnlyValue or TwoValues renders only an UNKNOWN marker and no
                 // select. Such a row posts nothing but its PriorityId.
                 switch (Model[i].Priority.PriorityType) {
-                    case PriorityTypeEnum.OnlyValue: {
+                    case PriorityTypeEnum.SimplePriority: {
 
             
             #line default
@@ -210,7 +210,7 @@ WriteLiteral("\r\n                </select>\r\n");
             #line 26 "..\..\Views\Tickets\_NewTicketPriorities.cshtml"
                     // In this mode only the urgency and impact ids are posted. The resulting
                     // priority value is display only and has no input here.
-                    case PriorityTypeEnum.TwoValues: {
+                    case PriorityTypeEnum.PriorityMatrix: {
 
             
             #line default
@@ -569,7 +569,7 @@ WriteLiteral(">\r\n    $(document).ready(function () {\r\n        $(\".priority-
             #line 100 "..\..\Views\Tickets\_NewTicketPriorities.cshtml"
  // Only two-value priorities need lookup entries. All of them share the single matrixesRecords
  // object, which is keyed only by the urgency and impact ids.
- foreach (var priorityModel in Model.Where(x => x.Priority.PriorityType == PriorityTypeEnum.TwoValues)) {
+ foreach (var priorityModel in Model.Where(x => x.Priority.PriorityType == PriorityTypeEnum.PriorityMatrix)) {
             
             #line default
             #line hidden

@@ -247,7 +247,7 @@ WriteLiteral("                            ");
 
             
             #line 44 "..\..\Areas\Admin\Views\Shared\_OperatorGroupsServices.cshtml"
-                       Write(Html.OperatorGroupsAjaxSelect2("FilterOperatorGroupId", Model.OperatorGroups, new { id = "ddlFilterOperatorGroupId" }, width: "100%", multipleSelection: false, enableClearButton: true));
+                       Write(Html.OperatorGroupsAjaxSelect2("FilterOperatorGroupId", Model.OperatorGroups, new { id = "ddlFilterOperatorGroupId" }, width: "100%", multiple: false, enableClearButton: true));
 
             
             #line default
@@ -1901,7 +1901,7 @@ WriteLiteral(">\r\n                                <!-- Incident solving readonl
             #line hidden
             
             #line 301 "..\..\Areas\Admin\Views\Shared\_OperatorGroupsServices.cshtml"
-                                 if (r.Incident1stLineSupportReadonlyAccessMode == TicketReadOnlyAccessModeEnum.NoLimit)
+                                 if (r.Incident1stLineSupportReadonlyAccessMode == TicketReadOnlyAccessModeEnum.AllOperators)
                                     {
 
 WriteLiteral("                                        <i");
@@ -1922,7 +1922,7 @@ WriteLiteral("></i>\r\n");
             
             #line 303 "..\..\Areas\Admin\Views\Shared\_OperatorGroupsServices.cshtml"
                                     }
-                                    else if (r.Incident1stLineSupportReadonlyAccessMode == TicketReadOnlyAccessModeEnum.OperatorGroup)
+                                    else if (r.Incident1stLineSupportReadonlyAccessMode == TicketReadOnlyAccessModeEnum.Listed)
                                     {
                                         
             
@@ -1977,7 +1977,7 @@ WriteLiteral("></i>\r\n");
             #line 312 "..\..\Areas\Admin\Views\Shared\_OperatorGroupsServices.cshtml"
                                         }
                                     }
-                                    else if (r.Incident1stLineSupportReadonlyAccessMode == TicketReadOnlyAccessModeEnum.Individual)
+                                    else if (r.Incident1stLineSupportReadonlyAccessMode == TicketReadOnlyAccessModeEnum.NoOthers)
                                     {
                                         
             
@@ -2359,7 +2359,7 @@ WriteLiteral(">\r\n                                <!-- ServiceRequest solving r
             #line hidden
             
             #line 377 "..\..\Areas\Admin\Views\Shared\_OperatorGroupsServices.cshtml"
-                                 if (r.ServiceRequest1stLineSupportReadonlyAccessMode == TicketReadOnlyAccessModeEnum.NoLimit)
+                                 if (r.ServiceRequest1stLineSupportReadonlyAccessMode == TicketReadOnlyAccessModeEnum.AllOperators)
                                     {
 
 WriteLiteral("                                        <i");
@@ -2380,7 +2380,7 @@ WriteLiteral("></i>\r\n");
             
             #line 379 "..\..\Areas\Admin\Views\Shared\_OperatorGroupsServices.cshtml"
                                     }
-                                    else if (r.ServiceRequest1stLineSupportReadonlyAccessMode == TicketReadOnlyAccessModeEnum.OperatorGroup)
+                                    else if (r.ServiceRequest1stLineSupportReadonlyAccessMode == TicketReadOnlyAccessModeEnum.Listed)
                                     {
                                         
             
@@ -2435,7 +2435,7 @@ WriteLiteral("></i>\r\n");
             #line 388 "..\..\Areas\Admin\Views\Shared\_OperatorGroupsServices.cshtml"
                                         }
                                     }
-                                    else if (r.ServiceRequest1stLineSupportReadonlyAccessMode == TicketReadOnlyAccessModeEnum.Individual)
+                                    else if (r.ServiceRequest1stLineSupportReadonlyAccessMode == TicketReadOnlyAccessModeEnum.NoOthers)
                                     {
                                         
             

@@ -65,7 +65,7 @@ namespace ASP
     #line hidden
     
     #line 2 "..\..\Areas\Admin\Views\AdUserGroups\_AdUserGroupsList.cshtml"
-    using LocalResources.Administration.Users;
+    using AdUserGroups = LocalResources.Administration.AdUserGroups;
     
     #line default
     #line hidden

@@ -17,6 +17,7 @@ namespace ASP
     using Requestor.Domain.Enumerations;
     using Requestor.Application.Interfaces;
     using RequestorWebMVC;
+    using EventSource = Requestor.Domain.Model.Enumerations.AutomationEventSourceEnum;
 
 
 
@@ -585,7 +586,7 @@ WriteLiteral(@"' } },
              // script's case labels follow the server enum. Stacked cases fall through to a shared
              // icon. A value that matches no case leaves icon undefined, and the class becomes "fa
              // undefined".
-             Write((int)EventSource.CreateObject);
+             Write((int)EventSource.CreateNewTicket);
 
             
             #line default
@@ -639,7 +640,7 @@ WriteLiteral(":\r\n                icon = \"fa-sitemap\";\r\n                bre
 
             
             #line 233 "...\RequestorApplication\Views\AutomationEvents\Log.cshtml"
-             Write((int)EventSource.UpdateObject);
+             Write((int)EventSource.Edit_Entity);
 
             
             #line default
@@ -666,7 +667,7 @@ WriteLiteral(":\r\n                icon = \"fa-pencil\";\r\n                brea
 
             
             #line 238 "...\RequestorApplication\Views\AutomationEvents\Log.cshtml"
-             Write((int)EventSource.DeleteObject);
+             Write((int)EventSource.Delet_Entity);
 
             
             #line default

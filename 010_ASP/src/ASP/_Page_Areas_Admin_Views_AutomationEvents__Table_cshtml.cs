@@ -200,9 +200,9 @@ WriteLiteral("\r\n                    </td>\r\n                    <td>\r\n");
                             // sources all show fa-asterisk, so only the tooltip tells them apart.
                             switch (item.Event)
                             {
-                                case AutomationEventSourceEnum.Create_Entity:
-                                case AutomationEventSourceEnum.Create_OrganizationalUnitEntity:
-                                case AutomationEventSourceEnum.Create_UserEntity:
+                                case AutomationEventSourceEnum.CreateNewTicket:
+                                case AutomationEventSourceEnum.CustomerCreated:
+                                case AutomationEventSourceEnum.UserCreated:
                                     icon = "fa-asterisk";
                                     break;
                                 case AutomationEventSourceEnum.Recurrence_Finalize:
@@ -212,17 +212,17 @@ WriteLiteral("\r\n                    </td>\r\n                    <td>\r\n");
                                     icon = "fa-sitemap";
                                     break;
                                 case AutomationEventSourceEnum.Edit_Entity:
-                                case AutomationEventSourceEnum.Edit_UserEntity:
+                                case AutomationEventSourceEnum.UserUpdated:
                                     icon = "fa-pencil";
                                     break;
                                 case AutomationEventSourceEnum.Delet_Entity:
-                                case AutomationEventSourceEnum.Delet_UserEntity:
+                                case AutomationEventSourceEnum.UserDeleted:
                                     icon = "fa-trash-o";
                                     break;
                                 case AutomationEventSourceEnum.VisualTemplate_Entity:
                                     icon = "fa-layer-group";
                                     break;
-                                case AutomationEventSourceEnum.Form_Entity:
+                                case AutomationEventSourceEnum.TicketCustomFormChange:
                                     icon = "fa-wpforms";
                                     break;
                                 default:

@@ -12,7 +12,6 @@ namespace ASP {
     using System.Web.Security;
     using System.Web.UI;
     using System.Web.WebPages;
-    using System.Web.WebPages.Html;
     
     public class _Page_Areas_Inventory_Views_Products__Product_cshtml : System.Web.Mvc.WebViewPage<RequestorWebMVC.Areas.Inventory.Models.ProductModel> {
         public _Page_Areas_Inventory_Views_Products__Product_cshtml() {

@@ -46,12 +46,12 @@ namespace ASP
         {
             // Pictures and files take the second branch, which has no fieldValue wrapper and
             // renders attachment lists instead of a single value.
-            if (Model.Field.Type != InventoryFieldTypeEnum.Picture && Model.Field.Type != InventoryFieldTypeEnum.File)
+            if (Model.Field.Type != InventoryFieldTypeEnum.Pictures && Model.Field.Type != InventoryFieldTypeEnum.Attachments)
             {
                 WriteLiteral("    <div class=\"fieldValue\">\r\n        <div><strong>");
                 // A Product field is labelled with the fixed resource text rather than its own
                 // name, and also gets the extra Vendor row further down.
-                if (Model.Field.Type == InventoryFieldTypeEnum.Product)
+                if (Model.Field.Type == InventoryFieldTypeEnum.ProductAndVendor)
                 {
                     Write(LocalResources.Inventory.ConfigurationItem.New.Product);
                 }
@@ -62,7 +62,7 @@ namespace ASP
                 WriteLiteral(" :</strong></div>\r\n        <span>\r\n");
                 switch (Model.Field.Type)
                 {
-                    case InventoryFieldTypeEnum.Date:
+                    case InventoryFieldTypeEnum.DateTime:
                         // With no data object the label still renders over an empty span; each
                         // case repeats this null check.
                         if (ViewData["data"] as ConfigurationItemField != null)
@@ -84,7 +84,7 @@ namespace ASP
                             Write(Convert.ToBoolean((ViewData["data"] as ConfigurationItemField).ValueBool) ? GlobalResources.Global.yes : GlobalResources.Global.no);
                         }
                         break;
-                    case InventoryFieldTypeEnum.List:
+                    case InventoryFieldTypeEnum.DropDown:
                         if (ViewData["data"] as ConfigurationItemField != null)
                         {
                             // The stored ValueInt holds the chosen list item's id; if no entry of
@@ -114,7 +114,7 @@ namespace ASP
                             Write((ViewData["data"] as ConfigurationItemField).ValueString);
                         }
                         break;
-                    case InventoryFieldTypeEnum.Product:
+                    case InventoryFieldTypeEnum.ProductAndVendor:
                         // The product name needs both the data object and ViewData["Product"];
                         // ViewData["Product"] is cast with as, so a value of another type would be
                         // null at the Name access.
@@ -125,7 +125,7 @@ namespace ASP
                         break;
                 }
                 WriteLiteral("        </span>\r\n    </div>\r\n");
-                if (Model.Field.Type == InventoryFieldTypeEnum.Product)
+                if (Model.Field.Type == InventoryFieldTypeEnum.ProductAndVendor)
                 {
                     WriteLiteral("        <div class=\"fieldValue\">\r\n            <div><strong>");
                     Write(LocalResources.Inventory.ConfigurationItem.New.Vendor);
@@ -147,7 +147,7 @@ namespace ASP
                 WriteLiteral(" :</strong></div>\r\n        <span>\r\n");
                 switch (Model.Field.Type)
                 {
-                    case InventoryFieldTypeEnum.File:
+                    case InventoryFieldTypeEnum.Attachments:
                         if (ViewData["data"] as ConfigurationItemField != null)
                         {
                             WriteLiteral("                        <div style=\"clear:both;\"></div>\r\n");
@@ -170,7 +170,7 @@ namespace ASP
                             WriteLiteral("\r\n                        </div>\r\n");
                         }
                         break;
-                    case InventoryFieldTypeEnum.Picture:
+                    case InventoryFieldTypeEnum.Pictures:
                         if (ViewData["data"] as ConfigurationItemField != null)
                         {
                             WriteLiteral("                        <div style=\"clear:both;\"></div>\r\n");

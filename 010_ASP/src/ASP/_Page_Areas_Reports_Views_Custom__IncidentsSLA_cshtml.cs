@@ -290,7 +290,7 @@ WriteLiteral("\', 16, \'#3E576F\', 0, false);\r\n        chart.addLabel(\'14%\',
 
             
             #line 111 "..\..\Areas\Reports\Views\Custom\_IncidentsSLA.cshtml"
-                             Write(Html.Raw(Requestor.Application.Core.Localization.Languages.GetText(Requestor.Domain.Model.Enumerations.PriorityEnum.Lowest)));
+                             Write(Html.Raw(Requestor.Application.Core.Localization.Languages.GetText(Requestor.Domain.Model.Enumerations.PriorityEnum.VeryLow)));
 
             
             #line default
@@ -299,7 +299,7 @@ WriteLiteral("\', \'left\', 12, \'#000\', 0, 0.5, false)\r\n        chart.addLab
 
             
             #line 112 "..\..\Areas\Reports\Views\Custom\_IncidentsSLA.cshtml"
-                             Write(Html.Raw(Requestor.Application.Core.Localization.Languages.GetText(Requestor.Domain.Model.Enumerations.PriorityEnum.Highest)));
+                             Write(Html.Raw(Requestor.Application.Core.Localization.Languages.GetText(Requestor.Domain.Model.Enumerations.PriorityEnum.Critical)));
 
             
             #line default

@@ -635,7 +635,7 @@ WriteLiteral("                        ");
 
             
             #line 81 "..\..\Areas\Reports\Views\System-System3.cshtml"
-                         if (Model.NpsPercentage(NpsType.Promoters) > 0)
+                         if (Model.NpsPercentage(NpsType.Promotes) > 0)
                         {
 
             
@@ -648,7 +648,7 @@ WriteAttribute("style", Tuple.Create(" style=\"", 5040), Tuple.Create("\"", 5136
 , Tuple.Create(Tuple.Create("", 5048), Tuple.Create("width:", 5048), true)
             
             #line 82 "..\..\Areas\Reports\Views\System-System3.cshtml"
-       , Tuple.Create(Tuple.Create(" ", 5054), Tuple.Create<System.Object, System.Int32>(Model.NpsPercentage(NpsType.Promoters)
+       , Tuple.Create(Tuple.Create(" ", 5054), Tuple.Create<System.Object, System.Int32>(Model.NpsPercentage(NpsType.Promotes)
             
             #line default
             #line hidden
@@ -664,7 +664,7 @@ WriteLiteral(">");
 
             
             #line 82 "..\..\Areas\Reports\Views\System-System3.cshtml"
-                                                                                                                                                    Write(Model.NpsPercentage(NpsType.Promoters));
+                                                                                                                                                    Write(Model.NpsPercentage(NpsType.Promotes));
 
             
             #line default
@@ -772,7 +772,7 @@ WriteLiteral("></div> ");
 
             
             #line 99 "..\..\Areas\Reports\Views\System-System3.cshtml"
-                                                   Write(NpsType.Promoters);
+                                                   Write(NpsType.Promotes);
 
             
             #line default
@@ -786,7 +786,7 @@ WriteLiteral(">");
 
             
             #line 100 "..\..\Areas\Reports\Views\System-System3.cshtml"
-                                              Write(Model.Nps[NpsType.Promoters]);
+                                              Write(Model.Nps[NpsType.Promotes]);
 
             
             #line default
@@ -796,7 +796,7 @@ WriteLiteral("</td>\r\n                                <td>(");
 
             
             #line 101 "..\..\Areas\Reports\Views\System-System3.cshtml"
-                               Write(Model.NpsPercentage(NpsType.Promoters));
+                               Write(Model.NpsPercentage(NpsType.Promotes));
 
             
             #line default

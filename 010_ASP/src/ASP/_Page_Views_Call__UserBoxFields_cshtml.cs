@@ -39,7 +39,7 @@ namespace ASP {
 
             MembershipUserR membershipUser = MembershipR.GetUser();
             IRequestorModuleService requestorModuleService = IoCWorker.Resolve<IRequestorModuleService>();
-            var customerBoxCrmIsEnabledForUser = requestorModuleService.IsModuleAvailable(RequestorModuleEnum.CustomerModule, membershipUser.UserProviderKey);
+            var customerBoxCrmIsEnabledForUser = requestorModuleService.IsModuleAvailable(RequestorModuleEnum.Customers, membershipUser.UserProviderKey);
 
             WriteLiteral("\r\n\r\n<!-- ko if: Fields -->\r\n    <div>\r\n");
 
@@ -51,7 +51,7 @@ namespace ASP {
                 Write((int)boxFields.Type);
                 WriteLiteral(" -->\r\n");
 
-                if (boxFields.Type == UserDisplayFormFieldEnum.User)
+                if (boxFields.Type == UserDisplayFormFieldEnum.UserField)
                 {
                     WriteLiteral("                <div>\r\n                    <a href=\"javascript:void(0);\" class=\"user-info\"" +
                         " data-bind=\"attr: { 'data-userproviderkey': UserProviderKey }, text: FullName\"></a>\r\n");
@@ -90,16 +90,16 @@ namespace ASP {
 
                         switch (boxFields.UserField.FieldType)
                         {
-                            case UserFieldTypeEnum.Login:
+                            case UserFieldTypeEnum.UserName:
                             case UserFieldTypeEnum.Department:
-                            case UserFieldTypeEnum.FullName:
+                            case UserFieldTypeEnum.DisplayName:
                             case UserFieldTypeEnum.Position:
-                            case UserFieldTypeEnum.Location:
+                            case UserFieldTypeEnum.Address:
                             case UserFieldTypeEnum.CreationDate:
                             case UserFieldTypeEnum.LastLoginDate:
                                 WriteTitledValue(Languages.GetText(boxFields.UserField.FieldType), index, UserFieldIndent, string.Empty);
                                 break;
-                            case UserFieldTypeEnum.Emails:
+                            case UserFieldTypeEnum.Email:
                                 WriteLiteral("                        <div class=\"emails\">\r\n                            <div data-bind=\"with: Fields[");
                                 Write(index);
                                 WriteLiteral("].Val.PrimaryEmail\">\r\n" +
@@ -121,14 +121,14 @@ namespace ASP {
                                 WriteLiteral("</span>\r\n");
                                 WriteVisibleTexts(index, UserFieldIndent + "    ", new Enum[]
                                 {
-                                    LanguageEnum.Slovak,
-                                    LanguageEnum.Czech,
-                                    LanguageEnum.German,
-                                    LanguageEnum.English
+                                    LanguageEnum.sk,
+                                    LanguageEnum.cs,
+                                    LanguageEnum.de,
+                                    LanguageEnum.en
                                 });
                                 WriteLiteral(UserFieldIndent + "</div>\r\n");
                                 break;
-                            case UserFieldTypeEnum.Phones:
+                            case UserFieldTypeEnum.Phone:
                                 WritePhones(membershipUser, index, UserFieldIndent);
                                 break;
                             case UserFieldTypeEnum.Role:
@@ -141,11 +141,11 @@ namespace ASP {
                                     RolesEnum.Operator,
                                     RolesEnum.SmartUser,
                                     RolesEnum.EndUser,
-                                    RolesEnum.Solver
+                                    RolesEnum.Operator
                                 });
                                 WriteLiteral(UserFieldIndent + "</div>\r\n");
                                 break;
-                            case UserFieldTypeEnum.SpecificCustomFields:
+                            case UserFieldTypeEnum.Custom:
                                 WriteLiteral(UserFieldIndent + "<div>\r\n");
                                 WriteCustomField(boxFields.UserField.CustomFieldType, boxFields.UserField.CustomFieldTitle, index, UserFieldIndent + "            ");
                                 WriteLiteral(UserFieldIndent + "</div>\r\n");
@@ -154,7 +154,7 @@ namespace ASP {
 
                         WriteLiteral("                <!-- /ko -->\r\n");
                     }
-                    else if ((int)boxFields.Type == (int)UserDisplayFormFieldEnum.UserSpecificRoleDisplayForm)
+                    else if ((int)boxFields.Type == (int)UserDisplayFormFieldEnum.Specific)
                     {
                         if (boxFields.UserSimpleRoleSpecificType == UserSimpleRoleDisplayFormFieldTypeEnum.CustomerGroups)
                         {
@@ -175,7 +175,7 @@ namespace ASP {
                             WriteLiteral("                    <!-- /ko -->\r\n");
                         }
 
-                        if (boxFields.UserSimpleRoleSpecificType == UserSimpleRoleDisplayFormFieldTypeEnum.CompanyDetailsStandard)
+                        if (boxFields.UserSimpleRoleSpecificType == UserSimpleRoleDisplayFormFieldTypeEnum.CustomerField)
                         {
                             WriteLiteral("                    <!-- ko if: Fields[");
                             Write(index);
@@ -187,13 +187,13 @@ namespace ASP {
 
                             switch (boxFields.CustomerField.FieldType)
                             {
-                                case CustomerFieldTypeEnum.CompanyName:
+                                case CustomerFieldTypeEnum.Name:
                                 case CustomerFieldTypeEnum.CompanyCreationDate:
                                 case CustomerFieldTypeEnum.RecordCreationDate:
                                 case CustomerFieldTypeEnum.CompanyAddress:
                                     WriteTitledValue(Languages.GetText(boxFields.CustomerField.FieldType), index, CustomerFieldIndent, ":");
                                     break;
-                                case CustomerFieldTypeEnum.Emails:
+                                case CustomerFieldTypeEnum.Email:
                                     WriteLiteral("                            <div class=\"emails\">\r\n                                <!-- ko foreach: Fields[");
                                     Write(index);
                                     WriteLiteral("].Val -->\r\n                                <div>\r\n" +
@@ -229,7 +229,7 @@ namespace ASP {
 
                                     WriteLiteral("                            </div>\r\n");
                                     break;
-                                case CustomerFieldTypeEnum.CompanyPhones:
+                                case CustomerFieldTypeEnum.Phone:
                                     WritePhones(membershipUser, index, CustomerFieldIndent);
                                     break;
                                 case CustomerFieldTypeEnum.OpeningHoursRemark:
@@ -242,14 +242,14 @@ namespace ASP {
                                 case CustomerFieldTypeEnum.Tax:
                                     WriteTitledValue(Languages.GetText(boxFields.CustomerField.FieldType), index, CustomerFieldIndent, ":");
                                     break;
-                                case CustomerFieldTypeEnum.Website:
+                                case CustomerFieldTypeEnum.Www:
                                     WriteLiteral("                            <div>\r\n                                <a data-bind=\"text: Fields[");
                                     Write(index);
                                     WriteLiteral("].Val, attr: {href: callSummary.correctUrl(Fields[");
                                     Write(index);
                                     WriteLiteral("].Val)}\" href=\"#\" target=\"_blank\"></a>\r\n                            </div>\r\n");
                                     break;
-                                case CustomerFieldTypeEnum.SpecificCustomFields:
+                                case CustomerFieldTypeEnum.Custom:
                                     WriteLiteral(CustomerFieldIndent + "<div>\r\n");
                                     WriteCustomField(boxFields.CustomerField.CustomFieldType, boxFields.CustomerField.CustomFieldTitle, index, CustomerFieldIndent + "            ");
                                     WriteLiteral(CustomerFieldIndent + "</div>\r\n");

@@ -111,7 +111,7 @@ namespace ASP
 
             // Only the container function that matches the display style is wired into the button.
             // Both functions are still emitted in the script.
-            if (Model.DisplayStyle == ChatProfileDisplayStyleTypeEnum.TextAndIcon)
+            if (Model.DisplayStyle == ChatProfileDisplayStyleTypeEnum.Rectangle)
             {
                 WriteLiteral("                        ");
                 WriteLiteral("(createTextContainer())\r\n");

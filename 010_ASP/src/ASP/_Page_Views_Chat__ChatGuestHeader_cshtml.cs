@@ -39,7 +39,6 @@ namespace ASP {
     #line hidden
     
     #line 4 "..\..\Views\Chat\_ChatGuestHeader.cshtml"
-    using LocalResources.Common;
     
     #line default
     #line hidden

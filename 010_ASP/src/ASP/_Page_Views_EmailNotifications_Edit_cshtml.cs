@@ -34,6 +34,7 @@ namespace ASP {
     using System.Web.WebPages;
     using System.Web.WebPages.Html;
     using LocalResources;
+    using EmailNotifications = LocalResources.EmailNotifications;
     using Requestor.Domain.Model.Enumerations;
     using RequestorWebMVC.Models;
     using RequestorWebMVC.Models.Extensions;
@@ -163,7 +164,7 @@ WriteLiteral(">\r\n");
 WriteLiteral("                        ");
 
 #line 33 "..\..\Views\EmailNotifications\Edit.cshtml"
-                   Write(Html.RadioButtonFor(m => m.DependsOn, EmailNotificationDependsOnEnum.OnService, attrServiceMailLbox));
+                   Write(Html.RadioButtonFor(m => m.DependsOn, EmailNotificationDependsOnEnum.Service, attrServiceMailLbox));
 
 #line default
 #line hidden
@@ -183,7 +184,7 @@ WriteLiteral(">\r\n");
 WriteLiteral("                        ");
 
 #line 36 "..\..\Views\EmailNotifications\Edit.cshtml"
-                   Write(Html.RadioButtonFor(m => m.DependsOn, EmailNotificationDependsOnEnum.OnServiceMailbox, new { @class = "js-service" }));
+                   Write(Html.RadioButtonFor(m => m.DependsOn, EmailNotificationDependsOnEnum.ServiceMailbox, new { @class = "js-service" }));
 
 #line default
 #line hidden
@@ -226,7 +227,7 @@ WriteLiteral("            <div");
 
 WriteAttribute("class", Tuple.Create(" class=\"", 1918), Tuple.Create("\"", 2013)
 , Tuple.Create(Tuple.Create("", 1926), Tuple.Create("form-group", 1926), true)
-, Tuple.Create(Tuple.Create(" ", 1936), Tuple.Create<System.Object, System.Int32>(Model.DependsOn != EmailNotificationDependsOnEnum.OnService ? "hidden" : "", 1937), false)
+, Tuple.Create(Tuple.Create(" ", 1936), Tuple.Create<System.Object, System.Int32>(Model.DependsOn != EmailNotificationDependsOnEnum.Service ? "hidden" : "", 1937), false)
 );
 
 WriteLiteral(">\r\n");
@@ -313,7 +314,7 @@ WriteLiteral("            <div");
 
 WriteAttribute("class", Tuple.Create(" class=\"", 2980), Tuple.Create("\"", 3082)
 , Tuple.Create(Tuple.Create("", 2988), Tuple.Create("form-group", 2988), true)
-, Tuple.Create(Tuple.Create(" ", 2998), Tuple.Create<System.Object, System.Int32>(Model.DependsOn != EmailNotificationDependsOnEnum.OnServiceMailbox ? "hidden" : "", 2999), false)
+, Tuple.Create(Tuple.Create(" ", 2998), Tuple.Create<System.Object, System.Int32>(Model.DependsOn != EmailNotificationDependsOnEnum.ServiceMailbox ? "hidden" : "", 2999), false)
 );
 
 WriteLiteral(">\r\n");
@@ -425,7 +426,7 @@ WriteLiteral(" value=\"en\"");
 WriteLiteral(" ");
 
 #line 81 "..\..\Views\EmailNotifications\Edit.cshtml"
-                                                                Write(Model.Language == LanguageEnum.English ? "selected='selected'" : "");
+                                                                Write(Model.Language == LanguageEnum.en ? "selected='selected'" : "");
 
 #line default
 #line hidden
@@ -443,7 +444,7 @@ WriteLiteral(" value=\"cs\"");
 WriteLiteral(" ");
 
 #line 82 "..\..\Views\EmailNotifications\Edit.cshtml"
-                                                                Write(Model.Language == LanguageEnum.Czech ? "selected='selected'" : "");
+                                                                Write(Model.Language == LanguageEnum.cs ? "selected='selected'" : "");
 
 #line default
 #line hidden
@@ -461,7 +462,7 @@ WriteLiteral(" value=\"de\"");
 WriteLiteral(" ");
 
 #line 83 "..\..\Views\EmailNotifications\Edit.cshtml"
-                                                                Write(Model.Language == LanguageEnum.German ? "selected='selected'" : "");
+                                                                Write(Model.Language == LanguageEnum.de ? "selected='selected'" : "");
 
 #line default
 #line hidden
@@ -479,7 +480,7 @@ WriteLiteral(" value=\"sk\"");
 WriteLiteral(" ");
 
 #line 84 "..\..\Views\EmailNotifications\Edit.cshtml"
-                                                                Write(Model.Language == LanguageEnum.Slovak ? "selected='selected'" : "");
+                                                                Write(Model.Language == LanguageEnum.sk ? "selected='selected'" : "");
 
 #line default
 #line hidden
@@ -652,8 +653,8 @@ WriteLiteral("</dd>\r\n                        </dl>\r\n");
 WriteLiteral("                    ");
 
 #line 123 "..\..\Views\EmailNotifications\Edit.cshtml"
-                     if (Model.Type == NotificationResourceEnum.DefineNewUserCredentialsControlled ||
-                        Model.Type == NotificationResourceEnum.DefineNewUserCredentialsSelfRegistration)
+                     if (Model.Type == NotificationResourceEnum.UserEmailInvitation ||
+                        Model.Type == NotificationResourceEnum.UserEmailVerification)
                     {
                         
 
@@ -706,7 +707,7 @@ WriteLiteral(">%URL%</a></dt>\r\n                            <dd>");
 WriteLiteral("</dd>\r\n\r\n");
 
 #line 131 "..\..\Views\EmailNotifications\Edit.cshtml"
-                             if (Model.Type == NotificationResourceEnum.DefineNewUserCredentialsControlled)
+                             if (Model.Type == NotificationResourceEnum.UserEmailInvitation)
                             {
 
 #line default
@@ -728,7 +729,7 @@ WriteLiteral("</dd>\r\n");
 
 #line 134 "..\..\Views\EmailNotifications\Edit.cshtml"
                             }
-                            else if (Model.Type == NotificationResourceEnum.DefineNewUserCredentialsSelfRegistration)
+                            else if (Model.Type == NotificationResourceEnum.UserEmailVerification)
                             {
 
 #line default
@@ -1180,7 +1181,7 @@ WriteLiteral("</dd>\r\n                        </dl>\r\n");
 WriteLiteral("                    ");
 
 #line 198 "..\..\Views\EmailNotifications\Edit.cshtml"
-                     if (Model.Type == NotificationResourceEnum.InvitationCreated)
+                     if (Model.Type == NotificationResourceEnum.TicketInvitationCreated)
                     {
                         
 
@@ -1417,7 +1418,7 @@ WriteLiteral("></span>");
 WriteLiteral("</p>\r\n</div>\r\n\r\n<script>\r\n    var serviceEnumValue = \"");
 
 #line 247 "..\..\Views\EmailNotifications\Edit.cshtml"
-                       Write(EmailNotificationDependsOnEnum.OnService);
+                       Write(EmailNotificationDependsOnEnum.Service);
 
 #line default
 #line hidden

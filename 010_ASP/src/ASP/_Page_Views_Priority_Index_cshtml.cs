@@ -90,7 +90,7 @@ namespace ASP
                     WriteLiteral(" ");
                     // Matrix schemes show their size as urgencies by impacts, for example 3
                     // urgencies and 4 impacts give "3×4". Other types show only the type name.
-                    Write(Html.Raw((priority.Priority.PriorityType == PriorityTypeEnum.Matrix) ? String.Format("{0}&times;{1}", priority.Priority.PriorityUrgencies.Count, priority.Priority.PriorityImpacts.Count) : ""));
+                    Write(Html.Raw((priority.Priority.PriorityType == PriorityTypeEnum.PriorityMatrix) ? String.Format("{0}&times;{1}", priority.Priority.PriorityUrgencies.Count, priority.Priority.PriorityImpacts.Count) : ""));
                     WriteLiteral("</td>\r\n                    <td");
                     WriteLiteral(" class=\"right\"");
                     WriteLiteral(">");

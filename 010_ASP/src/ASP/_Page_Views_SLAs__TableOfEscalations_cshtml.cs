@@ -323,7 +323,7 @@ WriteLiteral("                        ");
 
                    // Normal users are resolved from their provider keys and ordered by
                    // FullName_LastNameFirst. An empty key list prints nothing.
-                   Write(string.Join(", ", MembershipR.GetUsersByUserProviderKeys(item.GetEscalationToNormalUserProviderKeys()).OrderBy(x => x.FullName_LastNameFirst).Select(x => x.FullName_LastNameFirst)));
+                   Write(string.Join(", ", MembershipR.GetUsersByUserProviderKeys(item.GetEscalationToNormalUserProviderKeys().ToList()).OrderBy(x => x.FullName_LastNameFirst).Select(x => x.FullName_LastNameFirst)));
 
 WriteLiteral("\r\n                    </div>\r\n                    <div");
 

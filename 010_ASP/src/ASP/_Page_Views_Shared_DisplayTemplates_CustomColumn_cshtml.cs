@@ -48,7 +48,7 @@ namespace ASP
                 case TicketSummaryStateEnum.Submitter:
                     return "ticket-status-submitter";
 
-                case TicketSummaryStateEnum.Approved:
+                case TicketSummaryStateEnum.SolutionApproved:
                     return "ticket-status-approved";
 
                 case TicketSummaryStateEnum.Solver:

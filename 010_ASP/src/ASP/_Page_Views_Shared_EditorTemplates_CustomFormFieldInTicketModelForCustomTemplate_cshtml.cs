@@ -165,10 +165,10 @@ WriteLiteral(" />\r\n");
     {
         switch (Model.CustomFormFieldDefinition.Type)
         {
-            case CustomFieldTypeEnum.DropDownList:
-            case CustomFieldTypeEnum.TextBox:
-            case CustomFieldTypeEnum.MultiLineText:
-            case CustomFieldTypeEnum.Integer:
+            case CustomFieldTypeEnum.DropDown:
+            case CustomFieldTypeEnum.Textbox:
+            case CustomFieldTypeEnum.MultiLine:
+            case CustomFieldTypeEnum.Numeric:
             case CustomFieldTypeEnum.Decimal:
             case CustomFieldTypeEnum.RegularExpression:
             case CustomFieldTypeEnum.Label:
@@ -231,7 +231,7 @@ Write(Html.CheckBoxFor(m => m.Checked, GetHtmlAttributes(htmlAttributes, classes
             }
             switch (Model.CustomFormFieldDefinition.Type)
             {
-                case CustomFieldTypeEnum.TextBox:
+                case CustomFieldTypeEnum.Textbox:
                     // Text and pattern fields are capped at 256 characters. Integer, decimal and
                     // date fields are capped at 50.
                     htmlAttributes.Add("maxlength", "256");
@@ -249,7 +249,7 @@ Write(Html.ValidationMessageFor(m => m.Text));
 
 WriteLiteral("\r\n                    </div>\r\n");
                     break;
-                case CustomFieldTypeEnum.MultiLineText:
+                case CustomFieldTypeEnum.MultiLine:
 Write(Html.TextAreaFor(m => m.Text, GetHtmlAttributes(htmlAttributes, classes)));
                     break;
                 case CustomFieldTypeEnum.RegularExpression:
@@ -286,7 +286,7 @@ Write(Model.CustomFormFieldDefinition.RegularExpression);
 WriteLiteral("$\" });\r\n                            });\r\n                        </script>\r\n");
                     }
                     break;
-                case CustomFieldTypeEnum.Integer:
+                case CustomFieldTypeEnum.Numeric:
                     htmlAttributes.Add("maxlength", "50");
                     classes.Add("numeric");
 Write(Html.TextBoxFor(m => m.Text, GetHtmlAttributes(htmlAttributes, classes)));
@@ -352,7 +352,7 @@ Write(System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator);
 WriteLiteral("[0-9]+)?$\" });\r\n                            });\r\n                        </script>\r\n");
                     }
                     break;
-                case CustomFieldTypeEnum.DropDownList:
+                case CustomFieldTypeEnum.DropDown:
                     classes.Add("customform-searchable");
                     // The parent field id is placed on the select for the combo script to read. It
                     // is written even when it has no value.

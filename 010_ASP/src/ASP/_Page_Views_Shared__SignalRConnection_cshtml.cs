@@ -92,7 +92,7 @@ namespace ASP {
         IUserDetailService userDetailService = IoCWorker.Resolve<IUserDetailService>();
         List<UserWebNotification> userWebNotifications = userDetailService.GetUserWebNotifications(userProviderKey);
         return userWebNotifications
-            .SingleOrDefault(wn => wn.NotificationResource == WebNotificationResourceEnum.NewCallFENROMEX)
+            .SingleOrDefault(wn => wn.NotificationResource == WebNotificationResourceEnum.NewCall)
             ?.Send ?? false;
     }
 

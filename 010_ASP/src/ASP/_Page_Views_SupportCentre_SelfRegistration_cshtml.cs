@@ -34,11 +34,9 @@ namespace ASP
     
     
     #line 6 "..\..\Pages\SupportCentre\SelfRegistration.cshtml"
-    using RequestorWebMVC.Constants
     
     #line default
     #line hidden
-    ;
     
     
     #line 7 "..\..\Pages\SupportCentre\SelfRegistration.cshtml"

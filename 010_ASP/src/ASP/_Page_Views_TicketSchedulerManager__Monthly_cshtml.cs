@@ -27,7 +27,6 @@ using Requestor.Domain.Repository;
 using Requestor.IoC;
 using RequestorWebMVC;
 using RequestorWebMVC.Models;
-using LocalResources = LocalDictionary.ApplicationStringResources;
 
 namespace ASP
 {

@@ -86,12 +86,12 @@ namespace ASP {
 {
     // Unset probability and impact fall back to Medium so the panel always shows a value; the same
     // Medium default is what the dialog sliders start from when no value was stored.
-    var changeProbability = Model.TicketViewResult.ticket.ChangeRiskProbability ?? ProbabilityEnum.Medium;
+    var changeProbability = Model.TicketViewResult.ticket.ChangeRiskProbability ?? Requestor.Domain.Model.Enumerations.ProbabilityEnum.Medium;
     var changeImpact = Model.TicketViewResult.ticket.ChangeImpact ?? ImpactEnum.Medium;
     // An unset risk category falls back to R3, which matches the fixed "R3" and
     // "ticket-priority-3" placeholders rendered in the dialog below, so an unrated ticket and a
     // fresh dialog look the same.
-    var riskCategory = Model.TicketViewResult.ticket.ChangeRiskCategory ?? RiskCategoryEnum.R3;
+    var riskCategory = Model.TicketViewResult.ticket.ChangeRiskCategory ?? RiskCategoryEnum.Medium;
 
 #line default
 #line hidden

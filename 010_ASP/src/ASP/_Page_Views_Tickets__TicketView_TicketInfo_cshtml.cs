@@ -28,7 +28,7 @@ namespace ASP {
                     return "ticket-status-postponed";
                 case Requestor.Domain.Model.Enumerations.TicketSummaryStateEnum.Closed:
                     return "ticket-status-closed";
-                case Requestor.Domain.Model.Enumerations.TicketSummaryStateEnum.Approved:
+                case Requestor.Domain.Model.Enumerations.TicketSummaryStateEnum.SolutionApproved:
                     return "ticket-status-approved";
                 default:
                     return "ticket-status-queue";
@@ -114,7 +114,7 @@ WriteLiteral(" />\r\n\r\n");
 
         // A sub-type replaces the type caption only for REQUEST tickets; a sub-type on any other
         // type is ignored here.
-        if (Model.TicketViewResult.ticket.TicketType == TicketTypeEnum.REQUEST && Model.TicketViewResult.ticket.TicketSubType.HasValue)
+        if (Model.TicketViewResult.ticket.TicketType == TicketTypeEnum.ServiceRequest && Model.TicketViewResult.ticket.TicketSubType.HasValue)
         {
    Write(Languages.GetText(Model.TicketViewResult.ticket.TicketSubType)); 
         }
@@ -127,13 +127,13 @@ WriteLiteral("    </h2>\r\n\r\n");
 
         // INCIDENT passes this outer check regardless of canChangeTicketType, so the inner check
         // alone decides which other types qualify.
-        if (Model.canChangeTicketType || Model.TicketViewResult.ticket.TicketType == TicketTypeEnum.INCIDENT)
+        if (Model.canChangeTicketType || Model.TicketViewResult.ticket.TicketType == TicketTypeEnum.Incident)
         {
             // The negated double inequality is true only for CHANGE_REQUEST or PROBLEM, so the
             // change-type dialog is rendered for those two types when canChangeTicketType is set,
             // and always for INCIDENT. A REQUEST never gets the dialog, even with
             // canChangeTicketType true.
-            if (!(Model.TicketViewResult.ticket.TicketType != TicketTypeEnum.CHANGE_REQUEST && Model.TicketViewResult.ticket.TicketType != TicketTypeEnum.PROBLEM) || Model.TicketViewResult.ticket.TicketType == TicketTypeEnum.INCIDENT)
+            if (!(Model.TicketViewResult.ticket.TicketType != TicketTypeEnum.Change && Model.TicketViewResult.ticket.TicketType != TicketTypeEnum.Problem) || Model.TicketViewResult.ticket.TicketType == TicketTypeEnum.Incident)
             {
 
 WriteLiteral("            <div");
@@ -193,7 +193,7 @@ WriteLiteral(">\r\n");
                          // Model.TicketViewResult.ticket. Incidents show the state as plain text;
                          // every other type gets a link, with the workflow-diagram title, whose id
                          // is aTicketState.
-                         if (Model.TicketType != TicketTypeEnum.INCIDENT)
+                         if (Model.TicketType != TicketTypeEnum.Incident)
                         {
 
 WriteLiteral("                            <a");
@@ -368,7 +368,7 @@ WriteLiteral("                            <span");
 // The negated inequality is true for ESCALATED or ESCALATED_REACTION_NEEDED; only those two states
 // get the "escalated" highlight class.
 WriteAttribute("class", Tuple.Create(" class=\"", 5490), Tuple.Create("\"", 5703)
-, Tuple.Create(Tuple.Create("", 5498), Tuple.Create<System.Object, System.Int32>(!(Model.TicketViewResult.ticket.TicketEscalationState != TicketEscalationStateEnum.ESCALATED && Model.TicketViewResult.ticket.TicketEscalationState != TicketEscalationStateEnum.ESCALATED_REACTION_NEEDED) ? "escalated" : ""
+, Tuple.Create(Tuple.Create("", 5498), Tuple.Create<System.Object, System.Int32>(!(Model.TicketViewResult.ticket.TicketEscalationState != TicketEscalationStateEnum.InSolution && Model.TicketViewResult.ticket.TicketEscalationState != TicketEscalationStateEnum.InQueue) ? "escalated" : ""
 , 5498), false)
 );
 

@@ -31,6 +31,10 @@ namespace ASP {
 
     #line 6 "Views\TrackTimeRecords\Index.cshtml"
     using LocalResources;
+    using Events = LocalResources.Events;
+    using Tasks = LocalResources.Tasks;
+    using Tickets = LocalResources.Tickets;
+    using TrackTimeRecords = LocalResources.TrackTimeRecords;
     
     #line default
     #line hidden

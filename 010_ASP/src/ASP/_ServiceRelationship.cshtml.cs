@@ -7,6 +7,7 @@ using System.Web.Mvc.Html;
 using GlobalResources;
 
 using LocalResources;
+using ManageShowForService = LocalResources.ManageShowForService;
 
 using RequestorWebMVC.Models;
 

@@ -428,7 +428,7 @@ WriteLiteral("        },\r\n        credits: {\r\n            enabled: false\r\n
 
             
             #line 84 "..\..\Views\Dashboard\_SlaPerformanceTime.cshtml"
-         if (settings.ChartType == ChartType.Area)
+         if (settings.ChartType == (int)NewTicketsChartType.Area)
         {
             
             #line default

@@ -677,7 +677,7 @@ WriteLiteral("<script>\r\n    var ticket_submitter_select2_data_option = { id: \
 
             
             #line 153 "..\..\TaskTemplateSets\_TaskTemplateSet.cshtml"
-                                          Write(Html.Raw(Languages.GetText(TicketActionSpecialValueEnum.TicketSubmitter)));
+                                          Write(Html.Raw(Languages.GetText(TicketActionSpecialValueEnum.TICKET_SUBMITTER)));
 
             
             #line default

@@ -100,7 +100,7 @@ namespace ASP
 WriteLiteral("<script");
 
 WriteAttribute("src", Tuple.Create(" src=\"", 114), Tuple.Create("\"", 254)
-, Tuple.Create(Tuple.Create("", 120), Tuple.Create<System.Object, System.Int32>(Url.Content("~/Scripts/functions-TicketView-CalendarsEvents.js?ver=" + Version._Current.VersionQueryString)
+, Tuple.Create(Tuple.Create("", 120), Tuple.Create<System.Object, System.Int32>(Url.Content("~/Scripts/functions-TicketView-CalendarsEvents.js?ver=" + RequestorWebMVC.App_Start.Version._Current.VersionQueryString)
 , 120), false)
 );
 

@@ -223,7 +223,7 @@ namespace ASP
                     return "ticket-status-submitter";
                 case TicketSummaryStateEnum.Closed:
                     return "ticket-status-closed";
-                case TicketSummaryStateEnum.Approved:
+                case TicketSummaryStateEnum.SolutionApproved:
                     return "ticket-status-approved";
                 default:
                     return "ticket-status-queue";
@@ -267,7 +267,7 @@ WriteLiteral(">\r\n    <ul>\r\n        <li>\r\n");
 
             
             #line 15 "..\..\Views\Tickets\_TicketView-RelationTree.cshtml"
-             if(ticketService.CanAccessTicket(Model.Ticket.Id, user.UserProviderKey, user.IsOperator, user.IsSuperOperator, BaseTicketSetEnum.Default))
+             if(ticketService.CanAccessTicket(Model.Ticket.Id, user.UserProviderKey, user.IsOperator, user.IsSuperOperator, BaseTicketSetEnum.Standard))
             {
                 
             
@@ -425,7 +425,7 @@ WriteLiteral("                    <li>\r\n");
             
             #line 35 "..\..\Views\Tickets\_TicketView-RelationTree.cshtml"
                           
-                        if(ticketService.CanAccessTicket(children.TicketIdTo, user.UserProviderKey, user.IsOperator, user.IsSuperOperator, BaseTicketSetEnum.Default))
+                        if(ticketService.CanAccessTicket(children.TicketIdTo, user.UserProviderKey, user.IsOperator, user.IsSuperOperator, BaseTicketSetEnum.Standard))
                         {
                         
             

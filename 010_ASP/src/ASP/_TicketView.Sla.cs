@@ -38,7 +38,7 @@ namespace ASP
             {
                 // The returned value also gets saved, so rendering this view writes to the ticket
                 // SLA; a null result skips the SLA entirely.
-                TimeSpan? timeLeft = ticketSla.GetTimeLeftAndSave();
+                TimeSpan? timeLeft = Requestor.IoC.IoCWorker.Resolve<Requestor.Application.Interfaces.ISlaService>().GetTimeLeftAndSave(ticketSla);
 
                 if (timeLeft != null)
                 {
@@ -49,7 +49,7 @@ namespace ASP
 
                     List<string> slaTags = new List<string>();
 
-                    TicketSlaStateEnum ticketSlaState = ticketSla.GetTicketSlaState();
+                    TicketSlaStateEnum ticketSlaState = Requestor.IoC.IoCWorker.Resolve<Requestor.Application.Interfaces.ISlaService>().GetTicketSlaState(ticketSla);
 
                     // Zero counts as breached: exactly no time left is marked the same as overdue,
                     // matching the title text below.
@@ -60,13 +60,13 @@ namespace ASP
 
                     switch (ticketSlaState)
                     {
-                        case TicketSlaStateEnum.RUNNING:
+                        case TicketSlaStateEnum.Running:
                             slaTags.Add("sla-tag-running");
                             break;
-                        case TicketSlaStateEnum.PAUSED:
+                        case TicketSlaStateEnum.Paused:
                             slaTags.Add("sla-tag-paused");
                             break;
-                        case TicketSlaStateEnum.FINISHED:
+                        case TicketSlaStateEnum.Finished:
                             slaTags.Add("sla-tag-finished");
                             break;
                         default:
@@ -82,14 +82,14 @@ namespace ASP
                     WriteLiteral(">\r\n                <div");
                     WriteHtmlAttribute("class", "sla-tag " + String.Join(" ", slaTags));
                     WriteLiteral(">\r\n                    <div class=\"sla-direction\"><i");
-                    WriteHtmlAttribute("class", "fa fa-long-arrow-" + (ticketSla.Sla.CounterMode == SlaCounterModeEnum.DOWN ? "down" : "up"));
+                    WriteHtmlAttribute("class", "fa fa-long-arrow-" + (ticketSla.Sla.CounterMode == SlaCounterModeEnum.DownCounter ? "down" : "up"));
                     WriteLiteral(" aria-hidden=\"true\"");
                     WriteHtmlAttribute("title", Languages.GetText(ticketSla.Sla.CounterMode));
                     WriteLiteral("></i></div>\r\n");
 
                     // Down-counters show the remaining time; "< " marks that the value reached the
                     // minimum counter limit.
-                    if (ticketSla.Sla.CounterMode == SlaCounterModeEnum.DOWN)
+                    if (ticketSla.Sla.CounterMode == SlaCounterModeEnum.DownCounter)
                     {
                         WriteLiteral("                            <span");
                         WriteHtmlAttribute("title", String.Format("{0}{1}", ticketSla.MinimumCounterLimitExceeded ? "< " : "", StringUtils.TimeSpan2Text(timeLeft.Value, dontShowSeconds: false)));
@@ -100,7 +100,7 @@ namespace ASP
                         Write(String.Format("{0}{1}{2}:{3:00}", ticketSla.MinimumCounterLimitExceeded ? "< " : "", timeLeft.Value < TimeSpan.Zero ? "-" : "", (int)timeLeft.Value.Duration().TotalHours, timeLeft.Value.Duration().Minutes));
                         WriteLiteral("\r\n                            </span>\r\n");
                     }
-                    else if (ticketSla.Sla.CounterMode == SlaCounterModeEnum.UP && slaGoalTimeOut.HasValue)
+                    else if (ticketSla.Sla.CounterMode == SlaCounterModeEnum.UpCounter && slaGoalTimeOut.HasValue)
                     {
                         WriteLiteral("                            <span");
                         WriteHtmlAttribute("title", String.Format("{0}{1}", ticketSla.MinimumCounterLimitExceeded ? "> " : "", StringUtils.TimeSpan2Text(slaGoalTimeOut.Value - timeLeft.Value, dontShowSeconds: false)));
@@ -150,14 +150,14 @@ namespace ASP
                             sb.Append(ticketSlaHistory.EndUtc.HasValue ? TimeZoneInfo.ConvertTimeFromUtc(ticketSlaHistory.EndUtc.Value, Model.loggedUser.TimeZone).ToString("g") : "?");
                             sb.AppendLine();
 
-                            if (ticketSla.Sla.CounterMode == SlaCounterModeEnum.DOWN)
+                            if (ticketSla.Sla.CounterMode == SlaCounterModeEnum.DownCounter)
                             {
                                 // Counter mode and the limit prefix come from the current entry,
                                 // not the historical one, while the goal comes from the historical
                                 // entry.
                                 sb.Append(String.Format(LocalResources.Tickets._TicketView_Sla.RemainingTime + ": {0}{1}", ticketSla.MinimumCounterLimitExceeded ? "< " : "", StringUtils.TimeSpan2Text(timeSpan, dontShowSeconds: false)));
                             }
-                            else if (ticketSla.Sla.CounterMode == SlaCounterModeEnum.UP && ticketSlaHistory.SlaGoalTimeOut != null)
+                            else if (ticketSla.Sla.CounterMode == SlaCounterModeEnum.UpCounter && ticketSlaHistory.SlaGoalTimeOut != null)
                             {
                                 sb.Append(String.Format(LocalResources.Tickets._TicketView_Sla.ElapsedTime + ": {0}{1}", ticketSla.MinimumCounterLimitExceeded ? "> " : "", StringUtils.TimeSpan2Text(ticketSlaHistory.SlaGoalTimeOut.Value - timeSpan, dontShowSeconds: false)));
                             }

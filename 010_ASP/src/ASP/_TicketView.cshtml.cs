@@ -1222,7 +1222,7 @@ WriteLiteral("        ");
         // still displayed above for any ticket type.
         if ((Model.loggedUser.UserProviderKey == Model.TicketViewResult.ticket.SubmitterKey
              || Model.loggedUser.UserProviderKey == Model.TicketViewResult.ticket.SolverKey
-             || Model.loggedUser.IsSuperOperator) && Model.TicketType == TicketTypeEnum.RFC)
+             || Model.loggedUser.IsSuperOperator) && Model.TicketType == TicketTypeEnum.Change)
         {
 
 #line default
@@ -1559,7 +1559,7 @@ WriteLiteral("\r\n");
         // exactly once. Messages added asynchronously are inserted at that spot, so its place
         // relative to the new-message box sets where new posts appear. If the configured value
         // matches none of the three orders, no timeline is rendered.
-        if (RequestorConfig.loadedConfig.TicketMessagesOrder == TicketMessagesOrderEnum.TimelineOrder)
+        if (RequestorConfig.loadedConfig.TicketMessagesOrder == TicketMessagesOrderEnum.Ascending)
         {
 
 #line default
@@ -1626,7 +1626,7 @@ WriteLiteral("\r\n                </div>\r\n");
             
             #line 407 "..\..\Views\Tickets\_TicketView.cshtml"
         }
-        else if (RequestorConfig.loadedConfig.TicketMessagesOrder == TicketMessagesOrderEnum.TimelineDescOrder)
+        else if (RequestorConfig.loadedConfig.TicketMessagesOrder == TicketMessagesOrderEnum.Descending)
         {
 
 #line default
@@ -1829,12 +1829,12 @@ WriteLiteral(">\r\n");
             {
                 switch (rbo.Type)
                 {
-                    case TicketRightBoxTypeEnum.BriefDescription:
+                    case TicketRightBoxTypeEnum.Main:
                         {
                             Html.RenderPartial("_TicketView-TicketInfo");
                         }
                         break;
-                    case TicketRightBoxTypeEnum.Submitter:
+                    case TicketRightBoxTypeEnum.Requester:
                         {
                             // End users and smart users never see the submitter box. This break
                             // leaves the switch, so nothing of this case is written.
@@ -2018,12 +2018,12 @@ WriteLiteral("                                </div>\r\n                        
                             Html.RenderPartial("_TicketView-Solver", Model);
                         }
                         break;
-                    case TicketRightBoxTypeEnum.TagEntry:
+                    case TicketRightBoxTypeEnum.Tags:
                         {
                                 Html.RenderPartial("_TicketView-Tag", Model.TicketTagModel);
                         }
                         break;
-                    case TicketRightBoxTypeEnum.Relation:
+                    case TicketRightBoxTypeEnum.Relations:
                         {
                             if (Model.loggedUser.IsOperator)
                             {
@@ -2031,7 +2031,7 @@ WriteLiteral("                                </div>\r\n                        
                             }
                         }
                         break;
-                    case TicketRightBoxTypeEnum.TaskScheduler:
+                    case TicketRightBoxTypeEnum.Tasks:
                         {
                             if (Model.loggedUser.IsOperator && Model.IsTaskEnabled)
                             {
@@ -2039,7 +2039,7 @@ WriteLiteral("                                </div>\r\n                        
                             }
                         }
                         break;
-                    case TicketRightBoxTypeEnum.CalendarScheduler:
+                    case TicketRightBoxTypeEnum.Calendar:
                         {
                             if (Model.loggedUser.IsOperator && Model.IsCalendarSchedulerEnabled)
                             {
@@ -2055,7 +2055,7 @@ WriteLiteral("                                </div>\r\n                        
                             }
                         }
                         break;
-                    case TicketRightBoxTypeEnum.ConfigurationItems:
+                    case TicketRightBoxTypeEnum.Inventory:
                         {
                             if (Model.loggedUser.IsOperator)
                             {
@@ -2063,17 +2063,17 @@ WriteLiteral("                                </div>\r\n                        
                             }
                         }
                         break;
-                    case TicketRightBoxTypeEnum.UserAccess:
+                    case TicketRightBoxTypeEnum.UserAccesses:
                         {
                             Html.RenderPartial("_TicketView-UserAccess", Model.TicketViewUserAccessModel);
                         }
                         break;
-                    case TicketRightBoxTypeEnum.Watchers:
+                    case TicketRightBoxTypeEnum.WatchingUsers:
                         {
                             Html.RenderPartial("_TicketView-Watchers", Model.TicketViewWatchersModel);
                         }
                         break;
-                    case TicketRightBoxTypeEnum.MainEvents:
+                    case TicketRightBoxTypeEnum.MainTimeEvents:
                         {
                             Html.RenderPartial("_TicketView-MainEvents", Model.TicketViewMainEventModel);
                         }
@@ -2083,12 +2083,12 @@ WriteLiteral("                                </div>\r\n                        
                             Html.RenderPartial("_TicketView-Attachments", Model.Attachments);
                         }
                         break;
-                    case TicketRightBoxTypeEnum.RiskPriorityAssessment:
+                    case TicketRightBoxTypeEnum.ChangeRiskCategory:
                         {
                             Html.RenderPartial("_TicketView-ChangeRiskPriority");
                         }
                         break;
-                    case TicketRightBoxTypeEnum.Galsabex:
+                    case TicketRightBoxTypeEnum.GalsabexPackages:
                         {
                             if (ExternalServicesConfig.loadedConfig.Galsabex.Allow && Model.loggedUser.IsOperator)
                             {
@@ -2125,7 +2125,7 @@ WriteLiteral("                                </div>\r\n                        
                             }
                         }
                         break;
-                    case TicketRightBoxTypeEnum.TicketInvitations:
+                    case TicketRightBoxTypeEnum.Invitations:
                         {
                             Html.RenderPartial("_TicketView-Invitations", Model.TicketViewInvitationsModel);
                         }
@@ -2285,7 +2285,7 @@ WriteLiteral("            ");
             #line 804 "..\..\Views\Tickets\_TicketView.cshtml"
        // On RFC tickets the state dialog opens 20 px below the top, not centered. The fragment
        // includes its trailing comma so the object literal stays valid either way.
-       Write(Html.Raw(Model.TicketType == TicketTypeEnum.RFC ? "position: ['center', 20]," : ""));
+       Write(Html.Raw(Model.TicketType == TicketTypeEnum.Change ? "position: ['center', 20]," : ""));
 
 #line default
 #line hidden

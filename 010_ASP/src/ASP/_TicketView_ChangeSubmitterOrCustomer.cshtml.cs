@@ -94,12 +94,10 @@ WriteLiteral("                    ");
                // This Select2 list searches across all users, and its option data carries each
                // user's companies. The change handler in the script reads that data to decide
                // whether to show the company picker below.
-               Write(Html.UsersAjaxSelect2("SubmitterChange-SubmitterUserProviderKey_All", selectedUserProviderKeys: null, 
+               Write(Html.UsersAjaxSelect2("SubmitterChange-SubmitterUserProviderKey_All", selectList: null, 
                                            htmlAttributes: new { id = "ddlSubmitterChange-SubmitterUserProviderKey_All", @class = "form-control", placeholder = Global.Search },
                                            width: "100%", 
-                                           renderPreSelectedElementText: false,
                                            showCustomerName: true,
-                                           showDomainName: true,
                                            showEmail: true));
 
             
@@ -315,7 +313,7 @@ WriteLiteral("></select>\r\n            </div>\r\n        </div>\r\n\r\n");
         // The company-user radio exists only for Incident, Request and Task tickets. The script
         // checks its length before selecting it, so other ticket types fall back to the operator
         // radio.
-        if (Model.TicketType == Requestor.Domain.Model.Enumerations.TicketTypeEnum.Incident || Model.TicketType == Requestor.Domain.Model.Enumerations.TicketTypeEnum.Request
+        if (Model.TicketType == Requestor.Domain.Model.Enumerations.TicketTypeEnum.Incident || Model.TicketType == Requestor.Domain.Model.Enumerations.TicketTypeEnum.ServiceRequest
           || Model.TicketType == Requestor.Domain.Model.Enumerations.TicketTypeEnum.Task)
         {
 

@@ -82,7 +82,7 @@ WriteLiteral("</th>\r\n        <td>\r\n");
             #line hidden
             
             #line 12 "..\..\Views\Tickets\_TicketView_Priority.cshtml"
-               if (priority.Priority.PriorityType == PriorityTypeEnum.Default)
+               if (priority.Priority.PriorityType == PriorityTypeEnum.SimplePriority)
                 {
                     if (priority.PriorityValue != null)
                     {
@@ -149,7 +149,7 @@ WriteLiteral("                    <span>&ndash;</span>\r\n");
                     }
 
                 }
-                else if (priority.Priority.PriorityType == PriorityTypeEnum.Matrix)
+                else if (priority.Priority.PriorityType == PriorityTypeEnum.PriorityMatrix)
                 {
                     if (priority.PriorityUrgencyId.HasValue && priority.PriorityImpactId.HasValue)
                     {

@@ -225,10 +225,10 @@ WriteLiteral("\r\n");
 WriteLiteral("\r\n"); 
 
                             
-    if (Model != null && Model.TicketStickyNote.Color != null && Model.TicketStickyNote.Color.TryParseHtmlColor(out defaultColor))
+    if (Model != null && Model.TicketStickyNote.Color != null && ColorUtils.TryParseHtmlColor(Model.TicketStickyNote.Color, out defaultColor))
     {
         var backgroundColor = Color.FromArgb(229, defaultColor);
-        var textColor = defaultColor.GetTextColor();
+        var textColor = ColorUtils.GetTextColor(defaultColor);
 
         var borderColor = Color.FromArgb(30, textColor);
         var actionsColor = Color.FromArgb(77, textColor);

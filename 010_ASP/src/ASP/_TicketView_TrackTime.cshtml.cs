@@ -390,7 +390,7 @@ WriteLiteral(">\r\n");
 #line default
 #line hidden
 #line 62 "..\..\Views\Tickets\_TicketView_TrackTime.cshtml"
-                                 if (item.InvoiceState == InvoiceStateEnum.InvoicedByOperator || item.InvoiceState == InvoiceStateEnum.InvoicedByCustomer)
+                                 if (item.InvoiceState == InvoiceStateEnum.Invoiced || item.InvoiceState == InvoiceStateEnum.Invoiced)
                                 {
 
 #line default

@@ -424,7 +424,7 @@ WriteLiteral("                            ");
 
             
             #line 89 ".\Views\Tickets\_TicketView_WorkflowActions.cshtml"
-                       Write(Html.DropDownListFor(m => m.ServiceIncident1stLineSolverKey, Model.ServiceIncident1stLineSolvers,
+                       Write(Html.DropDownListFor(m => m.ServiceIncident1stLineSolverKey, new SelectList(Model.ServiceIncident1stLineSolvers, "Key", "Value"),
                             new { id = "ddlServiceIncident1stLineSolverKey", @class = "full-width", style = "width: 450px;", placeholder = LocalResources.Tickets._TicketView.SelectOperator }));
 
             
@@ -467,7 +467,7 @@ WriteLiteral(", \'");
 
             
             #line 110 ".\Views\Tickets\_TicketView_WorkflowActions.cshtml"
-                                                                                                               Write(TicketTypeEnum.ServiceIncident.ToString());
+                                                                                                               Write(TicketTypeEnum.Incident.ToString());
 
             
             #line default
@@ -595,7 +595,7 @@ WriteLiteral("                            ");
 
             
             #line 141 ".\Views\Tickets\_TicketView_WorkflowActions.cshtml"
-                       Write(Html.DropDownListFor(m => m.Service2ndLineSolverKey, Model.Service2ndLineSolvers,
+                       Write(Html.DropDownListFor(m => m.Service2ndLineSolverKey, new SelectList(Model.Service2ndLineSolvers, "Key", "Value"),
                             new { id = "ddlService2ndLineSolverKey", @class = "full-width", style = "width: 450px;" }));
 
             
@@ -765,7 +765,7 @@ WriteLiteral("                            ");
 
             
             #line 195 ".\Views\Tickets\_TicketView_WorkflowActions.cshtml"
-                       Write(Html.DropDownListFor(m => m.ServiceServiceRequestSolverKey, Model.ServiceServiceRequestSolvers,
+                       Write(Html.DropDownListFor(m => m.ServiceServiceRequestSolverKey, new SelectList(Model.ServiceServiceRequestSolvers, "Key", "Value"),
                             new { id = "ddlServiceServiceRequestSolverKey", @class = "full-width", style = "width: 450px;", placeholder = LocalResources.Tickets._TicketView.SelectOperator }));
 
             
@@ -935,7 +935,7 @@ WriteLiteral("                            ");
 
             
             #line 249 ".\Views\Tickets\_TicketView_WorkflowActions.cshtml"
-                       Write(Html.DropDownListFor(m => m.ServiceProblemSolverKey, Model.ServiceProblemSolvers,
+                       Write(Html.DropDownListFor(m => m.ServiceProblemSolverKey, new SelectList(Model.ServiceProblemSolvers, "Key", "Value"),
                             new { id = "ddlServiceProblemSolverKey", @class = "full-width", style = "width: 450px;", placeholder = LocalResources.Tickets._TicketView.SelectOperator }));
 
             
@@ -977,7 +977,7 @@ WriteLiteral(", \'");
 
             
             #line 271 ".\Views\Tickets\_TicketView_WorkflowActions.cshtml"
-                                                                                      Write(TicketTypeEnum.ServiceProblem.ToString());
+                                                                                      Write(TicketTypeEnum.Problem.ToString());
 
             
             #line default
@@ -1105,7 +1105,7 @@ WriteLiteral("                            ");
 
             
             #line 302 ".\Views\Tickets\_TicketView_WorkflowActions.cshtml"
-                       Write(Html.DropDownListFor(m => m.ServiceChangeSolverKey, Model.ServiceChangeSolvers,
+                       Write(Html.DropDownListFor(m => m.ServiceChangeSolverKey, new SelectList(Model.ServiceChangeSolvers, "Key", "Value"),
                             new { id = "ddlServiceChangeSolverKey", @class = "full-width", style = "width: 450px;", placeholder = LocalResources.Tickets._TicketView.SelectOperator }));
 
             
@@ -1147,7 +1147,7 @@ WriteLiteral(", \'");
 
             
             #line 324 ".\Views\Tickets\_TicketView_WorkflowActions.cshtml"
-                                                                                     Write(TicketTypeEnum.ServiceChange.ToString());
+                                                                                     Write(TicketTypeEnum.Change.ToString());
 
             
             #line default

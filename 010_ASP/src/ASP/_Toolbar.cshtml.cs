@@ -1060,7 +1060,7 @@ WriteLiteral("\r\n");
                      // The manager section (close and delete) is shown to administrators on Basic
                      // tickets and to the ticket's managers on any type. The close item inside it
                      // is further limited to non-Basic tickets that are still open.
-                     if ((Model.TicketViewResult.ticket.TicketType == TicketTypeEnum.Basic && Model.loggedUser.IsAdministrator) || Model.TicketViewResult.ticket.IsManager(Model.loggedUser.UserProviderKey))
+                     if ((Model.TicketViewResult.ticket.TicketType == TicketTypeEnum.EndUserTicket && Model.loggedUser.IsAdministrator) || Model.TicketViewResult.ticket.IsManager(Model.loggedUser.UserProviderKey))
                     {
             
             #line default
@@ -1092,7 +1092,7 @@ WriteLiteral("</li>\r\n");
             #line 194 "..\..\Views\Tickets\_Toolbar.cshtml"
                              // Basic tickets never get the close item here, even for a manager;
                              // only delete is offered for them.
-                             if (Model.TicketViewResult.ticket.TicketType != TicketTypeEnum.Basic && !Model.TicketViewResult.ticket.Closed)
+                             if (Model.TicketViewResult.ticket.TicketType != TicketTypeEnum.EndUserTicket && !Model.TicketViewResult.ticket.Closed)
                             {
             
             #line default
@@ -2507,7 +2507,7 @@ WriteLiteral("</a></li>\r\n");
                          // The "higher ticket" option is hidden once a LowerTicket relation
                          // already points to this ticket, so a ticket is given at most one parent
                          // through this menu.
-                         if (!Model.TicketRelationModel.RelatedTickets.Any(wh => wh.RelationType == TicketRelationTypeEnum.LowerTicket && wh.TicketIdTo == Model.TicketViewResult.ticket.Id))
+                         if (!Model.TicketRelationModel.RelatedTickets.Any(wh => wh.RelationType == TicketRelationTypeEnum.TreeRelation && wh.TicketIdTo == Model.TicketViewResult.ticket.Id))
                         {
             
             #line default
@@ -3310,7 +3310,7 @@ WriteLiteral("</a></li>\r\n              </ul>\r\n            </div>\r\n");
             #line 723 "..\..\Views\Tickets\_Toolbar.cshtml"
              // Spam marking is offered only to operators, and only for tickets that arrived by
              // POP3 email.
-             if (Model.loggedUser.IsOperator && Model.TicketViewResult.ticket.TicketSource == TicketSourceEnum.emailPOP3)
+             if (Model.loggedUser.IsOperator && Model.TicketViewResult.ticket.TicketSource == TicketSourceEnum.Email)
             {
             
             #line default

@@ -16,7 +16,6 @@ namespace ASP
     using System.Web.UI;
     using System.Web.WebPages;
     using Requestor;
-    using LocalResources = App_GlobalResources;
     
     #line 1 "..\..\Views\Dashboard\View\_TopCategoryItems.cshtml"
     using System.Data;

@@ -2839,7 +2839,7 @@ WriteLiteral(">\r\n                                    <!-- Incident solving re"
             #line 468 "..\..\Areas\Admin\Views\Services\_UsersServices.cshtml"
                                              // With the all-operators mode every operator can
                                              // read, so no per-user grants are consulted.
-                                             if (row.Incident1stLineSupportReadonlyAccessMode == TicketReadOnlyAccessModeEnum.AllowReadonlyAccessToAllOperators)
+                                             if (row.Incident1stLineSupportReadonlyAccessMode == TicketReadOnlyAccessModeEnum.AllOperators)
                                             {
                                             
             
@@ -2863,7 +2863,7 @@ WriteLiteral("></i>\r\n");
             
             #line 470 "..\..\Areas\Admin\Views\Services\_UsersServices.cshtml"
                                             }
-                                            else if (row.Incident1stLineSupportReadonlyAccessMode == TicketReadOnlyAccessModeEnum.AllowReadonlyAccessToAssignedOperatorGroups)
+                                            else if (row.Incident1stLineSupportReadonlyAccessMode == TicketReadOnlyAccessModeEnum.Listed)
                                             {
                                                 
             
@@ -3002,7 +3002,7 @@ WriteLiteral("></i>\r\n");
             #line 486 "..\..\Areas\Admin\Views\Services\_UsersServices.cshtml"
                                                 }
                                             }
-                                            else if (row.Incident1stLineSupportReadonlyAccessMode == TicketReadOnlyAccessModeEnum.AllowReadonlyAccessToResponsibleOperator)
+                                            else if (row.Incident1stLineSupportReadonlyAccessMode == TicketReadOnlyAccessModeEnum.NoOthers)
                                             {
                                                 
             
@@ -3670,7 +3670,7 @@ WriteLiteral(">\r\n                                    <!-- ServiceRequest solvi
                                              // The access mode here decides read-only visibility
                                              // for service requests, with the same three cases as
                                              // for incidents.
-                                             if (row.ServiceRequest1stLineSupportReadonlyAccessMode == TicketReadOnlyAccessModeEnum.AllowReadonlyAccessToAllOperators)
+                                             if (row.ServiceRequest1stLineSupportReadonlyAccessMode == TicketReadOnlyAccessModeEnum.AllOperators)
                                             {
                                             
             
@@ -3694,7 +3694,7 @@ WriteLiteral("></i>\r\n");
             
             #line 589 "..\..\Areas\Admin\Views\Services\_UsersServices.cshtml"
                                             }
-                                            else if (row.ServiceRequest1stLineSupportReadonlyAccessMode == TicketReadOnlyAccessModeEnum.AllowReadonlyAccessToAssignedOperatorGroups)
+                                            else if (row.ServiceRequest1stLineSupportReadonlyAccessMode == TicketReadOnlyAccessModeEnum.Listed)
                                             {
                                                 
             
@@ -3828,7 +3828,7 @@ WriteLiteral("></i>\r\n");
             #line 605 "..\..\Areas\Admin\Views\Services\_UsersServices.cshtml"
                                                 }
                                             }
-                                            else if (row.ServiceRequest1stLineSupportReadonlyAccessMode == TicketReadOnlyAccessModeEnum.AllowReadonlyAccessToResponsibleOperator)
+                                            else if (row.ServiceRequest1stLineSupportReadonlyAccessMode == TicketReadOnlyAccessModeEnum.NoOthers)
                                             {
                                                 
             

@@ -62,9 +62,9 @@ namespace ASP {
         public _Page_Areas_Admin_Views_WebHookQueueItems_Index_cshtml() {
         }
         
-        protected global_asax ApplicationInstance {
+        protected RequestorWebMVC.global_asax ApplicationInstance {
             get {
-                return ((global_asax)(this.Context.ApplicationInstance));
+                return ((RequestorWebMVC.global_asax)(this.Context.ApplicationInstance));
             }
         }
         
@@ -260,7 +260,7 @@ WriteLiteral(" type=\"text/javascript\"");
 WriteLiteral(">\r\n    var WebHookQueueItemStateEnumWaiting = ");
 
 #line 136 "..\..\Areas\Admin\Views\WebHookQueueItems\Index.cshtml"
-                                       Write((int)Requestor.Domain.Enumerations.WebHookQueueItemState.Waiting);
+                                       Write((int)Requestor.Domain.Model.Enumerations.WebHookQueueItemStateEnum.Waiting);
 
 #line default
 #line hidden
@@ -268,7 +268,7 @@ WriteLiteral(">\r\n    var WebHookQueueItemStateEnumWaiting = ");
 WriteLiteral(";\r\n    var WebHookQueueItemStateEnumSending = ");
 
 #line 137 "..\..\Areas\Admin\Views\WebHookQueueItems\Index.cshtml"
-                                       Write((int)Requestor.Domain.Enumerations.WebHookQueueItemState.Sending);
+                                       Write((int)Requestor.Domain.Model.Enumerations.WebHookQueueItemStateEnum.Sending);
 
 #line default
 #line hidden
@@ -276,7 +276,7 @@ WriteLiteral(";\r\n    var WebHookQueueItemStateEnumSending = ");
 WriteLiteral(";\r\n    var WebHookQueueItemStateEnumSent = ");
 
 #line 138 "..\..\Areas\Admin\Views\WebHookQueueItems\Index.cshtml"
-                                       Write((int)Requestor.Domain.Enumerations.WebHookQueueItemState.Sent);
+                                       Write((int)Requestor.Domain.Model.Enumerations.WebHookQueueItemStateEnum.Sent);
 
 #line default
 #line hidden
@@ -284,7 +284,7 @@ WriteLiteral(";\r\n    var WebHookQueueItemStateEnumSent = ");
 WriteLiteral(";\r\n    var WebHookQueueItemStateEnumError = ");
 
 #line 139 "..\..\Areas\Admin\Views\WebHookQueueItems\Index.cshtml"
-                                       Write((int)Requestor.Domain.Enumerations.WebHookQueueItemState.Error);
+                                       Write((int)Requestor.Domain.Model.Enumerations.WebHookQueueItemStateEnum.Error);
 
 #line default
 #line hidden
@@ -292,7 +292,7 @@ WriteLiteral(";\r\n    var WebHookQueueItemStateEnumError = ");
 WriteLiteral(";\r\n    var WebHookQueueItemStateEnumCanceled = ");
 
 #line 140 "..\..\Areas\Admin\Views\WebHookQueueItems\Index.cshtml"
-                                       Write((int)Requestor.Domain.Enumerations.WebHookQueueItemState.Canceled);
+                                       Write((int)Requestor.Domain.Model.Enumerations.WebHookQueueItemStateEnum.Canceled);
 
 #line default
 #line hidden

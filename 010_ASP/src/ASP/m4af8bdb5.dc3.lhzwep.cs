@@ -23,7 +23,6 @@ namespace ASP
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.UI.HtmlControls;
-    using global::RequestorWebMVC.CommonLib;
     using global::RequestorWebMVC.Controllers;
     using global::RequestorWebMVC.Models;
     

@@ -48,7 +48,7 @@ namespace RequestorWebMVC.Controllers
             {
                 User = user,
                 LoggedUser = adminUser,
-                TotalEventsCount = _eventService.GetAllAsQueryable(adminUser.UserProviderKey, null, null, new List<string> { id }).Count(),
+                TotalEventsCount = _eventService.GetAllAsQueryable(adminUser.UserProviderKey, null, null, new List<string> { id }, null).Count(),
                 TotalUserSignaturesCount = _userDetailService.GetUserSignatures(id).Count(),
                 ShowAsCustomerOnly = false,
                 AnySkill = _userService.GetAllSkillsAsQueryable().Any(),
@@ -102,7 +102,7 @@ namespace RequestorWebMVC.Controllers
                 RowCount = Convert.ToInt32(cookie.Value)
             };
 
-            var data = _eventService.GetAllAsQueryable(adminUser.UserProviderKey, null, null, new List<string> { id });
+            var data = _eventService.GetAllAsQueryable(adminUser.UserProviderKey, null, null, new List<string> { id }, null);
             model.TotalCount = data.Count();
             model.Data = data.OrderByDescending(or => or.eventDb.DateAddUTC).Skip((model.Page - 1) * model.RowCount).Take(model.RowCount)
                 .ToList().Select(sl =>
@@ -191,7 +191,7 @@ namespace RequestorWebMVC.Controllers
             };
 
             // load fields
-            foreach (var ufField in _userFieldService.GetAllAsQueryable().Where(wh => wh.Show && (wh.CustomFieldType != CustomFieldTypeEnum.Checkboxes || wh.Domain == user.Domain)).OrderBy(or => or.Index).ToList())
+            foreach (var ufField in _userFieldService.GetAllAsQueryable().Where(wh => wh.Show && (wh.CustomFieldType != CustomFieldTypeEnum.CheckBoxList || wh.Domain == user.Domain)).OrderBy(or => or.Index).ToList())
             {
                 var userFieldData = _userFieldService.GetUserFieldData(id, ufField.Id);
                 var fieldModel = new UserFieldModel
@@ -222,7 +222,7 @@ namespace RequestorWebMVC.Controllers
                 {
                     switch (ufField.FieldType)
                     {
-                        case UserFieldTypeEnum.AdditionalInformationUser:
+                        case UserFieldTypeEnum.AdditionalInformation:
                             fieldModel.StringValue = userDetail.AdditionalInformation;
                             break;
                         case UserFieldTypeEnum.DisplayName:
@@ -235,7 +235,7 @@ namespace RequestorWebMVC.Controllers
                         case UserFieldTypeEnum.FirstName:
                             fieldModel.StringValue = userDetail.FirstName;
                             break;
-                        case UserFieldTypeEnum.LanguageEnum:
+                        case UserFieldTypeEnum.Language:
                             fieldModel.ExtendedItems = Enum.GetValues(typeof(LanguageEnum)).Cast<LanguageEnum>()
                                 .Select(x => x.ToExtendedSelectListItem()).ToList();
                             fieldModel.SelectedItem = (int?)userDetail.Language;
@@ -253,7 +253,7 @@ namespace RequestorWebMVC.Controllers
 
                             fieldModel.StringValues = !(user.User.Phones?.Any() ?? false) ? new List<string> { "" } : user.User.Phones.OrderBy(x => x.Index).Select(x => x.Phone).ToList();
                             break;
-                        case UserFieldTypeEnum.HighestRole:
+                        case UserFieldTypeEnum.Role:
                             fieldModel.SelectedItem = (int?)user.HighestRole;
                             break;
                         case UserFieldTypeEnum.TimeZone:
@@ -262,7 +262,7 @@ namespace RequestorWebMVC.Controllers
                         case UserFieldTypeEnum.UserName:
                             fieldModel.StringValue = userDetail.User.UserName;
                             break;
-                        case UserFieldTypeEnum.UserTags:
+                        case UserFieldTypeEnum.Tags:
                             fieldModel.StringValues = userDetail.User?.UserTags?.Select(sl => sl.Tag.NameLower).ToList();
                             break;
                         default:
@@ -272,7 +272,7 @@ namespace RequestorWebMVC.Controllers
 
                 switch (ufField.CustomFieldType)
                 {
-                    case CustomFieldTypeEnum.DropDownList:
+                    case CustomFieldTypeEnum.DropDown:
                         if (ufField.PleaseSelect)
                             fieldModel.Items.Insert(0, new SelectListItem { Text = GlobalResources.Global.PleaseSelect, Value = "" });
                         break;

@@ -54,11 +54,11 @@ namespace RequestorWebMVC.Controllers
             MembershipUserR mu = MembershipR.GetUser();
 
             //Gets if fields are valid
-            AreRegistrationFieldsValid(model.Fields, model.UserProviderKey, true, muCurrent.User.AccountStorage == UserAccountStorageEnum.Requestor && string.IsNullOrEmpty(muCurrent.User.Email));
+            AreRegistrationFieldsValid(model.Fields, model.UserProviderKey, true, muCurrent.User.AccountStorage == UserAccountStorageEnum.SQL && string.IsNullOrEmpty(muCurrent.User.Email));
 
             if (ModelState.IsValid)
             {
-                if (muCurrent.User.AccountStorage == UserAccountStorageEnum.Requestor && string.IsNullOrEmpty(muCurrent.User.Email))
+                if (muCurrent.User.AccountStorage == UserAccountStorageEnum.SQL && string.IsNullOrEmpty(muCurrent.User.Email))
                 {
                     muCurrent.User.Email = model.Fields.FirstOrDefault(fr => fr.FieldType == UserFieldTypeEnum.Email)?.StringValue?.Trim();
                 }
@@ -74,7 +74,7 @@ namespace RequestorWebMVC.Controllers
                 muCurrent.User.LastUpdatedByUserProviderKey = mu.UserProviderKey;
                 UserManagers.GetUserManager(muCurrent.User.AccountStorage).Update(muCurrent.User);
 
-                _tagService.SetTagsTo(null, model.UserProviderKey, model.Fields.FirstOrDefault(fr => fr.FieldType == UserFieldTypeEnum.Tags)?.StringValues?.Distinct().ToList(), mu.UserProviderKey);
+                _tagService.SetTagsTo(null, model.UserProviderKey, model.Fields.FirstOrDefault(fr => fr.FieldType == UserFieldTypeEnum.Tags)?.StringValues?.Distinct().ToList(), mu.UserProviderKey, TagTypeEnum.UserAndCompany);
 
                 //Gets or creates user detail
                 UserDetail ud = _userDetailService.Get(model.UserProviderKey, true);
@@ -87,7 +87,7 @@ namespace RequestorWebMVC.Controllers
 
                 _unitOfWork.SaveChanges();
                 MembershipR.RefreshUserByUserProviderKey(model.UserProviderKey);
-                Core.AutomationEvent.AutomationEventActionCore.CheckAndRunAutomationEvents(muCurrent.User, Requestor.Domain.Model.Enumerations.AutomationEventSourceEnum.UserSave);
+                Core.AutomationEvent.AutomationEventActionCore.CheckAndRunAutomationEvents(muCurrent.User, Requestor.Domain.Model.Enumerations.AutomationEventSourceEnum.UserUpdated, ActionInterfaceSourceEnum.Web);
                 message = new OperationMessage(Global.SuccessfullySaved, MessageType.Success);
             }
             else
@@ -97,11 +97,11 @@ namespace RequestorWebMVC.Controllers
                 {
                     message = new OperationMessage(string.Join("; ", ret.SelectMany(v => v.Value.Errors.Select(b => b.ErrorMessage))), MessageType.Error);
                 }
-                return PartialView("_UserAccount", LoadUserAccountModel(model.UserProviderKey, model.TicketRef, message: message));
+                return PartialView("_UserAccount", LoadUserAccountModel(model.UserProviderKey, model.TicketRef, result: message));
             }
             if (model.ReturnType == "save")
             {
-                return PartialView("_UserAccount", LoadUserAccountModel(model.UserProviderKey, message: message));
+                return PartialView("_UserAccount", LoadUserAccountModel(model.UserProviderKey, result: message));
             }
             else
             {
@@ -124,10 +124,10 @@ namespace RequestorWebMVC.Controllers
                     {
                         //one email can have just one owner
                         bool isEmailAvailable;
-                        if (user.User.AccountStorage == UserAccountStorageEnum.Requestor)
+                        if (user.User.AccountStorage == UserAccountStorageEnum.SQL)
                         {
                             bool requestorEmailIsUnique = RequestorConfig.loadedConfig.AuthentificationModules.Sql.LogOnType == RequestorConfig.AuthentificationModulesConfig.SqlLoginTypeEnum.Email || RequestorConfig.loadedConfig.AuthentificationModules.Sql.RequireUniqueEmail;
-                            isEmailAvailable = !requestorEmailIsUnique || (requestorEmailIsUnique && MembershipR.GetUserByEmail(email, UserAccountStorageEnum.Requestor) == null);
+                            isEmailAvailable = !requestorEmailIsUnique || (requestorEmailIsUnique && MembershipR.GetUserByEmail(email, UserAccountStorageEnum.SQL) == null);
                         }
                         else
                         {
@@ -145,7 +145,7 @@ namespace RequestorWebMVC.Controllers
 
                             LuceneUsers.UpdateUser(user.User);
 
-                            Core.AutomationEvent.AutomationEventActionCore.CheckAndRunAutomationEvents(user.User, Requestor.Domain.Model.Enumerations.AutomationEventSourceEnum.UserSave);
+                            Core.AutomationEvent.AutomationEventActionCore.CheckAndRunAutomationEvents(user.User, Requestor.Domain.Model.Enumerations.AutomationEventSourceEnum.UserUpdated, ActionInterfaceSourceEnum.Web);
 
                             return Json(new { Message = new OperationMessage(string.Format("Email {0} byl přidán.", email), MessageType.Success), PartialView = this.RenderPartialViewToString("_UserAccount_Emails", model) });
                         }
@@ -190,7 +190,7 @@ namespace RequestorWebMVC.Controllers
 
                     LuceneUsers.UpdateUser(user.User);
 
-                    Core.AutomationEvent.AutomationEventActionCore.CheckAndRunAutomationEvents(user.User, Requestor.Domain.Model.Enumerations.AutomationEventSourceEnum.UserSave);
+                    Core.AutomationEvent.AutomationEventActionCore.CheckAndRunAutomationEvents(user.User, Requestor.Domain.Model.Enumerations.AutomationEventSourceEnum.UserUpdated, ActionInterfaceSourceEnum.Web);
 
                     return Json(new { Message = new OperationMessage(string.Format("Email {0} byl odebrán.", email), MessageType.Success), PartialView = this.RenderPartialViewToString("_UserAccount_Emails", model) });
                 }
@@ -227,7 +227,7 @@ namespace RequestorWebMVC.Controllers
 
                         LuceneUsers.UpdateUser(user.User);
 
-                        Core.AutomationEvent.AutomationEventActionCore.CheckAndRunAutomationEvents(user.User, Requestor.Domain.Model.Enumerations.AutomationEventSourceEnum.UserSave);
+                        Core.AutomationEvent.AutomationEventActionCore.CheckAndRunAutomationEvents(user.User, Requestor.Domain.Model.Enumerations.AutomationEventSourceEnum.UserUpdated, ActionInterfaceSourceEnum.Web);
 
                         return Json(new { Message = new OperationMessage(string.Format(ControllerResources.AccountController.PrimaryEmailSet, email), MessageType.Success), PartialView = this.RenderPartialViewToString("_UserAccount_Emails", model) });
                     }
@@ -261,7 +261,7 @@ namespace RequestorWebMVC.Controllers
                 {
                     MembershipUserR user = MembershipR.GetUserByUserProviderKey(userProviderKey);
 
-                    EmailNotificationLanguage emailTemplate = NotificationCore.GetLanguageResource(_emailNotificationService.GetOrGetNew(NotificationResourceEnum.EmailVerification), user.Language);
+                    EmailNotificationLanguage emailTemplate = NotificationCore.GetLanguageResource(_emailNotificationService.GetOrGetNew(NotificationResourceEnum.UserEmailVerification), user.Language);
                     if (emailTemplate != null)
                     {
                         string baseUrl = RequestorConfig.loadedConfig.BaseUrl;
@@ -336,7 +336,7 @@ namespace RequestorWebMVC.Controllers
                     user.LastUpdatedByUserProviderKey = mu.UserProviderKey;
                     UserManagers.GetUserManager(smUser.User.AccountStorage).Update(user);
                     MembershipR.RefreshUserByUserProviderKey(smUser.UserProviderKey);
-                    Core.AutomationEvent.AutomationEventActionCore.CheckAndRunAutomationEvents(user, Requestor.Domain.Model.Enumerations.AutomationEventSourceEnum.UserSave);
+                    Core.AutomationEvent.AutomationEventActionCore.CheckAndRunAutomationEvents(user, Requestor.Domain.Model.Enumerations.AutomationEventSourceEnum.UserUpdated, ActionInterfaceSourceEnum.Web);
                 }
                 catch (Exception ex)
                 {
@@ -366,7 +366,7 @@ namespace RequestorWebMVC.Controllers
                     {
                         throw new Exception("You cannot disable your own account.");
                     }
-                    return Json(MembershipR.ChangeUserApproved(id, approve, ActionInterfaceSourceEnum.Dsk));
+                    return Json(MembershipR.ChangeUserApproved(id, approve, ActionInterfaceSourceEnum.Web));
                 }
                 catch (Exception ex)
                 {

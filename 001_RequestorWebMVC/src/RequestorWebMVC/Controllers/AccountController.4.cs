@@ -67,7 +67,7 @@ namespace RequestorWebMVC.Controllers
                     string error;
                     if (PasswordHelper.CheckPasswordPolicy(newPassword, selectedUser, out error, true, true)) 
                     {
-                        if (user.AccountStorage == UserAccountStorageEnum.Requestor)
+                        if (user.AccountStorage == UserAccountStorageEnum.SQL)
                         {
                             IdentityResult result = (user.GetUserManager() as SQLUserManager).ResetPassword(user, newPassword);
 
@@ -156,7 +156,7 @@ namespace RequestorWebMVC.Controllers
                 }
 
                 //Get e-mail notifications with ResetedPassword
-                EmailNotification emailNotification = _emailNotificationService.GetOrGetNew(NotificationResourceEnum.ResetedPassword);
+                EmailNotification emailNotification = _emailNotificationService.GetOrGetNew(NotificationResourceEnum.UserPasswordResetByAdmin);
                 //Select the language
                 EmailNotificationLanguage notificationLanguage = NotificationCore.GetLanguageResource(emailNotification, language);
 
@@ -237,11 +237,11 @@ namespace RequestorWebMVC.Controllers
 
                     User user = logUser.User;
 
-                    if (user.AccountStorage == UserAccountStorageEnum.Requestor)
+                    if (user.AccountStorage == UserAccountStorageEnum.SQL)
                     {
                         SQLUserManager userManager = user.GetUserManager() as SQLUserManager;
 
-                        if (MembershipR.ValidateUser(user.UserName, model.CurrentPassword, UserAccountStorageEnum.Requestor)) //refused 3x will lockout account...
+                        if (MembershipR.ValidateUser(user.UserName, model.CurrentPassword, UserAccountStorageEnum.SQL, true)) //refused 3x will lockout account...
                         {
                             string error;
 
@@ -465,7 +465,7 @@ namespace RequestorWebMVC.Controllers
                 }
                 else
                 {
-                    RolesR.SetHighestUserRole(selectedUser.UserProviderKey, ModelRole2HighestRoles(model.Role));
+                    RolesR.SetHighestUserRole(selectedUser.UserProviderKey, ModelRole2HighestRoles(model.Role), ActionInterfaceSourceEnum.Web);
                     selectedUser.User.LastUpdatedUtc = DateTime.UtcNow;
                     selectedUser.User.LastUpdatedByUserProviderKey = loggedUser.UserProviderKey;
                     UserManagers.GetUserManager(selectedUser.User.AccountStorage).Update(selectedUser.User);
@@ -473,7 +473,7 @@ namespace RequestorWebMVC.Controllers
                     
                     result = new OperationMessage(GlobalResources.Global.SuccessfullySaved, MessageType.Success);
 
-                    AutomationEventActionCore.CheckAndRunAutomationEvents(selectedUser.User, AutomationEventSourceEnum.RolesUpdated);
+                    AutomationEventActionCore.CheckAndRunAutomationEvents(selectedUser.User, AutomationEventSourceEnum.UserUpdated, ActionInterfaceSourceEnum.Web);
                 }
             }
             else

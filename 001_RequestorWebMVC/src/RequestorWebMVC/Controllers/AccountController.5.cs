@@ -43,7 +43,7 @@ namespace RequestorWebMVC.Controllers
 
 			MembershipUserR loggedUser = MembershipR.GetUser();
 
-			int? customerId = _customerService.GetCustomerIdForUser(user.UserProviderKey);
+			int? customerId = _customerService.GetCustomerForUser(user.UserProviderKey)?.Id;
 
 			UserGroupsModel model = new UserGroupsModel
 			{
@@ -108,11 +108,11 @@ namespace RequestorWebMVC.Controllers
 				{
 					if (model.CustomerId.HasValue)
 					{
-						_customerService.SetUserToCustomer(model.UserProviderKey, model.CustomerId.Value, loggedUser.UserProviderKey, ActionInterfaceSourceEnum.WebUi);
+						_customerService.SetUserToCustomer(model.UserProviderKey, model.CustomerId.Value, loggedUser.UserProviderKey, ActionInterfaceSourceEnum.Web);
 					}
 					else
 					{
-						_customerService.RemoveUserFromAnyCustomer(model.UserProviderKey, loggedUser.UserProviderKey, ActionInterfaceSourceEnum.WebUi);
+						_customerService.RemoveUserFromAnyCustomer(model.UserProviderKey, loggedUser.UserProviderKey, ActionInterfaceSourceEnum.Web);
 					}
 
 					List<int> adUserGroupInternalGroupIds = _internalGroupService.GetInternalGroupsForUser(user.UserProviderKey).Where(g => g.AdUserGroup != null).Select(x => x.Id).ToList();
@@ -235,7 +235,7 @@ namespace RequestorWebMVC.Controllers
 
 							MembershipR.RefreshUserByUserProviderKey(id);
 
-							AutomationEventActionCore.CheckAndRunAutomationEvents(user.User, AutomationEventSourceEnum.UserUpdated, ActionInterfaceSourceEnum.WebUi);
+							AutomationEventActionCore.CheckAndRunAutomationEvents(user.User, AutomationEventSourceEnum.UserUpdated, ActionInterfaceSourceEnum.Web);
 						}
 						catch (Exception ex)
 						{
@@ -270,7 +270,7 @@ namespace RequestorWebMVC.Controllers
 
 			MembershipR.RefreshUserByUserProviderKey(id);
 
-			AutomationEventActionCore.CheckAndRunAutomationEvents(user.User, AutomationEventSourceEnum.UserUpdated, ActionInterfaceSourceEnum.WebUi);
+			AutomationEventActionCore.CheckAndRunAutomationEvents(user.User, AutomationEventSourceEnum.UserUpdated, ActionInterfaceSourceEnum.Web);
 
 			return Json(new OperationMessage(ControllerResources.AccountController.PhotoDeleted, MessageType.Information));
 		}
@@ -304,7 +304,7 @@ namespace RequestorWebMVC.Controllers
 
 						if (!string.IsNullOrWhiteSpace(email))
 						{
-							User user = UserManagers.GetUserManager(UserAccountStorageEnum.Forms).FindByEmail(email);
+							User user = UserManagers.GetUserManager(UserAccountStorageEnum.SQL).FindByEmail(email);
 
 							if (user != null)
 							{

@@ -61,10 +61,10 @@ namespace RequestorWebMVC.Controllers
 
             // The update-user notification text doubles as the registration text, so editing that
             // template changes both messages.
-            var emailNotification = _emailNotificationService.GetOrGetNew(NotificationResourceEnum.ProgramUserUpdateUser); // Same notification is used for registration
+            var emailNotification = _emailNotificationService.GetOrGetNew(NotificationResourceEnum.UserNewAccountCreated); // Same notification is used for registration
             // The template is chosen by the registered user's language, not the sender's; a null
             // resource falls through to the not-found error.
-            EmailNotificationLanguage resource = emailNotification.GetLanguageResource(user.Language);
+            EmailNotificationLanguage resource = NotificationCore.GetLanguageResource(emailNotification, user.Language);
 
             if (resource != null)
             {
@@ -114,7 +114,7 @@ namespace RequestorWebMVC.Controllers
 
             var model = new RegisterUserModel();
 
-            var isAvailable = _requestorModuleService.IsModuleAvailable(RequestorModuleEnum.Customer, user.UserProviderKey);
+            var isAvailable = _requestorModuleService.IsModuleAvailable(RequestorModuleEnum.Customers, user.UserProviderKey);
 
             // Administrators may open the dialog even without the customer module; anyone else
             // without it gets an exception instead of a view.
@@ -176,6 +176,18 @@ namespace RequestorWebMVC.Controllers
             )
                 return PartialView("_UserWebNotifications", LoadUserWebNotificationsModel(id));
             return null;
+        }
+
+        private UserEmailNotificationsModel LoadUserEmailNotificationsModel(string userProviderKey, OperationMessage result = null)
+        {
+            // Same fallback to the signed-in user as the web notification model below.
+            var user = userProviderKey != null ? MembershipR.GetUserByUserProviderKey(userProviderKey) : MembershipR.GetUser();
+            var model = new UserEmailNotificationsModel { User = user, UserProviderKey = user.UserProviderKey, Result = result, Notifications = new Dictionary<NotificationResourceEnum, bool>() };
+
+            foreach (var notification in _userDetailService.GetUserEmailNotifications(model.User.UserProviderKey))
+                model.Notifications[notification.NotificationResource] = notification.Send;
+
+            return model;
         }
 
         private UserWebNotificationsModel LoadUserWebNotificationsModel(string userProviderKey, OperationMessage result = null)

@@ -46,7 +46,7 @@ namespace RequestorWebMVC.Controllers
             var userDetail = !string.IsNullOrEmpty(userproviderkey) ? _userDetailService.Get(userproviderkey, false) : null;
 
             string roleName = "";
-            Roles.RolesEnum? highestPermissionLevel = null;
+            Requestor.Application.Core.Roles.RolesEnum? highestPermissionLevel = null;
 
             if (user != null)
             {
@@ -399,7 +399,7 @@ namespace RequestorWebMVC.Controllers
 
         public PartialViewResult PartialMultiFactorAuthentication(string id)
         {
-            var model = new MultiFactorAuthenticationModel();
+            var model = new Models.MultiFactorAuthenticationModel();
             model.TOTPAuthenticatorTurnOn = _multiFactorAuthenticationService.HasUserEnabledTOTPAuthentication(id);
 
             model.UserProviderKey = id;
@@ -489,7 +489,7 @@ namespace RequestorWebMVC.Controllers
                 return Json(new OperationMessage("User is already anonymized.", MessageType.Error));
             }
 
-            if (anonymizedUser.User.AccountStorage == UserAccountStorageEnum.Sql)
+            if (anonymizedUser.User.AccountStorage == UserAccountStorageEnum.SQL)
             {
                 var userManager = anonymizedUser.User.GetUserManager() as SQLUserManager;
                 userManager.ResetPassword(anonymizedUser.User, MembershipR.GeneratePassword());
@@ -502,7 +502,7 @@ namespace RequestorWebMVC.Controllers
             UserManagers.GetUserManager(anonymizedUser.User.AccountStorage).Update(anonymizedUser.User);
             MembershipR.RefreshUserByUserProviderKey(id);
 
-            AutomationEventActionCore.CheckAndRunAutomationEvents(anonymizedUser.User, AutomationEventSourceEnum.UserAnonymized, ActionInterfaceSourceEnum.WebUi);
+            AutomationEventActionCore.CheckAndRunAutomationEvents(anonymizedUser.User, AutomationEventSourceEnum.UserUpdated, ActionInterfaceSourceEnum.Web);
 
 
             return Json(new OperationMessage(ControllerResources.AccountController.UserAnonymized, MessageType.Success));
@@ -513,7 +513,7 @@ namespace RequestorWebMVC.Controllers
         [AllowAnonymous]
         public ActionResult GetUserAvatar(string UserProviderKey, string Class, string Title)
         {
-            return PartialView("~/Views/Shared/_UserAvatar.cshtml", new UserAvatarModel(UserProviderKey, Class, Title));
+            return PartialView("~/Views/Shared/_UserAvatar.cshtml", new UserAvatarModel(UserProviderKey, Class) { Title = Title });
         }
 
         [ExtendedAuthorize(Roles = "Administrator")]

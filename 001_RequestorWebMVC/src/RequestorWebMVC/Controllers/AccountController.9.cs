@@ -84,6 +84,8 @@ namespace RequestorWebMVC.Controllers
 
         #region Agenda Transfer
 
+        private const string SessionAgendaTransferSettings = "AgendaTransferSettings";
+
         [ExtendedAuthorize(Roles = "Administrator")]
         [HttpPost]
         public ActionResult AgendaTransfer(AgendaTransferModel model)
@@ -192,7 +194,7 @@ namespace RequestorWebMVC.Controllers
             {
                 Id = log.Id,
                 LogDateUtc = TimeZoneInfo.ConvertTimeFromUtc(log.LogDateUtc, currentUser.TimeZone).ToString(),
-                AgendaTransferType = ((AgendaTransferTypeEnum)log.AgendaTransferType).GetDisplayName(),
+                AgendaTransferType = Requestor.Application.Core.Localization.Languages.GetDisplayName((AgendaTransferTypeEnum)log.AgendaTransferType),
 
                 UserAdminFullName = user != null ? user.FullName : log.UserAdminFullName,
                 UserAdminId = log.UserAdminId,
@@ -289,7 +291,7 @@ namespace RequestorWebMVC.Controllers
                         foreach (Ticket ticket in _ticketsAsSubmitter)
                         {
                             LogTicketRange.Add(ticket);
-                            _ticketService.ChangeSubmitter(ticket.Id, CurrentUser.UserProviderKey, CurrentUser.FullName, model.UserTo.UserProviderKey);
+                            _ticketService.ChangeSubmitter(ticket.Id, CurrentUser.UserProviderKey, CurrentUser.FullName, model.UserTo.UserProviderKey, null);
                         }
 
                         foreach (Ticket ticket in _ticketsAsInvited)

@@ -135,7 +135,7 @@ namespace RequestorWebMVC.Controllers
 		{
 			// A null or unknown provider key gives a null email, which skips the Contact and Lead
 			// queries.
-			var userEmail = Users.MembershipR.GetUserByUserProviderKey(userProviderKey)?.Email;
+			var userEmail = Requestor.Application.Core.Users.MembershipR.GetUserByUserProviderKey(userProviderKey)?.Email;
 			TableSalesForceModel model = new TableSalesForceModel();
 
 			var auth = new AuthenticationClient();
@@ -217,7 +217,7 @@ namespace RequestorWebMVC.Controllers
 			// "A&B".
 			customerName = HttpUtility.HtmlDecode(customerName);
 			// Looks up the submitter and returns a null email when the key does not match a user.
-			var submitterEmail = Users.MembershipR.GetUserByUserProviderKey(submitterKey)?.Email;
+			var submitterEmail = Requestor.Application.Core.Users.MembershipR.GetUserByUserProviderKey(submitterKey)?.Email;
 			TableSalesForceModel model = new TableSalesForceModel();
 
 			var auth = new AuthenticationClient();

@@ -14,6 +14,8 @@ using Requestor.Domain.Model.Entities;
 using Requestor.Domain.Model.Enumerations;
 using RequestorWebMVC.Models;
 using RequestorWebMVC.Models.Attributes;
+using CallSession = Requestor.Domain.Model.Entities.CallSession;
+using CallFieldData = Requestor.Domain.Model.Entities.CallFieldData;
 
 namespace RequestorWebMVC.Controllers
 {
@@ -53,7 +55,7 @@ namespace RequestorWebMVC.Controllers
 				new CallDashboardItemModel {Item = CallDashboardItemEnum.Categories, PositionInLayout = layout?.SingleOrDefault(ci => ci.Item == CallDashboardItemEnum.Categories)?.PositionInLayout ?? 0, PositionInCell = layout?.SingleOrDefault(ci => ci.Item == CallDashboardItemEnum.Categories)?.PositionInCell ?? 0},
 				new CallDashboardItemModel {Item = CallDashboardItemEnum.TodaysLastCalls, PositionInLayout = layout?.SingleOrDefault(ci => ci.Item == CallDashboardItemEnum.TodaysLastCalls)?.PositionInLayout ?? 1, PositionInCell = layout?.SingleOrDefault(ci => ci.Item == CallDashboardItemEnum.TodaysLastCalls)?.PositionInCell ?? 0},
 				new CallDashboardItemModel {Item = CallDashboardItemEnum.SimilarPeopleTickets, PositionInLayout = layout?.SingleOrDefault(ci => ci.Item == CallDashboardItemEnum.SimilarPeopleTickets)?.PositionInLayout ?? 1, PositionInCell = layout?.SingleOrDefault(ci => ci.Item == CallDashboardItemEnum.SimilarPeopleTickets)?.PositionInCell ?? 1},
-				new CallDashboardItemModel<IEnumerable<CallUserBoxField>> {Item = CallDashboardItemEnum.UserBoxInfo, PositionInLayout = layout?.SingleOrDefault(ci => ci.Item == CallDashboardItemEnum.UserBoxInfo)?.PositionInLayout ?? 0, PositionInCell = layout?.SingleOrDefault(ci => ci.Item == CallDashboardItemEnum.UserBoxInfo)?.PositionInCell ?? 1, ItemData = _callService.GetCallUserBoxFields().OrderBy(or => or.Index)},
+				new CallDashboardItemModel<IEnumerable<CallUserBoxField>> {Item = CallDashboardItemEnum.UserRelation, PositionInLayout = layout?.SingleOrDefault(ci => ci.Item == CallDashboardItemEnum.UserRelation)?.PositionInLayout ?? 0, PositionInCell = layout?.SingleOrDefault(ci => ci.Item == CallDashboardItemEnum.UserRelation)?.PositionInCell ?? 1, ItemData = _callService.GetCallUserBoxFields().OrderBy(or => or.Index)},
 
 			};
 			List<CallDashboardItemModel> items = new List<CallDashboardItemModel>(defaultLayout);
@@ -77,9 +79,9 @@ namespace RequestorWebMVC.Controllers
 			{
 				items.Add(new CallDashboardItemModel<IEnumerable<CallFieldDataModel>>()
 				{
-					Item = CallDashboardItemEnum.CallCustomFieldInfo,
-					PositionInLayout = layout?.SingleOrDefault(ci => ci.Item == CallDashboardItemEnum.CallCustomFieldInfo)?.PositionInLayout ?? 0,
-					PositionInCell = layout?.SingleOrDefault(ci => ci.Item == CallDashboardItemEnum.CallCustomFieldInfo)?.PositionInCell ?? 2,
+					Item = CallDashboardItemEnum.CustomFields,
+					PositionInLayout = layout?.SingleOrDefault(ci => ci.Item == CallDashboardItemEnum.CustomFields)?.PositionInLayout ?? 0,
+					PositionInCell = layout?.SingleOrDefault(ci => ci.Item == CallDashboardItemEnum.CustomFields)?.PositionInCell ?? 2,
 					ItemData = fields
 				});
 			}
@@ -223,7 +225,7 @@ namespace RequestorWebMVC.Controllers
 				//Validate values
 				switch (callField.CustomFieldType) //Compare type of db field and object
 				{
-					case CustomFieldTypeEnum.Hyperlink:
+					case CustomFieldTypeEnum.Url:
 						if (callField.Required && String.IsNullOrEmpty(field.StringValue))
 						{
 							invalid = true;
@@ -237,8 +239,8 @@ namespace RequestorWebMVC.Controllers
 						}
 
 						break;
-					case CustomFieldTypeEnum.MultilineText:
-					case CustomFieldTypeEnum.Text:
+					case CustomFieldTypeEnum.MultiLine:
+					case CustomFieldTypeEnum.Textbox:
 						if (callField.Required && String.IsNullOrEmpty(field.StringValue))
 						{
 							invalid = true;
@@ -247,7 +249,7 @@ namespace RequestorWebMVC.Controllers
 
 						break;
 
-					case CustomFieldTypeEnum.Number:
+					case CustomFieldTypeEnum.Numeric:
 						if (callField.Required && field.LongValue == null)
 						{
 							invalid = true;
@@ -292,7 +294,7 @@ namespace RequestorWebMVC.Controllers
 						}
 
 						break;
-					case CustomFieldTypeEnum.DropdownList:
+					case CustomFieldTypeEnum.DropDown:
 						if (callField.Required) //Selection required?
 						{
 							if (field.SelectedItem == null)
@@ -400,7 +402,7 @@ namespace RequestorWebMVC.Controllers
 				return null;
 
 			// .Result blocks the request thread until the recording has been downloaded.
-			mem = new IPBX_API().GetRecordContentAsync(id, GetMyLineFromConfig()).Result;
+			mem = new PBX_API().GetRecordContentAsync(id, GetMyLineFromConfig()).Result;
 			string mime;
 			switch (Path.GetExtension(fileName))
 			{

@@ -16,6 +16,8 @@ using Requestor.Domain.Model.Chat;
 using Requestor.Domain.Model.DataTypes;
 using Requestor.Domain.Model.Entities;
 using ChatGuestSession = Requestor.Domain.Model.Entities.ChatGuestSession;
+using ChatFacebookSession = Requestor.Domain.Model.Entities.ChatFacebookSession;
+using ChatMessage = Requestor.Domain.Model.Entities.ChatMessage;
 using Requestor.Domain.Model.Enumerations;
 using Requestor.Domain.Model.OperationMessages;
 using RequestorWebMVC.CustomSerializers;
@@ -121,7 +123,7 @@ namespace RequestorWebMVC.Controllers
 				{
 					chatProfileKey = cs.ChatProfile.Key,
 					creationDate = cs.CreationDateUtc,
-					messages = cs.ChatMessages.Select(m => new ChatGuestMessage(m))
+					messages = cs.ChatMessages.Select(m => new ChatGuestMessage(m, null))
 				};
 			}
 
@@ -530,7 +532,7 @@ namespace RequestorWebMVC.Controllers
 					resultCluster = cluster == null ? null : new
 					{
 						cluster = cluster,
-						index = cluster.IndexOf(m => m.Id == lastMessageOccurenceId)
+						index = cluster.ToList().FindIndex(m => m.Id == lastMessageOccurenceId)
 					}
 				},
 				JsonRequestBehavior = JsonRequestBehavior.AllowGet
@@ -553,7 +555,7 @@ namespace RequestorWebMVC.Controllers
 				Data = new
 				{
 					cluster = cluster,
-					index = cluster.IndexOf(m => m.Id == messageId)
+					index = cluster.ToList().FindIndex(m => m.Id == messageId)
 				},
 				JsonRequestBehavior = JsonRequestBehavior.AllowGet
 			};
@@ -574,7 +576,7 @@ namespace RequestorWebMVC.Controllers
 		{
 			if (RequestorConfig.loadedConfig.ChatMessenger.ChatMessengerEnabled)
 			{
-				var content = _chatService.GetChatMessengerOperators(MembershipR.GetUser().UserProviderKey).Select(eo =>
+				var content = _chatService.GetChatMessengerVirtualPeerSessionsByOperators(MembershipR.GetUser().UserProviderKey).Select(eo =>
 					new
 					{
 						Operator = MembershipR.GetUserByUserProviderKey(eo.OperatorProviderKey),
@@ -645,13 +647,13 @@ namespace RequestorWebMVC.Controllers
 				var nots = _userDetailService.GetUserWebNotifications(signalOperator.UserProviderKey);
 				if (nots != null)
 				{
-					chatModels.ForEach(chatModel =>
+					chatModels.ToList().ForEach(chatModel =>
 					{
 						// For current design, it is OK when some chat models receives notifications setting
 						chatModel.WebNotifications = new ChatWebNotificationsModel
 						{
 							MessageReceived = nots.SingleOrDefault(wn => wn.NotificationResource == WebNotificationResourceEnum.ChatMessageReceived)?.Send ?? false,
-							NewChatCreated = nots.SingleOrDefault(wn => wn.NotificationResource == WebNotificationResourceEnum.ChatSessionAdded)?.Send ?? false
+							NewChatCreated = nots.SingleOrDefault(wn => wn.NotificationResource == WebNotificationResourceEnum.NewChatCreated)?.Send ?? false
 						};
 					});
 				}
@@ -732,7 +734,7 @@ namespace RequestorWebMVC.Controllers
 		public ActionResult Attachment(string fileName, string sessionId, int messageId)
 		{
 			var message = _chatService.GetMessage(sessionId, messageId);
-			if(message == null || message.Type != ChatMessageType.Attachment)
+			if(message == null || message.Type != ChatMessageType.Attachments)
 			{
 				return new HttpStatusCodeResult(HttpStatusCode.NotFound, "Message not found.");
 			}
@@ -889,7 +891,7 @@ namespace RequestorWebMVC.Controllers
 						try
 						{
 							userProviderKey = MembershipR.CreateAccountFromEmail(fromAddress, name,
-								languageEnum, RolesEnum.Requestor, ActionInterfaceSourceEnum.Chat)?.UserProviderKey;
+								languageEnum, RolesEnum.EndUser, ActionInterfaceSourceEnum.Chat)?.UserProviderKey;
 						}
 						catch (Exception ex)
 						{

@@ -41,7 +41,7 @@ namespace RequestorWebMVC.Controllers
             ViewBag.Title = ControllerResources.CustomFieldsController.NewTitle;
             switch (id)
             {
-                case CustomFieldTypeEnum.DropDownList:
+                case CustomFieldTypeEnum.DropDown:
                     return View("templates/DropDown", new CustomDropDownFieldModel());
                 case CustomFieldTypeEnum.Priority:
                     return View("templates/Priority", new PriorityFieldModel());
@@ -81,7 +81,7 @@ namespace RequestorWebMVC.Controllers
                             EndUserDescription = model.EndUserDescription,
                             EndUserRequired = model.EndUserRequired,
                             System = false,
-                            CustomFieldType = CustomFieldTypeEnum.DropDownList,
+                            CustomFieldType = CustomFieldTypeEnum.DropDown,
                             RegularExpression = model.RegularExpression,
                             AddPleaseSelectItem = model.AddPleaseSelectItem,
                             Active = true,
@@ -321,7 +321,7 @@ namespace RequestorWebMVC.Controllers
                     CustomFieldTypeEnum type = cf.CustomFieldType;
                     switch (type)
                     {
-                        case CustomFieldTypeEnum.DropDownList:
+                        case CustomFieldTypeEnum.DropDown:
                             var model1 = new CustomDropDownFieldModel
                             {
                                 CustomFieldId = cf.Id,

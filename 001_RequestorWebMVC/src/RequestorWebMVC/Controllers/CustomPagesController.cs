@@ -95,8 +95,8 @@ namespace RequestorWebMVC.Controllers
             CustomPagesConfig.loadedConfig.LogOnPage.NewTicketServiceId = serviceId == -1 ? (int?)null : serviceId;
 
             //check the selection. If no service has been selected, the ticket type has to be type 1
-            if (CustomPagesConfig.loadedConfig.LogOnPage.NewTicketType != TicketTypeEnum.IncidentRequest && !CustomPagesConfig.loadedConfig.LogOnPage.NewTicketServiceId.HasValue)
-                CustomPagesConfig.loadedConfig.LogOnPage.NewTicketType = TicketTypeEnum.IncidentRequest;
+            if (CustomPagesConfig.loadedConfig.LogOnPage.NewTicketType != TicketTypeEnum.EndUserTicket && !CustomPagesConfig.loadedConfig.LogOnPage.NewTicketServiceId.HasValue)
+                CustomPagesConfig.loadedConfig.LogOnPage.NewTicketType = TicketTypeEnum.EndUserTicket;
 
             CustomPagesConfig.loadedConfig.Save();
 

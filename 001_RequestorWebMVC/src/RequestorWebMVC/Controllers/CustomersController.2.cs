@@ -22,7 +22,7 @@ namespace RequestorWebMVC.Controllers
         public JsonResult CustomersData(string letter, int page, int rows, string sidx, string sord, CustomerFilterModel Customer, string Location)
         {
             var user = MembershipR.GetUser();
-            var customersQuery = _customerService.GetAllWithUsersCount(letter).Select(c => c);
+            var customersQuery = _customerService.GetAllWithUsersCount(RequestorConfig.loadedConfig.Customer.RestrictOperatorsAccessToCustomers, user.UserProviderKey, letter).Select(c => c);
 
             // The restriction applies only to plain operators. Administrators and super operators
             // always see every customer, even when the setting is on.
@@ -115,68 +115,68 @@ namespace RequestorWebMVC.Controllers
 
                 switch (col.FieldType)
                 {
-                    case CustomerGridFieldTypeEnum.CustomerDomains:
+                    case CustomerGridFieldTypeEnum.Domain:
                         key = "Domain";
                         // Each width is the larger of the header text length and the longest value
                         // on the current page, so a column is never narrower than its header. Max
                         // over an empty page returns null, and ?? 0 turns it into 0.
                         count = Math.Max("Domain".Length, jsonData?.Max(mx => mx.Domain?.Length) ?? 0);
                         break;
-                    case CustomerGridFieldTypeEnum.CustomerEmails:
+                    case CustomerGridFieldTypeEnum.Email:
                         key = "Emails";
                         count = Math.Max(LocalResources.Customer.Index.Email.Length, jsonData?.Max(mx => mx.Emails?.Length) ?? 0);
                         break;
-                    case CustomerGridFieldTypeEnum.CustomerName:
+                    case CustomerGridFieldTypeEnum.Name:
                         key = "Name";
                         count = Math.Max(LocalResources.Customer.Index.Name.Length, jsonData?.Max(mx => mx.Name?.Length) ?? 0);
                         break;
-                    case CustomerGridFieldTypeEnum.CustomerPhones:
+                    case CustomerGridFieldTypeEnum.Phone:
                         key = "Telephones";
                         count = Math.Max(LocalResources.Customer.Index.Phone.Length, jsonData?.Max(mx => mx.Telephones?.Length) ?? 0);
                         break;
-                    case CustomerGridFieldTypeEnum.CustomerStatus:
+                    case CustomerGridFieldTypeEnum.Disabled:
                         key = "Disabled";
                         count = Math.Max("Active".Length, 0);
                         break;
-                    case CustomerGridFieldTypeEnum.CustomerTags:
+                    case CustomerGridFieldTypeEnum.Tags:
                         key = "Tags";
                         count = Math.Max(LocalResources.Customer.Index.Tags.Length, jsonData?.Max(mx => string.Join(", ", mx.Tags?.Select(sl => sl.Name))?.Length) ?? 0);
                         break;
-                    case CustomerGridFieldTypeEnum.CustomerTicketsCount:
+                    case CustomerGridFieldTypeEnum.TicketsCount:
                         key = "TicketsCount";
                         // For count columns this compares the numeric value itself, not its digit
                         // count, against the header length.
                         count = Math.Max(LocalResources.Customer.Index.NumberOfTickets.Length, jsonData?.Max(mn => (int?)mn.TicketsCount) ?? 0);
                         break;
-                    case CustomerGridFieldTypeEnum.CustomerGroups:
+                    case CustomerGridFieldTypeEnum.Groups:
                         key = "Groups";
                         count = Math.Max(LocalResources.Customer.Index.NumberOfTickets.Length, jsonData?.Max(mx => string.Join(", ", mx.Groups?.Select(s => s.Name))?.Length) ?? 0);
                         break;
-                    case CustomerGridFieldTypeEnum.CustomerTimezone:
+                    case CustomerGridFieldTypeEnum.TimeZone:
                         key = "TimeZone";
                         count = Math.Max("TimeZone".Length, jsonData?.Max(mx => mx.TimeZone?.Length) ?? 0);
                         break;
-                    case CustomerGridFieldTypeEnum.CustomerUserCount:
+                    case CustomerGridFieldTypeEnum.UsersCount:
                         key = "UsersCount";
                         count = Math.Max(LocalResources.Customer.Index.Users.Length, jsonData?.Max(mn => (int?)mn.UsersCount) ?? 0);
                         break;
-                    case CustomerGridFieldTypeEnum.CustomerWeb:
+                    case CustomerGridFieldTypeEnum.Www:
                         key = "Web";
                         count = Math.Max(LocalResources.Customer.Index.Web.Length, jsonData?.Max(mx => mx.Web?.Length) ?? 0);
                         break;
-                    case CustomerGridFieldTypeEnum.CustomerAddres:
+                    case CustomerGridFieldTypeEnum.City:
                         key = "City";
                         count = Math.Max(LocalResources.Customer.Index.City.Length, jsonData?.Max(mx => mx.City?.Length) ?? 0);
                         break;
-                    case CustomerGridFieldTypeEnum.CustomerHouseNumber:
+                    case CustomerGridFieldTypeEnum.StreetNumber:
                         key = "StreetNo";
                         count = Math.Max(LocalResources.Customer.Index.StreetNo.Length, jsonData?.Max(mx => mx.StreetNo?.Length) ?? 0);
                         break;
-                    case CustomerGridFieldTypeEnum.CustomerPostcode:
+                    case CustomerGridFieldTypeEnum.PostalCode:
                         key = "PostalCode";
                         count = Math.Max(LocalResources.Customer.Index.PostalCode.Length, jsonData?.Max(mx => mx.PostalCode?.Length) ?? 0);
                         break;
-                    case CustomerGridFieldTypeEnum.CustomerField:
+                    case CustomerGridFieldTypeEnum.Custom:
                         // The key matches the Id built for each customer field in the projection,
                         // "<FieldType>-<CustomerFieldId>", so the grid can link a width to its
                         // column.
@@ -189,16 +189,16 @@ namespace RequestorWebMVC.Controllers
                                 // after the switch then gives the same result.
                                 count = col.CustomerField.CustomFieldTitle.Length;
                                 break;
-                            case CustomFieldTypeEnum.Datetime:
+                            case CustomFieldTypeEnum.DateTime:
                                 count = jsonData?.SelectMany(sl => sl.CustomerFields).Where(wh => wh.Id == col.FieldType.ToString() + "-" + col.CustomerFieldId).Max(mx => mx.DateValue?.Length);
                                 break;
                             case CustomFieldTypeEnum.Decimal:
                             case CustomFieldTypeEnum.Domain:
                             case CustomFieldTypeEnum.Email:
-                            case CustomFieldTypeEnum.String:
+                            case CustomFieldTypeEnum.Textbox:
                                 count = jsonData?.SelectMany(sl => sl.CustomerFields).Where(wh => wh.Id == col.FieldType.ToString() + "-" + col.CustomerFieldId).Max(mx => mx.TextBoxValue?.Length);
                                 break;
-                            case CustomFieldTypeEnum.Integer:
+                            case CustomFieldTypeEnum.Numeric:
                                 count = jsonData?.SelectMany(sl => sl.CustomerFields).Where(wh => wh.Id == col.FieldType.ToString() + "-" + col.CustomerFieldId)
                                     .Max(mx => (mx.LongValue == null ? (int?)null : mx.LongValue.ToString().Length));
                                 break;
@@ -206,7 +206,7 @@ namespace RequestorWebMVC.Controllers
                                 count = jsonData?.SelectMany(sl => sl.CustomerFields).Where(wh => wh.Id == col.FieldType.ToString() + "-" + col.CustomerFieldId)
                                    .Max(mx => (mx.DoubleValue == null ? (int?)null : mx.DoubleValue.ToString().Length));
                                 break;
-                            case CustomFieldTypeEnum.Select:
+                            case CustomFieldTypeEnum.DropDown:
                                 count = jsonData?.SelectMany(sl => sl.CustomerFields).Where(wh => wh.Id == col.FieldType.ToString() + "-" + col.CustomerFieldId).Max(mx => mx.SelectValue?.Length);
                                 break;
                         }
@@ -215,7 +215,7 @@ namespace RequestorWebMVC.Controllers
                         // leave count null and fall back to the title length.
                         count = Math.Max(col.CustomerField.CustomFieldTitle.Length, count.HasValue ? count.Value : 0);
                         break;
-                    case CustomerGridFieldTypeEnum.CustomerCountryCode:
+                    case CustomerGridFieldTypeEnum.CountryCode:
                         break;
                     case CustomerGridFieldTypeEnum.CustomerCheckboxTag:
                         break;

@@ -32,25 +32,18 @@ namespace RequestorWebMVC.Controllers
                   new
                   {
                       Email = ctt.userR.Email,
-                      Login = ctt.userR.LogonName,
+                      Login = ctt.userR.UserName,
                       FirstName = ctt.userR.FirstName,
-                      I_IsWindows = ctt.userR.IsMembershipUser == false,
-                      I_DateNextTest = ctt.userR.DateLockedToUtc,
+                      I_IsWindows = ctt.userR.AccountStorage != UserAccountStorageEnum.SQL,
+                      I_DateNextTest = ctt.userR.User.LockoutEndDateUtc,
                       LastName = ctt.userR.LastName,
-                      PhoneNumber = ctt.userR.PhoneNumber,
-                      WorkPhone = ctt.userR.WorkPhone,
-                      JobTitle = ctt.userR.JobTitle,
-                      Country = ctt.userR.Department,
+                      PhoneNumber = ctt.userR.User.PhoneNumber,
+                      Country = ctt.userD.Country,
                       UserProviderKey = ctt.userR.UserProviderKey,
                       TimeZone = ctt.userR.TimeZone,
-                      AccessLevel = ctt.userR.AccessLevel,
-                      LiveChatCategories = ctt.userR.LiveChatCategories,
                       Language = ctt.userR.Language,
-                      AutomatedLogin = ctt.userR.AutomatedLogin,
                       IsOperator = ctt.userR.IsOperator,
-                      TwoFactorAuthenticationEnabled = ctt.userR.TwoFactorAuthenticationEnabled,
-                      TwoFactorAuthenticateAllAccesses = ctt.userR.TwoFactorAuthenticateAllAccesses,
-                      Signature = ctt.userR.Signature,
+                      TwoFactorAuthenticationEnabled = ctt.userR.User.TwoFactorEnabled,
                       CanAccessOthersTickets = ctt.CanAccessOthersTickets,
                       CanManageOthersTickets = ctt.CanManageOthersTickets
                   }).AsQueryable().OrderBy(sidx + (sord != "asc" ? " descending" : ""));
@@ -72,7 +65,7 @@ namespace RequestorWebMVC.Controllers
 
         public JsonResult CustomerAttachmentsGrid(int id, int page, int rows, string sidx, string sord)
         {
-            var gridList = _customerService.AttachmentsForCustomer(id)
+            var gridList = _customerService.AttachmentsForCustomer(id, RequestorConfig.loadedConfig.Customer.RestrictOperatorsAccessToCustomers, MembershipR.GetUser().UserProviderKey)
                 .OrderBy(sidx + (sord != "asc" ? " descending" : ""));
             int totalRecords = gridList.Count();
 
@@ -116,7 +109,7 @@ namespace RequestorWebMVC.Controllers
 
         public JsonResult CustomerDescriptions(int id, int page, int rows, string sidx, string sord) //jqGrid
         {
-            var q = _customerService.AllDescriptions(id);
+            var q = _customerService.AllDescriptions(id, RequestorConfig.loadedConfig.Customer.RestrictOperatorsAccessToCustomers, MembershipR.GetUser().UserProviderKey);
             if (sidx == "DateAdd")
                 sidx = "DateAddUtc";
             var gridList = q.OrderBy(sidx + (sord != "asc" ? " descending" : ""));
@@ -146,7 +139,7 @@ namespace RequestorWebMVC.Controllers
         [HttpPost]
         public JsonResult ChangeAccessOthersTickets(int id, string userproviderkey, bool accessotherstickets)
         {
-            _customerService.ChangeAccessOthersTickets(userproviderkey, id, accessotherstickets);
+            _customerService.ChangeAccessOthersTickets(userproviderkey, id, accessotherstickets, ActionInterfaceSourceEnum.Web);
 
             return Json(true);
         }
@@ -154,7 +147,7 @@ namespace RequestorWebMVC.Controllers
         [HttpPost]
         public JsonResult ChangeManageOthersTickets(int id, string userproviderkey, bool accessotherstickets)
         {
-            _customerService.ChangeManageOthersTickets(userproviderkey, id, accessotherstickets);
+            _customerService.ChangeManageOthersTickets(userproviderkey, id, accessotherstickets, ActionInterfaceSourceEnum.Web);
 
             return Json(true);
         }
@@ -198,7 +191,7 @@ namespace RequestorWebMVC.Controllers
                     StringValues = sl.FieldType == CustomerFieldTypeEnum.SelectMultiple || sl.FieldType == CustomerFieldTypeEnum.CheckBoxGroup ? new List<string>() { "" } : new List<string>()
                 }).ToList();
 
-            foreach (var f in fields.Where(f => f.CustomFieldType == CustomFieldTypeEnum.ListType && f.PleaseSelect))
+            foreach (var f in fields.Where(f => f.CustomFieldType == CustomFieldTypeEnum.DropDown && f.PleaseSelect))
             {
                 f.Items.Insert(0, new SelectListItem() { Value = "", Text = GlobalResources.Global.PleaseSelect });
             }

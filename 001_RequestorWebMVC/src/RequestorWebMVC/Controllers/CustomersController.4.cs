@@ -66,7 +66,7 @@ namespace RequestorWebMVC.Controllers
                             customerDB.Name = fieldItem.StringValue;
                             break;
                         }
-                    case CustomerFieldTypeEnum.PhoneNumber:
+                    case CustomerFieldTypeEnum.Phone:
                         {
                             if (field.Required == true)
                             {
@@ -77,9 +77,8 @@ namespace RequestorWebMVC.Controllers
                                 }
                             }
                             // Whitespace is stripped before the duplicate check, so "555 12" and
-                            // "55512" become one phone. The lower-case column holds the same
-                            // stripped value.
-                            customerDB.Phones = (fieldItem.StringValues ?? new List<string>()).Select(x => x.RemoveWhitespace()).Where(x => !string.IsNullOrEmpty(x)).Distinct().Select(sl => new CustomerPhone { PhoneNumberLower = sl, PhoneNumber = sl }).ToList();
+                            // "55512" become one phone.
+                            customerDB.Phones = (fieldItem.StringValues ?? new List<string>()).Select(x => x.RemoveWhitespace()).Where(x => !string.IsNullOrEmpty(x)).Distinct().Select(sl => new CustomerPhone { Phone = sl }).ToList();
                             break;
                         }
                     case CustomerFieldTypeEnum.Email:
@@ -92,10 +91,10 @@ namespace RequestorWebMVC.Controllers
                                     ModelState.AddModelError("Fields[" + fieldNumber.ToString() + "].StringValues", ControllerResources.CustomersController.TheFieldIsRequired);
                                 }
                             }
-                            customerDB.Emails = (fieldItem.StringValues ?? new List<string>()).Where(x => !string.IsNullOrEmpty(x)).Distinct().Select(sl => new CustomerEmail { EmailCanonical = sl.ToLower(), Email = sl }).ToList();
+                            customerDB.Emails = (fieldItem.StringValues ?? new List<string>()).Where(x => !string.IsNullOrEmpty(x)).Distinct().Select(sl => new CustomerEmail { Email = sl }).ToList();
                             break;
                         }
-                    case CustomerFieldTypeEnum.EmailDomain:
+                    case CustomerFieldTypeEnum.Domain:
                         {
                             if (field.Required == true && string.IsNullOrEmpty(fieldItem.StringValue))
                             {
@@ -141,9 +140,9 @@ namespace RequestorWebMVC.Controllers
                             {
                                 if (!string.IsNullOrEmpty(key))
                                 {
-                                    if (!_tagService.TagNameExists(key, TagTypeEnum.CustomerTag))
+                                    if (!_tagService.TagNameExists(key, TagTypeEnum.UserAndCompany))
                                     {
-                                        _tagService.CreateTag(key, TagTypeEnum.CustomerTag);
+                                        _tagService.CreateTag(key, TagTypeEnum.UserAndCompany);
                                     }
                                 }
                             }
@@ -157,9 +156,9 @@ namespace RequestorWebMVC.Controllers
                             {
                                 CreationDateUtc = DateTime.UtcNow,
                                 OwnerUserProviderKey = MembershipR.GetUser().UserProviderKey,
-                                TagId = _tagService.AllTagsQueryable(TagTypeEnum.CustomerTag).FirstOrDefault(fr => fr.NameLower == sl).Id,
+                                TagId = _tagService.AllTagsQueryable(TagTypeEnum.UserAndCompany).FirstOrDefault(fr => fr.NameLower == sl).Id,
                                 // It is important to override Tag parameter to assure that is filled
-                                Tag = _tagService.AllTagsQueryable(TagTypeEnum.CustomerTag).FirstOrDefault(fr => fr.NameLower == sl),
+                                Tag = _tagService.AllTagsQueryable(TagTypeEnum.UserAndCompany).FirstOrDefault(fr => fr.NameLower == sl),
                             }
                             ).ToList();
 
@@ -175,7 +174,7 @@ namespace RequestorWebMVC.Controllers
                             customerDB.TimeZone = fieldItem.TimeZoneValue;
                             break;
                         }
-                    case CustomerFieldTypeEnum.Web:
+                    case CustomerFieldTypeEnum.Www:
                         {
                             if (field.Required == true && string.IsNullOrEmpty(fieldItem.StringValue))
                             {
@@ -213,7 +212,7 @@ namespace RequestorWebMVC.Controllers
                             customerDB.City = fieldItem.StringValue;
                             break;
                         }
-                    case CustomerFieldTypeEnum.ZipCode:
+                    case CustomerFieldTypeEnum.PostalCode:
                         {
                             if (field.Required == true && string.IsNullOrEmpty(fieldItem.StringValue))
                             {
@@ -223,7 +222,7 @@ namespace RequestorWebMVC.Controllers
                             customerDB.PostalCode = fieldItem.StringValue;
                             break;
                         }
-                    case CustomerFieldTypeEnum.Country:
+                    case CustomerFieldTypeEnum.CountryCode:
                         {
                             if (field.Required == true && string.IsNullOrEmpty(fieldItem.StringValue))
                             {
@@ -247,7 +246,7 @@ namespace RequestorWebMVC.Controllers
                         {
                             switch (field.CustomFieldType)
                             {
-                                case CustomFieldTypeEnum.Hyperlink:
+                                case CustomFieldTypeEnum.Url:
                                     {
                                         if (field.Required == true && string.IsNullOrEmpty(fieldItem.StringValue))
                                         {
@@ -266,8 +265,8 @@ namespace RequestorWebMVC.Controllers
                                         customerDB.CustomerFieldData.Add(new CustomerFieldData { CustomerFieldId = field.Id, TextBoxValue = fieldItem.StringValue });
                                         break;
                                     }
-                                case CustomFieldTypeEnum.Text:
-                                case CustomFieldTypeEnum.LongText:
+                                case CustomFieldTypeEnum.Textbox:
+                                case CustomFieldTypeEnum.MultiLine:
                                     {
                                         if (field.Required == true && string.IsNullOrEmpty(fieldItem.StringValue))
                                         {
@@ -315,7 +314,7 @@ namespace RequestorWebMVC.Controllers
                                         customerDB.CustomerFieldData.Add(new CustomerFieldData { CustomerFieldId = field.Id, TextBoxValue = fieldItem.StringValue });
                                         break;
                                     }
-                                case CustomFieldTypeEnum.Integer:
+                                case CustomFieldTypeEnum.Numeric:
                                     {
                                         if (field.Required == true)
                                         {
@@ -328,7 +327,7 @@ namespace RequestorWebMVC.Controllers
                                         customerDB.CustomerFieldData.Add(new CustomerFieldData { CustomerFieldId = field.Id, LongValue = fieldItem.LongValue });
                                         break;
                                     }
-                                case CustomFieldTypeEnum.Double:
+                                case CustomFieldTypeEnum.Decimal:
                                     {
                                         double? doubleValue = null;
                                         double intValue = 0;
@@ -355,14 +354,14 @@ namespace RequestorWebMVC.Controllers
                                         customerDB.CustomerFieldData.Add(new CustomerFieldData { CustomerFieldId = field.Id, DoubleValue = doubleValue });
                                         break;
                                     }
-                                case CustomFieldTypeEnum.Checkbox:
+                                case CustomFieldTypeEnum.CheckBox:
                                     {
                                         // No required check is done here, because a checkbox
                                         // always posts a value.
                                         customerDB.CustomerFieldData.Add(new CustomerFieldData { CustomerFieldId = field.Id, CheckBoxValue = fieldItem.BoolValue });
                                         break;
                                     }
-                                case CustomFieldTypeEnum.ListValue:
+                                case CustomFieldTypeEnum.DropDown:
                                     {
                                         if (field.Required == true)
                                         {
@@ -454,7 +453,7 @@ namespace RequestorWebMVC.Controllers
 
             // The service marks the deletion for the current user and records that it came from
             // the web interface. Nothing reaches the database until SaveChanges is called.
-            _customerService.DeleteAttachment(id, user.UserProviderKey, ActionInterfaceSourceEnum.WebInterface);
+            _customerService.DeleteAttachment(id, RequestorConfig.loadedConfig.Customer.RestrictOperatorsAccessToCustomers, user.UserProviderKey, ActionInterfaceSourceEnum.Web);
             _unitOfWork.SaveChanges();
 
             // GET is allowed, so this action also answers plain links.

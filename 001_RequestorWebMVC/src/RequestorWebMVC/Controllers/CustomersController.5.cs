@@ -36,7 +36,7 @@ namespace RequestorWebMVC.Controllers
             // empty form.
             if (customer == null)
             {
-                RequestorWebMVC.Controllers.SharedStuff.ShowMessage(this, ControllerResources.CustomersController.TheCustomerDoesNotExist, Requestor.Domain.Model.OperationMessages.MessageType.Error);
+                RequestorWebMVC.SharedStuff.ShowMessage(this, ControllerResources.CustomersController.TheCustomerDoesNotExist, Requestor.Domain.Model.OperationMessages.MessageType.Error);
                 return this.RedirectToAction("Index");
             }
 
@@ -50,10 +50,10 @@ namespace RequestorWebMVC.Controllers
                 Disabled = customer.Disabled,
                 CustomerAttachments = customer.CustomerAttachments.ToList(),
                 HaveImage = customer.Image != null,
-                TicketCounts = _customerService.GetTicketsCountForCustomer(id),
+                TicketCounts = _customerService.GetTicketsCountForCustomer(id, null),
                 NumberOfOpenedTickets = _customerService.GetTicketsCountForCustomer(id, false),
                 NumberOfClosedTickets = _customerService.GetTicketsCountForCustomer(id, true),
-                IsEventModuleAvailable = _requestorModuleService.IsModuleAvailable(Requestor.Domain.Model.Enumerations.RequestorModuleEnum.EventTracking, Requestor.Application.Core.Users.MembershipR.GetUser().UserProviderKey),
+                IsEventModuleAvailable = _requestorModuleService.IsModuleAvailable(Requestor.Domain.Model.Enumerations.RequestorModuleEnum.Events, Requestor.Application.Core.Users.MembershipR.GetUser().UserProviderKey),
                 IsProductModuleAvailable = _requestorModuleService.IsModuleAvailable(Requestor.Domain.Model.Enumerations.RequestorModuleEnum.Inventory, Requestor.Application.Core.Users.MembershipR.GetUser().UserProviderKey),
                 ProductsCount = _productService.ProductItemsQueryable().Count(c => c.CustomerId == id),
                 ActiveTab = tab,
@@ -118,15 +118,15 @@ namespace RequestorWebMVC.Controllers
                     case Requestor.Domain.Model.Enumerations.CustomerFieldTypeEnum.TimeZone:
                         customFieldDataModel.TimeZoneValue = customer.TimeZone;
                         break;
-                    case Requestor.Domain.Model.Enumerations.CustomerFieldTypeEnum.EMail:
+                    case Requestor.Domain.Model.Enumerations.CustomerFieldTypeEnum.Email:
                         // With no stored e-mails, one empty string is supplied so the form still
                         // shows one input box; stored addresses are listed in Index order.
                         customFieldDataModel.StringValues = !customer.Emails.Any() ? new System.Collections.Generic.List<System.String> { "" } : customer.Emails.OrderBy(x => x.Index).Select(x => x.Email).ToList();
                         break;
-                    case Requestor.Domain.Model.Enumerations.CustomerFieldTypeEnum.Web:
+                    case Requestor.Domain.Model.Enumerations.CustomerFieldTypeEnum.Www:
                         customFieldDataModel.StringValue = customer.Web;
                         break;
-                    case Requestor.Domain.Model.Enumerations.CustomerFieldTypeEnum.Telephone:
+                    case Requestor.Domain.Model.Enumerations.CustomerFieldTypeEnum.Phone:
                         // Same rule as e-mails: one empty entry when no phone exists, otherwise
                         // phones in Index order.
                         customFieldDataModel.StringValues = !customer.Phones.Any() ? new System.Collections.Generic.List<System.String> { "" } : customer.Phones.OrderBy(x => x.Index).Select(x => x.Phone).ToList();
@@ -134,12 +134,12 @@ namespace RequestorWebMVC.Controllers
                     case Requestor.Domain.Model.Enumerations.CustomerFieldTypeEnum.Tags:
                         customFieldDataModel.StringValues = customer.CustomerTags.Select(sl => sl.Tag.NameLower).ToList();
                         break;
-                    case Requestor.Domain.Model.Enumerations.CustomerFieldTypeEnum.EmailDomain:
+                    case Requestor.Domain.Model.Enumerations.CustomerFieldTypeEnum.Domain:
                         // Domains are joined alphabetically into one string, for example "a.com,
                         // b.org".
                         customFieldDataModel.StringValue = System.String.Join(", ", customer.EmailDomains.OrderBy(x => x.Domain).Select(x => x.Domain));
                         break;
-                    case Requestor.Domain.Model.Enumerations.CustomerFieldTypeEnum.StreetNo:
+                    case Requestor.Domain.Model.Enumerations.CustomerFieldTypeEnum.StreetNumber:
                         customFieldDataModel.StringValue = customer.StreetNo;
                         break;
                     case Requestor.Domain.Model.Enumerations.CustomerFieldTypeEnum.City:
@@ -176,7 +176,7 @@ namespace RequestorWebMVC.Controllers
 
         public System.Web.Mvc.ActionResult GetAttachment(System.Int32 id)
         {
-            var customerAttachment = _customerService.GetAttachment(id);
+            var customerAttachment = _customerService.GetAttachment(id, RequestorConfig.loadedConfig.Customer.RestrictOperatorsAccessToCustomers, Requestor.Application.Core.Users.MembershipR.GetUser().UserProviderKey);
             if (customerAttachment != null)
             {
                 // The whole file is loaded into memory before streaming, and the download keeps
@@ -210,7 +210,7 @@ namespace RequestorWebMVC.Controllers
                 // ContentLength is narrowed to Int32; a size above Int32.MaxValue does not fit.
                 customerAttachment.ContentLength = (System.Int32)file.ContentLength;
                 customerAttachment.CustomerId = id;
-                _customerService.AddAttachment(customerAttachment, membershipUser.UserProviderKey, Requestor.Domain.Enumerations.ActionInterfaceSourceEnum.MVC);
+                _customerService.AddAttachment(customerAttachment, RequestorConfig.loadedConfig.Customer.RestrictOperatorsAccessToCustomers, membershipUser.UserProviderKey, Requestor.Domain.Enumerations.ActionInterfaceSourceEnum.Web);
                 // Changes are saved once per file, so files handled before a failure stay
                 // attached.
                 _unitOfWork.SaveChanges();
@@ -243,9 +243,9 @@ namespace RequestorWebMVC.Controllers
                 {
                     var membershipUser = Requestor.Application.Core.Users.MembershipR.GetUser();
                     customer.Id = id;
-                    _customerService.Update(customer, membershipUser.UserProviderKey, Requestor.Domain.Enumerations.ActionInterfaceSourceEnum.MVC);
+                    _customerService.Update(customer, membershipUser.UserProviderKey, Requestor.Domain.Enumerations.ActionInterfaceSourceEnum.Web);
                     _unitOfWork.SaveChanges();
-                    RequestorWebMVC.Controllers.SharedStuff.ShowMessage(this, ControllerResources.CustomersController.CustomerSaved, Requestor.Domain.Model.OperationMessages.MessageType.Information);
+                    RequestorWebMVC.SharedStuff.ShowMessage(this, ControllerResources.CustomersController.CustomerSaved, Requestor.Domain.Model.OperationMessages.MessageType.Information);
                     // The welcome-page setting is written only while that page is enabled, to
                     // record that customers have been saved.
                     if (RequestorConfig.loadedConfig.ShowWelcomePage)
@@ -317,7 +317,7 @@ namespace RequestorWebMVC.Controllers
                 field.MinLength = customField.MinLength;
                 // Only select-list fields get items; for other fields Items keeps whatever the
                 // model already held.
-                if (field.CustomFieldType == Requestor.Domain.Enumerations.CustomFieldTypeEnum.Selectlist)
+                if (field.CustomFieldType == Requestor.Domain.Enumerations.CustomFieldTypeEnum.DropDown)
                 {
                     field.Items = customField.CustomerFieldItems.OrderBy(or => or.Index).Select(sl => new System.Web.Mvc.SelectListItem
                     {
@@ -330,7 +330,7 @@ namespace RequestorWebMVC.Controllers
             // The empty "please select" entry is inserted after the items are built, at index 0,
             // so it stays first and posts an empty value. Both loops run over the same list, so
             // this step must follow the one that fills Items.
-            foreach (var field in model.Fields.Where(f => f.CustomFieldType == Requestor.Domain.Enumerations.CustomFieldTypeEnum.Selectlist && f.PleaseSelect == true))
+            foreach (var field in model.Fields.Where(f => f.CustomFieldType == Requestor.Domain.Enumerations.CustomFieldTypeEnum.DropDown && f.PleaseSelect == true))
             {
                 field.Items.Insert(0, new System.Web.Mvc.SelectListItem
                 {
@@ -347,7 +347,7 @@ namespace RequestorWebMVC.Controllers
         private void FillCustomerModel(ref RequestorWebMVC.Models.CustomerNewModel model)
         {
             //prefill the selectors
-            foreach (var field in model.Fields.Where(wh => wh.CustomFieldType == Requestor.Domain.Enumerations.CustomFieldTypeEnum.Selectlist))
+            foreach (var field in model.Fields.Where(wh => wh.CustomFieldType == Requestor.Domain.Enumerations.CustomFieldTypeEnum.DropDown))
             {
                 var customField = _customerFieldService.Get(field.Id);
                 field.Items = customField.CustomerFieldItems.OrderBy(or => or.Index).Select(sl => new System.Web.Mvc.SelectListItem
@@ -357,7 +357,7 @@ namespace RequestorWebMVC.Controllers
                 }).ToList();
             }
 
-            foreach (var field in model.Fields.Where(f => f.CustomFieldType == Requestor.Domain.Enumerations.CustomFieldTypeEnum.Selectlist && f.PleaseSelect == true))
+            foreach (var field in model.Fields.Where(f => f.CustomFieldType == Requestor.Domain.Enumerations.CustomFieldTypeEnum.DropDown && f.PleaseSelect == true))
             {
                 field.Items.Insert(0, new System.Web.Mvc.SelectListItem
                 {
@@ -377,7 +377,7 @@ namespace RequestorWebMVC.Controllers
             var customUsers = Requestor.Application.Core.Users.MembershipR.GetUsersByUserProviderKeys(_customerService.GetAllUsers(customerId));
             var anyCustomerUsers = Requestor.Application.Core.Users.MembershipR.GetUsersByUserProviderKeys(_customerService.GetAnyCustomerUsers());
 
-            model.Tags = _tagService.AllTagsQueryable(Requestor.Domain.Model.Enumerations.TagTypeEnum.Customer).SelectMany(sl => sl.Customers).Where(wh => wh.CustomerId == customerId).ToList();
+            model.Tags = _tagService.AllTagsQueryable(Requestor.Domain.Model.Enumerations.TagTypeEnum.UserAndCompany).SelectMany(sl => sl.Customers).Where(wh => wh.CustomerId == customerId).ToList();
             model.CustomerUsersCount = customer.Users.ToList().Count(c => Requestor.Application.Core.Users.MembershipR.GetUserByUserProviderKey(c.UserProviderKey) != null);
         }
     }

@@ -60,7 +60,7 @@ namespace RequestorWebMVC.Controllers
             {
                 MembershipUserR mur = MembershipR.GetUser();
                 _userDetailService.RemoveCustomerFromUserAwaitingForApproval(id);
-                _customerService.Delete(id, mur.UserProviderKey, ActionInterfaceSourceEnum.WebUI);
+                _customerService.Delete(id, RequestorConfig.loadedConfig.Customer.RestrictOperatorsAccessToCustomers, mur.UserProviderKey, ActionInterfaceSourceEnum.Web);
                 this.ShowMessage(ControllerResources.CustomersController.CustomerDeleted, MessageType.Success);
             }
             
@@ -76,7 +76,7 @@ namespace RequestorWebMVC.Controllers
         public JsonResult DeleteDescription(int id)
         {            
             var userR = MembershipR.GetUser();
-            _customerService.DeleteDescription(id, userR.UserProviderKey, ActionInterfaceSourceEnum.WebUI);
+            _customerService.DeleteDescription(id, RequestorConfig.loadedConfig.Customer.RestrictOperatorsAccessToCustomers, userR.UserProviderKey, ActionInterfaceSourceEnum.Web);
             _unitOfWork.SaveChanges();
             return Json("Ok");
         }
@@ -102,17 +102,17 @@ namespace RequestorWebMVC.Controllers
                     SubmitterFullName = userR.FullName,
                     SubmitterKey = userR.UserProviderKey,
                     Text = text
-                }, userR.UserProviderKey, ActionInterfaceSourceEnum.WebUI);
+                }, RequestorConfig.loadedConfig.Customer.RestrictOperatorsAccessToCustomers, userR.UserProviderKey, ActionInterfaceSourceEnum.Web);
             }
             else
             {
-                var note = _customerService.AllDescriptions(customerId).FirstOrDefault(fr => fr.Id == id);
+                var note = _customerService.AllDescriptions(customerId, RequestorConfig.loadedConfig.Customer.RestrictOperatorsAccessToCustomers, userR.UserProviderKey).FirstOrDefault(fr => fr.Id == id);
                 note.DateAddUtc = DateTime.UtcNow;
                 note.SubmitterFullName = userR.FullName;
                 note.SubmitterKey = userR.UserProviderKey;
                 note.Text = text;
                 
-                _customerService.UpdateDescription(note, userR.UserProviderKey, ActionInterfaceSourceEnum.WebUI);
+                _customerService.UpdateDescription(note, RequestorConfig.loadedConfig.Customer.RestrictOperatorsAccessToCustomers, userR.UserProviderKey, ActionInterfaceSourceEnum.Web);
             }
             
             _unitOfWork.SaveChanges();
@@ -600,7 +600,7 @@ namespace RequestorWebMVC.Controllers
             var customer = _customerService.Get(id);
 
             customer.Disabled = enable;
-            _customerService.Update(customer, operatorLogged.UserProviderKey, ActionInterfaceSourceEnum.WebUI);
+            _customerService.Update(customer, operatorLogged.UserProviderKey, ActionInterfaceSourceEnum.Web);
             _unitOfWork.SaveChanges();
         }
 
@@ -689,7 +689,7 @@ namespace RequestorWebMVC.Controllers
                             continue;
                         case CustomerFieldTypeEnum.OperatorGroupAccess:
                             continue;
-                        case CustomerFieldTypeEnum.Company:
+                        case CustomerFieldTypeEnum.Name:
                             WriteValue(ref headerLine, "Company Name", separator);
                             continue;
                         case CustomerFieldTypeEnum.CompanyDomain:
@@ -701,31 +701,31 @@ namespace RequestorWebMVC.Controllers
                         case CustomerFieldTypeEnum.Phone:
                             WriteValue(ref headerLine, "Phones", separator);
                             continue;
-                        case CustomerFieldTypeEnum.Tag:
+                        case CustomerFieldTypeEnum.Tags:
                             WriteValue(ref headerLine, "Tags", separator);
                             continue;
-                        case CustomerFieldTypeEnum.Timezone:
+                        case CustomerFieldTypeEnum.TimeZone:
                             WriteValue(ref headerLine, "Timezone", separator);
                             continue;
-                        case CustomerFieldTypeEnum.WWW:
+                        case CustomerFieldTypeEnum.Www:
                             WriteValue(ref headerLine, "WWW", separator);
                             continue;
                         case CustomerFieldTypeEnum.Description:
                             WriteValue(ref headerLine, "Description", separator);
                             continue;
-                        case CustomerFieldTypeEnum.StreetCity:
+                        case CustomerFieldTypeEnum.City:
                             WriteValue(ref headerLine, "City", separator);
                             continue;
                         case CustomerFieldTypeEnum.StreetNumber:
                             WriteValue(ref headerLine, "Street number", separator);
                             continue;
-                        case CustomerFieldTypeEnum.StreetZip:
+                        case CustomerFieldTypeEnum.PostalCode:
                             WriteValue(ref headerLine, "ZIP", separator);
                             continue;
-                        case CustomerFieldTypeEnum.StreetCountry:
+                        case CustomerFieldTypeEnum.CountryCode:
                             WriteValue(ref headerLine, "Country", separator);
                             continue;
-                        case CustomerFieldTypeEnum.CustomField:
+                        case CustomerFieldTypeEnum.Custom:
                             WriteValue(ref headerLine, field.Title, separator);
                             continue;
                         default:
@@ -735,6 +735,95 @@ namespace RequestorWebMVC.Controllers
             }
 
             streamWriter.WriteLine(headerLine.TrimEnd(';'));
+        }
+
+        /// <summary>
+        /// Writes one line per customer with the values of the selected fields, in the same order
+        /// and with the same fields left out as WriteHeader. Several values of one field (e-mails,
+        /// phones, domains, tags) are joined with ", ".
+        /// </summary>
+        private void WriteData(StreamWriter streamWriter, CustomerExportModel model, List<Customer> customers)
+        {
+            var separator = ';';
+
+            foreach (var customer in customers)
+            {
+                var line = "";
+
+                if (model.Id)
+                {
+                    WriteValue(ref line, customer.Id.ToString(), separator);
+                }
+
+                foreach (var field in model.Fields.Where(wh => wh.Selected))
+                {
+                    switch (field.FieldType)
+                    {
+                        case CustomerFieldTypeEnum.Domain:
+                        case CustomerFieldTypeEnum.Group:
+                        case CustomerFieldTypeEnum.OperatorGroupAccess:
+                            continue;
+                        case CustomerFieldTypeEnum.Name:
+                            WriteValue(ref line, customer.Name, separator);
+                            continue;
+                        case CustomerFieldTypeEnum.CompanyDomain:
+                            WriteValue(ref line, string.Join(", ", customer.EmailDomains.Select(sl => sl.Domain)), separator);
+                            continue;
+                        case CustomerFieldTypeEnum.Email:
+                            WriteValue(ref line, string.Join(", ", customer.Emails.OrderBy(x => x.Index).Select(x => x.Email)), separator);
+                            continue;
+                        case CustomerFieldTypeEnum.Phone:
+                            WriteValue(ref line, string.Join(", ", customer.Phones.OrderBy(x => x.Index).Select(x => x.Phone)), separator);
+                            continue;
+                        case CustomerFieldTypeEnum.Tags:
+                            WriteValue(ref line, string.Join(", ", customer.CustomerTags.Select(sl => sl.Tag.Name)), separator);
+                            continue;
+                        case CustomerFieldTypeEnum.TimeZone:
+                            WriteValue(ref line, customer.TimeZone?.Id, separator);
+                            continue;
+                        case CustomerFieldTypeEnum.Www:
+                            WriteValue(ref line, customer.Web, separator);
+                            continue;
+                        case CustomerFieldTypeEnum.Description:
+                            WriteValue(ref line, customer.Description, separator);
+                            continue;
+                        case CustomerFieldTypeEnum.City:
+                            WriteValue(ref line, customer.City, separator);
+                            continue;
+                        case CustomerFieldTypeEnum.StreetNumber:
+                            WriteValue(ref line, customer.StreetNo, separator);
+                            continue;
+                        case CustomerFieldTypeEnum.PostalCode:
+                            WriteValue(ref line, customer.PostalCode, separator);
+                            continue;
+                        case CustomerFieldTypeEnum.CountryCode:
+                            WriteValue(ref line, customer.CountryCode, separator);
+                            continue;
+                        case CustomerFieldTypeEnum.Custom:
+                            var data = customer.CustomerFieldData.FirstOrDefault(fr => fr.CustomerFieldId == field.Id);
+                            WriteValue(ref line, data == null ? null : data.CustomerFieldItem?.Title ?? data.TextBoxValue ?? data.LongValue?.ToString() ?? data.DoubleValue?.ToString() ?? data.DateValue?.ToString() ?? data.CheckBoxValue?.ToString(), separator);
+                            continue;
+                        default:
+                            continue;
+                    }
+                }
+
+                streamWriter.WriteLine(line.EndsWith(separator.ToString()) ? line.Substring(0, line.Length - 1) : line);
+            }
+        }
+
+        /// <summary>
+        /// Appends one CSV value and the separator; a value holding the separator, a quote or a line
+        /// break is put in quotes (quotes inside doubled).
+        /// </summary>
+        private void WriteValue(ref string line, string value, char separator)
+        {
+            value = value ?? "";
+            if (value.IndexOfAny(new[] { separator, '"', '\r', '\n' }) >= 0)
+            {
+                value = "\"" + value.Replace("\"", "\"\"") + "\"";
+            }
+            line += value + separator;
         }
     }
 }

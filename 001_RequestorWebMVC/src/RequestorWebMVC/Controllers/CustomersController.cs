@@ -111,6 +111,19 @@ namespace RequestorWebMVC.Controllers
             return View(model);
         }
 
+        /// <summary>
+        /// All customer groups, each with its colour, for the group selectors.
+        /// </summary>
+        private List<RequestorWebMVC.Models.Extensions.ExtendedSelectListItem> GetGroups()
+        {
+            return _customerGroupService.CustomerGroupsQueryable().OrderBy(or => or.Name).ToList().Select(s => new RequestorWebMVC.Models.Extensions.ExtendedSelectListItem
+            {
+                Text = s.Name,
+                Value = s.Id.ToString(),
+                HtmlAttributes = new { id = s.Id, color = s.Color },
+            }).ToList();
+        }
+
         public PartialViewResult NewCustomerDialog()
         {
             return PartialView("_CustomerDialog", new CustomerNewModel()
@@ -134,7 +147,7 @@ namespace RequestorWebMVC.Controllers
             {
                 // Keeps users whose customer belongs to a customer group that one of the current
                 // operator's operator groups has access to; users with no customer do not match.
-                userList = userList.Where(w => w.CustomerUser.Customer.CustomerGroups.Any(cg => cg.OperatorAccessToCustomerGroups.Any(oatcg => oatcg.OperatorGroup.Users.Any(u => u.UserProviderKey == user.UserProviderKey))));
+                userList = userList.Where(w => w.CustomerUsers.Any(cu => cu.Customer.CustomerGroups.Any(cg => cg.OperatorAccessToCustomerGroups.Any(oatcg => oatcg.OperatorGroup.Users.Any(u => u.UserProviderKey == user.UserProviderKey)))));
 
             }
 
@@ -227,7 +240,7 @@ namespace RequestorWebMVC.Controllers
             var isLockedOut = MembershipR.IsLockedOut(u.User);
             // Left unmaterialised; the query runs when the JSON result is serialised, so it needs
             // the context still open then.
-            var Tags = _tagService.AllTagsQueryable(TagTypeEnum.User).Where(wh => wh.Users.Any(an => an.UserProviderKey == u.UserProviderKey)).Select(sl => new { sl.Id, sl.BackgroundColor, sl.BorderColor, sl.Name, sl.TextColor, sl.NameLower });
+            var Tags = _tagService.AllTagsQueryable(TagTypeEnum.UserAndCompany).Where(wh => wh.Users.Any(an => an.UserProviderKey == u.UserProviderKey)).Select(sl => new { sl.Id, sl.BackgroundColor, sl.BorderColor, sl.Name, sl.TextColor, sl.NameLower });
 
             return new
             {

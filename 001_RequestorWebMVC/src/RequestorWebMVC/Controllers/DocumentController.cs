@@ -96,7 +96,7 @@ namespace RequestorWebMVC.Controllers
         /// <returns>Json "Ok" if have no problem</returns>
         public JsonResult GetFileAndSave(string identifierForAsyncAttachments, int id)
         {
-            FileInfo[] files = DocumentAttachment.GetFiles(identifierForAsyncAttachments);
+            List<FileInfo> files = DocumentAttachment.GetFiles(identifierForAsyncAttachments);
             foreach (FileInfo item in files)
             {
                 String guid = Guid.NewGuid().ToString();
@@ -110,7 +110,7 @@ namespace RequestorWebMVC.Controllers
                     FolderId = id,
                     UserProviderKey = MembershipR.GetUser().UserProviderKey,
                     DateAddUTC = DateTime.UtcNow,
-                    Source = DocumentSourceEnum.UploadedFile
+                    Source = DocumentSourceEnum.Requestor
                 };
                 _documentService.InsertDocument(doc);
             }
@@ -198,7 +198,7 @@ namespace RequestorWebMVC.Controllers
             DateTime d = new DateTime();
             if (DateTime.TryParse(date, out d))
             {
-               dateAddUtc = TimeZoneInfo.ConvertTimeToUtc((DateTimeUtils.TransformDateAndTime2DateTime(d, time).Value), user.TimeZone);
+               dateAddUtc = TimeZoneInfo.ConvertTimeToUtc((DateTimeUtils.TransformDateAndTime2DateTime(d, time, false).Value), user.TimeZone);
             }
             else
             {
@@ -280,7 +280,7 @@ namespace RequestorWebMVC.Controllers
             if (!DateTime.TryParse(date, out d))
                 dateAddUtc = DateTime.UtcNow;
             else
-                dateAddUtc = TimeZoneInfo.ConvertTimeToUtc((DateTimeUtils.TransformDateAndTime2DateTime(d, time).Value), user.TimeZone);
+                dateAddUtc = TimeZoneInfo.ConvertTimeToUtc((DateTimeUtils.TransformDateAndTime2DateTime(d, time, false).Value), user.TimeZone);
 
             Document document = _documentService.GetDocument(id);
 
@@ -812,7 +812,7 @@ namespace RequestorWebMVC.Controllers
                 };
 
 
-            if (document.Source == DocumentSourceEnum.UploadedFile)
+            if (document.Source == DocumentSourceEnum.Requestor)
             {
 
                 if (word.Values.FirstOrDefault(fr => fr == document.ContentType) != null)
@@ -887,7 +887,7 @@ namespace RequestorWebMVC.Controllers
                 }
                 return Url.Content("~/Images/Documents/unknown.png");
             }
-            if (document.Source == DocumentSourceEnum.GoogleDrive || document.Source == DocumentSourceEnum.OneDrive || document.Source == DocumentSourceEnum.DropBox)
+            if (document.Source == DocumentSourceEnum.GoogleDrive || document.Source == DocumentSourceEnum.OneDrive || document.Source == DocumentSourceEnum.Dropbox)
             {
                 return document.SourceIconUrl;
             }
@@ -969,7 +969,7 @@ namespace RequestorWebMVC.Controllers
                 {
                     DateAddUTC = DateTime.UtcNow,
                     FolderId = folderId,
-                    Source = DocumentSourceEnum.DropBox,
+                    Source = DocumentSourceEnum.Dropbox,
                     UserProviderKey = user.UserProviderKey,
                     FileName = fileName,
                     ContentLength = contentLength,

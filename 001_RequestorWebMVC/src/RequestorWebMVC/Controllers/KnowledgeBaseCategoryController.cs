@@ -259,7 +259,7 @@ namespace RequestorWebMVC.Controllers
                     return false;
                 }
             }
-            if(parent.Visibility == KnowledgeBaseVisibilityTypeEnum.ManyLoadUsers)
+            if(parent.Visibility == KnowledgeBaseVisibilityTypeEnum.CustomRights)
             {
                 List<string> users = model.OperatorGroups.SelectMany(sl => sl.Users).Select(sl => sl.UserProviderKey).ToList();
                 users.AddRange(model.InternalGroups.SelectMany(sl => sl.Users).Select(sl => sl.UserProviderKey).ToList());

@@ -681,8 +681,8 @@ namespace RequestorWebMVC.Controllers
 
             switch ((SlaGoalConditionFieldEnum)fr.FilterColumn)
             {
-                case SlaGoalConditionFieldEnum.CreatedById:
-                case SlaGoalConditionFieldEnum.SolverId:
+                case SlaGoalConditionFieldEnum.TicketClient:
+                case SlaGoalConditionFieldEnum.TicketOperator:
                     item.StringValue = null;
                     item.SpecialValue = null;
                     if (IsSpecialValue(fr.FilterStringValue, out special))
@@ -747,12 +747,12 @@ namespace RequestorWebMVC.Controllers
                 var sgf = new SlaGoalFilterRow();
                 sgf.FilterColumn = (Int32)item.ConditionField;
                 sgf.FilterOperator = (Int32)item.ConditionOperator;
-                sgf.PriorityId = (item.ConditionField== SlaGoalConditionFieldEnum.PriorityId)  ? item.PriorityId : null;
-                sgf.CategoryId = (item.ConditionField == SlaGoalConditionFieldEnum.CategoryId) ?  item.CategoryId : null;
+                sgf.PriorityId = (item.ConditionField== SlaGoalConditionFieldEnum.Priority)  ? item.PriorityId : null;
+                sgf.CategoryId = (item.ConditionField == SlaGoalConditionFieldEnum.Category) ?  item.CategoryId : null;
                 switch (item.ConditionField)
                 {
-                    case SlaGoalConditionFieldEnum.CreatedById:
-                    case SlaGoalConditionFieldEnum.SolverId:
+                    case SlaGoalConditionFieldEnum.TicketClient:
+                    case SlaGoalConditionFieldEnum.TicketOperator:
                         if (item.SpecialValue != null)
                         {
                             sgf.FilterStringValue = item.SpecialValue.Value.ToString();
@@ -805,10 +805,10 @@ namespace RequestorWebMVC.Controllers
         {
             switch (ruleId)
             {
-                case Requestor.Domain.Model.Enumerations.SlaGoalConditionFieldEnum.PriorityId:
+                case Requestor.Domain.Model.Enumerations.SlaGoalConditionFieldEnum.Priority:
                     var p = priorityId.HasValue ? _priorityService.Get(priorityId.Value) : null;
                     return Json(new { type = "dropdown", dropdown = SlaDataSource.GetFieldValuesById(ruleId, p, null) }, JsonRequestBehavior.AllowGet);
-                case Requestor.Domain.Model.Enumerations.SlaGoalConditionFieldEnum.CategoryId:
+                case Requestor.Domain.Model.Enumerations.SlaGoalConditionFieldEnum.Category:
                     var c = categoryId.HasValue ? _categoryService.GetCategory(categoryId.Value) : null;
                     return Json(new { type = "dropdown", dropdown = SlaDataSource.GetFieldValuesById(ruleId, null, c) }, JsonRequestBehavior.AllowGet);
                 default:

@@ -86,12 +86,12 @@ namespace RequestorWebMVC.Controllers
                     DisplayType = question.DisplayType,
                     NumberOfStars = question.NumberOfStars,
                     SelectedNumberOfStars = surveyQuestionDtat?.NumberOfStars,
-                    AnswerText = question.Type != SurveyQuestionTypeEnum.Radio
+                    AnswerText = question.Type != SurveyQuestionTypeEnum.Radios
                         ? surveyQuestionDtat?.Text
                         : surveyQuestionDtat?.SurveyQuestionItemData?.FirstOrDefault()?.MyOwnTextAnswer,
                     QuestionText = question.QuestionText,
                     HelpText = question.HelpText,
-                    SelectedId = question.Type != SurveyQuestionTypeEnum.Radio
+                    SelectedId = question.Type != SurveyQuestionTypeEnum.Radios
                         ? null
                         : surveyQuestionDtat?.SurveyQuestionItemData?.FirstOrDefault()?.SurveyQuestionItemId,
 
@@ -216,7 +216,7 @@ namespace RequestorWebMVC.Controllers
 
                 switch (item.Type)
                 {
-                    case SurveyQuestionTypeEnum.Radio:
+                    case SurveyQuestionTypeEnum.Radios:
                     {
                         if (item.SelectedId != null)
                         {
@@ -241,7 +241,7 @@ namespace RequestorWebMVC.Controllers
                             }
                         break;
                     }
-                    case SurveyQuestionTypeEnum.Matrix:
+                    case SurveyQuestionTypeEnum.MatrixRadios:
                         {
                             foreach (var wizardItem in item.QuestionItems)
                             {
@@ -386,12 +386,12 @@ namespace RequestorWebMVC.Controllers
                     DisplayType = question.DisplayType,
                     NumberOfStars = question.NumberOfStars,
                     SelectedNumberOfStars = surveyQuestionData?.NumberOfStars,
-                    AnswerText = question.Type != SurveyQuestionTypeEnum.Radio
+                    AnswerText = question.Type != SurveyQuestionTypeEnum.Radios
                         ? surveyQuestionData?.Text
                         : surveyQuestionData?.SurveyQuestionItemData?.FirstOrDefault()?.MyOwnTextAnswer,
                     QuestionText = question.QuestionText,
                     HelpText = question.HelpText,
-                    SelectedId = question.Type != SurveyQuestionTypeEnum.Radio
+                    SelectedId = question.Type != SurveyQuestionTypeEnum.Radios
                         ? null
                         : surveyQuestionData?.SurveyQuestionItemData?.FirstOrDefault()?.SurveyQuestionItemId,
 

@@ -1,4 +1,5 @@
 using Requestor.Application.Core.Localization;
+using Requestor.Application.Core.Roles;
 using Requestor.Application.Interfaces;
 using Requestor.Domain.Model.Entities;
 using Requestor.Domain.Model.Enumerations;
@@ -14,7 +15,7 @@ using Requestor.Domain.Model.OperationMessages;
 
 namespace RequestorWebMVC.Controllers
 {
-    [ExtendedAuthorize(Roles = nameof(TicketListAuthorizationRolesEnum.Administrator))]
+    [ExtendedAuthorize(Roles = nameof(RolesEnum.Administrator))]
     public class TaskTemplateSetsController : Controller
     {
         private readonly IServiceService _service;
@@ -398,7 +399,7 @@ namespace RequestorWebMVC.Controllers
                 {
                     switch (teo)
                     {
-                        case TicketTypeEnum.Ticket:
+                        case TicketTypeEnum.EndUserTicket:
                             model.SelectedTicketStates.Add(101);
                             break;
                         case TicketTypeEnum.Change:
@@ -460,10 +461,10 @@ namespace RequestorWebMVC.Controllers
                     Name = sl.Name,
                     CategoryId = sl.CategoryId,
                     Description = sl.Description,
-                    AssignedSpecialValue = sl.Assigned == TicketActionSpecialValueEnum.FixOwner.ToString() ? (TicketActionSpecialValueEnum?)TicketActionSpecialValueEnum.FixOwner : sl.Assigned == TicketActionSpecialValueEnum.UserWhoChanged.ToString() ? (TicketActionSpecialValueEnum?)TicketActionSpecialValueEnum.UserWhoChanged : null,
-                    AssignedTo = sl.Assigned != TicketActionSpecialValueEnum.FixOwner.ToString() && sl.Assigned != TicketActionSpecialValueEnum.UserWhoChanged.ToString() ? sl.Assigned : null,
-                    UserSpecialValue = sl.Owner == TicketActionSpecialValueEnum.FixOwner.ToString() ? (TicketActionSpecialValueEnum?)TicketActionSpecialValueEnum.FixOwner : sl.Owner == TicketActionSpecialValueEnum.UserWhoChanged.ToString() ? (TicketActionSpecialValueEnum?)TicketActionSpecialValueEnum.UserWhoChanged : null,
-                    UserProviderKey = sl.Owner != TicketActionSpecialValueEnum.FixOwner.ToString() && sl.Owner != TicketActionSpecialValueEnum.UserWhoChanged.ToString() ? sl.Owner : null,
+                    AssignedSpecialValue = sl.Assigned == TicketActionSpecialValueEnum.TICKET_SUBMITTER.ToString() ? (TicketActionSpecialValueEnum?)TicketActionSpecialValueEnum.TICKET_SUBMITTER : sl.Assigned == TicketActionSpecialValueEnum.TICKET_SOLVER.ToString() ? (TicketActionSpecialValueEnum?)TicketActionSpecialValueEnum.TICKET_SOLVER : null,
+                    AssignedTo = sl.Assigned != TicketActionSpecialValueEnum.TICKET_SUBMITTER.ToString() && sl.Assigned != TicketActionSpecialValueEnum.TICKET_SOLVER.ToString() ? sl.Assigned : null,
+                    UserSpecialValue = sl.Owner == TicketActionSpecialValueEnum.TICKET_SUBMITTER.ToString() ? (TicketActionSpecialValueEnum?)TicketActionSpecialValueEnum.TICKET_SUBMITTER : sl.Owner == TicketActionSpecialValueEnum.TICKET_SOLVER.ToString() ? (TicketActionSpecialValueEnum?)TicketActionSpecialValueEnum.TICKET_SOLVER : null,
+                    UserProviderKey = sl.Owner != TicketActionSpecialValueEnum.TICKET_SUBMITTER.ToString() && sl.Owner != TicketActionSpecialValueEnum.TICKET_SOLVER.ToString() ? sl.Owner : null,
                     NumberOfDays = sl.Term,
                     TaskPriority = (TaskPriorityEnum)sl.Priority,
                     Index = index
@@ -477,7 +478,7 @@ namespace RequestorWebMVC.Controllers
         {
             if (this.endUserRequestStates.Any(st => st == state))
             {
-                return TicketTypeEnum.Ticket;
+                return TicketTypeEnum.EndUserTicket;
             } else if (this.serviceRequestStates.Any(st => st == state)) {
                 return TicketTypeEnum.ServiceRequest;
             } else if (this.incidentStates.Any(st => st == state)) {
@@ -492,7 +493,7 @@ namespace RequestorWebMVC.Controllers
         {
             switch (ticketType)
             {
-                case TicketTypeEnum.Ticket:
+                case TicketTypeEnum.EndUserTicket:
                     return endUserRequestStates;
                 case TicketTypeEnum.ServiceRequest:
                     return serviceRequestStates;

@@ -198,7 +198,7 @@ namespace RequestorWebMVC.Controllers
                     ModelState.AddModelError("SelectedMonths", ControllerResources.TicketSchedulerManagerController.YouMustSelectOneMonth);
                 }
 
-                if (model.MonthType == (int)TicketSchedulerMonthTypeEnum.SpecificDayOrDays)
+                if (model.MonthType == (int)TicketSchedulerMonthTypeEnum.Days)
                 {
                     // day or days
                     if (model.SelectedDaysInMonth == null || model.SelectedDaysInMonth.Count == 0)
@@ -243,7 +243,7 @@ namespace RequestorWebMVC.Controllers
             }
 
             // End type
-            if (model.EndType == (int)TicketSchedulerEndTypeEnum.EndDate)
+            if (model.EndType == (int)TicketSchedulerEndTypeEnum.On)
             {
                 if (model.EndDate == null)
                 {
@@ -413,7 +413,7 @@ namespace RequestorWebMVC.Controllers
 
         public PartialViewResult ReloadPriorities(TicketTypeEnum type, int serviceId, string submitterKey, int? companyId)
         {
-            var model = _priorityService.GetPriorities(type, TicketSourceEnum.SchedulerTask, serviceId,
+            var model = _priorityService.GetPriorities(type, TicketSourceEnum.AutoTicket, serviceId,
                 submitterKey, companyId);
 
             return PartialView("_Priorities", model);

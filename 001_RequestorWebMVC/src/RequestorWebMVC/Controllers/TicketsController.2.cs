@@ -23,7 +23,6 @@ using RequestorWebMVC.Models;
 using RequestorWebMVC.Models.Attributes;
 using MembershipR = Requestor.Application.Core.Users.MembershipR;
 using MembershipUserR = Requestor.Application.Core.Users.MembershipUserR;
-using TicketR = Requestor.Application.Core.Tickets.TicketR;
 
 namespace RequestorWebMVC.Controllers
 {
@@ -68,12 +67,12 @@ namespace RequestorWebMVC.Controllers
                             {
                                 var actions = from x in Requestor.Application.Core.Tickets.Workflow.GetAvailablePartialSteps(ticket.Id, user.UserProviderKey, false)
                                               select (TicketActionEnum?)(x.Action);
-                                var acts = new List<TicketActionEnum?>() { TicketActionEnum.BringHome2ndLine, TicketActionEnum.BringHomeProblem, TicketActionEnum.BringHomeServiceRequestSpecialist, TicketActionEnum.BringHomeChange };
+                                var acts = new List<TicketActionEnum?>() { TicketActionEnum.IncidentReactivateToSolution, TicketActionEnum.ProblemReactivateToSolution, TicketActionEnum.ServiceRequestReactivateToSolution, TicketActionEnum.ChangeReactivateToSolution };
                                 var open = actions.FirstOrDefault(x => acts.Contains(x));
 
                                 if (open != null)
                                 {
-                                    var op = Requestor.Application.Core.Tickets.Workflow.DoAction(ticket.Id, user.UserProviderKey, open.Value, null, ActionInterfaceSourceEnum.LocalInterface);
+                                    var op = Requestor.Application.Core.Tickets.Workflow.DoAction(ticket.Id, user.UserProviderKey, open.Value, null, ActionInterfaceSourceEnum.Web);
                                     if (op.Success)
                                     {
                                         doSubmit = false;
@@ -141,22 +140,23 @@ namespace RequestorWebMVC.Controllers
                                   null,
                                   messageHidden1,
                                   true,
+                                  firstMessage: false,
                                   isPrivate: model.MessageIsPrivate,
-                                  hidden: false,
+                                  isForwarded: false,
 
-                                  isMobile: Request.Browser.IsMobileDevice,
-                                  messageSource: TicketUserMessageSourceEnum.WebInterface,
+                                  isMobileDevice: Request.Browser.IsMobileDevice,
+                                  source: TicketUserMessageSourceEnum.Web,
                                   attachments: TicketAttachments.GetAttachmentsAjax(model.IdentifierForAsyncAttachments),
-                                  viaOutboundEmail: model.MessageViaOutboundEmail,
+                                  sentViaOutboundEmail: model.MessageViaOutboundEmail,
                                   serviceMailBoxId: mailBoxId,
-                                  serviceMailBoxEmailAddress: fromAddress,
+                                  sentViaOutboundEmailFrom: fromAddress,
 
-                                  sentTo: new[] { model.MessageViaOutboundEmail && StringUtils.IsValidEmail(model.MessageViaOutboundEmailToAddress) ? model.MessageViaOutboundEmailToAddress : submitter?.User?.Email },
-                                  toCopy: model.MessageViaOutboundEmailToAddressesCopy == null ? null : model.MessageViaOutboundEmailToAddressesCopy.ToArray(),
-                                  blindCopy: model.MessageViaOutboundEmailToAddressesBlindCopy == null ? null : model.MessageViaOutboundEmailToAddressesBlindCopy.ToArray(),
+                                  sentViaOutboundEmailTo: new[] { model.MessageViaOutboundEmail && StringUtils.IsValidEmail(model.MessageViaOutboundEmailToAddress) ? model.MessageViaOutboundEmailToAddress : submitter?.User?.Email },
+                                  sentViaOutboundEmailCc: model.MessageViaOutboundEmailToAddressesCopy == null ? null : model.MessageViaOutboundEmailToAddressesCopy.ToArray(),
+                                  sentViaOutboundEmailBcc: model.MessageViaOutboundEmailToAddressesBlindCopy == null ? null : model.MessageViaOutboundEmailToAddressesBlindCopy.ToArray(),
 
-                                  actionInterfaceSource: ActionInterfaceSourceEnum.LocalInterface,
-                                  sourceSignalRConnectionId: model.HiddenSignalRConnectionId
+                                  actionInterfaceSource: ActionInterfaceSourceEnum.Web,
+                                  exceptConnectionId: model.HiddenSignalRConnectionId
                                   );
 
                                 _ticketService.ClearMessageDraft(user.UserProviderKey, model.Post.TicketId, model.MessageViaOutboundEmail);
@@ -281,7 +281,7 @@ namespace RequestorWebMVC.Controllers
                     case "closeticket":
                         {
                             var user = MembershipR.GetUser();
-                            var operationMessage = _ticketService.CloseTicket(model.Post.TicketId, user.UserProviderKey, ActionInterfaceSourceEnum.LocalInterface, triggerAbortDomainEvents: false);
+                            var operationMessage = _ticketService.CloseTicket(model.Post.TicketId, user.UserProviderKey, ActionInterfaceSourceEnum.Web);
                             _unitOfWork.SaveChanges();
 
                             if (operationMessage.Type == MessageType.Success)
@@ -305,7 +305,7 @@ namespace RequestorWebMVC.Controllers
 
 
 
-                        var operationMessage = _ticketService.CancelTicket(model.Post.TicketId, user.UserProviderKey, model.TicketCancelReason, ActionInterfaceSourceEnum.LocalInterface);
+                        var operationMessage = _ticketService.CancelTicket(model.Post.TicketId, user.UserProviderKey, model.TicketCancelReason, ActionInterfaceSourceEnum.Web);
 
                         _unitOfWork.SaveChanges();
 
@@ -438,15 +438,17 @@ namespace RequestorWebMVC.Controllers
                     case "savecustomform":
                         {
                             int customFormId = model.EditCustomFormId.Value;
-                            var customForm = model.CustomForms.Find(x => x.CustomFormId == customFormId);
+                            var customForm = model.CustomForms.Find(x => x.Id == customFormId);
                             var customFormsFromModel = CustomFormInTicketModel.GetCustomFormFieldsInTicketFromModel(new List<CustomFormInTicketModel> {customForm});
                             var ticket = _ticketService.GetTicket(model.Post.TicketId);
                             var membership = MembershipR.GetUser();
 
                             string message;
-                            if (_ticketService.ValidateCustomForm(customFormsFromModel, customFormId, false, membership.IsOperator, out message))
+                            var validation = _ticketService.ValidateCustomForm(customFormsFromModel, customFormId, false, membership.IsOperator);
+                            message = validation.Message;
+                            if (validation.Success)
                             {
-                                _ticketService.SaveCustomForms(ticket, customFormsFromModel);
+                                _ticketService.SaveCustomForms(ticket, customFormsFromModel, membership.IsOperator, ActionInterfaceSourceEnum.Web);
 
                                 string processToDisplayMessage;
                                 var newModel = LoadTicketModel(model.Post.TicketREF, out processToDisplayMessage);
@@ -470,7 +472,7 @@ namespace RequestorWebMVC.Controllers
                             {
                                 var users = model.TicketInvitationUsersToAdd.Split(',');
                                 var user = MembershipR.GetUser();
-                                var op = TicketInvitations.InviteUsers(users, model.Post.TicketId, user.UserProviderKey, TicketInvitationTypeEnum.TicketInvitation);
+                                var op = TicketInvitations.InviteUsers(users, model.Post.TicketId, user.UserProviderKey, TicketInvitationTypeEnum.Basic);
 
                                 string processToDisplayMessage;
                                 var newModel = LoadTicketModel(model.Post.TicketREF, out processToDisplayMessage);
@@ -658,7 +660,9 @@ namespace RequestorWebMVC.Controllers
                 {
                     string message = null;
 
-                    if (!_ticketService.ValidateCustomForms(model.Post.TicketId, true, ref message) ||
+                    var customFormsValidation = _ticketService.ValidateCustomForms(model.Post.TicketId, true);
+                    message = customFormsValidation.Message;
+                    if (!customFormsValidation.Success ||
                         !_ticketService.ValidateCustomFields(model.Post.TicketId, out message))
                     {
                         var newModel = LoadTicketModel(model.Post.TicketREF, out string processToDisplayMessage);
@@ -673,33 +677,33 @@ namespace RequestorWebMVC.Controllers
                 var solverKey = null as string;
                 switch (action)
                 {
-                    case TicketActionEnum.Assign1stTo2nd:
-                    case TicketActionEnum.Assign1stTo2ndFinal:
+                    case TicketActionEnum.IncidentAssign:
+                    case TicketActionEnum.IncidentAssignOther:
                         solverKey = model.HiddenServiceIncident1stLineSolverKey;
                         break;
-                    case TicketActionEnum.Assign2ndToSpecialist:
+                    case TicketActionEnum.IncidentFunctionEscalate:
                     case TicketActionEnum.ChangeOperator:
                         {
                             solverKey = string.IsNullOrEmpty(model.HiddenService2ndLineSolverKey) || model.HiddenService2ndLineSolverKey == "-" ? null : model.HiddenService2ndLineSolverKey;
                         }
                         break;
-                    case TicketActionEnum.ServiceRequest2ndTo3rd:
-                    case TicketActionEnum.ServiceRequest2ndTo3rdFinal:
+                    case TicketActionEnum.ServiceRequestAssign:
+                    case TicketActionEnum.ServiceRequestAssignOther:
                         solverKey = model.HiddenServiceServiceRequestSolverKey;
                         break;
-                    case TicketActionEnum.Problem1stTo2nd:
+                    case TicketActionEnum.ProblemAssign:
                         solverKey = model.HiddenServiceProblemSolverKey;
                         break;
-                    case TicketActionEnum.Change1stTo2nd:
+                    case TicketActionEnum.ChangeAssign:
                         solverKey = model.HiddenServiceChangeSolverKey;
                         break;
                 }
 
                 OperationMessage opmsg = Requestor.Application.Core.Tickets.Workflow.DoAction(model.Post.TicketId, user.UserProviderKey, action, solverKey,
-                                             ActionInterfaceSourceEnum.LocalInterface);
+                                             ActionInterfaceSourceEnum.Web);
 
                 if (action == TicketActionEnum.Resolved ||
-                    action == TicketActionEnum.PostponeTicket ||
+                    action == TicketActionEnum.IncidentPostpone ||
                     action == TicketActionEnum.ProblemPostpone)
                 {
                     if (model.PostponeUntilDateTime != null)
@@ -716,10 +720,10 @@ namespace RequestorWebMVC.Controllers
                 }
 
                 // do we need to convert TicketType?
-                if (action == TicketActionEnum.ConvertToIncident ||
-                    action == TicketActionEnum.ConvertToServiceRequest)
+                if (action == TicketActionEnum.TicketConvertToIncident ||
+                    action == TicketActionEnum.TicketConvertToServiceRequest)
                 {
-                    TicketTypeEnum ticketType = action == TicketActionEnum.ConvertToIncident
+                    TicketTypeEnum ticketType = action == TicketActionEnum.TicketConvertToIncident
                                                     ? TicketTypeEnum.Incident
                                                     : TicketTypeEnum.ServiceRequest;
 

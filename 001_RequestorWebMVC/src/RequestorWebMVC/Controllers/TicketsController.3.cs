@@ -63,21 +63,22 @@ namespace RequestorWebMVC.Controllers
             {
                 solverRoles = new List<RolesEnum> {
                     RolesEnum.Operator,
-                    RolesEnum.ServiceAdmin,
-                    RolesEnum.RequestorAdmin
+                    RolesEnum.SuperOperator,
+                    RolesEnum.Administrator
                 };
             }
             else
             {
                 solverRoles = new List<RolesEnum>{
-                    RolesEnum.RequestorAdmin
+                    RolesEnum.Administrator
                 };
             }
             object[] operatorUsersDDLItems = _submitter != null && _submitter.Roles.Intersect(solverRoles).Any() ? new[] { new UsersAjaxSelect2SelectListItem(_submitter) } : new object[0];
             var allUsersDDLItems = usersByCustomer.Select(x => new { Id = _submitter.UserProviderKey, FullName = _submitter.FullName_LastNameFirst }).ToList();
 
-            bool customerCanBeChanged = linkedTicket.CustomerId == null || linkedTicket.Submitter == null || linkedTicket.Submitter.CustomerUser != null
-                ? linkedTicket.Submitter != null && linkedTicket.Submitter.CustomerUser != null && linkedTicket.CustomerId != linkedTicket.Submitter.CustomerUser.CustomerId
+            var submitterCustomerUser = linkedTicket.Submitter?.CustomerUsers.FirstOrDefault(cu => cu.IsDefault);
+            bool customerCanBeChanged = linkedTicket.CustomerId == null || linkedTicket.Submitter == null || submitterCustomerUser != null
+                ? linkedTicket.Submitter != null && submitterCustomerUser != null && linkedTicket.CustomerId != submitterCustomerUser.CustomerId
                 : true;
             bool isAnyCustomerInDDL = _customerService.GetAllAsQueryable().Any();
 

@@ -46,7 +46,7 @@ using RequestorWebMVC.Models.Attributes;
 namespace RequestorWebMVC.Controllers
 {
     [ExtendedAuthorize]
-    public class TicketsController : Controller
+    public partial class TicketsController : Controller
     {
         private IUnitOfWork _unitOfWork;
         private ITicketService _ticketService;
@@ -57,6 +57,39 @@ namespace RequestorWebMVC.Controllers
         private IChatService _chatService;
         private ICallService _callService;
         private ICategoryService _categoryService;
+        private IViewService _viewService;
+        private ICustomColumnService _customColumnService;
+        private IApprovalService _approvalService;
+        private ITaskService _taskService;
+        private IProductService _productService;
+        private ICustomerFieldService _customerFieldService;
+        private IPriorityService _priorityService;
+        private ICustomFormService _customFormService;
+        private IUserDetailService _userDetailService;
+        private ITagService _tagService;
+
+        public TicketsController(IUnitOfWork unitOfWork, ITicketService ticketService, IServiceService serviceService, ICustomerService customerService, IPortalService portalService, IInventoryService inventoryService, IChatService chatService, ICallService callService, ICategoryService categoryService, IViewService viewService, ICustomColumnService customColumnService, IApprovalService approvalService, ITaskService taskService, IProductService productService, ICustomerFieldService customerFieldService, IPriorityService priorityService, ICustomFormService customFormService, IUserDetailService userDetailService, ITagService tagService)
+        {
+            _unitOfWork = unitOfWork;
+            _ticketService = ticketService;
+            _serviceService = serviceService;
+            _customerService = customerService;
+            _portalService = portalService;
+            _inventoryService = inventoryService;
+            _chatService = chatService;
+            _callService = callService;
+            _categoryService = categoryService;
+            _viewService = viewService;
+            _customColumnService = customColumnService;
+            _approvalService = approvalService;
+            _taskService = taskService;
+            _productService = productService;
+            _customerFieldService = customerFieldService;
+            _priorityService = priorityService;
+            _customFormService = customFormService;
+            _userDetailService = userDetailService;
+            _tagService = tagService;
+        }
 
         #region Partial Views
 
@@ -93,7 +126,7 @@ namespace RequestorWebMVC.Controllers
 
             // Help-desk tickets have no service. Every other ticket type needs a ServiceId unless
             // a portal item supplies one further down.
-            if (model.TicketType == TicketTypeEnum.HelpDesk)
+            if (model.TicketType == TicketTypeEnum.EndUserTicket)
                 ModelState.Remove("ServiceId");
             else if (!model.ServiceId.HasValue)
                 ModelState.AddModelError("", ControllerResources.TicketsController.ServiceRequired);
@@ -193,8 +226,8 @@ namespace RequestorWebMVC.Controllers
                                 try
                                 {
                                     // we do have to fill something..
-                                    var language = model.EmailToAddress.EndsWith(".cz") ? LanguageEnum.Czech : (RequestorConfig.loadedConfig != null ? RequestorConfig.loadedConfig.DefaultLanguage : LanguageEnum.EN);
-                                    userInTicket = MembershipR.CreateAccountFromEmail(model.EmailToAddress, null, language, RolesEnum.Client, ActionInterfaceSourceEnum.WebUI);
+                                    var language = model.EmailToAddress.EndsWith(".cz") ? LanguageEnum.cs : (RequestorConfig.loadedConfig != null ? RequestorConfig.loadedConfig.DefaultLanguage : LanguageEnum.en);
+                                    userInTicket = MembershipR.CreateAccountFromEmail(model.EmailToAddress, null, language, RolesEnum.EndUser, ActionInterfaceSourceEnum.Web);
                                 }
                                 catch (Exception ex)
                                 {
@@ -281,7 +314,7 @@ namespace RequestorWebMVC.Controllers
                             null,
                             model.MessageHidden,
                             true,
-                            userCreateTicket != null ? model.TicketSource : TicketSourceEnum.WebUI,
+                            userCreateTicket != null ? model.TicketSource : TicketSourceEnum.Web,
                             TicketAttachments.GetAttachmentsAjax(model.IdentifierForAsyncAttachments),
                             model.ChangeRiskProbability,
                             model.ChangeImpact,
@@ -305,7 +338,7 @@ namespace RequestorWebMVC.Controllers
                             model.EmailToAddressesBCC?.Where(x => StringUtils.IsValidEmail(x)).ToArray(),
                             model.Categories?.Where(wh => wh.SelectedValue != null).Select(sl => sl.SelectedValue.Value).ToList(),
                             model.PackageNumbers,
-                            ActionInterfaceSourceEnum.WebUI,
+                            ActionInterfaceSourceEnum.Web,
                             model.ProductItemIds,
                             out var newTicketNumber,
                             out var newTicketId);
@@ -316,7 +349,7 @@ namespace RequestorWebMVC.Controllers
                 // Closing needs the ticket saved first. Only operators can close, even if a
                 // non-operator posts CloseImmediately.
                 if (model.CloseImmediately && user.IsOperator)
-                    _ticketService.CloseTicket(newTicketId, user.UserProviderKey, ActionInterfaceSourceEnum.WebUI);
+                    _ticketService.CloseTicket(newTicketId, user.UserProviderKey, ActionInterfaceSourceEnum.Web);
 
                 if (model.ChatSessionId != null)
                     _chatService.CreateRelationBetweenTicketAndChatSession(model.ChatSessionId, new List<int>() { newTicketId }, user.UserProviderKey);

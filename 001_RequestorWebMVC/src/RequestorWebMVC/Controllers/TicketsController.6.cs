@@ -12,7 +12,6 @@ using RequestorWebMVC.Models.Extensions;
 using DataAnnotationsExtensions;
 using LinqKit;
 using MvcSiteMapProvider;
-using MvcSiteMapProvider.Web.Mvc.Filters;
 using Requestor.Domain.Model.Entities;
 using System.Collections.Generic;
 using System.Data.Entity;

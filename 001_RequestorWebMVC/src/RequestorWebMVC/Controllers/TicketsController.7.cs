@@ -90,7 +90,7 @@ namespace RequestorWebMVC.Controllers
                 Ticket ticket = _ticketService.GetTicket(id);
                 foreach(var c in categoryItems)
                 {
-                    _ticketService.SetCategoryItems(ticket, c.CategoryItemId, logged.UserProviderKey, c.CategoryId);
+                    _ticketService.SetCategoryItems(ticket, c.CategoryItemId, logged.UserProviderKey, c.CategoryId, ActionInterfaceSourceEnum.Web);
                 }
             }
 
@@ -101,13 +101,13 @@ namespace RequestorWebMVC.Controllers
         {
             MembershipUserR logged = MembershipR.GetUser();
             return Json(TicketConditionStuff.GetConditionsForSelect(
+                selectedValue: null,
                 customerFieldId: null,
-                queueId: null,
-                stateId: null,
                 priorityId: null,
+                customFormFieldId: null,
                 categoryId: null,
                 portalId: null,
-                userKey: logged.UserProviderKey
+                userProviderKey: logged.UserProviderKey
                 ), JsonRequestBehavior.AllowGet);
         }
 
@@ -115,7 +115,7 @@ namespace RequestorWebMVC.Controllers
         {
             CustomerField customerField = customerFieldId.HasValue ? _customerFieldService.Get(customerFieldId.Value) : null;
 
-            return Json(TicketConditionStuff.GetConditionOperators((TicketConditionFieldEnum)RuleId, customerField), JsonRequestBehavior.AllowGet);
+            return Json(TicketConditionStuff.GetConditionOperators((TicketConditionFieldEnum)RuleId, customerField, null), JsonRequestBehavior.AllowGet);
         }
 
         /// <summary>
@@ -199,7 +199,7 @@ namespace RequestorWebMVC.Controllers
         {
             MembershipUserR logged = MembershipR.GetUser();
             //Combine date and time
-            DateTime full = DateTimeUtils.TransformDateAndTime2DateTime(DateTime.Parse(date), time).Value;
+            DateTime full = DateTimeUtils.TransformDateAndTime2DateTime(DateTime.Parse(date), time, false).Value;
             // Convert local time to UTC
             DateTime utc = TimeZoneInfo.ConvertTimeToUtc(full, logged.TimeZone);
 
@@ -237,7 +237,7 @@ namespace RequestorWebMVC.Controllers
         {
             MembershipUserR logged = MembershipR.GetUser();
             //Combine date and time
-            DateTime full = DateTimeUtils.TransformDateAndTime2DateTime(DateTime.Parse(date), time).Value;
+            DateTime full = DateTimeUtils.TransformDateAndTime2DateTime(DateTime.Parse(date), time, false).Value;
             // Convert local time to UTC
             DateTime utc = TimeZoneInfo.ConvertTimeToUtc(full, logged.TimeZone);
 
@@ -286,14 +286,14 @@ namespace RequestorWebMVC.Controllers
 
             switch (id)
             {
-                case TicketsBulkActionsEnum.Tags:
+                case TicketsBulkActionsEnum.TicketTags:
                     {
                         BulkActionTicketTagModel model = new BulkActionTicketTagModel();
 
                         return PartialView("_BulkActionTicketTags", model);
                     }
 
-                case TicketsBulkActionsEnum.Category:
+                case TicketsBulkActionsEnum.Categories:
                     {
                         BulkActionCategoriesModel model = new BulkActionCategoriesModel()
                         {
@@ -391,7 +391,7 @@ namespace RequestorWebMVC.Controllers
             {
                 Ticket ticket = _ticketService.GetTicket(ticketId);
 
-                if (!_ticketService.SetCategoryItems(ticket, model.SelecetedCategoryItem, MembershipR.GetUser().UserProviderKey, model.SelectedCategory))
+                if (!_ticketService.SetCategoryItems(ticket, model.SelecetedCategoryItem, MembershipR.GetUser().UserProviderKey, model.SelectedCategory, ActionInterfaceSourceEnum.Web))
                 {
                     withoutChanged.Add(ticket);
                 }

@@ -9,13 +9,13 @@ using HtmlAgilityPack;
 using Requestor.Application.Core;
 using Requestor.Application.Core.Export;
 using Requestor.Application.Core.Localization;
+using Requestor.Application.Core.LuceneStuff;
 using Requestor.Application.Core.Notifications;
 using Requestor.Application.Core.Reports;
 using Requestor.Application.Core.Services;
 using Requestor.Application.Core.Tickets;
 using Requestor.Application.Core.Users;
 using Requestor.Application.Core.Utils;
-using Requestor.Application.Core.Views;
 using Requestor.Application.Interfaces;
 using Requestor.Application.Security;
 using Requestor.Domain.Enumerations;
@@ -54,7 +54,7 @@ namespace RequestorWebMVC.Controllers
                 switch (model.SelectedDataSource)
                 {
                     case TicketsTabEnum.All:
-                        qr = _ticketService.QueryTicketList(user.UserProviderKey, user.IsOperator, user.IsSuperOperator, model.Archive, BaseTicketSetEnum.AllTickets);
+                        qr = _ticketService.QueryTicketList(user.UserProviderKey, user.IsOperator, user.IsSuperOperator, model.Archive, BaseTicketSetEnum.Standard);
                         break;
                     case TicketsTabEnum.View:
                         if (model.ViewId != null)
@@ -247,7 +247,7 @@ namespace RequestorWebMVC.Controllers
                 {
                     // SingleOrDefault throws if two columns share a grid cell.
                     var customColumn = model.CustomColumns.SingleOrDefault(x => x.ColumnIndex == column && x.RowIndex == row);
-                    if (customColumn != null && customColumn.ColumnFieldType != CustomColumnFieldTypeEnum.None)
+                    if (customColumn != null && customColumn.ColumnFieldType != ColumnFieldEnum.None)
                     {
                         var headerTitle = ExportTickets.GetHeaderTitle(customColumn.ColumnFieldType, user, customColumn.CustomField, customColumn.CustomFormField, customColumn.GroupByTitle, customColumn.Sla, customColumn.Priority);
                         export.Header.Add(headerTitle);
@@ -265,7 +265,7 @@ namespace RequestorWebMVC.Controllers
                     for (int wRow = 0; wRow <= model.CustomColumns.Max(x => x.RowIndex); wRow++)
                     {
                         var customColumn = model.CustomColumns.SingleOrDefault(x => x.ColumnIndex == column && x.RowIndex == wRow);
-                        if (customColumn != null && customColumn.ColumnFieldType != CustomColumnFieldTypeEnum.None)
+                        if (customColumn != null && customColumn.ColumnFieldType != ColumnFieldEnum.None)
                         {
                             // The first argument tells the formatter whether output is CSV.
                             var value = ExportTickets.GetCellValue(id == "csv", customColumn.ColumnFieldType, user, row, customColumn.CustomFieldId, customColumn.CustomFormFieldId, customColumn.GroupByTitle, customColumn.SlaId, customColumn.PriorityId);
@@ -311,7 +311,7 @@ namespace RequestorWebMVC.Controllers
             MembershipUserR user = MembershipR.GetUser();
             // The preview is limited to 500 and a null preview becomes an empty string before
             // cleaning.
-            string text = _ticketService.GetFirstTicketUserMessagePreview(id, user.UserProviderKey, user.IsOperator, user.IsSuperOperator, 500);
+            string text = _ticketService.GetFirstPublicTicketUserMessagePreview(id, user.UserProviderKey, user.IsOperator, user.IsSuperOperator, 500);
             if (text == null)
             {
                 text = "";
@@ -359,7 +359,7 @@ namespace RequestorWebMVC.Controllers
         {
             MembershipUserR user = MembershipR.GetUser();
             
-            string text = _ticketService.GetLastTicketUserMessagePreview(id, user.UserProviderKey, user.IsOperator, user.IsSuperOperator, 500);
+            string text = _ticketService.GetLastPublicTicketUserMessagePreview(id, user.UserProviderKey, user.IsOperator, user.IsSuperOperator, 500);
            
             // Unlike the first-message preview, a null message is returned as null.
             if (text != null)
@@ -422,10 +422,10 @@ namespace RequestorWebMVC.Controllers
                             // it when the service skips the confirmed state; for problems and
                             // problem changes any active start approval blocks it.
                             if (user.IsOperator && x.Service != null)
-                                enabled = x.TicketType == TicketType.Incident && new[] { TicketStateEnum.Confirmed, TicketStateEnum.ReturnedToQueue }.Contains(x.TicketState) && x.Service.Managers.Any(dm => dm.UserProviderKey == user.UserProviderKey) && !(x.Service.WfDisableIncidentConfirmedState && _approvalService.ExistActiveOrDeclinedTicketApprovals(x.Id, ApprovalStartWorkflowPhaseEnum.Start)) ||
-                                x.TicketType == TicketType.ServiceRequest && new[] { TicketStateEnum.Open, TicketStateEnum.ServiceRequestReturnedToQueue }.Contains(x.TicketState) && x.Service.Managers.Any(dm => dm.UserProviderKey == user.UserProviderKey) && !(x.Service.WfDisableServiceRequestConfirmedState && _approvalService.ExistActiveOrDeclinedTicketApprovals(x.Id, ApprovalStartWorkflowPhaseEnum.Start)) ||
-                                x.TicketType == TicketType.Problem && x.TicketState == TicketStateEnum.ProblemOpen && x.Service.Managers.Any(dm => dm.UserProviderKey == user.UserProviderKey) && !_approvalService.ExistActiveTicketApprovals(x.Id, ApprovalStartWorkflowPhaseEnum.Start) ||
-                                x.TicketType == TicketType.ProblemChange && x.TicketState == TicketStateEnum.Approval && x.Service.Managers.Any(dm => dm.UserProviderKey == user.UserProviderKey) && !_approvalService.ExistActiveTicketApprovals(x.Id, ApprovalStartWorkflowPhaseEnum.Start);
+                                enabled = x.TicketType == TicketType.Incident && new[] { TicketStateEnum.IncidentInQueue, TicketStateEnum.IncidentRefusedAssigning }.Contains(x.TicketState) && x.Service.Managers.Any(dm => dm.UserProviderKey == user.UserProviderKey) && !(x.Service.WfDisableIncidentConfirmedState && _approvalService.ExistActiveOrDeclinedTicketApprovals(x.Id, ApprovalStartWorkflowPhaseEnum.Beginning)) ||
+                                x.TicketType == TicketType.ServiceRequest && new[] { TicketStateEnum.ServiceRequestInQueue, TicketStateEnum.ServiceRequestRefusedAssigning }.Contains(x.TicketState) && x.Service.Managers.Any(dm => dm.UserProviderKey == user.UserProviderKey) && !(x.Service.WfDisableServiceRequestConfirmedState && _approvalService.ExistActiveOrDeclinedTicketApprovals(x.Id, ApprovalStartWorkflowPhaseEnum.Beginning)) ||
+                                x.TicketType == TicketType.Problem && x.TicketState == TicketStateEnum.ProblemRegistered && x.Service.Managers.Any(dm => dm.UserProviderKey == user.UserProviderKey) && !_approvalService.ExistActiveTicketApprovals(x.Id, ApprovalStartWorkflowPhaseEnum.Beginning) ||
+                                x.TicketType == TicketType.Change && x.TicketState == TicketStateEnum.ChangeRegistered && x.Service.Managers.Any(dm => dm.UserProviderKey == user.UserProviderKey) && !_approvalService.ExistActiveTicketApprovals(x.Id, ApprovalStartWorkflowPhaseEnum.Beginning);
                             else
                                 enabled = false;
                             break;
@@ -436,9 +436,9 @@ namespace RequestorWebMVC.Controllers
                             // Service was checked non-null.
                             if (user.IsOperator && x.Service != null)
                             {
-                                if (x.TicketType == TicketType.Incident && x.TicketState == TicketStateEnum.Confirmed && !(x.Service.WfDisableIncidentConfirmedState && _approvalService.ExistActiveOrDeclinedTicketApprovals(x.Id, ApprovalStartWorkflowPhaseEnum.Start)) ||
-                                x.TicketType == TicketType.ServiceRequest && x.TicketState == TicketStateEnum.Open && !(x.Service.WfDisableServiceRequestConfirmedState && _approvalService.ExistActiveOrDeclinedTicketApprovals(x.Id, ApprovalStartWorkflowPhaseEnum.Start)) ||
-                                x.TicketType == TicketType.ProblemChange && x.TicketState == TicketStateEnum.Approval && !_approvalService.ExistActiveTicketApprovals(x.Id, ApprovalStartWorkflowPhaseEnum.Start))
+                                if (x.TicketType == TicketType.Incident && x.TicketState == TicketStateEnum.IncidentInQueue && !(x.Service.WfDisableIncidentConfirmedState && _approvalService.ExistActiveOrDeclinedTicketApprovals(x.Id, ApprovalStartWorkflowPhaseEnum.Beginning)) ||
+                                x.TicketType == TicketType.ServiceRequest && x.TicketState == TicketStateEnum.ServiceRequestInQueue && !(x.Service.WfDisableServiceRequestConfirmedState && _approvalService.ExistActiveOrDeclinedTicketApprovals(x.Id, ApprovalStartWorkflowPhaseEnum.Beginning)) ||
+                                x.TicketType == TicketType.Change && x.TicketState == TicketStateEnum.ChangeRegistered && !_approvalService.ExistActiveTicketApprovals(x.Id, ApprovalStartWorkflowPhaseEnum.Beginning))
                                     enabled = x.Service.TicketTypeParams.Any(y => y.TicketType == x.TicketType && !y.WfDisableTakeFromQueueAction) && ServiceCore.IsServiceOperator(x.ServiceId.Value, user.UserProviderKey, x.TicketType, 1);
                                 else
                                     enabled = false;
@@ -458,7 +458,7 @@ namespace RequestorWebMVC.Controllers
                             break;
                         case BulkTicketsAction.ChangeService:
                             enabled = x.ServiceId != null
-                                    && x.TicketType != TicketType.General
+                                    && x.TicketType != TicketType.EndUserTicket
                                     && !x.Closed
                                     && user.IsOperator
                                     && (x.SolverKey == user.UserProviderKey

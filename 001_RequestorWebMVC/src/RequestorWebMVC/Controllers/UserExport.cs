@@ -40,7 +40,7 @@ namespace RequestorWebMVC.Controllers
                 if (IsAdministrator)
                     return RolesEnum.Administrator;
                 else if (IsSuperOperator)
-                    return RolesEnum.SupervisorOperator;
+                    return RolesEnum.SuperOperator;
                 else if (IsOperator)
                     return RolesEnum.Operator;
                 else if (IsSmartUser)

@@ -260,7 +260,7 @@ namespace RequestorWebMVC.Controllers
 
             // ChoosedGroups rebuilds every member list from the request. A null list in the
             // request leaves that kind of member empty.
-            if (shareSettings.Type == ViewGroupShareTypeEnum.ChoosedGroups)
+            if (shareSettings.Type == ViewGroupShareTypeEnum.ForOthers)
             {
                 viewGroup.InternalGroups.Clear();
                 viewGroup.OperatorGroups.Clear();
@@ -349,28 +349,28 @@ namespace RequestorWebMVC.Controllers
                 {
                     continue;
                 }
-                if (viewGroup.ShareType == ViewGroupShareTypeEnum.Everyone)
+                if (viewGroup.ShareType == ViewGroupShareTypeEnum.ForEveryone)
                 {
                     continue;
                 }
-                if (viewGroup.ShareType == ViewGroupShareTypeEnum.OnlyForThisUser && viewGroup.UserProviderKey == dv.UserProviderKey)
+                if (viewGroup.ShareType == ViewGroupShareTypeEnum.Unshared && viewGroup.UserProviderKey == dv.UserProviderKey)
                 {
                     continue;
                 }
 
                 // End users count as well as smart users under AllSmartUsers, so neither loses the
                 // view from the desktop.
-                if (viewGroup.ShareType == ViewGroupShareTypeEnum.AllSmartUsers && (userofView.IsSmartUser || userofView.IsEndUser))
+                if (viewGroup.ShareType == ViewGroupShareTypeEnum.ForEndUsersAndSmartUsers && (userofView.IsSmartUser || userofView.IsEndUser))
                 {
                     continue;
                 }
 
-                if (viewGroup.ShareType == ViewGroupShareTypeEnum.AllOperators && userofView.IsOperator)
+                if (viewGroup.ShareType == ViewGroupShareTypeEnum.ForOperators && userofView.IsOperator)
                 {
                     continue;
                 }
 
-                if (viewGroup.ShareType == ViewGroupShareTypeEnum.ChoosedGroups)
+                if (viewGroup.ShareType == ViewGroupShareTypeEnum.ForOthers)
                 {
                     // Under ChoosedGroups, a user keeps the entry if listed directly or found in
                     // any selected internal group, operator group or customer.
@@ -805,14 +805,14 @@ namespace RequestorWebMVC.Controllers
 
             switch (rule)
             {
-                case ViewRuleFieldEnum.ViewRuleFieldReminderBeforeDueDate:
+                case ViewRuleFieldEnum.HoursTillDeadLine:
                 case ViewRuleFieldEnum.ViewRuleFieldTicketAge:
                     return new ViewFieldTypeAndValueModel() { Type = "spinner" };
                 case ViewRuleFieldEnum.ViewRuleFieldUClosed:
                     return new ViewFieldTypeAndValueModel() { Type = "textbox" };
-                case ViewRuleFieldEnum.ViewRuleFieldDueDateAttribute:
-                case ViewRuleFieldEnum.ViewRuleFieldTicketCreated:
-                case ViewRuleFieldEnum.ViewRuleFieldTicketEdited:
+                case ViewRuleFieldEnum.DueDate:
+                case ViewRuleFieldEnum.CreatedDate:
+                case ViewRuleFieldEnum.LastActivityDate:
                 case ViewRuleFieldEnum.ViewRuleFieldTimeOfResolutionDue:
                 case ViewRuleFieldEnum.ViewRuleFieldTimeOfReactionDue:
                     // Date inputs default to today, formatted as a short date in the server's
@@ -820,9 +820,9 @@ namespace RequestorWebMVC.Controllers
                     return new ViewFieldTypeAndValueModel() { Type = "date", Value = DateTime.Today.ToShortDateString() };
                 // customFieldId must be given for this rule. customField is read without a null
                 // check.
-                case ViewRuleFieldEnum.ViewRuleFieldCustomAttribute:
+                case ViewRuleFieldEnum.CustomField:
 
-                    if (customField.CustomFieldType == CustomFieldTypeEnum.Enumerator || customField.CustomFieldType == CustomFieldTypeEnum.Text_enumerator || customField.CustomFieldType == CustomFieldTypeEnum.MultiCheckbox)
+                    if (customField.CustomFieldType == CustomFieldTypeEnum.DropDown || customField.CustomFieldType == CustomFieldTypeEnum.DropDown || customField.CustomFieldType == CustomFieldTypeEnum.CheckBoxList)
                     {
                         return new ViewFieldTypeAndValueModel() { Type = "dropdown", Options = ViewRuleDataSource.GetRuleValuesByField(rule, customField) };
                     }
@@ -839,9 +839,9 @@ namespace RequestorWebMVC.Controllers
 
                 // customFormFieldId must be given for this rule. customformfield is read without a
                 // null check.
-                case ViewRuleFieldEnum.ViewRuleFieldCustomRelationAttribute:
+                case ViewRuleFieldEnum.CustomFormField:
 
-                    if (customformfield.Type == CustomFieldTypeEnum.Enumerator || customformfield.Type == CustomFieldTypeEnum.Text_enumerator || customformfield.Type == CustomFieldTypeEnum.MultiCheckbox_2)
+                    if (customformfield.Type == CustomFieldTypeEnum.DropDown || customformfield.Type == CustomFieldTypeEnum.DropDown || customformfield.Type == CustomFieldTypeEnum.CheckBoxList)
                     {
                         return new ViewFieldTypeAndValueModel() { Type = "dropdown", Options = ViewRuleDataSource.GetRuleValuesByField(rule, null, customformfield) };
                     }
@@ -858,25 +858,25 @@ namespace RequestorWebMVC.Controllers
 
 
 
-                case ViewRuleFieldEnum.ViewRuleFieldSelectedSLA:
+                case ViewRuleFieldEnum.Sla:
                     return new ViewFieldTypeAndValueModel() { Type = "dropdown", Options = ViewRuleDataSource.GetRuleValuesByField(rule, sla: sla) };
-                case ViewRuleFieldEnum.ViewRuleFieldSelectedPriority:
+                case ViewRuleFieldEnum.Priority:
                     return new ViewFieldTypeAndValueModel() { Type = "dropdown", Options = ViewRuleDataSource.GetRuleValuesByField(rule, priority: priority) };
-                case ViewRuleFieldEnum.ViewRuleFieldSelectedCategory:
+                case ViewRuleFieldEnum.Category:
                     return new ViewFieldTypeAndValueModel() { Type = "dropdown", Options = ViewRuleDataSource.GetRuleValuesByField(rule, category: category) };
-                case ViewRuleFieldEnum.ViewRuleFieldPortal:
+                case ViewRuleFieldEnum.Portal:
                     return new ViewFieldTypeAndValueModel() { Type = "dropdown", Options = ViewRuleDataSource.GetRuleValuesByField(rule, portal: portal) };
                 // The special CurrentOperator entry always comes first. Saved user keys follow
                 // only if they match a cached user, and keys with no match are dropped.
                 case ViewRuleFieldEnum.ViewRuleFieldCurrentOperator:
-                case ViewRuleFieldEnum.ViewRuleFieldAssignedOperator:
+                case ViewRuleFieldEnum.TicketOperator:
                     {
                         var model = new ViewFieldTypeAndValueModel() { Type = "dropdown_client" };
                         model.Options = new List<SelectListItem>()
                         {
                             new SelectListItem()
                             {
-                                Text = Languages.GetText(TicketConditionSpecialValueEnum.CurrentOperator), Value = TicketConditionSpecialValueEnum.CurrentOperator.ToString()
+                                Text = Languages.GetText(TicketConditionSpecialValueEnum.CURRENT_USER), Value = TicketConditionSpecialValueEnum.CURRENT_USER.ToString()
                             }
                         };
 
@@ -898,7 +898,7 @@ namespace RequestorWebMVC.Controllers
                     }
                 // Reports get the full customer list. Otherwise only the already selected
                 // customers are sent, and the rest are searched on the client.
-                case ViewRuleFieldEnum.ViewRuleFieldAssignedCustomer:
+                case ViewRuleFieldEnum.Customer:
                     {
                         if (report)
                         {
@@ -935,15 +935,15 @@ namespace RequestorWebMVC.Controllers
                     }
                 case ViewRuleFieldEnum.ViewRuleFieldPerformer:
                     return new ViewFieldTypeAndValueModel() { Type = "dropdown", Options = ViewRuleDataSource.GetRuleValuesByField(rule) };
-                case ViewRuleFieldEnum.ViewRuleFieldTicketState:
+                case ViewRuleFieldEnum.TicketStates:
                     return new ViewFieldTypeAndValueModel() { Type = "dropdown", Options = ViewRuleDataSource.GetRuleValuesByField(rule) };
                 case ViewRuleFieldEnum.ViewRuleFieldCompletion:
                     return new ViewFieldTypeAndValueModel() { Type = "dropdown", Options = ViewRuleDataSource.GetRuleValuesByField(rule) };
-                case ViewRuleFieldEnum.ViewRuleFieldOperatorGroup:
+                case ViewRuleFieldEnum.OperatorGroup:
                     return new ViewFieldTypeAndValueModel() { Type = "dropdown", Options = ViewRuleDataSource.GetRuleValuesByField(rule) };
-                case ViewRuleFieldEnum.ViewRuleFieldEvaluation:
+                case ViewRuleFieldEnum.Rating:
                     return new ViewFieldTypeAndValueModel() { Type = "dropdown", Options = ViewRuleDataSource.GetRuleValuesByField(rule) };
-                case ViewRuleFieldEnum.ViewRuleFieldService:
+                case ViewRuleFieldEnum.TicketService:
 
                     var user = MembershipR.GetUser();
                     var list = _serviceService.GetServiceTreeForDDLForSubmitter(user.UserProviderKey);
@@ -953,13 +953,13 @@ namespace RequestorWebMVC.Controllers
                     list.Insert(0, new ServiceTreeDropDownListItem()
                     {
                         Depth = 0,
-                        Id = TicketConditionSpecialValueEnum.EmptyService.ToString(),
+                        Id = TicketConditionSpecialValueEnum.EMPTY_VALUE.ToString(),
                         IsDepartment = false,
                         Name = "-- Bez služby --"
                     });
 
                     return new ViewFieldTypeAndValueModel() { Type = "dropdowntree", Tree = list, Options = ViewRuleDataSource.GetRuleValuesByField(rule) };
-                case ViewRuleFieldEnum.ViewRuleFieldPendingTil:
+                case ViewRuleFieldEnum.PostponedDate:
                     return new ViewFieldTypeAndValueModel() { Type = "time", Value = "" };
                 // Fields not listed above fall back to a dropdown filled from the rule's value
                 // list.

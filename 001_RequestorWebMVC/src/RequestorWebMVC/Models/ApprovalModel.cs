@@ -206,7 +206,7 @@ namespace RequestorWebMVC.Models
             ApprovalInitiator = 0;
             // The default voting mode comes with a 50 percent threshold. That threshold is only
             // meaningful when a mode uses the percentage.
-            ApproveMode = ApprovalModeEnum.EvaluateAtTheSame;
+            ApproveMode = ApprovalModeEnum.AtLeastOne;
             // 50 lies inside the Range(1, 99) attribute on ApprovePercentage, so an untouched form
             // passes validation. A full 100 is expressed by the Everyone mode rather than by this
             // number.
@@ -230,23 +230,23 @@ namespace RequestorWebMVC.Models
             // these apart from ordinary items.
             ConfigurationItemsApprovingItems.Add(new SelectListItem
             {
-                Text = $"({Languages.GetText(ApprovalItemApprovingObjectSpecialValueEnum.ChampionTheCustomer)})",
-                Value = $"{(int)ApprovalItemApprovingObjectEnum.SpecialObjectValue}:{(int)ApprovalItemApprovingObjectSpecialValueEnum.ChampionTheCustomer}"
+                Text = $"({Languages.GetText(ApprovalItemApprovingObjectSpecialValueEnum.SubmitterBossWorkPosition)})",
+                Value = $"{(int)ApprovalItemApprovingObjectEnum.SpecialObjectValue}:{(int)ApprovalItemApprovingObjectSpecialValueEnum.SubmitterBossWorkPosition}"
             });
             // This entry uses the same "objectType:specialValue" format as the one above, with the
             // asset's champion as the special value.
             ConfigurationItemsApprovingItems.Add(new SelectListItem
             {
-                Text = $"({Languages.GetText(ApprovalItemApprovingObjectSpecialValueEnum.ChampionTheAsset)})",
-                Value = $"{(int)ApprovalItemApprovingObjectEnum.SpecialObjectValue}:{(int)ApprovalItemApprovingObjectSpecialValueEnum.ChampionTheAsset}"
+                Text = $"({Languages.GetText(ApprovalItemApprovingObjectSpecialValueEnum.WorkPositionsOnConfigurationItem)})",
+                Value = $"{(int)ApprovalItemApprovingObjectEnum.SpecialObjectValue}:{(int)ApprovalItemApprovingObjectSpecialValueEnum.WorkPositionsOnConfigurationItem}"
             });
             // This entry uses the same format, with the manager of the asset's champion as the
             // special value. The order of the three entries decides the order they appear in the
             // list.
             ConfigurationItemsApprovingItems.Add(new SelectListItem
             {
-                Text = $"({Languages.GetText(ApprovalItemApprovingObjectSpecialValueEnum.ManagerOfTheChampionTheAsset)})",
-                Value = $"{(int)ApprovalItemApprovingObjectEnum.SpecialObjectValue}:{(int)ApprovalItemApprovingObjectSpecialValueEnum.ManagerOfTheChampionTheAsset}"
+                Text = $"({Languages.GetText(ApprovalItemApprovingObjectSpecialValueEnum.ParentWorkPositionsOfWorkPositionsOnConfigurationItem)})",
+                Value = $"{(int)ApprovalItemApprovingObjectEnum.SpecialObjectValue}:{(int)ApprovalItemApprovingObjectSpecialValueEnum.ParentWorkPositionsOfWorkPositionsOnConfigurationItem}"
             });
             #endregion
         }

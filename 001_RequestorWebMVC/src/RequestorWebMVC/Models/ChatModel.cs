@@ -80,6 +80,11 @@ namespace RequestorWebMVC.Models
             chatM.NewChatSoundVolume = chatProfile.NewChatSoundVolume;
             chatM.NewMessageSound = chatProfile.NewMessageSound;
             chatM.NewMessageSoundVolume = chatProfile.NewMessageSoundVolume;
+            // The bot's texts are shown only while the profile's bot is enabled.
+            if (chatProfile.BotConfiguration != null && chatProfile.BotConfiguration.Enabled)
+            {
+                chatM.ChatBot = new ChatBotModel { FormWelcomeText = chatProfile.BotConfiguration.FormWelcomeText };
+            }
             // Disabled automations are dropped and the rest keep their Index order, so actions run
             // in the order set by the admin. ChatProfileAutomations must not be null, or this
             // throws.
@@ -139,6 +144,7 @@ namespace RequestorWebMVC.Models
         public int? MaxChatsPerOperator { get; set; }
         public ChatProfileCallOptions? CallOption { get; set; }
         public ChatTextsModel Texts { get; set; }
+        public ChatBotModel ChatBot { get; set; }
         public ChatProfileSoundsEnum? NewChatSound { get; set; }
         public int NewChatSoundVolume { get; set; }
         public ChatProfileSoundsEnum? NewMessageSound { get; set; }

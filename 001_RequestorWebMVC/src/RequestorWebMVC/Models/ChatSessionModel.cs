@@ -65,7 +65,7 @@ namespace RequestorWebMVC.Models
         {
             switch (type)
             {
-                case ChatMessageType.Text:
+                case ChatMessageType.Common:
                 case ChatMessageType.Automation:
                 case ChatMessageType.FormPostedTemplateA:
                     return true;
@@ -130,7 +130,7 @@ namespace RequestorWebMVC.Models
         {
             switch (Type)
             {
-                case ChatMessageType.Text:
+                case ChatMessageType.Common:
                 case ChatMessageType.OfflineMessage:
                     MembershipUserR user = MembershipR.GetUserByUserProviderKey(UserProviderKey);
                     return user == null || !user.IsOperator;

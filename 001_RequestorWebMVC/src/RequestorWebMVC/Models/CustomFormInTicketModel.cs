@@ -28,12 +28,12 @@ namespace RequestorWebMVC.Models
         /// forms. Null input gives null, and an empty list gives an empty list. Forms whose field
         /// list is null are skipped.
         /// </summary>
-        public static List<CustomFormFieldInTicket> GetCustomFormFieldsInTicketFromModel(List<CustomFormInTicketModel> customForms)
+        public static List<CustomFormFieldDataTicket> GetCustomFormFieldsInTicketFromModel(List<CustomFormInTicketModel> customForms)
         {
             if (customForms == null)
                 return null;
 
-            var result = new List<CustomFormFieldInTicket>();
+            var result = new List<CustomFormFieldDataTicket>();
             foreach (var customFormInTicketModel in customForms)
             {
                 if (customFormInTicketModel.CustomFormsFieldsInTicket != null)
@@ -42,13 +42,13 @@ namespace RequestorWebMVC.Models
                     {
                         // Every field yields an entry, even one whose value failed to parse or
                         // whose type is not handled below; its value properties then stay unset.
-                        var cffit = new CustomFormFieldInTicket
+                        var cffit = new CustomFormFieldDataTicket
                         {
                             CustomFormFieldId = customFormFieldInTicketModel.Id
                         };
                         switch (customFormFieldInTicketModel.Type)
                         {
-                            case CustomFieldTypeEnum.TimeControl:
+                            case CustomFieldTypeEnum.Time:
                                 TimeSpan value;
                                 if (!string.IsNullOrEmpty(customFormFieldInTicketModel.Time) &&
                                     DateTimeUtils.TryParseDuration(customFormFieldInTicketModel.Time, out value))
@@ -60,18 +60,18 @@ namespace RequestorWebMVC.Models
                                 }
                                 break;
 
-                            case CustomFieldTypeEnum.DateControl:
+                            case CustomFieldTypeEnum.Date:
                                 cffit.DateValue = customFormFieldInTicketModel.Date;
                                 break;
 
-                            case CustomFieldTypeEnum.TextBox:
-                            case CustomFieldTypeEnum.EMail:
-                            case CustomFieldTypeEnum.Hyperlink:
-                            case CustomFieldTypeEnum.MultilineTextBox:
+                            case CustomFieldTypeEnum.Textbox:
+                            case CustomFieldTypeEnum.Email:
+                            case CustomFieldTypeEnum.Url:
+                            case CustomFieldTypeEnum.MultiLine:
                                 cffit.TextBoxValue = customFormFieldInTicketModel.Text;
                                 break;
 
-                            case CustomFieldTypeEnum.NumericText:
+                            case CustomFieldTypeEnum.Numeric:
                                 // The raw text is kept regardless, and IntegerValue is set only
                                 // when the text parses as a long. So "12.5" or text beyond the
                                 // long range keeps just TextBoxValue.
@@ -83,7 +83,7 @@ namespace RequestorWebMVC.Models
                                 }
                                 break;
 
-                            case CustomFieldTypeEnum.DecimalText:
+                            case CustomFieldTypeEnum.Decimal:
                                 cffit.TextBoxValue = customFormFieldInTicketModel.Text;
                                 double decimalValue;
                                 // double.TryParse without a culture argument uses the current
@@ -99,7 +99,7 @@ namespace RequestorWebMVC.Models
                                 cffit.CheckBoxValue = customFormFieldInTicketModel.Checked;
                                 break;
 
-                            case CustomFieldTypeEnum.DropDownList:
+                            case CustomFieldTypeEnum.DropDown:
                                 int value2;
                                 // An empty or non-numeric item id leaves no selected item.
                                 if (!string.IsNullOrEmpty(customFormFieldInTicketModel.DropDownItemId) && int.TryParse(customFormFieldInTicketModel.DropDownItemId, out value2))
@@ -108,19 +108,19 @@ namespace RequestorWebMVC.Models
                                 }
                                 break;
 
-                            case CustomFieldTypeEnum.MultipleChoice:
+                            case CustomFieldTypeEnum.CheckBoxList:
                                 // Every posted item is stored, checked or not, and carries both
                                 // its item id and the field id.
-                                cffit.CustomFormFieldItemsInTicket = new List<CustomFormFieldItemInTicket>();
+                                cffit.CustomFormFieldItemsData = new List<CustomFormFieldItemData>();
                                 foreach (var customFormFieldItemInTicketModel in customFormFieldInTicketModel.CustomFormFieldItemsInTicket)
                                 {
-                                    var cffiit = new CustomFormFieldItemInTicket
+                                    var cffiit = new CustomFormFieldItemData
                                     {
                                         CustomFormFieldItemId = customFormFieldItemInTicketModel.Id,
                                         CustomFormFieldId = customFormFieldInTicketModel.Id,
                                     };
                                     cffiit.CheckBoxValue = customFormFieldItemInTicketModel.CheckBoxValue;
-                                    cffit.CustomFormFieldItemsInTicket.Add(cffiit);
+                                    cffit.CustomFormFieldItemsData.Add(cffiit);
                                 }
                                 break;
                         }
@@ -158,27 +158,27 @@ namespace RequestorWebMVC.Models
                     };
 
                 // A stored row whose listed value columns are all null counts as having no data.
-                if (cffad.customFormFieldData != null 
-                    && !(cffad.customFormFieldData.DecimalValue == null && 
-                         cffad.customFormFieldData.IntegerValue == null &&
-                         cffad.customFormFieldData.SelectedCustomFormFieldItemId == null &&
-                         cffad.customFormFieldData.TextBoxValue == null &&
-                         cffad.customFormFieldData.CheckBoxValue == null &&
-                         cffad.customFormFieldData.CustomFormFieldItemsInTicket == null)
+                if (cffad.customFormFieldDataTicket != null 
+                    && !(cffad.customFormFieldDataTicket.DecimalValue == null && 
+                         cffad.customFormFieldDataTicket.IntegerValue == null &&
+                         cffad.customFormFieldDataTicket.SelectedCustomFormFieldItemId == null &&
+                         cffad.customFormFieldDataTicket.TextBoxValue == null &&
+                         cffad.customFormFieldDataTicket.CheckBoxValue == null &&
+                         cffad.customFormFieldDataTicket.CustomFormFieldItemsData == null)
                     )
                 {
                     // A decimal value takes precedence over text and is formatted with the current
                     // culture.
-                    customFormFieldInTicket.Text = cffad.customFormFieldData.DecimalValue == null
-                        ? cffad.customFormFieldData.TextBoxValue
-                        : cffad.customFormFieldData.DecimalValue.Value.ToString();
+                    customFormFieldInTicket.Text = cffad.customFormFieldDataTicket.DecimalValue == null
+                        ? cffad.customFormFieldDataTicket.TextBoxValue
+                        : cffad.customFormFieldDataTicket.DecimalValue.Value.ToString();
 
-                    customFormFieldInTicket.Checked = cffad.customFormFieldData.CheckBoxValue ?? false;
-                    customFormFieldInTicket.DropDownItemId = cffad.customFormFieldData.SelectedCustomFormFieldItemId == null ? string.Empty : cffad.customFormFieldData.SelectedCustomFormFieldItemId.ToString();
+                    customFormFieldInTicket.Checked = cffad.customFormFieldDataTicket.CheckBoxValue ?? false;
+                    customFormFieldInTicket.DropDownItemId = cffad.customFormFieldDataTicket.SelectedCustomFormFieldItemId == null ? string.Empty : cffad.customFormFieldDataTicket.SelectedCustomFormFieldItemId.ToString();
 
                     switch (cffad.customFormField.Type)
                     {
-                        case CustomFieldTypeEnum.DropDownList:
+                        case CustomFieldTypeEnum.DropDown:
                             if (viewOnly)
                             {
                                 // A view-only dropdown shows the selected item's title. It shows a
@@ -186,18 +186,18 @@ namespace RequestorWebMVC.Models
                                 // SingleOrDefault throws if two items share that id.
                                 var cffi =
                                     cffad.customFormField.CustomFormFieldItems.Where(
-                                        x => x.Id == cffad.customFormFieldData.SelectedCustomFormFieldItemId).SingleOrDefault();
-                                customFormFieldInTicket.Text = cffad.customFormFieldData.SelectedCustomFormFieldItemId != null && cffi != null ? cffi.Title : "—";
+                                        x => x.Id == cffad.customFormFieldDataTicket.SelectedCustomFormFieldItemId).SingleOrDefault();
+                                customFormFieldInTicket.Text = cffad.customFormFieldDataTicket.SelectedCustomFormFieldItemId != null && cffi != null ? cffi.Title : "—";
                             }
                             else
-                                customFormFieldInTicket.DropDownItemId = cffad.customFormFieldData.SelectedCustomFormFieldItemId == null ? string.Empty : cffad.customFormFieldData.SelectedCustomFormFieldItemId.ToString();
+                                customFormFieldInTicket.DropDownItemId = cffad.customFormFieldDataTicket.SelectedCustomFormFieldItemId == null ? string.Empty : cffad.customFormFieldDataTicket.SelectedCustomFormFieldItemId.ToString();
                             break;
 
-                        case CustomFieldTypeEnum.MultipleChoice:
+                        case CustomFieldTypeEnum.CheckBoxList:
                             // This is a left join, so every defined item appears in Index order.
                             // Items with no stored row fall back to their default checked value.
                             var multipleChoiceIts = from a in cffad.customFormField.CustomFormFieldItems
-                                                    join b in cffad.customFormFieldData.CustomFormFieldItemsInTicket
+                                                    join b in cffad.customFormFieldDataTicket.CustomFormFieldItemsData
                                                         on a.Id equals b.CustomFormFieldItemId into ab
                                                     from b in ab.DefaultIfEmpty()
                                                     orderby a.Index
@@ -210,23 +210,23 @@ namespace RequestorWebMVC.Models
                             customFormFieldInTicket.CustomFormFieldItemsInTicket = multipleChoiceIts.ToList();
                             break;
 
-                        case CustomFieldTypeEnum.DateControl:
-                            customFormFieldInTicket.Date = cffad.customFormFieldData.DateValue;
+                        case CustomFieldTypeEnum.Date:
+                            customFormFieldInTicket.Date = cffad.customFormFieldDataTicket.DateValue;
                             break;
 
-                        case CustomFieldTypeEnum.TimeControl:
+                        case CustomFieldTypeEnum.Time:
                             // Stored seconds are turned back into text. For example, 5400 becomes
                             // a TimeSpan of 1:30:00 before formatting.
-                            if (cffad.customFormFieldData.IntegerValue != null)
+                            if (cffad.customFormFieldDataTicket.IntegerValue != null)
                                 customFormFieldInTicket.Time = StringUtils.TimeSpan2Text(
-                                    TimeSpan.FromSeconds(cffad.customFormFieldData.IntegerValue.Value), false);
+                                    TimeSpan.FromSeconds(cffad.customFormFieldDataTicket.IntegerValue.Value), false);
                             break;
                     }
                 }
                 else
                     // we must at least fill multiple choices of given form because order of items
                     // would be wrong otherwise
-                    if (cffad.customFormField.Type == CustomFieldTypeEnum.MultipleChoice)
+                    if (cffad.customFormField.Type == CustomFieldTypeEnum.CheckBoxList)
                     {
                         var multipleChoiceIts = from a in cffad.customFormField.CustomFormFieldItems
                                                 orderby a.Index
@@ -244,7 +244,7 @@ namespace RequestorWebMVC.Models
 
                 // Only editable dropdowns get an option list; view-only ones show their value
                 // through Text.
-                if (cffad.customFormField.Type == CustomFieldTypeEnum.DropDownList && !viewOnly)
+                if (cffad.customFormField.Type == CustomFieldTypeEnum.DropDown && !viewOnly)
                 {
                     // The entry with an empty key comes first, so no item is preselected.
                     // Read-only definitions show "-" in place of the prompt.

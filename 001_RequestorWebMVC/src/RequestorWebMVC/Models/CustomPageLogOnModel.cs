@@ -12,14 +12,14 @@ namespace RequestorWebMVC.Models
     {
         public CustomPageLogOnModel()
         {
-            // Keys 1 to 3 must match the numeric values of TicketTypeEnum, because TicketType
+            // The keys must match the numeric values of TicketTypeEnum, because TicketType
             // casts the posted key straight to the enum. Texts are localized once, when the model
             // is built.
             this.TicketTypesDDL = new System.Collections.Generic.Dictionary<int, string>
             {
-                { 1, Languages.GetText(TicketTypeEnum.Default) },
-                { 2, Languages.GetText(TicketTypeEnum.Support) },
-                { 3, Languages.GetText(TicketTypeEnum.Problem) }
+                { 1, Languages.GetText(TicketTypeEnum.EndUserTicket) },
+                { 2, Languages.GetText(TicketTypeEnum.Incident) },
+                { 4, Languages.GetText(TicketTypeEnum.Problem) }
             };
         }
 

@@ -140,26 +140,26 @@ namespace RequestorWebMVC.Models
 					// Durations are stored as whole minutes, e.g. ValueInt 90 becomes a 1.5-hour
 					// span before formatting.
 					return StringUtils.TimeSpan2Text(TimeSpan.FromMinutes(value.ValueInt.Value), false);
-				case TicketConditionFieldEnum.CreatedOn:
+				case TicketConditionFieldEnum.Created:
 					return value.ValueDateTime.Value.ToShortDateString();
-				case TicketConditionFieldEnum.Owner:
+				case TicketConditionFieldEnum.Solver:
 					if (value.ValueSpecialValue.HasValue)
 						return value.ValueSpecialValue.Value.ToString();
 					if (value.ValueInt.HasValue)
 						return value.ValueInt.ToString();
 					// Throws when the Owner value has neither a special value nor an int.
 					throw new NotImplementedException();
-				case TicketConditionFieldEnum.Client:
-				case TicketConditionFieldEnum.ClientOrganization:
+				case TicketConditionFieldEnum.Submitter:
+				case TicketConditionFieldEnum.Customer:
 				case TicketConditionFieldEnum.WatchList:
 				case TicketConditionFieldEnum.Priority:
 				case TicketConditionFieldEnum.CreatedBy:
 				case TicketConditionFieldEnum.Category:
 				case TicketConditionFieldEnum.ApprovalResponsibleUserOrRole:
-				case TicketConditionFieldEnum.Portal:
+				case TicketConditionFieldEnum.PortalItem:
 				case TicketConditionFieldEnum.Source:
 				case TicketConditionFieldEnum.FirstResponseBy:
-				case TicketConditionFieldEnum.State:
+				case TicketConditionFieldEnum.TicketState:
 				case TicketConditionFieldEnum.ClosedBy:
 				case TicketConditionFieldEnum.Flags:
 				case TicketConditionFieldEnum.Product:
@@ -169,13 +169,13 @@ namespace RequestorWebMVC.Models
 					return value.ValueInt.ToString();
 				case TicketConditionFieldEnum.CustomFormField:
 					// Needs the value's TicketCondition and its CustomFormField to be loaded.
-					if (value.TicketCondition.CustomFormField.Type == CustomFieldTypeEnum.List)
+					if (value.TicketCondition.CustomFormField.Type == CustomFieldTypeEnum.DropDown)
 						return value.ValueInt.ToString();
 					throw new NotImplementedException();
-				case TicketConditionFieldEnum.CustomerField:
-					if (value.TicketCondition.CustomerField.CustomFieldType == CustomFieldTypeEnum.List)
+				case TicketConditionFieldEnum.SubmitterCustomerField:
+					if (value.TicketCondition.CustomerField.CustomFieldType == CustomFieldTypeEnum.DropDown)
 						return value.ValueInt.ToString();
-					if (value.TicketCondition.CustomerField.CustomFieldType == CustomFieldTypeEnum.String)
+					if (value.TicketCondition.CustomerField.CustomFieldType == CustomFieldTypeEnum.Textbox)
 						return value.ValueString;
 					throw new NotImplementedException();
 				default:
@@ -200,55 +200,55 @@ namespace RequestorWebMVC.Models
 					if (!string.IsNullOrEmpty(value) && DateTimeUtils.TryParseDuration(value, out ts))
 						return new TicketConditionValue { ValueInt = (int)ts.TotalMinutes };
 					return null;
-				case TicketConditionFieldEnum.CreatedOn:
+				case TicketConditionFieldEnum.Created:
 					DateTime dt;
 					if (DateTime.TryParse(value, out dt))
 						return new TicketConditionValue { ValueDateTime = dt };
 					return null;
-				case TicketConditionFieldEnum.Owner:
+				case TicketConditionFieldEnum.Solver:
 					// Matches the enum name that ConvertToString writes for special values, so the
 					// pair round-trips.
-					if (value == TicketConditionSpecialValueEnum.LoggedInUser.ToString())
+					if (value == TicketConditionSpecialValueEnum.CURRENT_USER.ToString())
 						return new TicketConditionValue
 						{
-							ValueSpecialValue = TicketConditionSpecialValueEnum.LoggedInUser
+							ValueSpecialValue = TicketConditionSpecialValueEnum.CURRENT_USER
 						};
 					return new TicketConditionValue { ValueInt = Convert.ToInt32(value) };
-				case TicketConditionFieldEnum.Client:
-				case TicketConditionFieldEnum.ClientOrganization:
+				case TicketConditionFieldEnum.Submitter:
+				case TicketConditionFieldEnum.Customer:
 				case TicketConditionFieldEnum.WatchList:
 				case TicketConditionFieldEnum.Priority:
 				case TicketConditionFieldEnum.CreatedBy:
 				case TicketConditionFieldEnum.Category:
 				case TicketConditionFieldEnum.ApprovalResponsibleUserOrRole:
-				case TicketConditionFieldEnum.Portal:
+				case TicketConditionFieldEnum.PortalItem:
 				case TicketConditionFieldEnum.Source:
 				case TicketConditionFieldEnum.FirstResponseBy:
-				case TicketConditionFieldEnum.State:
+				case TicketConditionFieldEnum.TicketState:
 				case TicketConditionFieldEnum.ClosedBy:
 				case TicketConditionFieldEnum.Flags:
 				case TicketConditionFieldEnum.Product:
-					if (value == TicketConditionSpecialValueEnum.LoggedInUser.ToString())
+					if (value == TicketConditionSpecialValueEnum.CURRENT_USER.ToString())
 						return new TicketConditionValue
 						{
-							ValueSpecialValue = TicketConditionSpecialValueEnum.LoggedInUser
+							ValueSpecialValue = TicketConditionSpecialValueEnum.CURRENT_USER
 						};
 					return new TicketConditionValue { ValueInt = Convert.ToInt32(value) };
 				case TicketConditionFieldEnum.CustomFormField:
 					var customFormService = IoCWorker.Resolve<ICustomFormService>();
 					// Needs customFormFieldId for this field type; .Value throws when it is null.
 					var customFormField = customFormService.GetCustomFormField(customFormFieldId.Value);
-					if (customFormField.Type == CustomFieldTypeEnum.List)
+					if (customFormField.Type == CustomFieldTypeEnum.DropDown)
 						return new TicketConditionValue { ValueInt = Convert.ToInt32(value) };
 					throw new Exception("Not implemented");
 
-				case TicketConditionFieldEnum.CustomerField:
+				case TicketConditionFieldEnum.SubmitterCustomerField:
 					var customerService = IoCWorker.Resolve<ICustomerFieldService>();
 					// Same rule: customerFieldId must be set.
 					var customerField = customerService.Get(customerFieldId.Value);
-					if (customerField.CustomFieldType == CustomFieldTypeEnum.List)
+					if (customerField.CustomFieldType == CustomFieldTypeEnum.DropDown)
 						return new TicketConditionValue { ValueInt = Convert.ToInt32(value) };
-					if (customerField.CustomFieldType == CustomFieldTypeEnum.String)
+					if (customerField.CustomFieldType == CustomFieldTypeEnum.Textbox)
 						return new TicketConditionValue { ValueString = value };
 					throw new Exception("Not implemented");
 				default:

@@ -43,6 +43,22 @@ namespace RequestorWebMVC.Models
         All = 7,
         Average = 8,
         TotalNumber = 9,
+        Minutes = 10,
+        LastHour = 11,
+        Lastday = 12,
+        Last24Hours = 13,
+        OnlyToday = 14,
+        LastWeek = 15,
+        WithinLast7Days = 16,
+        LastMonth = 17,
+        ThreeMonths = 18,
+        LastYear = 19,
+        Current = 20,
+        Custom = 21,
+        None = 22,
+        Sla = 23,
+        Solver = 24,
+        HistoryTitleTest = 25,
     }
 
     /// <summary>

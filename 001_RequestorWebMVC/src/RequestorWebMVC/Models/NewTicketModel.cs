@@ -247,7 +247,7 @@ namespace RequestorWebMVC.Models {
             PrioritiesInTicket = new List<PriorityInTicketModel>();
             IdentifierForAsyncAttachments = Guid.NewGuid().ToString();
             TicketSource = TicketSourceEnum.Unknown;
-            SubmitMode = TicketSubmitModeEnum.Portal;
+            SubmitMode = TicketSubmitModeEnum.Standard;
             PredefinedReplies = new Dictionary<int, List<PredefinedReply>>();
         }
         /// <summary>
@@ -263,24 +263,24 @@ namespace RequestorWebMVC.Models {
             canAccessToKnowledgeBase = moduleService.IsModuleAvailable(RequestorModuleEnum.KnowledgeBase, user.UserProviderKey);
             // Administrators can always add users. Operators can only when the PeopleDirectory
             // module is available to them.
-            canAddNewUser= user.IsAdministrator || (user.IsOperator && moduleService.IsModuleAvailable(RequestorModuleEnum.PeopleDirectory, user.UserProviderKey));
+            canAddNewUser= user.IsAdministrator || (user.IsOperator && moduleService.IsModuleAvailable(RequestorModuleEnum.Customers, user.UserProviderKey));
             // Keyed by the enum's int value for the source dropdown. Unknown is included because
             // it is the default source.
             TicketSources = new Dictionary<int, string> {
-                { (int)TicketSourceEnum.Phone, ModelResources.TicketModels.PhoneCall},
+                { (int)TicketSourceEnum.OperatorPhoneCall, ModelResources.TicketModels.PhoneCall},
                 { (int)TicketSourceEnum.Email, ModelResources.TicketModels.Email},
-                { (int)TicketSourceEnum.Person, ModelResources.TicketModels.Personally},
+                { (int)TicketSourceEnum.OperatorPersonally, ModelResources.TicketModels.Personally},
                 { (int)TicketSourceEnum.Unknown, Requestor.Application.Core.Localization.Languages.GetText(TicketSourceEnum.Unknown)},
             };
 
             // Only Change tickets get a sub-type list and a default of Normal. For other types
             // TicketSubType and TicketSubTypes stay null.
             if (ticketType == TicketTypeEnum.Change) {
-                TicketSubType = TicketSubTypeEnum.Normal;
+                TicketSubType = TicketSubTypeEnum.NormalChange;
                 TicketSubTypes = new Dictionary<int, string> {
-                { (int)TicketSubTypeEnum.Emergency, Requestor.Application.Core.Localization.Languages.GetText(TicketSubTypeEnum.Emergency)},
+                { (int)TicketSubTypeEnum.EmergencyChange, Requestor.Application.Core.Localization.Languages.GetText(TicketSubTypeEnum.EmergencyChange)},
                 { (int)TicketSubTypeEnum.Important, Requestor.Application.Core.Localization.Languages.GetText(TicketSubTypeEnum.Important)},
-                { (int)TicketSubTypeEnum.Normal, Requestor.Application.Core.Localization.Languages.GetText(TicketSubTypeEnum.Normal)},
+                { (int)TicketSubTypeEnum.NormalChange, Requestor.Application.Core.Localization.Languages.GetText(TicketSubTypeEnum.NormalChange)},
             };
             }
         }

@@ -10,7 +10,8 @@ namespace RequestorWebMVC.Models
         Line = 1,
         Bar = 2,
         Table = 3,
-        SemiCircleDonut = 4
+        SemiCircleDonut = 4,
+        Area = 5,
     }
 
 }

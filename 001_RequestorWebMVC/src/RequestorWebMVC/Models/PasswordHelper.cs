@@ -70,6 +70,28 @@ namespace RequestorWebMVC.Models
         }
 
         /// <summary>
+        /// The rules CheckPasswordPolicy and CheckPasswordExpiration apply, one sentence each, to show beside a
+        /// password box.
+        /// </summary>
+        public static System.Collections.Generic.List<string> GetPasswordPolicyRules()
+        {
+            var rules = new System.Collections.Generic.List<string>();
+            rules.Add(string.Format("The password must have at least {0} characters.", Policy.GetMinLength()));
+            if (Policy.GetPasswordMustContainSmallAndBigCharacters())
+                rules.Add("The password must contain both small and capital letters.");
+            if (Policy.GetPasswordMustContainCharactesAndNumbers())
+                rules.Add("The password must contain both letters and digits.");
+            if (Policy.GetPasswordMustContainSpecialCharacter())
+                rules.Add("The password must contain a special character.");
+            if (Policy.GetPasswordCantContainUserNameOrEmail())
+                rules.Add("Passwords must not contain the user name or the e-mail address.");
+            rules.Add(string.Format("The new password must differ from the last {0} password(s).", Math.Max(1, Policy.GetHistoryDifference())));
+            if (Policy.GetExpiration() != 0)
+                rules.Add(string.Format("The password expires after {0} days.", Policy.GetExpiration()));
+            return rules;
+        }
+
+        /// <summary>
         /// False when the policy sets an expiration and the user's password is older than it.
         /// </summary>
         public static bool CheckPasswordExpiration(MembershipUserR user)

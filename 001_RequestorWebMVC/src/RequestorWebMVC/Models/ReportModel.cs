@@ -60,7 +60,7 @@ namespace RequestorWebMVC.Models
 			Disjunction = new List<ViewFilterRow>();
 			// A new report defaults to the list kind, which is also the kind with the widest
 			// choice of columns.
-			ReportType = (int) ReportTypeEnum.List;
+			ReportType = (int) ReportTypeEnum.ListReport;
 		}
 
 		/// <summary>
@@ -72,9 +72,9 @@ namespace RequestorWebMVC.Models
 		{
 			switch ((ReportTypeEnum) Convert.ToInt32(value))
 			{
-				case ReportTypeEnum.Graph:
+				case ReportTypeEnum.GroupBy:
 					return "pie.png";
-				case ReportTypeEnum.List:
+				case ReportTypeEnum.ListReport:
 					return "list.png";
 				case ReportTypeEnum.Time:
 					return "time.png";
@@ -110,7 +110,7 @@ namespace RequestorWebMVC.Models
             // Starts empty, so an unhandled report kind still returns a list rather than null.
             var cft = new List<GroupedSelectListItem>();
             
-            if (type == ReportTypeEnum.List)
+            if (type == ReportTypeEnum.ListReport)
             {
                 // The list kind offers row-level fields: standard ticket fields, then the approval
                 // fields, then per-record groups appended further down. GroupKey drives the
@@ -131,73 +131,73 @@ namespace RequestorWebMVC.Models
                     {
                         GroupKey = "Standard",
                         GroupName = standardTitle,
-                        Value = ((int) ColumnFieldEnum.Number).ToString(),
-                        Text = ColumnFieldEnum.Number.GetText(),
-                        Selected = column.ColumnFieldType == ColumnFieldEnum.Number,
+                        Value = ((int) ColumnFieldEnum.ID).ToString(),
+                        Text = ColumnFieldEnum.ID.GetText(),
+                        Selected = column.ColumnFieldType == ColumnFieldEnum.ID,
                     },
                     new GroupedSelectListItem
                     {
                         GroupKey = "Standard",
                         GroupName = standardTitle,
-                        Value = ((int) ColumnFieldEnum.ClosedDateLocal).ToString(),
-                        Text = ColumnFieldEnum.ClosedDateLocal.GetText(),
-                        Selected = column.ColumnFieldType == ColumnFieldEnum.ClosedDateLocal
+                        Value = ((int) ColumnFieldEnum.Closed).ToString(),
+                        Text = ColumnFieldEnum.Closed.GetText(),
+                        Selected = column.ColumnFieldType == ColumnFieldEnum.Closed
                     },
                     new GroupedSelectListItem
                     {
                         GroupKey = "Standard",
                         GroupName = standardTitle,
-						Value = ((int) ColumnFieldEnum.LastUpdate).ToString(),
-                        Text = ColumnFieldEnum.LastUpdate.GetText(),
-                        Selected = column.ColumnFieldType == ColumnFieldEnum.LastUpdate,
+						Value = ((int) ColumnFieldEnum.LastActivityDate).ToString(),
+                        Text = ColumnFieldEnum.LastActivityDate.GetText(),
+                        Selected = column.ColumnFieldType == ColumnFieldEnum.LastActivityDate,
                     },
                     new GroupedSelectListItem
                     {
                         GroupKey = "Standard",
                         GroupName = standardTitle,
-                        Value = ((int) ColumnFieldEnum.State).ToString(),
-                        Text = ColumnFieldEnum.State.GetText(),
-                        Selected = column.ColumnFieldType == ColumnFieldEnum.State
+                        Value = ((int) ColumnFieldEnum.TicketState).ToString(),
+                        Text = ColumnFieldEnum.TicketState.GetText(),
+                        Selected = column.ColumnFieldType == ColumnFieldEnum.TicketState
                     },
                     new GroupedSelectListItem
                     {   
                         GroupKey = "Standard",
                         GroupName = standardTitle,
-                        Value = ((int) ColumnFieldEnum.Id).ToString(),
-                        Text = ColumnFieldEnum.Id.GetText(),
-                        Selected = column.ColumnFieldType == ColumnFieldEnum.Id,
+                        Value = ((int) ColumnFieldEnum.ID).ToString(),
+                        Text = ColumnFieldEnum.ID.GetText(),
+                        Selected = column.ColumnFieldType == ColumnFieldEnum.ID,
 
                     },
                     new GroupedSelectListItem
                     {
                         GroupKey = "Standard",
                         GroupName = standardTitle,
-                        Value = ((int) ColumnFieldEnum.TechnicianName).ToString(),
-                        Text = ColumnFieldEnum.TechnicianName.GetText(),
-                        Selected = column.ColumnFieldType == ColumnFieldEnum.TechnicianName
+                        Value = ((int) ColumnFieldEnum.Operator).ToString(),
+                        Text = ColumnFieldEnum.Operator.GetText(),
+                        Selected = column.ColumnFieldType == ColumnFieldEnum.Operator
                     },
                     new GroupedSelectListItem
                     {
                         GroupKey = "Standard",
                         GroupName = standardTitle,
-                        Value = ((int) ColumnFieldEnum.CreatedDateLocal).ToString(),
-                        Text = ColumnFieldEnum.CreatedDateLocal.GetText(),
-                        Selected = column.ColumnFieldType == ColumnFieldEnum.CreatedDateLocal
+                        Value = ((int) ColumnFieldEnum.Created).ToString(),
+                        Text = ColumnFieldEnum.Created.GetText(),
+                        Selected = column.ColumnFieldType == ColumnFieldEnum.Created
                     },
 					new GroupedSelectListItem
                     {
                         GroupKey = "Standard",
                         GroupName = standardTitle,
-                        Value = ((int) ColumnFieldEnum.ResolutionDateLocal).ToString(),
-                        Text = ColumnFieldEnum.ResolutionDateLocal.GetText(),
-                        Selected = column.ColumnFieldType == ColumnFieldEnum.ResolutionDateLocal
+                        Value = ((int) ColumnFieldEnum.MarkedAsSolved).ToString(),
+                        Text = ColumnFieldEnum.MarkedAsSolved.GetText(),
+                        Selected = column.ColumnFieldType == ColumnFieldEnum.MarkedAsSolved
                     },
                     new GroupedSelectListItem
                     {
                         GroupKey = "Standard",
                         GroupName = standardTitle,
                         Value = ((int) ColumnFieldEnum.Urgency).ToString(),
-                        Text = ColumnFieldEnum.UrgencyLevel.GetText(),
+                        Text = ColumnFieldEnum.Urgency.GetText(),
                         Selected = column.ColumnFieldType == ColumnFieldEnum.Urgency
                     },
                     new GroupedSelectListItem
@@ -212,9 +212,9 @@ namespace RequestorWebMVC.Models
                     {
                         GroupKey = "Standard",
                         GroupName = standardTitle,
-                        Value = ((int) ColumnFieldEnum.DueTime).ToString(),
-                        Text = ColumnFieldEnum.DueTime.GetText(),
-                        Selected = column.ColumnFieldType == ColumnFieldEnum.DueTime,
+                        Value = ((int) ColumnFieldEnum.Deadline).ToString(),
+                        Text = ColumnFieldEnum.Deadline.GetText(),
+                        Selected = column.ColumnFieldType == ColumnFieldEnum.Deadline,
                     },
                     new GroupedSelectListItem
                     {
@@ -236,9 +236,9 @@ namespace RequestorWebMVC.Models
                     {
                         GroupKey = "Standard",
                         GroupName = standardTitle,
-                        Value = ((int) ColumnFieldEnum.ResolveTime).ToString(),
-                        Text = ColumnFieldEnum.ResolveTime.GetText(),
-                        Selected = column.ColumnFieldType == ColumnFieldEnum.ResolveTime
+                        Value = ((int) ColumnFieldEnum.TimeToMarkedAsSolved).ToString(),
+                        Text = ColumnFieldEnum.TimeToMarkedAsSolved.GetText(),
+                        Selected = column.ColumnFieldType == ColumnFieldEnum.TimeToMarkedAsSolved
                     },
                     new GroupedSelectListItem
                     {
@@ -277,9 +277,9 @@ namespace RequestorWebMVC.Models
 					{
 						GroupKey = "Standard",
 						GroupName = standardTitle,
-						Value = ((int) ColumnFieldEnum.ClientIdentity).ToString(),
-						Text = ColumnFieldEnum.ClientIdentity.GetText(),
-						Selected = column.ColumnFieldType == ColumnFieldEnum.ClientIdentity,
+						Value = ((int) ColumnFieldEnum.ReportedBy).ToString(),
+						Text = ColumnFieldEnum.ReportedBy.GetText(),
+						Selected = column.ColumnFieldType == ColumnFieldEnum.ReportedBy,
 
 					},
 					new GroupedSelectListItem
@@ -303,9 +303,9 @@ namespace RequestorWebMVC.Models
 					{
 						GroupKey = "Standard",
 						GroupName = standardTitle,
-						Value = ((int) ColumnFieldEnum.SatisfactionSurveyRating).ToString(),
-						Text = ColumnFieldEnum.SatisfactionSurveyRating.GetText(),
-						Selected = column.ColumnFieldType == ColumnFieldEnum.SatisfactionSurveyRating,
+						Value = ((int) ColumnFieldEnum.Satisfaction).ToString(),
+						Text = ColumnFieldEnum.Satisfaction.GetText(),
+						Selected = column.ColumnFieldType == ColumnFieldEnum.Satisfaction,
 
 					},
 					new GroupedSelectListItem
@@ -321,9 +321,9 @@ namespace RequestorWebMVC.Models
 					{
 						GroupKey = "Standard",
 						GroupName = standardTitle,
-						Value = ((int) ColumnFieldEnum.WorkLogs).ToString(),
-						Text = ColumnFieldEnum.WorkLogs.GetText(),
-						Selected = column.ColumnFieldType == ColumnFieldEnum.WorkLogs,
+						Value = ((int) ColumnFieldEnum.TrackTimeSum).ToString(),
+						Text = ColumnFieldEnum.TrackTimeSum.GetText(),
+						Selected = column.ColumnFieldType == ColumnFieldEnum.TrackTimeSum,
 
 					},
                     new GroupedSelectListItem
@@ -381,7 +381,7 @@ namespace RequestorWebMVC.Models
 					#endregion
 				};
             }
-            else if (type == ReportTypeEnum.Graph)
+            else if (type == ReportTypeEnum.GroupBy)
             {
                 // Chart columns are limited to fields that can serve as categories or date splits.
                 // The value side comes from the aggregate functions added after the form fields.
@@ -391,9 +391,9 @@ namespace RequestorWebMVC.Models
                     {
                         GroupKey = "Standard",
                         GroupName = standardTitle,
-                        Value = ((int) ColumnFieldEnum.State).ToString(),
-                        Text = ColumnFieldEnum.State.GetText(),
-                        Selected = column.ColumnFieldType == ColumnFieldEnum.State,
+                        Value = ((int) ColumnFieldEnum.TicketState).ToString(),
+                        Text = ColumnFieldEnum.TicketState.GetText(),
+                        Selected = column.ColumnFieldType == ColumnFieldEnum.TicketState,
 
                     },
                     new GroupedSelectListItem
@@ -418,18 +418,18 @@ namespace RequestorWebMVC.Models
                     {
                         GroupKey = "Standard",
                         GroupName = standardTitle,
-                        Value = ((int) ColumnFieldEnum.TechnicianName).ToString(),
-                        Text = ColumnFieldEnum.TechnicianName.GetText(),
-                        Selected = column.ColumnFieldType == ColumnFieldEnum.TechnicianName,
+                        Value = ((int) ColumnFieldEnum.Operator).ToString(),
+                        Text = ColumnFieldEnum.Operator.GetText(),
+                        Selected = column.ColumnFieldType == ColumnFieldEnum.Operator,
 
                     },
                     new GroupedSelectListItem
                     {
                         GroupKey = "Standard",
                         GroupName = standardTitle,
-                        Value = ((int) ColumnFieldEnum.CreatedDateLocal).ToString(),
-                        Text = ColumnFieldEnum.CreatedDateLocal.GetText(),
-                        Selected = column.ColumnFieldType == ColumnFieldEnum.CreatedDateLocal,
+                        Value = ((int) ColumnFieldEnum.Created).ToString(),
+                        Text = ColumnFieldEnum.Created.GetText(),
+                        Selected = column.ColumnFieldType == ColumnFieldEnum.Created,
 
                     },
                     new GroupedSelectListItem
@@ -470,7 +470,7 @@ namespace RequestorWebMVC.Models
                 {
                     // Ordering by Index keeps the fields in the order the form defines. Forms with
                     // no combo-box fields add nothing.
-                    foreach (var customFormField in customForm.CustomFormFields.Where(cffw => cffw.Type == CustomFieldTypeEnum.ComboBox).OrderBy(x => x.Index))
+                    foreach (var customFormField in customForm.CustomFormFields.Where(cffw => cffw.Type == CustomFieldTypeEnum.DropDown).OrderBy(x => x.Index))
                     {
                         cft.Add(
                             new GroupedSelectListItem
@@ -492,9 +492,9 @@ namespace RequestorWebMVC.Models
 	                {
 	                    GroupKey = "AggregateFunction",
 	                    GroupName = aggregateFunctionTitle,
-	                    Value = ((int) ColumnFieldEnum.Count).ToString(),
-	                    Text = ColumnFieldEnum.Count.GetText(),
-						Selected = column.ColumnFieldType == ColumnFieldEnum.Count,
+	                    Value = ((int) ColumnFieldEnum.GroupByCount).ToString(),
+	                    Text = ColumnFieldEnum.GroupByCount.GetText(),
+						Selected = column.ColumnFieldType == ColumnFieldEnum.GroupByCount,
 	                }
                     );
                 cft.Add(
@@ -522,9 +522,9 @@ namespace RequestorWebMVC.Models
 	                {
 	                    GroupKey = "AggregateFunction",
 	                    GroupName = aggregateFunctionTitle,
-	                    Value = ((int) ColumnFieldEnum.Max).ToString(),
-	                    Text = ColumnFieldEnum.Max.GetText(),
-						Selected = column.ColumnFieldType == ColumnFieldEnum.Max,
+	                    Value = ((int) ColumnFieldEnum.GroupByMax).ToString(),
+	                    Text = ColumnFieldEnum.GroupByMax.GetText(),
+						Selected = column.ColumnFieldType == ColumnFieldEnum.GroupByMax,
 	                }
                     );
                 cft.Add(
@@ -532,9 +532,9 @@ namespace RequestorWebMVC.Models
 	                {
 	                    GroupKey = "AggregateFunction",
 	                    GroupName = aggregateFunctionTitle,
-	                    Value = ((int) ColumnFieldEnum.Min).ToString(),
-	                    Text = ColumnFieldEnum.Min.GetText(),
-						Selected = column.ColumnFieldType == ColumnFieldEnum.Min,
+	                    Value = ((int) ColumnFieldEnum.GroupByMin).ToString(),
+	                    Text = ColumnFieldEnum.GroupByMin.GetText(),
+						Selected = column.ColumnFieldType == ColumnFieldEnum.GroupByMin,
 	                }
                     );
                 cft.Add(
@@ -613,33 +613,33 @@ namespace RequestorWebMVC.Models
                     {
                         GroupKey = "Standard",
                         GroupName = standardTitle,
-                        Value = ((int) ColumnFieldEnum.State).ToString(),
-                        Text = ColumnFieldEnum.State.GetText(),
-						Selected = column.ColumnFieldType == ColumnFieldEnum.State,
+                        Value = ((int) ColumnFieldEnum.TicketState).ToString(),
+                        Text = ColumnFieldEnum.TicketState.GetText(),
+						Selected = column.ColumnFieldType == ColumnFieldEnum.TicketState,
                     },
                     new GroupedSelectListItem
                     {
                         GroupKey = "AggregateFunction",
                         GroupName = aggregateFunctionTitle,
-                        Value = ((int) ColumnFieldEnum.CreatedCount).ToString(),
-                        Text = ColumnFieldEnum.CreatedCount.GetText(),
-						Selected = column.ColumnFieldType == ColumnFieldEnum.CreatedCount,
+                        Value = ((int) ColumnFieldEnum.TicketCountAdd).ToString(),
+                        Text = ColumnFieldEnum.TicketCountAdd.GetText(),
+						Selected = column.ColumnFieldType == ColumnFieldEnum.TicketCountAdd,
                     },
                     new GroupedSelectListItem
                     {
                         GroupKey = "AggregateFunction",
                         GroupName = aggregateFunctionTitle,
-                        Value = ((int) ColumnFieldEnum.ClosedCount).ToString(),
-                        Text = ColumnFieldEnum.ClosedCount.GetText(),
-						Selected = column.ColumnFieldType == ColumnFieldEnum.ClosedCount,
+                        Value = ((int) ColumnFieldEnum.TicketCountClosed).ToString(),
+                        Text = ColumnFieldEnum.TicketCountClosed.GetText(),
+						Selected = column.ColumnFieldType == ColumnFieldEnum.TicketCountClosed,
                     },
                     new GroupedSelectListItem
                     {
                         GroupKey = "AggregateFunction",
                         GroupName = aggregateFunctionTitle,
-                        Value = ((int) ColumnFieldEnum.ResolvedCount).ToString(),
-                        Text = ColumnFieldEnum.ResolvedCount.GetText(),
-						Selected = column.ColumnFieldType == ColumnFieldEnum.ResolvedCount,
+                        Value = ((int) ColumnFieldEnum.TicketCountSolved).ToString(),
+                        Text = ColumnFieldEnum.TicketCountSolved.GetText(),
+						Selected = column.ColumnFieldType == ColumnFieldEnum.TicketCountSolved,
                     }
                 };
             }
@@ -649,7 +649,7 @@ namespace RequestorWebMVC.Models
             // targets and one for breached targets. Each entry carries the SLA id in its value,
             // for example "SlaBreachedCount:3". Disabled SLAs are left out, so a column saved
             // against one loses its selection.
-            if (type == ReportTypeEnum.Graph || type == ReportTypeEnum.Time)
+            if (type == ReportTypeEnum.GroupBy || type == ReportTypeEnum.Time)
 			{
 				// For SLAs A and B this adds four entries in the order A-in-time, A-breached,
 				// B-in-time, B-breached.
@@ -683,7 +683,7 @@ namespace RequestorWebMVC.Models
             // Everything from here to the end of this block applies only to list reports. That
             // covers priorities, custom fields, all form fields, SLA values and categories, each
             // appended in this order after the approval group.
-            if (type == ReportTypeEnum.List)
+            if (type == ReportTypeEnum.ListReport)
             {
             #region Priority            
             // Only enabled priorities are listed. Each one gets its own group name, built from the
@@ -799,7 +799,7 @@ namespace RequestorWebMVC.Models
 						GroupName = LocalizationRes.Categories,
 						Value = string.Format("Category:{0}", category.Id),
 						Text = category.Name,
-                        Selected = (column.ColumnFieldType == ColumnFieldEnum.Category && column.CategoryId == category.Id)
+                        Selected = (column.ColumnFieldType == ColumnFieldEnum.Categories && column.CategoryId == category.Id)
 					});
 			}
 			#endregion

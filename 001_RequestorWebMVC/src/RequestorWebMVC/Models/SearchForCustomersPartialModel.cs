@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Requestor.Application.Core.LuceneStuff;
 
 namespace RequestorWebMVC.Models
 {
@@ -9,7 +10,7 @@ namespace RequestorWebMVC.Models
     public class SearchForCustomersPartialModel
     {
         public string SearchText;
-        public List<SearchForCustomersResult> Customers;
+        public List<LuceneCustomers.SearchForCustomersResult> Customers;
 
         public int PageIndex;
         public int PageSize;

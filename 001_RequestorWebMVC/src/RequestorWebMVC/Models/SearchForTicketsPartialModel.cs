@@ -14,7 +14,7 @@ namespace RequestorWebMVC.Models
     {
         public MembershipUserR User;
         public string SearchText;
-        public List<SearchForTicketsResult> Tickets;
+        public List<LuceneTickets.SearchForTicketsResult> Tickets;
         public int PageIndex;
         public int PageSize;
         public int TotalPages;

@@ -1,4 +1,5 @@
 using System;
+using Requestor.Application.Core.LuceneStuff;
 using System.Collections.Generic;
 
 namespace RequestorWebMVC.Models
@@ -9,7 +10,7 @@ namespace RequestorWebMVC.Models
     public class SearchForUsersPartialModel
     {
         public string SearchText;
-        public List<SearchForUsersResult> Users;
+        public List<LuceneUsers.SearchForUsersResult> Users;
 
         public int PageIndex;
         public int PageSize;

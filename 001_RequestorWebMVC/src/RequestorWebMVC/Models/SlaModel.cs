@@ -43,7 +43,7 @@ namespace RequestorWebMVC.Models
         /// <summary>
         /// New SLAs start with OperatorInterfaceValues unless the controller sets another type.
         /// </summary>
-        public SlaTypeEnum SlaType { get; set; } = SlaTypeEnum.OperatorInterfaceValues;
+        public SlaTypeEnum SlaType { get; set; } = SlaTypeEnum.ResolutionTime;
 
         public bool SlaTypeChangeDisabled { get; set; } = false;
 
@@ -77,7 +77,7 @@ namespace RequestorWebMVC.Models
         /// <summary>
         /// The counter mode defaults to EscalationTimeOnly when the form posts no value for it.
         /// </summary>
-        public SlaCounterModeEnum CounterMode { get; set; } = SlaCounterModeEnum.EscalationTimeOnly;
+        public SlaCounterModeEnum CounterMode { get; set; } = SlaCounterModeEnum.DownCounter;
 
         public int CalendarIdTemp;
 

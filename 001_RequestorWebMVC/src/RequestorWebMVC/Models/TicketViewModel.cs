@@ -110,6 +110,14 @@ namespace RequestorWebMVC.Models
         public bool canPostponeUntil;
 
         /// <summary>
+        /// The message rights above as one object.
+        /// </summary>
+        public TicketViewUserCanModel UserCan
+        {
+            get { return new TicketViewUserCanModel { CanAddPublicMessage = canAddPublicMessage, CanAddPrivateMessage = canAddPrivateMessage, CanReplyAsSubmitter = canReplyAsSubmitter, CanReplyViaOutboundEmail = canReplyViaOutboundEmail }; }
+        }
+
+        /// <summary>
         /// Approvals of ticket
         /// </summary>
         public List<TicketApproval> TicketApprovals;
@@ -779,13 +787,13 @@ namespace RequestorWebMVC.Models
         /// User with this types cannot see in Ticket/Edit boxes for operators
         /// </summary>
         private List<TicketRightBoxTypeEnum> ticketRightBoxTypesForEndAndSmartUsers = new List<TicketRightBoxTypeEnum>(new TicketRightBoxTypeEnum[] {
-            TicketRightBoxTypeEnum.RelatedTickets,
+            TicketRightBoxTypeEnum.Relations,
             TicketRightBoxTypeEnum.Messages,
-            TicketRightBoxTypeEnum.Assignment,
+            TicketRightBoxTypeEnum.Solver,
             TicketRightBoxTypeEnum.Attachments,
             TicketRightBoxTypeEnum.RelatedPages,
-            TicketRightBoxTypeEnum.Iframe,
-            TicketRightBoxTypeEnum.ConfigurationItems,
+            TicketRightBoxTypeEnum.Iframes,
+            TicketRightBoxTypeEnum.Inventory,
             TicketRightBoxTypeEnum.Tasks
         });
 
@@ -816,7 +824,7 @@ namespace RequestorWebMVC.Models
                 // Call sessions are hidden from users who do not have FENROMEX available.
                 if (!CallHelper.IsFENROMEXAvailable(loggedUser))
                 {
-                    ret = ret.Where(wh => wh.Type != TicketRightBoxTypeEnum.TicketCallSessions).ToList();
+                    ret = ret.Where(wh => wh.Type != TicketRightBoxTypeEnum.CallSessions).ToList();
                 }
 
                 return ret;
@@ -847,6 +855,11 @@ namespace RequestorWebMVC.Models
         /// Model for inventory
         /// </summary>
         public TicketViewInventoryModel TicketInventoryModel { get; set; }
+
+        /// <summary>
+        /// Model for invitations in ticket view
+        /// </summary>
+        public TicketViewInvitationsModel TicketViewInvitationsModel { get; set; }
 
         /// <summary>
         /// Model for watchers in ticket view
@@ -949,18 +962,18 @@ namespace RequestorWebMVC.Models
             // Service can change only on a typed ticket that already has a service. Unlike
             // priority, the submitter alone is not enough: the user must be the solver or a
             // manager.
-            this.canChangeService = !TicketViewResult.readOnlyAccess && TicketViewResult.ticket.ServiceId != null && TicketViewResult.ticket.TicketType != TicketTypeEnum.Ticket && !TicketViewResult.ticket.Closed && (TicketViewResult.ticket.SolverKey == loggedUser.UserProviderKey || TicketViewResult.ticket.IsManager(loggedUser.UserProviderKey)) && loggedUser.IsOperator;
+            this.canChangeService = !TicketViewResult.readOnlyAccess && TicketViewResult.ticket.ServiceId != null && TicketViewResult.ticket.TicketType != TicketTypeEnum.EndUserTicket && !TicketViewResult.ticket.Closed && (TicketViewResult.ticket.SolverKey == loggedUser.UserProviderKey || TicketViewResult.ticket.IsManager(loggedUser.UserProviderKey)) && loggedUser.IsOperator;
             // Deadline changes depend on the ticket type. The ticket's service must both allow a
             // deadline for that type and allow changing it. Service is read without a null check,
             // so a typed ticket needs a loaded service here.
-            this.canChangeDeadline = !TicketViewResult.readOnlyAccess && loggedUser.IsOperator && TicketViewResult.ticket.TicketType != TicketTypeEnum.Ticket && !TicketViewResult.ticket.Closed && ((TicketViewResult.ticket.TicketType == TicketTypeEnum.Incident && TicketViewResult.ticket.Service.AllowDeadlineForIncidents && TicketViewResult.ticket.Service.AllowChangeDeadlineForIncidents) || (TicketViewResult.ticket.TicketType == TicketTypeEnum.ServiceRequest && TicketViewResult.ticket.Service.AllowDeadlineForServiceRequests && TicketViewResult.ticket.Service.AllowChangeDeadlineForServiceRequests) || (TicketViewResult.ticket.TicketType == TicketTypeEnum.Problem && TicketViewResult.ticket.Service.AllowDeadlineForProblems && TicketViewResult.ticket.Service.AllowChangeDeadlineForProblems) || (TicketViewResult.ticket.TicketType == TicketTypeEnum.Change && TicketViewResult.ticket.Service.AllowDeadlineForChanges && TicketViewResult.ticket.Service.AllowChangeDeadlineForChanges)) && loggedUser.IsOperator;
+            this.canChangeDeadline = !TicketViewResult.readOnlyAccess && loggedUser.IsOperator && TicketViewResult.ticket.TicketType != TicketTypeEnum.EndUserTicket && !TicketViewResult.ticket.Closed && ((TicketViewResult.ticket.TicketType == TicketTypeEnum.Incident && TicketViewResult.ticket.Service.AllowDeadlineForIncidents && TicketViewResult.ticket.Service.AllowChangeDeadlineForIncidents) || (TicketViewResult.ticket.TicketType == TicketTypeEnum.ServiceRequest && TicketViewResult.ticket.Service.AllowDeadlineForServiceRequests && TicketViewResult.ticket.Service.AllowChangeDeadlineForServiceRequests) || (TicketViewResult.ticket.TicketType == TicketTypeEnum.Problem && TicketViewResult.ticket.Service.AllowDeadlineForProblems && TicketViewResult.ticket.Service.AllowChangeDeadlineForProblems) || (TicketViewResult.ticket.TicketType == TicketTypeEnum.Change && TicketViewResult.ticket.Service.AllowDeadlineForChanges && TicketViewResult.ticket.Service.AllowChangeDeadlineForChanges)) && loggedUser.IsOperator;
             // A ticket needs a solver, given by key or by name, and a service before its operator
             // can be reassigned.
             this.canChangeOperator = !TicketViewResult.readOnlyAccess && (TicketViewResult.ticket.SolverKey != null || TicketViewResult.ticket.SolverFullName != null) && !TicketViewResult.ticket.Closed && TicketViewResult.ticket.ServiceId != null && (TicketViewResult.ticket.SolverKey == loggedUser.UserProviderKey || TicketViewResult.ticket.IsManager(loggedUser.UserProviderKey)) && loggedUser.IsOperator;
             // The specialist can be changed only while the ticket is escalated to the specialist
             // state with a 2nd-line key set. That 2nd-line user, the solver or a manager may
             // change it.
-            this.canChangeSpecialist = !TicketViewResult.readOnlyAccess && TicketViewResult.ticket.TicketEscalationState == TicketEscalationStateEnum.Specialist && TicketViewResult.ticket.Escalated2ndLineSupportKey != null && !TicketViewResult.ticket.Closed && TicketViewResult.ticket.ServiceId != null && (TicketViewResult.ticket.Escalated2ndLineSupportKey == loggedUser.UserProviderKey || TicketViewResult.ticket.SolverKey == loggedUser.UserProviderKey || TicketViewResult.ticket.IsManager(loggedUser.UserProviderKey)) && loggedUser.IsOperator;
+            this.canChangeSpecialist = !TicketViewResult.readOnlyAccess && TicketViewResult.ticket.TicketEscalationState == TicketEscalationStateEnum.InSolution && TicketViewResult.ticket.Escalated2ndLineSupportKey != null && !TicketViewResult.ticket.Closed && TicketViewResult.ticket.ServiceId != null && (TicketViewResult.ticket.Escalated2ndLineSupportKey == loggedUser.UserProviderKey || TicketViewResult.ticket.SolverKey == loggedUser.UserProviderKey || TicketViewResult.ticket.IsManager(loggedUser.UserProviderKey)) && loggedUser.IsOperator;
             // Operators can always invite unless the access is read-only. End users and smart
             // users can invite only when config lets them see the full user list.
             this.canInvite = !TicketViewResult.readOnlyAccess && (loggedUser.IsOperator || ((loggedUser.IsEndUser || loggedUser.IsSmartUser) && RequestorConfig.loadedConfig.TicketInvitationEndUserAndSmartUserCanSeeFullUserList == true));
@@ -1013,8 +1026,8 @@ namespace RequestorWebMVC.Models
             switch (type)
             {
                 case TicketRightBoxTypeEnum.TrackTime:
-                    return moduleService.IsModuleAvailable(RequestorModuleEnum.TimeTracking, userProviderKey);
-                case TicketRightBoxTypeEnum.CalendarScheduler:
+                    return moduleService.IsModuleAvailable(RequestorModuleEnum.TrackTimeRecords, userProviderKey);
+                case TicketRightBoxTypeEnum.Calendar:
                     return moduleService.IsModuleAvailable(RequestorModuleEnum.CalendarScheduler, userProviderKey);
                 case TicketRightBoxTypeEnum.Inventory:
                     return moduleService.IsModuleAvailable(RequestorModuleEnum.Inventory, userProviderKey);
@@ -1075,6 +1088,22 @@ namespace RequestorWebMVC.Models
             public bool canAddPrivateMessage;
 
             public bool canReplyViaOutboundEmail;
+
+            public bool canSplit;
+
+            /// <summary>
+            /// The message rights of the ticket screen, read from and written to the flags above.
+            /// </summary>
+            public TicketViewUserCanModel UserCan
+            {
+                get { return new TicketViewUserCanModel { CanAddPublicMessage = canAddPublicMessage, CanAddPrivateMessage = canAddPrivateMessage, CanReplyViaOutboundEmail = canReplyViaOutboundEmail }; }
+                set
+                {
+                    canAddPublicMessage = value.CanAddPublicMessage;
+                    canAddPrivateMessage = value.CanAddPrivateMessage;
+                    canReplyViaOutboundEmail = value.CanReplyViaOutboundEmail;
+                }
+            }
         }
     }
 }

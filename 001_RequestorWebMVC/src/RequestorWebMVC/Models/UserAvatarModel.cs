@@ -24,6 +24,11 @@ namespace RequestorWebMVC.Models
             Title = user?.FullName;
         }
 
+        public UserAvatarModel(MembershipUserR user, string cssClass, string title) : this(user, cssClass)
+        {
+            Title = title;
+        }
+
         public string UserProviderKey { get; set; }
 
         public string Class { get; set; }

@@ -63,9 +63,10 @@ namespace RequestorWebMVC.Models
         public bool ActiveDirectoryAccount { get; set; }
 
         /// <summary>
-        /// Phone numbers come from Active Directory and can't be changed.
+        /// The phone number that comes from Active Directory and can't be changed; null for other
+        /// accounts.
         /// </summary>
-        public bool FixedPhoneNumber { get; set; }
+        public string FixedPhoneNumber { get; set; }
 
         public string Email { get; set; }
 

@@ -29,5 +29,15 @@ namespace RequestorWebMVC.Models
         public bool IsProductModuleAvailable { get; set; }
 
         public int ProductsCount { get; set; }
+
+        /// <summary>
+        /// Logos of the user's customers shown beside the profile; empty when there are none.
+        /// </summary>
+        public System.Collections.Generic.List<CustomerLogoModel> CustomerLogoModels { get; set; } = new System.Collections.Generic.List<CustomerLogoModel>();
+
+        /// <summary>
+        /// Reference of the ticket the page was opened from, handed on to its links; null otherwise.
+        /// </summary>
+        public string TicketRef { get; set; }
     }
 }

@@ -73,8 +73,8 @@ namespace RequestorWebMVC.Models
                         rm.Values.Add(rv.RuleValueString);
                     }
                     break;
-                case ViewRuleFieldEnum.Requestor:
-                case ViewRuleFieldEnum.Owner:
+                case ViewRuleFieldEnum.TicketClient:
+                case ViewRuleFieldEnum.TicketOperator:
                     foreach (ViewRuleValue rv in rule.ViewRuleValues)
                     {
                         // A special value takes precedence and the integer is used only when none
@@ -93,11 +93,11 @@ namespace RequestorWebMVC.Models
                     }
                     break;
                 //string
-                case ViewRuleFieldEnum.Asset:
-                case ViewRuleFieldEnum.Organization:
+                case ViewRuleFieldEnum.InventoryConfigurationItem:
+                case ViewRuleFieldEnum.Customer:
                 case ViewRuleFieldEnum.Location:
-                case ViewRuleFieldEnum.Service:
-                case ViewRuleFieldEnum.Team:
+                case ViewRuleFieldEnum.TicketService:
+                case ViewRuleFieldEnum.OperatorGroup:
                 case ViewRuleFieldEnum.Subscriber:
                 case ViewRuleFieldEnum.Department:
                     foreach (ViewRuleValue rv in rule.ViewRuleValues)
@@ -115,11 +115,11 @@ namespace RequestorWebMVC.Models
                         }
                     }
                     break;
-                case ViewRuleFieldEnum.TicketDate:
-                case ViewRuleFieldEnum.LastUpdated:
+                case ViewRuleFieldEnum.CreatedDate:
+                case ViewRuleFieldEnum.LastActivityDate:
                 case ViewRuleFieldEnum.LastModified:
                 case ViewRuleFieldEnum.DueDate:
-                case ViewRuleFieldEnum.DateClosed:
+                case ViewRuleFieldEnum.ClosedDate:
                     foreach (ViewRuleValue rv in rule.ViewRuleValues)
                     {
                         // Assumes every value row of a date field has RuleValueDateTime set, since
@@ -136,8 +136,8 @@ namespace RequestorWebMVC.Models
                     // values.
                     switch (rule.CustomField.CustomFieldType)
                     {
-                        case CustomFieldTypeEnum.Dropdown:
-                        case CustomFieldTypeEnum.Pickist:
+                        case CustomFieldTypeEnum.DropDown:
+                        case CustomFieldTypeEnum.CheckBoxList:
                         case CustomFieldTypeEnum.OptinList:
                             foreach (ViewRuleValue rv in rule.ViewRuleValues)
                             {
@@ -154,7 +154,7 @@ namespace RequestorWebMVC.Models
                                 }
                             }
                             break;
-                        case CustomFieldTypeEnum.Number:
+                        case CustomFieldTypeEnum.Numeric:
                             foreach (ViewRuleValue rv in rule.ViewRuleValues)
                             {
                                 // Formatted in the current culture; the save side reads it back
@@ -170,10 +170,10 @@ namespace RequestorWebMVC.Models
                                 rm.Values.Add(rv.RuleValueBoolean.ToString());
                             }
                             break;
-                        case CustomFieldTypeEnum.TextBox:
-                        case CustomFieldTypeEnum.TextArea:
+                        case CustomFieldTypeEnum.Textbox:
+                        case CustomFieldTypeEnum.MultiLine:
                         case CustomFieldTypeEnum.Email:
-                        case CustomFieldTypeEnum.Link:
+                        case CustomFieldTypeEnum.Url:
                             foreach (ViewRuleValue rv in rule.ViewRuleValues)
                             {
                                 rm.Values.Add(rv.RuleValueString);
@@ -188,7 +188,7 @@ namespace RequestorWebMVC.Models
                                 }
                             }
                             break;
-                        case CustomFieldTypeEnum.TimeSpan:
+                        case CustomFieldTypeEnum.Time:
                             foreach (ViewRuleValue rv in rule.ViewRuleValues)
                             {
                                 if (rv.RuleValueLong != null)
@@ -209,9 +209,9 @@ namespace RequestorWebMVC.Models
                     // custom fields use OptinList, and unlisted types add no values.
                     switch (rule.CustomFormField.Type)
                     {
-                        case CustomFieldTypeEnum.Dropdown:
-                        case CustomFieldTypeEnum.Pickist:
-                        case CustomFieldTypeEnum.RadioButton:
+                        case CustomFieldTypeEnum.DropDown:
+                        case CustomFieldTypeEnum.CheckBoxList:
+                        case CustomFieldTypeEnum.OptinList:
                             foreach (ViewRuleValue rv in rule.ViewRuleValues)
                             {
                                 if (rv.RuleValueSpecial != null)
@@ -227,7 +227,7 @@ namespace RequestorWebMVC.Models
                                 }
                             }
                             break;
-                        case CustomFieldTypeEnum.Number:
+                        case CustomFieldTypeEnum.Numeric:
                             foreach (ViewRuleValue rv in rule.ViewRuleValues)
                             {
                                 rm.Values.Add(rv.RuleValueDecimal.ToString());
@@ -239,10 +239,10 @@ namespace RequestorWebMVC.Models
                                 rm.Values.Add(rv.RuleValueBoolean.ToString());
                             }
                             break;
-                        case CustomFieldTypeEnum.TextBox:
-                        case CustomFieldTypeEnum.TextArea:
+                        case CustomFieldTypeEnum.Textbox:
+                        case CustomFieldTypeEnum.MultiLine:
                         case CustomFieldTypeEnum.Email:
-                        case CustomFieldTypeEnum.Link:
+                        case CustomFieldTypeEnum.Url:
                             foreach (ViewRuleValue rv in rule.ViewRuleValues)
                             {
                                 rm.Values.Add(rv.RuleValueString);
@@ -257,7 +257,7 @@ namespace RequestorWebMVC.Models
                                 }
                             }
                             break;
-                        case CustomFieldTypeEnum.TimeSpan:
+                        case CustomFieldTypeEnum.Time:
                             foreach (ViewRuleValue rv in rule.ViewRuleValues)
                             {
                                 if (rv.RuleValueLong != null)
@@ -468,17 +468,17 @@ namespace RequestorWebMVC.Models
                     }
                     break;
 
-                case ViewRuleFieldEnum.Owner:
+                case ViewRuleFieldEnum.TicketOperator:
                     foreach (var value in fr.Values)
                     {
                         // Only Owner accepts Me, and the match is exact and case-sensitive against
                         // the enum name. Any other text that is not an integer sets error without
                         // stopping the loop.
-                        if (value == TicketConditionSpecialValueEnum.Me.ToString())
+                        if (value == TicketConditionSpecialValueEnum.CURRENT_USER.ToString())
                         {
                             newItem.ViewRuleValues.Add(new ViewRuleValue()
                             {
-                                RuleValueSpecial = TicketConditionSpecialValueEnum.Me,
+                                RuleValueSpecial = TicketConditionSpecialValueEnum.CURRENT_USER,
                                 RuleValueInt = null
                             });
                         }
@@ -501,30 +501,30 @@ namespace RequestorWebMVC.Models
                     }
                     break;
 
-                case ViewRuleFieldEnum.Team:
+                case ViewRuleFieldEnum.OperatorGroup:
                 case ViewRuleFieldEnum.Subscriber:
                 case ViewRuleFieldEnum.Department:
                 case ViewRuleFieldEnum.Location:
-                case ViewRuleFieldEnum.Service:
-                case ViewRuleFieldEnum.Asset:
-                case ViewRuleFieldEnum.Organization:
+                case ViewRuleFieldEnum.TicketService:
+                case ViewRuleFieldEnum.InventoryConfigurationItem:
+                case ViewRuleFieldEnum.Customer:
                     foreach (var value in fr.Values)
                     {
                         // Besides None and Unassigned, any text, including an empty string, is
                         // kept as a string value, so these fields never set error.
-                        if (value == TicketConditionSpecialValueEnum.None.ToString())
+                        if (value == TicketConditionSpecialValueEnum.EMPTY_VALUE.ToString())
                         {
                             newItem.ViewRuleValues.Add(new ViewRuleValue()
                             {
-                                RuleValueSpecial = TicketConditionSpecialValueEnum.None,
+                                RuleValueSpecial = TicketConditionSpecialValueEnum.EMPTY_VALUE,
                                 RuleValueInt = null
                             });
                         }
-                        else if (value == TicketConditionSpecialValueEnum.Unassigned.ToString())
+                        else if (value == TicketConditionSpecialValueEnum.EMPTY_VALUE.ToString())
                         {
                             newItem.ViewRuleValues.Add(new ViewRuleValue()
                             {
-                                RuleValueSpecial = TicketConditionSpecialValueEnum.Unassigned,
+                                RuleValueSpecial = TicketConditionSpecialValueEnum.EMPTY_VALUE,
                                 RuleValueInt = null
                             });
                         }
@@ -566,11 +566,11 @@ namespace RequestorWebMVC.Models
                         }
                     }
                     break;
-                case ViewRuleFieldEnum.TicketDate:
-                case ViewRuleFieldEnum.LastUpdated:
+                case ViewRuleFieldEnum.CreatedDate:
+                case ViewRuleFieldEnum.LastActivityDate:
                 case ViewRuleFieldEnum.LastModified:
                 case ViewRuleFieldEnum.DueDate:
-                case ViewRuleFieldEnum.DateClosed:
+                case ViewRuleFieldEnum.ClosedDate:
                     // Empty entries are skipped. The rest are read with DateTime.TryParse in the
                     // current culture, and the first unreadable one stops the loop.
                     foreach (var vl in fr.Values.Where(vl => !string.IsNullOrEmpty(vl)))
@@ -596,11 +596,11 @@ namespace RequestorWebMVC.Models
                 case ViewRuleFieldEnum.AuthorizedAssetOwner:
                     foreach (var value in fr.Values)
                     {
-                        if (value == TicketConditionSpecialValueEnum.None.ToString())
+                        if (value == TicketConditionSpecialValueEnum.EMPTY_VALUE.ToString())
                         {
                             newItem.ViewRuleValues.Add(new ViewRuleValue()
                             {
-                                RuleValueSpecial = TicketConditionSpecialValueEnum.None,
+                                RuleValueSpecial = TicketConditionSpecialValueEnum.EMPTY_VALUE,
                                 RuleValueInt = null
                             });
                         }
@@ -626,11 +626,11 @@ namespace RequestorWebMVC.Models
                 case ViewRuleFieldEnum.ReviewResponse:
                     foreach (var value in fr.Values)
                     {
-                        if (value == TicketConditionSpecialValueEnum.None.ToString())
+                        if (value == TicketConditionSpecialValueEnum.EMPTY_VALUE.ToString())
                         {
                             newItem.ViewRuleValues.Add(new ViewRuleValue()
                             {
-                                RuleValueSpecial = TicketConditionSpecialValueEnum.None,
+                                RuleValueSpecial = TicketConditionSpecialValueEnum.EMPTY_VALUE,
                                 RuleValueInt = null
                             });
                         }
@@ -659,16 +659,16 @@ namespace RequestorWebMVC.Models
                     // NullReferenceException, so a CustomField rule needs a valid CustomFieldId.
                     switch (newItem.CustomField.CustomFieldType)
                     {
-                        case CustomFieldTypeEnum.Dropdown:
-                        case CustomFieldTypeEnum.Pickist:
+                        case CustomFieldTypeEnum.DropDown:
+                        case CustomFieldTypeEnum.CheckBoxList:
                         case CustomFieldTypeEnum.OptinList:
                             foreach (var value in fr.Values)
                             {
-                                if (value == TicketConditionSpecialValueEnum.None.ToString())
+                                if (value == TicketConditionSpecialValueEnum.EMPTY_VALUE.ToString())
                                 {
                                     newItem.ViewRuleValues.Add(new ViewRuleValue()
                                     {
-                                        RuleValueSpecial = TicketConditionSpecialValueEnum.None,
+                                        RuleValueSpecial = TicketConditionSpecialValueEnum.EMPTY_VALUE,
                                         RuleValueInt = null
                                     });
                                 }
@@ -693,7 +693,7 @@ namespace RequestorWebMVC.Models
                             }
 
                             break;
-                        case CustomFieldTypeEnum.Number:
+                        case CustomFieldTypeEnum.Numeric:
                             foreach (var value in fr.Values)
                             {
                                 var dcfValue = 0.0;
@@ -733,7 +733,7 @@ namespace RequestorWebMVC.Models
                             }
 
                             break;
-                        case CustomFieldTypeEnum.TimeSpan:
+                        case CustomFieldTypeEnum.Time:
                             foreach (var value in fr.Values)
                             {
                                 // Durations are stored as whole seconds. Convert.ToInt64 rounds to
@@ -793,16 +793,16 @@ namespace RequestorWebMVC.Models
                     // this switch throws instead of setting error.
                     switch (newItem.CustomFormField.Type)
                     {
-                        case CustomFieldTypeEnum.Dropdown:
-                        case CustomFieldTypeEnum.Pickist:
-                        case CustomFieldTypeEnum.RadioButton:
+                        case CustomFieldTypeEnum.DropDown:
+                        case CustomFieldTypeEnum.CheckBoxList:
+                        case CustomFieldTypeEnum.OptinList:
                             foreach (var value in fr.Values)
                             {
-                                if (value == TicketConditionSpecialValueEnum.None.ToString())
+                                if (value == TicketConditionSpecialValueEnum.EMPTY_VALUE.ToString())
                                 {
                                     newItem.ViewRuleValues.Add(new ViewRuleValue()
                                     {
-                                        RuleValueSpecial = TicketConditionSpecialValueEnum.None,
+                                        RuleValueSpecial = TicketConditionSpecialValueEnum.EMPTY_VALUE,
                                         RuleValueInt = null
                                     });
                                 }
@@ -825,7 +825,7 @@ namespace RequestorWebMVC.Models
                             }
 
                             break;
-                        case CustomFieldTypeEnum.Number:
+                        case CustomFieldTypeEnum.Numeric:
                             foreach (var value in fr.Values)
                             {
                                 var dcfValue = 0.0;
@@ -844,7 +844,7 @@ namespace RequestorWebMVC.Models
                             }
 
                             break;
-                        case CustomFieldTypeEnum.TimeSpan:
+                        case CustomFieldTypeEnum.Time:
                             foreach (var value in fr.Values)
                             {
                                 if (DateTimeUtils.TryParseDuration(value, out var span))
@@ -988,19 +988,19 @@ namespace RequestorWebMVC.Models
                     //int
                     foreach (var value in fr.Values)
                     {
-                        if (value == TicketConditionSpecialValueEnum.None.ToString())
+                        if (value == TicketConditionSpecialValueEnum.EMPTY_VALUE.ToString())
                         {
                             newItem.ViewRuleValues.Add(new ViewRuleValue()
                             {
-                                RuleValueSpecial = TicketConditionSpecialValueEnum.None,
+                                RuleValueSpecial = TicketConditionSpecialValueEnum.EMPTY_VALUE,
                                 RuleValueInt = null
                             });
                         }
-                        else if (value == TicketConditionSpecialValueEnum.Unassigned.ToString())
+                        else if (value == TicketConditionSpecialValueEnum.EMPTY_VALUE.ToString())
                         {
                             newItem.ViewRuleValues.Add(new ViewRuleValue()
                             {
-                                RuleValueSpecial = TicketConditionSpecialValueEnum.Unassigned,
+                                RuleValueSpecial = TicketConditionSpecialValueEnum.EMPTY_VALUE,
                                 RuleValueInt = null
                             });
                         }

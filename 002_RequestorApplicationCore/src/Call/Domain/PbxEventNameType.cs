@@ -11,6 +11,7 @@ namespace Requestor.Application.Core.Call.Domain
         AgentLogin,
         AgentLogout,
         AgentPaused,
-        AgentUnPaused
+        AgentUnPaused,
+        test_call = 7,
     }
 }

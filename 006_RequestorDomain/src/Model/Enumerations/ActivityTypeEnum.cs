@@ -6,7 +6,8 @@ namespace Requestor.Domain.Model.Enumerations
     public enum ActivityTypeEnum
     {
         Time = 1,
-        General = 2
+        General = 2,
+        Count = 3,
     }
 
     public enum ActivityUnitEnum

@@ -18,6 +18,28 @@ namespace Requestor.Domain.Model.Enumerations
         PostalCode = 14,
         CountryCode = 15,
         Description = 16,
-        Custom = 1000
+        Custom = 1000,
+        Fax = 18,
+        ContactPerson = 19,
+        Note = 20,
+        LastUpdatedUtc = 21,
+        Country = 22,
+        /// Customer groups (same number as CustomerGridFieldTypeEnum.Groups)
+        Group = 17,
+        /// Multiple choice list
+        SelectMultiple = 30,
+        /// Group of check boxes
+        CheckBoxGroup = 31,
+        /// Operator groups with access to the customer
+        OperatorGroupAccess = 32,
+        /// Company domain
+        CompanyDomain = 33,
+        CompanyCreationDate = 40,
+        RecordCreationDate = 41,
+        CompanyAddress = 42,
+        CompanyStatus = 43,
+        OpeningHoursRemark = 44,
+        SecondaryWebPage = 45,
+        Tax = 46,
     }
 }

@@ -7,6 +7,7 @@ namespace Requestor.Domain.Model.Enumerations
     {
         Description = 1,
         UserOrCompany = 2,
-        Custom = 1000
+        Custom = 1000,
+        Category = 3,
     }
 }

@@ -14,6 +14,10 @@ namespace Requestor.Domain.Model.Enumerations
         OperatorPersonally = 7,
         Portal = 8,
         Imported = 9,
-        WebAnonymous = 10
+        WebAnonymous = 10,
+        Unknown = 11,
+        Chat = 12,
+        Kiosk = 13,
+        MobilePortal = 14,
     }
 }

@@ -102,7 +102,7 @@ namespace RequestorWebMVC.Controllers.API
                     return BadRequest($"Category item id:{categoryItemId} does not exist for this category {changeTicketCategory.CategoryId}.");
                 }
             }
-            _ticketService.SetCategoryItems(ticket.Id, changeTicketCategory.CategoryId, changeTicketCategory.CategoryItemsIds);
+            _ticketService.SetCategoryItems(ticket.Id, changeTicketCategory.CategoryId, changeTicketCategory.CategoryItemsIds, Requestor.Domain.Enumerations.ActionInterfaceSourceEnum.Api);
             return Ok();
         }
 

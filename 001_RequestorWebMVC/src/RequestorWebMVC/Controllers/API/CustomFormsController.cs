@@ -121,7 +121,7 @@ namespace RequestorWebMVC.Controllers.API
 
             // Only List fields hold selectable items, so importing into any other type is refused
             // before anything is written.
-            if (field.Type != CustomFieldTypeEnum.List)
+            if (field.Type != CustomFieldTypeEnum.DropDown)
             {
                 return BadRequest("The custom form field has wrong type");
             }

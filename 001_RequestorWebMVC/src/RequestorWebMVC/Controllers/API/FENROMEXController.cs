@@ -72,7 +72,7 @@ namespace RequestorWebMVC.Controllers.API
                             if (isRequestOriginIncoming != null)
                                 switch (pbxEvent.EventName)
                                 {
-                                    case PbxEventNameType.call:
+                                    case PbxEventNameType.Ringing:
                                         // A call was just initiated, log this event in the DB
                                         users = _userService.SearchForUser(null, !isRequestOriginIncoming.Value ? pbxEvent.To : pbxEvent.From);
                                         // The other party is searched by To on outgoing calls and
@@ -84,7 +84,7 @@ namespace RequestorWebMVC.Controllers.API
                                             users != null && users.Count == 1 ? users[0].Id : null,
                                             now, isRequestOriginIncoming.Value);
                                         break;
-                                    case PbxEventNameType.answer:
+                                    case PbxEventNameType.Answered:
                                         // The call was answered, log this event to the DB
                                         _callService.SetAnsweredInfoOfSession(
                                             pbxEvent.UniqueId,

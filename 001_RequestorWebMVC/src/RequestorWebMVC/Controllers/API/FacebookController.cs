@@ -79,7 +79,7 @@ namespace RequestorWebMVC.Controllers.API
                                 // new session is created, this message is stored with it.
                                 bool created = await ChatMemoryStorage.CreateFacebookUserSessionIfNeeded(senderId, recipientId, new ChatTextMessage(pageNumber, textMessage, attachments,
                                         ChatUtils.FromFacebookTime(message.timestamp), message.sender.id, null, message.sender.id, 
-                                        message.message.text != null ? ChatMessageType.Text: ChatMessageType.Attachment)).ConfigureAwait(false);
+                                        message.message.text != null ? ChatMessageType.Common: ChatMessageType.Attachments)).ConfigureAwait(false);
 
                                 // For an existing session the message is appended instead, so each
                                 // message is stored once.

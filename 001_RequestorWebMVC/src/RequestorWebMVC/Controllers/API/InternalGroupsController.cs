@@ -211,7 +211,7 @@ namespace RequestorWebMVC.Controllers.API
             if (userModel == null)
                 return new OperationMessage("The User does not exist", MessageType.Error);
 
-            return new OperationMessage(MessageType.SuccessMessage);
+            return new OperationMessage(MessageType.Success);
         }
         
         private OperationMessage CheckDataIntegrity(NewInternalGroupPost internaGroup, MembershipUserR user)
@@ -243,7 +243,7 @@ namespace RequestorWebMVC.Controllers.API
                     return new OperationMessage("The Internal group does not exist", MessageType.Error);
             }
 
-            return new OperationMessage(MessageType.SuccessMessage);
+            return new OperationMessage(MessageType.Success);
         }
 
         private bool CheckIfInternalGroupDoesNotExist(int id)

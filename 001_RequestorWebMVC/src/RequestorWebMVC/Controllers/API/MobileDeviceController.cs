@@ -20,7 +20,7 @@ public class MobileDeviceController : BaseApiController
             return BadRequest("Access denied. Cannot create user in ActiveDirectory.");
         }
 
-        if (device.Platform == ClientInstancePlatformEnum.ANDROID)
+        if (device.Platform == ClientInstancePlatformEnum.Android)
         {
             return BadRequest("Access denied. Cannot register Android GCM device, not any more.");
         }
@@ -38,7 +38,7 @@ public class MobileDeviceController : BaseApiController
             return BadRequest("Access denied. Cannot create user in ActiveDirectory.");
         }
 
-        if (device.Platform == ClientInstancePlatformEnum.ANDROID)
+        if (device.Platform == ClientInstancePlatformEnum.Android)
         {
             return BadRequest("Access denied. Cannot unregister Android GCM device, not any more.");
         }

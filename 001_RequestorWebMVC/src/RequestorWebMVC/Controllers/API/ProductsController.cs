@@ -386,11 +386,11 @@ namespace RequestorWebMVC.Controllers.API
 				// Only SystemProvidedField definitions are validated and stored. Values for fields
 				// of any other FieldType are skipped without an error and without being saved.
 				switch (productField.FieldType) {
-					case Requestor.Domain.Model.Enumerations.ProductFieldTypeEnum.SystemProvidedField:
+					case Requestor.Domain.Model.Enumerations.ProductFieldTypeEnum.Custom:
 						// A CustomFieldType not listed in these cases falls through with nothing
 						// stored and no error.
 						switch (productField.CustomFieldType) {
-							case CustomFieldTypeEnum.IntegrationField:
+							case CustomFieldTypeEnum.Url:
 								if (productField.Required && string.IsNullOrEmpty(field.StringValue)) {
 									return new OperationMessage(string.Format("The field is required id:{0}.", productField.Id), MessageType.Error);
 								} else if (!string.IsNullOrEmpty(field.StringValue) && !Regex.IsMatch(field.StringValue, @"^(\w+:\/\/|(www\.)).*$")) {
@@ -403,7 +403,7 @@ namespace RequestorWebMVC.Controllers.API
 								break;
 							// Email shares the TextField path, so its value is only checked for
 							// presence, not for form.
-							case CustomFieldTypeEnum.TextField:
+							case CustomFieldTypeEnum.Textbox:
 							case CustomFieldTypeEnum.Email:
 								if (productField.Required && string.IsNullOrEmpty(field.StringValue)) {
 									return new OperationMessage(string.Format("The field is required id:{0}.", productField.Id), MessageType.Error);
@@ -425,7 +425,7 @@ namespace RequestorWebMVC.Controllers.API
 									LongValue = field.LongValue
 								});
 								break;
-							case CustomFieldTypeEnum.FloatingPointField:
+							case CustomFieldTypeEnum.Decimal:
 								if (productField.Required && field.DoubleValue == null) {
 									return new OperationMessage(string.Format("The field is required id:{0}.", productField.Id), MessageType.Error);
 								}
@@ -434,7 +434,7 @@ namespace RequestorWebMVC.Controllers.API
 									DoubleValue = field.DoubleValue
 								});
 								break;
-							case CustomFieldTypeEnum.YesNoOrBool:
+							case CustomFieldTypeEnum.CheckBox:
 								if (productField.Required && field.BoolValue == null) {
 									return new OperationMessage(string.Format("The field is required id:{0}.", productField.Id), MessageType.Error);
 								}

@@ -122,7 +122,7 @@ namespace RequestorWebMVC.Controllers.API
             }
 
             // Only User and Public tags can be created here. None gets its own message above.
-            if (tag.Type != TagTypeEnum.User && tag.Type != TagTypeEnum.Public)
+            if (tag.Type != TagTypeEnum.UserAndCompany && tag.Type != TagTypeEnum.Ticket)
             {
                 return BadRequest("Wrong tag type.");
             }

@@ -31,7 +31,7 @@ namespace RequestorWebMVC.Controllers.OData
         public IQueryable<TagODataModel> Get()
         {
             // Only tags of type Tags are exposed; other tag types stay out of this set.
-            var filteredQuery = _ticketTagService.AllTagsQueryable((TagTypeEnum?)TagTypeEnum.Tags).AsEnumerable().Select(TagODataModel.ODataSelector()).AsQueryable();
+            var filteredQuery = _ticketTagService.AllTagsQueryable((TagTypeEnum?)TagTypeEnum.Ticket).AsEnumerable().Select(TagODataModel.ODataSelector()).AsQueryable();
             return filteredQuery;
         }
 
@@ -41,7 +41,7 @@ namespace RequestorWebMVC.Controllers.OData
             // The key is lowered so lookups ignore case, matching against the stored NameLower; a
             // key of "Urgent" and "urgent" find the same tag. ToLower uses the current culture.
             var keyToLower = key.ToLower();
-            var filteredQuery = _ticketTagService.AllTagsQueryable((TagTypeEnum?)TagTypeEnum.Tags).Where(wh => wh.NameLower == keyToLower).AsEnumerable().Select(TagODataModel.ODataSelector()).AsQueryable();
+            var filteredQuery = _ticketTagService.AllTagsQueryable((TagTypeEnum?)TagTypeEnum.Ticket).Where(wh => wh.NameLower == keyToLower).AsEnumerable().Select(TagODataModel.ODataSelector()).AsQueryable();
             return SingleResult.Create(filteredQuery);
         }
 
@@ -51,7 +51,7 @@ namespace RequestorWebMVC.Controllers.OData
             var keyToLower = key.ToLower();
             // Both the type restriction and the name match stay before AsEnumerable, so only the
             // matching tag's tickets are loaded.
-            var filteredQuery = _ticketTagService.AllTagsQueryable((TagTypeEnum?)TagTypeEnum.Tags)
+            var filteredQuery = _ticketTagService.AllTagsQueryable((TagTypeEnum?)TagTypeEnum.Ticket)
                 .Where(wh => wh.NameLower == keyToLower)
                 .SelectMany(sl=> sl.Tickets)
                 .AsEnumerable()

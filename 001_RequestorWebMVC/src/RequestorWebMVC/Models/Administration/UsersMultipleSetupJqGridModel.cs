@@ -87,8 +87,8 @@ namespace RequestorWebMVC.Models.Administration
                 new SelectListItem {Value = RolesEnum.Administrator.ToString(), Text = Languages.GetText(RolesEnum.Administrator)},
                 new SelectListItem {Value = RolesEnum.SmartUser.ToString(), Text = Languages.GetText(RolesEnum.SmartUser)},
                 new SelectListItem {Value = RolesEnum.Operator.ToString(), Text = Languages.GetText(RolesEnum.Operator)},
-                new SelectListItem {Value = RolesEnum.Guest.ToString(), Text = Languages.GetText(RolesEnum.Guest)},
-                new SelectListItem {Value = RolesEnum.User.ToString(), Text = Languages.GetText(RolesEnum.User)},
+                new SelectListItem {Value = RolesEnum.SuperOperator.ToString(), Text = Languages.GetText(RolesEnum.SuperOperator)},
+                new SelectListItem {Value = RolesEnum.EndUser.ToString(), Text = Languages.GetText(RolesEnum.EndUser)},
                 new SelectListItem {Value = "", Text = UsersResources.WithoutRole}
             };
         }

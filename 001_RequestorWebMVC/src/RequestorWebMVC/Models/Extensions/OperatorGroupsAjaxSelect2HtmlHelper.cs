@@ -30,10 +30,11 @@ namespace RequestorWebMVC.Models.Extensions
         /// <param name="dropdownCssClass">Add custom CSS class to dropdown list</param>
         /// <param name="multiple"></param>
         /// <param name="includeAdGroups"></param>
+        /// <param name="enableClearButton">Shows the select2 clear button, so that the choice can be emptied</param>
         /// <returns></returns>
         public static MvcHtmlString OperatorGroupsAjaxSelect2(this HtmlHelper htmlHelper, string name,
             IEnumerable<UserGroupsAjaxSelect2SelectListItem> selectList, object htmlAttributes = null, string width = null,
-            string dropdownCssClass = null, bool multiple = false, bool includeAdGroups = true)
+            string dropdownCssClass = null, bool multiple = false, bool includeAdGroups = true, bool enableClearButton = false)
         {
             string id = null;
 
@@ -132,6 +133,7 @@ namespace RequestorWebMVC.Models.Extensions
                         $('#{0}').select2({{
                             {1}
                             multiple: {5},
+                            allowClear: {6},
                             minimumInputLength: 0,
                             placeholder: '{2}',
                             dropdownCssClass: '{3}',
@@ -171,7 +173,7 @@ namespace RequestorWebMVC.Models.Extensions
                     }});
                 </script>", id,
                 (!string.IsNullOrEmpty(width)) ? $"width: '{width}'," : "",
-                Global.Search, dropdownCssClass, includeAdGroups.ToString().ToLower(), multiple.ToString().ToLower());
+                Global.Search, dropdownCssClass, includeAdGroups.ToString().ToLower(), multiple.ToString().ToLower(), enableClearButton.ToString().ToLower());
 
             return new MvcHtmlString(s.ToString());
         }

@@ -273,6 +273,26 @@ namespace RequestorWebMVC.Models.Extensions
         /// only for template purpose
         /// </summary>
         public UsersAjaxSelect2SelectListItem() : base() { }
+
+        /// <summary>
+        /// The option of one user, as the users' ajax select lists it.
+        /// </summary>
+        public UsersAjaxSelect2SelectListItem(Requestor.Application.Core.Users.MembershipUserR user)
+        {
+            this.Text = user.FullName;
+            this.Value = user.UserProviderKey;
+            this.RoleAbbrev = RolesR.RoleEnum2Abbrev(user.HighestRole);
+            this.IsApproved = user.IsApproved;
+            this.Email = user.Email;
+            this.Domain = user.Domain;
+            this.CustomerId = user.CustomerId;
+            this.CustomerName = user.CustomerName;
+            this.Anonymized = user.Anonymized;
+            this.Initials = user.Initials;
+            this.AvatarColor = user.Color;
+            this.HasPhoto = user.HasPhoto;
+            this.PhotoUrlHash = user.PhotoUrlHash;
+        }
         public UsersAjaxSelect2SelectListItem(string id, string name, RolesEnum role, string email, int customerId, string customerName, bool anonymized, bool deleted, bool isApproved, string initials, string avatarColor, bool hasPhoto, string photoUrlHash)
         {
             this.Text = name;

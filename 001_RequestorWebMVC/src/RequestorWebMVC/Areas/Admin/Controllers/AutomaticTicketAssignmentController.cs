@@ -80,7 +80,7 @@ namespace RequestorWebMVC.Areas.Admin.Controllers
         {
             if (ModelState.IsValid)
             {
-                _automaticTicketAssignmentService.SaveAutomaticTicketAssignment(model.ConvertToAutomaticTicketAssignment(),model.SelectedOperatorGroups, model.SelectedServices);
+                _automaticTicketAssignmentService.SaveAutomaticTicketAssignment(model.ConvertToAutomaticTicketAssignment(),model.SelectedOperatorGroups, model.SelectedServices, true);
 
 
                 SharedStuff.ShowMessage(this, $"Automatické přiřazení požadavaku bylo vytvořeno.",
@@ -221,7 +221,7 @@ namespace RequestorWebMVC.Areas.Admin.Controllers
 
             }
 
-            var eventstype = new List<EventTypeEnum>() { EventTypeEnum.ChangeAvailabilityStatus };
+            var eventstype = new List<EventTypeEnum>() { EventTypeEnum.ChangeAvailabilityInAutomaticTicketAssignment };
 
             DateTime? dateFrom = null;
             DateTime? dateTo = null;
@@ -317,7 +317,7 @@ namespace RequestorWebMVC.Areas.Admin.Controllers
 
         private void FillModel(ref AutomaticTicketAssignmentModel model)
         {
-            model.OperatorGroups = model.SelectedOperatorGroups.GetSelectedOperatorGroups();
+            model.OperatorGroups = OperatorGroupsAjaxSelect2HtmlHelper.GetSelectedOperatorGroups(model.SelectedOperatorGroups);
             model.ServiceTree = _serviceService.GetServiceTreeForDDL();
             model.Skills = _userService.GetAllSkillsAsQueryable().Select(sl => new SelectListItem() { Value = sl.Id.ToString(), Text = sl.Name }).ToList();
             model.AnySkill = model.Skills.Any();

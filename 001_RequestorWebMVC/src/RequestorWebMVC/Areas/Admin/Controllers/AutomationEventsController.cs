@@ -196,17 +196,17 @@ namespace RequestorWebMVC.Areas.Admin.Controllers
         private List<SelectListItem> GetEventsForAreaSelectList(AutomationEventAreaTypeEnum areaType)
         {
             // The dictionary is rebuilt on each call; an area type without an entry here throws
-            // KeyNotFoundException, so a new area needs its three event sources added.
+            // KeyNotFoundException, so a new area needs its event sources added.
             List<AutomationEventSourceEnum> source = new Dictionary<AutomationEventAreaTypeEnum, List<AutomationEventSourceEnum>>
             {
-                {AutomationEventAreaTypeEnum.Incidents, new List<AutomationEventSourceEnum> {
-                    AutomationEventSourceEnum.NewIncident, AutomationEventSourceEnum.ForumSubscribedNotification, AutomationEventSourceEnum.SchedulerNotification }},
-                {AutomationEventAreaTypeEnum.Problem, new List<AutomationEventSourceEnum> {
-                    AutomationEventSourceEnum.NewProblem, AutomationEventSourceEnum.ProblemForumSubscribedNotification, AutomationEventSourceEnum.ProblemSchedulerNotification }},
-                {AutomationEventAreaTypeEnum.Changes, new List<AutomationEventSourceEnum> {
-                    AutomationEventSourceEnum.NewChange, AutomationEventSourceEnum.ChangesForumSubscribedNotification, AutomationEventSourceEnum.ChangeSchedulerNotification }},
-                {AutomationEventAreaTypeEnum.Releases, new List<AutomationEventSourceEnum> {
-                    AutomationEventSourceEnum.NewRelease, AutomationEventSourceEnum.ReleasesForumSubscribedNotification, AutomationEventSourceEnum.ReleaseSchedulerNotification }}
+                {AutomationEventAreaTypeEnum.Ticket, new List<AutomationEventSourceEnum> {
+                    AutomationEventSourceEnum.CreateNewTicket, AutomationEventSourceEnum.TicketTimer, AutomationEventSourceEnum.TicketStateChange, AutomationEventSourceEnum.TicketCategoryChange, AutomationEventSourceEnum.TicketCustomFormChange }},
+                {AutomationEventAreaTypeEnum.User, new List<AutomationEventSourceEnum> {
+                    AutomationEventSourceEnum.UserCreated, AutomationEventSourceEnum.UserUpdated, AutomationEventSourceEnum.UserDeleted }},
+                {AutomationEventAreaTypeEnum.Customer, new List<AutomationEventSourceEnum> {
+                    AutomationEventSourceEnum.CustomerCreated, AutomationEventSourceEnum.CustomerUpdated, AutomationEventSourceEnum.CustomerDeleted }},
+                {AutomationEventAreaTypeEnum.TrackTimeRecord, new List<AutomationEventSourceEnum> {
+                    AutomationEventSourceEnum.TrackTimeRecordCreated, AutomationEventSourceEnum.TrackTimeRecordUpdated, AutomationEventSourceEnum.TrackTimeRecordDeleted }}
             }[areaType];
 
             return source.Select(sl => new SelectListItem()
@@ -368,7 +368,7 @@ namespace RequestorWebMVC.Areas.Admin.Controllers
                         {
                             // A missing priority type is handled like a matrix priority, so impact
                             // and urgency names are shown instead of a single value.
-                            if(log.PriorityTypeEnum == null || log.PriorityTypeEnum == PriorityTypeEnum.Matrix)
+                            if(log.PriorityTypeEnum == null || log.PriorityTypeEnum == PriorityTypeEnum.PriorityMatrix)
                                 return String.Format(ControllerResources.AutomationEventsController.ImpactOfPriorityWasChanged, log.PriorityImpactName, log.PriorityUrgencyName);
                             else
                                 return String.Format(ControllerResources.AutomationEventsController.PriorityWasSet, log.PriorityValueName);
@@ -380,16 +380,16 @@ namespace RequestorWebMVC.Areas.Admin.Controllers
                     return String.Format(ControllerResources.AutomationEventsController.SolverWasSet, log.SolverFullName);
                 case AutomationEventActionEnum.SetTicketType:
                     return String.Format(ControllerResources.AutomationEventsController.TicketTypeWasChanged, log.TicketType);
-                case AutomationEventActionEnum.Webhook:
+                case AutomationEventActionEnum.SendWebhook:
                     return log.Response;
                 case AutomationEventActionEnum.SetCategory:
                     return String.Format(ControllerResources.AutomationEventsController.SetCategory, log.CategoryItemName, log.CategoryName);
-                case AutomationEventActionEnum.SetTicketSubject:
+                case AutomationEventActionEnum.SetSubject:
                     return String.Format(ControllerResources.AutomationEventsController.SetSubject, log.ObjectName, log.Subject);
-                case AutomationEventActionEnum.SetTicketName:
+                case AutomationEventActionEnum.AddPrefixToSubject:
                     // Ticket name uses the same subject message and fields as SetTicketSubject.
                     return String.Format(ControllerResources.AutomationEventsController.SetSubject, log.ObjectName, log.Subject);
-                case AutomationEventActionEnum.SetSpamStatus:
+                case AutomationEventActionEnum.SetSpam:
                 {
                     if (log.Error)
                     {
@@ -405,7 +405,7 @@ namespace RequestorWebMVC.Areas.Admin.Controllers
 
                     return ControllerResources.AutomationEventsController.SetAsNotSpam;
                 }
-                case AutomationEventActionEnum.SetTicketStateAnalyzing:
+                case AutomationEventActionEnum.CancelPostponementInParentTicket:
                 {
                     return String.Format(ControllerResources.AutomationEventsController.ParentTicketsStateWasSetToAnalyzing , log.ObjectName);
                 }

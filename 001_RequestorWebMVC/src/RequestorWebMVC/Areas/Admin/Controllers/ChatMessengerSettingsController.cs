@@ -40,7 +40,7 @@ namespace RequestorWebMVC.Areas.Admin.Controllers
 
                 OperationMessage message = new OperationMessage(saved
                     ? ControllerResources.AdministrationController.SettingsSaved
-                    : ControllerResources.AdministrationController.NotSaved, saved ? MessageType.info : MessageType.error);
+                    : ControllerResources.AdministrationController.NotSaved, saved ? MessageType.Information : MessageType.Error);
                 SharedStuff.ShowMessage(this, message);
             }
 

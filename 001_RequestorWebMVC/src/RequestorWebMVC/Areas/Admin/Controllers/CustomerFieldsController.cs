@@ -54,7 +54,7 @@ namespace RequestorWebMVC.Areas.Admin.Controllers
             {
                 CustomFieldTitle = Requestor.Application.Core.Localization.Languages.GetText((CustomFieldTypeEnum)type),
                 CustomFieldType = (CustomFieldTypeEnum)type,
-                FieldType = CustomerFieldTypeEnum.non_select_field,
+                FieldType = CustomerFieldTypeEnum.Custom,
                 Id = id,
                 Index = index,
             });

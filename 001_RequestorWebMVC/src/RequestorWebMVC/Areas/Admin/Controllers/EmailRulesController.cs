@@ -133,16 +133,16 @@ namespace RequestorWebMVC.Areas.Admin.Controllers
             // If at least one of the conditions is not filled
             int valueId = 0;
             // A condition fails when it has no field (-1) or no values. It also fails when its
-            // first value fits neither allowed case: an Enumerator field whose first value parses
-            // as an integer, or a DataType field whose first value is non-empty. Fields of any
+            // first value fits neither allowed case: a Spinner (number) field whose first value parses
+            // as an integer, or a Textbox field whose first value is non-empty. Fields of any
             // other value type always fail. Only the first value is checked, so ["3"] passes for
-            // an Enumerator field and ["abc"] fails.
+            // a Spinner field and ["abc"] fails.
             if (emailRuleCondition.ConditionField == -1
                 || emailRuleCondition.Values == null
                 || !emailRuleCondition.Values.Any()
-                || ((EmailRuleDataSource.GetFieldTypeAndValue(emailRuleCondition.ConditionField) != EmailRuleConditionValueTypeEnum.Enumerator
+                || ((EmailRuleDataSource.GetFieldTypeAndValue(emailRuleCondition.ConditionField) != EmailRuleConditionValueTypeEnum.Spinner
                     || int.TryParse(emailRuleCondition.Values.First(), out valueId) == false)
-                    && (EmailRuleDataSource.GetFieldTypeAndValue(emailRuleCondition.ConditionField) != EmailRuleConditionValueTypeEnum.DataType
+                    && (EmailRuleDataSource.GetFieldTypeAndValue(emailRuleCondition.ConditionField) != EmailRuleConditionValueTypeEnum.Textbox
                     || string.IsNullOrEmpty(emailRuleCondition.Values.First())
                     )
                  )
@@ -216,7 +216,7 @@ namespace RequestorWebMVC.Areas.Admin.Controllers
                 _emailRuleService.Update(model.ConvertToEmailRule(_serviceService));
                 // The message is shown after the redirect, so a refresh after saving reloads the
                 // page rather than posting the form again.
-                SharedStuff.ShowMessage(this, GlobalResources.Global.SuccessfullySaved, MessageType.success);
+                SharedStuff.ShowMessage(this, GlobalResources.Global.SuccessfullySaved, MessageType.Success);
                 return RedirectToAction("Edit", new { id = model.Id });
             }
             FillEmailRuleModel(model);
@@ -252,7 +252,7 @@ namespace RequestorWebMVC.Areas.Admin.Controllers
         /// <returns>Json</returns>
         public JsonResult GetRuleFieldValuesForSelect2()
         {
-            return Json(EmailRuleDataSource.GetRuleFieldValuesForSelect2(), JsonRequestBehavior.AllowGet);
+            return Json(EmailRuleDataSource.GetRuleFieldValuesForSelect2(null), JsonRequestBehavior.AllowGet);
         }
 
         /// <summary>
@@ -263,7 +263,7 @@ namespace RequestorWebMVC.Areas.Admin.Controllers
         public JsonResult GetRuleOperatorValues(int RuleId)
         {
             // The integer is cast straight to the field enum.
-            return Json(EmailRuleDataSource.GetRuleOperatorValues((EmailRuleConditionFieldEnum)RuleId), JsonRequestBehavior.AllowGet);
+            return Json(EmailRuleDataSource.GetRuleOperatorValues((EmailRuleConditionFieldEnum)RuleId, null), JsonRequestBehavior.AllowGet);
         }
 
         /// <summary>
@@ -273,8 +273,8 @@ namespace RequestorWebMVC.Areas.Admin.Controllers
         /// <returns>Json</returns>
         public JsonResult GetRuleEnumeratorOrDataType(int ruleId)
         {
-            // The type is sent as the lowercased enum name, for example "enumerator" or
-            // "datatype".
+            // The type is sent as the lowercased enum name, for example "spinner" or
+            // "textbox".
             return Json(new ConditionTypeAndValuesModel { Type = EmailRuleDataSource.GetFieldTypeAndValue(ruleId).ToString().ToLower() }, JsonRequestBehavior.AllowGet);
         }
 

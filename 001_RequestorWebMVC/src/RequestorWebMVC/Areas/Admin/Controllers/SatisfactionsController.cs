@@ -134,7 +134,7 @@ namespace RequestorWebMVC.Areas.Admin.Controllers
                     DisableLinkForOperator = model.DisableLinkForOperator,
                     MetricsType = model.ShowNps
                         ? SatisfactionMetricsEnum.Nps
-                        : model.ShowCsat ? SatisfactionMetricsEnum.Csat : SatisfactionMetricsEnum.None,
+                        : model.ShowCsat ? SatisfactionMetricsEnum.Csat : SatisfactionMetricsEnum.Average,
                     SatisfactionOptions = options
                 }, model.SelectedServices, model.SelectedEmails);
                 // The success message is stored before the redirect so the Index page can show it.
@@ -285,7 +285,7 @@ namespace RequestorWebMVC.Areas.Admin.Controllers
                     OptionType = (IconTypeEnum)model.NumberOfIcons,
                     MetricsType = model.ShowNps
                         ? SatisfactionMetricsEnum.Nps
-                        : model.ShowCsat ? SatisfactionMetricsEnum.Csat : SatisfactionMetricsEnum.None,
+                        : model.ShowCsat ? SatisfactionMetricsEnum.Csat : SatisfactionMetricsEnum.Average,
                     SatisfactionOptions = options
                 }, model.SelectedServices, model.Id.Value, model.SelectedEmails);
                 SharedStuff.ShowMessage(this, ControllerResources.Admin.SatisfactionsController.TheSatisfactionWasChanged, MessageType.Success);
@@ -522,7 +522,7 @@ namespace RequestorWebMVC.Areas.Admin.Controllers
                     return 3;
                 case IconTypeEnum.Seven:
                     return 4;
-                case IconTypeEnum.Stars:
+                case IconTypeEnum.Ten:
                     return 5;
                 default:
                     return -1;

@@ -47,8 +47,8 @@ namespace RequestorWebMVC.Areas.Admin.Controllers
         bool error = false;
         // An administrator may not turn off the storage that holds their own account, so the
         // request cannot lock out the person making it.
-        if ((user.User.AccountStorage == UserAccountStorageEnum.SQLServer && !model.SqlAccounts) ||
-          (user.User.AccountStorage == UserAccountStorageEnum.ActiveDirectoryLDAP && !model.ActiveDirectoryDomainControllers) ||
+        if ((user.User.AccountStorage == UserAccountStorageEnum.SQL && !model.SqlAccounts) ||
+          (user.User.AccountStorage == UserAccountStorageEnum.LDAP && !model.ActiveDirectoryDomainControllers) ||
           (user.User.AccountStorage == UserAccountStorageEnum.ActiveDirectoryGC && !model.ActiveDirectoryGlobalCatalog))
         {
           SharedStuff.ShowMessage(this, ControllerResources.Administration.SecurityController.CannotTurnOffStorageWithYourAccount, MessageType.Error);
@@ -84,7 +84,7 @@ namespace RequestorWebMVC.Areas.Admin.Controllers
           {
             // Missing e-mails are checked first; duplicates are looked for only when every account
             // has an e-mail, so at most one problem list is reported.
-            SQLUserManager sqlUserManager = UserManagers.StorageManagerList[UserAccountStorageEnum.SQLServer] as SQLUserManager;
+            SQLUserManager sqlUserManager = UserManagers.StorageManagerList[UserAccountStorageEnum.SQL] as SQLUserManager;
             string[] usernames;
             if (!sqlUserManager.CheckRequiredEmailsInSystem(out usernames))
             {
@@ -138,10 +138,10 @@ namespace RequestorWebMVC.Areas.Admin.Controllers
     private void FillSecurityModel(ref SecurityModel model)
     {
       MembershipUserR user = MembershipR.GetUser();
-      model.SqlAccountsDisabled = user.User.AccountStorage == UserAccountStorageEnum.SQLServer;
+      model.SqlAccountsDisabled = user.User.AccountStorage == UserAccountStorageEnum.SQL;
       // Locked when it holds the administrator's own account, or when no domain controllers are
       // configured, since it could not work.
-      model.ActiveDirectoryDomainControllersDisabled = user.User.AccountStorage == UserAccountStorageEnum.ActiveDirectoryLDAP
+      model.ActiveDirectoryDomainControllersDisabled = user.User.AccountStorage == UserAccountStorageEnum.LDAP
         || (!RequestorConfig.loadedConfig.AuthentificationModules.ActiveDirectoryLdap.DomainControllers.Any());
       model.ActiveDirectoryGlobalCatalogDisabled = user.User.AccountStorage == UserAccountStorageEnum.ActiveDirectoryGC
         || string.IsNullOrWhiteSpace(RequestorConfig.loadedConfig.AuthentificationModules.ActiveDirectoryGlobalCatalog.GCConnectionString);

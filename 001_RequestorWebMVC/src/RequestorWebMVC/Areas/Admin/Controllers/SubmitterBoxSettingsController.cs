@@ -42,7 +42,7 @@ namespace RequestorWebMVC.Areas.Admin.Controllers
                 sl =>
                     new SelectListItem
                     {
-                        Text = sl.FieldType == CustomerFieldTypeEnum.CustomField ? sl.CustomFieldTitle : Languages.GetText(sl.FieldType),
+                        Text = sl.FieldType == CustomerFieldTypeEnum.Custom ? sl.CustomFieldTitle : Languages.GetText(sl.FieldType),
                         Value = "c" + sl.Id, Disabled = customerFieldIds.Contains(sl.Id)
                     }).ToList();
             // The customer-groups entry is appended after the ordered customer fields and is never
@@ -68,7 +68,7 @@ namespace RequestorWebMVC.Areas.Admin.Controllers
                 UserFields = _userFieldService.GetAllAsQueryable().Where(wh => wh.Show == true).OrderBy(or => or.Index).ToList().Select(sl =>
                 new SelectListItem
                 {
-                    Text = sl.FieldType == UserFieldTypeEnum.CustomField ? sl.CustomFieldTitle : Languages.GetText(sl.FieldType),
+                    Text = sl.FieldType == UserFieldTypeEnum.Custom ? sl.CustomFieldTitle : Languages.GetText(sl.FieldType),
                     Value = "u" + sl.Id, Disabled = userFieldIds.Contains(sl.Id)
                 }).ToList()
             };

@@ -58,9 +58,9 @@ namespace RequestorWebMVC.Areas.Admin.Controllers
         {
             // Falls back to empty settings when nothing has been saved for Czech yet.
             SupportCentreConfig.SupportCentreSettings settingsCz = new SupportCentreConfig.SupportCentreSettings();
-            if (SupportCentreConfig.loadedConfig.SupportCentreSettingsForLanguage.ContainsKey(LanguageEnum.Czech))
+            if (SupportCentreConfig.loadedConfig.SupportCentreSettingsForLanguage.ContainsKey(LanguageEnum.cs))
             {
-                settingsCz = SupportCentreConfig.loadedConfig.SupportCentreSettingsForLanguage[LanguageEnum.Czech];
+                settingsCz = SupportCentreConfig.loadedConfig.SupportCentreSettingsForLanguage[LanguageEnum.cs];
             }
             var model = new SupportCentreModel
             {
@@ -105,9 +105,9 @@ namespace RequestorWebMVC.Areas.Admin.Controllers
                 }
 
                 //cs
-                if (SupportCentreConfig.loadedConfig.SupportCentreSettingsForLanguage.ContainsKey(LanguageEnum.Czech))
+                if (SupportCentreConfig.loadedConfig.SupportCentreSettingsForLanguage.ContainsKey(LanguageEnum.cs))
                 {
-                    var settingsCz = SupportCentreConfig.loadedConfig.SupportCentreSettingsForLanguage[LanguageEnum.Czech];
+                    var settingsCz = SupportCentreConfig.loadedConfig.SupportCentreSettingsForLanguage[LanguageEnum.cs];
                     settingsCz.Title = model.Title;
                     settingsCz.HeaderColor = model.HeaderColor;
                     settingsCz.HeaderSecondColor = model.HeaderSecondColor;
@@ -119,7 +119,7 @@ namespace RequestorWebMVC.Areas.Admin.Controllers
                 }
                 else
                 {
-                    SupportCentreConfig.loadedConfig.SupportCentreSettingsForLanguage.Add(LanguageEnum.Czech, new SupportCentreConfig.SupportCentreSettings
+                    SupportCentreConfig.loadedConfig.SupportCentreSettingsForLanguage.Add(LanguageEnum.cs, new SupportCentreConfig.SupportCentreSettings
                     {
                         Title = model.Title,
                         HeaderColor = model.HeaderColor,

@@ -51,7 +51,7 @@ namespace RequestorWebMVC.Areas.Admin.Controllers
 
             if (ModelState.IsValid)
             {
-                var newId = _surveyService.NewSurvey(model.Name, SurveyTypeEnum.Flowering);
+                var newId = _surveyService.NewSurvey(model.Name, SurveyTypeEnum.Form);
                 return RedirectToAction("Edit", new { id = newId });
             }
             else
@@ -83,10 +83,10 @@ namespace RequestorWebMVC.Areas.Admin.Controllers
                     DisplayType = q.DisplayType,
                     NumberOfStars = q.NumberOfStars,
                     SelectedNumberOfStars = surveyQuestionData?.NumberOfStars,
-                    AnswerText = q.Type != SurveyQuestionTypeEnum.Radio ? surveyQuestionData?.Text : surveyQuestionData?.SurveyQuestionItemData.FirstOrDefault()?.MyOwnTextAnswer,
+                    AnswerText = q.Type != SurveyQuestionTypeEnum.Radios ? surveyQuestionData?.Text : surveyQuestionData?.SurveyQuestionItemData.FirstOrDefault()?.MyOwnTextAnswer,
                     QuestionText = q.QuestionText,
                     HelpText = q.HelpText,
-                    SelectedId = q.Type != SurveyQuestionTypeEnum.Radio ? (int?)null : surveyQuestionData?.SurveyQuestionItemData.FirstOrDefault()?.SurveyQuestionItemId,
+                    SelectedId = q.Type != SurveyQuestionTypeEnum.Radios ? (int?)null : surveyQuestionData?.SurveyQuestionItemData.FirstOrDefault()?.SurveyQuestionItemId,
                     QuestionItems = q.QuestionItems
                     .Where(wh => 
                         wh.OwnAnswer ? wh.OwnAnswer && wh.IsSelected == true : true
@@ -110,7 +110,7 @@ namespace RequestorWebMVC.Areas.Admin.Controllers
                     }).ToList()
                 };
 
-                if (item.Type == SurveyQuestionTypeEnum.Matrix)
+                if (item.Type == SurveyQuestionTypeEnum.MatrixCheckboxes)
                 {
                     item.MatrixIds = new SurveyMatrixCheckboxModel[item.QuestionItems.Count][];
                     item.SelectedMatrix = new bool[item.QuestionItems.Count][];

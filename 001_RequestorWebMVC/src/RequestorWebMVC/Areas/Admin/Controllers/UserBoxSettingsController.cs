@@ -159,8 +159,8 @@ namespace RequestorWebMVC.Areas.Admin.Controllers
 
                 model = _userBoxFieldService.AddUserSimpleRole(new UserSimpleRoleDisplayFormField
                 {
-                    Type = UserDisplayFormFieldEnum.CustomerField,
-                    UserSimpleRoleSpecificType = UserSimpleRoleDisplayFormFieldTypeEnum.AdditionalCustomer,
+                    Type = UserDisplayFormFieldEnum.Specific,
+                    UserSimpleRoleSpecificType = UserSimpleRoleDisplayFormFieldTypeEnum.CustomerField,
                     CustomerFieldId = System.Convert.ToInt32(id.Replace("c", ""))
                 });
             }
@@ -171,7 +171,7 @@ namespace RequestorWebMVC.Areas.Admin.Controllers
                 // UserSimpleRoleDisplayFormFieldTypeEnum; Enum.Parse throws otherwise.
                 model = _userBoxFieldService.AddUserSimpleRole(new UserSimpleRoleDisplayFormField
                 {
-                    Type = UserDisplayFormFieldEnum.CustomerField,
+                    Type = UserDisplayFormFieldEnum.Specific,
                     UserSimpleRoleSpecificType = (UserSimpleRoleDisplayFormFieldTypeEnum)System.Enum.Parse(typeof(UserSimpleRoleDisplayFormFieldTypeEnum), id.Remove(0, 1))
                 });
             }

@@ -43,7 +43,7 @@ namespace RequestorWebMVC.Areas.Admin.Controllers
         public PartialViewResult AddType(int type, int index)
         {
             var id = _userFieldService.AddType((CustomFieldTypeEnum)type, index, ((CustomFieldTypeEnum)type).GetText());
-            return PartialView("_UserField", new UserFieldModel { Show = true, CustomFieldTitle = ((CustomFieldTypeEnum)type).GetText(), CustomFieldType = ((CustomFieldTypeEnum)type), FieldType = UserFieldTypeEnum.CustomField, Id = id, Index = index });
+            return PartialView("_UserField", new UserFieldModel { Show = true, CustomFieldTitle = ((CustomFieldTypeEnum)type).GetText(), CustomFieldType = ((CustomFieldTypeEnum)type), FieldType = UserFieldTypeEnum.Custom, Id = id, Index = index });
         }
 
         [HttpPost]

@@ -117,7 +117,7 @@ namespace RequestorWebMVC.Areas.Admin.Controllers
             // chosen here.
             model.Roles = new List<SelectListItem>()
             {
-                new SelectListItem(){ Text = Languages.GetText(RolesEnum.User), Value = RolesEnum.User.ToString(), Selected = (model.SelectedRole == RolesEnum.User) },
+                new SelectListItem(){ Text = Languages.GetText(RolesEnum.SmartUser), Value = RolesEnum.SmartUser.ToString(), Selected = (model.SelectedRole == RolesEnum.SmartUser) },
                 new SelectListItem(){ Text = Languages.GetText(RolesEnum.Operator), Value = RolesEnum.Operator.ToString(), Selected = (model.SelectedRole == RolesEnum.Operator) }
             };
 
@@ -252,7 +252,7 @@ namespace RequestorWebMVC.Areas.Admin.Controllers
         private void SetADUserRegistrationSetting(ref RequestorConfig.ADUserRegistrationSetting ADSettings, ADUserRegistrationSettingsModel model)
         {
             ADSettings.Domain = model.Domain;
-            ADSettings.Role = model.Role;
+            ADSettings.Role = (RolesEnum)Enum.Parse(typeof(RolesEnum), model.Role.ToString());
             // Only one group list is kept per domain: operators get operator groups, every other
             // role gets internal groups, and the other list is stored empty.
             ADSettings.InternalGroups = (model.Role != RequestorWebMVC.Models.UserRolesModel.AccountRolesEnum.Operator) ? model.InternalGroupIds : new List<int>();
@@ -287,7 +287,7 @@ namespace RequestorWebMVC.Areas.Admin.Controllers
                 RequestorConfig.ADUserRegistrationSetting adSettings = RequestorConfig.loadedConfig.ADUserRegistrationSettings.FirstOrDefault(adurs => adurs.Domain == domain);
                 if (adSettings != null)
                 {
-                    ds.Role = adSettings.Role;
+                    ds.Role = Enum.GetValues(typeof(RequestorWebMVC.Models.UserRolesModel.AccountRolesEnum)).Cast<RequestorWebMVC.Models.UserRolesModel.AccountRolesEnum>().FirstOrDefault(r => Enum.IsDefined(typeof(RolesEnum), r.ToString()) && (RolesEnum)Enum.Parse(typeof(RolesEnum), r.ToString()) == adSettings.Role);
                     // These are the stored lists themselves, so changes to them through the
                     // returned object also change the loaded config.
                     ds.InternalGroupIds = adSettings.InternalGroups;

@@ -62,9 +62,9 @@ namespace RequestorWebMVC.Areas.Admin.Models
 
         public AutomationEventModel()
         {
-            // New rules start in the service catalog area with no calendars to choose from; the
+            // New rules start in the ticket area with no calendars to choose from; the
             // caller fills Calendars.
-            AreaType = AutomationEventAreaTypeEnum.SERVICE_CATALOG;
+            AreaType = AutomationEventAreaTypeEnum.Ticket;
             Calendars = new List<SelectListItem>();
         }
 
@@ -148,16 +148,16 @@ namespace RequestorWebMVC.Areas.Admin.Models
             // kept.
             switch ((AutomationEventActionEnum)Enum.ToObject(typeof(AutomationEventActionEnum), automationEventActionModel.AutomationEventAction))
             {
-                case AutomationEventActionEnum.NEW_CUSTOMER_EMAIL:
-                case AutomationEventActionEnum.NEW_AGENT_EMAIL:
+                case AutomationEventActionEnum.SetSubject:
+                case AutomationEventActionEnum.AddPrefixToSubject:
                     return new AutomationEventAction
                     {
                         ActionType = automationEventActionModel.AutomationEventAction,
                         Index = index,
                         Text = automationEventActionModel.TextValue
                     };
-                case AutomationEventActionEnum.ADD_NOTES:
-                case AutomationEventActionEnum.ADD_NOTES_CUSTOMER:
+                case AutomationEventActionEnum.AddTicketTag:
+                case AutomationEventActionEnum.DeleteTicketTag:
                     return new AutomationEventAction
                     {
                         ActionType = automationEventActionModel.AutomationEventAction,
@@ -167,7 +167,7 @@ namespace RequestorWebMVC.Areas.Admin.Models
                             ValueInt = sl
                         }).ToList()
                     };
-                case AutomationEventActionEnum.NEW_TICKET:
+                case AutomationEventActionEnum.AddNote:
                     return new AutomationEventAction
                     {
                         ActionType = automationEventActionModel.AutomationEventAction,
@@ -177,7 +177,7 @@ namespace RequestorWebMVC.Areas.Admin.Models
                         IsPublic = automationEventActionModel.EverybodyCanSee,
                         AutomationEventActionValues = !string.IsNullOrEmpty(automationEventActionModel.UserProviderKey) ? new List<AutomationEventActionValue>() { new AutomationEventActionValue() { ValueString = automationEventActionModel.UserProviderKey } } : null
                     };
-                case AutomationEventActionEnum.SEND_CUSTOMER_EMAIL:
+                case AutomationEventActionEnum.SendEmail:
                     var automationEventAction = new AutomationEventAction
                     {
                         ActionType = automationEventActionModel.AutomationEventAction,
@@ -196,14 +196,14 @@ namespace RequestorWebMVC.Areas.Admin.Models
                             // The special recipient names are matched by their enum name first, so
                             // a user whose provider key equals one of these names is stored as the
                             // special value, not as that user.
-                            case var _ when email == TicketActionSpecialValueEnum.ASSIGNED_GROUP_AGENTS.ToString():
-                                automationEventAction.AutomationEventActionValues.Add(new AutomationEventActionValue() { ValueSpecial = TicketActionSpecialValueEnum.ASSIGNED_GROUP_AGENTS });
+                            case var _ when email == TicketActionSpecialValueEnum.SERVICE_OPERATORS.ToString():
+                                automationEventAction.AutomationEventActionValues.Add(new AutomationEventActionValue() { ValueSpecial = TicketActionSpecialValueEnum.SERVICE_OPERATORS });
                                 break;
                             case var _ when email == TicketActionSpecialValueEnum.ASSIGNED_TEAM.ToString():
                                 automationEventAction.AutomationEventActionValues.Add(new AutomationEventActionValue() { ValueSpecial = TicketActionSpecialValueEnum.ASSIGNED_TEAM });
                                 break;
-                            case var _ when email == TicketActionSpecialValueEnum.ASSIGNED_AGENT.ToString():
-                                automationEventAction.AutomationEventActionValues.Add(new AutomationEventActionValue() { ValueSpecial = TicketActionSpecialValueEnum.ASSIGNED_AGENT });
+                            case var _ when email == TicketActionSpecialValueEnum.TICKET_SOLVER.ToString():
+                                automationEventAction.AutomationEventActionValues.Add(new AutomationEventActionValue() { ValueSpecial = TicketActionSpecialValueEnum.TICKET_SOLVER });
                                 break;
                             default:
                                 if (StringUtils.IsValidEmail(email))
@@ -229,7 +229,7 @@ namespace RequestorWebMVC.Areas.Admin.Models
                     }
                     return automationEventAction;
 
-                case AutomationEventActionEnum.SET_PRIORITY:
+                case AutomationEventActionEnum.SetPriority:
                     return new AutomationEventAction
                     {
                         ActionType = automationEventActionModel.AutomationEventAction,
@@ -239,7 +239,7 @@ namespace RequestorWebMVC.Areas.Admin.Models
                         PriorityUrgencyId = automationEventActionModel.PriorityUrgencyValue,
                         PriorityValueId = automationEventActionModel.SelectedValue,
                     };
-                case AutomationEventActionEnum.SET_ITEM:
+                case AutomationEventActionEnum.SetCategory:
                     return new AutomationEventAction
                     {
                         ActionType = automationEventActionModel.AutomationEventAction,
@@ -247,35 +247,35 @@ namespace RequestorWebMVC.Areas.Admin.Models
                         Index = index,
                         CategoryItemId = automationEventActionModel.SelectedValue
                     };
-                case AutomationEventActionEnum.SET_SERVICE:
+                case AutomationEventActionEnum.SetService:
                     return new AutomationEventAction
                     {
                         ActionType = automationEventActionModel.AutomationEventAction,
                         Index = index,
                         ServiceId = automationEventActionModel.SelectedValue
                     };
-                case AutomationEventActionEnum.SET_TICKET_TYPE:
+                case AutomationEventActionEnum.SetTicketType:
                     return new AutomationEventAction
                     {
                         ActionType = automationEventActionModel.AutomationEventAction,
                         Index = index,
                         TicketType = (TicketTypeEnum)automationEventActionModel.SelectedValue
                     };
-                case AutomationEventActionEnum.SET_OWNER:
+                case AutomationEventActionEnum.SetSolver:
                     return new AutomationEventAction
                     {
                         ActionType = automationEventActionModel.AutomationEventAction,
                         Index = index,
                         AutomationEventActionValues = new List<AutomationEventActionValue> { new AutomationEventActionValue() { ValueString = automationEventActionModel.UserProviderKey } }
                     };
-                case AutomationEventActionEnum.SET_APPROVAL:
+                case AutomationEventActionEnum.SetSpam:
                     return new AutomationEventAction
                     {
                         ActionType = automationEventActionModel.AutomationEventAction,
                         Index = index,
                         Set = Convert.ToBoolean(automationEventActionModel.SelectedValue)
                     };
-                case AutomationEventActionEnum.HTTP_REQUEST:
+                case AutomationEventActionEnum.SendWebhook:
                     var ticketAction =  new AutomationEventAction
                     {
                         ActionType = automationEventActionModel.AutomationEventAction,
@@ -284,9 +284,9 @@ namespace RequestorWebMVC.Areas.Admin.Models
                         Password = automationEventActionModel.Password,
                         Authentication = automationEventActionModel.Authentication,
                         Url = automationEventActionModel.UrlValue,
-                        Text = (FormMethodEnum?)automationEventActionModel.RequestFormatMethod == FormMethodEnum.GET ? automationEventActionModel.TextValue : "",
+                        Text = (FormMethodEnum?)automationEventActionModel.RequestFormatMethod == FormMethodEnum.Get ? automationEventActionModel.TextValue : "",
                         FormMethod = (FormMethodEnum?)automationEventActionModel.RequestFormatMethod,
-                        ContentType = (FormMethodEnum?)automationEventActionModel.RequestFormatMethod == FormMethodEnum.GET ? (ContentTypeEnum?)automationEventActionModel.RequestContentType : null,
+                        ContentType = (FormMethodEnum?)automationEventActionModel.RequestFormatMethod == FormMethodEnum.Get ? (ContentTypeEnum?)automationEventActionModel.RequestContentType : null,
                         DenyIfApi = automationEventActionModel.DenyIfApi
                     };
 

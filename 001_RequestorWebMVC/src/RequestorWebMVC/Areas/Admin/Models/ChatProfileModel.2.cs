@@ -121,9 +121,9 @@ namespace RequestorWebMVC.Areas.Admin.Models
             // looked up once, when the instance is built.
             TicketTypesDDL = new Dictionary<int, string>()
             {
-                {(int)TicketTypeEnum.email,Requestor.Application.Core.Localization.Languages.GetText(TicketTypeEnum.email) },
-                {(int)TicketTypeEnum.contactRequest,Requestor.Application.Core.Localization.Languages.GetText(TicketTypeEnum.contactRequest) },
-                {(int)TicketTypeEnum.chat,Requestor.Application.Core.Localization.Languages.GetText(TicketTypeEnum.chat) }
+                {(int)TicketTypeEnum.EndUserTicket,Requestor.Application.Core.Localization.Languages.GetText(TicketTypeEnum.EndUserTicket) },
+                {(int)TicketTypeEnum.Incident,Requestor.Application.Core.Localization.Languages.GetText(TicketTypeEnum.Incident) },
+                {(int)TicketTypeEnum.ServiceRequest,Requestor.Application.Core.Localization.Languages.GetText(TicketTypeEnum.ServiceRequest) }
             };
         }
 

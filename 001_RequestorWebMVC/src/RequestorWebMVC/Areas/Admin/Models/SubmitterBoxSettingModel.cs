@@ -99,9 +99,9 @@ namespace RequestorWebMVC.Areas.Admin.Models
             {
                 switch (SubmitterBoxField)
                 {
-                    case SubmitterBoxFieldEnum.EndUserUserSpecificField:
+                    case SubmitterBoxFieldEnum.UserField:
                         return "u" + UserFieldId.ToString();
-                    case SubmitterBoxFieldEnum.UserCustomerSpecificField:
+                    case SubmitterBoxFieldEnum.CustomerField:
                         return "c" + CustomerFieldId.ToString();
                     default:
                         return "s" + SubmitterBoxField.ToString();
@@ -117,7 +117,7 @@ namespace RequestorWebMVC.Areas.Admin.Models
         {
             get
             {
-                return SubmitterBoxField == SubmitterBoxFieldEnum.UserCustomerSpecificField ||
+                return SubmitterBoxField == SubmitterBoxFieldEnum.CustomerField ||
                     SubmitterBoxField == SubmitterBoxFieldEnum.SmartUserSpecificField;
             }
         }
@@ -126,7 +126,7 @@ namespace RequestorWebMVC.Areas.Admin.Models
         {
             get
             {
-                return SubmitterBoxField == SubmitterBoxFieldEnum.EndUserUserSpecificField ||
+                return SubmitterBoxField == SubmitterBoxFieldEnum.UserField ||
                     SubmitterBoxField == SubmitterBoxFieldEnum.SmartUserAndEndUserUserSpecificField;
             }
         }
@@ -138,14 +138,14 @@ namespace RequestorWebMVC.Areas.Admin.Models
             {
                 switch (SubmitterBoxField)
                 {
-                    case SubmitterBoxFieldEnum.EndUserUserSpecificField:
+                    case SubmitterBoxFieldEnum.UserField:
                         // Custom user fields show their own title; built-in types show the
                         // localized name of the type.
-                        if (UserFieldType == UserFieldTypeEnum.UserSpecificField)
+                        if (UserFieldType == UserFieldTypeEnum.Custom)
                             return UserFieldTitle;
                         return Requestor.Application.Core.Localization.Languages.GetText(UserFieldType);
-                    case SubmitterBoxFieldEnum.UserCustomerSpecificField:
-                        if (CustomerFieldType == CustomerFieldTypeEnum.UserCustomerSpecificField)
+                    case SubmitterBoxFieldEnum.CustomerField:
+                        if (CustomerFieldType == CustomerFieldTypeEnum.Custom)
                             return CustomerFieldTitle;
                         return Requestor.Application.Core.Localization.Languages.GetText(CustomerFieldType);
                     default:

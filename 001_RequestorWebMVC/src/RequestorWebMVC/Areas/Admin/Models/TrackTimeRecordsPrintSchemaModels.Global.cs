@@ -45,10 +45,10 @@ namespace RequestorWebMVC.Areas.Admin.Models
             // Only these four column types can be chosen as the sort field.
             OrderBy = (new List<TrackTimeRecordsPrintSchemaColumnTypeEnum>()
                 {
-                    TrackTimeRecordsPrintSchemaColumnTypeEnum.CreatedDate,
+                    TrackTimeRecordsPrintSchemaColumnTypeEnum.Date,
                     TrackTimeRecordsPrintSchemaColumnTypeEnum.Url,
-                    TrackTimeRecordsPrintSchemaColumnTypeEnum.TicketId,
-                    TrackTimeRecordsPrintSchemaColumnTypeEnum.Title
+                    TrackTimeRecordsPrintSchemaColumnTypeEnum.Ticket,
+                    TrackTimeRecordsPrintSchemaColumnTypeEnum.TicketSubject
                 })
                 .Select(s => new SelectListItem { Text = Languages.GetText(s), Value = s.ToString() }).ToList();
 
@@ -88,10 +88,10 @@ namespace RequestorWebMVC.Areas.Admin.Models
         }
 
         // return true if report group is not customer
-        public bool HideConstants => TrackTimeRecordsPrintSchemaGroupTypeEnum.Customer == Group ? false : true;
+        public bool HideConstants => TrackTimeRecordsPrintSchemaGroupTypeEnum.ByCompanies == Group ? false : true;
 
         // return customer group for constants
-        public string GetGroupTypeForConstants => TrackTimeRecordsPrintSchemaGroupTypeEnum.Customer.ToString();
+        public string GetGroupTypeForConstants => TrackTimeRecordsPrintSchemaGroupTypeEnum.ByCompanies.ToString();
 
         public int Id { get; set; }
 

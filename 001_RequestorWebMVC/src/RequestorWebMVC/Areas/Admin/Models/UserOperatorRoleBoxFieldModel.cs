@@ -78,7 +78,7 @@ namespace RequestorWebMVC.Areas.Admin.Models
                 switch (UserDisplayFormField)
                 {
                     case UserDisplayFormFieldEnum.UserField:
-                        if (UserFieldType != UserFieldTypeEnum.customField)
+                        if (UserFieldType != UserFieldTypeEnum.Custom)
                             return UserFieldType.GetText();
                         else
                             return UserFieldTitle;

@@ -56,7 +56,7 @@ namespace RequestorWebMVC.Areas.Admin.Models
                 {
                     case UserDisplayFormFieldEnum.UserField:
                         return "u" + UserFieldId.ToString();
-                    case UserDisplayFormFieldEnum.UserSimpleRoleSpecific:
+                    case UserDisplayFormFieldEnum.Specific:
                         switch (UserSimpleRoleSpecificType)
                         {
                             case UserSimpleRoleDisplayFormFieldTypeEnum.CustomerField:
@@ -79,7 +79,7 @@ namespace RequestorWebMVC.Areas.Admin.Models
         {
             get
             {
-                if (UserDisplayFormField == UserDisplayFormFieldEnum.UserSimpleRoleSpecific && (UserSimpleRoleSpecificType == UserSimpleRoleDisplayFormFieldTypeEnum.CustomerField || UserSimpleRoleSpecificType == UserSimpleRoleDisplayFormFieldTypeEnum.CustomerNameAndRegistrationNumber))
+                if (UserDisplayFormField == UserDisplayFormFieldEnum.Specific && (UserSimpleRoleSpecificType == UserSimpleRoleDisplayFormFieldTypeEnum.CustomerField || UserSimpleRoleSpecificType == UserSimpleRoleDisplayFormFieldTypeEnum.CustomerNameAndRegistrationNumber))
                 {
                     return true;
                 }
@@ -112,15 +112,15 @@ namespace RequestorWebMVC.Areas.Admin.Models
                 switch (UserDisplayFormField)
                 {
                     case UserDisplayFormFieldEnum.UserField:
-                        if (UserFieldType != UserFieldTypeEnum.customField)
+                        if (UserFieldType != UserFieldTypeEnum.Custom)
                             return UserFieldType.GetText();
                         else
                             return UserFieldTitle;
-                    case UserDisplayFormFieldEnum.UserSimpleRoleSpecific:
+                    case UserDisplayFormFieldEnum.Specific:
                         switch (UserSimpleRoleSpecificType)
                         {
                             case UserSimpleRoleDisplayFormFieldTypeEnum.CustomerField:
-                                if (CustomerFieldType != CustomerFieldTypeEnum.customField)
+                                if (CustomerFieldType != CustomerFieldTypeEnum.Custom)
                                     return CustomerFieldType.GetText();
                                 else
                                     return CustomerFieldTitle;

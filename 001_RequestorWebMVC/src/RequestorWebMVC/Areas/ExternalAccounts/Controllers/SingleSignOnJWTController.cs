@@ -1,6 +1,7 @@
 using Newtonsoft.Json.Linq;
 using Requestor.Application.Core;
 using Requestor.Domain.Model.Enumerations;
+using RequestorWebMVC.Areas.ExternalAccounts.Models;
 using RequestorWebMVC.Controllers;
 using System;
 using System.Collections.Generic;
@@ -62,7 +63,7 @@ namespace RequestorWebMVC.Areas.ExternalAccounts.Controllers
 
 
                             var chgSignature = string.Empty;
-                            if (Requestor.Application.Core.Config.SingleSignOnConfig.loadedConfig.JWTSignatureVerification == JWTSignatureVerificationEnum.Resign)
+                            if (Requestor.Application.Core.Config.SingleSignOnConfig.loadedConfig.JWTSignatureVerification == JWTSignatureVerificationEnum.RequestorVerification)
                             {
                                 chgSignature = SignToken(StringHeader + "." + StringEnvelope, SharedSecret);
                             }
@@ -100,11 +101,11 @@ namespace RequestorWebMVC.Areas.ExternalAccounts.Controllers
 
                                     switch (Requestor.Application.Core.Config.SingleSignOnConfig.loadedConfig.JWTIdentificationData)
                                     {
-                                        case (IdentificationDataEnum.UserProviderKey):
+                                        case (IdentificationDataEnum.Guid):
                                             user = Requestor.Application.Core.Users.MembershipR.GetUserByUserProviderKey(userData);
                                             break;
-                                        case (IdentificationDataEnum.Username):
-                                            user = Requestor.Application.Core.Users.MembershipR.GetUser(userData);
+                                        case (IdentificationDataEnum.UserName):
+                                            user = Requestor.Application.Core.Users.MembershipR.GetUser(userData, Requestor.Application.Security.DomainUserName.ContainsDomain(userData) ? UserAccountStorageEnum.LDAP : UserAccountStorageEnum.SQL);
                                             break;
                                         case (IdentificationDataEnum.Email):
                                             user = Requestor.Application.Core.Users.MembershipR.GetUserByEmail(userData);
@@ -181,7 +182,7 @@ namespace RequestorWebMVC.Areas.ExternalAccounts.Controllers
         {
             string StringBearerURL;
 
-            if(Requestor.Application.Core.Config.SingleSignOnConfig.loadedConfig.JWTSignatureVerification == JWTSignatureVerificationEnum.VerifyRemote)
+            if(Requestor.Application.Core.Config.SingleSignOnConfig.loadedConfig.JWTSignatureVerification == JWTSignatureVerificationEnum.ClientVerification)
             {
                 StringBearerURL = Requestor.Application.Core.Config.SingleSignOnConfig.loadedConfig.JWTBearerURL;
 

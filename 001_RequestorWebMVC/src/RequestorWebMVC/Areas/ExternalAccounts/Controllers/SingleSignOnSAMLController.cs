@@ -7,6 +7,7 @@ using System.Security.Cryptography.Xml;
 using System.Xml;
 using System.Security.Cryptography.X509Certificates;
 using System.Text;
+using RequestorWebMVC.Areas.ExternalAccounts.Models;
 using RequestorWebMVC.Controllers;
 using System.IO;
 using Requestor.Domain.Model;
@@ -43,11 +44,11 @@ namespace RequestorWebMVC.Areas.ExternalAccounts.Controllers
                                 Requestor.Application.Core.Users.MembershipUserR user = null;
                                 switch (Requestor.Application.Core.Config.SingleSignOnConfig.loadedConfig.SAMLIdentificationData)
                                 {
-                                    case (IdentificationDataEnum.UserProviderKey):
+                                    case (IdentificationDataEnum.Guid):
                                         user = Requestor.Application.Core.Users.MembershipR.GetUserByUserProviderKey(userData);
                                         break;
-                                    case (IdentificationDataEnum.Username):
-                                        user = Requestor.Application.Core.Users.MembershipR.GetUser(userData);
+                                    case (IdentificationDataEnum.UserName):
+                                        user = Requestor.Application.Core.Users.MembershipR.GetUser(userData, Requestor.Application.Security.DomainUserName.ContainsDomain(userData) ? UserAccountStorageEnum.LDAP : UserAccountStorageEnum.SQL);
                                         break;
                                     case (IdentificationDataEnum.Email):
                                         user = Requestor.Application.Core.Users.MembershipR.GetUserByEmail(userData);
@@ -118,10 +119,10 @@ namespace RequestorWebMVC.Areas.ExternalAccounts.Controllers
                 {
                     switch (Requestor.Application.Core.Config.SingleSignOnConfig.loadedConfig.SAMLIdentificationData)
                     {
-                        case (IdentificationDataEnum.UserProviderKey):
+                        case (IdentificationDataEnum.Guid):
                             userData = user.UserProviderKey;
                             break;
-                        case (IdentificationDataEnum.Username):
+                        case (IdentificationDataEnum.UserName):
                             userData = user.UserName;
                             break;
                         case (IdentificationDataEnum.Email):

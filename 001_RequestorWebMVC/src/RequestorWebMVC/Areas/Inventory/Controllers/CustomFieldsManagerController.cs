@@ -36,8 +36,8 @@ namespace RequestorWebMVC.Areas.Inventory.Controllers
         [HttpPost]
         public JsonResult New(CustomFieldModel model)
         {
-            var inventoryField = new InventoryField() { Id = model.Id, Description = model.Description, Name = model.Name, FieldType = InventoryCategoryAndFieldTypeEnum.CustomField, Type = (InventoryFieldTypeEnum)model.Type, Shared = true };
-            if ((int)InventoryFieldTypeEnum.ListOfValues == model.Type && model.Values != null && model.Values.Count > 0)
+            var inventoryField = new InventoryField() { Id = model.Id, Description = model.Description, Name = model.Name, FieldType = InventoryCategoryAndFieldTypeEnum.Manual, Type = (InventoryFieldTypeEnum)model.Type, Shared = true };
+            if ((int)InventoryFieldTypeEnum.DropDown == model.Type && model.Values != null && model.Values.Count > 0)
             {
                 inventoryField.Items = new List<InventoryFieldItem>();
                 foreach (ValueModel value in model.Values)
@@ -86,7 +86,7 @@ namespace RequestorWebMVC.Areas.Inventory.Controllers
             inventoryField.Type = (InventoryFieldTypeEnum)model.Type;
             inventoryField.Shared = true;
 
-            if ((int)InventoryFieldTypeEnum.ListOfValues == model.Type && model.Values != null && model.Values.Count > 0)
+            if ((int)InventoryFieldTypeEnum.DropDown == model.Type && model.Values != null && model.Values.Count > 0)
             {
                 if (model.Values == null)
                 {

@@ -206,23 +206,23 @@ namespace RequestorWebMVC.Areas.Inventory.Controllers
                                                 WriteValue(writer, field.ValueDouble);
                                                 break;
                                             }
-                                        case InventoryFieldTypeEnum.Flag:
+                                        case InventoryFieldTypeEnum.Checkbox:
                                             {
                                                 WriteValue(writer, field.ValueBool);
                                                 break;
                                             }
-                                        case InventoryFieldTypeEnum.Integer:
+                                        case InventoryFieldTypeEnum.Number:
                                             {
                                                 WriteValue(writer, field.ValueInt);
                                                 break;
                                             }
-                                        case InventoryFieldTypeEnum.MultiLine:
+                                        case InventoryFieldTypeEnum.Textarea:
                                         case InventoryFieldTypeEnum.Text:
                                             {
                                                 WriteValue(writer, field.ValueString);
                                                 break;
                                             }
-                                        case InventoryFieldTypeEnum.CrmProductAndVendor:
+                                        case InventoryFieldTypeEnum.ProductAndVendor:
                                             {
                                                 if (select.Selected)
                                                 {
@@ -250,7 +250,7 @@ namespace RequestorWebMVC.Areas.Inventory.Controllers
 
                                                 break;
                                             }
-                                        case InventoryFieldTypeEnum.ListOfValues:
+                                        case InventoryFieldTypeEnum.DropDown:
                                             {
                                                 if (field.ValueInt != null)
                                                 {

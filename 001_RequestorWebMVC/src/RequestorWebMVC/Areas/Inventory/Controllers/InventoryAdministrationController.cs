@@ -48,7 +48,7 @@ namespace RequestorWebMVC.Areas.Inventory.Controllers
                 ParentId = categoryId ?? -1,
                 Id = 0,
                 PreparedFields = _inventoryService.GetInventoryFields(),
-                CategoryType = InventoryCategoryAndFieldTypeEnum.General,
+                CategoryType = InventoryCategoryAndFieldTypeEnum.Manual,
                 InventoryCategories = RootCategory()
             };
 
@@ -59,7 +59,7 @@ namespace RequestorWebMVC.Areas.Inventory.Controllers
         {
             _inventoryService.DeleteCategory(id);
 
-            SharedStuff.ShowMessage(this, "Kategorie byla smazána.", MessageType.Message);
+            SharedStuff.ShowMessage(this, "Kategorie byla smazána.", MessageType.Success);
 
             return RedirectToAction("Index");
         }
@@ -94,7 +94,7 @@ namespace RequestorWebMVC.Areas.Inventory.Controllers
 
                 CustomFields = cat.Fields.OrderBy(or => or.Index).Select(sl => new FieldModel
                 {
-                    TypeField = sl.Field.Shared ? TypeEnum.Custom : sl.Field.Type,
+                    TypeField = sl.Field.Shared ? TypeEnum.Custom : (TypeEnum)sl.Field.Type,
 
                     DatabaseId = sl.Field.Id,
 
@@ -243,11 +243,11 @@ namespace RequestorWebMVC.Areas.Inventory.Controllers
             {
                 Name = field.Name,
 
-                FieldType = InventoryCategoryAndFieldTypeEnum.General,
+                FieldType = InventoryCategoryAndFieldTypeEnum.Manual,
 
                 Shared = false,
 
-                Type = field.TypeField
+                Type = (InventoryFieldTypeEnum)field.TypeField
             };
 
             if (field.TypeField == TypeEnum.DropDown)

@@ -36,7 +36,7 @@ namespace RequestorWebMVC.Areas.Inventory.Controllers
 
             return PartialView("_PartialInventoryItem", new ConfigurationItemRelationshipType
             {
-                Type = ConfigurationItemRelationEnum.Passive
+                Type = ConfigurationItemRelationEnum.Manual
             });
         }
 

@@ -67,7 +67,7 @@ namespace RequestorWebMVC.Areas.Inventory.Controllers
 
                 _inventoryService.AddLocation(location);
 
-                SharedStuff.ShowMessage(this, ControllerResources.LocationsController.LocationCreated, Requestor.Domain.Model.OperationMessages.MessageType.Message);
+                SharedStuff.ShowMessage(this, ControllerResources.LocationsController.LocationCreated, Requestor.Domain.Model.OperationMessages.MessageType.Success);
             }
             else
             {
@@ -145,7 +145,7 @@ namespace RequestorWebMVC.Areas.Inventory.Controllers
 
                 _inventoryService.UpdateLocation(location);
 
-                SharedStuff.ShowMessage(this, ControllerResources.LocationsController.LocationUpdated, Requestor.Domain.Model.OperationMessages.MessageType.Message);
+                SharedStuff.ShowMessage(this, ControllerResources.LocationsController.LocationUpdated, Requestor.Domain.Model.OperationMessages.MessageType.Success);
             }
             else
             {

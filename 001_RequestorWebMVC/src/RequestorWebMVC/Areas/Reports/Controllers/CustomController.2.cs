@@ -37,7 +37,7 @@ namespace RequestorWebMVC.Areas.Reports.Controllers
 
             if (report == null)
             {
-                SharedStuff.ShowMessage(this, ControllerResources.ReportsController.ReportDoesNotExist, OperationMessages.MessageType.Error);
+                SharedStuff.ShowMessage(this, ControllerResources.ReportsController.ReportDoesNotExist, Requestor.Domain.Model.OperationMessages.MessageType.Error);
                 return RedirectToAction("Index");
             }
 
@@ -48,7 +48,7 @@ namespace RequestorWebMVC.Areas.Reports.Controllers
 
             // Graphic reports build a different header below: a period column first, then several
             // titles per column.
-            if (report.ReportType != ReportTypeEnum.Graphic)
+            if (report.ReportType != ReportTypeEnum.Time)
             {
                 foreach (var reportColumn in report.ReportColumns)
                 {
@@ -58,7 +58,7 @@ namespace RequestorWebMVC.Areas.Reports.Controllers
                 }
             }
 
-            if (report.ReportType == ReportTypeEnum.Standart)
+            if (report.ReportType == ReportTypeEnum.ListReport)
             {
                 // One row per ticket. Cells follow the order of ReportColumns so they line up with
                 // the header built above.
@@ -77,14 +77,14 @@ namespace RequestorWebMVC.Areas.Reports.Controllers
                             var d = ExportTickets.GetCellValue(true, reportColumn.ColumnFieldType, authUser,
                                 ticAllStatusListResult,
                                 reportColumn.CustomFieldId, reportColumn.CustomFormFieldId,
-                                null, reportColumn.SlaId, reportColumn.PriorityId, null);
+                                null, reportColumn.SlaId, reportColumn.PriorityId);
                             row.Fields.Add(d);
                         }
                     }
                     grid.Rows.Add(row);
                 }
             }
-            else if (report.ReportType == ReportTypeEnum.Summary)
+            else if (report.ReportType == ReportTypeEnum.GroupBy)
             {
                 // A summary report needs at least one column flagged Sort. Its field type must
                 // also be a key in sort, or First throws. Only the first flagged column is used.
@@ -128,7 +128,7 @@ namespace RequestorWebMVC.Areas.Reports.Controllers
                     grid.Rows.Add(row);
                 }
             }
-            else if (report.ReportType == ReportTypeEnum.Graphic)
+            else if (report.ReportType == ReportTypeEnum.Time)
             {
                 // The header starts with the period label, matching the first cell each row gets
                 // from the switch below.
@@ -274,7 +274,7 @@ namespace RequestorWebMVC.Areas.Reports.Controllers
                                 }
                             }
                         }
-                        else if (reportColumn.ColumnFieldType == ColumnFieldEnum.Status)
+                        else if (reportColumn.ColumnFieldType == ColumnFieldEnum.TicketSummaryState)
                         {
                             var values = Enum.GetValues(typeof (TicketSummaryStateEnum));
 
@@ -326,7 +326,7 @@ namespace RequestorWebMVC.Areas.Reports.Controllers
                                 }
                             }
                         }
-                        else if (reportColumn.ColumnFieldType == ColumnFieldEnum.TicketId)
+                        else if (reportColumn.ColumnFieldType == ColumnFieldEnum.TicketCountAdd)
                         {
                             if (groupBy != null)
                             {
@@ -335,7 +335,7 @@ namespace RequestorWebMVC.Areas.Reports.Controllers
                                     : "0");
                             }
                         }
-                        else if (reportColumn.ColumnFieldType == ColumnFieldEnum.DateResoled) //закрытые/решенные даты
+                        else if (reportColumn.ColumnFieldType == ColumnFieldEnum.TicketCountClosed) //закрытые/решенные даты
                         {
                             // Closed counts come from a separate grouping, matched to the period
                             // the same way as the main one.
@@ -347,7 +347,7 @@ namespace RequestorWebMVC.Areas.Reports.Controllers
                                     : "0");
                             }
                         }
-                        else if (reportColumn.ColumnFieldType == ColumnFieldEnum.DateSolved)
+                        else if (reportColumn.ColumnFieldType == ColumnFieldEnum.TicketCountSolved)
                         {
                             if (groupBySolved != null)
                             {

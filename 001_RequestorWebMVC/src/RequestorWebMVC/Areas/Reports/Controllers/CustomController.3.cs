@@ -224,7 +224,7 @@ namespace RequestorWebMVC.Areas.Reports.Controllers
                     case ColumnFieldEnum.CreatedDate:
                         sortKey = "ticket.CreatedUTC";
                         break;
-                    case ColumnFieldEnum.AccountId:
+                    case ColumnFieldEnum.Customer:
                         sortKey = "ticket.Customer.Name";
                         break;
                     case ColumnFieldEnum.CustomField:
@@ -242,34 +242,34 @@ namespace RequestorWebMVC.Areas.Reports.Controllers
                         sortKey = string.Format("CustomFormFieldId:{0}:{1}", sortColumn.CustomFormFieldId,
                           (int)sortColumn.CustomFormField.Type);
                         break;
-                    case ColumnFieldEnum.SLA:
+                    case ColumnFieldEnum.Sla:
                         sortKey = string.Format("SlaId:{0}", sortColumn.SlaId);
                         break;
                     case ColumnFieldEnum.Deadline:
                         sortKey = "ticket.DeadlineUTC";
                         break;
-                    case ColumnFieldEnum.TicketNumber:
+                    case ColumnFieldEnum.ID:
                         sortKey = "ticket.Id";
                         break;
-                    case ColumnFieldEnum.SolverId:
+                    case ColumnFieldEnum.Operator:
                         sortKey = "ticket.SolverFullName";
                         break;
-                    case ColumnFieldEnum.SolverNameLastNameFirst:
+                    case ColumnFieldEnum.OperatorLastNameFirst:
                         sortKey = "ticket.SolverFullNameLastNameFirst";
                         break;
-                    case ColumnFieldEnum.Escalated2ndLineSupportPerson:
+                    case ColumnFieldEnum.Specialist:
                         sortKey = "ticket.Escalated2ndLineSupportFullName";
                         break;
-                    case ColumnFieldEnum.PriorityProgressBoth:
+                    case ColumnFieldEnum.Priority:
                         sortKey = string.Format("PriorityId:{0}", sortColumn.PriorityId);
                         break;
                     case ColumnFieldEnum.Progress:
                         sortKey = "progress";
                         break;
-                    case ColumnFieldEnum.SubmitterId:
+                    case ColumnFieldEnum.ReportedBy:
                         sortKey = "ticket.SubmitterFullName";
                         break;
-                    case ColumnFieldEnum.SubmitterNameLastNameFirst:
+                    case ColumnFieldEnum.ReportedByLastNameFirst:
                         sortKey = "ticket.SubmitterFullNameLastNameFirst";
                         break;
                     case ColumnFieldEnum.Service:
@@ -281,34 +281,34 @@ namespace RequestorWebMVC.Areas.Reports.Controllers
                     case ColumnFieldEnum.TicketType:
                         sortKey = "ticket.TicketType";
                         break;
-                    case ColumnFieldEnum.TotalTimeSpent:
+                    case ColumnFieldEnum.TaskTrackTimeSum:
                         sortKey = "taskTrackTimeSumInSeconds";
                         break;
-                    case ColumnFieldEnum.Solved:
+                    case ColumnFieldEnum.TicketSummaryState:
                         sortKey = "ticket.TicketSummaryState";
                         break;
-                    case ColumnFieldEnum.Escalated:
+                    case ColumnFieldEnum.TicketEscalationState:
                         sortKey = "ticket.TicketEscalationState";
                         break;
-                    case ColumnFieldEnum.TimeSpent:
+                    case ColumnFieldEnum.TrackTimeSum:
                         sortKey = "trackTimeSumInSeconds";
                         break;
                     case ColumnFieldEnum.MarkedAsSolved:
                         sortKey = "ticket.MarkedAsSolvedUTC";
                         break;
-                    case ColumnFieldEnum.DateClosed:
+                    case ColumnFieldEnum.Closed:
                         sortKey = "ticket.ClosedUTC";
                         break;
                     case ColumnFieldEnum.TimeToMarkedAsSolved:
                         sortKey = "TimeToMarkedAsSolved";
                         break;
-                    case ColumnFieldEnum.LastSolveStarted:
+                    case ColumnFieldEnum.StartedSolving:
                         sortKey = "ticket.StartSolvingUTC";
                         break;
                     case ColumnFieldEnum.TimeToClosed:
                         sortKey = "TimeToClosed";
                         break;
-                    case ColumnFieldEnum.VotesCount:
+                    case ColumnFieldEnum.TicketVote:
                         sortKey = "votesCount";
                         break;
                 }

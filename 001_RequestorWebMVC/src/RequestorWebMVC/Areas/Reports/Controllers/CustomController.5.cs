@@ -659,7 +659,7 @@ namespace RequestorWebMVC.Areas.Reports.Controllers
                 // Number columns are removed one at a time until none are left. Only the remaining
                 // columns are converted with Convert.ToDecimal, which throws on text that is not
                 // numeric.
-                var temp = columnsCopy.Where(fr => fr.ColumnFieldType == ColumnFieldEnum.Number).FirstOrDefault();
+                var temp = columnsCopy.Where(fr => fr.ColumnFieldType == ColumnFieldEnum.ID).FirstOrDefault();
                 if (temp == null)
                     break;
 

@@ -4,7 +4,6 @@ using Requestor.Domain.Model.Entities;
 using RequestorWebMVC.Controllers;
 using RequestorWebMVC.Models.Attributes;
 using System.Web.Mvc;
-using X.PagedList;
 using Requestor.Application.Core;
 using Requestor.Domain.Repository;
 using Requestor.Domain.Model.Enumerations;

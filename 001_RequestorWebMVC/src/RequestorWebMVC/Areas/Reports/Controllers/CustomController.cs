@@ -18,7 +18,6 @@ using System.Data.SqlClient;
 using Requestor.Application.Core;
 using Requestor.Domain.Model.DataTypes;
 using Trirand.Web.Mvc;
-using DayOfWeek = Requestor.Domain.Model.DataTypes.DayOfWeek;
 using System.Security.Principal;
 using Requestor.Domain.Enumerations;
 using HtmlAgilityPack;
@@ -40,7 +39,7 @@ namespace RequestorWebMVC.Areas.Reports.Controllers
 
             var model = new ReportShowModel { Report = report, User = MembershipR.GetUser()};
 
-            if (report.ReportType == ReportTypeEnum.Ticket)//Type report TICKET
+            if (report.ReportType == ReportTypeEnum.ListReport)//Type report TICKET
             {
                 if (allTickets)
                 {
@@ -94,7 +93,7 @@ namespace RequestorWebMVC.Areas.Reports.Controllers
                 } 
             }
             
-            else if (report.ReportType == ReportTypeEnum.TimeGraph) //Type report TimeGraph
+            else if (report.ReportType == ReportTypeEnum.Time) //Type report TimeGraph
             {
                 // A report type that matches none of the three branches gets only Report and User
                 // filled in.

@@ -71,8 +71,8 @@ namespace RequestorWebMVC.Areas.Reports.Models
             {
                 if (Nps.Any())
                 {
-                    double promoters = Nps[NpsType.Promoter];
-                    double detracters = Nps[NpsType.Detractor];
+                    double promoters = Nps[NpsType.Promotes];
+                    double detracters = Nps[NpsType.Detractors];
                     double sum = Nps.Sum(sm => sm.Value);
                     return Convert.ToInt32(Math.Round(((promoters - detracters) / sum * 100)));
                 }

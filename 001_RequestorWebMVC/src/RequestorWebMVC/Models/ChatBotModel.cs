@@ -1,0 +1,11 @@
+namespace RequestorWebMVC.Models
+{
+    /// <summary>
+    /// What the chat widget shows of the profile's chat bot (ChatProfileBotConfiguration): the welcome text
+    /// above the entry form. Written from the views that read it.
+    /// </summary>
+    public class ChatBotModel
+    {
+        public string FormWelcomeText { get; set; }
+    }
+}

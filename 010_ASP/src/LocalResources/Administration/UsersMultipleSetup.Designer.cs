@@ -1,0 +1,59 @@
+// Written from the properties its callers read (the views); the strings are in UsersMultipleSetup.resx beside it.
+namespace LocalResources.Administration {
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "16.0.0.0")]
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
+    public class UsersMultipleSetup {
+        private static global::System.Resources.ResourceManager resourceMan;
+        private static global::System.Globalization.CultureInfo resourceCulture;
+
+        [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]
+        internal UsersMultipleSetup() {
+        }
+
+        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+        public static global::System.Resources.ResourceManager ResourceManager {
+            get {
+                if (object.ReferenceEquals(resourceMan, null)) {
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("LocalResources.Administration.UsersMultipleSetup", typeof(UsersMultipleSetup).Assembly);
+                    resourceMan = temp;
+                }
+                return resourceMan;
+            }
+        }
+
+        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+        public static global::System.Globalization.CultureInfo Culture {
+            get {
+                return resourceCulture;
+            }
+            set {
+                resourceCulture = value;
+            }
+        }
+
+        public static string DisableUsers {
+            get {
+                return ResourceManager.GetString("DisableUsers", resourceCulture);
+            }
+        }
+
+        public static string DisableUsersConfirm {
+            get {
+                return ResourceManager.GetString("DisableUsersConfirm", resourceCulture);
+            }
+        }
+
+        public static string EnableUsers {
+            get {
+                return ResourceManager.GetString("EnableUsers", resourceCulture);
+            }
+        }
+
+        public static string EnableUsersConfirm {
+            get {
+                return ResourceManager.GetString("EnableUsersConfirm", resourceCulture);
+            }
+        }
+    }
+}
