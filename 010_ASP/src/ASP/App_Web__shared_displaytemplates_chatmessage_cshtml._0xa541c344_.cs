@@ -34,13 +34,13 @@ namespace ASP
             switch (Model.Type)
             {
                 // To user messages and attachments are right.
-                case ChatMessageType.ToUser:
-                case ChatMessageType.ToUserAttachment:
+                case ChatMessageType.Common:
+                case ChatMessageType.Attachments:
                     return Model.UserProviderKey == Requestor.Application.Core.Users.MembershipR.GetUser().UserProviderKey;
                 // Automation and bot messages are left.
                 case ChatMessageType.Automation:
-                case ChatMessageType.Bot:
-                case ChatMessageType.CommandAnswer:
+                case ChatMessageType.BotCommon:
+                case ChatMessageType.BotOptions:
                     return false;
                 default:
                     throw new Exception("Unexpected message type.");
@@ -215,7 +215,7 @@ WriteLiteral("</span>\r\n    </div>\r\n");
 
             
             #line 578 "..\..\Views\Chat\Index.cshtml"
-     if (Model.Type == ChatMessageType.ToUser || Model.Type.SentByBot() || Model.Type == ChatMessageType.Automation)
+     if (Model.Type == ChatMessageType.Common || Model.Type.SentByBot() || Model.Type == ChatMessageType.Automation)
     {
 
 #line default
@@ -246,7 +246,7 @@ WriteLiteral("\r\n            </p>\r\n        </div>\r\n");
             
             #line 585 "..\..\Views\Chat\Index.cshtml"
     }
-    else if (Model.Type == ChatMessageType.ToUserAttachment)
+    else if (Model.Type == ChatMessageType.Attachments)
     {
 
 #line default

@@ -2020,7 +2020,7 @@ WriteLiteral(">\r\n    var uploader;\r\n    var filesUploaded = false;\r\n    va
 
             
             #line 1106 "Compiled/Views/Customers/Edit/_Page_Views_Customers_Edit_cshtml.cshtml"
-             Write((int)TagTypeEnum.CustomerDescription);
+             Write((int)TagTypeEnum.UserAndCompany);
 
             
             #line default
@@ -2829,7 +2829,7 @@ WriteLiteral("\r\n    }); //end document ready\r\n\r\n    function formatRole(ce
              // The case labels are the integer values of RolesEnum, written at render time, so
              // they follow any renumbering of the enum. A role not listed here makes formatRole
              // return undefined, and a null role shows '-'.
-             Write((int)RolesEnum.AdministratorBranch);
+             Write((int)RolesEnum.Administrator);
 
             
             #line default
@@ -2838,7 +2838,7 @@ WriteLiteral(":\r\n                return \'<span title=\"");
 
             
             #line 1662 "Compiled/Views/Customers/Edit/_Page_Views_Customers_Edit_cshtml.cshtml"
-                      Write(Languages.GetText(RolesEnum.AdministratorBranch));
+                      Write(Languages.GetText(RolesEnum.Administrator));
 
             
             #line default
@@ -2847,7 +2847,7 @@ WriteLiteral("\">");
 
             
             #line 1662 "Compiled/Views/Customers/Edit/_Page_Views_Customers_Edit_cshtml.cshtml"
-                                                                     Write(RolesR.RoleEnum2Abbrev(RolesEnum.AdministratorBranch));
+                                                                     Write(RolesR.RoleEnum2Abbrev(RolesEnum.Administrator));
 
             
             #line default
@@ -2856,7 +2856,7 @@ WriteLiteral("</span>\';\r\n\r\n            case ");
 
             
             #line 1664 "Compiled/Views/Customers/Edit/_Page_Views_Customers_Edit_cshtml.cshtml"
-             Write((int)RolesEnum.Agent);
+             Write((int)RolesEnum.Operator);
 
             
             #line default
@@ -2865,7 +2865,7 @@ WriteLiteral(":\r\n                return \'<span title=\"");
 
             
             #line 1665 "Compiled/Views/Customers/Edit/_Page_Views_Customers_Edit_cshtml.cshtml"
-                      Write(Languages.GetText(RolesEnum.Agent));
+                      Write(Languages.GetText(RolesEnum.Operator));
 
             
             #line default
@@ -2874,7 +2874,7 @@ WriteLiteral("\">");
 
             
             #line 1665 "Compiled/Views/Customers/Edit/_Page_Views_Customers_Edit_cshtml.cshtml"
-                                                    Write(RolesR.RoleEnum2Abbrev(RolesEnum.Agent));
+                                                    Write(RolesR.RoleEnum2Abbrev(RolesEnum.Operator));
 
             
             #line default
@@ -2883,7 +2883,7 @@ WriteLiteral("</span>\';\r\n\r\n            case ");
 
             
             #line 1667 "Compiled/Views/Customers/Edit/_Page_Views_Customers_Edit_cshtml.cshtml"
-             Write((int)RolesEnum.Manager);
+             Write((int)RolesEnum.SuperOperator);
 
             
             #line default
@@ -2892,7 +2892,7 @@ WriteLiteral(":\r\n                return \'<span title=\"");
 
             
             #line 1668 "Compiled/Views/Customers/Edit/_Page_Views_Customers_Edit_cshtml.cshtml"
-                      Write(Languages.GetText(RolesEnum.Manager));
+                      Write(Languages.GetText(RolesEnum.SuperOperator));
 
             
             #line default
@@ -2901,7 +2901,7 @@ WriteLiteral("\">");
 
             
             #line 1668 "Compiled/Views/Customers/Edit/_Page_Views_Customers_Edit_cshtml.cshtml"
-                                                      Write(RolesR.RoleEnum2Abbrev(RolesEnum.Manager));
+                                                      Write(RolesR.RoleEnum2Abbrev(RolesEnum.SuperOperator));
 
             
             #line default
@@ -2910,7 +2910,7 @@ WriteLiteral("</span>\';\r\n\r\n            case ");
 
             
             #line 1670 "Compiled/Views/Customers/Edit/_Page_Views_Customers_Edit_cshtml.cshtml"
-             Write((int)RolesEnum.Observer);
+             Write((int)RolesEnum.SmartUser);
 
             
             #line default
@@ -2919,7 +2919,7 @@ WriteLiteral(":\r\n                return \'<span title=\"");
 
             
             #line 1671 "Compiled/Views/Customers/Edit/_Page_Views_Customers_Edit_cshtml.cshtml"
-                      Write(Languages.GetText(RolesEnum.Observer));
+                      Write(Languages.GetText(RolesEnum.SmartUser));
 
             
             #line default
@@ -2928,7 +2928,7 @@ WriteLiteral("\">");
 
             
             #line 1671 "Compiled/Views/Customers/Edit/_Page_Views_Customers_Edit_cshtml.cshtml"
-                                                       Write(RolesR.RoleEnum2Abbrev(RolesEnum.Observer));
+                                                       Write(RolesR.RoleEnum2Abbrev(RolesEnum.SmartUser));
 
             
             #line default
@@ -2937,7 +2937,7 @@ WriteLiteral("</span>\';\r\n\r\n            case ");
 
             
             #line 1673 "Compiled/Views/Customers/Edit/_Page_Views_Customers_Edit_cshtml.cshtml"
-             Write((int)RolesEnum.UserEndUser);
+             Write((int)RolesEnum.EndUser);
 
             
             #line default
@@ -2946,7 +2946,7 @@ WriteLiteral(":\r\n                return \'<span title=\"");
 
             
             #line 1674 "Compiled/Views/Customers/Edit/_Page_Views_Customers_Edit_cshtml.cshtml"
-                      Write(Languages.GetText(RolesEnum.UserEndUser));
+                      Write(Languages.GetText(RolesEnum.EndUser));
 
             
             #line default
@@ -2955,7 +2955,7 @@ WriteLiteral("\">");
 
             
             #line 1674 "Compiled/Views/Customers/Edit/_Page_Views_Customers_Edit_cshtml.cshtml"
-                                                           Write(RolesR.RoleEnum2Abbrev(RolesEnum.UserEndUser));
+                                                           Write(RolesR.RoleEnum2Abbrev(RolesEnum.EndUser));
 
             
             #line default

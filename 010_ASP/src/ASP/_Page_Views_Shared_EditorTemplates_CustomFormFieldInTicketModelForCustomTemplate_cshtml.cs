@@ -42,7 +42,7 @@ namespace ASP {
     #line default
     #line hidden
     
-    public class _Page_Views_Shared_EditorTemplates_CustomFormFieldInTicketModelForCustomTemplate_cshtml : System.Web.Mvc.WebViewPage<RequestorWebMVC.Models.CustomFormFieldDataModel> {
+    public class _Page_Views_Shared_EditorTemplates_CustomFormFieldInTicketModelForCustomTemplate_cshtml : System.Web.Mvc.WebViewPage<RequestorWebMVC.Models.CustomFormFieldInTicketModel> {
         
         #line 5 "\Views\Shared\EditorTemplates\CustomFormFieldInTicketModelForCustomTemplate.cshtml"
 
@@ -179,7 +179,7 @@ Write(Html.DisplayFor(m => m.Checked));
                 break;
             case CustomFieldTypeEnum.CheckBoxList:
 // Check box lists go to their own editor template, with ViewOnly passed in view data.
-Write(Html.EditorFor(m => m.CustomFormFieldItemData, new { ViewOnly = Model.ViewOnly }));
+Write(Html.EditorFor(m => m.CustomFormFieldItemsInTicket, new { ViewOnly = Model.ViewOnly }));
                 break;
             case CustomFieldTypeEnum.Date:
                 // A null date writes nothing. The date is formatted with the current culture.
@@ -357,7 +357,7 @@ WriteLiteral("[0-9]+)?$\" });\r\n                            });\r\n            
                     // The parent field id is placed on the select for the combo script to read. It
                     // is written even when it has no value.
                     htmlAttributes.Add("data-parentId", Model.CustomFormFieldDefinition.CustomFormFieldParentId);
-Write(Html.DropDownListFor(m => m.DropDownItemId, Model.DropDownItems, GetHtmlAttributes(htmlAttributes, classes)));
+Write(RequestorWebMVC.Models.Extensions.DropDownListHtmlHelper.DropDownListFor(Html, m => m.DropDownItemId, Model.DropDownItems, GetHtmlAttributes(htmlAttributes, classes)));
                     // The empty span gets the id ControlId + "Span" and exists only for read-only
                     // drop-downs.
                     if (Model.CustomFormFieldDefinition.ReadOnly)
@@ -428,7 +428,7 @@ Write(Model.CustomFormFieldDefinition.ReadOnly);
 WriteLiteral("');\r\n    });\r\n                    </script>\r\n");
                     break;
                 case CustomFieldTypeEnum.CheckBoxList:
-Write(Html.EditorFor(m => m.CustomFormFieldItemData, new { ViewOnly = Model.ViewOnly }));
+Write(Html.EditorFor(m => m.CustomFormFieldItemsInTicket, new { ViewOnly = Model.ViewOnly }));
                     break;
                 case CustomFieldTypeEnum.Date:
                     classes.Add("datepicker");

@@ -278,6 +278,7 @@ namespace RequestorWebMVC.Controllers
         private void FillCustomerModel(System.Int32 customerId, ref RequestorWebMVC.Models.CustomerEditModel model)
         {
             var customer = _customerService.Get(customerId);
+            model.User = Requestor.Application.Core.Users.MembershipR.GetUser();
             var customUsers = Requestor.Application.Core.Users.MembershipR.GetUsersByUserProviderKeys(_customerService.GetAllUsers(customerId));
             var anyCustomerUsers = Requestor.Application.Core.Users.MembershipR.GetUsersByUserProviderKeys(_customerService.GetAnyCustomerUsers());
 

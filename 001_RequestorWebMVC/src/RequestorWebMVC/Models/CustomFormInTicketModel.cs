@@ -299,9 +299,10 @@ namespace RequestorWebMVC.Models
 
         /// <summary>
         /// This requires CustomFormFieldDefinition to be set. For example, definition id 42 gives
-        /// "customFormField42".
+        /// "customFormField42". A view may set another id.
         /// </summary>
-        public string ControlId { get { return "customFormField" + CustomFormFieldDefinition.Id.ToString(); } }
+        public string ControlId { get { return controlId ?? "customFormField" + CustomFormFieldDefinition.Id.ToString(); } set { controlId = value; } }
+        private string controlId;
 
         public bool ClientSideValidation;
 

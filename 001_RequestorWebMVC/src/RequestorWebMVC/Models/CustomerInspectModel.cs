@@ -65,6 +65,10 @@ namespace RequestorWebMVC.Models
         public LastUpdatedModel LastUpdated;
         public bool IsEventModuleAvailable { get; set; }
         public bool IsProductModuleAvailable { get; set; }
+        /// <summary>
+        /// The logged user viewing the page.
+        /// </summary>
+        public Requestor.Application.Core.Users.MembershipUserR User { get; set; }
 
         /// <summary>
         /// Group ids chosen for the customer; Groups below holds the options they are picked from.
