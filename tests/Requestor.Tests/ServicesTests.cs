@@ -15,6 +15,8 @@ using Xunit;
 
 namespace Requestor.Tests
 {
+    // Shares RequestorConfig.loadedConfig with WebTests: not run beside them.
+    [Collection("RequestorConfig")]
     public class ServicesTests
     {
         private static CalendarWeekDay OfficeDay(DayOfWeek day)
