@@ -8,7 +8,6 @@ using System.Collections.Generic;
 using System.Data.Entity.Migrations;
 using System.DirectoryServices;
 using System.Linq;
-using System.Text;
 using System.Threading.Tasks;
 using Task = System.Threading.Tasks.Task;
 
@@ -108,20 +107,7 @@ namespace Requestor.Application.Security
         /// </summary>
         private static string EscapeLdapFilterValue(string value)
         {
-            var sb = new StringBuilder();
-            foreach (char ch in value ?? string.Empty)
-            {
-                switch (ch)
-                {
-                    case '\\': sb.Append("\\5c"); break;
-                    case '*': sb.Append("\\2a"); break;
-                    case '(': sb.Append("\\28"); break;
-                    case ')': sb.Append("\\29"); break;
-                    case '\0': sb.Append("\\00"); break;
-                    default: sb.Append(ch); break;
-                }
-            }
-            return sb.ToString();
+            return (value ?? string.Empty).Replace("\\", "\\5c").Replace("*", "\\2a").Replace("(", "\\28").Replace(")", "\\29").Replace("\0", "\\00");
         }
 
         public Task<User> FindByIdAsync(string userId)

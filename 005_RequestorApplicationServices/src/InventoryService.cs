@@ -1016,7 +1016,7 @@ namespace Requestor.Application.Services
         public void UploadImageToCategory(int id, Image thumbnail, ImageFormat imageFormat)
         {
             // The image is stored as a byte array encoded in the given format.
-            _inventoryCategoryRepository.UpdatePhoto(id, ImageUtils.ConvertImageToByteArray(thumbnail, imageFormat));
+            _inventoryCategoryRepository.UpdatePhoto(id, thumbnail.ConvertImageToByteArray(imageFormat));
             _unitOfWork.SaveChanges();
         }
 

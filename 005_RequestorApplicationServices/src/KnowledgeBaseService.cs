@@ -352,7 +352,7 @@ namespace Requestor.Application.Services
             var result = new List<KbArticle>();
             foreach (var art in d)
             {
-                if (KnowledgeBaseCategoryExtensions.CheckRule(MembershipR.GetUserByUserProviderKey(userProviderKey), art))
+                if (MembershipR.GetUserByUserProviderKey(userProviderKey).CheckRule(art))
                 {
                     if (KnowledgeBaseCategoryExtensions.CheckRule(userProviderKey, art.MainCategory))
                     {

@@ -9,6 +9,8 @@ using Requestor.Domain.Model.OperationMessages;
 using Requestor.Application.Interfaces;
 using Requestor.Application.Core.Config;
 using Requestor.Application.Core;
+using Rebex.Mail;
+using Rebex.Mime.Headers;
 using System.Web;
 using System.Linq.Expressions;
 using LinqKit;

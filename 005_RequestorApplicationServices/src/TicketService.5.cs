@@ -4,6 +4,7 @@ using System.Data.Entity.Validation;
 using System.Diagnostics.CodeAnalysis;
 using System.IO;
 using System.Linq;
+using Rebex.Mail;
 using LinqKit;
 using Requestor.Application.Core.Utils;
 using Requestor.Application.Interfaces;
@@ -18,6 +19,7 @@ using Requestor.Domain.Model.OperationMessages;
 using Requestor.Domain.Repository;
 using Requestor.Domain.Model.Enumerations;
 using Attachment = Requestor.Domain.Model.DataTypes.Attachment;
+using MailMessage = Rebex.Mail.MailMessage;
 using System.IO.Compression;
 
 namespace Requestor.Application.Services
@@ -585,7 +587,7 @@ namespace Requestor.Application.Services
             bool hasRights = message.UserProviderKey == userProviderKey;
             if (!hasRights)
             {
-                hasRights = CanAccessTicket(message.Ticket.Id, userProviderKey, user.IsOperator, user.IsSuperOperator)
+                hasRights = CanAccessTicket(message.Ticket.Id, userProviderKey, user.IsOperator, user.IsSuperOperator, BaseTicketSetEnum.Standard)
                     && CanAccessTicketMessage(messageId, userProviderKey, user.IsOperator, user.IsSuperOperator);
             }
             if (!hasRights)

@@ -18,6 +18,7 @@ using System.IO;
 using HtmlAgilityPack;
 using Newtonsoft.Json;
 using UAParser;
+using Rebex.Net;
 using File = System.IO.File;
 
 namespace Requestor.Application.Services

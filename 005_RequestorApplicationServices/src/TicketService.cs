@@ -14,6 +14,7 @@ using System.ComponentModel.DataAnnotations;
 using System.Web.Hosting;
 using System.IO;
 using System.Web;
+using Rebex.Net;
 using Requestor.Application.Core.Config;
 using System.Data.Entity.Validation;
 using PhoneNumbers;

@@ -7,6 +7,7 @@ using Requestor.Domain.Enumerations;
 using Requestor.Domain.Model.Entities;
 using Requestor.Domain.Model.Enumerations;
 using Requestor.Domain.Repository;
+using Rebex.Mail;
 using System;
 using System.Collections.Generic;
 using System.Linq;

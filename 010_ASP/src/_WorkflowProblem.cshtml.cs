@@ -8,8 +8,6 @@ using Requestor.Application.Core.Tickets;
 using RequestorWebMVC.Models;
 using Requestor.Application.Core.Localization;
 
-// The partial view "_Workflow" + TicketTypeEnum.Problem, found by this path.
-[System.Web.WebPages.PageVirtualPath("~/Views/Shared/_WorkflowProblem.cshtml")]
 public class WorkflowProblem : System.Web.Mvc.WebViewPage<WorkflowProblemModel>
 {
     /// <summary>

@@ -12,7 +12,7 @@ namespace Google.Authenticator
     {
         /// <summary>
         /// Setup data for an authenticator app: the otpauth:// URI of the account, as a QR code
-        /// image (a data: URL holding a PNG) and as the manual entry key.
+        /// image (a data: URL holding a PNG).
         /// </summary>
         public SetupCode GenerateSetupCode(string issuer, string accountTitleNoSpaces, string accountSecretKey, int qrPixelsWidth, int qrPixelsHeight)
         {
@@ -33,7 +33,7 @@ namespace Google.Authenticator
                 // QRCoder draws whole modules: pick the module size that best fills the asked width.
                 var pixelsPerModule = Math.Max(1, Math.Min(qrPixelsWidth, qrPixelsHeight) / Math.Max(1, data.ModuleMatrix.Count));
                 var png = new PngByteQRCode(data).GetGraphic(pixelsPerModule);
-                return new SetupCode(account, encodedSecretKey, "data:image/png;base64," + Convert.ToBase64String(png));
+                return new SetupCode("data:image/png;base64," + Convert.ToBase64String(png));
             }
         }
 
@@ -55,16 +55,10 @@ namespace Google.Authenticator
 
     public class SetupCode
     {
-        public SetupCode(string account, string manualEntryKey, string qrCodeSetupImageUrl)
+        public SetupCode(string qrCodeSetupImageUrl)
         {
-            Account = account;
-            ManualEntryKey = manualEntryKey;
             QrCodeSetupImageUrl = qrCodeSetupImageUrl;
         }
-
-        public string Account { get; private set; }
-
-        public string ManualEntryKey { get; private set; }
 
         /// <summary>
         /// data:image/png;base64,... of the QR code with the otpauth:// URI.

@@ -27,14 +27,8 @@ namespace Microsoft.Owin.Security.Notifications
             get { return OwinContext.Response; }
         }
 
-        /// <summary>
-        /// Set when a handler has answered the request itself, so the middleware goes no further.
-        /// </summary>
-        public bool HandledResponse { get; private set; }
-
         public void HandleResponse()
         {
-            HandledResponse = true;
         }
     }
 

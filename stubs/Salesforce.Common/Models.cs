@@ -16,9 +16,6 @@ namespace Salesforce.Common.Models
     /// <summary>One page of the records a SOQL query returned.</summary>
     public class QueryResult<T>
     {
-        [JsonProperty("totalSize")]
-        public int TotalSize { get; set; }
-
         [JsonProperty("done")]
         public bool Done { get; set; }
 

@@ -6,11 +6,6 @@ namespace System.DirectoryServices.AccountManagement
 {
     public enum IdentityType
     {
-        SamAccountName = 0,
-        Name = 1,
-        UserPrincipalName = 2,
-        DistinguishedName = 3,
-        Sid = 4,
         Guid = 5
     }
 
@@ -19,7 +14,6 @@ namespace System.DirectoryServices.AccountManagement
         public PrincipalContext Context { get; protected set; }
         public Guid? Guid { get; protected set; }
         public string Name { get; set; }
-        public string SamAccountName { get; set; }
         public string DistinguishedName { get; protected set; }
 
         public void Dispose()
@@ -40,7 +34,6 @@ namespace System.DirectoryServices.AccountManagement
         public GroupPrincipal(PrincipalContext context, string samAccountName)
         {
             Context = context;
-            SamAccountName = samAccountName;
         }
 
         public static GroupPrincipal FindByIdentity(PrincipalContext context, IdentityType identityType, string identityValue)

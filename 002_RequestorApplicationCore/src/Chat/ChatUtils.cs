@@ -25,11 +25,10 @@ namespace Requestor.Application.Core.Chat
     public static class ChatUtils
     {
         /// <summary>
-        /// The only element matching the predicate, or the default when none or several match.
+        /// One table row per text message, sender and text, for the missed chat e-mail.
         /// </summary>
         public static string ComposeMissedChatMessages(this ChatGuestSession session)
         {
-            // One table row per text message, sender and text, for the missed chat e-mail.
             return string.Concat(session.GetMessages().OfType<ChatTextMessage>().Select(m =>
                 $"<tr><td>{HttpUtility.HtmlEncode(m.FullName)} :</td><td>{m.Text}</td></tr>"));
         }

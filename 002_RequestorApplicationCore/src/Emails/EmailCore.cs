@@ -53,15 +53,7 @@ namespace Requestor.Application.Core.Emails
             foreach (var to in email.To ?? new EmailTo[0])
                 message.To.Add(new Rebex.Mime.Headers.MailAddress(to.EmailAddress, to.FriendlyName));
             message.Subject = email.Subject ?? "";
-            if (email.Html)
-            {
-                message.BodyHtml = EmailStringUtils.InlineImages2EmailCidImages(email.Body ?? "", ref message);
-                message.BodyText = EmailStringUtils.Html2Plain(message.BodyHtml);
-            }
-            else
-            {
-                message.BodyText = email.Body ?? "";
-            }
+            SetBody(message, email.Body, email.Html);
             foreach (var attachment in email.Attachments ?? new Attachment[0])
                 message.Attachments.Add(new Rebex.Mail.Attachment(new MemoryStream(attachment.Data), attachment.FileName, attachment.ContentType));
 
@@ -72,6 +64,19 @@ namespace Requestor.Application.Core.Emails
             if (!sent && throwOnError)
                 throw new Exception(errorMessage);
             return sent;
+        }
+
+        private static void SetBody(MailMessage message, string body, bool html)
+        {
+            if (html)
+            {
+                message.BodyHtml = EmailStringUtils.InlineImages2EmailCidImages(body ?? "", ref message);
+                message.BodyText = EmailStringUtils.Html2Plain(message.BodyHtml);
+            }
+            else
+            {
+                message.BodyText = body ?? "";
+            }
         }
 
         private static SslMode GetSslMode(bool ssl, int port)
@@ -163,15 +168,7 @@ namespace Requestor.Application.Core.Emails
                     foreach (var bcc in SplitAddresses(item.EmailsToBcc))
                         message.Bcc.Add(new Rebex.Mime.Headers.MailAddress(bcc));
                     message.Subject = item.Subject ?? "";
-                    if (item.Html)
-                    {
-                        message.BodyHtml = EmailStringUtils.InlineImages2EmailCidImages(item.Body ?? "", ref message);
-                        message.BodyText = EmailStringUtils.Html2Plain(message.BodyHtml);
-                    }
-                    else
-                    {
-                        message.BodyText = item.Body ?? "";
-                    }
+                    SetBody(message, item.Body, item.Html);
 
                     item.JustSending = true;
                     item.LastSendingUTC = DateTime.UtcNow;

@@ -13,18 +13,6 @@ namespace Requestor.Application.Core.Utils
         private double _saturation;
         private double _luminosity;
 
-        public double Hue
-        {
-            get { return _hue; }
-            set { _hue = Clamp(value); }
-        }
-
-        public double Saturation
-        {
-            get { return _saturation; }
-            set { _saturation = Clamp(value); }
-        }
-
         public double Luminosity
         {
             get { return _luminosity; }

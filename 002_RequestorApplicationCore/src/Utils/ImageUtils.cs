@@ -13,7 +13,7 @@ namespace Requestor.Application.Core.Utils
     /// </summary>
     public static class ImageUtils
     {
-        public static byte[] ConvertImageToByteArray(Image image, ImageFormat imageFormat)
+        public static byte[] ConvertImageToByteArray(this Image image, ImageFormat imageFormat)
         {
             using (var stream = new MemoryStream())
             {

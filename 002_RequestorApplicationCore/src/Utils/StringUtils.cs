@@ -2,11 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Security.Cryptography;
-using System.Text;
 using System.Text.RegularExpressions;
 using iTextSharp.text;
 using iTextSharp.text.html.simpleparser;
+using Requestor.Application.Core.Chat;
 using Requestor.Application.Core.Config;
 using Requestor.Application.Core.Emails;
 using Requestor.Application.Interfaces;
@@ -21,8 +20,6 @@ namespace Requestor.Application.Core.Utils
     /// </summary>
     public static class StringUtils
     {
-        private const string RandomChars = "abcdefghijklmnopqrstuvwxyzABCDEFGHIJKLMNOPQRSTUVWXYZ0123456789";
-
         public static string Truncate(string value, int maxLength, bool addEllipsis = true)
         {
             return StringExtension.Truncate(value, maxLength, addEllipsis);
@@ -121,15 +118,7 @@ namespace Requestor.Application.Core.Utils
         /// </summary>
         public static string RandomString(int length)
         {
-            var bytes = new byte[length];
-            using (var rng = RandomNumberGenerator.Create())
-            {
-                rng.GetBytes(bytes);
-            }
-            var sb = new StringBuilder(length);
-            foreach (var b in bytes)
-                sb.Append(RandomChars[b % RandomChars.Length]);
-            return sb.ToString();
+            return ChatUtils.RandomString(length, "aA#");
         }
 
         /// <summary>

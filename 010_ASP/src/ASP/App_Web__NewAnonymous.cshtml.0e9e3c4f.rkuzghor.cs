@@ -19,6 +19,8 @@ namespace ASP
     
     #line default
     #line hidden
+    using Requestor.Application.Security.Identity;
+    using Requestor.Domain.Enumerations.Filters;
     
     #line 1 "..\..\Views\Tickets\_NewAnonymous.cshtml"
     using RequestorWebMVC;
@@ -26,6 +28,7 @@ namespace ASP
     #line default
     #line hidden
     using RequestorWebMVC.Controllers;
+    using RequestorWebMVC.Helpers;
     using RequestorWebMVC.Models;
     
     #line 2 "..\..\Views\Tickets\_NewAnonymous.cshtml"
@@ -35,8 +38,13 @@ namespace ASP
     #line hidden
     using Trirand;
     using Trirand.Web.Mvc;
+    using Trirand.Web.UI.WebControls;
     using Requestor.Application.Core.Config;
     using Requestor.Domain.Model.Enumerations;
+    using Requestor.Domain.Model.LDAP.Attributes;
+    using Requestor.Domain.Model.Filters;
+    using Requestor.Application.Core.Extensions;
+    using Requestor.Application.Core.Utilities;
     
     #line 7 "..\..\Views\Tickets\_NewAnonymous.cshtml"
     using MvcSiteMapProvider.Web.Html;

@@ -3,7 +3,6 @@ using Requestor.Application.Core.Localization;
 using Requestor.Application.Core.Roles;
 
 namespace ASP {
-    using RequestorWebMVC;
     public class _Page_Areas_Admin_Views_AdUserGroups__AdUsersList_cshtml : System.Web.Mvc.WebViewPage<RequestorWebMVC.Areas.Admin.Models.AdUserGroupsListModel> {
         /// <summary>
         /// Fixed display order of the roles, used both for the role filter options and for the case

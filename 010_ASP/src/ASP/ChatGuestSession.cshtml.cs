@@ -84,15 +84,15 @@ namespace ASP {
     	}
     	private string GetAllHeight(ChatProfileWindowSizeEnum size, bool mobileDeviceRequest)
     	{
-    		return (size == ChatProfileWindowSizeEnum.Medium) || mobileDeviceRequest ? "500px" : size == ChatProfileWindowSizeEnum.Medium ? "420px" : "360px";
+    		return (size == ChatProfileWindowSizeEnum.Large) || mobileDeviceRequest ? "500px" : size == ChatProfileWindowSizeEnum.Medium ? "420px" : "360px";
     	}
     	private string GetFontSize(ChatProfileWindowSizeEnum size, bool mobileDeviceRequest)
     	{
-    		return (size == ChatProfileWindowSizeEnum.Medium) || mobileDeviceRequest ? "80%" : size == ChatProfileWindowSizeEnum.Medium ? "70%" : "60%";
+    		return (size == ChatProfileWindowSizeEnum.Large) || mobileDeviceRequest ? "80%" : size == ChatProfileWindowSizeEnum.Medium ? "70%" : "60%";
     	}
     	private string GetInputFontSize(ChatProfileWindowSizeEnum size, bool mobileDeviceRequest)
     	{
-    		return !mobileDeviceRequest ? (size == ChatProfileWindowSizeEnum.Medium ? "120%" : size == ChatProfileWindowSizeEnum.Medium ? "115%" : "110%") : "16px";
+    		return !mobileDeviceRequest ? (size == ChatProfileWindowSizeEnum.Large ? "120%" : size == ChatProfileWindowSizeEnum.Medium ? "115%" : "110%") : "16px";
     	}
 
 #line default

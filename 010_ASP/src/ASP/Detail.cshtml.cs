@@ -5,6 +5,7 @@ namespace ASP
     using System;
     using System.Linq;
     using System.Web.Mvc.Html;
+    using RequestorWebMVC.Areas.Inventory.Classes;
     using RequestorWebMVC.Areas.Inventory.Models;
 
     [System.Web.WebPages.PageVirtualPathAttribute("~/Areas/Inventory/Views/ConfigurationItem/Detail.cshtml")]
@@ -29,11 +30,11 @@ namespace ASP
             return isCategory;
         }
 
-protected global::RequestorWebMVC.global_asax ApplicationInstance
+protected global::ASP.global_asax ApplicationInstance
 {
     get
     {
-        return ((global::RequestorWebMVC.global_asax)(Context.ApplicationInstance));
+        return ((global::ASP.global_asax)(Context.ApplicationInstance));
     }
 }
 public override void Execute()
@@ -211,7 +212,7 @@ WriteLiteral(">");
 
 WriteLiteral("</span></a></li>\r\n");
 
- if (CheckParent(Model.Category, Requestor.Domain.Model.Enumerations.InventoryCategoryAndFieldTypeEnum.SystemSw)){
+ if (CheckParent(Model.Category, Requestor.Domain.Model.Enumerations.InventoryCategoryAndFieldTypeEnum.SW)){
 
 WriteLiteral("            <li");
 
@@ -264,7 +265,7 @@ WriteLiteral("</span></a></li>\r\n");
 }
 WriteLiteral("        ");
 
- if (CheckParent(Model.Category, Requestor.Domain.Model.Enumerations.InventoryCategoryAndFieldTypeEnum.SystemComputers))
+ if (CheckParent(Model.Category, Requestor.Domain.Model.Enumerations.InventoryCategoryAndFieldTypeEnum.Host))
         {
 
 WriteLiteral("            <li");

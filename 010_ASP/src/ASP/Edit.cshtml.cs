@@ -9,13 +9,17 @@ namespace ASP
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
+    using System.Web.Optimization;
     using System.Web.Routing;
     using System.Web.Security;
     using System.Web.UI;
     using System.Web.WebPages;
     using MvcSiteMapProvider.Web.Html;
     using Requestor.Application.Security;
+    using Requestor.Application.Security.AuthorizationService;
     using RequestorWebMVC;
+    using RequestorWebMVC.App_Start;
+    using RequestorWebMVC.Helpers;
     using RequestorWebMVC.Models;
     using Trirand.Web.Mvc;
     #line 1 "..\..\Areas\Inventory\Views\ConfigurationItem\Edit.cshtml"
@@ -52,11 +56,11 @@ namespace ASP
         public _Page_Areas_Inventory_Views_ConfigurationItem_Edit_cshtml()
         {
         }
-        protected global_asax ApplicationInstance
+        protected RequestorWebMVC.global_asax ApplicationInstance
         {
             get
             {
-                return ((global_asax)(this.Context.ApplicationInstance));
+                return ((RequestorWebMVC.global_asax)(this.Context.ApplicationInstance));
             }
         }
         public override void Execute()

@@ -1,5 +1,4 @@
 namespace ASP {
-    using RequestorWebMVC;
     #line 1 "..\..\Views\Account\ExportUsers.cshtml"
     
     #line default

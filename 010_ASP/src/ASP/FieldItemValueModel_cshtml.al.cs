@@ -1,11 +1,12 @@
 namespace ASP
 {
-    using RequestorWebMVC;
     using RequestorLicense;
+    using Requestor.Application.Interfaces.Services;
     using System;
     using System.Data;
     using System.Data.Entity;
     using System.IO;
+    using System.IdentityModel.Tokens;
     using System.Linq;
     using System.Security.Principal;
     using System.Security.Claims;
@@ -14,6 +15,7 @@ namespace ASP
     using System.Web;
     using System.Web.Http;
     using System.Web.Configuration;
+    using System.Web.Optimization;
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
@@ -27,6 +29,8 @@ namespace ASP
     using GlobalResources;
     using LocalResources;
     using Requestor;
+    using Requestor.Plugins.Authentication;
+    using Requestor.Plugins.Parser;
 
     using System.Web.UI.WebControls;
     
@@ -36,8 +40,23 @@ namespace ASP
     
     #line default
     #line hidden
+    using RequestorWebMVC.Application.Core.Areas.Base;
+    using RequestorWebMVC.Areas.Interface;
+    using RequestorWebMVC.Areas.Interface.Controllers;
+    using RequestorWebMVC.Areas.KnowledgeBase;
+    using RequestorWebMVC.Areas.KnowledgeBase.Controllers;
+    using RequestorWebMVC.Areas.KnowledgeBase.Models;
+    using RequestorWebMVC.BackgroundTasks;
     using RequestorWebMVC.Controllers;
+    using RequestorWebMVC.CustomizeForm;
+    using RequestorWebMVC.FlangeForm;
+    using RequestorWebMVC.Helper;
     using RequestorWebMVC.Models;
+    using RequestorWebMVC.MvcSiteMapProvider;
+    using RequestorWebMVC.Tools;
+    using RequestorWebMVC.WidgetHelper;
+    using HtmlHelper = System.Web.Mvc.HtmlHelper;
+    using Project.Helpers.Js;
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("RazorGenerator", "2.0.0.0")]
     [System.Web.WebPages.PageVirtualPathAttribute("~/Areas/Inventory/Views/Shared/EditorTemplates/FieldItemValueModel.cshtml")]

@@ -1,6 +1,5 @@
 namespace ASP
 {
-    using RequestorWebMVC;
     /// <summary>
     /// Import progress page. The model supplies only the total count, which is rendered once and
     /// never refreshed by the script.

@@ -7,6 +7,7 @@ namespace ASP
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
+    using System.Web.Optimization;
     using System.Web.Routing;
     using System.Web.Security;
     using System.Web.UI;
@@ -23,11 +24,14 @@ namespace ASP
     using Trirand.Web.Mvc;
     
     #line 4 "..\..\Views\IpBlackList\Index.cshtml"
+    using RequestorWebMVC.Helpers.Extensions;
     
     #line default
     #line hidden
+    using Rotativa.MVC;
     
     #line 3 "..\..\Views\IpBlackList\Index.cshtml"
+    using RequestorWebMVC.Security;
     
     #line default
     #line hidden
@@ -37,6 +41,7 @@ namespace ASP
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
+    using System.Web.Optimization;
     using System.Web.Routing;
     using System.Web.Security;
     using System.Web.UI;

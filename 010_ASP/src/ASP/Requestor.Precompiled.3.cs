@@ -5,7 +5,6 @@ namespace ASP {
     #line default
     #line hidden
     using Newtonsoft.Json;
-    using ShareType = Requestor.Domain.Model.Enumerations.ViewGroupShareTypeEnum;
     
     #line 2 "..\..\Views\InternalNotifications\_DialogInternalNotificationNewAndEdit.cshtml"
     using RequestorWebMVC.Models.Extensions;
@@ -25,6 +24,7 @@ namespace ASP {
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
+    using System.Web.Optimization;
     using System.Web.Routing;
     using System.Web.Security;
     using System.Web.UI;
@@ -37,6 +37,7 @@ namespace ASP {
     
     #line default
     #line hidden
+    using RequestorWebMVC.Models.Localization;
     
     #line 4 "..\..\Views\InternalNotifications\_DialogInternalNotificationNewAndEdit.cshtml"
     using LocalResources = LocalResources.InternalNotifications;
@@ -44,6 +45,7 @@ namespace ASP {
     #line default
     #line hidden
     
+    [System.Runtime.CompilerServices.CompilerHiddenAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("RazorGenerator", "2.0.0.0")]
     [System.Web.WebPages.PageVirtualPathAttribute("~/Views/InternalNotifications/_DialogInternalNotificationNewAndEdit.cshtml")]
     public class _Page_Views_InternalNotifications__DialogInternalNotificationNewAndEdit_cshtml : System.Web.Mvc.WebViewPage<AddOrUpdateInternalNotificationModel> {

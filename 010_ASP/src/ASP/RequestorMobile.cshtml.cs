@@ -1,6 +1,5 @@
 namespace ASP
 {
-    using RequestorWebMVC;
     using GlobalResources;
     using LocalResources.Administration;
     using RequestorWebMVC.Controllers;
@@ -13,6 +12,7 @@ namespace ASP
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
+    using System.Web.Optimization;
     using System.Web.Routing;
     using System.Web.Security;
     using System.Web.UI;

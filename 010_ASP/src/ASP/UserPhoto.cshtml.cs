@@ -1,5 +1,4 @@
 namespace ASP {
-    using RequestorWebMVC;
     using System;
     using System.IO;
     using System.Web;
@@ -7,13 +6,17 @@ namespace ASP {
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
+    using System.Web.Optimization;
     using System.Web.Routing;
     using System.Web.Security;
     using System.Web.UI;
     using System.Web.WebPages;
     using System.Web.WebPages.Html;
     using Requestor.Domain.Model.Entities;
+    using Requestor.Properties;
+    using RequestorWebMVC.Helpers;
     using RequestorWebMVC.Models;
+    using RequestorWebMVC.ViewModels;
     using Trirand.Web.Mvc;
     using System.Resources;
     

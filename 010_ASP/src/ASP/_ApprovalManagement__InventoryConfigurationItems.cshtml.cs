@@ -1,11 +1,14 @@
 namespace ASP {
     using System;
     using System.Data;
+    using System.Data.Linq;
     using System.Diagnostics;
     using System.Linq.Expressions;
     using System.Reflection;
     using System.Security.Cryptography;
     using System.Security.Principal;
+    using System.ServiceModel;
+    using System.ServiceModel.Syndication;
     using System.Text;
     using System.Web;
     using System.Web.Caching;
@@ -14,6 +17,7 @@ namespace ASP {
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
+    using System.Web.Optimization;
     using System.Web.Routing;
     using System.Web.Security;
     using System.Web.SessionState;
@@ -27,24 +31,59 @@ namespace ASP {
     using System.Xml.Serialization;
     
     #line 11 "..\..\Views\ApprovalManagement\_InventoryConfigurationItems.cshtml"
+    using EntityFramework.Utilities;
 
 
     #line default
     #line hidden
     using LocalResources;
+    using Microsoft.Practices.ServiceLocation;
     using MvcSiteMapProvider;
+    using MvcSiteMapProvider.Collections;
+    using MvcSiteMapProvider.Loader;
+    using MvcSiteMapProvider.Reflection;
+    using MvcSiteMapProvider.Rendering;
+    using MvcSiteMapProvider.Security;
     using MvcSiteMapProvider.Web;
+    using MvcSiteMapProvider.Web.Controls.UI.WebControls;
     using MvcSiteMapProvider.Web.Html;
     using MvcSiteMapProvider.Web.Html.Models;
+    using MvcSiteMapProvider.Web.Mvc;
+    using MvcSiteMapProvider.Web.Helpers;
+    using MvcSiteMapProvider.Web.UrlResolver;
+    using MvcSiteMapProvider.Web.WebApi;
     using Newtonsoft.Json;
     using Newtonsoft.Json.Converters;
     using Newtonsoft.Json.Linq;
+    using Requestor.Application.Interfaces.Services.Logging;
+    using Requestor.Application.Interfaces.Services.Telephony;
+    using Requestor.Application.Interfaces.Services.Ticketing;
+    using Requestor.Application.Interfaces.Services.Ticketing.DataProcessing;
+    using Requestor.Common.Utility;
     using Requestor.Domain.Enumerations;
+    using Requestor.Domain.Model.Database;
     using Requestor.Domain.Model.Entities;
+    using Requestor.Domain.Model.Entities.Automation;
+    using Requestor.Domain.Model.Entities.Extended;
+    using Requestor.Domain.Model.Entities.Tickets;
+    using Requestor.Domain.Model.Entities.Users;
+    using Requestor.Domain.Model.Entities.WebApi;
+    using Requestor.Domain.Model.Entities.WebApi.Outgoing;
+    using Requestor.Domain.Model.Query;
+    using Requestor.Domain.Repository.UnitOfWork;
+    using Requestor.Extractor.Tickets;
     using Requestor.IoC;
+    using Requestor.Logic.Authorization;
     using RequestorLicense;
+    using RequestorWebMVC.Classes;
+    using RequestorWebMVC.Classes.Extensions;
+    using RequestorWebMVC.Helpers;
+    using RequestorWebMVC.Logic;
     using RequestorWebMVC.Models;
+    using RequestorWebMVC.Rendering;
+    using RequestorWebMVC.Security;
     using Resources;
+    using TreeGrid.Net;
     using Trirand.Web.Mvc;
     
     /// <summary>
@@ -59,11 +98,11 @@ namespace ASP {
         /// <summary>
         /// Typed access to the application instance, which is a global_asax.
         /// </summary>
-        protected RequestorWebMVC.global_asax ApplicationInstance
+        protected global_asax ApplicationInstance
         {
             get
             {
-                return ((RequestorWebMVC.global_asax)(this.Context.ApplicationInstance));
+                return ((global_asax)(this.Context.ApplicationInstance));
             }
         }
         public override void Execute()
@@ -180,7 +219,6 @@ Write(Html.DropDownList("SelectedInventoryConfigurationItems", Model.Items, new 
 }
 namespace ASP
 {
-    using RequestorWebMVC;
     #line 1 "..\..\Views\ApprovalManagement\Helpers.cshtml"
 using GlobalResources;
 
@@ -188,11 +226,14 @@ using GlobalResources;
 #line hidden
     using System;
     using System.Data;
+    using System.Data.Linq;
     using System.Diagnostics;
     using System.Linq.Expressions;
     using System.Reflection;
     using System.Security.Cryptography;
     using System.Security.Principal;
+    using System.ServiceModel;
+    using System.ServiceModel.Syndication;
     using System.Text;
     using System.Web;
     using System.Web.Caching;
@@ -201,6 +242,7 @@ using GlobalResources;
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
+    using System.Web.Optimization;
     using System.Web.Routing;
     using System.Web.Security;
     using System.Web.SessionState;
@@ -214,24 +256,59 @@ using GlobalResources;
     using System.Xml.Serialization;
     
     #line 2 "..\..\Views\ApprovalManagement\Helpers.cshtml"
+using EntityFramework.Utilities;
 
 
 #line default
 #line hidden
     using LocalResources;
+    using Microsoft.Practices.ServiceLocation;
     using MvcSiteMapProvider;
+    using MvcSiteMapProvider.Collections;
+    using MvcSiteMapProvider.Loader;
+    using MvcSiteMapProvider.Reflection;
+    using MvcSiteMapProvider.Rendering;
+    using MvcSiteMapProvider.Security;
     using MvcSiteMapProvider.Web;
+    using MvcSiteMapProvider.Web.Controls.UI.WebControls;
     using MvcSiteMapProvider.Web.Html;
     using MvcSiteMapProvider.Web.Html.Models;
+    using MvcSiteMapProvider.Web.Mvc;
+    using MvcSiteMapProvider.Web.Helpers;
+    using MvcSiteMapProvider.Web.UrlResolver;
+    using MvcSiteMapProvider.Web.WebApi;
     using Newtonsoft.Json;
     using Newtonsoft.Json.Converters;
     using Newtonsoft.Json.Linq;
+    using Requestor.Application.Interfaces.Services.Logging;
+    using Requestor.Application.Interfaces.Services.Telephony;
+    using Requestor.Application.Interfaces.Services.Ticketing;
+    using Requestor.Application.Interfaces.Services.Ticketing.DataProcessing;
+    using Requestor.Common.Utility;
     using Requestor.Domain.Enumerations;
+    using Requestor.Domain.Model.Database;
     using Requestor.Domain.Model.Entities;
+    using Requestor.Domain.Model.Entities.Automation;
+    using Requestor.Domain.Model.Entities.Extended;
+    using Requestor.Domain.Model.Entities.Tickets;
+    using Requestor.Domain.Model.Entities.Users;
+    using Requestor.Domain.Model.Entities.WebApi;
+    using Requestor.Domain.Model.Entities.WebApi.Outgoing;
+    using Requestor.Domain.Model.Query;
+    using Requestor.Domain.Repository.UnitOfWork;
+    using Requestor.Extractor.Tickets;
     using Requestor.IoC;
+    using Requestor.Logic.Authorization;
     using RequestorLicense;
+    using RequestorWebMVC.Classes;
+    using RequestorWebMVC.Classes.Extensions;
+    using RequestorWebMVC.Helpers;
+    using RequestorWebMVC.Logic;
     using RequestorWebMVC.Models;
+    using RequestorWebMVC.Rendering;
+    using RequestorWebMVC.Security;
     using Resources;
+    using TreeGrid.Net;
     using Trirand.Web.Mvc;
     
     /// <summary>
@@ -413,15 +490,18 @@ WriteTo(__razor_helper_writer, html.Raw(sb.ToString()));
     }
 }
 }
-namespace Resources
+namespace ASP
 {
     using System;
     using System.Data;
+    using System.Data.Linq;
     using System.Diagnostics;
     using System.Linq.Expressions;
     using System.Reflection;
     using System.Security.Cryptography;
     using System.Security.Principal;
+    using System.ServiceModel;
+    using System.ServiceModel.Syndication;
     using System.Text;
     using System.Web;
     using System.Web.Caching;
@@ -430,6 +510,122 @@ namespace Resources
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
+    using System.Web.Optimization;
+    using System.Web.Routing;
+    using System.Web.Security;
+    using System.Web.SessionState;
+    using System.Web.UI;
+    using System.Web.UI.HtmlControls;
+    using System.Web.UI.WebControls;
+    using System.Web.UI.WebControls.WebParts;
+    using System.Web.WebPages;
+    using System.Web.WebPages.Html;
+    using System.Web.WebPages.Instrumentation;
+    using System.Xml.Serialization;
+    
+    #line 11 "..\..\Global.asax.cs"
+    using System.Web.Profile;
+    
+    #line default
+    #line hidden
+    using LocalResources;
+    using Microsoft.Practices.ServiceLocation;
+    using MvcSiteMapProvider;
+    using MvcSiteMapProvider.Collections;
+    using MvcSiteMapProvider.Loader;
+    using MvcSiteMapProvider.Reflection;
+    using MvcSiteMapProvider.Rendering;
+    using MvcSiteMapProvider.Security;
+    using MvcSiteMapProvider.Web;
+    using MvcSiteMapProvider.Web.Controls.UI.WebControls;
+    using MvcSiteMapProvider.Web.Html;
+    using MvcSiteMapProvider.Web.Html.Models;
+    using MvcSiteMapProvider.Web.Mvc;
+    using MvcSiteMapProvider.Web.Helpers;
+    using MvcSiteMapProvider.Web.UrlResolver;
+    using MvcSiteMapProvider.Web.WebApi;
+    using Newtonsoft.Json;
+    using Newtonsoft.Json.Converters;
+    using Newtonsoft.Json.Linq;
+    using Requestor.Application.Interfaces.Services.Logging;
+    using Requestor.Application.Interfaces.Services.Telephony;
+    using Requestor.Application.Interfaces.Services.Ticketing;
+    using Requestor.Application.Interfaces.Services.Ticketing.DataProcessing;
+    using Requestor.Common.Utility;
+    using Requestor.Domain.Enumerations;
+    using Requestor.Domain.Model.Database;
+    using Requestor.Domain.Model.Entities;
+    using Requestor.Domain.Model.Entities.Automation;
+    using Requestor.Domain.Model.Entities.Extended;
+    using Requestor.Domain.Model.Entities.Tickets;
+    using Requestor.Domain.Model.Entities.Users;
+    using Requestor.Domain.Model.Entities.WebApi;
+    using Requestor.Domain.Model.Entities.WebApi.Outgoing;
+    using Requestor.Domain.Model.Query;
+    using Requestor.Domain.Repository.UnitOfWork;
+    using Requestor.Extractor.Tickets;
+    using Requestor.IoC;
+    using Requestor.Logic.Authorization;
+    using RequestorLicense;
+    using RequestorWebMVC.Classes;
+    using RequestorWebMVC.Classes.Extensions;
+    using RequestorWebMVC.Helpers;
+    using RequestorWebMVC.Logic;
+    using RequestorWebMVC.Models;
+    using RequestorWebMVC.Rendering;
+    using RequestorWebMVC.Security;
+    using Resources;
+    using TreeGrid.Net;
+    using Trirand.Web.Mvc;
+    
+    
+    #line 7 "..\..\Global.asax.cs"
+    public class global_asax : RequestorWebMVC.MvcApplication
+    {
+        private static bool @__initialized;
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public global_asax()
+        {
+            // Static flag set on the first instance. The constructor does nothing else.
+            if ((global_asax.@__initialized == false))
+            {
+                global_asax.@__initialized = true;
+            }
+        }
+        /// <summary>
+        /// Typed access to the per-request profile. The cast requires the default profile provider
+        /// type.
+        /// </summary>
+        protected System.Web.Profile.DefaultProfile Profile
+        {
+            get
+            {
+                return ((System.Web.Profile.DefaultProfile)(this.Context.Profile));
+            }
+        }
+    }
+}
+namespace Resources
+{
+    using System;
+    using System.Data;
+    using System.Data.Linq;
+    using System.Diagnostics;
+    using System.Linq.Expressions;
+    using System.Reflection;
+    using System.Security.Cryptography;
+    using System.Security.Principal;
+    using System.ServiceModel;
+    using System.ServiceModel.Syndication;
+    using System.Text;
+    using System.Web;
+    using System.Web.Caching;
+    using System.Web.Helpers;
+    using System.Web.Http;
+    using System.Web.Mvc;
+    using System.Web.Mvc.Ajax;
+    using System.Web.Mvc.Html;
+    using System.Web.Optimization;
     using System.Web.Routing;
     using System.Web.Security;
     using System.Web.SessionState;
@@ -442,19 +638,53 @@ namespace Resources
     using System.Web.WebPages.Instrumentation;
     using System.Xml.Serialization;
     using LocalResources;
+    using Microsoft.Practices.ServiceLocation;
     using MvcSiteMapProvider;
+    using MvcSiteMapProvider.Collections;
+    using MvcSiteMapProvider.Loader;
+    using MvcSiteMapProvider.Reflection;
+    using MvcSiteMapProvider.Rendering;
+    using MvcSiteMapProvider.Security;
     using MvcSiteMapProvider.Web;
+    using MvcSiteMapProvider.Web.Controls.UI.WebControls;
     using MvcSiteMapProvider.Web.Html;
     using MvcSiteMapProvider.Web.Html.Models;
+    using MvcSiteMapProvider.Web.Mvc;
+    using MvcSiteMapProvider.Web.Helpers;
+    using MvcSiteMapProvider.Web.UrlResolver;
+    using MvcSiteMapProvider.Web.WebApi;
     using Newtonsoft.Json;
     using Newtonsoft.Json.Converters;
     using Newtonsoft.Json.Linq;
+    using Requestor.Application.Interfaces.Services.Logging;
+    using Requestor.Application.Interfaces.Services.Telephony;
+    using Requestor.Application.Interfaces.Services.Ticketing;
+    using Requestor.Application.Interfaces.Services.Ticketing.DataProcessing;
+    using Requestor.Common.Utility;
     using Requestor.Domain.Enumerations;
+    using Requestor.Domain.Model.Database;
     using Requestor.Domain.Model.Entities;
+    using Requestor.Domain.Model.Entities.Automation;
+    using Requestor.Domain.Model.Entities.Extended;
+    using Requestor.Domain.Model.Entities.Tickets;
+    using Requestor.Domain.Model.Entities.Users;
+    using Requestor.Domain.Model.Entities.WebApi;
+    using Requestor.Domain.Model.Entities.WebApi.Outgoing;
+    using Requestor.Domain.Model.Query;
+    using Requestor.Domain.Repository.UnitOfWork;
+    using Requestor.Extractor.Tickets;
     using Requestor.IoC;
+    using Requestor.Logic.Authorization;
     using RequestorLicense;
+    using RequestorWebMVC.Classes;
+    using RequestorWebMVC.Classes.Extensions;
+    using RequestorWebMVC.Helpers;
+    using RequestorWebMVC.Logic;
     using RequestorWebMVC.Models;
+    using RequestorWebMVC.Rendering;
+    using RequestorWebMVC.Security;
     using Resources;
+    using TreeGrid.Net;
     using Trirand.Web.Mvc;
     
     
@@ -636,11 +866,14 @@ namespace Resources
 {
     using System;
     using System.Data;
+    using System.Data.Linq;
     using System.Diagnostics;
     using System.Linq.Expressions;
     using System.Reflection;
     using System.Security.Cryptography;
     using System.Security.Principal;
+    using System.ServiceModel;
+    using System.ServiceModel.Syndication;
     using System.Text;
     using System.Web;
     using System.Web.Caching;
@@ -649,6 +882,7 @@ namespace Resources
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
+    using System.Web.Optimization;
     using System.Web.Routing;
     using System.Web.Security;
     using System.Web.SessionState;
@@ -661,19 +895,53 @@ namespace Resources
     using System.Web.WebPages.Instrumentation;
     using System.Xml.Serialization;
     using LocalResources;
+    using Microsoft.Practices.ServiceLocation;
     using MvcSiteMapProvider;
+    using MvcSiteMapProvider.Collections;
+    using MvcSiteMapProvider.Loader;
+    using MvcSiteMapProvider.Reflection;
+    using MvcSiteMapProvider.Rendering;
+    using MvcSiteMapProvider.Security;
     using MvcSiteMapProvider.Web;
+    using MvcSiteMapProvider.Web.Controls.UI.WebControls;
     using MvcSiteMapProvider.Web.Html;
     using MvcSiteMapProvider.Web.Html.Models;
+    using MvcSiteMapProvider.Web.Mvc;
+    using MvcSiteMapProvider.Web.Helpers;
+    using MvcSiteMapProvider.Web.UrlResolver;
+    using MvcSiteMapProvider.Web.WebApi;
     using Newtonsoft.Json;
     using Newtonsoft.Json.Converters;
     using Newtonsoft.Json.Linq;
+    using Requestor.Application.Interfaces.Services.Logging;
+    using Requestor.Application.Interfaces.Services.Telephony;
+    using Requestor.Application.Interfaces.Services.Ticketing;
+    using Requestor.Application.Interfaces.Services.Ticketing.DataProcessing;
+    using Requestor.Common.Utility;
     using Requestor.Domain.Enumerations;
+    using Requestor.Domain.Model.Database;
     using Requestor.Domain.Model.Entities;
+    using Requestor.Domain.Model.Entities.Automation;
+    using Requestor.Domain.Model.Entities.Extended;
+    using Requestor.Domain.Model.Entities.Tickets;
+    using Requestor.Domain.Model.Entities.Users;
+    using Requestor.Domain.Model.Entities.WebApi;
+    using Requestor.Domain.Model.Entities.WebApi.Outgoing;
+    using Requestor.Domain.Model.Query;
+    using Requestor.Domain.Repository.UnitOfWork;
+    using Requestor.Extractor.Tickets;
     using Requestor.IoC;
+    using Requestor.Logic.Authorization;
     using RequestorLicense;
+    using RequestorWebMVC.Classes;
+    using RequestorWebMVC.Classes.Extensions;
+    using RequestorWebMVC.Helpers;
+    using RequestorWebMVC.Logic;
     using RequestorWebMVC.Models;
+    using RequestorWebMVC.Rendering;
+    using RequestorWebMVC.Security;
     using Resources;
+    using TreeGrid.Net;
     using Trirand.Web.Mvc;
     
     
@@ -868,11 +1136,14 @@ namespace Resources
 {
     using System;
     using System.Data;
+    using System.Data.Linq;
     using System.Diagnostics;
     using System.Linq.Expressions;
     using System.Reflection;
     using System.Security.Cryptography;
     using System.Security.Principal;
+    using System.ServiceModel;
+    using System.ServiceModel.Syndication;
     using System.Text;
     using System.Web;
     using System.Web.Caching;
@@ -881,6 +1152,7 @@ namespace Resources
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
+    using System.Web.Optimization;
     using System.Web.Routing;
     using System.Web.Security;
     using System.Web.SessionState;
@@ -893,19 +1165,53 @@ namespace Resources
     using System.Web.WebPages.Instrumentation;
     using System.Xml.Serialization;
     using LocalResources;
+    using Microsoft.Practices.ServiceLocation;
     using MvcSiteMapProvider;
+    using MvcSiteMapProvider.Collections;
+    using MvcSiteMapProvider.Loader;
+    using MvcSiteMapProvider.Reflection;
+    using MvcSiteMapProvider.Rendering;
+    using MvcSiteMapProvider.Security;
     using MvcSiteMapProvider.Web;
+    using MvcSiteMapProvider.Web.Controls.UI.WebControls;
     using MvcSiteMapProvider.Web.Html;
     using MvcSiteMapProvider.Web.Html.Models;
+    using MvcSiteMapProvider.Web.Mvc;
+    using MvcSiteMapProvider.Web.Helpers;
+    using MvcSiteMapProvider.Web.UrlResolver;
+    using MvcSiteMapProvider.Web.WebApi;
     using Newtonsoft.Json;
     using Newtonsoft.Json.Converters;
     using Newtonsoft.Json.Linq;
+    using Requestor.Application.Interfaces.Services.Logging;
+    using Requestor.Application.Interfaces.Services.Telephony;
+    using Requestor.Application.Interfaces.Services.Ticketing;
+    using Requestor.Application.Interfaces.Services.Ticketing.DataProcessing;
+    using Requestor.Common.Utility;
     using Requestor.Domain.Enumerations;
+    using Requestor.Domain.Model.Database;
     using Requestor.Domain.Model.Entities;
+    using Requestor.Domain.Model.Entities.Automation;
+    using Requestor.Domain.Model.Entities.Extended;
+    using Requestor.Domain.Model.Entities.Tickets;
+    using Requestor.Domain.Model.Entities.Users;
+    using Requestor.Domain.Model.Entities.WebApi;
+    using Requestor.Domain.Model.Entities.WebApi.Outgoing;
+    using Requestor.Domain.Model.Query;
+    using Requestor.Domain.Repository.UnitOfWork;
+    using Requestor.Extractor.Tickets;
     using Requestor.IoC;
+    using Requestor.Logic.Authorization;
     using RequestorLicense;
+    using RequestorWebMVC.Classes;
+    using RequestorWebMVC.Classes.Extensions;
+    using RequestorWebMVC.Helpers;
+    using RequestorWebMVC.Logic;
     using RequestorWebMVC.Models;
+    using RequestorWebMVC.Rendering;
+    using RequestorWebMVC.Security;
     using Resources;
+    using TreeGrid.Net;
     using Trirand.Web.Mvc;
     
     

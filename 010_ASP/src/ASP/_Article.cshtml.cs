@@ -14,8 +14,11 @@ namespace ASP
     using System.Linq;
     using Requestor.Domain.Model.Entities;
     using RequestorWebMVC;
+    using RequestorWebMVC.App_Start;
+    using Requestor.Domain.Repository.KnowledgeBase;
     using Requestor.Domain.Repository;
     using RequestorWebMVC.Models;
+    using RequestorWebMVC.Code.Attributes;
     using RequestorWebMVC.Controllers;
     using System.Collections.Generic;
     using Trirand.Web.Mvc;

@@ -59,6 +59,7 @@ namespace ASP
     #line hidden
     
     #line 1 "..\..\Areas\Inventory\Views\ConfigurationItem\_ConfigurationItem.cshtml"
+    using RequestorWebMVC.App_Start;
     
     #line default
     #line hidden
@@ -97,11 +98,11 @@ namespace ASP
         {
         }
         
-        protected RequestorWebMVC.global_asax ApplicationInstance
+        protected ASP.global_asax ApplicationInstance
         {
             get
             {
-                return ((RequestorWebMVC.global_asax)(Context.ApplicationInstance));
+                return ((ASP.global_asax)(Context.ApplicationInstance));
             }
         }
         

@@ -7,10 +7,12 @@ namespace ASP
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
+    using System.Web.Optimization;
     using System.Web.Routing;
     using System.Web.Security;
     using System.Web.UI;
     using System.Web.WebPages;
+    using RequestorWebMVC.Extensions;
     using RequestorWebMVC.Models;
     
     #line 1 "..\..\Views\Account\_DetailInventory.cshtml"
@@ -26,21 +28,25 @@ namespace ASP
     #line hidden
     
     #line 3 "..\..\Views\Account\_DetailInventory.cshtml"
+    using RequestorWebMVC.Helpers;
     
     #line default
     #line hidden
     
     #line 4 "..\..\Views\Account\_DetailInventory.cshtml"
+    using RequestorWebMVC.Models.Statistic;
     
     #line default
     #line hidden
     
     #line 5 "..\..\Views\Account\_DetailInventory.cshtml"
+    using RequestorWebMVC.Models.Tickets;
     
     #line default
     #line hidden
     
     #line 6 "..\..\Views\Account\_DetailInventory.cshtml"
+    using RequestorWebMVC.Scripts._Generated.Resources;
     
     #line default
     #line hidden

@@ -1,12 +1,14 @@
 namespace ASP
 {
-    using RequestorWebMVC;
     using Microsoft.CSharp.RuntimeBinder;
     using Requestor.Application.Core;
     using Requestor.Domain.Model;
     using Requestor.Domain.Model.Entities;
     using Requestor.Domain.Model.Enumerations;
+    using Requestor.Domain.Model.Reports;
     using RequestorWebMVC.Models;
+    using RequestorWebMVC.Models.Statistics;
+    using RequestorWebMVC.Utils;
     using System;
     using System.Data;
     using System.IO;

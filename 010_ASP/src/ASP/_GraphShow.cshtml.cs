@@ -13,6 +13,7 @@ namespace ASP
     using System.Web.WebPages;
     using Trirand.Web.Mvc;
     using RequestorWebMVC;
+	using RequestorWebMVC.Helpers;
 
     public partial class _Page_Areas_Reports_Views_Custom__GraphShow_cshtml : System.Web.Mvc.WebViewPage<RequestorWebMVC.Models.ReportShowModel>
     {

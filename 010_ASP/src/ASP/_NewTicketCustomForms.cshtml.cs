@@ -1,7 +1,6 @@
 #pragma warning disable 1591
 
 namespace ASP {
-    using RequestorWebMVC;
     using RequestorWebMVC.Models;
     using System.Collections.Generic;
     using System.Linq.Expressions;
@@ -10,6 +9,7 @@ namespace ASP {
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
+    using System.Web.Optimization;
     using System.Web.Routing;
     
     /// <summary>

@@ -23,6 +23,7 @@ namespace ASP
     using System.Web.SessionState;
     using System.Web.UI;
     using System.Web.UI.HtmlControls;
+    using System.Web.UI.MobileControls;
     using System.Web.UI.WebControls;
     using System.Web.UI.WebControls.WebParts;
     using System.Web.WebPages;
@@ -65,17 +66,19 @@ namespace ASP
     #line hidden
     
     #line 2 "..\..\Areas\Admin\Views\AdUserGroups\_AdUserGroupsList.cshtml"
-    using AdUserGroups = LocalResources.Administration.AdUserGroups;
+    using LocalResources.Administration.Users;
     
     #line default
     #line hidden
     
     #line 3 "..\..\Areas\Admin\Views\AdUserGroups\_AdUserGroupsList.cshtml"
+    using Requestor.Domain.Model.CustomTypes;
     
     #line default
     #line hidden
     
     #line 4 "..\..\Areas\Admin\Views\AdUserGroups\_AdUserGroupsList.cshtml"
+    using Requestor.Domain.Model.Entity;
     
     #line default
     #line hidden
@@ -87,6 +90,7 @@ namespace ASP
     #line hidden
     
     #line 6 "..\..\Areas\Admin\Views\AdUserGroups\_AdUserGroupsList.cshtml"
+    using Requestor.Domain.Model.Xml;
     
     #line default
     #line hidden
@@ -106,6 +110,7 @@ namespace ASP
     using System.Web.Routing;
     using System.Web.Security;
     using System.Web.UI;
+    using Requestor.Domain.Model.Entity;
     using Trirand.Web.Mvc;
     
     #line 8 "..\..\Areas\Admin\Views\AdUserGroups\_AdUserGroupsList.cshtml"
@@ -134,11 +139,11 @@ namespace ASP
         public _Page_Areas_Admin_Views_AdUserGroups__AdUserGroupsList_cshtml()
         {
         }
-        protected RequestorWebMVC.global_asax ApplicationInstance
+        protected ASP.global_asax ApplicationInstance
         {
             get
             {
-                return ((RequestorWebMVC.global_asax)(Context.ApplicationInstance));
+                return ((ASP.global_asax)(Context.ApplicationInstance));
             }
         }
         public override void Execute()

@@ -18,20 +18,32 @@ namespace ASP {
     using Requestor.Application.Interfaces;
     using System.Web.Http;
     using System.Net.Http;
+    using RequestorWebMVC.App_Code;
     using System.Web.Security;
+    using WebMatrix.WebData;
+    using RequestorAmvcToken;
     using System.Data.Entity;
+    using Requestor.Services;
     using Requestor.Domain.Repository;
     using Requestor.Domain.Model.Entities;
     using Requestor.Domain.Model;
+    using Requestor.Automacao;
     using Requestor.Domain.Model.Enumerations;
+    using Requestor.Requests;
+    using Requestor.Requests.UI.Data;
     using System.Security.Cryptography;
     using System.Web.Configuration;
     using System.Web.Security;
+    using Microsoft.LocalReport.ProcessingCore;
+    using Microsoft.Reporting.WebForms;
+    using ExpressiveAnnotations.Attributes;
     using Requestor.Domain.Model;
     using RequestorWebMVC.Controllers;
     using System.Web.UI;
     using MvcCheckBoxList.Model;
     using System.Web.Helpers;
+    using RequestorWebMVC.Helpers;
+    using RequestorApp.Code;
     
     #line 1 "..\..\Areas\Admin\Views\Services\_Service_ProblemManagement.cshtml"
    using RequestorWebMVC.Models;
@@ -49,6 +61,7 @@ namespace ASP {
    using Requestor.Domain.Model;
     
     #line 6 "..\..\Areas\Admin\Views\Services\_Service_ProblemManagement.cshtml"
+   using Requestor.Domain.Model.Interfaces.Repositories;
     
     #line 7 "..\..\Areas\Admin\Views\Services\_Service_ProblemManagement.cshtml"
    using Requestor.Domain.Model.Enumerations;
@@ -57,6 +70,7 @@ namespace ASP {
    using Requestor.Domain.Model.Entities;
     
     #line 9 "..\..\Areas\Admin\Views\Services\_Service_ProblemManagement.cshtml"
+   using RequestorWebMVC.Localization;
     
     [System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("RazorGenerator", "2.0.0.0")]
@@ -122,7 +136,7 @@ WriteLiteral(">\r\n");
             #line hidden
             
             #line 14 "..\..\Areas\Admin\Views\Services\_Service_ProblemManagement.cshtml"
-   Html.RenderPartial("_Workflow" + TicketTypeEnum.Problem.ToString(), new WorkflowProblemModel());
+   Html.RenderPartial("_Workflow" + TicketTypeEnum.Problems.ToString(), new WorkflowProblemModel());
 
             
             #line default

@@ -12,12 +12,14 @@ namespace ASP
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
+    using System.Web.Optimization;
     using System.Web.Routing;
     using System.Web.Security;
     using System.Web.UI;
     using System.Web.WebPages;
     using Requestor.Domain.Model.Enumerations;
     using RequestorWebMVC;
+    using RequestorWebMVC.LibExtensions;
     using RequestorWebMVC.Models;
     using RequestorWebMVC.Models.Extensions;
     

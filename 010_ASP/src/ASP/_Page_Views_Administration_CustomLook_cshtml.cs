@@ -8,7 +8,10 @@ namespace ASP {
     using System.Web.WebPages;
     using System.Web.Security;
     using MvcSiteMapProvider;
+    using MvcSiteMapProvider.Extensions;
     using MvcSiteMapProvider.Web;
+    using MvcSiteMapProvider.Web.Mvc;
+    using MvcSiteMapProvider.Web.Mvc.Xml;
     using MvcSiteMapProvider.Web.Html;
     using MvcSiteMapProvider.Web.Html.Models;
     using Microsoft.CSharp.RuntimeBinder;

@@ -1,13 +1,15 @@
 namespace ASP {
-    using RequestorWebMVC;
     using System;
     using System.Web;
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
+    using System.Web.Optimization;
     using System.Web.Routing;
     using System.Web.Security;
     using System.Web.UI;
+    using Requestor.Application.Core.Data;
+    using RequestorWebMVC.MappingProperties;
     
     #line 1 "..\..\Views\_ViewImports.cshtml"
     using RequestorWebMVC.Models;
@@ -20,10 +22,12 @@ namespace ASP {
     #line default
     
     #line 3 "..\..\Views\_ViewImports.cshtml"
+    using RequestorWebMVC.Models.Reports;
     
     #line default
     
     #line 4 "..\..\Views\_ViewImports.cshtml"
+    using RequestorWebMVC.Models.User;
     
     #line default
     
@@ -33,6 +37,7 @@ namespace ASP {
     #line default
     
     #line 6 "..\..\Views\_ViewImports.cshtml"
+    using RequestorWebMVC.Infrastructure;
     
     #line default
     
@@ -42,6 +47,7 @@ namespace ASP {
     #line default
     
     #line 8 "..\..\Views\_ViewImports.cshtml"
+    using Requestor.Application.Core.Configuration;
     
     #line default
     
@@ -51,10 +57,12 @@ namespace ASP {
     #line default
     
     #line 10 "..\..\Views\_ViewImports.cshtml"
+    using Requestor.Application.Security.Authentication;
     
     #line default
     
     #line 11 "..\..\Views\_ViewImports.cshtml"
+    using Requestor.Domain.Exceptions;
     
     #line default
     
@@ -64,6 +72,7 @@ namespace ASP {
     #line default
     
     #line 13 "..\..\Views\_ViewImports.cshtml"
+    using Requestor.Domain.Model.Membership;
     
     #line default
     
@@ -88,10 +97,13 @@ namespace ASP {
     #line default
     
     #line 18 "..\..\Views\_ViewImports.cshtml"
+    using Requestor.Application.Core.Business;
     
     #line default
     using System.IO;
     using System.Linq;
+    using Requestor.Domain.Core.Translation;
+    using Requestor.Domain.Core.Resources;
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.WebPages.Razor", "3.0.0.0")]
     [System.Web.WebPages.PageVirtualPathAttribute("~/Views/Administration/Import.cshtml")]

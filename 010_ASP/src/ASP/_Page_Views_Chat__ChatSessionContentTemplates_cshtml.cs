@@ -2,7 +2,6 @@
 
 namespace ASP
 {
-    using RequestorWebMVC;
     #line hidden
     using System;
     using System.Web;
@@ -40,11 +39,11 @@ namespace ASP
         public _Page_Views_Chat__ChatSessionContentTemplates_cshtml()
         {
         }
-        protected global_asax ApplicationInstance
+        protected RequestorWebMVC.global_asax ApplicationInstance
         {
             get
             {
-                return ((global_asax)(this.Context.ApplicationInstance));
+                return ((RequestorWebMVC.global_asax)(this.Context.ApplicationInstance));
             }
         }
         public override void Execute()

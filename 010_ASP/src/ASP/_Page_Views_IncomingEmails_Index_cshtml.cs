@@ -3,13 +3,17 @@
 
 namespace ASP
 {
-    using RequestorWebMVC;
     using System;
     using Requestor;
+    using Requestor.Application.Core.Interfaces.GenericSearch;
     using Requestor.Domain.Model.Entities;
+    using RequestorWebMVC.AutoMapper;
+    using RequestorWebMVC.HtmlHelpers;
     using RequestorWebMVC.Models;
     using RequestorWebMVC.Models.Administration;
+    using RequestorWebMVC.Resources;
     using Trirand.Web.Mvc;
+    using Trirand.Web.Html;
     using System.Web.Mvc;
     using System.Web.Mvc.Html;
     using Newtonsoft.Json;

@@ -16,21 +16,28 @@ using System.Web.UI.WebControls.WebParts;
 using Requestor;
 using Requestor.Domain.Model.Entities;
 using MvcSiteMapProvider;
+using MvcSiteMapProvider.Web.Mvc;
+using MvcSiteMapProvider.Web.Mvc.Filters;
 using MvcSiteMapProvider.Web.Html;
 using MvcSiteMapProvider.Web.Html.Models;
 using RequestorWebMVC;
+using RequestorWebMVC.App_Start;
+using RequestorWebMVC.HtmlHelpers;
+using RequestorWebMVC.AutoMapper;
 
 
 #line default
 #line hidden
 
 #line 1 "..\..\Views\Web.cshtml"
+using RequestorWebMVC.Helpers;
 
 
 #line default
 #line hidden
 
 #line 11 "..\..\Precompile.cs"
+using RequestorWebMVC.Resources;
 
 
 #line default
@@ -105,6 +112,7 @@ using Requestor;
 #line hidden
 
 #line 22 "..\..\Precompile.cs"
+using Requestor.Domain.Enumerations.Enumerations;
 
 
 #line default
@@ -118,6 +126,7 @@ using RequestorWebMVC.Controllers;
 #line hidden
 
 #line 24 "..\..\Precompile.cs"
+using RequestorWebMVC.Helpers;
 
 
 #line default
@@ -131,30 +140,35 @@ using RequestorWebMVC.Models;
 #line hidden
 
 #line 26 "..\..\Precompile.cs"
+using RequestorWebMVC.Models.EmailQueue;
 
 
 #line default
 #line hidden
 
 #line 27 "..\..\Precompile.cs"
+using RequestorWebMVC.Models.Requests;
 
 
 #line default
 #line hidden
 
 #line 28 "..\..\Precompile.cs"
+using RequestorWebMVC.Models.TechViewModels;
 
 
 #line default
 #line hidden
 
 #line 29 "..\..\Precompile.cs"
+using Requestor.Application.Interfaces.Technician;
 
 
 #line default
 #line hidden
 
 #line 30 "..\..\Precompile.cs"
+using Requestor.Application.Exceptions;
 
 
 #line default
@@ -296,6 +310,7 @@ using Trirand.Web.Mvc;
 #line hidden
 
 #line 53 "..\..\Precompile.cs"
+using Trirand.Web.Html;
 
 
 #line default
@@ -438,18 +453,21 @@ using MvcSiteMapProvider.Web;
 #line hidden
 
 #line 74 "..\..\Precompile.cs"
+using MvcSiteMapProvider.Web.Mvc;
 
 
 #line default
 #line hidden
 
 #line 75 "..\..\Precompile.cs"
+using MvcSiteMapProvider.Web.Mvc.Filters;
 
 
 #line default
 #line hidden
 
 #line 76 "..\..\Precompile.cs"
+using MvcSiteMapProvider.Web.Helpers;
 
 
 #line default
@@ -521,6 +539,7 @@ using System;
 #line hidden
 
 #line 89 "..\..\Precompile.cs"
+using MvcSiteMapProvider.Collections;
 
 
 #line default
@@ -548,12 +567,14 @@ using RequestorWebMVC.Areas;
 #line hidden
 
 #line 95 "..\..\Precompile.cs"
+using RequestorWebMVC.App_Start;
 
 
 #line default
 #line hidden
 
 #line 96 "..\..\Precompile.cs"
+using RequestorWebMVC.HtmlHelpers;
 
 
 #line default
@@ -567,12 +588,14 @@ using RequestorWebMVC.Models;
 #line hidden
 
 #line 98 "..\..\Precompile.cs"
+using RequestorWebMVC.AutoMapper;
 
 
 #line default
 #line hidden
 
 #line 99 "..\..\Precompile.cs"
+using RequestorWebMVC.Resources;
 
 
 #line default
@@ -586,6 +609,7 @@ using Trirand.Web.Mvc;
 #line hidden
 
 #line 101 "..\..\Precompile.cs"
+using Trirand.Web.Html;
 
 
 #line default
@@ -644,10 +668,15 @@ namespace ASP
     
     #line default
     #line hidden
+    using RequestorWebMVC.Resources;
     using Requestor;
+    using Requestor.Application.Core.Interfaces.GenericSearch;
     using Requestor.Domain.Model.Entities;
+    using RequestorWebMVC.AutoMapper;
+    using RequestorWebMVC.HtmlHelpers;
     using RequestorWebMVC.Models;
     using Trirand.Web.Mvc;
+    using Trirand.Web.Html;
     using System.Web.Mvc;
     using System.Web.Mvc.Html;
     using Newtonsoft.Json;

@@ -20,10 +20,12 @@ namespace ASP
     #line 4 "..\..\Views\Shared\DisplayTemplates\CustomColumn.cshtml"
     using Requestor.Domain.Model.Enumerations;
     using Requestor.Application.Core;
+    using Requestor.Application.Security.Principal;
     using Requestor.Application.Interfaces;
     using Requestor.Domain.Repository;
     using Requestor.Application.Security;
     using RequestorWebMVC.Controllers;
+    using RequestorWebMVC.Models.ViewModels;
     using Requestor;
     using RequestorWebMVC;
     using Requestor.Application;
@@ -48,7 +50,7 @@ namespace ASP
                 case TicketSummaryStateEnum.Submitter:
                     return "ticket-status-submitter";
 
-                case TicketSummaryStateEnum.SolutionApproved:
+                case TicketSummaryStateEnum.Approved:
                     return "ticket-status-approved";
 
                 case TicketSummaryStateEnum.Solver:

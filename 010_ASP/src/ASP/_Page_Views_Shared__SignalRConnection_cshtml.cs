@@ -1,5 +1,4 @@
 namespace ASP {
-    using RequestorWebMVC;
     using System;
     using System.Collections.Generic;
     using System.Data.Entity;

@@ -2,7 +2,6 @@
 
 namespace ASP
 {
-    using RequestorWebMVC;
     using System;
     using System.Collections.Generic;
     using System.IO;
@@ -20,13 +19,16 @@ namespace ASP
     #line hidden
     
     #line 2 "c:\Projects\Requestor\Source\Requestor\RequestorWebMVC\Views\Shared\_WorkflowServiceRequest.cshtml"
+    using Requestor.Application.Core.WorkflowEx;
     
     #line default
     #line hidden
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
+    using System.Web.Optimization;
     
     #line 3 "c:\Projects\Requestor\Source\Requestor\RequestorWebMVC\Views\Shared\_WorkflowServiceRequest.cshtml"
+    using RequestorWebMVC.Utils;
     
     #line 4 "c:\Projects\Requestor\Source\Requestor\RequestorWebMVC\Views\Shared\_WorkflowServiceRequest.cshtml"
     using Newtonsoft.Json;
@@ -44,6 +46,7 @@ namespace ASP
     using Requestor.Domain.Repository;
     
     #line 9 "c:\Projects\Requestor\Source\Requestor\RequestorWebMVC\Views\Shared\_WorkflowServiceRequest.cshtml"
+    using Requestor.Cache;
     
     #line 10 "c:\Projects\Requestor\Source\Requestor\RequestorWebMVC\Views\Shared\_WorkflowServiceRequest.cshtml"
     using Requestor.IoC;
@@ -52,19 +55,25 @@ namespace ASP
     using Requestor.Application.Security;
     
     #line 12 "c:\Projects\Requestor\Source\Requestor\RequestorWebMVC\Views\Shared\_WorkflowServiceRequest.cshtml"
+    using Requestor.Application.Interfaces.Services;
     
     #line 13 "c:\Projects\Requestor\Source\Requestor\RequestorWebMVC\Views\Shared\_WorkflowServiceRequest.cshtml"
+    using Requestor.Application.Interfaces.Events;
     
     #line 14 "c:\Projects\Requestor\Source\Requestor\RequestorWebMVC\Views\Shared\_WorkflowServiceRequest.cshtml"
+    using Requestor.Application.Interfaces.Localization;
     
     #line 15 "c:\Projects\Requestor\Source\Requestor\RequestorWebMVC\Views\Shared\_WorkflowServiceRequest.cshtml"
+    using Requestor.Application.Interfaces.GlobalConfiguration;
     
     #line 16 "c:\Projects\Requestor\Source\Requestor\RequestorWebMVC\Views\Shared\_WorkflowServiceRequest.cshtml"
+    using Requestor.Application.Interfaces.ComponentModel;
     
     #line 17 "c:\Projects\Requestor\Source\Requestor\RequestorWebMVC\Views\Shared\_WorkflowServiceRequest.cshtml"
     using Requestor.Application.Core.Utils;
     
     #line 18 "c:\Projects\Requestor\Source\Requestor\RequestorWebMVC\Views\Shared\_WorkflowServiceRequest.cshtml"
+    using Requestor.Application.Interfaces.Services.Tickets;
     
     #line 19 "c:\Projects\Requestor\Source\Requestor\RequestorWebMVC\Views\Shared\_WorkflowServiceRequest.cshtml"
     
@@ -72,6 +81,7 @@ namespace ASP
     #line hidden
     
     #line 20 "c:\Projects\Requestor\Source\Requestor\RequestorWebMVC\Views\Shared\_WorkflowServiceRequest.cshtml"
+    using Requestor.Domain.Utils;
     
     #line default
     #line hidden
@@ -90,31 +100,37 @@ namespace ASP
     using System.Linq;
     
     #line 23 "c:\Projects\Requestor\Source\Requestor\RequestorWebMVC\Views\Shared\_WorkflowServiceRequest.cshtml"
+    using Requestor.Domain.Model.Constants;
     
     #line default
     #line hidden
     
     #line 24 "c:\Projects\Requestor\Source\Requestor\RequestorWebMVC\Views\Shared\_WorkflowServiceRequest.cshtml"
+    using Requestor.Application.Core.Tickets.Handlers;
     
     #line default
     #line hidden
     
     #line 25 "c:\Projects\Requestor\Source\Requestor\RequestorWebMVC\Views\Shared\_WorkflowServiceRequest.cshtml"
+    using Requestor.Application.Core.WorkflowEx.Tickets;
     
     #line default
     #line hidden
     
     #line 26 "c:\Projects\Requestor\Source\Requestor\RequestorWebMVC\Views\Shared\_WorkflowServiceRequest.cshtml"
+    using Requestor.Domain.Model.Extensions;
     
     #line default
     #line hidden
     
     #line 27 "c:\Projects\Requestor\Source\Requestor\RequestorWebMVC\Views\Shared\_WorkflowServiceRequest.cshtml"
+    using Requestor.Extensibility;
     
     #line default
     #line hidden
     
     #line 28 "c:\Projects\Requestor\Source\Requestor\RequestorWebMVC\Views\Shared\_WorkflowServiceRequest.cshtml"
+    using Requestor.Domain.Model.GenericTreeItemProvider;
     
     #line default
     #line hidden
@@ -127,6 +143,7 @@ namespace ASP
     #line hidden
     
     #line 2 "c:\Projects\Requestor\Source\Requestor\RequestorWebMVC\Views\Shared\_WorkflowServiceRequest.cshtml"
+    using Requestor.Application.Core.WorkflowEx.Tickets.ServiceRequests;
     
     #line default
     #line hidden

@@ -1,6 +1,5 @@
 namespace ASP
 {
-    using RequestorWebMVC;
     using System;
     using System.Security.Principal;
     using System.Web;

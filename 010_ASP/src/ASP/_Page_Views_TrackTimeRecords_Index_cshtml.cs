@@ -31,10 +31,6 @@ namespace ASP {
 
     #line 6 "Views\TrackTimeRecords\Index.cshtml"
     using LocalResources;
-    using Events = LocalResources.Events;
-    using Tasks = LocalResources.Tasks;
-    using Tickets = LocalResources.Tickets;
-    using TrackTimeRecords = LocalResources.TrackTimeRecords;
     
     #line default
     #line hidden
@@ -71,6 +67,7 @@ namespace ASP {
     #line hidden
     
     #line 19 "Views\TrackTimeRecords\Index.cshtml"
+    using RequestorWebMVC.App_Start;
     
     #line default
     #line hidden
@@ -82,6 +79,7 @@ namespace ASP {
     #line hidden
     
     #line 21 "Views\TrackTimeRecords\Index.cshtml"
+    using RequestorWebMVC.Models.Grids;
     
     #line default
     #line hidden
@@ -109,9 +107,11 @@ namespace ASP {
     
     #line default
     #line hidden
+    using Requestor.Application.Security.Authorizations;
     using MvcSiteMapProvider.Web;
     using MvcSiteMapProvider.Web.Html;
     using MvcSiteMapProvider.Web.Html.Models;
+    using MvcSiteMapProvider.Web.UrlResolver;
     
     #line 26 "Views\TrackTimeRecords\Index.cshtml"
     
@@ -120,6 +120,7 @@ namespace ASP {
     #line hidden
     
     #line 27 "Views\TrackTimeRecords\Index.cshtml"
+    using MvcSiteMapProvider.Visitor;
     
     #line default
     #line hidden

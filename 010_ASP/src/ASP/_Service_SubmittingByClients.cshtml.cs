@@ -1,7 +1,6 @@
 #pragma warning disable 1591
 namespace ASP
 {
-    using RequestorWebMVC;
     using System;
     using System.IO;
     using System.Linq;

@@ -53,11 +53,13 @@ namespace ASP
     #line hidden
     
     #line 3 "..\..\Areas\Admin\Views\Services\_Service_SubmittingByOperators.cshtml"
+    using RequestorWebMVC.Areas.Admin.Models.ViewModels;
     
     #line default
     #line hidden
     
     #line 4 "..\..\Areas\Admin\Views\Services\_Service_SubmittingByOperators.cshtml"
+    using RequestorWebMVC.Areas.Admin.Models.ViewModels.ServicesViewModels;
     
     #line default
     #line hidden

@@ -28,11 +28,11 @@ namespace ASP
         public _Page_Areas_Inventory_Views_Impacts__TableImpact_cshtml()
         {
         }
-        protected global_asax ApplicationInstance
+        protected RequestorWebMVC.global_asax ApplicationInstance
         {
             get
             {
-                return ((global_asax)(this.Context.ApplicationInstance));
+                return ((RequestorWebMVC.global_asax)(this.Context.ApplicationInstance));
             }
         }
         public override void Execute()

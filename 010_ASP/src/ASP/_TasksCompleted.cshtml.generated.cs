@@ -21,6 +21,7 @@ namespace ASP
     using Requestor.Domain.Model;
     
     #line 1 "..\..\Views\Tasks\_TasksCompleted.cshtml"
+    using TasksDto = RequestorWebMVC.Models.TasksModel;
     
     #line default
     #line hidden

@@ -7,7 +7,6 @@ using RequestorWebMVC.Models.Extensions;
 
 namespace ASP
 {
-    using RequestorWebMVC;
     /// <summary>
     /// Renders the split-message form. A radio pair chooses between a new ticket, which needs a
     /// subject, and an existing ticket picked from a dropdown. A checkbox sets whether a reference

@@ -24,11 +24,11 @@ namespace ASP
         public _Page_Views__ViewStart_cshtml()
         {
         }
-        protected global_asax ApplicationInstance
+        protected RequestorWebMVC.global_asax ApplicationInstance
         {
             get
             {
-                return ((global_asax)(this.Context.ApplicationInstance));
+                return ((RequestorWebMVC.global_asax)(this.Context.ApplicationInstance));
             }
         }
         public override void Execute()

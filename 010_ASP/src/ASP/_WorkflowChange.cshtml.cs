@@ -17,22 +17,40 @@ namespace ASP
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
+    using System.Web.Optimization;
     using System.Web.Routing;
     using Requestor;
     using Requestor.Application.Core;
+    using Requestor.Application.Core.Exports.Models;
     using Requestor.Application.Core.Localization;
     using Requestor.Application.Core.Tickets;
+    using Requestor.Application.Core.Workflows;
+    using Requestor.Application.Security.Extensions;
     using Requestor.Domain.Model;
     using Requestor.Domain.Model.Enumerations;
+    using Requestor.Domain.Model.ObjectModels;
+    using Requestor.Domain.Model.Security;
     using RequestorWebMVC;
+    using RequestorWebMVC.ActionFilters;
     using RequestorWebMVC.Controllers;
+    using RequestorWebMVC.HtmlHelpers;
     using RequestorWebMVC.Models;
+    using RequestorWebMVC.ViewModels;
     
     #line 2 "..\..\Views\Shared\_WorkflowChange.cshtml"
     using RequestorWebMVC.Models;
     
     #line default
     #line hidden
+    using RequestorWebMVC.Models.Helpers;
+    using RequestorWebMVC.ViewModels.Base;
+    using RequestorWebMVC.ViewModels.Dashboards;
+    using RequestorWebMVC.ViewModels.Exports;
+    using RequestorWebMVC.ViewModels.Indexes;
+    using RequestorWebMVC.ViewModels.Security;
+    using RequestorWebMVC.ViewModels.Settings;
+    using RequestorWebMVC.ViewModels.Ticket;
+    using RequestorWebMVC.ViewModels.Workflows;
     using Trirand.Web.Mvc;
  
     /// <summary>
@@ -81,7 +99,7 @@ namespace ASP
             // if the current state is known and lies outside that path. Unlike the other rules, a
             // null current state leaves these boxes visible, and a null Ticket skips the rule
             // entirely.
-            if (Model.Ticket != null && Model.Ticket.TicketSubType == TicketSubTypeEnum.StandardChange
+            if (Model.Ticket != null && Model.Ticket.TicketSubType == TicketSubTypeEnum.Standard
                 && statesStandardChangeWithout.Contains(state)
                 && Model.ActiveTicketState.HasValue
                 && !statesStandardChangeWithout.Contains(Model.ActiveTicketState.Value))
@@ -136,14 +154,14 @@ namespace ASP
             {
                 // A standard change drops the full-path arrows unless the ticket is already on the
                 // full path.
-                if (Model.Ticket.TicketSubType == TicketSubTypeEnum.StandardChange && actionsStandardChangeWithout.Contains(action)
+                if (Model.Ticket.TicketSubType == TicketSubTypeEnum.Standard && actionsStandardChangeWithout.Contains(action)
                     && !statesStandardChangeWithout.Contains(Model.ActiveTicketState.Value))
                     return "hidden";
 
                 // Non-standard changes drop the standard shortcut arrows, but only while start
                 // preparation is enabled. When preparation is switched off, the shortcut stays
                 // available as the route past it.
-                if (Model.Ticket.TicketSubType != TicketSubTypeEnum.StandardChange && actionsStandardChange.Contains(action)
+                if (Model.Ticket.TicketSubType != TicketSubTypeEnum.Standard && actionsStandardChange.Contains(action)
                     && !Model.WfDisableChangeStartPreparationAction)
                     return "hidden";
             }
@@ -1573,7 +1591,7 @@ WriteLiteral("</text>\r\n        </g>\r\n\r\n        <!-- alternatives -->\r\n  
 // Shown when the assigned step is off and take-from-queue is on. A null ticket or a null subtype
 // still shows this arrow; only a known non-standard subtype hides it.
 WriteAttribute("class", Tuple.Create(" class=\"", 13356), Tuple.Create("\"", 13667)
-, Tuple.Create(Tuple.Create("", 13364), Tuple.Create<System.Object, System.Int32>(((Model.WfDisableChangeAssignedState && !Model.WfDisableChangeTakeFromQueueAction && !(Model.Ticket!= null && Model.Ticket.TicketSubType.HasValue && Model.Ticket.TicketSubType != TicketSubTypeEnum.StandardChange))?"":"hidden"), 13364), false)
+, Tuple.Create(Tuple.Create("", 13364), Tuple.Create<System.Object, System.Int32>(((Model.WfDisableChangeAssignedState && !Model.WfDisableChangeTakeFromQueueAction && !(Model.Ticket!= null && Model.Ticket.TicketSubType.HasValue && Model.Ticket.TicketSubType != TicketSubTypeEnum.Standard))?"":"hidden"), 13364), false)
 , Tuple.Create(Tuple.Create(" ", 13592), Tuple.Create("WfDisableChangeAssignedStateAlternative", 13593), true)
 , Tuple.Create(Tuple.Create(" ", 13632), Tuple.Create("WfDisableChangeTakeFromQueueAction", 13633), true)
 );
@@ -1606,7 +1624,7 @@ WriteLiteral("</text>\t\r\n        </g>\r\n      \r\n        <g");
 // Shown when the assigned step is off while take-from-queue and preparation are on. A known
 // standard ticket hides it; a null ticket shows it.
 WriteAttribute("class", Tuple.Create(" class=\"", 13895), Tuple.Create("\"", 14291)
-, Tuple.Create(Tuple.Create("", 13903), Tuple.Create<System.Object, System.Int32>(((Model.WfDisableChangeAssignedState && !Model.WfDisableChangeTakeFromQueueAction && !Model.WfDisableChangeStartPreparationAction && !(Model.Ticket!= null && Model.Ticket.TicketSubType == TicketSubTypeEnum.StandardChange))?"":"hidden"), 13903), false)
+, Tuple.Create(Tuple.Create("", 13903), Tuple.Create<System.Object, System.Int32>(((Model.WfDisableChangeAssignedState && !Model.WfDisableChangeTakeFromQueueAction && !Model.WfDisableChangeStartPreparationAction && !(Model.Ticket!= null && Model.Ticket.TicketSubType == TicketSubTypeEnum.Standard))?"":"hidden"), 13903), false)
 , Tuple.Create(Tuple.Create(" ", 14178), Tuple.Create("WfDisableChangeAssignedStateAlternative", 14179), true)
 , Tuple.Create(Tuple.Create(" ", 14218), Tuple.Create("WfDisableChangeTakeFromQueueAction", 14219), true)
 , Tuple.Create(Tuple.Create(" ", 14253), Tuple.Create("WfDisableChangeStartPreparationAction", 14254), true)
@@ -1640,7 +1658,7 @@ WriteLiteral("</text>\t\r\n        </g>\r\n      \r\n        <g");
 // The assign arrow goes straight to preparation when the assigned step is off and preparation is
 // on. It is hidden only for a known standard ticket.
 WriteAttribute("class", Tuple.Create(" class=\"", 14504), Tuple.Create("\"", 14821)
-, Tuple.Create(Tuple.Create("", 14512), Tuple.Create<System.Object, System.Int32>(((Model.WfDisableChangeAssignedState && !Model.WfDisableChangeStartPreparationAction && !(Model.Ticket!= null && Model.Ticket.TicketSubType == TicketSubTypeEnum.StandardChange))?"":"hidden"), 14512), false)
+, Tuple.Create(Tuple.Create("", 14512), Tuple.Create<System.Object, System.Int32>(((Model.WfDisableChangeAssignedState && !Model.WfDisableChangeStartPreparationAction && !(Model.Ticket!= null && Model.Ticket.TicketSubType == TicketSubTypeEnum.Standard))?"":"hidden"), 14512), false)
 , Tuple.Create(Tuple.Create(" ", 14743), Tuple.Create("WfDisableChangeAssignedStateAlternative", 14744), true)
 , Tuple.Create(Tuple.Create(" ", 14783), Tuple.Create("WfDisableChangeStartPreparationAction", 14784), true)
 );
@@ -1673,7 +1691,7 @@ WriteLiteral("</text>\r\n        </g>\r\n      \r\n        <g");
 // The assign arrow goes straight to implementation when the assigned step is off. It is hidden
 // only for a known non-standard subtype.
 WriteAttribute("class", Tuple.Create(" class=\"", 15032), Tuple.Create("\"", 15264)
-, Tuple.Create(Tuple.Create("", 15040), Tuple.Create<System.Object, System.Int32>(((Model.WfDisableChangeAssignedState && !(Model.Ticket!= null && Model.Ticket.TicketSubType.HasValue && Model.Ticket.TicketSubType != TicketSubTypeEnum.StandardChange))?"":"hidden"), 15040), false)
+, Tuple.Create(Tuple.Create("", 15040), Tuple.Create<System.Object, System.Int32>(((Model.WfDisableChangeAssignedState && !(Model.Ticket!= null && Model.Ticket.TicketSubType.HasValue && Model.Ticket.TicketSubType != TicketSubTypeEnum.Standard))?"":"hidden"), 15040), false)
 , Tuple.Create(Tuple.Create(" ", 15224), Tuple.Create("WfDisableChangeAssignedStateAlternative", 15225), true)
 );
 

@@ -1,6 +1,5 @@
 namespace ASP
 {
-    using RequestorWebMVC;
     #line 4 "..\..\Areas\Admin\Views\SmtpServers\Log.cshtml"
     
     #line default
@@ -85,11 +84,11 @@ namespace ASP
         public _Page_Areas_Admin_Views_SmtpServers_Log_cshtml()
         {
         }
-        protected global_asax ApplicationInstance
+        protected RequestorWebMVC.global_asax ApplicationInstance
         {
             get
             {
-                return ((global_asax)(this.Context.ApplicationInstance));
+                return ((RequestorWebMVC.global_asax)(this.Context.ApplicationInstance));
             }
         }
         public override void Execute()

@@ -513,7 +513,7 @@ namespace RequestorWebMVC.Controllers
         [AllowAnonymous]
         public ActionResult GetUserAvatar(string UserProviderKey, string Class, string Title)
         {
-            return PartialView("~/Views/Shared/_UserAvatar.cshtml", new UserAvatarModel(UserProviderKey, Class) { Title = Title });
+            return PartialView("~/Views/Shared/_UserAvatar.cshtml", new UserAvatarModel(UserProviderKey, Class, Title));
         }
 
         [ExtendedAuthorize(Roles = "Administrator")]

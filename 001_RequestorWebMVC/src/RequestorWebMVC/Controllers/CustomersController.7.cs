@@ -7,23 +7,43 @@ using System.Linq;
 using System.Web;
 using System.Web.Mvc;
 using Requestor.Application.Core;
+using Requestor.Application.Core.Network;
+using Requestor.Application.Interfaces.DataParameters;
+using Requestor.Application.Interfaces.Generics;
 using Requestor.Application.Security;
 using Requestor.Domain.Enumerations;
 using Requestor.Domain.Model.Entities;
 using Requestor.Domain.Model.Enumerations;
+using RequestorWebMVC.Message;
+using SysAdminToolkit.Core.Controllers;
 using System.Text;
+using Requestor.Application.Core.Network.Enumerations;
 using Requestor.Application.Core.Utils;
 using Requestor.Application.Interfaces;
+using Requestor.Application.Interfaces.CustomerFilter;
+using Requestor.Application.Interfaces.Repositories;
+using Requestor.Application.Interfaces.Resources;
+using Requestor.Application.Interfaces.Specifications;
+using Requestor.Application.Interfaces.Specifications.Generic;
+using Requestor.Application.TransactionalMail;
 using RequestorWebMVC.Models;
 using RequestorWebMVC.Models.Attributes;
+using Requestor.Application.Interfaces.Users;
+using RequestorWebMVC.Models.Membership;
+using RequestorWebMVC.Resources;
 using Trirand.Web.Mvc;
 using System.Configuration;
+using Requestor.Application.Core.ExtensionMethods;
 using Requestor.Application.Core.Notifications;
+using RequestorWebMVC.Models.Customers;
 using Requestor.Application.Core.Users;
+using RequestorWebMVC.Models.Tickets;
 using Newtonsoft.Json;
 
 namespace RequestorWebMVC.Controllers
 {
+    [RequestorWebMVC.Models.Attributes.ExtendedAuthorize(Roles = "Operator,Administrator")]
+    [RequestorModuleAuthorize]
     public partial class CustomersController : AccountBaseController
     {
 
@@ -217,9 +237,9 @@ namespace RequestorWebMVC.Controllers
                                 select
                                 visibleColumn.FieldType == CustomerFieldTypeEnum.Default ? Formatter.GetFormattedNames(field != null && field.DateValue != null ? field.DateValue.ToString() : null, dateLength) :
                                 visibleColumn.FieldType == CustomerFieldTypeEnum.Text ? Formatter.GetFormattedNames(field != null && field.TextBoxValue != null ? field.TextBoxValue : null, textLength) :
-                                visibleColumn.CustomFieldType != null && (visibleColumn.CustomFieldType == CustomFieldTypeEnum.CheckBox && field != null) ?
+                                visibleColumn.CustomFieldType != null && (visibleColumn.CustomFieldType == CustomFieldTypeEnum.Checkbox && field != null) ?
                                 Formatter.GetFormattedNames(field != null && field.CheckBoxValue != null ? field.CheckBoxValue.ToString() : null,5):
-                                visibleColumn.CustomFieldType != null && (visibleColumn.CustomFieldType == CustomFieldTypeEnum.Numeric && field != null) ? 
+                                visibleColumn.CustomFieldType != null && (visibleColumn.CustomFieldType == CustomFieldTypeEnum.Integer && field != null) ? 
                                 Formatter.GetFormattedNames(field != null && field.LongValue != null ? field.LongValue.ToString() : null, longLength) :
                                 visibleColumn.CustomFieldType != null && (visibleColumn.CustomFieldType == CustomFieldTypeEnum.Double && field != null) ?
                                 Formatter.GetFormattedNames(field != null && field.DoubleValue != null ? field.DoubleValue.ToString() : null, doubleLength) :
@@ -313,8 +333,8 @@ namespace RequestorWebMVC.Controllers
                                     select
                                    visibleColumn.FieldType == CustomerFieldTypeEnum.Default ? Formatter.GetFormattedNames(field != null && field.DateValue != null ? field.DateValue.ToString() : null, 25) :
                                    visibleColumn.FieldType == CustomerFieldTypeEnum.Text ? Formatter.GetFormattedNames(field != null && field.TextBoxValue != null ? field.TextBoxValue : null, 25) :
-                                   visibleColumn.CustomFieldType != null && (visibleColumn.CustomFieldType == CustomFieldTypeEnum.CheckBox && field != null) ? Formatter.GetFormattedNames(field != null && field.CheckBoxValue != null ? field.CheckBoxValue.ToString() : null, 25) :
-                                   visibleColumn.CustomFieldType != null && (visibleColumn.CustomFieldType == CustomFieldTypeEnum.Numeric && field != null) ? Formatter.GetFormattedNames(field != null && field.LongValue != null ? field.LongValue.ToString() : null, 25) :
+                                   visibleColumn.CustomFieldType != null && (visibleColumn.CustomFieldType == CustomFieldTypeEnum.Checkbox && field != null) ? Formatter.GetFormattedNames(field != null && field.CheckBoxValue != null ? field.CheckBoxValue.ToString() : null, 25) :
+                                   visibleColumn.CustomFieldType != null && (visibleColumn.CustomFieldType == CustomFieldTypeEnum.Integer && field != null) ? Formatter.GetFormattedNames(field != null && field.LongValue != null ? field.LongValue.ToString() : null, 25) :
                                    visibleColumn.CustomFieldType != null && (visibleColumn.CustomFieldType == CustomFieldTypeEnum.Double && field != null) ? Formatter.GetFormattedNames(field != null && field.DoubleValue != null ? field.DoubleValue.ToString() : null, 25) :
                                    visibleColumn.CustomFieldType != null && (visibleColumn.CustomFieldType == CustomFieldTypeEnum.Select && field != null) ? Formatter.GetFormattedNames(field != null && field.SelectValue != null ? field.SelectValue : null, 25) : null).ToArray()
                     })
@@ -508,9 +528,9 @@ namespace RequestorWebMVC.Controllers
                                 if (fieldType != null)
                                 {
                                     customerFieldDataModel.FieldType = fieldType.CustomerField.CustomFieldType;
-                                    customerFieldDataModel.FieldValue = customerFieldDataModel.FieldType == CustomFieldTypeEnum.CheckBox ? fieldType.CheckBoxValue.ToString() :
+                                    customerFieldDataModel.FieldValue = customerFieldDataModel.FieldType == CustomFieldTypeEnum.Checkbox ? fieldType.CheckBoxValue.ToString() :
                                         customerFieldDataModel.FieldType == CustomFieldTypeEnum.Double ? fieldType.DoubleValue.ToString() :
-                                        customerFieldDataModel.FieldType == CustomFieldTypeEnum.Numeric ? fieldType.LongValue.ToString() :
+                                        customerFieldDataModel.FieldType == CustomFieldTypeEnum.Integer ? fieldType.LongValue.ToString() :
                                         customerFieldDataModel.FieldType == CustomFieldTypeEnum.Decimal ? 
                                             string.Format(CultureInfo.InvariantCulture, "{0:F"+ Math.Min(2,BitConverter.GetBytes(decimal.GetBits((decimal)fieldType.DoubleValue.Value)[3])[2])+"}",
                                             fieldType.DoubleValue) :
@@ -835,12 +855,12 @@ namespace RequestorWebMVC.Controllers
                             if (fieldType != null)
                             {
                                 customerFieldDataModel.FieldType = fieldType.CustomerField.CustomFieldType;
-                                customerFieldDataModel.FieldValue = customerFieldDataModel.FieldType == CustomFieldTypeEnum.CheckBox ? fieldType.CheckBoxValue.ToString() :
+                                customerFieldDataModel.FieldValue = customerFieldDataModel.FieldType == CustomFieldTypeEnum.Checkbox ? fieldType.CheckBoxValue.ToString() :
                                     customerFieldDataModel.FieldType == CustomFieldTypeEnum.Double ? fieldType.DoubleValue.ToString() :
                                     customerFieldDataModel.FieldType == CustomFieldTypeEnum.Decimal ?
                                             string.Format(CultureInfo.InvariantCulture, "{0:F" + Math.Min(2, BitConverter.GetBytes(decimal.GetBits((decimal)fieldType.DoubleValue.Value)[3])[2]) + "}",
                                             fieldType.DoubleValue) :
-                                    customerFieldDataModel.FieldType == CustomFieldTypeEnum.Numeric ? fieldType.LongValue.ToString() :
+                                    customerFieldDataModel.FieldType == CustomFieldTypeEnum.Integer ? fieldType.LongValue.ToString() :
                                     customerFieldDataModel.FieldType == CustomFieldTypeEnum.Select ? fieldType.SelectValue : fieldType.TextBoxValue;
                             }
 

@@ -112,9 +112,9 @@ namespace RequestorWebMVC.Models
         /// <summary>
         /// The message rights above as one object.
         /// </summary>
-        public TicketViewUserCanModel UserCan
+        public TicketStuff.UserCan UserCan
         {
-            get { return new TicketViewUserCanModel { CanAddPublicMessage = canAddPublicMessage, CanAddPrivateMessage = canAddPrivateMessage, CanReplyAsSubmitter = canReplyAsSubmitter, CanReplyViaOutboundEmail = canReplyViaOutboundEmail }; }
+            get { return new TicketStuff.UserCan { CanAddPublicMessage = canAddPublicMessage, CanAddPrivateMessage = canAddPrivateMessage, CanReplyAsSubmitter = canReplyAsSubmitter, CanReplyViaOutboundEmail = canReplyViaOutboundEmail }; }
         }
 
         /// <summary>
@@ -1094,9 +1094,9 @@ namespace RequestorWebMVC.Models
             /// <summary>
             /// The message rights of the ticket screen, read from and written to the flags above.
             /// </summary>
-            public TicketViewUserCanModel UserCan
+            public TicketStuff.UserCan UserCan
             {
-                get { return new TicketViewUserCanModel { CanAddPublicMessage = canAddPublicMessage, CanAddPrivateMessage = canAddPrivateMessage, CanReplyViaOutboundEmail = canReplyViaOutboundEmail }; }
+                get { return new TicketStuff.UserCan { CanAddPublicMessage = canAddPublicMessage, CanAddPrivateMessage = canAddPrivateMessage, CanReplyViaOutboundEmail = canReplyViaOutboundEmail }; }
                 set
                 {
                     canAddPublicMessage = value.CanAddPublicMessage;

@@ -19,6 +19,11 @@ namespace RequestorWebMVC.Models
             Class = cssClass;
         }
 
+        public UserAvatarModel(string userProviderKey, string cssClass, string title) : this(userProviderKey, cssClass)
+        {
+            Title = title;
+        }
+
         public UserAvatarModel(MembershipUserR user, string cssClass) : this(user?.UserProviderKey, cssClass)
         {
             Title = user?.FullName;

@@ -46,7 +46,7 @@ namespace RequestorWebMVC.Models.Extensions
         {
             var builder = new TagBuilder("option")
             {
-                InnerHtml = HttpUtilityEncode(item.Text)
+                InnerHtml = System.Web.HttpUtility.HtmlEncode(item.Text ?? string.Empty)
             };
             if (item.Value != null)
             {
@@ -65,11 +65,6 @@ namespace RequestorWebMVC.Models.Extensions
                 builder.MergeAttributes(HtmlHelper.AnonymousObjectToHtmlAttributes(item.HtmlAttributes));
             }
             return builder.ToString(TagRenderMode.Normal);
-        }
-
-        private static string HttpUtilityEncode(string text)
-        {
-            return System.Web.HttpUtility.HtmlEncode(text ?? string.Empty);
         }
 
         private static MvcHtmlString SelectInternal(HtmlHelper htmlHelper, string name, IEnumerable<ExtendedSelectListItem> selectList, string optionLabel, object modelValue, IDictionary<string, object> htmlAttributes)

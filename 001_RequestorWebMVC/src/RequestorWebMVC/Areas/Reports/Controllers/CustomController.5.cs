@@ -3,9 +3,16 @@ using System.Data;
 using System.Linq;
 using System.Web.Mvc;
 using RequestorWebMVC.Models;
+using Requestor.Application.Security.Intefaces;
+using Requestor.Application.Interfaces.Administration;
 using RequestorWebMVC.Models.Administration;
 using RequestorWebMVC.Models.Attributes;
+using Requestor.Application.Interfaces.Request;
+using Requestor.Domain.Model.Entities.Administration;
+using Requestor.Application.Security.Permissioning;
+using Requestor.Application.Interfaces.Reporting;
 using Requestor.Infrastructure.Repository.EF;
+using Requestor.Application.Interfaces.Generic;
 using System;
 using System.Web;
 using Requestor.Domain.Enumerations;
@@ -14,8 +21,12 @@ using Requestor.Domain.Model.Entities;
 using Requestor.Domain.Model.Enumerations;
 using System.Xml.Linq;
 using Newtonsoft.Json;
+using Requestor.Application.Core.Reporting.Reports;
+using Requestor.Domain.Model.Entities.Request;
 using System.Text;
 using Requestor.Application.Security;
+using Requestor.Application.Core.License;
+using Requestor.Application.Shared.Caching;
 using ReportDynamic = Requestor.Application.Core.Reporting.Reports.ReportDynamic;
 
 namespace RequestorWebMVC.Areas.Reports.Controllers
@@ -659,7 +670,7 @@ namespace RequestorWebMVC.Areas.Reports.Controllers
                 // Number columns are removed one at a time until none are left. Only the remaining
                 // columns are converted with Convert.ToDecimal, which throws on text that is not
                 // numeric.
-                var temp = columnsCopy.Where(fr => fr.ColumnFieldType == ColumnFieldEnum.ID).FirstOrDefault();
+                var temp = columnsCopy.Where(fr => fr.ColumnFieldType == ColumnFieldEnum.Number).FirstOrDefault();
                 if (temp == null)
                     break;
 
