@@ -1,0 +1,76 @@
+using System;
+using System.Collections;
+using System.Data.Entity;
+using System.Data.Entity.Migrations;
+using System.Data.Entity.SqlServer;
+using System.Linq;
+using Npgsql;
+using Requestor.Domain.Enumerations;
+using Requestor.Domain.Model.Entities;
+using Requestor.Domain.Repository;
+using Requestor.Application.Interfaces;
+using Requestor.Infrastructure.Repository.EF;
+using Requestor.IoC;
+using Xunit;
+
+namespace Requestor.Tests
+{
+    /// <summary>
+    /// An empty database on the PostgreSQL that .ci/postgres starts (the tests' App.config), brought to
+    /// the latest version by the program's own context and initializer.
+    /// </summary>
+    public class MigratedDatabase
+    {
+        public MigratedDatabase()
+        {
+            var connectionString = new NpgsqlConnectionStringBuilder(System.Configuration.ConfigurationManager.ConnectionStrings["Requestor.Infrastructure.Repository.EF.RequestorDBContext"].ConnectionString);
+            using (var server = new NpgsqlConnection(new NpgsqlConnectionStringBuilder(connectionString.ConnectionString) { Database = "postgres", Pooling = false }.ConnectionString))
+            {
+                server.Open();
+                using (var drop = new NpgsqlCommand("DROP DATABASE IF EXISTS \"" + connectionString.Database + "\"", server))
+                    drop.ExecuteNonQuery();
+            }
+            using (var context = new RequestorDBContext())
+                context.Database.Initialize(false);
+        }
+    }
+
+    [CollectionDefinition("database")]
+    public class DatabaseCollection : ICollectionFixture<MigratedDatabase> { }
+
+    [Collection("database")]
+    public class DatabaseTests
+    {
+        private static DbMigrator Migrator()
+        {
+            return new DbMigrator(new DbMigrationsConfiguration<RequestorDBContext>
+            {
+                MigrationsAssembly = typeof(RequestorDBContext).Assembly,
+                MigrationsNamespace = "Requestor.Infrastructure.Repository.EF.Migrations",
+            });
+        }
+
+        [Fact]
+        public void Migrations_AllAppliedAndModelUpToDate()
+        {
+            var migrator = Migrator();
+            Assert.Empty(migrator.GetPendingMigrations());
+            Assert.Equal(migrator.GetLocalMigrations().OrderBy(m => m), migrator.GetDatabaseMigrations().OrderBy(m => m));
+            using (var context = new RequestorDBContext())
+                Assert.True(context.Database.CompatibleWithModel(true));
+        }
+
+        [Fact]
+        public void EveryEntitySet_CanBeQueried()
+        {
+            using (var context = new RequestorDBContext())
+            {
+                foreach (var property in typeof(RequestorDBContext).GetProperties().Where(p => p.PropertyType.IsGenericType && p.PropertyType.GetGenericTypeDefinition() == typeof(DbSet<>)))
+                {
+                    var set = (IEnumerable)property.GetValue(context);
+                    foreach (var row in set) break;
+                }
+            }
+        }
+    }
+}
