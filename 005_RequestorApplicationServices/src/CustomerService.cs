@@ -899,7 +899,7 @@ namespace Requestor.Application.Services
         public void SetColumnsOrder(List<int> fieldtypes, List<int?> customerfieldid, List<bool> typesShow, string userProviderKey)
         {
             // The three lists are parallel and must have the same length. Position i becomes Index
-            // i. The Number column is always shown.
+            // i.
             for (int i = 0; i < fieldtypes.Count; i++)
             {
                 CustomerGridFieldTypeEnum ft = (CustomerGridFieldTypeEnum)fieldtypes[i];
@@ -912,7 +912,7 @@ namespace Requestor.Application.Services
                     {
                         CustomerFieldId = customerfieldid[i],
                         Index = i,
-                        Show = (ft == CustomerGridFieldTypeEnum.Number || typesShow[i]),
+                        Show = typesShow[i],
                         UserProviderKey = userProviderKey,
                         FieldType = (CustomerGridFieldTypeEnum)fieldtypes[i],
                     });
@@ -923,7 +923,7 @@ namespace Requestor.Application.Services
                 else
                 {
                     column.Index = i;
-                    column.Show = (ft == CustomerGridFieldTypeEnum.Number || typesShow[i]);
+                    column.Show = typesShow[i];
                     _customerGridColumnRepository.Update(column);
                 }
             }
@@ -948,23 +948,7 @@ namespace Requestor.Application.Services
 
                 _customerGridColumnRepository.Insert(new CustomerGridColumn()
                 {
-                    FieldType = CustomerGridFieldTypeEnum.Number,
-                    Index = 1,
-                    Show = true,
-                    UserProviderKey = userProviderKey,
-                });
-
-                _customerGridColumnRepository.Insert(new CustomerGridColumn()
-                {
                     FieldType = CustomerGridFieldTypeEnum.TicketsCount,
-                    Index = 1,
-                    Show = true,
-                    UserProviderKey = userProviderKey,
-                });
-
-                _customerGridColumnRepository.Insert(new CustomerGridColumn()
-                {
-                    FieldType = CustomerGridFieldTypeEnum.ClosedTickets,
                     Index = 1,
                     Show = true,
                     UserProviderKey = userProviderKey,
@@ -1003,16 +987,6 @@ namespace Requestor.Application.Services
                     });
                 }
 
-                if (_customerFieldRepository.Query().Any(an => an.FieldType == CustomerFieldTypeEnum.LastUpdatedUtc && an.DoNotShow == false))
-                {
-                    _customerGridColumnRepository.Insert(new CustomerGridColumn()
-                    {
-                        FieldType = CustomerGridFieldTypeEnum.LastUpdatedUtc,
-                        Index = 1,
-                        Show = true,
-                        UserProviderKey = userProviderKey,
-                    });
-                }
 
                 _unitOfWork.SaveChanges();
             }

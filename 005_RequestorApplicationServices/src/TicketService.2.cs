@@ -224,7 +224,6 @@ namespace Requestor.Application.Services
             switch (source)
             {
                 case TicketSourceEnum.Portal: messageSource = TicketUserMessageSourceEnum.Web; break;
-                case TicketSourceEnum.MobilePortal: messageSource = TicketUserMessageSourceEnum.Web; break;
                 case TicketSourceEnum.Email: messageSource = TicketUserMessageSourceEnum.Email; break;
             }
 
@@ -472,8 +471,7 @@ namespace Requestor.Application.Services
             {
                 // Mail is sent for kiosk and email sources, and for portal tickets that go through
                 // a service mailbox.
-                bool mailSend = source == TicketSourceEnum.Kiosk
-                            || source == TicketSourceEnum.Email
+                bool mailSend = source == TicketSourceEnum.Email
                             || (source == TicketSourceEnum.Portal && serviceMailboxId != null);
 
                 // Kiosk invitations send mail but are still typed as Basic.

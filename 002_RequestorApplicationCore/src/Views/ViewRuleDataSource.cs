@@ -40,30 +40,16 @@ namespace Requestor.Application.Core.Views
                 orderedList.Add(ViewRuleFieldEnum.TicketService);
                 orderedList.Add(ViewRuleFieldEnum.Department);
                 orderedList.Add(ViewRuleFieldEnum.TicketClient);
-                orderedList.Add(ViewRuleFieldEnum.Approver);
                 orderedList.Add(ViewRuleFieldEnum.Customer);
                 orderedList.Add(ViewRuleFieldEnum.TicketOperator);
                 orderedList.Add(ViewRuleFieldEnum.TicketSpecialist);
                 orderedList.Add(ViewRuleFieldEnum.OperatorGroup);
-                orderedList.Add(ViewRuleFieldEnum.ReportedTo);
-                orderedList.Add(ViewRuleFieldEnum.ClosedBy);
-                orderedList.Add(ViewRuleFieldEnum.SolvedBy);
                 orderedList.Add(ViewRuleFieldEnum.CreatedPeriod);
-                orderedList.Add(ViewRuleFieldEnum.CreatedBy);
-                orderedList.Add(ViewRuleFieldEnum.FinalDate);
-                orderedList.Add(ViewRuleFieldEnum.DueDate);
-                orderedList.Add(ViewRuleFieldEnum.Rating);
-                orderedList.Add(ViewRuleFieldEnum.IsUnread);
                 orderedList.Add(ViewRuleFieldEnum.TicketTags);
-                orderedList.Add(ViewRuleFieldEnum.Topics);
                 orderedList.Add(ViewRuleFieldEnum.LastActivityDate);
                 orderedList.Add(ViewRuleFieldEnum.InventoryConfigurationItem);
-                orderedList.Add(ViewRuleFieldEnum.Final);
-                orderedList.Add(ViewRuleFieldEnum.AssetsProducts);
                 orderedList.Add(ViewRuleFieldEnum.ClosedDate);
-                orderedList.Add(ViewRuleFieldEnum.ProductCategory);
                 orderedList.Add(ViewRuleFieldEnum.MarkedAsSolvedDate);
-                orderedList.Add(ViewRuleFieldEnum.IsUnderSla);
 
                 // Products and ProductCategoryProducts are offered only while at least one product
                 // exists. This runs a query on every read of the property, so each call to
@@ -404,7 +390,7 @@ namespace Requestor.Application.Core.Views
             // is the order seen by the user.
             switch (rule)
             {
-                // Priority adds escalation operators on top of equality.
+                // Priority offers equality.
                 case ViewRuleFieldEnum.Priority:
                     listItems.Add(new SelectListItem
                     {
@@ -416,95 +402,6 @@ namespace Requestor.Application.Core.Views
                     {
                         Text = Languages.GetText(ViewRuleOperatorEnum.IsNot),
                         Value = ((int)ViewRuleOperatorEnum.IsNot).ToString()
-                    });
-
-                    listItems.Add(new SelectListItem
-                    {
-                        Text = Languages.GetText(ViewRuleOperatorEnum.Escalate),
-                        Value = ((int)ViewRuleOperatorEnum.Escalate).ToString()
-                    });
-
-                    listItems.Add(new SelectListItem
-                    {
-                        Text = Languages.GetText(ViewRuleOperatorEnum.NotEscalate),
-                        Value = ((int)ViewRuleOperatorEnum.NotEscalate).ToString()
-                    });
-                    break;
-
-                // Rating is numeric, so it gets the full set of ordering comparisons.
-                case ViewRuleFieldEnum.Rating:
-                    listItems.Add(new SelectListItem
-                    {
-                        Text = Languages.GetText(ViewRuleOperatorEnum.Is),
-                        Value = ((int)ViewRuleOperatorEnum.Is).ToString(),
-                        Selected = ViewRuleFieldEnum.TicketType == rule
-                    });
-
-                    listItems.Add(new SelectListItem
-                    {
-                        Text = Languages.GetText(ViewRuleOperatorEnum.IsNot),
-                        Value = ((int)ViewRuleOperatorEnum.IsNot).ToString()
-                    });
-
-                    listItems.Add(new SelectListItem
-                    {
-                        Text = Languages.GetText(ViewRuleOperatorEnum.IsLessThan),
-                        Value = ((int)ViewRuleOperatorEnum.IsLessThan).ToString()
-                    });
-
-                    listItems.Add(new SelectListItem
-                    {
-                        Text = Languages.GetText(ViewRuleOperatorEnum.IsGreaterThan),
-                        Value = ((int)ViewRuleOperatorEnum.IsGreaterThan).ToString()
-                    });
-
-                    listItems.Add(new SelectListItem
-                    {
-                        Text = Languages.GetText(ViewRuleOperatorEnum.LessOrEqual),
-                        Value = ((int)ViewRuleOperatorEnum.LessOrEqual).ToString()
-                    });
-
-                    listItems.Add(new SelectListItem
-                    {
-                        Text = Languages.GetText(ViewRuleOperatorEnum.IsGreaterOrEqual),
-                        Value = ((int)ViewRuleOperatorEnum.IsGreaterOrEqual).ToString()
-                    });
-                    break;
-
-                // These fields only test whether something is set: any date versus unselected.
-                case ViewRuleFieldEnum.ClosedBy:
-                case ViewRuleFieldEnum.SolvedBy:
-                    listItems.Add(new SelectListItem
-                    {
-                        Text = Languages.GetText(ViewRuleOperatorEnum.AnyDate),
-                        Value = ((int)ViewRuleOperatorEnum.AnyDate).ToString()
-                    });
-
-                    listItems.Add(new SelectListItem
-                    {
-                        Text = Languages.GetText(ViewRuleOperatorEnum.Unselected),
-                        Value = ((int)ViewRuleOperatorEnum.Unselected).ToString()
-                    });
-                    break;
-
-                // These fields test only presence, Selected or Unselected. No value comparison is
-                // offered.
-                case ViewRuleFieldEnum.CreatedBy:
-                case ViewRuleFieldEnum.FinalDate:
-                case ViewRuleFieldEnum.DueDate:
-                case ViewRuleFieldEnum.LastActivityDate:
-                case ViewRuleFieldEnum.ProductCategory:
-                case ViewRuleFieldEnum.IsUnderSla:
-                    listItems.Add(new SelectListItem
-                    {
-                        Text = Languages.GetText(ViewRuleOperatorEnum.Selected),
-                        Value = ((int)ViewRuleOperatorEnum.Selected).ToString()
-                    });
-
-                    listItems.Add(new SelectListItem
-                    {
-                        Text = Languages.GetText(ViewRuleOperatorEnum.Unselected),
-                        Value = ((int)ViewRuleOperatorEnum.Unselected).ToString()
                     });
                     break;
 
@@ -539,22 +436,9 @@ namespace Requestor.Application.Core.Views
                                 Text = Languages.GetText(ViewRuleOperatorEnum.IsNot),
                                 Value = ((int)ViewRuleOperatorEnum.IsNot).ToString()
                             });
-
-                            listItems.Add(new SelectListItem
-                            {
-                                Text = Languages.GetText(ViewRuleOperatorEnum.Selected),
-                                Value = ((int)ViewRuleOperatorEnum.Selected).ToString()
-                            });
-
-                            listItems.Add(new SelectListItem
-                            {
-                                Text = Languages.GetText(ViewRuleOperatorEnum.Unselected),
-                                Value = ((int)ViewRuleOperatorEnum.Unselected).ToString()
-                            });
                             break;
 
-                        // Date-like types, and the Priority custom type, get equality plus AnyDate
-                        // and Unselected.
+                        // Date-like types, and the Priority custom type, get equality.
                         case CustomFieldTypeEnum.Date:
                         case CustomFieldTypeEnum.DateTime:
                         case CustomFieldTypeEnum.Priority:
@@ -571,21 +455,9 @@ namespace Requestor.Application.Core.Views
                                 Text = Languages.GetText(ViewRuleOperatorEnum.IsNot),
                                 Value = ((int)ViewRuleOperatorEnum.IsNot).ToString()
                             });
-
-                            listItems.Add(new SelectListItem
-                            {
-                                Text = Languages.GetText(ViewRuleOperatorEnum.AnyDate),
-                                Value = ((int)ViewRuleOperatorEnum.AnyDate).ToString()
-                            });
-
-                            listItems.Add(new SelectListItem
-                            {
-                                Text = Languages.GetText(ViewRuleOperatorEnum.Unselected),
-                                Value = ((int)ViewRuleOperatorEnum.Unselected).ToString()
-                            });
                             break;
 
-                        // Numeric-like types get equality and the four ordering comparisons.
+                        // Numeric-like types get equality and the three ordering comparisons.
                         case CustomFieldTypeEnum.Money:
                         case CustomFieldTypeEnum.Numeric:
                         case CustomFieldTypeEnum.Time:
@@ -613,12 +485,6 @@ namespace Requestor.Application.Core.Views
                             {
                                 Text = Languages.GetText(ViewRuleOperatorEnum.IsGreaterThan),
                                 Value = ((int)ViewRuleOperatorEnum.IsGreaterThan).ToString()
-                            });
-
-                            listItems.Add(new SelectListItem
-                            {
-                                Text = Languages.GetText(ViewRuleOperatorEnum.LessOrEqual),
-                                Value = ((int)ViewRuleOperatorEnum.LessOrEqual).ToString()
                             });
 
                             listItems.Add(new SelectListItem
@@ -667,18 +533,6 @@ namespace Requestor.Application.Core.Views
                                 Text = Languages.GetText(ViewRuleOperatorEnum.IsNot),
                                 Value = ((int)ViewRuleOperatorEnum.IsNot).ToString()
                             });
-
-                            listItems.Add(new SelectListItem
-                            {
-                                Text = Languages.GetText(ViewRuleOperatorEnum.Selected),
-                                Value = ((int)ViewRuleOperatorEnum.Selected).ToString()
-                            });
-
-                            listItems.Add(new SelectListItem
-                            {
-                                Text = Languages.GetText(ViewRuleOperatorEnum.Unselected),
-                                Value = ((int)ViewRuleOperatorEnum.Unselected).ToString()
-                            });
                             break;
                         case CustomFieldTypeEnum.Date:
                         case CustomFieldTypeEnum.DateTime:
@@ -694,18 +548,6 @@ namespace Requestor.Application.Core.Views
                             {
                                 Text = Languages.GetText(ViewRuleOperatorEnum.IsNot),
                                 Value = ((int)ViewRuleOperatorEnum.IsNot).ToString()
-                            });
-
-                            listItems.Add(new SelectListItem
-                            {
-                                Text = Languages.GetText(ViewRuleOperatorEnum.AnyDate),
-                                Value = ((int)ViewRuleOperatorEnum.AnyDate).ToString()
-                            });
-
-                            listItems.Add(new SelectListItem
-                            {
-                                Text = Languages.GetText(ViewRuleOperatorEnum.Unselected),
-                                Value = ((int)ViewRuleOperatorEnum.Unselected).ToString()
                             });
                             break;
 
@@ -740,12 +582,6 @@ namespace Requestor.Application.Core.Views
 
                             listItems.Add(new SelectListItem
                             {
-                                Text = Languages.GetText(ViewRuleOperatorEnum.LessOrEqual),
-                                Value = ((int)ViewRuleOperatorEnum.LessOrEqual).ToString()
-                            });
-
-                            listItems.Add(new SelectListItem
-                            {
                                 Text = Languages.GetText(ViewRuleOperatorEnum.IsGreaterOrEqual),
                                 Value = ((int)ViewRuleOperatorEnum.IsGreaterOrEqual).ToString()
                             });
@@ -772,15 +608,6 @@ namespace Requestor.Application.Core.Views
                 // SLA is tested only with Equal. The value is then fulfilled or not, as a boolean.
                 case ViewRuleFieldEnum.Sla:
 
-                    listItems.Add(new SelectListItem
-                    {
-                        Text = Languages.GetText(ViewRuleOperatorEnum.Is),
-                        Value = ((int)ViewRuleOperatorEnum.Is).ToString(),
-                        Selected = ViewRuleFieldEnum.TicketType == rule
-                    });
-                    break;
-                // IsUnread has one operator and, in GetRuleValuesByField, one value (true).
-                case ViewRuleFieldEnum.IsUnread:
                     listItems.Add(new SelectListItem
                     {
                         Text = Languages.GetText(ViewRuleOperatorEnum.Is),
@@ -907,9 +734,7 @@ namespace Requestor.Application.Core.Views
                     }
                     break;
 
-                // Approver and Technician share one list: nobody, the logged-in user, then every
-                // operator.
-                case ViewRuleFieldEnum.Approver:
+                // Technician: nobody, the logged-in user, then every operator.
                 case ViewRuleFieldEnum.TicketOperator:
                     listItems.Add(new SelectListItem
                     {
@@ -983,20 +808,6 @@ namespace Requestor.Application.Core.Views
 
                     break;
 
-                // ReportedTo offers the logged-in user and operators, with no "nobody" entry.
-                case ViewRuleFieldEnum.ReportedTo:
-                    listItems.Add(new SelectListItem
-                    {
-                        Text = Languages.GetText(TicketConditionSpecialValueEnum.CURRENT_USER),
-                        Value = TicketConditionSpecialValueEnum.CURRENT_USER.ToString()
-                    });
-
-                    foreach (var operatorUser in RolesR.GetUsersInRole(RolesEnum.Operator))
-                    {
-                        listItems.Add(new SelectListItem { Text = operatorUser.FullName, Value = operatorUser.UserProviderKey });
-                    }
-                    break;
-
                 case ViewRuleFieldEnum.TicketSummaryState:
                     foreach (TicketSummaryStateEnum state in Enum.GetValues(typeof(TicketSummaryStateEnum)))
                     {
@@ -1008,15 +819,8 @@ namespace Requestor.Application.Core.Views
                     }
                     break;
 
-                // The ExternalAgentGroups special value comes first, followed by the groups by id.
                 case ViewRuleFieldEnum.OperatorGroup:
                     var operatorGroupService = IoCWorker.Resolve<IOperatorGroupService>();
-                    listItems.Add(new SelectListItem
-                    {
-                        Text = Languages.GetText(TicketConditionSpecialValueEnum.ExternalAgentGroups),
-                        Value = TicketConditionSpecialValueEnum.ExternalAgentGroups.ToString()
-                    });
-
                     foreach (var operatorGroup in operatorGroupService.GetAll())
                     {
                         listItems.Add(new SelectListItem
@@ -1175,30 +979,9 @@ namespace Requestor.Application.Core.Views
                     }
                     break;
 
-                case ViewRuleFieldEnum.IsUnread:
-                    // Only "True" is offered, so the rule can only ask for unread tickets.
-                    listItems.Add(new SelectListItem
-                    {
-                        Text = LocalizationRes.Unread,
-                        Value = true.ToString()
-                    });
-                    break;
-
-                case ViewRuleFieldEnum.Final:
-                    // Only "True" is offered here as well.
-                    listItems.Add(new SelectListItem
-                    {
-                        Text = LocalizationRes.Set,
-                        Value = true.ToString()
-                    });
-                    break;
-
                 case ViewRuleFieldEnum.TicketTags:
-                case ViewRuleFieldEnum.Topics:
                     var tagService = IoCWorker.Resolve<ITagService>();
-                    // Tags read plain tags and Topics read knowledge tags, both from the same
-                    // service.
-                    var currentTagType = viewRuleField == ViewRuleFieldEnum.TicketTags ? TagTypeEnum.Ticket : TagTypeEnum.Knowledge;
+                    var currentTagType = TagTypeEnum.Ticket;
 
                     foreach (var tag in tagService.AllTagsQueryable(currentTagType))
                     {

@@ -23,13 +23,6 @@ namespace Requestor.Domain.Enumerations
         CountryCode = 15,
         Description = 16,
         Groups = 17,
-        Custom = 1000,
-        LastUpdatedUtc = 21,
-        Number = 22,
-        ClosedTickets = 23,
-        /// Check box tag column
-        CustomerCheckboxTag = 30,
-        /// Variable column
-        CustomerVariable = 31,
+        Custom = 1000
     }
 }

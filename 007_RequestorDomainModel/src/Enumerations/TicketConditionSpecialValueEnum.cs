@@ -19,6 +19,4 @@ public enum TicketConditionSpecialValueEnum
     /// EMPTY_VALUE
     /// </summary>
     EMPTY_VALUE = 7,
-    ExternalAgentGroups = 8,
-    NotSpecialValue = 0,
 }

@@ -69,6 +69,4 @@ public enum TrackTimeRecordsPrintSchemaColumnTypeEnum
     /// Unit
     /// </summary>
     Unit = 13,
-    /// Url of the ticket
-    Url = 14,
 }

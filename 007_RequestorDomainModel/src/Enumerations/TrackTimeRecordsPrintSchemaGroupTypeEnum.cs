@@ -14,6 +14,4 @@ public enum TrackTimeRecordsPrintSchemaGroupTypeEnum
     /// ByCompanies
     /// </summary>
     ByCompanies = 2,
-    /// ByOperators
-    Operator = 3,
 }

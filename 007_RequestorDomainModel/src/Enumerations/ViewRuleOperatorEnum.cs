@@ -79,10 +79,4 @@ public enum ViewRuleOperatorEnum
     /// Is greater or equal
     /// </summary>
     IsGreaterOrEqual = 15,
-    LessOrEqual = 16,
-    Selected = 17,
-    Unselected = 18,
-    AnyDate = 19,
-    Escalate = 20,
-    NotEscalate = 21,
 }

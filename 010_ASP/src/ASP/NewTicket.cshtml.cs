@@ -410,7 +410,7 @@ WriteLiteral(" />\r\n");
 WriteLiteral("    <div");
 
 WriteAttribute("class", Tuple.Create(" class=\"", 3642), Tuple.Create("\"", 3715)
-, Tuple.Create(Tuple.Create("", 3650), Tuple.Create<System.Object, System.Int32>(Model.TicketType != TicketTypeEnum.Idea ? "flex" : ""
+, Tuple.Create(Tuple.Create("", 3650), Tuple.Create<System.Object, System.Int32>("flex"
 , 3650), false)
 );
 
@@ -449,22 +449,8 @@ WriteLiteral(" class=\"attribute-boxes\"");
 
 WriteLiteral(">\r\n\r\n");
 
-if (Model.TicketType == TicketTypeEnum.Risk)
-{
-    Html.RenderPartial("_NewTicketRiskCategory");
-
-WriteLiteral("                <div");
-
-WriteLiteral(" class=\"clear\"");
-
-WriteLiteral("></div>\r\n");
-
-WriteLiteral("                <br />\r\n");
-}
-
 WriteLiteral("         \r\n\r\n");
 
-if (Model.TicketType != TicketTypeEnum.Idea)
 {
 WriteLiteral("                <table");
 

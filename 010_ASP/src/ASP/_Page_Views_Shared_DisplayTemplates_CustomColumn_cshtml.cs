@@ -47,14 +47,8 @@ namespace ASP
                 case TicketSummaryStateEnum.Postponed:
                     return "ticket-status-postponed";
 
-                case TicketSummaryStateEnum.Submitter:
-                    return "ticket-status-submitter";
-
                 case TicketSummaryStateEnum.Approved:
                     return "ticket-status-approved";
-
-                case TicketSummaryStateEnum.Solver:
-                    return "ticket-status-solver";
 
                 case TicketSummaryStateEnum.Closed:
                     return "ticket-status-closed";

@@ -20,10 +20,6 @@ namespace ASP {
         /// </summary>
         public string GetTicketSummaryClass(Requestor.Domain.Model.Enumerations.TicketSummaryStateEnum ticketSummaryState) {
             switch (ticketSummaryState) {
-                case Requestor.Domain.Model.Enumerations.TicketSummaryStateEnum.LastAnswerByOperator:
-                    return "ticket-status-solver";
-                case Requestor.Domain.Model.Enumerations.TicketSummaryStateEnum.LastAnswerByCustomer:
-                    return "ticket-status-submitter";
                 case Requestor.Domain.Model.Enumerations.TicketSummaryStateEnum.Postponed:
                     return "ticket-status-postponed";
                 case Requestor.Domain.Model.Enumerations.TicketSummaryStateEnum.Closed:

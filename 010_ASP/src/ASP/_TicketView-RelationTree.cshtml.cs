@@ -215,12 +215,8 @@ namespace ASP
         {
             switch (ticketSummaryState)
             {
-                case TicketSummaryStateEnum.Solver:
-                    return "ticket-status-solver";
                 case TicketSummaryStateEnum.Postponed:
                     return "ticket-status-postponed";
-                case TicketSummaryStateEnum.Submitter:
-                    return "ticket-status-submitter";
                 case TicketSummaryStateEnum.Closed:
                     return "ticket-status-closed";
                 case TicketSummaryStateEnum.SolutionApproved:

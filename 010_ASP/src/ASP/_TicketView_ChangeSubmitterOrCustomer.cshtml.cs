@@ -274,11 +274,6 @@ WriteLiteral(" ");
 
             
             #line 59 ".\Tickets\_TicketView_ChangeSubmitterOrCustomer.cshtml"
-                                                                      // This sets the starting choice for registration and
-                                                                      // company-assignment tickets only. Opening the
-                                                                      // dialog later overwrites the radio state from the
-                                                                      // server response.
-                                                                      Write(Model.TicketType == Requestor.Domain.Model.Enumerations.TicketTypeEnum.UserRegistration || Model.TicketType == Requestor.Domain.Model.Enumerations.TicketTypeEnum.UserAssignedToCompany ? "checked" : "");
 
             
             #line default
@@ -313,8 +308,7 @@ WriteLiteral("></select>\r\n            </div>\r\n        </div>\r\n\r\n");
         // The company-user radio exists only for Incident, Request and Task tickets. The script
         // checks its length before selecting it, so other ticket types fall back to the operator
         // radio.
-        if (Model.TicketType == Requestor.Domain.Model.Enumerations.TicketTypeEnum.Incident || Model.TicketType == Requestor.Domain.Model.Enumerations.TicketTypeEnum.ServiceRequest
-          || Model.TicketType == Requestor.Domain.Model.Enumerations.TicketTypeEnum.Task)
+        if (Model.TicketType == Requestor.Domain.Model.Enumerations.TicketTypeEnum.Incident || Model.TicketType == Requestor.Domain.Model.Enumerations.TicketTypeEnum.ServiceRequest)
         {
 
             

@@ -225,7 +225,7 @@ WriteLiteral(">\r\n");
                                                                                                                          
 
                             }
-                            else if (item.Activity.Type == ActivityTypeEnum.Count)
+                            else if (item.Activity.Type == ActivityTypeEnum.General)
                             {
                                 
 
@@ -331,7 +331,7 @@ WriteLiteral("\r\n");
                                                    
                                 }
                             }
-                            else if (item.Activity.Type == ActivityTypeEnum.Count && item.DateOfImplementationUtc != null)
+                            else if (item.Activity.Type == ActivityTypeEnum.General && item.DateOfImplementationUtc != null)
                             {
                                 
 

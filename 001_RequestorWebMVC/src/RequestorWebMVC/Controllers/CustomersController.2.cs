@@ -217,10 +217,6 @@ namespace RequestorWebMVC.Controllers
                         break;
                     case CustomerGridFieldTypeEnum.CountryCode:
                         break;
-                    case CustomerGridFieldTypeEnum.CustomerCheckboxTag:
-                        break;
-                    case CustomerGridFieldTypeEnum.CustomerVariable:
-                        break;
                 }
 
                 // Column types that set no key, such as country code, checkbox tag and variable,

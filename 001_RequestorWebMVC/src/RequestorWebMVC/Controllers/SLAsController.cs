@@ -722,7 +722,7 @@ namespace RequestorWebMVC.Controllers
         }
         private Boolean IsSpecialValue(String value, out TicketConditionSpecialValueEnum e)
         {
-            e = TicketConditionSpecialValueEnum.NotSpecialValue;
+            e = default;
             foreach (TicketConditionSpecialValueEnum suit in Enum.GetValues(typeof(TicketConditionSpecialValueEnum)))
             {
                 if (suit.ToString() == value)

@@ -806,15 +806,9 @@ namespace RequestorWebMVC.Controllers
             switch (rule)
             {
                 case ViewRuleFieldEnum.HoursTillDeadLine:
-                case ViewRuleFieldEnum.ViewRuleFieldTicketAge:
                     return new ViewFieldTypeAndValueModel() { Type = "spinner" };
-                case ViewRuleFieldEnum.ViewRuleFieldUClosed:
-                    return new ViewFieldTypeAndValueModel() { Type = "textbox" };
-                case ViewRuleFieldEnum.DueDate:
                 case ViewRuleFieldEnum.CreatedDate:
                 case ViewRuleFieldEnum.LastActivityDate:
-                case ViewRuleFieldEnum.ViewRuleFieldTimeOfResolutionDue:
-                case ViewRuleFieldEnum.ViewRuleFieldTimeOfReactionDue:
                     // Date inputs default to today, formatted as a short date in the server's
                     // current culture.
                     return new ViewFieldTypeAndValueModel() { Type = "date", Value = DateTime.Today.ToShortDateString() };
@@ -868,7 +862,6 @@ namespace RequestorWebMVC.Controllers
                     return new ViewFieldTypeAndValueModel() { Type = "dropdown", Options = ViewRuleDataSource.GetRuleValuesByField(rule, portal: portal) };
                 // The special CurrentOperator entry always comes first. Saved user keys follow
                 // only if they match a cached user, and keys with no match are dropped.
-                case ViewRuleFieldEnum.ViewRuleFieldCurrentOperator:
                 case ViewRuleFieldEnum.TicketOperator:
                     {
                         var model = new ViewFieldTypeAndValueModel() { Type = "dropdown_client" };
@@ -933,15 +926,9 @@ namespace RequestorWebMVC.Controllers
 
                         return model;
                     }
-                case ViewRuleFieldEnum.ViewRuleFieldPerformer:
-                    return new ViewFieldTypeAndValueModel() { Type = "dropdown", Options = ViewRuleDataSource.GetRuleValuesByField(rule) };
                 case ViewRuleFieldEnum.TicketStates:
                     return new ViewFieldTypeAndValueModel() { Type = "dropdown", Options = ViewRuleDataSource.GetRuleValuesByField(rule) };
-                case ViewRuleFieldEnum.ViewRuleFieldCompletion:
-                    return new ViewFieldTypeAndValueModel() { Type = "dropdown", Options = ViewRuleDataSource.GetRuleValuesByField(rule) };
                 case ViewRuleFieldEnum.OperatorGroup:
-                    return new ViewFieldTypeAndValueModel() { Type = "dropdown", Options = ViewRuleDataSource.GetRuleValuesByField(rule) };
-                case ViewRuleFieldEnum.Rating:
                     return new ViewFieldTypeAndValueModel() { Type = "dropdown", Options = ViewRuleDataSource.GetRuleValuesByField(rule) };
                 case ViewRuleFieldEnum.TicketService:
 

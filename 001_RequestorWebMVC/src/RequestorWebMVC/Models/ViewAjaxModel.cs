@@ -67,12 +67,6 @@ namespace RequestorWebMVC.Models
             rm.Values = new List<string>();
             switch (rule.RuleField)
             {
-                case ViewRuleFieldEnum.Emails:
-                    foreach (ViewRuleValue rv in rule.ViewRuleValues)
-                    {
-                        rm.Values.Add(rv.RuleValueString);
-                    }
-                    break;
                 case ViewRuleFieldEnum.TicketClient:
                 case ViewRuleFieldEnum.TicketOperator:
                     foreach (ViewRuleValue rv in rule.ViewRuleValues)
@@ -95,10 +89,8 @@ namespace RequestorWebMVC.Models
                 //string
                 case ViewRuleFieldEnum.InventoryConfigurationItem:
                 case ViewRuleFieldEnum.Customer:
-                case ViewRuleFieldEnum.Location:
                 case ViewRuleFieldEnum.TicketService:
                 case ViewRuleFieldEnum.OperatorGroup:
-                case ViewRuleFieldEnum.Subscriber:
                 case ViewRuleFieldEnum.Department:
                     foreach (ViewRuleValue rv in rule.ViewRuleValues)
                     {
@@ -117,8 +109,6 @@ namespace RequestorWebMVC.Models
                     break;
                 case ViewRuleFieldEnum.CreatedDate:
                 case ViewRuleFieldEnum.LastActivityDate:
-                case ViewRuleFieldEnum.LastModified:
-                case ViewRuleFieldEnum.DueDate:
                 case ViewRuleFieldEnum.ClosedDate:
                     foreach (ViewRuleValue rv in rule.ViewRuleValues)
                     {
@@ -268,30 +258,7 @@ namespace RequestorWebMVC.Models
                             break;
                     }
                     break;
-                case ViewRuleFieldEnum.Closed:
-                    foreach (ViewRuleValue rv in rule.ViewRuleValues)
-                    {
-                        rm.Values.Add(rv.RuleValueBoolean.ToString());
-                    }
-                    break;
-                case ViewRuleFieldEnum.IsDue:
-                case ViewRuleFieldEnum.IsOverDue:
-                    foreach (ViewRuleValue rv in rule.ViewRuleValues)
-                    {
-                        rm.Values.Add(rv.RuleValueBoolean.ToString());
-                    }
-                    break;
-                case ViewRuleFieldEnum.SlaTime:
-                    foreach (ViewRuleValue rv in rule.ViewRuleValues)
-                    {
-                        if (rv.RuleValueLong != null)
-                        {
-                            rm.Values.Add(StringUtils.TimeSpan2Text(TimeSpan.FromSeconds(rv.RuleValueLong.Value), false));
-                        }
-                    }
-                    break;
                 case ViewRuleFieldEnum.TicketType:
-                case ViewRuleFieldEnum.ReviewStatus:
                     foreach (ViewRuleValue rv in rule.ViewRuleValues)
                     {
                         if (rv.RuleValueSpecial != null)
@@ -458,15 +425,6 @@ namespace RequestorWebMVC.Models
             }
             switch ((ViewRuleFieldEnum)fr.RuleId)
             {
-                case ViewRuleFieldEnum.Emails:
-                    foreach (var value in fr.Values)
-                    {
-                        newItem.ViewRuleValues.Add(new ViewRuleValue()
-                        {
-                            RuleValueString = value.Truncate(256)
-                        });
-                    }
-                    break;
 
                 case ViewRuleFieldEnum.TicketOperator:
                     foreach (var value in fr.Values)
@@ -502,9 +460,7 @@ namespace RequestorWebMVC.Models
                     break;
 
                 case ViewRuleFieldEnum.OperatorGroup:
-                case ViewRuleFieldEnum.Subscriber:
                 case ViewRuleFieldEnum.Department:
-                case ViewRuleFieldEnum.Location:
                 case ViewRuleFieldEnum.TicketService:
                 case ViewRuleFieldEnum.InventoryConfigurationItem:
                 case ViewRuleFieldEnum.Customer:
@@ -537,39 +493,8 @@ namespace RequestorWebMVC.Models
                         }
                     }
                     break;
-                case ViewRuleFieldEnum.Hour:
-                case ViewRuleFieldEnum.Reopened:
-                    // Empty entries are skipped. Values must be whole numbers from 0 to 9999
-                    // inclusive. "10000" or "-1" sets error but the loop goes on, while text that
-                    // is not a number stops it.
-                    var iTypeValue = 0;
-                    foreach (var value in fr.Values.Where(vl => !string.IsNullOrEmpty(vl)))
-                    {
-                        if (int.TryParse(value, out iTypeValue))
-                        {
-                            if (iTypeValue >= 0 && iTypeValue <= 9999)
-                            {
-                                newItem.ViewRuleValues.Add(new ViewRuleValue()
-                                {
-                                    RuleValueInt = iTypeValue
-                                });
-                            }
-                            else //error
-                            {
-                                error = true;
-                            }
-                        }
-                        else
-                        {
-                            error = true;
-                            break;
-                        }
-                    }
-                    break;
                 case ViewRuleFieldEnum.CreatedDate:
                 case ViewRuleFieldEnum.LastActivityDate:
-                case ViewRuleFieldEnum.LastModified:
-                case ViewRuleFieldEnum.DueDate:
                 case ViewRuleFieldEnum.ClosedDate:
                     // Empty entries are skipped. The rest are read with DateTime.TryParse in the
                     // current culture, and the first unreadable one stops the loop.
@@ -587,68 +512,6 @@ namespace RequestorWebMVC.Models
                         {
                             error = true;
                             break;
-                        }
-                    }
-
-                    break;
-                // None is stored as a special value; anything else must be an integer, and the
-                // first one that is not stops the loop.
-                case ViewRuleFieldEnum.AuthorizedAssetOwner:
-                    foreach (var value in fr.Values)
-                    {
-                        if (value == TicketConditionSpecialValueEnum.EMPTY_VALUE.ToString())
-                        {
-                            newItem.ViewRuleValues.Add(new ViewRuleValue()
-                            {
-                                RuleValueSpecial = TicketConditionSpecialValueEnum.EMPTY_VALUE,
-                                RuleValueInt = null
-                            });
-                        }
-                        else
-                        {
-                            var iValue = 0;
-                            if (int.TryParse(value, out iValue))
-                            {
-                                newItem.ViewRuleValues.Add(new ViewRuleValue()
-                                {
-                                    RuleValueInt = iValue
-                                });
-                            }
-                            else //error
-                            {
-                                error = true;
-                                break;
-                            }
-                        }
-                    }
-
-                    break;
-                case ViewRuleFieldEnum.ReviewResponse:
-                    foreach (var value in fr.Values)
-                    {
-                        if (value == TicketConditionSpecialValueEnum.EMPTY_VALUE.ToString())
-                        {
-                            newItem.ViewRuleValues.Add(new ViewRuleValue()
-                            {
-                                RuleValueSpecial = TicketConditionSpecialValueEnum.EMPTY_VALUE,
-                                RuleValueInt = null
-                            });
-                        }
-                        else
-                        {
-                            var iValue = 0;
-                            if (int.TryParse(value, out iValue))
-                            {
-                                newItem.ViewRuleValues.Add(new ViewRuleValue()
-                                {
-                                    RuleValueInt = iValue
-                                });
-                            }
-                            else //error
-                            {
-                                error = true;
-                                break;
-                            }
                         }
                     }
 
@@ -913,57 +776,9 @@ namespace RequestorWebMVC.Models
 
                     break;
 
-                case ViewRuleFieldEnum.Closed:
-                    foreach (var value in fr.Values)
-                    {
-                        if (bool.TryParse(value, out var b))
-                        {
-                            newItem.ViewRuleValues.Add(new ViewRuleValue()
-                            {
-                                RuleValueBoolean = b
-                            });
-                        }
-                        else //error
-                        {
-                            error = true;
-                            break;
-                        }
-                    }
-                    break;
-                // Submitted values are ignored; the rule always gets one value of true, even when
-                // Values is empty.
-                case ViewRuleFieldEnum.IsDue:
-                case ViewRuleFieldEnum.IsOverDue:
-                    newItem.ViewRuleValues.Add(new ViewRuleValue()
-                    {
-                        RuleValueBoolean = true
-                    });
-                    break;
-                case ViewRuleFieldEnum.SlaTime:
-                    // Empty entries are skipped, so an SLA time rule may be saved with no values.
-                    foreach (var vl in fr.Values)
-                    {
-                        if (!string.IsNullOrEmpty(vl))
-                        {
-                            if (DateTimeUtils.TryParseDuration(vl, out var slaSpan))
-                            {
-                                newItem.ViewRuleValues.Add(new ViewRuleValue()
-                                {
-                                    RuleValueLong = Convert.ToInt64(slaSpan.TotalSeconds)
-                                });
-                            }
-                            else
-                            {
-                                error = true;
-                                break;
-                            }
-                        }
-                    }
-                    break;
                 // Only integers are accepted here; special value names such as None fail to parse
                 // and set error.
                 case ViewRuleFieldEnum.TicketType:
-                case ViewRuleFieldEnum.ReviewStatus:
                     foreach (var value in fr.Values)
                     {
                         var iValue = 0;

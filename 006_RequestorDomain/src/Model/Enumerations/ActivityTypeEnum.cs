@@ -6,8 +6,7 @@ namespace Requestor.Domain.Model.Enumerations
     public enum ActivityTypeEnum
     {
         Time = 1,
-        General = 2,
-        Count = 3,
+        General = 2
     }
 
     public enum ActivityUnitEnum

@@ -17,7 +17,5 @@ namespace Requestor.Domain.Model.Enumerations
         WebAnonymous = 10,
         Unknown = 11,
         Chat = 12,
-        Kiosk = 13,
-        MobilePortal = 14,
     }
 }

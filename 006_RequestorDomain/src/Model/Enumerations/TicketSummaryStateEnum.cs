@@ -10,10 +10,6 @@ namespace Requestor.Domain.Model.Enumerations
         Postponed = 3,
         WaitingForSubmitterResponse = 4,
         Closed = 5,
-        SolutionApproved = 6,
-        LastAnswerByOperator = 7,
-        LastAnswerByCustomer = 8,
-        Solver = 9,
-        Submitter = 10,
+        SolutionApproved = 6
     }
 }

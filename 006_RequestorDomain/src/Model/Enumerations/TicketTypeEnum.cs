@@ -10,11 +10,6 @@ namespace Requestor.Domain.Model.Enumerations
         Incident = 2,
         ServiceRequest = 3,
 		Problem = 4,
-		Change = 5,
-		Idea = 6,
-		Risk = 7,
-		Task = 8,
-		UserAssignedToCompany = 9,
-		UserRegistration = 10,
+		Change = 5
 	}
 }

@@ -36,17 +36,14 @@ namespace RequestorWebMVC.Areas.Admin.Models
         /// </summary>
         public NewOrEditTrackTimeRecordsPrintSchemaModel()
         {
-            // default for group
-            Group = TrackTimeRecordsPrintSchemaGroupTypeEnum.Operator;
             Groups = Enum.GetValues(typeof(TrackTimeRecordsPrintSchemaGroupTypeEnum))
                 .Cast<TrackTimeRecordsPrintSchemaGroupTypeEnum>()
                 .Select(s => new SelectListItem { Text = Languages.GetText(s), Value = s.ToString() }).ToList();
 
-            // Only these four column types can be chosen as the sort field.
+            // Only these three column types can be chosen as the sort field.
             OrderBy = (new List<TrackTimeRecordsPrintSchemaColumnTypeEnum>()
                 {
                     TrackTimeRecordsPrintSchemaColumnTypeEnum.Date,
-                    TrackTimeRecordsPrintSchemaColumnTypeEnum.Url,
                     TrackTimeRecordsPrintSchemaColumnTypeEnum.Ticket,
                     TrackTimeRecordsPrintSchemaColumnTypeEnum.TicketSubject
                 })
