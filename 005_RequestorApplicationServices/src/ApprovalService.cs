@@ -495,18 +495,8 @@ namespace Requestor.Application.Services
 				TicketActionEnum? ticketActionEnum = null;
 				// Only the listed type and state pairs map to a workflow action. In any other
 				// state the ticket is left as it is, apart from the optional close below.
-				if (ticketApproval.Ticket.TicketType == TicketTypeEnum.Incident && ticketApproval.Ticket.TicketState == TicketStateEnum.IncidentWaitingApproval)
-					ticketActionEnum = (ticketApproval.Approved ? TicketActionEnum.IncidentWaitingApprovalApproved : TicketActionEnum.IncidentWaitingApprovalDeclined);
-				if (ticketApproval.Ticket.TicketType == TicketTypeEnum.Incident && ticketApproval.Ticket.TicketState == TicketStateEnum.IncidentWaitingSecondApproval)
-					ticketActionEnum = (ticketApproval.Approved ? TicketActionEnum.IncidentWaitingSecondApprovalApproved : TicketActionEnum.IncidentWaitingSecondApprovalDeclined);
 				if (ticketApproval.Ticket.TicketType == TicketTypeEnum.Incident && ticketApproval.Ticket.TicketState == TicketStateEnum.IncidentAssigned)
 					ticketActionEnum = (ticketApproval.Approved ? TicketActionEnum.IncidentAssignedApproved : TicketActionEnum.IncidentAssignedDeclined);
-				if (ticketApproval.Ticket.TicketType == TicketTypeEnum.ServiceRequest && ticketApproval.Ticket.TicketState == TicketStateEnum.ServiceWaitingApproval)
-					ticketActionEnum = (ticketApproval.Approved ? TicketActionEnum.ServiceWaitingApprovalApproved : TicketActionEnum.ServiceWaitingApprovalDeclined);
-				if (ticketApproval.Ticket.TicketType == TicketTypeEnum.Change && ticketApproval.Ticket.TicketState == TicketStateEnum.ChangeWaitingApproval)
-					ticketActionEnum = (ticketApproval.Approved ? TicketActionEnum.ChangeWaitingApprovalApproved : TicketActionEnum.ChangeWaitingApprovalDeclined);
-				if (ticketApproval.Ticket.TicketType == TicketTypeEnum.EndUserTicket && ticketApproval.Ticket.TicketState == TicketStateEnum.RequestApproving)
-					ticketActionEnum = (ticketApproval.Approved ? TicketActionEnum.RequestApprovingApproved : TicketActionEnum.RequestApprovingDeclined);
 
 				if (ticketActionEnum != null)
 					Workflow.DoAction(ticketApproval.Ticket.Id, userProviderKey, ticketActionEnum.Value, null, actionInterfaceSource, true, false, false, null, null, false);

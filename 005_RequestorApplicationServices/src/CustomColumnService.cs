@@ -78,12 +78,6 @@ namespace Requestor.Application.Services
                 },
                 new Models.CustomColumn
                 {
-                    ColumnFieldType = ColumnFieldEnum.LastPublicMessageDate,
-                    RowIndex = 1,
-                    ColumnIndex = 1
-                },
-                new Models.CustomColumn
-                {
                     ColumnFieldType = ColumnFieldEnum.Department,
                     RowIndex = 0,
                     ColumnIndex = 2

@@ -380,9 +380,7 @@ namespace Requestor.Application.Services
             {
                 queueStatesAllowed = new Dictionary<TicketStateEnum, TicketActionEnum>{
                     {TicketStateEnum.ServiceRequestInQueue, TicketActionEnum.ServiceRequestAssign},
-                    {TicketStateEnum.Request_ZZZ_InQueue_PublicItemList, TicketActionEnum.Request_Assign_PublicItemList},
                     {TicketStateEnum.IncidentInQueue, TicketActionEnum.IncidentAssign},
-                    {TicketStateEnum.Issue_ZZZ_InQueue_PublicItemList, TicketActionEnum.Issue_Assign_PublicItemList},
 
                     {TicketStateEnum.TicketInQueue, TicketActionEnum.HrOrder_Assign_TaskList},
                     {TicketStateEnum.ChangeRegistered, TicketActionEnum.ChangeAssign}};

@@ -8,12 +8,6 @@ namespace Requestor.Domain.Enumerations
         Standard = 0,
         SuperOperator = 1,
         ManagersInclude = 2,
-        ManagersOnly = 3,
-        /// Automatic refresh notifications: tickets in the user's inbox
-        inbox = 4,
-        /// Automatic refresh notifications: tickets in the user's queues
-        queues = 5,
-        /// Automatic refresh notifications: tickets in the user's assigned
-        assigned = 6,
+        ManagersOnly = 3
     }
 }

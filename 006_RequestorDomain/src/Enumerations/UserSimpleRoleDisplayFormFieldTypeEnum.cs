@@ -7,7 +7,6 @@ namespace Requestor.Domain.Enumerations
     {
         CustomerField = 1,
         CustomerGroups = 2,
-        Assignee = 3,
         CustomerNameAndRegistrationNumber = 4,
     }
 }

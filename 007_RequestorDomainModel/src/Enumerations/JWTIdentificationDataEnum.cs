@@ -36,8 +36,6 @@ namespace Requestor.Domain.Model.Enumerations
         /// Typeneintrag für Benutzer & Fima
         /// </summary>
         UserAndCompany = 2,
-        /// <summary>Knowledge base topics</summary>
-        Knowledge = 3,
         None = 0,
     }
 }

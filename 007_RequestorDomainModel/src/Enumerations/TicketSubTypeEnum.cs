@@ -19,6 +19,5 @@ public enum TicketSubTypeEnum
     /// Emergency change
     /// </summary>
     EmergencyChange = 3,
-    Important = 4,
     None = 0,
 }

@@ -279,7 +279,6 @@ namespace RequestorWebMVC.Models {
                 TicketSubType = TicketSubTypeEnum.NormalChange;
                 TicketSubTypes = new Dictionary<int, string> {
                 { (int)TicketSubTypeEnum.EmergencyChange, Requestor.Application.Core.Localization.Languages.GetText(TicketSubTypeEnum.EmergencyChange)},
-                { (int)TicketSubTypeEnum.Important, Requestor.Application.Core.Localization.Languages.GetText(TicketSubTypeEnum.Important)},
                 { (int)TicketSubTypeEnum.NormalChange, Requestor.Application.Core.Localization.Languages.GetText(TicketSubTypeEnum.NormalChange)},
             };
             }

@@ -112,8 +112,8 @@ namespace RequestorWebMVC.Models
             
             if (type == ReportTypeEnum.ListReport)
             {
-                // The list kind offers row-level fields: standard ticket fields, then the approval
-                // fields, then per-record groups appended further down. GroupKey drives the
+                // The list kind offers row-level fields: standard ticket fields, then per-record
+                // groups appended further down. GroupKey drives the
                 // grouping in the dropdown, and GroupName is only the localized heading.
                 cft = new List<GroupedSelectListItem>
                 {
@@ -196,41 +196,9 @@ namespace RequestorWebMVC.Models
                     {
                         GroupKey = "Standard",
                         GroupName = standardTitle,
-                        Value = ((int) ColumnFieldEnum.Urgency).ToString(),
-                        Text = ColumnFieldEnum.Urgency.GetText(),
-                        Selected = column.ColumnFieldType == ColumnFieldEnum.Urgency
-                    },
-                    new GroupedSelectListItem
-                    {
-                        GroupKey = "Standard",
-                        GroupName = standardTitle,
-                        Value = ((int) ColumnFieldEnum.Impact).ToString(),
-                        Text = ColumnFieldEnum.Impact.GetText(),
-                        Selected = column.ColumnFieldType == ColumnFieldEnum.Impact
-                    },
-                    new GroupedSelectListItem
-                    {
-                        GroupKey = "Standard",
-                        GroupName = standardTitle,
                         Value = ((int) ColumnFieldEnum.Deadline).ToString(),
                         Text = ColumnFieldEnum.Deadline.GetText(),
                         Selected = column.ColumnFieldType == ColumnFieldEnum.Deadline,
-                    },
-                    new GroupedSelectListItem
-                    {
-                        GroupKey = "Standard",
-                        GroupName = standardTitle,
-                        Value = ((int) ColumnFieldEnum.LocationCountry).ToString(),
-                        Text = ColumnFieldEnum.LocationCountry.GetText(),
-                        Selected = column.ColumnFieldType == ColumnFieldEnum.LocationCountry,
-                    },
-                    new GroupedSelectListItem
-                    {
-                        GroupKey = "Standard",
-                        GroupName = standardTitle,
-                        Value = ((int) ColumnFieldEnum.LocationName).ToString(),
-                        Text = ColumnFieldEnum.LocationName.GetText(),
-                        Selected = column.ColumnFieldType == ColumnFieldEnum.LocationName,
                     },
                     new GroupedSelectListItem
                     {
@@ -240,39 +208,6 @@ namespace RequestorWebMVC.Models
                         Text = ColumnFieldEnum.TimeToMarkedAsSolved.GetText(),
                         Selected = column.ColumnFieldType == ColumnFieldEnum.TimeToMarkedAsSolved
                     },
-                    new GroupedSelectListItem
-                    {
-                        GroupKey = "Standard",
-                        GroupName = standardTitle,
-                        Value = ((int) ColumnFieldEnum.ResponseTime).ToString(),
-                        Text = ColumnFieldEnum.ResponseTime.GetText(),
-                        Selected = column.ColumnFieldType == ColumnFieldEnum.ResponseTime
-                    },
-					new GroupedSelectListItem
-                    {
-                        GroupKey = "Standard",
-                        GroupName = standardTitle,
-                        Value = ((int) ColumnFieldEnum.ResolvedFlag).ToString(),
-                        Text = ColumnFieldEnum.ResolvedFlag.GetText(),
-                        Selected = column.ColumnFieldType == ColumnFieldEnum.ResolvedFlag,
-                    },
-                    new GroupedSelectListItem
-                    {
-                        GroupKey = "Standard",
-                        GroupName = standardTitle,
-                        Value = ((int) ColumnFieldEnum.TechnicianEmail).ToString(),
-                        Text = ColumnFieldEnum.TechnicianEmail.GetText(),
-                        Selected = column.ColumnFieldType == ColumnFieldEnum.TechnicianEmail
-                    },
-					new GroupedSelectListItem
-					{
-						GroupKey = "Standard",
-						GroupName = standardTitle,
-						Value = ((int) ColumnFieldEnum.EmailsSentOut).ToString(),
-						Text = ColumnFieldEnum.EmailsSentOut.GetText(),
-						Selected = column.ColumnFieldType == ColumnFieldEnum.EmailsSentOut,
-
-					},
 					new GroupedSelectListItem
 					{
 						GroupKey = "Standard",
@@ -286,35 +221,9 @@ namespace RequestorWebMVC.Models
 					{
 						GroupKey = "Standard",
 						GroupName = standardTitle,
-						Value = ((int) ColumnFieldEnum.GeneralCommentCount).ToString(),
-						Text = ColumnFieldEnum.GeneralCommentCount.GetText(),
-						Selected = column.ColumnFieldType == ColumnFieldEnum.GeneralCommentCount,
-
-					},
-                    new GroupedSelectListItem
-                    {
-                        GroupKey = "Standard",
-                        GroupName = standardTitle,
-                        Value = ((int) ColumnFieldEnum.ClosedFlag).ToString(),
-                        Text = ColumnFieldEnum.ClosedFlag.GetText(),
-                        Selected = column.ColumnFieldType == ColumnFieldEnum.ClosedFlag,
-                    },
-					new GroupedSelectListItem
-					{
-						GroupKey = "Standard",
-						GroupName = standardTitle,
 						Value = ((int) ColumnFieldEnum.Satisfaction).ToString(),
 						Text = ColumnFieldEnum.Satisfaction.GetText(),
 						Selected = column.ColumnFieldType == ColumnFieldEnum.Satisfaction,
-
-					},
-					new GroupedSelectListItem
-					{
-						GroupKey = "Standard",
-						GroupName = standardTitle,
-						Value = ((int) ColumnFieldEnum.SatisfactionSurveyAnswered).ToString(),
-						Text = ColumnFieldEnum.SatisfactionSurveyAnswered.GetText(),
-						Selected = column.ColumnFieldType == ColumnFieldEnum.SatisfactionSurveyAnswered,
 
 					},
 					new GroupedSelectListItem
@@ -326,59 +235,6 @@ namespace RequestorWebMVC.Models
 						Selected = column.ColumnFieldType == ColumnFieldEnum.TrackTimeSum,
 
 					},
-                    new GroupedSelectListItem
-                    {
-                       GroupKey = "Standard",
-                       GroupName = standardTitle,
-                       Value = ((int)ColumnFieldEnum.ClientFirstName).ToString(),
-                       Text = ColumnFieldEnum.ClientFirstName.GetText(),
-                       Selected = column.ColumnFieldType == ColumnFieldEnum.ClientFirstName,
-
-                    },
-                    new GroupedSelectListItem
-                    {
-                       GroupKey = "Standard",
-                       GroupName = standardTitle,
-                       Value = ((int)ColumnFieldEnum.ClientLastName).ToString(),
-                       Text = ColumnFieldEnum.ClientLastName.GetText(),
-                       Selected = column.ColumnFieldType == ColumnFieldEnum.ClientLastName,
-
-                    },
-					
-					#region Approval
-					new GroupedSelectListItem
-                    {
-                       GroupKey = "Approval",
-                       GroupName = approvalTitle,
-                       Value = ((int) ColumnFieldEnum.ApprovalNeeded).ToString(),
-                       Text = ColumnFieldEnum.ApprovalNeeded.GetText(),
-                       Selected = column.ColumnFieldType == ColumnFieldEnum.ApprovalNeeded,
-                    },
-                    new GroupedSelectListItem
-                    {
-                       GroupKey = "Approval",
-                       GroupName = approvalTitle,
-                       Value = ((int) ColumnFieldEnum.ApprovalStatus).ToString(),
-                       Text = ColumnFieldEnum.ApprovalStatus.GetText(),
-                       Selected = column.ColumnFieldType == ColumnFieldEnum.ApprovalStatus,
-                    },
-                    new GroupedSelectListItem
-                    {
-                       GroupKey = "Approval",
-                       GroupName = approvalTitle,
-                       Value = ((int) ColumnFieldEnum.ApprovalApprovedFlag).ToString(),
-                       Text = ColumnFieldEnum.ApprovalApprovedFlag.GetText(),
-                       Selected = column.ColumnFieldType == ColumnFieldEnum.ApprovalApprovedFlag,
-                    },
-                    new GroupedSelectListItem
-                    {
-                       GroupKey = "Approval",
-                       GroupName = approvalTitle,
-                       Value = ((int) ColumnFieldEnum.ApprovalRejectedFlag).ToString(),
-                       Text = ColumnFieldEnum.ApprovalRejectedFlag.GetText(),
-                       Selected = column.ColumnFieldType == ColumnFieldEnum.ApprovalRejectedFlag,
-                    }
-					#endregion
 				};
             }
             else if (type == ReportTypeEnum.GroupBy)
@@ -400,24 +256,6 @@ namespace RequestorWebMVC.Models
                     {
                         GroupKey = "Standard",
                         GroupName = standardTitle,
-                        Value = ((int) ColumnFieldEnum.Impact).ToString(),
-                        Text = ColumnFieldEnum.Impact.GetText(),
-                        Selected = column.ColumnFieldType == ColumnFieldEnum.Impact,
-
-                    },
-                    new GroupedSelectListItem
-                    {
-                        GroupKey = "Standard",
-                        GroupName = standardTitle,
-                        Value = ((int) ColumnFieldEnum.Urgency).ToString(),
-                        Text = ColumnFieldEnum.Urgency.GetText(),
-                        Selected = column.ColumnFieldType == ColumnFieldEnum.Urgency,
-
-                    },
-                    new GroupedSelectListItem
-                    {
-                        GroupKey = "Standard",
-                        GroupName = standardTitle,
                         Value = ((int) ColumnFieldEnum.Operator).ToString(),
                         Text = ColumnFieldEnum.Operator.GetText(),
                         Selected = column.ColumnFieldType == ColumnFieldEnum.Operator,
@@ -432,33 +270,6 @@ namespace RequestorWebMVC.Models
                         Selected = column.ColumnFieldType == ColumnFieldEnum.Created,
 
                     },
-                    new GroupedSelectListItem
-                    {
-                        GroupKey = "Standard",
-                        GroupName = standardTitle,
-                        Value = ((int) ColumnFieldEnum.LocationCountry).ToString(),
-                        Text = ColumnFieldEnum.LocationCountry.GetText(),
-                        Selected = column.ColumnFieldType == ColumnFieldEnum.LocationCountry,
-
-                    },
-                    new GroupedSelectListItem
-                    {
-                        GroupKey = "Standard",
-                        GroupName = standardTitle,
-                        Value = ((int) ColumnFieldEnum.DateSplitDay).ToString(),
-                        Text = ColumnFieldEnum.DateSplitDay.GetText(),
-                        Selected = column.ColumnFieldType == ColumnFieldEnum.DateSplitDay,
-
-                    },
-                    new GroupedSelectListItem
-                    {
-                        GroupKey = "Standard",
-                        GroupName = standardTitle,
-                        Value = ((int) ColumnFieldEnum.DateSplitMonth).ToString(),
-                        Text = ColumnFieldEnum.DateSplitMonth.GetText(),
-                        Selected = column.ColumnFieldType == ColumnFieldEnum.DateSplitMonth,
-
-                    }
                 };
 
                 #region CustomFormField
@@ -502,26 +313,6 @@ namespace RequestorWebMVC.Models
 	                {
 	                    GroupKey = "AggregateFunction",
 	                    GroupName = aggregateFunctionTitle,
-	                    Value = ((int) ColumnFieldEnum.UniqueCount).ToString(),
-	                    Text = ColumnFieldEnum.UniqueCount.GetText(),
-						Selected = column.ColumnFieldType ==ColumnFieldEnum.UniqueCount
-	                }
-                    );
-                cft.Add(
-					new GroupedSelectListItem
-	                {
-	                    GroupKey = "AggregateFunction",
-	                    GroupName = aggregateFunctionTitle,
-	                    Value = ((int) ColumnFieldEnum.Sum).ToString(),
-	                    Text = ColumnFieldEnum.Sum.GetText(),
-						Selected = column.ColumnFieldType == ColumnFieldEnum.Sum,
-	                }
-                    );
-                cft.Add(
-					new GroupedSelectListItem
-	                {
-	                    GroupKey = "AggregateFunction",
-	                    GroupName = aggregateFunctionTitle,
 	                    Value = ((int) ColumnFieldEnum.GroupByMax).ToString(),
 	                    Text = ColumnFieldEnum.GroupByMax.GetText(),
 						Selected = column.ColumnFieldType == ColumnFieldEnum.GroupByMax,
@@ -537,78 +328,14 @@ namespace RequestorWebMVC.Models
 						Selected = column.ColumnFieldType == ColumnFieldEnum.GroupByMin,
 	                }
                     );
-                cft.Add(
-					new GroupedSelectListItem
-	                {
-	                    GroupKey = "AggregateFunction",
-	                    GroupName = aggregateFunctionTitle,
-	                    Value = ((int) ColumnFieldEnum.ApprovalApprovedPercent).ToString(),
-	                    Text = ColumnFieldEnum.ApprovalApprovedPercent.GetText(),
-						Selected = column.ColumnFieldType == ColumnFieldEnum.ApprovalApprovedPercent,
-	                }
-                    );
-                cft.Add(
-					new GroupedSelectListItem
-	                {
-	                    GroupKey = "AggregateFunction",
-	                    GroupName = aggregateFunctionTitle,
-	                    Value = ((int) ColumnFieldEnum.ApprovalRejectedPercent).ToString(),
-	                    Text = ColumnFieldEnum.ApprovalRejectedPercent.GetText(),
-						Selected = column.ColumnFieldType == ColumnFieldEnum.ApprovalRejectedPercent,
-	                }
-                    );
-                cft.Add(
-					new GroupedSelectListItem
-	                {
-	                    GroupKey = "AggregateFunction",
-	                    GroupName = aggregateFunctionTitle,
-	                    Value = ((int) ColumnFieldEnum.ClosedRequestPercent).ToString(),
-	                    Text = ColumnFieldEnum.ClosedRequestPercent.GetText(),
-						Selected = column.ColumnFieldType == ColumnFieldEnum.ClosedRequestPercent,
-	                }
-                    );
-                cft.Add(
-					new GroupedSelectListItem
-	                {
-	                    GroupKey = "AggregateFunction",
-	                    GroupName = aggregateFunctionTitle,
-	                    Value = ((int) ColumnFieldEnum.OpenedRequestPercent).ToString(),
-	                    Text = ColumnFieldEnum.OpenedRequestPercent.GetText(),
-						Selected = column.ColumnFieldType == ColumnFieldEnum.OpenedRequestPercent,
-	                }
-                    );
             }
             else if (type == ReportTypeEnum.Time)
             {
-                // The timeline kind offers day, month and year splits, state, and counts of
+                // The timeline kind offers state and counts of
                 // created, closed and resolved requests. Its SLA counts are added in the shared
                 // block below.
                 cft = new List<GroupedSelectListItem>
                 {
-                    new GroupedSelectListItem
-                    {
-                        GroupKey = "Standard",
-                        GroupName = standardTitle,
-                        Value = ((int) ColumnFieldEnum.DateSplitDay).ToString(),
-                        Text = ColumnFieldEnum.DateSplitDay.GetText(),
-						Selected = column.ColumnFieldType == ColumnFieldEnum.DateSplitDay,
-                    },
-                    new GroupedSelectListItem
-                    {
-                        GroupKey = "Standard",
-                        GroupName = standardTitle,
-                        Value = ((int) ColumnFieldEnum.DateSplitMonth).ToString(),
-                        Text = ColumnFieldEnum.DateSplitMonth.GetText(),
-						Selected = column.ColumnFieldType == ColumnFieldEnum.DateSplitMonth,
-                    },
-                    new GroupedSelectListItem
-                    {
-                        GroupKey = "Standard",
-                        GroupName = standardTitle,
-                        Value = ((int) ColumnFieldEnum.DateSplitYear).ToString(),
-                        Text = ColumnFieldEnum.DateSplitYear.GetText(),
-						Selected = column.ColumnFieldType == ColumnFieldEnum.DateSplitYear,
-                    },
                     new GroupedSelectListItem
                     {
                         GroupKey = "Standard",

@@ -68,13 +68,6 @@ namespace Requestor.Domain.Model.Enumerations
 		ChangeImplementationRejected = 509,
 		ChangeImplementationAccepted = 510,
 		ChangeClosed = 511,
-		Request_ZZZ_InQueue_PublicItemList = 313,
-		Issue_ZZZ_InQueue_PublicItemList = 213,
-		IncidentWaitingApproval = 214,
-		IncidentWaitingSecondApproval = 215,
-		ServiceWaitingApproval = 314,
-		ChangeWaitingApproval = 514,
-		RequestApproving = 103,
 	}
 
 	/// <summary>

@@ -127,9 +127,6 @@ namespace RequestorWebMVC.Models.Administration
         public List<SelectListItem> AutomaticRefreshNotificationModes =
             new List<SelectListItem>
             {
-                new SelectListItem { Text = Requestor.Application.Core.Localization.Languages.GetText(BaseTicketSetEnum.inbox), Value = BaseTicketSetEnum.inbox.ToString() },
-                new SelectListItem { Text = Requestor.Application.Core.Localization.Languages.GetText(BaseTicketSetEnum.queues), Value = BaseTicketSetEnum.queues.ToString() },
-                new SelectListItem { Text = Requestor.Application.Core.Localization.Languages.GetText(BaseTicketSetEnum.assigned), Value = BaseTicketSetEnum.assigned.ToString() }
             };
         /// <summary>
         /// Values are bool.ToString() output ("False"/"True"), which model binding parses back into

@@ -57,15 +57,6 @@ namespace RequestorWebMVC.Areas.Admin.Controllers
                     Disabled = customerFieldIds.Contains(sl.Id)
                 }).ToList();
 
-            // Assignee is a special entry rather than a customer field, and it is disabled once
-            // any box field already has that type.
-            customerFields.Add(new SelectListItem
-            {
-                Disabled = _userBoxFieldService.UserSimpleRoleDisplayFormFieldQueryable().Any(a=> a.UserSimpleRoleSpecificType == UserSimpleRoleDisplayFormFieldTypeEnum.Assignee),
-                Text = Languages.GetText(UserSimpleRoleDisplayFormFieldTypeEnum.Assignee),
-                Value = "s" + UserSimpleRoleDisplayFormFieldTypeEnum.Assignee
-            });
-
             var ret = new UserSimpleRoleBoxSettingModel()
             {
                 Fields = _userBoxFieldService.UserSimpleRoleDisplayFormFieldQueryable()
