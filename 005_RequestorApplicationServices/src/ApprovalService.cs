@@ -495,8 +495,6 @@ namespace Requestor.Application.Services
 				TicketActionEnum? ticketActionEnum = null;
 				// Only the listed type and state pairs map to a workflow action. In any other
 				// state the ticket is left as it is, apart from the optional close below.
-				if (ticketApproval.Ticket.TicketType == TicketTypeEnum.Incident && ticketApproval.Ticket.TicketState == TicketStateEnum.IncidentAssigned)
-					ticketActionEnum = (ticketApproval.Approved ? TicketActionEnum.IncidentAssignedApproved : TicketActionEnum.IncidentAssignedDeclined);
 
 				if (ticketActionEnum != null)
 					Workflow.DoAction(ticketApproval.Ticket.Id, userProviderKey, ticketActionEnum.Value, null, actionInterfaceSource, true, false, false, null, null, false);

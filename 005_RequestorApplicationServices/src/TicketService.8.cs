@@ -382,7 +382,6 @@ namespace Requestor.Application.Services
                     {TicketStateEnum.ServiceRequestInQueue, TicketActionEnum.ServiceRequestAssign},
                     {TicketStateEnum.IncidentInQueue, TicketActionEnum.IncidentAssign},
 
-                    {TicketStateEnum.TicketInQueue, TicketActionEnum.HrOrder_Assign_TaskList},
                     {TicketStateEnum.ChangeRegistered, TicketActionEnum.ChangeAssign}};
             }
             else if (automationEvent != null)
@@ -390,7 +389,6 @@ namespace Requestor.Application.Services
                 queueStatesAllowed = new Dictionary<TicketStateEnum, TicketActionEnum>{
                     {TicketStateEnum.ServiceRequestInQueue, TicketActionEnum.ServiceRequestAssignByAutomation},
                     {TicketStateEnum.IncidentInQueue, TicketActionEnum.IncidentAssignByAutomation},
-                    {TicketStateEnum.TicketInQueue, TicketActionEnum.HrOrder_Assign_Automation_TaskList},
                     {TicketStateEnum.ChangeRegistered, TicketActionEnum.ChangeAssignByAutomation}};
             }
 

@@ -100,8 +100,7 @@ namespace ASP
 
 public string TicketActionHint(TicketActionEnum action)
 {
-    if (action == TicketActionEnum.SendReplyToRequesterAndSuspendTicket || action == TicketActionEnum.SendReplyToAssignedUserAndSuspendTicket) return LocalResources.Tickets._TicketView.SendReplyToRequesterAndSuspendTicket;
-    else return null;
+    return null;
 }
 
 #line default

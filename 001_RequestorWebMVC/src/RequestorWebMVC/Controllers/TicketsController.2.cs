@@ -682,7 +682,6 @@ namespace RequestorWebMVC.Controllers
                         solverKey = model.HiddenServiceIncident1stLineSolverKey;
                         break;
                     case TicketActionEnum.IncidentFunctionEscalate:
-                    case TicketActionEnum.ChangeOperator:
                         {
                             solverKey = string.IsNullOrEmpty(model.HiddenService2ndLineSolverKey) || model.HiddenService2ndLineSolverKey == "-" ? null : model.HiddenService2ndLineSolverKey;
                         }
@@ -702,8 +701,7 @@ namespace RequestorWebMVC.Controllers
                 OperationMessage opmsg = Requestor.Application.Core.Tickets.Workflow.DoAction(model.Post.TicketId, user.UserProviderKey, action, solverKey,
                                              ActionInterfaceSourceEnum.Web);
 
-                if (action == TicketActionEnum.Resolved ||
-                    action == TicketActionEnum.IncidentPostpone ||
+                if (action == TicketActionEnum.IncidentPostpone ||
                     action == TicketActionEnum.ProblemPostpone)
                 {
                     if (model.PostponeUntilDateTime != null)
