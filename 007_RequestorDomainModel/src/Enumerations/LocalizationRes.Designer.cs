@@ -973,15 +973,6 @@ namespace Requestor.Domain.Model.Enumerations {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Set.
-        /// </summary>
-        public static string Set {
-            get {
-                return ResourceManager.GetString("Set", resourceCulture);
-            }
-        }
-        
-        /// <summary>
         ///   Looks up a localized string similar to Set as spam.
         /// </summary>
         public static string SetSpam {
@@ -1194,15 +1185,6 @@ namespace Requestor.Domain.Model.Enumerations {
         public static string Unit {
             get {
                 return ResourceManager.GetString("Unit", resourceCulture);
-            }
-        }
-        
-        /// <summary>
-        ///   Looks up a localized string similar to Unread.
-        /// </summary>
-        public static string Unread {
-            get {
-                return ResourceManager.GetString("Unread", resourceCulture);
             }
         }
         

@@ -22,7 +22,6 @@ namespace Requestor.Domain.Model.Enumerations
         Fax = 18,
         ContactPerson = 19,
         Note = 20,
-        LastUpdatedUtc = 21,
         Country = 22,
         /// Customer groups (same number as CustomerGridFieldTypeEnum.Groups)
         Group = 17,
