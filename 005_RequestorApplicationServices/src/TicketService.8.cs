@@ -380,11 +380,8 @@ namespace Requestor.Application.Services
             {
                 queueStatesAllowed = new Dictionary<TicketStateEnum, TicketActionEnum>{
                     {TicketStateEnum.ServiceRequestInQueue, TicketActionEnum.ServiceRequestAssign},
-                    {TicketStateEnum.Request_ZZZ_InQueue_PublicItemList, TicketActionEnum.Request_Assign_PublicItemList},
                     {TicketStateEnum.IncidentInQueue, TicketActionEnum.IncidentAssign},
-                    {TicketStateEnum.Issue_ZZZ_InQueue_PublicItemList, TicketActionEnum.Issue_Assign_PublicItemList},
 
-                    {TicketStateEnum.TicketInQueue, TicketActionEnum.HrOrder_Assign_TaskList},
                     {TicketStateEnum.ChangeRegistered, TicketActionEnum.ChangeAssign}};
             }
             else if (automationEvent != null)
@@ -392,7 +389,6 @@ namespace Requestor.Application.Services
                 queueStatesAllowed = new Dictionary<TicketStateEnum, TicketActionEnum>{
                     {TicketStateEnum.ServiceRequestInQueue, TicketActionEnum.ServiceRequestAssignByAutomation},
                     {TicketStateEnum.IncidentInQueue, TicketActionEnum.IncidentAssignByAutomation},
-                    {TicketStateEnum.TicketInQueue, TicketActionEnum.HrOrder_Assign_Automation_TaskList},
                     {TicketStateEnum.ChangeRegistered, TicketActionEnum.ChangeAssignByAutomation}};
             }
 
