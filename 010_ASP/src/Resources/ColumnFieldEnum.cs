@@ -9,7 +9,7 @@ namespace Resources {
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    public class ColumnFieldEnum {
+    internal class ColumnFieldEnum {
         
         /// <summary>
         /// The cached manager for report and chart labels, created on first property access.

@@ -11,7 +11,7 @@ namespace Resources {
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    public class DashboardItemEnum {
+    internal class DashboardItemEnum {
         
         /// <summary>
         /// Created on first read of ResourceManager and then reused by every property of this

@@ -9,7 +9,7 @@ namespace Resources {
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    public class TrackTimeRecordsPrintSchemaColumnTypeEnum {
+    internal class TrackTimeRecordsPrintSchemaColumnTypeEnum {
         
         /// <summary>
         /// Like the other resource classes, this manager is cached in a static field and created on

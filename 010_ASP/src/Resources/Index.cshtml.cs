@@ -9,7 +9,7 @@ namespace Resources {
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    public class TicketSysMessageResourceEnum {
+    internal class TicketSysMessageResourceEnum {
         
         /// <summary>
         /// Created on first use by the ResourceManager getter and then reused for every lookup in

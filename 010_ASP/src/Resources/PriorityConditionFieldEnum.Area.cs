@@ -11,7 +11,7 @@ namespace Resources {
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    public class PriorityConditionFieldEnum {
+    internal class PriorityConditionFieldEnum {
         
         /// <summary>
         /// Built lazily on first use and then reused by every label in this class; it is
