@@ -78,7 +78,7 @@ namespace EntityFramework.Npgsql
         /// <summary>Gives a parameter the PostgreSQL type of its EDM type (so that nulls are typed too).</summary>
         internal static void SetType(NpgsqlParameter parameter, TypeUsage type)
         {
-            var primitive = type.EdmType as PrimitiveType;
+            var primitive = type.EdmType is EnumType ? ((EnumType)type.EdmType).UnderlyingType : type.EdmType as PrimitiveType;
             if (primitive == null)
                 return;
             switch (primitive.PrimitiveTypeKind)
@@ -106,9 +106,10 @@ namespace EntityFramework.Npgsql
             parameter.Value = ToStoreValue(value);
         }
 
-        /// <summary>Values in the form Npgsql writes for their column types (Byte as smallint, DateTimeOffset in UTC).</summary>
+        /// <summary>Values in the form Npgsql writes for their column types (enums as their numbers, Byte as smallint, DateTimeOffset in UTC).</summary>
         internal static object ToStoreValue(object value)
         {
+            if (value is Enum) value = Convert.ChangeType(value, Enum.GetUnderlyingType(value.GetType()));
             if (value is byte) return (short)(byte)value;
             if (value is sbyte) return (short)(sbyte)value;
             if (value is DateTimeOffset) return ((DateTimeOffset)value).UtcDateTime;
