@@ -44,11 +44,6 @@ namespace EntityFramework.Npgsql
             {
                 return Props == null ? Leaf(leaf(Sql)) : new Sym { Props = Props.Select(p => new KeyValuePair<string, Sym>(p.Key, p.Value.Map(leaf))).ToList() };
             }
-
-            internal IEnumerable<string> Leaves()
-            {
-                return Props == null ? new[] { Sql } : Props.SelectMany(p => p.Value.Leaves());
-            }
         }
 
         /// <summary>A SELECT being built over its FROM clause.</summary>
@@ -205,21 +200,15 @@ namespace EntityFramework.Npgsql
                 }
                 case DbExpressionKind.NewInstance:
                 {
-                    // A collection of values written in the query: one SELECT without FROM per element.
-                    var elements = ((DbNewInstanceExpression)e).Arguments.Select(Value).ToList();
-                    var where = "";
-                    if (elements.Count == 0)
-                    {
-                        elements.Add(NullOf(ElementType(e)));
-                        where = " WHERE FALSE";
-                    }
+                    // A collection of values written in the query (EF's single-row table): one SELECT
+                    // without FROM an element.
                     Sym shape = null;
                     var texts = new List<string>();
-                    foreach (var element in elements)
+                    foreach (var element in ((DbNewInstanceExpression)e).Arguments)
                     {
                         var columns = new List<string>();
-                        shape = Flatten(element, "C1", new HashSet<string>(StringComparer.Ordinal), columns);
-                        texts.Add("SELECT " + string.Join(", ", columns) + where);
+                        shape = Flatten(Value(element), "C1", new HashSet<string>(StringComparer.Ordinal), columns);
+                        texts.Add("SELECT " + string.Join(", ", columns));
                     }
                     var alias = Alias(hint);
                     return new Select
@@ -253,7 +242,7 @@ namespace EntityFramework.Npgsql
             var keyColumns = new List<string>();
             foreach (var key in keys)
             {
-                var name = Unique("K1", names);
+                var name = Unique("K" + (keyColumns.Count + 1).ToString(CultureInfo.InvariantCulture), names);
                 s.Columns.Add(key + " AS " + Q(name));
                 keyColumns.Add(name);
             }
@@ -389,7 +378,7 @@ namespace EntityFramework.Npgsql
 
         // ---- values ----
 
-        /// <summary>A value as a row of its properties (variables, properties, row constructors) or as a scalar.</summary>
+        /// <summary>A value as a row of its properties (variables, their properties, row constructors) or as a scalar.</summary>
         private Sym Value(DbExpression e)
         {
             switch (e.ExpressionKind)
@@ -415,27 +404,8 @@ namespace EntityFramework.Npgsql
                         return new Sym { Props = row.Properties.Select((p, i) => new KeyValuePair<string, Sym>(p.Name, Value(arguments[i]))).ToList() };
                     }
                     break;
-                case DbExpressionKind.Null:
-                    if (e.ResultType.EdmType is RowType)
-                        return NullOf(e.ResultType);
-                    break;
-                case DbExpressionKind.Element:
-                    if (e.ResultType.EdmType is RowType)
-                    {
-                        // The single row of a sub-query: one scalar sub-query a column.
-                        var s = Wrap(Relation(((DbElementExpression)e).Argument, "Element"), "Element");
-                        return s.Element.Map(c => "(SELECT " + c + " FROM " + s.From + ")");
-                    }
-                    break;
             }
             return Sym.Leaf(Scalar(e));
-        }
-
-        private Sym NullOf(TypeUsage type)
-        {
-            if (type.EdmType is PrimitiveType || type.EdmType is EnumType)
-                return Sym.Leaf("CAST(NULL AS " + TypeName(type) + ")");
-            return new Sym { Props = Properties(type).Select(p => new KeyValuePair<string, Sym>(p.Name, NullOf(p.TypeUsage))).ToList() };
         }
 
         private string Scalar(DbExpression e)
@@ -467,11 +437,7 @@ namespace EntityFramework.Npgsql
                 case DbExpressionKind.Not:
                     return "(NOT " + Scalar(((DbNotExpression)e).Argument) + ")";
                 case DbExpressionKind.IsNull:
-                {
-                    // A row is null when all its columns are (the null side of an outer join).
-                    var value = Value(((DbIsNullExpression)e).Argument);
-                    return "(" + string.Join(" AND ", value.Leaves().Select(c => c + " IS NULL")) + ")";
-                }
+                    return "(" + Scalar(((DbIsNullExpression)e).Argument) + " IS NULL)";
                 case DbExpressionKind.Like:
                 {
                     var like = (DbLikeExpression)e;
