@@ -18,6 +18,7 @@ namespace EntityFramework.Npgsql
         /// <summary>Why a batch needs a T-SQL interpreter (it is passed over), or null when it translates.</summary>
         internal static string NeedsInterpreter(string sql)
         {
+            sql = IndexLookups(sql);
             var text = StripComments(sql);
             var checks = new[]
             {
@@ -30,7 +31,6 @@ namespace EntityFramework.Npgsql
                 Tuple.Create(@"\bBEGIN\s+TRY\b", "TRY/CATCH"),
                 Tuple.Create(@"\bCOLLATE\s+\w+_C[IS]_", "SQL Server collation"),
                 Tuple.Create(@"\bDATEDIFF\s*\(\s*\w+\s*,\s*0\s*,", "day-number date arithmetic"),
-                Tuple.Create(@"\bUPDATE\b(?:(?!\bFROM\b).)*\bSET\b.*\bFROM\b.*\bLEFT\s+(OUTER\s+)?JOIN\b", "UPDATE from a LEFT JOIN"),
                 Tuple.Create(@"\b(NO)?CHECK\s+CONSTRAINT\s+ALL\b", "constraint checking switched off"),
             };
             // OBJECT_ID of a table maps to to_regclass; of a constraint or anything else it doesn't.
@@ -42,6 +42,13 @@ namespace EntityFramework.Npgsql
                 if (Regex.IsMatch(text, check.Item1, RegexOptions.IgnoreCase | RegexOptions.Singleline))
                     return check.Item2;
             return null;
+        }
+
+        /// <summary>"SELECT * FROM sys.indexes WHERE name = 'IX' AND object_id = OBJECT_ID('T')": the same question to pg_indexes.</summary>
+        private static string IndexLookups(string sql)
+        {
+            return Regex.Replace(sql, @"SELECT\s+\*\s+FROM\s+sys\.indexes\s+WHERE\s+name\s*=\s*'([^']+)'\s+AND\s+object_id\s*=\s*OBJECT_ID\s*\(\s*'\[?([^'\]]+)\]?'\s*\)", m =>
+                "SELECT 1 FROM pg_indexes WHERE schemaname = 'dbo' AND indexname = '" + NpgsqlMigrationSqlGenerator.IndexName(m.Groups[2].Value, m.Groups[1].Value) + "'", RegexOptions.IgnoreCase);
         }
 
         private static string StripComments(string sql)
@@ -258,7 +265,7 @@ namespace EntityFramework.Npgsql
 
             internal string Batch(string sql)
             {
-                tokens = Tokenize(sql);
+                tokens = Tokenize(IndexLookups(sql));
                 position = 0;
                 procedural = tokens.Any(t => t.Is("DECLARE") || t.Is("WHILE") || t.Is("IF"))
                     || tokens.Any(t => t.Kind == K.Var && !parameters.Contains(t.Text) && !t.Text.StartsWith("@"));
@@ -607,6 +614,13 @@ namespace EntityFramework.Npgsql
                         alias = mine.Alias;
                         items.Remove(mine);
                     }
+                    // A LEFT JOINed table can't see the target in PostgreSQL: its columns are read by subqueries.
+                    foreach (var left in items.Where(item => item.Left && item.On != null).ToList())
+                    {
+                        assignments = Lookups(assignments, left);
+                        condition = Lookups(condition, left);
+                        items.Remove(left);
+                    }
                     others = JoinItems(items, conditions);
                 }
                 result.AddRange(targetTable);
@@ -628,6 +642,33 @@ namespace EntityFramework.Npgsql
                     condition.Add(new Tok(K.Sym, ")"));
                 }
                 Where(result, conditions, condition);
+                return result;
+            }
+
+            /// <summary>Each reference to a column of a LEFT JOINed item becomes (SELECT that column FROM the item WHERE its ON condition).</summary>
+            private static List<Tok> Lookups(List<Tok> s, FromItem item)
+            {
+                var name = item.Alias ?? item.Table[item.Table.Count - 1].Text;
+                var result = new List<Tok>();
+                for (int i = 0; i < s.Count; i++)
+                {
+                    int start = i;
+                    while (i + 2 < s.Count && s[i + 1].IsSym(".") && (s[i].Kind == K.Word || s[i].Kind == K.Ident) && !string.Equals(s[i].Text, name, StringComparison.OrdinalIgnoreCase)) i += 2;
+                    if (i + 2 < s.Count && s[i + 1].IsSym(".") && string.Equals(s[i].Text, name, StringComparison.OrdinalIgnoreCase) && (s[i].Kind == K.Word || s[i].Kind == K.Ident))
+                    {
+                        result.Add(new Tok(K.Sym, "("));
+                        result.Add(new Tok(K.Word, "SELECT"));
+                        result.AddRange(s.Skip(i).Take(3));
+                        result.Add(new Tok(K.Word, "FROM"));
+                        result.AddRange(item.Tokens);
+                        result.Add(new Tok(K.Word, "WHERE"));
+                        result.AddRange(item.On);
+                        result.Add(new Tok(K.Sym, ")"));
+                        i += 2;
+                        continue;
+                    }
+                    result.AddRange(s.Skip(start).Take(i - start + 1));
+                }
                 return result;
             }
 
