@@ -150,9 +150,12 @@ namespace EntityFramework.Npgsql
             var table = Table(operation.Table);
             var name = Quote(column.Name);
             var type = ColumnType(column);
+            // As SQL Server's generator does, the old default goes first (an identity column has none to drop).
+            Statement("DO $$BEGIN\n" +
+                "IF EXISTS (SELECT 1 FROM pg_attribute WHERE attrelid = " + Literal(table) + "::regclass AND attname = " + Literal(column.Name) + " AND attidentity = '') THEN\n" +
+                "    ALTER TABLE " + table + " ALTER COLUMN " + name + " DROP DEFAULT;\n" +
+                "END IF;\nEND$$");
             var parts = new List<string>();
-            if (!column.IsIdentity)
-                parts.Add("ALTER COLUMN " + name + " DROP DEFAULT");
             parts.Add("ALTER COLUMN " + name + " TYPE " + type + " USING " + name + "::" + type);
             parts.Add("ALTER COLUMN " + name + (column.IsNullable == false ? " SET NOT NULL" : " DROP NOT NULL"));
             var defaultValue = DefaultValue(column);

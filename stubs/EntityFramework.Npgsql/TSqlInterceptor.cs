@@ -2,6 +2,7 @@
 // the program's T-SQL (every command text the provider didn't write itself, see GeneratedSql) before
 // it runs. Registered by configuration (entityFramework/interceptors). The names and column types it
 // translates against are read from the database's catalog and kept until a statement changes the schema.
+using System;
 using System.Collections.Concurrent;
 using System.Data.Common;
 using System.Data.Entity.Infrastructure.Interception;
@@ -14,6 +15,7 @@ namespace EntityFramework.Npgsql
     public sealed class TSqlInterceptor : DbCommandInterceptor
     {
         private static readonly ConcurrentDictionary<string, TSqlTranslator.Catalog> catalogs = new ConcurrentDictionary<string, TSqlTranslator.Catalog>();
+        private static readonly ConcurrentDictionary<string, string> translations = new ConcurrentDictionary<string, string>();
 
         public override void NonQueryExecuting(DbCommand command, DbCommandInterceptionContext<int> interceptionContext)
         {
@@ -39,7 +41,13 @@ namespace EntityFramework.Npgsql
             if (GeneratedSql.IsGenerated(sql))
             {
                 if (ChangesSchema(sql))
-                    catalogs.TryRemove(key, out _);
+                    Forget(key);
+                return;
+            }
+            string known;
+            if (translations.TryGetValue(key + "\n" + sql, out known))
+            {
+                command.CommandText = known;
                 return;
             }
             var reason = TSqlTranslator.NeedsInterpreter(sql);
@@ -51,10 +59,30 @@ namespace EntityFramework.Npgsql
             }
             var catalog = catalogs.GetOrAdd(key, _ => TSqlTranslator.Catalog.Load(command.Connection, command.Transaction));
             var parameters = command.Parameters.Cast<DbParameter>().Select(p => p.ParameterName.TrimStart('@')).ToList();
-            var translated = TSqlTranslator.Translate(sql, catalog, parameters);
+            string translated;
+            try
+            {
+                translated = TSqlTranslator.Translate(sql, catalog, parameters);
+            }
+            catch (Exception e)
+            {
+                // A shape the translator doesn't know: the command runs as written.
+                Trace.TraceWarning("T-SQL the translator can't read (" + e.Message + "): " + sql.Trim().Split('\n')[0]);
+                return;
+            }
             command.CommandText = GeneratedSql.Mark(translated);
             if (ChangesSchema(translated))
-                catalogs.TryRemove(key, out _);
+                Forget(key);
+            else
+                translations[key + "\n" + sql] = translated;
+        }
+
+        /// <summary>The schema changed: the catalog and the translations made against it are read again.</summary>
+        private static void Forget(string key)
+        {
+            catalogs.TryRemove(key, out _);
+            foreach (var text in translations.Keys.Where(k => k.StartsWith(key + "\n")).ToList())
+                translations.TryRemove(text, out _);
         }
 
         private static bool ChangesSchema(string sql)
