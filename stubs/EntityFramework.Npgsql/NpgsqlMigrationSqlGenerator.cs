@@ -76,7 +76,7 @@ namespace EntityFramework.Npgsql
 
         private void Statement(string sql, bool suppressTransaction = false)
         {
-            statements.Add(new MigrationStatement { Sql = GeneratedSql.Mark(sql), SuppressTransaction = suppressTransaction });
+            statements.Add(new MigrationStatement { Sql = GeneratedSql.MarkMigration(GeneratedSql.Mark(sql), migrationId), SuppressTransaction = suppressTransaction });
         }
 
         // Tables
@@ -253,7 +253,7 @@ namespace EntityFramework.Npgsql
                 return;
             }
             // Left unmarked: TSqlInterceptor translates it when it runs.
-            statements.Add(new MigrationStatement { Sql = operation.Sql, SuppressTransaction = operation.SuppressTransaction });
+            statements.Add(new MigrationStatement { Sql = GeneratedSql.MarkMigration(operation.Sql, migrationId), SuppressTransaction = operation.SuppressTransaction });
         }
 
         private static string FirstLine(string sql)

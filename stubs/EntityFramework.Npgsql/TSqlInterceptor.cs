@@ -17,9 +17,52 @@ namespace EntityFramework.Npgsql
         private static readonly ConcurrentDictionary<string, TSqlTranslator.Catalog> catalogs = new ConcurrentDictionary<string, TSqlTranslator.Catalog>();
         private static readonly ConcurrentDictionary<string, string> translations = new ConcurrentDictionary<string, string>();
 
+        /// <summary>
+        /// What a migration statement meets where it expects the schema that the first migrations' model
+        /// snapshots (their Source, not in the first commit) would have built: a table or column that isn't
+        /// there yet, or one that is there already.
+        /// </summary>
+        private static readonly string[] schemaStates = { "42P01", "42703", "42P07", "42701", "42704", "42710", "42P16", "42830", "2BP01", "42804" };
+
         public override void NonQueryExecuting(DbCommand command, DbCommandInterceptionContext<int> interceptionContext)
         {
+            var migrationId = GeneratedSql.MigrationOf(command.CommandText);
             Translate(command);
+            if (migrationId != null && command.Transaction != null)
+            {
+                // A savepoint, so that a statement passed over leaves the migration's transaction usable.
+                interceptionContext.UserState = migrationId;
+                Run(command, "SAVEPOINT requestor_migration_statement");
+            }
+        }
+
+        public override void NonQueryExecuted(DbCommand command, DbCommandInterceptionContext<int> interceptionContext)
+        {
+            var migrationId = interceptionContext.UserState as string;
+            if (migrationId == null)
+                return;
+            var error = interceptionContext.Exception as global::Npgsql.PostgresException;
+            if (error != null && schemaStates.Contains(error.SqlState))
+            {
+                Run(command, "ROLLBACK TO SAVEPOINT requestor_migration_statement");
+                Trace.TraceWarning("Migration " + migrationId + ": statement passed over on PostgreSQL (" + error.MessageText + "): " + command.CommandText.Trim().Split('\n')[0]);
+                interceptionContext.Exception = null;
+                interceptionContext.Result = 0;
+            }
+            else if (interceptionContext.Exception == null)
+            {
+                Run(command, "RELEASE SAVEPOINT requestor_migration_statement");
+            }
+        }
+
+        private static void Run(DbCommand command, string sql)
+        {
+            using (var savepoint = command.Connection.CreateCommand())
+            {
+                savepoint.Transaction = command.Transaction;
+                savepoint.CommandText = GeneratedSql.Mark(sql);
+                savepoint.ExecuteNonQuery();
+            }
         }
 
         public override void ReaderExecuting(DbCommand command, DbCommandInterceptionContext<DbDataReader> interceptionContext)
