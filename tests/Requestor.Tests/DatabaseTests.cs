@@ -5,7 +5,7 @@ using System.Data.Entity.Migrations;
 using System.Data.Entity.SqlServer;
 using System.Linq;
 using Npgsql;
-using Requestor.Domain.Enumerations;
+using Requestor.Domain.Model.Enumerations;
 using Requestor.Domain.Model.Entities;
 using Requestor.Domain.Repository;
 using Requestor.Application.Interfaces;
@@ -58,6 +58,38 @@ namespace Requestor.Tests
             Assert.Equal(migrator.GetLocalMigrations().OrderBy(m => m), migrator.GetDatabaseMigrations().OrderBy(m => m));
             using (var context = new RequestorDBContext())
                 Assert.True(context.Database.CompatibleWithModel(true));
+        }
+
+        [Fact]
+        public void TicketRepository_SavesATicketAndReadsItBack()
+        {
+            var tickets = IoCWorker.Resolve<ITicketRepository>();
+            var ticket = new Ticket { Subject = "Printer on fire", TicketType = TicketTypeEnum.Incident, CreatedUTC = new DateTime(2026, 3, 4, 5, 6, 7) };
+            tickets.Insert(ticket);
+            IoCWorker.Resolve<IUnitOfWork>().SaveChanges();
+            Assert.True(ticket.Id > 0);
+            DbContextManager.RemoveCurrentThreadDbContext();
+
+            var read = IoCWorker.Resolve<ITicketRepository>().Get(ticket.Id);
+            Assert.Equal("Printer on fire", read.Subject);
+            Assert.Equal(TicketTypeEnum.Incident, read.TicketType);
+            Assert.Equal(new DateTime(2026, 3, 4, 5, 6, 7), read.CreatedUTC);
+
+            // SqlFunctions.DateAdd (namespace SqlServer), as the dashboards shift CreatedUTC into local time.
+            var shifted = IoCWorker.Resolve<ITicketRepository>().Query().Where(t => t.Id == ticket.Id)
+                .Select(t => SqlFunctions.DateAdd("second", 3600, t.CreatedUTC)).Single();
+            Assert.Equal(new DateTime(2026, 3, 4, 6, 6, 7), shifted);
+            DbContextManager.RemoveCurrentThreadDbContext();
+        }
+
+        [Fact]
+        public void TicketCounterRepository_RawSqlGivesEachTypeItsNextNumber()
+        {
+            var counters = IoCWorker.Resolve<ITicketCounterRepository>();
+            int first = counters.GetNewCounter(TicketTypeEnum.Problem);
+            Assert.Equal(first + 1, counters.GetNewCounter(TicketTypeEnum.Problem));
+            Assert.True(counters.WasThereAnyTicket());
+            DbContextManager.RemoveCurrentThreadDbContext();
         }
 
         [Fact]
