@@ -47,6 +47,7 @@ namespace Requestor.Tests
             {
                 MigrationsAssembly = typeof(RequestorDBContext).Assembly,
                 MigrationsNamespace = "Requestor.Infrastructure.Repository.EF.Migrations",
+                ContextKey = "Requestor.Infrastructure.Repository.EF.Migrations.Configuration",
             });
         }
 
@@ -55,7 +56,8 @@ namespace Requestor.Tests
         {
             var migrator = Migrator();
             Assert.Empty(migrator.GetPendingMigrations());
-            Assert.Equal(migrator.GetLocalMigrations().OrderBy(m => m), migrator.GetDatabaseMigrations().OrderBy(m => m));
+            // Beside them, the automatic migration that the first migration's Source makes EF run on an empty database.
+            Assert.Equal(migrator.GetLocalMigrations().OrderBy(m => m), migrator.GetDatabaseMigrations().Where(m => !m.EndsWith("_AutomaticMigration")).OrderBy(m => m));
             using (var context = new RequestorDBContext())
                 Assert.True(context.Database.CompatibleWithModel(true));
         }
