@@ -701,10 +701,61 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations
             AddColumn("dbo.WebHookQueueItems", "Authentication", c => c.Boolean(nullable: false));
             AddColumn("dbo.WebHookQueueItems", "UserName", c => c.String());
             AddColumn("dbo.WebHookQueueItems", "Password", c => c.String());
+            // The columns that the model maps as nullable and that the first commit's migrations leave NOT NULL.
+            AlterColumn("dbo.Activities", "DefaultTimeInMinutes", c => c.Long());
+            AlterColumn("dbo.Audits", "ConfigurationItemId", c => c.Int());
+            AlterColumn("dbo.AutomationEventActions", "ContentType", c => c.Int());
+            AlterColumn("dbo.AutomationEventActions", "FormMethod", c => c.Int());
+            AlterColumn("dbo.AutomationEventLogs", "TicketId", c => c.Int());
+            AlterColumn("dbo.CallGridColumns", "CallFieldId", c => c.Int());
+            AlterColumn("dbo.ChatProfiles", "InternalAvailability", c => c.Int());
+            AlterColumn("dbo.CustomColumns", "CustomFieldId", c => c.Int());
+            AlterColumn("dbo.CustomerGridColumns", "CustomerFieldId", c => c.Int());
+            AlterColumn("dbo.EmailBlackListLogs", "ServiceMailboxId", c => c.Int());
+            AlterColumn("dbo.Events", "TicketId", c => c.Int());
+            AlterColumn("dbo.ReportColumns", "CategoryId", c => c.Int());
+            AlterColumn("dbo.ReportColumns", "CustomFieldId", c => c.Int());
+            AlterColumn("dbo.ReportColumns", "CustomFormFieldId", c => c.Int());
+            AlterColumn("dbo.ReportConditions", "CustomFieldId", c => c.Int());
+            AlterColumn("dbo.ReportConditions", "CustomFormFieldId", c => c.Int());
+            AlterColumn("dbo.ReportConditions", "ValueSpecial", c => c.Int());
+            AlterColumn("dbo.Statistics", "TicketId", c => c.Int());
+            AlterColumn("dbo.SupportCentreArticles", "UserProviderKey", c => c.String(maxLength: 184));
+            AlterColumn("dbo.Surveys", "Title", c => c.String());
+            AlterColumn("dbo.Tasks", "TicketId", c => c.Int());
+            AlterColumn("dbo.TicketSatisfactions", "SatisfactionOptionId", c => c.Int());
+            AlterColumn("dbo.TicketSchedulers", "Term", c => c.Long());
+            AlterColumn("dbo.ViewRules", "CustomFieldId", c => c.Int());
+            AlterColumn("dbo.ViewRules", "CustomFormFieldId", c => c.Int());
         }
 
         public override void Down()
         {
+            AlterColumn("dbo.ViewRules", "CustomFormFieldId", c => c.Int(nullable: false));
+            AlterColumn("dbo.ViewRules", "CustomFieldId", c => c.Int(nullable: false));
+            AlterColumn("dbo.TicketSchedulers", "Term", c => c.Long(nullable: false));
+            AlterColumn("dbo.TicketSatisfactions", "SatisfactionOptionId", c => c.Int(nullable: false));
+            AlterColumn("dbo.Tasks", "TicketId", c => c.Int(nullable: false));
+            AlterColumn("dbo.Surveys", "Title", c => c.String(nullable: false));
+            AlterColumn("dbo.SupportCentreArticles", "UserProviderKey", c => c.String(nullable: false, maxLength: 184));
+            AlterColumn("dbo.Statistics", "TicketId", c => c.Int(nullable: false));
+            AlterColumn("dbo.ReportConditions", "ValueSpecial", c => c.Int(nullable: false));
+            AlterColumn("dbo.ReportConditions", "CustomFormFieldId", c => c.Int(nullable: false));
+            AlterColumn("dbo.ReportConditions", "CustomFieldId", c => c.Int(nullable: false));
+            AlterColumn("dbo.ReportColumns", "CustomFormFieldId", c => c.Int(nullable: false));
+            AlterColumn("dbo.ReportColumns", "CustomFieldId", c => c.Int(nullable: false));
+            AlterColumn("dbo.ReportColumns", "CategoryId", c => c.Int(nullable: false));
+            AlterColumn("dbo.Events", "TicketId", c => c.Int(nullable: false));
+            AlterColumn("dbo.EmailBlackListLogs", "ServiceMailboxId", c => c.Int(nullable: false));
+            AlterColumn("dbo.CustomerGridColumns", "CustomerFieldId", c => c.Int(nullable: false));
+            AlterColumn("dbo.CustomColumns", "CustomFieldId", c => c.Int(nullable: false));
+            AlterColumn("dbo.ChatProfiles", "InternalAvailability", c => c.Int(nullable: false));
+            AlterColumn("dbo.CallGridColumns", "CallFieldId", c => c.Int(nullable: false));
+            AlterColumn("dbo.AutomationEventLogs", "TicketId", c => c.Int(nullable: false));
+            AlterColumn("dbo.AutomationEventActions", "FormMethod", c => c.Int(nullable: false));
+            AlterColumn("dbo.AutomationEventActions", "ContentType", c => c.Int(nullable: false));
+            AlterColumn("dbo.Audits", "ConfigurationItemId", c => c.Int(nullable: false));
+            AlterColumn("dbo.Activities", "DefaultTimeInMinutes", c => c.Long(nullable: false));
             DropColumn("dbo.WebHookQueueItems", "Password");
             DropColumn("dbo.WebHookQueueItems", "UserName");
             DropColumn("dbo.WebHookQueueItems", "Authentication");
