@@ -285,6 +285,8 @@ namespace RequestorWebMVC
                         IpBlackListConfig.Load();
                         MultiFactorAuthenticationConfig.Load();
                         SingleSignOnConfig.Load();
+                        // The sign-in reads the password policy (failed attempts, lock time) from the first POST on.
+                        PasswordPolicyConfig.Load();
 
                         // CORS is enabled for every origin, header and method only when the
                         // configuration flag is on. It must follow RequestorConfig.Load.
