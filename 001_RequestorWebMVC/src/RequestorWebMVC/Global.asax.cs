@@ -1006,6 +1006,9 @@ namespace RequestorWebMVC
         {
             // Contexts bound to the HTTP request are removed when it ends. Thread-bound contexts
             // used by the timers are handled in their own finally blocks.
+            // Mono ends the request of an asynchronous handler (Web API, OData) on a thread without HttpContext.Current.
+            if (HttpContext.Current == null)
+                HttpContext.Current = Context;
             DbContextManager.RemoveCurrentHttpContextDbContext();
         }
 
