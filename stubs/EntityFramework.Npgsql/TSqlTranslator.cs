@@ -275,7 +275,12 @@ namespace EntityFramework.Npgsql
                 if (!procedural)
                     return string.Join(";\n", body.Where(s => s.Length > 0));
                 var declarations = string.Concat(variables.Select(v => "    v_" + v.Key.ToLowerInvariant() + " " + v.Value + ";\n"));
-                return "DO $tsql$\nDECLARE\n" + declarations + "BEGIN\n" + string.Concat(body.Select(s => s.Length > 0 ? s + ";\n" : "")) + "END\n$tsql$";
+                // An UPDATE or DELETE in a procedural batch reworks rows an older database held: where it meets a
+                // table or column that the lost model snapshots would have built by then, it is passed over, and the
+                // batch's other statements (seed rows) still run.
+                return "DO $tsql$\nDECLARE\n" + declarations + "BEGIN\n" + string.Concat(body.Select(s => s.Length == 0 ? ""
+                    : s.StartsWith("UPDATE") || s.StartsWith("DELETE") ? "BEGIN\n" + s + ";\nEXCEPTION WHEN undefined_column OR undefined_table THEN RAISE WARNING 'passed over: %', SQLERRM;\nEND;\n"
+                    : s + ";\n")) + "END\n$tsql$";
             }
 
             private Tok Peek(int offset = 0)
