@@ -851,6 +851,7 @@ namespace Requestor.Application.Core.Install
         private static string GetMostLikelyAdministrator()
         {
             string likelyAdminUserProviderKey;
+            DomainUserName domainUserNameLikleyAdmin = string.IsNullOrEmpty(RequestorConfig.loadedConfig.ActiveDirectoryRequestorAdminUsername) ? null : new DomainUserName(RequestorConfig.loadedConfig.ActiveDirectoryRequestorAdminUsername);
             DomainUserName domainUserNameAdmin = new DomainUserName()
             {
                 UserName = "admin",
@@ -861,9 +862,9 @@ namespace Requestor.Application.Core.Install
             // is an administrator, then the local "admin" if it is an administrator, then the
             // first administrator found.
             if (RequestorConfig.loadedConfig.AuthentificationModules.ActiveDirectoryLdap.Active && !string.IsNullOrEmpty(RequestorConfig.loadedConfig.ActiveDirectoryRequestorAdminUsername)
-                && MembershipR.GetUser(new DomainUserName(RequestorConfig.loadedConfig.ActiveDirectoryRequestorAdminUsername), UserAccountStorageEnum.LDAP) is MembershipUserR likelyAdmin && likelyAdmin.IsAdministrator)
+                && MembershipR.GetUser(domainUserNameLikleyAdmin, UserAccountStorageEnum.LDAP) is MembershipUserR likelyAdmin && likelyAdmin.IsAdministrator)
             {
-                likelyAdminUserProviderKey = MembershipR.GetUser(new DomainUserName(RequestorConfig.loadedConfig.ActiveDirectoryRequestorAdminUsername), UserAccountStorageEnum.LDAP).UserProviderKey;
+                likelyAdminUserProviderKey = MembershipR.GetUser(domainUserNameLikleyAdmin, UserAccountStorageEnum.LDAP).UserProviderKey;
             }
             else if (MembershipR.GetUser(domainUserNameAdmin, UserAccountStorageEnum.SQL) is MembershipUserR admin && admin.IsAdministrator)
             {
