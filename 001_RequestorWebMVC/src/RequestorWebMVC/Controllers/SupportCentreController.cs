@@ -1,0 +1,88 @@
+using Microsoft.AspNet.Identity;
+using Requestor.Application.Core.Config;
+using Requestor.Application.Core.Users;
+using Requestor.Application.Security;
+using Requestor.Domain.Model.Enumerations;
+using RequestorWebMVC.Models;
+using System.Web.Mvc;
+
+namespace RequestorWebMVC.Controllers
+{
+    /// <summary>
+    /// The public sign-in pages the routes of Global.asax point at: LogOn/ shows the sign-in form,
+    /// which posts to Account/LogOn, and Account/LogOnChangePassword is where Account/LogOn sends a
+    /// database user whose password breaks the password policy or has expired; the new password is
+    /// set there and the user is then signed in. The other pages these routes name are not in the
+    /// first commit.
+    /// </summary>
+    public class SupportCentreController : Controller
+    {
+        [AllowAnonymous]
+        public ActionResult LogOnDefault()
+        {
+            // The storage chosen last time, kept in a cookie by Account/LogOn, is preselected.
+            UserAccountStorageEnum storage;
+            System.Web.HttpCookie storageCookie = Request.Cookies["LogOnSelectedStorage"];
+            if (storageCookie == null || !System.Enum.TryParse(storageCookie.Value, out storage))
+            {
+                storage = RequestorConfig.loadedConfig.AuthentificationModules.Sql.Active ? UserAccountStorageEnum.SQL : UserAccountStorageEnum.LDAP;
+            }
+            return View(new LogOnModel { SelectedStorage = storage });
+        }
+
+        [AllowAnonymous]
+        public ActionResult LogOnChangePassword(string changePasswordModelError)
+        {
+            ViewBag.ChangePasswordModelError = changePasswordModelError;
+            return View(new UserAccountChangePasswordModel());
+        }
+
+        [HttpPost]
+        [AllowAnonymous]
+        public ActionResult LogOnChangePassword(UserAccountChangePasswordModel model, string ru, string username, bool remeberMe = false)
+        {
+            if (ModelState.IsValid)
+            {
+                if (RequestorConfig.loadedConfig.AuthentificationModules.Sql.LogOnType == RequestorConfig.AuthentificationModulesConfig.SqlLoginTypeEnum.Email)
+                {
+                    // In e-mail mode Account/LogOn passes the address that was typed.
+                    var userOwin = UserManagers.GetUserManager(UserAccountStorageEnum.SQL).FindByEmail(username);
+                    username = userOwin != null ? userOwin.UserName : username;
+                }
+
+                if (model.NewPassword != model.ConfirmPassword)
+                {
+                    ModelState.AddModelError("", ControllerResources.AccountController.PasswordsDoNotMatch);
+                }
+                else if (!MembershipR.ValidateUser(username, model.CurrentPassword, UserAccountStorageEnum.SQL, true))
+                {
+                    ModelState.AddModelError("", ControllerResources.AccountController.CurrentPasswordIsNotValid);
+                }
+                else
+                {
+                    MembershipUserR user = MembershipR.GetUser(new DomainUserName(username), UserAccountStorageEnum.SQL);
+                    string error;
+                    if (!PasswordHelper.CheckPasswordPolicy(model.NewPassword, user, out error, true, true))
+                    {
+                        ModelState.AddModelError("", error);
+                    }
+                    else if ((user.User.GetUserManager() as SQLUserManager).ResetPassword(user.User, model.NewPassword).Succeeded)
+                    {
+                        AccountController.SetAuthCookie(user.UserNameWithDomain, remeberMe, user.UserProviderKey);
+                        if (Url.IsLocalUrl(ru))
+                        {
+                            return Redirect(ru);
+                        }
+                        return RedirectToAction("Index", "Desktop");
+                    }
+                    else
+                    {
+                        ModelState.AddModelError("", ControllerResources.AccountController.PasswordChangeFailed);
+                    }
+                }
+            }
+
+            return View(model);
+        }
+    }
+}
