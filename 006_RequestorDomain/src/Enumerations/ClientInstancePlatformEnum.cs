@@ -9,6 +9,6 @@ namespace Requestor.Domain.Enumerations
         Android = 1,
         iOS = 2,
         Web = 3,
-        AndroidFCM = 4,
+        AndroidFCM = 4
     }
 }

@@ -6,6 +6,6 @@ namespace Requestor.Domain.Enumerations
     public enum SlaCounterModeEnum
     {
         DownCounter = 1,
-        UpCounter = 2,
+        UpCounter = 2
     }
 }

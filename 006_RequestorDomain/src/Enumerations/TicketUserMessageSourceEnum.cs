@@ -8,6 +8,6 @@ namespace Requestor.Domain.Enumerations
         Web = 1,
         Email = 2,
         Api = 3,
-        AutoMessage = 4,
+        AutoMessage = 4
     }
 }

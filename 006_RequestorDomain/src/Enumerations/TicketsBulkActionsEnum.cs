@@ -6,6 +6,6 @@ namespace Requestor.Domain.Enumerations
     public enum TicketsBulkActionsEnum
     {
         TicketTags = 1,
-        Categories = 2,
+        Categories = 2
     }
 }

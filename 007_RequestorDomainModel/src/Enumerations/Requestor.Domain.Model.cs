@@ -74,14 +74,14 @@ namespace Requestor.Domain.Model.Enumerations
         [Display(Name = "CustomFormFieldItem", ResourceType = typeof(Requestor.Domain.Model.Enumerations.Localization.ApprovalInitiatorEnum))]
         CustomFormFieldItem = 1,
         [Display(Name = "InventoryConfigurationItem", ResourceType = typeof(Requestor.Domain.Model.Enumerations.Localization.ApprovalInitiatorEnum))]
-        InventoryConfigurationItem = 2,
+        InventoryConfigurationItem = 2
     }
 
     public enum ApprovalItemApprovingObjectSpecialValueEnum
     {
         WorkPositionsOnConfigurationItem = 1,
         SubmitterBossWorkPosition = 2,
-        ParentWorkPositionsOfWorkPositionsOnConfigurationItem = 3,
+        ParentWorkPositionsOfWorkPositionsOnConfigurationItem = 3
     }
 
     /// <summary>
@@ -109,7 +109,7 @@ namespace Requestor.Domain.Model.Enumerations
         Beginning = 1,
         Preparation = 2,
         Testing = 3,
-        Resolution = 4,
+        Resolution = 4
     }
 
     public enum ApprovalStateEnum
@@ -390,7 +390,7 @@ namespace Requestor.Domain.Model.Enumerations
     public enum ChatProfileDisplayStyleTypeEnum
     {
         Small = 1,
-        Rectangle = 2,
+        Rectangle = 2
     }
 
     public enum ChatProfilePositionEnum
@@ -414,7 +414,7 @@ namespace Requestor.Domain.Model.Enumerations
     {
         Small = 1,
         Medium = 2,
-        Large = 3,
+        Large = 3
     }
 
     /// <summary>
@@ -513,7 +513,7 @@ namespace Requestor.Domain.Model.Enumerations
     public enum ConfigurationItemRelationEnum
     {
         Manual = 1,
-        System = 2,
+        System = 2
     }
 
     public enum ContentTypeEnum
@@ -618,7 +618,7 @@ namespace Requestor.Domain.Model.Enumerations
     public enum EmailNotificationDependsOnEnum
     {
         ServiceMailbox = 1,
-        Service = 2,
+        Service = 2
     }
 
     public enum EmailRuleConditionFieldEnum
@@ -687,7 +687,7 @@ namespace Requestor.Domain.Model.Enumerations
     public enum FormMethodEnum
     {
         Post = 1,
-        Get = 2,
+        Get = 2
     }
 
     /// <summary>
@@ -701,7 +701,7 @@ namespace Requestor.Domain.Model.Enumerations
         Four = 4,
         Five = 5,
         Seven = 7,
-        Ten = 10,
+        Ten = 10
     }
 
     /// <summary>
@@ -930,16 +930,6 @@ namespace Requestor.Domain.Model.Enumerations
         ChangeImplementationRejected = 510,
         ChangeImplementationAccepted = 512,
         ChangeReactivated = 514,
-        IncidentImpactChanged = 225,
-        IncidentPriorityChanged = 226,
-        IncidentRequest2ndLineApproval = 227,
-        IncidentRequestAttachApproval = 228,
-        IncidentRequestWorkflowTransitionApproval = 229,
-        IncidentSolutionApproval = 230,
-        ServiceRequestPriorityChanged = 325,
-        ServiceRequestSolutionApproval = 326,
-        InternalResponse_CreateSubmitter = 25,
-        InternalResponse_AssignEveryone = 26,
         Issue_NotificationOnSpecialistSolverChange = 231,
         Request_NotificationOnSpecialistSolverChange = 327,
     }
@@ -1012,7 +1002,7 @@ namespace Requestor.Domain.Model.Enumerations
         High = 2,
         Medium = 3,
         Low = 4,
-        VeryLow = 5,
+        VeryLow = 5
     }
 
     /// <summary>
@@ -1021,7 +1011,7 @@ namespace Requestor.Domain.Model.Enumerations
     public enum PriorityTypeEnum
     {
         SimplePriority = 0,
-        PriorityMatrix = 1,
+        PriorityMatrix = 1
     }
 
     public enum ProbabilityEnum
@@ -1048,7 +1038,7 @@ namespace Requestor.Domain.Model.Enumerations
     {
         ListReport = 1,
         GroupBy = 2,
-        Time = 3,
+        Time = 3
     }
 
     public enum RequestorModuleEnum
@@ -1064,8 +1054,7 @@ namespace Requestor.Domain.Model.Enumerations
         Events = 9,
         TrackTimeRecords = 10,
         Tasks = 11,
-        Products = 12,
-        OperatorGroupsAccessToManageCustomerGroups = 13,
+        Products = 12
     }
 
     /// <summary>
@@ -1077,7 +1066,7 @@ namespace Requestor.Domain.Model.Enumerations
         High = 2,
         Medium = 3,
         Low = 4,
-        VeryLow = 5,
+        VeryLow = 5
     }
 
     public enum SatisfactionEvaluationType
@@ -1176,7 +1165,7 @@ namespace Requestor.Domain.Model.Enumerations
         TicketOperator = 8,
         CustomerGroup = 9,
         Priority = 103,
-        Category = 104,
+        Category = 104
     }
 
     public enum SlaGoalConditionOperatorEnum
@@ -1211,7 +1200,7 @@ namespace Requestor.Domain.Model.Enumerations
 
     public enum SurveyTypeEnum
     {
-        Form = 1,
+        Form = 1
     }
 
     public enum TaskCategoryShareTypeEnum

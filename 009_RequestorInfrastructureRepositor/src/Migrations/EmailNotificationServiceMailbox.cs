@@ -29,22 +29,9 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations
 		
 		public override void Up()
 		{
-			var notificationResourceExceptions = new List<Domain.Model.Enumerations.NotificationResourceEnum>
-			{
-					Domain.Model.Enumerations.NotificationResourceEnum.IncidentImpactChanged,
-					Domain.Model.Enumerations.NotificationResourceEnum.IncidentPriorityChanged,
-					Domain.Model.Enumerations.NotificationResourceEnum.IncidentRequest2ndLineApproval,
-					Domain.Model.Enumerations.NotificationResourceEnum.IncidentRequestAttachApproval,
-					Domain.Model.Enumerations.NotificationResourceEnum.IncidentRequestWorkflowTransitionApproval,
-					Domain.Model.Enumerations.NotificationResourceEnum.IncidentSolutionApproval,
-					Domain.Model.Enumerations.NotificationResourceEnum.ServiceRequestPriorityChanged,
-					Domain.Model.Enumerations.NotificationResourceEnum.ServiceRequestSolutionApproval,
-			};
-			
 			AddColumn("dbo.EmailNotificationLanguages", "ServiceMailboxId", c => c.Int());
 			AddColumn("dbo.EmailNotifications", "DependsOn", c => c.Int());
-			Sql($"UPDATE dbo.EmailNotifications SET DependsOn = {((int)Domain.Model.Enumerations.NotificationResourceEnum.TicketCreated).ToString()} " +
-				"WHERE NotificationResource NOT IN (" + string.Join(",", notificationResourceExceptions.Select(sl => (int)sl)) + ")");
+			Sql($"UPDATE dbo.EmailNotifications SET DependsOn = {((int)Domain.Model.Enumerations.NotificationResourceEnum.TicketCreated).ToString()}");
 
 
 			CreateIndex("dbo.EmailNotificationLanguages", "ServiceMailboxId");

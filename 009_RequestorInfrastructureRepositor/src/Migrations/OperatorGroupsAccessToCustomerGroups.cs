@@ -41,10 +41,6 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations
                 .ForeignKey("dbo.OperatorGroups", t => t.OperatorGroupId, cascadeDelete: true)
                 .Index(t => t.CustomerGroupId)
                 .Index(t => t.OperatorGroupId);
-
-            Sql($@"INSERT INTO [dbo].[RequestorModules] ([Module],[Available],[Operators],[SmartUsers],[EndUsers],[IndividualAccess]) 
-                    VALUES ({(int)Requestor.Domain.Model.Enumerations.RequestorModuleEnum.OperatorGroupsAccessToManageCustomerGroups},1,1,0,0,0)");
-
         }
         
         public override void Down()
@@ -54,8 +50,6 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations
             DropIndex("dbo.OperatorGroupsAccessToCustomerGroups", new[] { "OperatorGroupId" });
             DropIndex("dbo.OperatorGroupsAccessToCustomerGroups", new[] { "CustomerGroupId" });
             DropTable("dbo.OperatorGroupsAccessToCustomerGroups");
-
-            Sql($"DELETE FROM [dbo].[RequestorModules] WHERE [Module] = {(int)Requestor.Domain.Model.Enumerations.RequestorModuleEnum.OperatorGroupsAccessToManageCustomerGroups}");
         }
     }
 }

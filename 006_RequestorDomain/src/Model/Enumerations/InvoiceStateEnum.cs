@@ -7,6 +7,6 @@ namespace Requestor.Domain.Model.Enumerations
     {
         DoNotInvoice = 1,
         ToInvoice = 2,
-        Invoiced = 3,
+        Invoiced = 3
     }
 }

@@ -9,6 +9,6 @@ namespace Requestor.Domain.Model.Enumerations
         en,
         de,
         cs,
-        sk,
+        sk
     }
 }

@@ -8,6 +8,6 @@ namespace Requestor.Domain.Model.Enumerations
         FirstResponseTime = 1,
         ResolutionTime = 2,
         ResponseTime = 3,
-        StartSolvingTime = 4,
+        StartSolvingTime = 4
     }
 }

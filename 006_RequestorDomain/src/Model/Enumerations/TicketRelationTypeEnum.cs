@@ -6,6 +6,6 @@ namespace Requestor.Domain.Model.Enumerations
     public enum TicketRelationTypeEnum
     {
         TwoWayRelation = 1,
-        TreeRelation = 2,
+        TreeRelation = 2
     }
 }

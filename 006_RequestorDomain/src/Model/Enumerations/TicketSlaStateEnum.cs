@@ -7,6 +7,6 @@ namespace Requestor.Domain.Model.Enumerations
     {
         Running = 1,
         Paused = 2,
-        Finished = 3,
+        Finished = 3
     }
 }

@@ -24,6 +24,6 @@ namespace Requestor.Application.Core.Roles
 		/// <summary>
 		/// Represents a standard user account who can request a contact.
 		/// </summary>
-		SmartUser,
+		SmartUser
 	}
 }
