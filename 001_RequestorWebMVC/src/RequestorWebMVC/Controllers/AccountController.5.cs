@@ -286,7 +286,7 @@ namespace RequestorWebMVC.Controllers
 		[AllowAnonymous]
 		public ActionResult LogOn(string id, string ReturnUrl)
 		{
-			return RedirectToAction("LogOnDefault", new { laguageToken = "SupportCentre", username = "", id, ReturnUrl });
+			return RedirectToAction("LogOnDefault", "SupportCentre", new { laguageToken = "SupportCentre", username = "", id, ReturnUrl });
 		}
 		[AllowAnonymous]
 		public ActionResult LogOnTORLADOR(string SAMLart)
