@@ -147,7 +147,7 @@ namespace Requestor.Application.Core.Config
 
         public class SpamSettings
         {
-            public SpamActionEnum SpamAction;
+            public SpamActionEnum SpamAction = SpamActionEnum.DoNothingWithSenderEmail;
             public int? DeleteSpamAfterDays;
         }
 
@@ -176,7 +176,7 @@ namespace Requestor.Application.Core.Config
         public class ArchiveSettings
         {
             public bool Active;
-            public ArchiveModeEnum ArchiveMode;
+            public ArchiveModeEnum ArchiveMode = ArchiveModeEnum.FromClosure;
             public int Months;
             public int Days;
         }
@@ -226,7 +226,7 @@ namespace Requestor.Application.Core.Config
         public string TicketArchiveFolder;
         public long TicketArchiveFolderMaxMegabytesSize = 1024;
         public string TicketRefPrefixValdeRia;
-        public TicketMessagesOrderEnum TicketMessagesOrder;
+        public TicketMessagesOrderEnum TicketMessagesOrder = TicketMessagesOrderEnum.Ascending;
         public bool TicketMessageAllowEdit;
         public bool TicketMessageAllowDelete;
         public bool TicketAllowSplit;
