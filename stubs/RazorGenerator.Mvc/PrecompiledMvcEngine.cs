@@ -1,6 +1,6 @@
 // Stand-in for RazorGenerator.Mvc (PrecompiledMvcEngine): a view engine that serves the views compiled
 // into assemblies by RazorGenerator, for views, partials, layouts and _ViewStart pages. A view is found
-// by its [PageVirtualPath] attribute, or else by the class name the generator gives the view of a
+// by its [PageVirtualPath] attribute, or by the class name the generator gives the view of a
 // path ("~/Views/Home/Index.cshtml" is class _Page_Views_Home_Index_cshtml).
 using System;
 using System.Collections.Generic;
@@ -79,10 +79,11 @@ namespace RazorGenerator.Mvc
                         continue;
                     }
                     var attribute = type.GetCustomAttributes(typeof(PageVirtualPathAttribute), false).Cast<PageVirtualPathAttribute>().FirstOrDefault();
-                    var key = attribute != null ? attribute.VirtualPath : type.Name;
-                    // The first view found for a path is served.
-                    if (!mappings.ContainsKey(key))
-                        mappings.Add(key, type);
+                    // The first view found for a path is served; a view is also found under its class name,
+                    // which names the path MVC asks for where the attribute names another.
+                    foreach (var key in attribute != null ? new[] { attribute.VirtualPath, type.Name } : new[] { type.Name })
+                        if (!mappings.ContainsKey(key))
+                            mappings.Add(key, type);
                 }
             }
             return mappings;

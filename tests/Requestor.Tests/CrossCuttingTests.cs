@@ -1,6 +1,7 @@
 using System.IO;
 using Requestor.Application.Core.Config;
 using Requestor.Domain.Model.Enumerations;
+using RazorGenerator.Mvc;
 using Xunit;
 
 namespace Requestor.Tests
@@ -29,6 +30,15 @@ namespace Requestor.Tests
                 RequestorConfig.loadedConfig = saved;
                 File.Delete(file);
             }
+        }
+
+        [Fact]
+        public void PrecompiledMvcEngine_FindsACompiledViewWhereItsActionAsksForIt()
+        {
+            // CustomFields/Add and View/AllViews' "_TableViews": their attributes name ~/CustomFields/Add.cshtml and ~/Views/_TableViews.cshtml.
+            var engine = new PrecompiledMvcEngine(typeof(ASP._Page_Views_CustomFields_Add_cshtml).Assembly);
+            Assert.True(engine.Exists("~/Views/CustomFields/Add.cshtml"));
+            Assert.True(engine.Exists("~/Views/View/_TableViews.cshtml"));
         }
     }
 }
