@@ -250,6 +250,8 @@ namespace RequestorWebMVC
             GlobalConfiguration.Configuration.MessageHandlers.Add(new BasicAuthMessageHandler { PrincipalProvider = new RequestorApiPrincipalProvider() });
             ModelBinders.Binders.Add(typeof(TimeZoneInfo), new TimeZoneInfoModelBinder());
             ModelBinders.Binders.Add(typeof(double), new DoubleModelBinder());
+            // Form values read unvalidated where the action or property opts out of request validation.
+            ValueProviderFactories.Factories[ValueProviderFactories.Factories.IndexOf(ValueProviderFactories.Factories.OfType<FormValueProviderFactory>().First())] = new UnvalidatedFormValueProviderFactory();
 
             var directory = new DirectoryInfo(System.Web.Hosting.HostingEnvironment.MapPath("~/App_Data"));
             if (IsThereRequestorConfigOrRegistration())
