@@ -1,4 +1,9 @@
+using System;
+using System.ComponentModel.DataAnnotations;
 using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Resources;
 using Requestor.Application.Core.Config;
 using Requestor.Domain.Model.Enumerations;
 using RazorGenerator.Mvc;
@@ -39,6 +44,41 @@ namespace Requestor.Tests
             var engine = new PrecompiledMvcEngine(typeof(ASP._Page_Views_CustomFields_Add_cshtml).Assembly);
             Assert.True(engine.Exists("~/Views/CustomFields/Add.cshtml"));
             Assert.True(engine.Exists("~/Views/View/_TableViews.cshtml"));
+        }
+
+        private static readonly Assembly[] ProgramAssemblies =
+        {
+            typeof(Requestor.Domain.Model.Entities.Localization).Assembly, typeof(RequestorConfig).Assembly,
+            typeof(Requestor.Application.Services.SurveyService).Assembly, typeof(RequestorWebMVC.SharedStuff).Assembly,
+            typeof(ASP._Page_Views_CustomFields_Add_cshtml).Assembly,
+        };
+
+        [Fact]
+        public void ResourceClasses_FindEveryKeyTheyName()
+        {
+            var missing = ProgramAssemblies.SelectMany(a => a.GetTypes())
+                .Where(t => t.GetProperty("ResourceManager", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)?.PropertyType == typeof(ResourceManager))
+                .SelectMany(t => t.GetProperties(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Where(p => p.PropertyType == typeof(string))
+                    .Where(p => { try { return p.GetValue(null) == null; } catch (TargetInvocationException) { return true; } })
+                    .Select(p => t.FullName + "." + p.Name))
+                .ToList();
+            Assert.Empty(missing);
+        }
+
+        [Fact]
+        public void DisplayAndValidationAttributes_FindTheirTextsInTheirResourceType()
+        {
+            var missing = ProgramAssemblies.SelectMany(a => a.GetTypes())
+                .SelectMany(t => t.GetMembers(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                .SelectMany(m => m.GetCustomAttributes(false).Select(a =>
+                    a is DisplayAttribute d && d.ResourceType != null && d.Name != null ? Tuple.Create(d.ResourceType, d.Name)
+                    : a is ValidationAttribute v && v.ErrorMessageResourceType != null ? Tuple.Create(v.ErrorMessageResourceType, v.ErrorMessageResourceName)
+                    : null).Where(x => x != null))
+                .Distinct()
+                .Where(x => x.Item1.GetProperty(x.Item2, BindingFlags.Static | BindingFlags.Public)?.GetValue(null) == null)
+                .Select(x => x.Item1.FullName + "." + x.Item2)
+                .ToList();
+            Assert.Empty(missing);
         }
     }
 }

@@ -32,9 +32,33 @@ namespace ModelResources {
             }
         }
 
+        public static string Body {
+            get {
+                return ResourceManager.GetString("Body", resourceCulture);
+            }
+        }
+
+        public static string DependsOn {
+            get {
+                return ResourceManager.GetString("DependsOn", resourceCulture);
+            }
+        }
+
         public static string Mailbox {
             get {
                 return ResourceManager.GetString("Mailbox", resourceCulture);
+            }
+        }
+
+        public static string Service {
+            get {
+                return ResourceManager.GetString("Service", resourceCulture);
+            }
+        }
+
+        public static string Subject {
+            get {
+                return ResourceManager.GetString("Subject", resourceCulture);
             }
         }
     }

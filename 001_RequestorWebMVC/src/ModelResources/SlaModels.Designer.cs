@@ -62,6 +62,12 @@ namespace ModelResources {
             }
         }
 
+        public static string MinimumCounterValueError {
+            get {
+                return ResourceManager.GetString("MinimumCounterValueError", resourceCulture);
+            }
+        }
+
         public static string Name {
             get {
                 return ResourceManager.GetString("Name", resourceCulture);

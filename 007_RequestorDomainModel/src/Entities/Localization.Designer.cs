@@ -105,6 +105,15 @@ namespace Requestor.Domain.Model.Entities {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Category name.
+        /// </summary>
+        public static string CategoryName {
+            get {
+                return ResourceManager.GetString("CategoryName", resourceCulture);
+            }
+        }
+
+        /// <summary>
         ///   Looks up a localized string similar to Closed.
         /// </summary>
         public static string ClosedUTC {
@@ -141,6 +150,15 @@ namespace Requestor.Domain.Model.Entities {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Add a -- Please select -- item.
+        /// </summary>
+        public static string CustomFieldModel_AddSelectItem {
+            get {
+                return ResourceManager.GetString("CustomFieldModel_AddSelectItem", resourceCulture);
+            }
+        }
+
+        /// <summary>
         ///   Looks up a localized string similar to Deadline.
         /// </summary>
         public static string DeadlineUTC {
@@ -159,6 +177,15 @@ namespace Requestor.Domain.Model.Entities {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Description (optional).
+        /// </summary>
+        public static string Description_optional {
+            get {
+                return ResourceManager.GetString("Description_optional", resourceCulture);
+            }
+        }
+
+        /// <summary>
         ///   Looks up a localized string similar to Name displayed.
         /// </summary>
         public static string DisplayName {
@@ -167,6 +194,24 @@ namespace Requestor.Domain.Model.Entities {
             }
         }
         
+        /// <summary>
+        ///   Looks up a localized string similar to Item title.
+        /// </summary>
+        public static string DropDownItemTitle {
+            get {
+                return ResourceManager.GetString("DropDownItemTitle", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Editable.
+        /// </summary>
+        public static string Editable {
+            get {
+                return ResourceManager.GetString("Editable", resourceCulture);
+            }
+        }
+
         /// <summary>
         ///   Looks up a localized string similar to Supervisor.
         /// </summary>
@@ -330,6 +375,15 @@ namespace Requestor.Domain.Model.Entities {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Icon.
+        /// </summary>
+        public static string Icon {
+            get {
+                return ResourceManager.GetString("Icon", resourceCulture);
+            }
+        }
+
+        /// <summary>
         ///   Looks up a localized string similar to ICQ Number.
         /// </summary>
         public static string ICQnumber {
@@ -429,6 +483,15 @@ namespace Requestor.Domain.Model.Entities {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Parent category.
+        /// </summary>
+        public static string ParentCategory {
+            get {
+                return ResourceManager.GetString("ParentCategory", resourceCulture);
+            }
+        }
+
+        /// <summary>
         ///   Looks up a localized string similar to Phone Number.
         /// </summary>
         public static string Phone {
@@ -473,6 +536,15 @@ namespace Requestor.Domain.Model.Entities {
             }
         }
         
+        /// <summary>
+        ///   Looks up a localized string similar to Reset.
+        /// </summary>
+        public static string reset {
+            get {
+                return ResourceManager.GetString("reset", resourceCulture);
+            }
+        }
+
         /// <summary>
         ///   Looks up a localized string similar to Second.
         /// </summary>
@@ -555,6 +627,15 @@ namespace Requestor.Domain.Model.Entities {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Tag.
+        /// </summary>
+        public static string Tag {
+            get {
+                return ResourceManager.GetString("Tag", resourceCulture);
+            }
+        }
+
+        /// <summary>
         ///   Looks up a localized string similar to Third.
         /// </summary>
         public static string Third {
@@ -632,6 +713,15 @@ namespace Requestor.Domain.Model.Entities {
         public static string TwitterUrl {
             get {
                 return ResourceManager.GetString("TwitterUrl", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Visible.
+        /// </summary>
+        public static string Visible {
+            get {
+                return ResourceManager.GetString("Visible", resourceCulture);
             }
         }
     }
