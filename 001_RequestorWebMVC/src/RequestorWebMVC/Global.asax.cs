@@ -133,6 +133,8 @@ namespace RequestorWebMVC
             // convention gets to see a navigation path first.
             routingConventions.Insert(0, new Controllers.OData.Extensions.CompositeKeyNavigationRoutingConvention());
 
+            // Microsoft.AspNet.OData 7 refuses every query option that the configuration doesn't enable.
+            config.Count().Filter().OrderBy().Expand().Select().MaxTop(null);
             config.MapODataServiceRoute(
                 routeName: "odata",
                 routePrefix: "odata",

@@ -2,11 +2,13 @@ using System.Linq;
 using System.Web.Http.Controllers;
 using Microsoft.AspNet.OData.Routing;
 using Microsoft.AspNet.OData.Routing.Conventions;
+using Microsoft.OData;
+using KeySegment = Microsoft.OData.UriParser.KeySegment;
 
 namespace RequestorWebMVC.Controllers.OData.Extensions
 {
     /// <summary>
-    /// Splits a composite key such as "a=1,b=2" into separate route values, so navigation actions
+    /// Splits a composite key such as (a=1,b=2) into separate route values, so navigation actions
     /// can bind each key part as its own parameter.
     /// </summary>
     public class CompositeKeyNavigationRoutingConvention : NavigationRoutingConvention
@@ -17,21 +19,14 @@ namespace RequestorWebMVC.Controllers.OData.Extensions
             if (null != selection)
             {
                 var dictionary = controllerContext.RouteData.Values;
-                object key;
-                if (dictionary.TryGetValue(ODataRouteConstants.Key, out key))
+                // The key segment of the path holds one value per key part; a single key is the "key" route value.
+                var keySegment = odataPath.Segments.OfType<KeySegment>().FirstOrDefault();
+                if (null != keySegment && keySegment.Keys.Count() > 1)
                 {
-                    var pairs = ((string)key).Split(',');
-
-                    foreach (var pair in pairs)
+                    foreach (var pair in keySegment.Keys)
                     {
-                        // Splitting at most once keeps '=' inside the value: "k=ab==" gives name
-                        // "k" and value "ab==".
-                        var nameAndValue = pair.Split(new[] { '=' }, 2); // value may end with =
-                        if (nameAndValue.Length == 2)
-                        {
-                            // Add throws if the route data already holds that name.
-                            dictionary.Add(nameAndValue[0].Trim(), nameAndValue[1].Trim());
-                        }
+                        // Add throws if the route data already holds that name.
+                        dictionary.Add(pair.Key, ODataUriUtils.ConvertToUriLiteral(pair.Value, ODataVersion.V4));
                     }
                 }
             }

@@ -23,6 +23,11 @@ namespace RequestorWebMVC.Controllers.OData.Models
 
         public virtual ICollection<OperatorGroupUserODataModel> OperatorGroupUsers { get; set; }
 
+        /// <summary>
+        /// The group's members, the navigation that OperatorGroupsController.GetUsers serves.
+        /// </summary>
+        public virtual ICollection<UserODataModel> Users { get; set; }
+
 
         /// <summary>
         /// A delegate for in-memory projection of an operator group.
