@@ -4,14 +4,12 @@ namespace ASP {
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
-    using System.Web.Optimization;
     using System.Web.Routing;
     using System.Web.Security;
     using System.Web.UI;
-    using Requestor.Application.Core.Data;
-    using RequestorWebMVC.MappingProperties;
     
     #line 1 "..\..\Views\_ViewImports.cshtml"
+    using RequestorWebMVC;
     using RequestorWebMVC.Models;
     
     #line default
@@ -22,12 +20,10 @@ namespace ASP {
     #line default
     
     #line 3 "..\..\Views\_ViewImports.cshtml"
-    using RequestorWebMVC.Models.Reports;
     
     #line default
     
     #line 4 "..\..\Views\_ViewImports.cshtml"
-    using RequestorWebMVC.Models.User;
     
     #line default
     
@@ -37,7 +33,6 @@ namespace ASP {
     #line default
     
     #line 6 "..\..\Views\_ViewImports.cshtml"
-    using RequestorWebMVC.Infrastructure;
     
     #line default
     
@@ -47,7 +42,6 @@ namespace ASP {
     #line default
     
     #line 8 "..\..\Views\_ViewImports.cshtml"
-    using Requestor.Application.Core.Configuration;
     
     #line default
     
@@ -57,12 +51,10 @@ namespace ASP {
     #line default
     
     #line 10 "..\..\Views\_ViewImports.cshtml"
-    using Requestor.Application.Security.Authentication;
     
     #line default
     
     #line 11 "..\..\Views\_ViewImports.cshtml"
-    using Requestor.Domain.Exceptions;
     
     #line default
     
@@ -72,7 +64,6 @@ namespace ASP {
     #line default
     
     #line 13 "..\..\Views\_ViewImports.cshtml"
-    using Requestor.Domain.Model.Membership;
     
     #line default
     
@@ -97,13 +88,10 @@ namespace ASP {
     #line default
     
     #line 18 "..\..\Views\_ViewImports.cshtml"
-    using Requestor.Application.Core.Business;
     
     #line default
     using System.IO;
     using System.Linq;
-    using Requestor.Domain.Core.Translation;
-    using Requestor.Domain.Core.Resources;
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.WebPages.Razor", "3.0.0.0")]
     [System.Web.WebPages.PageVirtualPathAttribute("~/Views/Administration/Import.cshtml")]
