@@ -240,7 +240,7 @@ namespace RequestorWebMVC.Controllers
                     }
                 }
             }
-            return View("templates/default", model);
+            return View("templates/Default", model);
         }
 
         public ActionResult SavePriority(PriorityFieldModel model)
