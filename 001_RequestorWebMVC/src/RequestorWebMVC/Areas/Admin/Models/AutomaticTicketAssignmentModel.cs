@@ -24,8 +24,10 @@ namespace RequestorWebMVC.Areas.Admin.Models
     {
         public AutomaticTicketAssignmentModel()
         {
-            // New rules start enabled.
+            // New rules start enabled. A form that posts no condition leaves an empty list, which
+            // New and Edit iterate when the form comes back with errors.
             Enable = true;
+            Conditions = new List<TicketConditionModel>();
         }
 
         /// <summary>

@@ -63,9 +63,11 @@ namespace RequestorWebMVC.Areas.Admin.Models
         public AutomationEventModel()
         {
             // New rules start in the ticket area with no calendars to choose from; the
-            // caller fills Calendars.
+            // caller fills Calendars. A form that posts no condition leaves an empty list, which
+            // New and Edit iterate when the form comes back with errors.
             AreaType = AutomationEventAreaTypeEnum.Ticket;
             Calendars = new List<SelectListItem>();
+            Conditions = new List<TicketConditionModel>();
         }
 
         public AutomationEvent ConvertToAutomationEvent()
