@@ -152,49 +152,66 @@ namespace Requestor.Application.Core.Emails
             {
                 var emailQueueService = IoCWorker.Resolve<IEmailQueueService>();
                 var smtpServerService = IoCWorker.Resolve<ISmtpServerService>();
-                var defaultSmtp = smtpServerService.GetDefaultSmtp();
+                var unitOfWork = IoCWorker.Resolve<IUnitOfWork>();
+                var start = DateTime.UtcNow;
+                string error = null;
                 int sentCount = 0, failedCount = 0;
 
-                foreach (var item in emailQueueService.GetEmailsToSend())
+                try
                 {
-                    var smtpServer = item.SmtpServer ?? defaultSmtp;
-                    var message = new MailMessage();
-                    message.From.Add(new Rebex.Mime.Headers.MailAddress(item.FromAddress ?? RequestorConfig.loadedConfig.EmailFromAddress,
-                        item.FromAddress != null ? item.FromFriendlyName : RequestorConfig.loadedConfig.EmailFromFriendlyName));
-                    foreach (var to in SplitAddresses(item.EmailsTo))
-                        message.To.Add(new Rebex.Mime.Headers.MailAddress(to, item.ToFriendlyName));
-                    foreach (var cc in SplitAddresses(item.EmailsToCc))
-                        message.CC.Add(new Rebex.Mime.Headers.MailAddress(cc));
-                    foreach (var bcc in SplitAddresses(item.EmailsToBcc))
-                        message.Bcc.Add(new Rebex.Mime.Headers.MailAddress(bcc));
-                    message.Subject = item.Subject ?? "";
-                    SetBody(message, item.Body, item.Html);
-
-                    item.JustSending = true;
-                    item.LastSendingUTC = DateTime.UtcNow;
-                    emailQueueService.Update(item);
-
-                    string error;
-                    int? statusCode;
-                    bool sent = Send(message, smtpServer, out error, out statusCode);
-                    if (smtpServer != null && !(sent == false && RequestorConfig.loadedConfig.DisableSmtpErrorLog))
-                        smtpServerService.CreateSmtpLog(message, smtpServer, sent, error, statusCode);
-
-                    if (sent)
+                    var defaultSmtp = smtpServerService.GetDefaultSmtp();
+                    foreach (var item in emailQueueService.GetEmailsToSend())
                     {
-                        emailQueueService.Delete(item);
-                        sentCount++;
-                    }
-                    else
-                    {
-                        item.JustSending = false;
-                        item.LastErrorMessage = error;
-                        item.LastErrorSmtpStatusCode = statusCode;
+                        var smtpServer = item.SmtpServer ?? defaultSmtp;
+                        var message = new MailMessage();
+                        message.From.Add(new Rebex.Mime.Headers.MailAddress(item.FromAddress ?? RequestorConfig.loadedConfig.EmailFromAddress,
+                            item.FromAddress != null ? item.FromFriendlyName : RequestorConfig.loadedConfig.EmailFromFriendlyName));
+                        foreach (var to in SplitAddresses(item.EmailsTo))
+                            message.To.Add(new Rebex.Mime.Headers.MailAddress(to, item.ToFriendlyName));
+                        foreach (var cc in SplitAddresses(item.EmailsToCc))
+                            message.CC.Add(new Rebex.Mime.Headers.MailAddress(cc));
+                        foreach (var bcc in SplitAddresses(item.EmailsToBcc))
+                            message.Bcc.Add(new Rebex.Mime.Headers.MailAddress(bcc));
+                        message.Subject = item.Subject ?? "";
+                        SetBody(message, item.Body, item.Html);
+
+                        item.JustSending = true;
+                        item.LastSendingUTC = DateTime.UtcNow;
                         emailQueueService.Update(item);
-                        failedCount++;
+                        unitOfWork.SaveChanges();
+
+                        string sendError;
+                        int? statusCode;
+                        bool sent = Send(message, smtpServer, out sendError, out statusCode);
+                        if (smtpServer != null && !(sent == false && RequestorConfig.loadedConfig.DisableSmtpErrorLog))
+                            smtpServerService.CreateSmtpLog(message, smtpServer, sent, sendError, statusCode);
+
+                        if (sent)
+                        {
+                            emailQueueService.Delete(item);
+                            sentCount++;
+                        }
+                        else
+                        {
+                            item.JustSending = false;
+                            item.LastErrorMessage = sendError;
+                            item.LastErrorSmtpStatusCode = statusCode;
+                            emailQueueService.Update(item);
+                            failedCount++;
+                        }
+                        unitOfWork.SaveChanges();
                     }
                 }
-                return string.Format("Sent: {0}, failed: {1}", sentCount, failedCount);
+                catch (Exception ex)
+                {
+                    error = ex.Message;
+                    Logs.AddErrorLog(ex);
+                }
+                finally
+                {
+                    IoCWorker.Resolve<ISchedulerService>().UpdateSchedulerLog(SchedulerLogTypeEnum.SendEmailQueue, error == null ? "OK" : error, DateTime.UtcNow - start, sentCount, start);
+                }
+                return error ?? string.Format("Sent: {0}, failed: {1}", sentCount, failedCount);
             }
         }
 
