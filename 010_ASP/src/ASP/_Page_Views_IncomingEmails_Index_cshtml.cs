@@ -4,16 +4,12 @@
 namespace ASP
 {
     using System;
+    using RequestorWebMVC;
     using Requestor;
-    using Requestor.Application.Core.Interfaces.GenericSearch;
     using Requestor.Domain.Model.Entities;
-    using RequestorWebMVC.AutoMapper;
-    using RequestorWebMVC.HtmlHelpers;
     using RequestorWebMVC.Models;
     using RequestorWebMVC.Models.Administration;
-    using RequestorWebMVC.Resources;
     using Trirand.Web.Mvc;
-    using Trirand.Web.Html;
     using System.Web.Mvc;
     using System.Web.Mvc.Html;
     using Newtonsoft.Json;

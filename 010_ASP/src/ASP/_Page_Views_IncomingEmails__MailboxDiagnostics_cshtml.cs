@@ -16,28 +16,22 @@ using System.Web.UI.WebControls.WebParts;
 using Requestor;
 using Requestor.Domain.Model.Entities;
 using MvcSiteMapProvider;
-using MvcSiteMapProvider.Web.Mvc;
-using MvcSiteMapProvider.Web.Mvc.Filters;
 using MvcSiteMapProvider.Web.Html;
 using MvcSiteMapProvider.Web.Html.Models;
 using RequestorWebMVC;
 using RequestorWebMVC.App_Start;
-using RequestorWebMVC.HtmlHelpers;
-using RequestorWebMVC.AutoMapper;
 
 
 #line default
 #line hidden
 
 #line 1 "..\..\Views\Web.cshtml"
-using RequestorWebMVC.Helpers;
 
 
 #line default
 #line hidden
 
 #line 11 "..\..\Precompile.cs"
-using RequestorWebMVC.Resources;
 
 
 #line default
@@ -112,7 +106,6 @@ using Requestor;
 #line hidden
 
 #line 22 "..\..\Precompile.cs"
-using Requestor.Domain.Enumerations.Enumerations;
 
 
 #line default
@@ -126,7 +119,6 @@ using RequestorWebMVC.Controllers;
 #line hidden
 
 #line 24 "..\..\Precompile.cs"
-using RequestorWebMVC.Helpers;
 
 
 #line default
@@ -140,35 +132,30 @@ using RequestorWebMVC.Models;
 #line hidden
 
 #line 26 "..\..\Precompile.cs"
-using RequestorWebMVC.Models.EmailQueue;
 
 
 #line default
 #line hidden
 
 #line 27 "..\..\Precompile.cs"
-using RequestorWebMVC.Models.Requests;
 
 
 #line default
 #line hidden
 
 #line 28 "..\..\Precompile.cs"
-using RequestorWebMVC.Models.TechViewModels;
 
 
 #line default
 #line hidden
 
 #line 29 "..\..\Precompile.cs"
-using Requestor.Application.Interfaces.Technician;
 
 
 #line default
 #line hidden
 
 #line 30 "..\..\Precompile.cs"
-using Requestor.Application.Exceptions;
 
 
 #line default
@@ -310,7 +297,6 @@ using Trirand.Web.Mvc;
 #line hidden
 
 #line 53 "..\..\Precompile.cs"
-using Trirand.Web.Html;
 
 
 #line default
@@ -453,21 +439,18 @@ using MvcSiteMapProvider.Web;
 #line hidden
 
 #line 74 "..\..\Precompile.cs"
-using MvcSiteMapProvider.Web.Mvc;
 
 
 #line default
 #line hidden
 
 #line 75 "..\..\Precompile.cs"
-using MvcSiteMapProvider.Web.Mvc.Filters;
 
 
 #line default
 #line hidden
 
 #line 76 "..\..\Precompile.cs"
-using MvcSiteMapProvider.Web.Helpers;
 
 
 #line default
@@ -539,7 +522,6 @@ using System;
 #line hidden
 
 #line 89 "..\..\Precompile.cs"
-using MvcSiteMapProvider.Collections;
 
 
 #line default
@@ -574,7 +556,6 @@ using RequestorWebMVC.App_Start;
 #line hidden
 
 #line 96 "..\..\Precompile.cs"
-using RequestorWebMVC.HtmlHelpers;
 
 
 #line default
@@ -588,14 +569,12 @@ using RequestorWebMVC.Models;
 #line hidden
 
 #line 98 "..\..\Precompile.cs"
-using RequestorWebMVC.AutoMapper;
 
 
 #line default
 #line hidden
 
 #line 99 "..\..\Precompile.cs"
-using RequestorWebMVC.Resources;
 
 
 #line default
@@ -609,7 +588,6 @@ using Trirand.Web.Mvc;
 #line hidden
 
 #line 101 "..\..\Precompile.cs"
-using Trirand.Web.Html;
 
 
 #line default
@@ -668,15 +646,10 @@ namespace ASP
     
     #line default
     #line hidden
-    using RequestorWebMVC.Resources;
     using Requestor;
-    using Requestor.Application.Core.Interfaces.GenericSearch;
     using Requestor.Domain.Model.Entities;
-    using RequestorWebMVC.AutoMapper;
-    using RequestorWebMVC.HtmlHelpers;
     using RequestorWebMVC.Models;
     using Trirand.Web.Mvc;
-    using Trirand.Web.Html;
     using System.Web.Mvc;
     using System.Web.Mvc.Html;
     using Newtonsoft.Json;
