@@ -432,7 +432,7 @@ namespace Requestor.Application.Services
                             ? NotificationResourceEnum.TicketCreatedByOperator
                             : NotificationResourceEnum.TicketCreated
                             , ticket, actionUserProviderKey, teplateText, GetFirstTicketUserMessage(ticketId)
-                            , deliveredEmailTo: deliveredEmailTo, deliveredEmailCc: deliveredEmailCc);
+                            , deliveredEmailTo: deliveredEmailTo, deliveredEmailCc: deliveredEmailCc, message: teplateText);
                     }
                 }
             }

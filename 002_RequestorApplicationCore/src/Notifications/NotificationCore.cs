@@ -226,14 +226,15 @@ namespace Requestor.Application.Core.Notifications
 
         /// <summary>
         /// Makes the in-app notification and queues the e-mail for each recipient, leaving out the
-        /// acting user, unknown users and, for operatorsOnly, users who are no operators.
+        /// acting user (but for TicketCreated), unknown users and, for operatorsOnly, users who are no operators.
         /// </summary>
         private static void Notify(NotificationResourceEnum resource, Ticket ticket, IEnumerable<string> recipients, string actionUserProviderKey, bool important,
             bool sendEmail, bool operatorsOnly, string param1, TicketUserMessage ticketUserMessage, Action<Dictionary<string, string>> addConstants)
         {
             var notificationService = IoCWorker.Resolve<INotificationService>();
             string actorFullName = actionUserProviderKey != null ? MembershipR.GetUserByUserProviderKey(actionUserProviderKey)?.FullName : param1;
-            foreach (var key in recipients.Where(x => !string.IsNullOrEmpty(x) && x != actionUserProviderKey).Distinct())
+            // A new ticket's confirmation reaches its submitter, who usually is the acting user.
+            foreach (var key in recipients.Where(x => !string.IsNullOrEmpty(x) && (x != actionUserProviderKey || resource == NotificationResourceEnum.TicketCreated)).Distinct())
             {
                 try
                 {
