@@ -80,5 +80,19 @@ namespace Requestor.Tests
                 .ToList();
             Assert.Empty(missing);
         }
+
+        [Fact]
+        public void LocalityHolidays_TheSiteFileHoldsEachLocalitysHolidays()
+        {
+            // ~/Resources/Holidays/LocalityHolidays.xml of the site folder, in the form LocalityHolidays.Load reads.
+            string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../001_RequestorWebMVC/src/RequestorWebMVC/Resources/Holidays/LocalityHolidays.xml");
+            using (var reader = new StreamReader(file))
+            {
+                var holidays = (Requestor.Application.Core.Holidays.LocalityHolidays)new System.Xml.Serialization.XmlSerializer(typeof(Requestor.Application.Core.Holidays.LocalityHolidays)).Deserialize(reader);
+                var cz = holidays.Countries.Single(c => c.Name == "CZ");
+                Assert.Contains(cz.Holidays, h => h.Start.Day == 28 && h.Start.Month == 10);
+                Assert.True(cz.Easter.Friday && cz.Easter.Monday);
+            }
+        }
     }
 }
