@@ -328,6 +328,7 @@ namespace Requestor.Infrastructure.Repository.EF
 		public DbSet<CallSession> CallSessions { get; set; }
 
 		public DbSet<UserDisplayFormField> UserDisplayFormFields { get; set; }
+		public DbSet<SubmitterBoxField> SubmitterBoxFields { get; set; }
 		public DbSet<UserOperatorRoleDisplayFormField> UserOperatorRoleDisplayFormFields { get; set; }
 		public DbSet<UserSimpleRoleDisplayFormField> UserSimpleRoleDisplayFormFields { get; set; }
 		public DbSet<CallUserBoxField> CallUserBoxFields { get; set; }

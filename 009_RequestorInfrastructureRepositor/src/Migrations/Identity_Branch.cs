@@ -456,10 +456,10 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations {
             Sql("INSERT INTO dbo.CustomerFields (FieldType, [Index], Required, DoNotShow, IsUnique, PleaseSelect) VALUES ( " + ((int)CustomerFieldTypeEnum.StreetNumber).ToString() + ", 1, 0, 0, 0, 0)");
             Sql("INSERT INTO dbo.CustomerFields (FieldType, [Index], Required, DoNotShow, IsUnique, PleaseSelect) VALUES ( " + ((int)CustomerFieldTypeEnum.City).ToString() + ", 2, 0, 0, 0, 0)");
             Sql("INSERT INTO dbo.CustomerFields (FieldType, [Index], Required, DoNotShow, IsUnique, PleaseSelect) VALUES ( " + ((int)CustomerFieldTypeEnum.Phone).ToString() + ", 3, 0, 0, 0, 0)");
-            Sql("INSERT INTO dbo.CustomerFields (FieldType, [Index], Required, DoNotShow, IsUnique, PleaseSelect) VALUES ( " + ((int)CustomerFieldTypeEnum.Fax).ToString() + ", 4, 0, 0, 0, 0)");
+            Sql("INSERT INTO dbo.CustomerFields (FieldType, [Index], Required, DoNotShow, IsUnique, PleaseSelect) VALUES ( " + "18" + ", 4, 0, 0, 0, 0)");
             Sql("INSERT INTO dbo.CustomerFields (FieldType, [Index], Required, DoNotShow, IsUnique, PleaseSelect) VALUES ( " + ((int)CustomerFieldTypeEnum.Www).ToString() + ", 5, 0, 0, 0, 0)");
-            Sql("INSERT INTO dbo.CustomerFields (FieldType, [Index], Required, DoNotShow, IsUnique, PleaseSelect) VALUES ( " + ((int)CustomerFieldTypeEnum.ContactPerson).ToString() + ", 6, 0, 0, 0, 0)");
-            Sql("INSERT INTO dbo.CustomerFields (FieldType, [Index], Required, DoNotShow, IsUnique, PleaseSelect) VALUES ( " + ((int)CustomerFieldTypeEnum.Note).ToString() + ", 7, 0, 0, 0, 0)");
+            Sql("INSERT INTO dbo.CustomerFields (FieldType, [Index], Required, DoNotShow, IsUnique, PleaseSelect) VALUES ( " + "19" + ", 6, 0, 0, 0, 0)");
+            Sql("INSERT INTO dbo.CustomerFields (FieldType, [Index], Required, DoNotShow, IsUnique, PleaseSelect) VALUES ( " + "20" + ", 7, 0, 0, 0, 0)");
             Sql("INSERT INTO dbo.CustomerFields (FieldType, [Index], Required, DoNotShow, IsUnique, PleaseSelect) VALUES ( " + ((int)CustomerFieldTypeEnum.CountryCode).ToString() + ", 8, 0, 0, 0, 0)");
             Sql("INSERT INTO dbo.CustomerFields (FieldType, [Index], Required, DoNotShow, IsUnique, PleaseSelect) VALUES ( " + ((int)CustomerFieldTypeEnum.Description).ToString() + ", 9, 0, 0, 0, 0)");
             Sql("INSERT INTO dbo.CustomerFields (FieldType, [Index], Required, DoNotShow, IsUnique, PleaseSelect) VALUES ( " + ((int)CustomerFieldTypeEnum.Email).ToString() + ", 10, 0, 0, 0, 0)");
@@ -581,12 +581,12 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations {
             Sql("INSERT INTO dbo.UserFields (FieldType, [Index], Required, Show, IsUnique, PleaseSelect, ShowInRegistrationForm, ShowInPublicRegistrationForm) VALUES ( " + ((int)UserFieldTypeEnum.FirstName).ToString() + ", 1, 0, 1, 0, 0, 1, 1)");
             Sql("INSERT INTO dbo.UserFields (FieldType, [Index], Required, Show, IsUnique, PleaseSelect, ShowInRegistrationForm, ShowInPublicRegistrationForm) VALUES ( " + ((int)UserFieldTypeEnum.LastName).ToString() + ", 2, 0, 1, 0, 0, 1, 1)");
             Sql("INSERT INTO dbo.UserFields (FieldType, [Index], Required, Show, IsUnique, PleaseSelect, ShowInRegistrationForm, ShowInPublicRegistrationForm) VALUES ( " + ((int)UserFieldTypeEnum.Phone).ToString() + ", 3, 0, 1, 0, 0, 1, 0)");
-            Sql("INSERT INTO dbo.UserFields (FieldType, [Index], Required, Show, IsUnique, PleaseSelect, ShowInRegistrationForm, ShowInPublicRegistrationForm) VALUES ( " + ((int)UserFieldTypeEnum.MobilePhone).ToString() + ", 4, 0, 1, 0, 0, 1, 0)");
+            Sql("INSERT INTO dbo.UserFields (FieldType, [Index], Required, Show, IsUnique, PleaseSelect, ShowInRegistrationForm, ShowInPublicRegistrationForm) VALUES ( " + "14" + ", 4, 0, 1, 0, 0, 1, 0)");
             Sql("INSERT INTO dbo.UserFields (FieldType, [Index], Required, Show, IsUnique, PleaseSelect, ShowInRegistrationForm, ShowInPublicRegistrationForm) VALUES ( " + ((int)UserFieldTypeEnum.Department).ToString() + ", 5, 0, 1, 0, 0, 1, 0)");
-            Sql("INSERT INTO dbo.UserFields (FieldType, [Index], Required, Show, IsUnique, PleaseSelect, ShowInRegistrationForm, ShowInPublicRegistrationForm) VALUES ( " + ((int)UserFieldTypeEnum.Customer).ToString() + ", 6, 1, 1, 0, 0, 1, 1)");
+            Sql("INSERT INTO dbo.UserFields (FieldType, [Index], Required, Show, IsUnique, PleaseSelect, ShowInRegistrationForm, ShowInPublicRegistrationForm) VALUES ( " + "16" + ", 6, 1, 1, 0, 0, 1, 1)");
             Sql("INSERT INTO dbo.UserFields (FieldType, [Index], Required, Show, IsUnique, PleaseSelect, ShowInRegistrationForm, ShowInPublicRegistrationForm) VALUES ( " + ((int)UserFieldTypeEnum.Position).ToString() + ", 7, 0, 1, 0, 0, 1, 0)");
             Sql("INSERT INTO dbo.UserFields (FieldType, [Index], Required, Show, IsUnique, PleaseSelect, ShowInRegistrationForm, ShowInPublicRegistrationForm) VALUES ( " + ((int)UserFieldTypeEnum.Address).ToString() + ", 8, 0, 1, 0, 0, 1, 0)");
-            Sql("INSERT INTO dbo.UserFields (FieldType, [Index], Required, Show, IsUnique, PleaseSelect, ShowInRegistrationForm, ShowInPublicRegistrationForm) VALUES ( " + ((int)UserFieldTypeEnum.Note).ToString() + ", 9, 0, 1, 0, 0, 1, 0)");
+            Sql("INSERT INTO dbo.UserFields (FieldType, [Index], Required, Show, IsUnique, PleaseSelect, ShowInRegistrationForm, ShowInPublicRegistrationForm) VALUES ( " + "19" + ", 9, 0, 1, 0, 0, 1, 0)");
             Sql("INSERT INTO dbo.UserFields (FieldType, [Index], Required, Show, IsUnique, PleaseSelect, ShowInRegistrationForm, ShowInPublicRegistrationForm) VALUES ( " + ((int)UserFieldTypeEnum.Language).ToString() + ", 10, 1, 1, 0, 0, 1, 1)");
             Sql("INSERT INTO dbo.UserFields (FieldType, [Index], Required, Show, IsUnique, PleaseSelect, ShowInRegistrationForm, ShowInPublicRegistrationForm) VALUES ( " + ((int)UserFieldTypeEnum.TimeZone).ToString() + ", 11, 0, 1, 0, 0, 1, 0)");
         }

@@ -19,9 +19,6 @@ namespace Requestor.Domain.Model.Enumerations
         CountryCode = 15,
         Description = 16,
         Custom = 1000,
-        Fax = 18,
-        ContactPerson = 19,
-        Note = 20,
         Country = 22,
         /// Customer groups (same number as CustomerGridFieldTypeEnum.Groups)
         Group = 17,

@@ -18,12 +18,9 @@ namespace Requestor.Domain.Model.Enumerations
         Role = 11,
         Tags = 13,
         Custom = 1000,
-        MobilePhone = 14,
         Department = 15,
-        Customer = 16,
         Position = 17,
         Address = 18,
-        Note = 19,
         CreationDate = 20,
         LastLoginDate = 21,
     }
