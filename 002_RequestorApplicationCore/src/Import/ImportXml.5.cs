@@ -144,6 +144,9 @@ namespace Requestor.Application.Core.Import
                 // Customers always use CancelImport, so an existing customer stops the import.
                 Import_Customers(importCustomer, ImportTypeEnum.CancelImport);
             }
+            // Import_Customers(ImportCustomer) only collects the new customers; they are stored here, as the batch import does.
+            _customerRepository.BulkInsert(newImportCustomers);
+            _unitOfWork.SaveChanges();
         }
         #endregion
 
