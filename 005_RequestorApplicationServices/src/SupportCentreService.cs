@@ -163,6 +163,8 @@ namespace Requestor.Application.Services
             var supportCentreCategory = GetCategory(id);
             if (supportCentreCategory != null)
             {
+                // The category dialog offers its area too; the one chosen there is kept.
+                supportCentreCategory.SupportCentreAreaId = selectedArea;
                 // Same per-language rule as areas: a missing culture adds a resource, an existing
                 // one is overwritten.
                 var resource = supportCentreCategory.SupportCentreCategoryResources.FirstOrDefault(fr => fr.Language == cultureCode);

@@ -1,0 +1,174 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Web.Mvc;
+using Requestor.Application.Interfaces;
+using Requestor.Domain.Enumerations;
+using Requestor.Domain.Model.Entities;
+using Requestor.Domain.Model.Enumerations;
+using Requestor.Domain.Repository;
+using Requestor.Infrastructure.Repository.EF;
+using Requestor.IoC;
+using RequestorWebMVC.Controllers;
+using RequestorWebMVC.Models;
+using Xunit;
+
+namespace Requestor.Tests
+{
+    /// <summary>
+    /// The administration's jobs whose pages the views of issue 28 (item 3) open: each saved and read back
+    /// through the program's own services, as the pages' actions call them.
+    /// </summary>
+    [Collection("database")]
+    public class ServiceAdministrationJobsDatabaseTests
+    {
+        private static T Service<T>()
+        {
+            return IoCWorker.Resolve<T>();
+        }
+
+        private static Calendar NewCalendar(string name)
+        {
+            var calendar = new Calendar { Name = name, Color = "#FF9900", TimeZone = TimeZoneInfo.Utc };
+            Service<ICalendarService>().Insert(calendar);
+            Service<IUnitOfWork>().SaveChanges();
+            return calendar;
+        }
+
+        [Fact]
+        public void Sla_IsSavedWithItsGoalsAndEscalations()
+        {
+            var calendar = NewCalendar("SLA calendar");
+            Service<ISlaService>().Insert(new Sla
+            {
+                Name = "Gold",
+                SlaType = SlaTypeEnum.ResolutionTime,
+                CounterMode = SlaCounterModeEnum.DownCounter,
+                SlaGoals = new List<SlaGoal> { new SlaGoal { Calendar = calendar, Index = 0, AllRemainingIssues = true, TimeOut = TimeSpan.FromHours(4) } },
+                SlaEscalations = new List<SlaEscalation> { new SlaEscalation { Index = 0, TimeOut = TimeSpan.FromHours(-1), EscalateTicketSolver = true, SlaEscalationUsers = new List<SlaEscalationUser>() } }
+            });
+            DbContextManager.RemoveCurrentThreadDbContext();
+
+            var sla = Service<ISlaService>().GetAll().Single(s => s.Name == "Gold");
+            Assert.Equal(TimeSpan.FromHours(4), sla.SlaGoals.Single().TimeOut);
+            Assert.Equal(calendar.Id, sla.SlaGoals.Single().CalendarId);
+            Assert.True(sla.SlaEscalations.Single().EscalateTicketSolver);
+            Service<ISlaService>().Delete(sla.Id);
+            DbContextManager.RemoveCurrentThreadDbContext();
+            Assert.DoesNotContain(Service<ISlaService>().GetAll(), s => s.Name == "Gold");
+        }
+
+        [Fact]
+        public void Calendar_KeepsItsWorkingDaysAndHolidays()
+        {
+            var calendar = NewCalendar("Office");
+            for (var day = 0; day < 7; day++)
+                Service<ICalendarService>().SetCalendarWeekDay(calendar.Id, day, day >= 1 && day <= 5, day == 5, null);
+            Service<ICalendarService>().InsertHoliday(new Requestor.Domain.Model.Entities.CalendarHoliday { CalendarId = calendar.Id, Name = "New Year", FromDate = new DateTime(2027, 1, 1), UntilDate = new DateTime(2027, 1, 1) });
+            Service<IUnitOfWork>().SaveChanges();
+            DbContextManager.RemoveCurrentThreadDbContext();
+
+            Assert.Equal("New Year", Service<ICalendarService>().SelectHolidays(calendar.Id).Single().Name);
+            // Friday 2027-01-08 is an all-day working day, Sunday 2027-01-10 is not a working day.
+            Assert.True(Service<ICalendarService>().IsWorkingTime(new DateTime(2027, 1, 8, 23, 0, 0, DateTimeKind.Utc), calendar.Id));
+            Assert.False(Service<ICalendarService>().IsWorkingTime(new DateTime(2027, 1, 10, 12, 0, 0, DateTimeKind.Utc), calendar.Id));
+        }
+
+        [Fact]
+        public void Survey_QuestionIsAddedAndSavedFromTheEditor()
+        {
+            var survey = new Survey { Name = "After closing", Title = "How did we do?", Type = SurveyTypeEnum.Form };
+            Service<ISurveyRepository>().Insert(survey);
+            Service<IUnitOfWork>().SaveChanges();
+            var question = Service<ISurveyService>().AddSurveyField(survey.Id, SurveyQuestionTypeEnum.Stars);
+            Service<ISurveyService>().SaveQuestion(survey.Id, new SurveyQuestion { Id = question.Id, QuestionText = "Rate us", Required = true, NumberOfStars = 10, Index = question.Index });
+            DbContextManager.RemoveCurrentThreadDbContext();
+
+            var saved = Service<ISurveyService>().GetQuestion(survey.Id, question.Id);
+            Assert.Equal("Rate us", saved.QuestionText);
+            Assert.Equal(10, saved.NumberOfStars);
+            Assert.True(saved.Required);
+            Assert.False(Service<ISurveyService>().QuestionHaveAnyData(survey.Id, question.Id));
+        }
+
+        [Fact]
+        public void Category_HoldsAFolderWithAnItemAndLosesTheItem()
+        {
+            var categories = Service<ICategoryService>();
+            var id = categories.SaveCategory(new Category { Name = "Hardware", ForTickets = true, Services = new List<Service>() });
+            categories.AddCategoryItem(new CategoryItem { CategoryId = id, Name = "Printers", Color = "#FF9900", IsFolder = true });
+            var folder = categories.GetCategory(id).CategoryItems.Single();
+            categories.AddCategoryItem(new CategoryItem { CategoryId = id, ParentId = folder.Id, Name = "Laser", Color = "#CC0066" });
+            DbContextManager.RemoveCurrentThreadDbContext();
+
+            var item = Service<ICategoryService>().GetCategory(id).CategoryItems.Single(i => !i.IsFolder);
+            Assert.Equal(folder.Id, item.ParentId);
+            Assert.Equal(id, Service<ICategoryService>().DeleteCategoryItem(item.Id));
+            DbContextManager.RemoveCurrentThreadDbContext();
+            Assert.Single(Service<ICategoryService>().GetCategory(id).CategoryItems);
+        }
+
+        [Fact]
+        public void SupportCentre_CategoryMovesToAnotherArea()
+        {
+            var centre = Service<ISupportCentreService>();
+            centre.NewArea("Help", "All about help", "cs-CZ", null, null);
+            centre.NewArea("Hardware", "Devices", "cs-CZ", null, null);
+            var areas = centre.AreasQueryable().ToList().Where(a => a.SupportCentreAreaResources.Any(r => r.Name == "Help" || r.Name == "Hardware")).ToList();
+            var help = areas.Single(a => a.SupportCentreAreaResources.Any(r => r.Name == "Help"));
+            var hardware = areas.Single(a => a != help);
+            centre.NewCategory(help.Id, "cs-CZ", "Printing", "Printers and paper");
+            var category = centre.CategoriesQueryable().ToList().Single(c => c.SupportCentreCategoryResources.Any(r => r.Name == "Printing"));
+            centre.EditCategory(category.Id, hardware.Id, "cs-CZ", "Printers", "Printers and paper");
+            DbContextManager.RemoveCurrentThreadDbContext();
+
+            var saved = Service<ISupportCentreService>().GetCategory(category.Id);
+            Assert.Equal(hardware.Id, saved.SupportCentreAreaId);
+            Assert.Equal("Printers", saved.SupportCentreCategoryResources.Single().Name);
+        }
+
+        [Fact]
+        public void TrackTimeGroup_IsCreatedEditedAndArchived()
+        {
+            var groups = Service<ITrackTimeGroupService>();
+            var id = groups.Create(new TrackTimeGroup { Name = "Migration", Code = "MIG", Color = "#FF9900" });
+            groups.Edit(new TrackTimeGroup { Id = id, Name = "Migration 2", Code = "MIG", Color = "#FF9900", IsArchived = true });
+            DbContextManager.RemoveCurrentThreadDbContext();
+
+            var group = Service<ITrackTimeGroupService>().Get(id);
+            Assert.Equal("Migration 2", group.Name);
+            Assert.True(group.IsArchived);
+        }
+
+        [Fact]
+        public void TrackTimeRecordsPrintSchema_KeepsItsColumnsAndBecomesDefault()
+        {
+            var schemas = Service<ITrackTimeRecordsPrintSchemaService>();
+            schemas.Insert(new TrackTimeRecordsPrintSchema { Name = "Monthly", Group = TrackTimeRecordsPrintSchemaGroupTypeEnum.ByCompanies, OrderBy = TrackTimeRecordsPrintSchemaColumnTypeEnum.Date },
+                new List<TrackTimeRecordsPrintSchemaColumn> { new TrackTimeRecordsPrintSchemaColumn { Index = 0, Selected = true, Type = TrackTimeRecordsPrintSchemaColumnTypeEnum.Date } });
+            var id = schemas.TrackTimeRecordsPrintSchemasQueryable().Single(s => s.Name == "Monthly").Id;
+            schemas.SetAsDefault(id);
+            DbContextManager.RemoveCurrentThreadDbContext();
+
+            var schema = Service<ITrackTimeRecordsPrintSchemaService>().Get(id);
+            Assert.True(schema.IsDefault);
+            Assert.True(schema.Columns.Single(c => c.Type == TrackTimeRecordsPrintSchemaColumnTypeEnum.Date).Selected);
+        }
+    }
+
+    /// <summary>
+    /// The custom-field pages' rule that a form with errors comes back in its template.
+    /// </summary>
+    public class ServiceAdministrationJobsTests
+    {
+        [Fact]
+        public void CustomFields_SaveWithErrors_ShowsTheDefaultTemplateAgain()
+        {
+            var controller = new CustomFieldsController(null, null);
+            controller.ModelState.AddModelError("OperatorTitle", "required");
+            var result = Assert.IsType<ViewResult>(controller.Save(new CustomFieldModel(CustomFieldTypeEnum.Textbox)));
+            // Views/CustomFields/templates/Default.cshtml: under Mono the file system tells the cases apart.
+            Assert.Equal("templates/Default", result.ViewName);
+        }
+    }
+}
