@@ -72,6 +72,11 @@ namespace Requestor.Application.Services
 
         public void Delete(int id)
         {
+            // The filter's e-mails and notification types go with it, as the model's required keys
+            // cascade; their tables' first migration made the keys without cascade.
+            var dbEmailFilter = _notificationEmailFilterRepository.Get(id);
+            dbEmailFilter?.NotificationEmailFilterEmails.Clear();
+            dbEmailFilter?.NotificationEmailFilterNotificationResources.Clear();
             _notificationEmailFilterRepository.Delete(id);
             _unitOfWork.SaveChanges();
         }
