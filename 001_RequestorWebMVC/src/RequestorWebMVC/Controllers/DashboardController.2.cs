@@ -95,7 +95,7 @@ namespace RequestorWebMVC.Controllers
                 dashboardModel.Items.Add(itemModel);
             }
             
-            return PartialView("_Layout", dashboardModel);
+            return PartialView("~/Views/Dashboard/_Layout.cshtml", dashboardModel);
         }
 
         [AllowAnonymous]

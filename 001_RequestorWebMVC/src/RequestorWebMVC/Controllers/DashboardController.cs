@@ -235,7 +235,7 @@ namespace RequestorWebMVC.Controllers
             // Marks the favourite for this user only; Index reads it back from the user's own
             // settings.
             _dashboardService.SetFavorite(id, user.UserProviderKey);
-            return Json(true);
+            return Json(true, JsonRequestBehavior.AllowGet);
         }
 
         public JsonResult Clone(int id)

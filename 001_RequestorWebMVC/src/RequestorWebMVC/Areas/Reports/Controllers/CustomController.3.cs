@@ -40,7 +40,7 @@ namespace RequestorWebMVC.Areas.Reports.Controllers
             // empty name.
             if (String.IsNullOrEmpty(name))
             {
-                return Json(new { success = false, msg = "Název je povinný" });
+                return Json(new { Success = false, Message = "Název je povinný" });
             }
 
             // if id is defined then update group, else insert new group
@@ -53,7 +53,7 @@ namespace RequestorWebMVC.Areas.Reports.Controllers
                 _reportService.InsertReportGroup(name);
             }
 
-            return Json(new { success = true });
+            return Json(new { Success = true });
         }
 
         /// <summary>
@@ -71,13 +71,13 @@ namespace RequestorWebMVC.Areas.Reports.Controllers
             // null result would throw.
             if (group.Reports != null && group.Reports.Count > 0)
             {
-                return Json(new { success = false });
+                return Json(new { Success = false });
             }
             else
             {
                 _reportService.DeleteReportGroup(id);
 
-                return Json(new { success = true });
+                return Json(new { Success = true });
             }
         }
 
