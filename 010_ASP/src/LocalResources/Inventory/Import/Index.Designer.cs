@@ -44,6 +44,12 @@ namespace LocalResources.Inventory.Import {
             }
         }
 
+        public static string Category {
+            get {
+                return ResourceManager.GetString("Category", resourceCulture);
+            }
+        }
+
         public static string DatumFormat {
             get {
                 return ResourceManager.GetString("DatumFormat", resourceCulture);
@@ -56,9 +62,21 @@ namespace LocalResources.Inventory.Import {
             }
         }
 
+        public static string FirstLineDescription {
+            get {
+                return ResourceManager.GetString("FirstLineDescription", resourceCulture);
+            }
+        }
+
         public static string Impact {
             get {
                 return ResourceManager.GetString("Impact", resourceCulture);
+            }
+        }
+
+        public static string ImportItemsFromFile {
+            get {
+                return ResourceManager.GetString("ImportItemsFromFile", resourceCulture);
             }
         }
 
@@ -71,6 +89,36 @@ namespace LocalResources.Inventory.Import {
         public static string Name {
             get {
                 return ResourceManager.GetString("Name", resourceCulture);
+            }
+        }
+
+        public static string SelectFile {
+            get {
+                return ResourceManager.GetString("SelectFile", resourceCulture);
+            }
+        }
+
+        public static string Separator {
+            get {
+                return ResourceManager.GetString("Separator", resourceCulture);
+            }
+        }
+
+        public static string SeparatorDescription {
+            get {
+                return ResourceManager.GetString("SeparatorDescription", resourceCulture);
+            }
+        }
+
+        public static string Tab {
+            get {
+                return ResourceManager.GetString("Tab", resourceCulture);
+            }
+        }
+
+        public static string Whitespace {
+            get {
+                return ResourceManager.GetString("Whitespace", resourceCulture);
             }
         }
     }

@@ -24,7 +24,7 @@ namespace RequestorWebMVC.Areas.Inventory.Controllers
 
         public ActionResult Index()
         {
-            return View();
+            return View(_inventoryService.GetInventoryFields());
         }
 
         public ActionResult New()
