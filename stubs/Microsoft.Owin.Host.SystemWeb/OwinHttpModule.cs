@@ -79,10 +79,10 @@ namespace Microsoft.Owin.Host.SystemWeb
             if (!owinContext.Get<bool>(AppBuilder.PassThrough.ReachedKey))
             {
                 // Answered by a middleware: its status and headers go out with what it wrote, and
-                // no handler runs after it.
+                // no handler runs after it. The request goes on through the pipeline's later events
+                // (not CompleteRequest, which skips ReleaseRequestState), so its session is released.
                 environment.ResponseBody.SendHeaders();
                 httpContext.Handler = new AnsweredHandler();
-                application.CompleteRequest();
             }
         }
 

@@ -15,10 +15,8 @@ namespace ASP
     using Requestor.Domain.Model.Entities;
     using RequestorWebMVC;
     using RequestorWebMVC.App_Start;
-    using Requestor.Domain.Repository.KnowledgeBase;
     using Requestor.Domain.Repository;
     using RequestorWebMVC.Models;
-    using RequestorWebMVC.Code.Attributes;
     using RequestorWebMVC.Controllers;
     using System.Collections.Generic;
     using Trirand.Web.Mvc;
@@ -1226,7 +1224,7 @@ WriteLiteral(">\r\n");
 WriteLiteral("                ");
 
 #line 220 "..\..\Areas\Precompiled\Views\KnowledgeBaseArticle\_Article.cshtml"
-           Write(Html.CustomersAjaxSelect2("SelectedCustomers", Model.Customers, new { multiple = "multiple" }, editable: true));
+           Write(Html.CustomersAjaxSelect2("SelectedCustomers", Model.Customers, new { multiple = "multiple" }));
 
 #line default
 #line hidden
@@ -1288,7 +1286,7 @@ WriteLiteral(">\r\n");
 WriteLiteral("                ");
 
 #line 229 "..\..\Areas\Precompiled\Views\KnowledgeBaseArticle\_Article.cshtml"
-           Write(Html.UsersAjaxSelect2("SelectedUsers", Model.Users, classes: new { @class = "searchable" }, editable: true));
+           Write(Html.UsersAjaxSelect2("SelectedUsers", Model.Users, new { @class = "searchable" }));
 
 #line default
 #line hidden

@@ -135,7 +135,7 @@ WriteLiteral("                        ");
 
             
             #line 24 "..\..\Views\KnowledgeBase\_ArticlePreview.cshtml"
-                   Write(Html.ActionLink(article.Title, "Article", new { articleId = article.Id }));
+                   Write(Html.ActionLink(article.Title, "Article", new { id = article.Id }));
 
             
             #line default
@@ -178,7 +178,7 @@ WriteLiteral("                            ");
 
             
             #line 36 "..\..\Views\KnowledgeBase\_ArticlePreview.cshtml"
-                       Write(Html.ActionLink(article.Title, "Article", new { articleId = article.Id }));
+                       Write(Html.ActionLink(article.Title, "Article", new { id = article.Id }));
 
             
             #line default
@@ -222,7 +222,7 @@ WriteLiteral(">\r\n                <h3>");
 
             
             #line 49 "..\..\Views\KnowledgeBase\_ArticlePreview.cshtml"
-               Write(Html.ActionLink(article.Title, "Article", new { articleId = article.Id }));
+               Write(Html.ActionLink(article.Title, "Article", new { id = article.Id }));
 
             
             #line default

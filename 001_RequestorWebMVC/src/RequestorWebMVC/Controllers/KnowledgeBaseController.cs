@@ -303,10 +303,11 @@ namespace RequestorWebMVC.Controllers
 
         #region JQ Grid json
 
-        public JsonResult ArticleData(int id, int page, int rows, string sidx, string sord)
+        public JsonResult ArticleData(int idKnowledgeBaseCategory, int page, int rows, string sidx, string sord)
         {
             MembershipUserR user = MembershipR.GetUser();
 
+            int id = idKnowledgeBaseCategory;
             var reData = _knowledgeBaseService.GetArticlesForUser(user.IsAdministrator, user.IsOperator, user.UserProviderKey).Where(ar => ar.Categories.Any(an => an.Id == id) || ar.MainCategoryId == id);
             if (sidx == "DateCreateOrUpdate")
             {
@@ -342,11 +343,11 @@ namespace RequestorWebMVC.Controllers
 
                 return new
                 {
-                    id = articleId,
-                    title,
-                    flags,
-                    footer,
-                    count
+                    Id = articleId,
+                    Title = title,
+                    Flags = flags,
+                    DateCreateOrUpdate = footer,
+                    Showed = count
                 };
             });
 

@@ -55,7 +55,7 @@ namespace RequestorWebMVC.Controllers
                 // is written.
                 if (string.IsNullOrEmpty(textColor) || string.IsNullOrEmpty(backgroundColor))
                 {
-                    return Json(new { success = false, msg = ControllerResources.KnowledgeBaseTagController.YouMustChooseBothColors});
+                    return Json(new { Success = false, Message = ControllerResources.KnowledgeBaseTagController.YouMustChooseBothColors});
                 }
             }
             if (newTag)
@@ -65,14 +65,14 @@ namespace RequestorWebMVC.Controllers
                 if (!_knowledgeBaseService.TagExist(name))
                 {
                     _knowledgeBaseService.InsertTag(name , backgroundColor , textColor);
-                    return Json(new { success = true , msg = string.Format(ControllerResources.KnowledgeBaseTagController.TagWasCreated, name)});
+                    return Json(new { Success = true, Message = string.Format(ControllerResources.KnowledgeBaseTagController.TagWasCreated, name)});
                 }
                 
-                return Json(new { success = false , msg = string.Format(ControllerResources.KnowledgeBaseTagController.TagExists, name)});
+                return Json(new { Success = false, Message = string.Format(ControllerResources.KnowledgeBaseTagController.TagExists, name)});
             }
             //edit
             _knowledgeBaseService.UpdateTag(id , name , backgroundColor , textColor);
-            return Json(new {success = true , msg = ControllerResources.KnowledgeBaseTagController.TagWasEdited});
+            return Json(new { Success = true, Message = ControllerResources.KnowledgeBaseTagController.TagWasEdited});
 
         }
     }

@@ -1,6 +1,8 @@
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using System.Web;
+using System.Web.Mvc;
+using RequestorWebMVC.Models.Extensions;
 using Requestor.Application.Core.Config;
 using Requestor.Domain.Model.Entities;
 using ModelResources;
@@ -115,5 +117,85 @@ namespace RequestorWebMVC.Models
                 plunge -= 1;
             }
         }
+    }
+    /// <summary>
+    /// Create or edit form for a knowledge-base article (the KnowledgeBaseArticle _Article view).
+    /// </summary>
+    public class KnowledgeBaseArticleModel
+    {
+        public int? Id { get; set; }
+
+        [Required(ErrorMessageResourceName = "TitleRequired", ErrorMessageResourceType = typeof(Localization))]
+        [Display(Name = "Title", ResourceType = typeof(Localization))]
+        public string Title { get; set; }
+
+        public string TitleForTree { get; set; }
+
+        public string Introduction { get; set; }
+
+        [AllowHtml]
+        public string TextHtml { get; set; }
+
+        /// <summary>
+        /// The main category.
+        /// </summary>
+        [Display(Name = "Category", ResourceType = typeof(SupportCentreModels))]
+        public int CategoryId { get; set; }
+
+        /// <summary>
+        /// When set, the article shows in CategoriesId as well.
+        /// </summary>
+        public bool AnotherCategories { get; set; }
+
+        [Display(Name = "Categories")]
+        public List<int> CategoriesId { get; set; }
+
+        [Display(Name = "Tags")]
+        public List<string> SelectedFlags { get; set; }
+
+        /// <summary>
+        /// Names of all tags offered.
+        /// </summary>
+        public List<string> Flags { get; set; }
+
+        [Display(Name = "State")]
+        public bool Draft { get; set; }
+
+        public bool Recommended { get; set; }
+
+        public bool InheritsFromParentDocument { get; set; }
+
+        public int VisibilityType { get; set; }
+
+        public List<int> SelectedOperatorGroups { get; set; }
+        public List<int> SelectedInternalGroups { get; set; }
+        public List<int> SelectedCustomers { get; set; }
+        public List<string> SelectedUsers { get; set; }
+
+        public List<UserGroupsAjaxSelect2SelectListItem> OperatorGroups { get; set; }
+        public List<UserGroupsAjaxSelect2SelectListItem> InternalGroups { get; set; }
+        public List<ExtendedSelectListItem> Customers { get; set; }
+        public List<UsersAjaxSelect2SelectListItem> Users { get; set; }
+
+        /// <summary>
+        /// Ids of the related articles.
+        /// </summary>
+        public List<int> ArticleIsAdd { get; set; }
+
+        /// <summary>
+        /// Articles offered as related ones.
+        /// </summary>
+        public List<SelectListItem> Articles { get; set; }
+
+        public List<KbArticleAttachment> Attachments { get; set; }
+
+        public string IdentifierForAsyncAttachments { get; set; }
+
+        /// <summary>
+        /// The category tree the user may see.
+        /// </summary>
+        public List<KbCategory> Categories { get; set; }
+
+        public List<KbCategory> AllCategories { get; set; }
     }
 }
