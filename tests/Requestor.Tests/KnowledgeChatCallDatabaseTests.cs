@@ -1,0 +1,108 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using Microsoft.AspNet.Identity;
+using Requestor.Application.Core.Chat;
+using Requestor.Application.Interfaces;
+using Requestor.Application.Security;
+using Requestor.Domain.Model.Entities;
+using Requestor.Domain.Model.Enumerations;
+using Requestor.Domain.Repository;
+using Requestor.Infrastructure.Repository.EF;
+using Requestor.IoC;
+using Xunit;
+
+namespace Requestor.Tests
+{
+    /// <summary>
+    /// The knowledge base, the chat and the calls on PostgreSQL, through the program's services and stores.
+    /// </summary>
+    [Collection("database")]
+    public class KnowledgeChatCallDatabaseTests
+    {
+        private static KbCategory NewCategory(IKnowledgeBaseService knowledgeBase, string name)
+        {
+            var category = new KbCategory { Name = name, CreatedUTC = DateTime.UtcNow, LastUpdatedAtUTC = DateTime.UtcNow, Visibility = KnowledgeBaseVisibilityTypeEnum.Everyone };
+            knowledgeBase.InsertCategory(category);
+            IoCWorker.Resolve<IUnitOfWork>().SaveChanges();
+            return category;
+        }
+
+        private static int NewTicket(string subject)
+        {
+            var ticket = new Ticket { Subject = subject, TicketType = TicketTypeEnum.Incident, CreatedUTC = DateTime.UtcNow };
+            IoCWorker.Resolve<ITicketRepository>().Insert(ticket);
+            IoCWorker.Resolve<IUnitOfWork>().SaveChanges();
+            return ticket.Id;
+        }
+
+        [Fact]
+        public void KnowledgeBase_AnArticleIsFoundByTheSearchOfItsTag()
+        {
+            var knowledgeBase = IoCWorker.Resolve<IKnowledgeBaseService>();
+            var category = NewCategory(knowledgeBase, "Printers");
+            // Stored as InsertArticle stores it, less the search index (App_Data, only in a request).
+            var article = new KbArticle { Title = "Replacing the toner", TextHtml = "Open the cover.", MainCategoryId = category.Id, Categories = new List<KbCategory> { category }, CreatedUTC = DateTime.UtcNow, Visibility = KnowledgeBaseVisibilityTypeEnum.Everyone, Flags = new List<KbArticleTag> { new KbArticleTag { Name = "TonerCartridge", NameLower = "tonercartridge" } } };
+            IoCWorker.Resolve<IKbArticleRepository>().Insert(article);
+            IoCWorker.Resolve<IUnitOfWork>().SaveChanges();
+            DbContextManager.RemoveCurrentThreadDbContext();
+
+            knowledgeBase = IoCWorker.Resolve<IKnowledgeBaseService>();
+            Assert.Contains(knowledgeBase.SearchForArticles(true, true, new List<int>(), "Cartridge", "admin").ToList(), a => a.Id == article.Id);
+            Assert.Contains(knowledgeBase.SearchForArticles(false, false, new List<int> { article.Id }, "nothing", "someone").ToList(), a => a.Id == article.Id);
+            Assert.Empty(knowledgeBase.SearchForArticles(true, true, new List<int>(), "Stapler", "admin").ToList());
+        }
+
+        [Fact]
+        public void Chat_AGuestsSessionAndMessagesAreStored()
+        {
+            var savedManagers = UserManagers.StorageManagerList;
+            // No user storage: the guest is nobody's account, as a visitor of the web site.
+            UserManagers.StorageManagerList = new Dictionary<UserAccountStorageEnum, UserManager<User>>();
+            try
+            {
+                var chatService = IoCWorker.Resolve<IChatService>();
+                var profile = chatService.SaveSettings(true, 0, false, "Web chat", false, false, false);
+                var sessionId = Guid.NewGuid().ToString();
+                var guest = "guest-" + Guid.NewGuid().ToString("N");
+
+                ChatMemoryStorage.CreateGuestUserSessionIfNeeded(new Requestor.Domain.Model.Chat.ChatGuestUserInfo(guest), profile.Key, sessionId, null, "connection-1", false);
+                ChatMemoryStorage.AddCommonMessage(sessionId, guest, "My printer is on fire").Wait();
+                DbContextManager.RemoveCurrentThreadDbContext();
+
+                // The message is stored in the background, as the chat hub leaves it.
+                ChatMessage stored = null;
+                for (int i = 0; i < 50 && stored == null; i++)
+                {
+                    Thread.Sleep(200);
+                    stored = IoCWorker.Resolve<IChatService>().GetMessages(sessionId, m => true).ToList().FirstOrDefault();
+                    DbContextManager.RemoveCurrentThreadDbContext();
+                }
+                Assert.NotNull(stored);
+                Assert.Contains("My printer is on fire", stored.Text);
+                Assert.Equal(profile.Id, IoCWorker.Resolve<IChatService>().GetChatSession<ChatGuestSession>(sessionId).ChatProfileId);
+            }
+            finally
+            {
+                UserManagers.StorageManagerList = savedManagers;
+            }
+        }
+
+        [Fact]
+        public void Call_ARingingCallIsLinkedToATicket()
+        {
+            var ticketId = NewTicket("Call about the printer");
+            var calls = IoCWorker.Resolve<ICallService>();
+            var uniqueId = "pbx-" + Guid.NewGuid().ToString("N");
+            calls.InsertRingingInfoOfSession(uniqueId, "+420123456789", null, DateTime.UtcNow, true);
+            calls.CreateRelationBetweenTicketAndCallSession(uniqueId, new[] { ticketId }, "admin");
+            DbContextManager.RemoveCurrentThreadDbContext();
+
+            calls = IoCWorker.Resolve<ICallService>();
+            Assert.Equal(new[] { ticketId }, calls.GetRelatedTickets(uniqueId).Select(r => r.TicketId).ToArray());
+            Assert.Contains(calls.GetCallSessionsAsQueryable(ticketId), r => r.CallSessionId == uniqueId);
+            Assert.Equal("+420123456789", calls.GetCallSession(uniqueId).From);
+        }
+    }
+}
