@@ -31,7 +31,8 @@ namespace Requestor.Tests
 
         private static int NewTicket(string subject)
         {
-            var ticket = new Ticket { Subject = subject, TicketType = TicketTypeEnum.Incident, CreatedUTC = DateTime.UtcNow };
+            var ticket = new Ticket { Subject = subject, TicketType = TicketTypeEnum.Incident, CreatedUTC = DateTime.UtcNow,
+                TicketTypeIdREF = IoCWorker.Resolve<ITicketCounterRepository>().GetNewCounter(TicketTypeEnum.Incident) };
             IoCWorker.Resolve<ITicketRepository>().Insert(ticket);
             IoCWorker.Resolve<IUnitOfWork>().SaveChanges();
             return ticket.Id;
