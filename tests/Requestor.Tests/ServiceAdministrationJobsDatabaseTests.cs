@@ -53,6 +53,8 @@ namespace Requestor.Tests
             Assert.Equal(TimeSpan.FromHours(4), sla.SlaGoals.Single().TimeOut);
             Assert.Equal(calendar.Id, sla.SlaGoals.Single().CalendarId);
             Assert.True(sla.SlaEscalations.Single().EscalateTicketSolver);
+            // Deleted in a context of its own, as SLAs/Delete does in its request (the database cascades to the goals).
+            DbContextManager.RemoveCurrentThreadDbContext();
             Service<ISlaService>().Delete(sla.Id);
             DbContextManager.RemoveCurrentThreadDbContext();
             Assert.DoesNotContain(Service<ISlaService>().GetAll(), s => s.Name == "Gold");
