@@ -1,0 +1,126 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Web.Mvc;
+using Requestor.Application.Core.Export;
+using Requestor.Application.Core.Localization;
+using Requestor.Application.Core.Users;
+using Requestor.Application.Interfaces;
+using Requestor.Domain.Model.Enumerations;
+using RequestorWebMVC.Areas.Reports.Models;
+using RequestorWebMVC.Models.Attributes;
+
+namespace RequestorWebMVC.Areas.Reports.Controllers
+{
+    /// <summary>
+    /// The system reports, written from 010's views of the area (System/Index, _System1) and the
+    /// report models and exports beside them: the list of reports and the summary of tickets (by
+    /// ticket type, service and state), shown and exported to PDF or CSV.
+    /// </summary>
+    [ExtendedAuthorize]
+    [RequestorModuleAuthorize]
+    public class SystemController : Controller
+    {
+        private const string System1SessionModel = "System1Model";
+
+        private readonly ITicketService _ticketService;
+
+        public SystemController(ITicketService ticketService)
+        {
+            _ticketService = ticketService;
+        }
+
+        public ActionResult Index()
+        {
+            return View();
+        }
+
+        public ActionResult System1()
+        {
+            var model = new System1Model();
+            model.Users = MembershipR.GetAllCachedUsers().Where(wh => wh.IsOperator || wh.IsSuperOperator || wh.IsAdministrator)
+                .OrderBy(or => or.FullName_FirstAndLastAndUserName)
+                .Select(sl => new SelectListItem { Text = sl.FullName_FirstAndLastAndUserName, Value = sl.UserProviderKey }).ToList();
+            return View(model);
+        }
+
+        [HttpPost]
+        public PartialViewResult System1(System1Model model)
+        {
+            return PartialView("_System1", System1Result(model));
+        }
+
+        /// <summary>
+        /// The export's page posts its form here first (the file type and ticket type chosen), then
+        /// asks System1File for the file.
+        /// </summary>
+        [HttpPost]
+        public JsonResult System1SaveModel(System1Model model)
+        {
+            Session[System1SessionModel] = model;
+            return Json(true);
+        }
+
+        public ActionResult System1File()
+        {
+            var model = Session[System1SessionModel] as System1Model;
+            if (model == null)
+            {
+                return RedirectToAction("System1");
+            }
+
+            var type = (TicketTypeEnum)model.Type;
+            var data = System1Result(new System1Model { UsersProviderKeys = model.UsersProviderKeys, SelectedTicketTypes = new List<int> { model.Type }, Timespan = model.Timespan })
+                .DataForTickets.SelectMany(sl => sl.Data).ToList();
+            var userNames = (model.UsersProviderKeys ?? new List<string>()).Select(sl => MembershipR.GetUserByUserProviderKey(sl)?.FullName_FirstAndLastAndUserName).ToList();
+            var fileName = "System1_" + type;
+
+            if (model.FileType == "pdf")
+            {
+                return new PdfSystem1ReportExportActionResult(userNames, Languages.GetText(type), model.Timespan, data, fileName + ".pdf");
+            }
+            return new CsvSystem1ReportExportActionResult(userNames, Languages.GetText(type), model.Timespan, data, fileName + ".csv");
+        }
+
+        /// <summary>
+        /// The tickets of each chosen type created in the period ("from - until", the user's days)
+        /// and solved by the chosen users (all without a choice), counted by service and state.
+        /// </summary>
+        private System1ResultModel System1Result(System1Model model)
+        {
+            var query = _ticketService.Query();
+
+            if (!string.IsNullOrEmpty(model.Timespan))
+            {
+                var timeZone = MembershipR.GetUser().TimeZone;
+                var range = model.Timespan.Split('-');
+                var fromUtc = TimeZoneInfo.ConvertTimeToUtc(DateTime.Parse(range[0]), timeZone);
+                var untilUtc = TimeZoneInfo.ConvertTimeToUtc(DateTime.Parse(range[1]).AddDays(1), timeZone);
+                query = query.Where(wh => wh.CreatedUTC >= fromUtc && wh.CreatedUTC < untilUtc);
+            }
+            if (model.UsersProviderKeys != null && model.UsersProviderKeys.Any())
+            {
+                var keys = model.UsersProviderKeys;
+                query = query.Where(wh => keys.Contains(wh.SolverKey));
+            }
+
+            var result = new System1ResultModel { DataForTickets = new List<System1TicketStateModel>() };
+            foreach (var type in (model.SelectedTicketTypes ?? new List<int>()).Select(sl => (TicketTypeEnum)sl))
+            {
+                var data = query.Where(wh => wh.TicketType == type)
+                    .GroupBy(gr => new { gr.ServiceId, ServiceName = gr.Service.Name, FolderName = gr.Service.Parent.Name, gr.TicketState })
+                    .Select(sl => new System1DataModel
+                    {
+                        ServiceId = sl.Key.ServiceId,
+                        ServiceName = sl.Key.ServiceName,
+                        FolderName = sl.Key.FolderName,
+                        TicketState = sl.Key.TicketState,
+                        Count = sl.Count()
+                    }).ToList();
+                result.DataForTickets.Add(new System1TicketStateModel { Type = type, Data = data });
+            }
+            result.States = result.DataForTickets.SelectMany(sl => sl.Data).Select(sl => sl.TicketState).Distinct().OrderBy(or => or).ToList();
+            return result;
+        }
+    }
+}
