@@ -6,6 +6,7 @@ using Requestor.Application.Core.Export;
 using Requestor.Application.Core.Localization;
 using Requestor.Application.Core.Users;
 using Requestor.Application.Interfaces;
+using Requestor.Domain.Enumerations;
 using Requestor.Domain.Model.Enumerations;
 using RequestorWebMVC.Areas.Reports.Models;
 using RequestorWebMVC.Models.Attributes;
@@ -22,12 +23,17 @@ namespace RequestorWebMVC.Areas.Reports.Controllers
     public class SystemController : Controller
     {
         private const string System1SessionModel = "System1Model";
+        private const string System2SessionModel = "System2Model";
 
         private readonly ITicketService _ticketService;
+        private readonly IReportService _reportService;
+        private readonly IServiceService _serviceService;
 
-        public SystemController(ITicketService ticketService)
+        public SystemController(ITicketService ticketService, IReportService reportService, IServiceService serviceService)
         {
             _ticketService = ticketService;
+            _reportService = reportService;
+            _serviceService = serviceService;
         }
 
         public ActionResult Index()
@@ -38,10 +44,15 @@ namespace RequestorWebMVC.Areas.Reports.Controllers
         public ActionResult System1()
         {
             var model = new System1Model();
-            model.Users = MembershipR.GetAllCachedUsers().Where(wh => wh.IsOperator || wh.IsSuperOperator || wh.IsAdministrator)
+            model.Users = Operators();
+            return View(model);
+        }
+
+        private static List<SelectListItem> Operators()
+        {
+            return MembershipR.GetAllCachedUsers().Where(wh => wh.IsOperator || wh.IsSuperOperator || wh.IsAdministrator)
                 .OrderBy(or => or.FullName_FirstAndLastAndUserName)
                 .Select(sl => new SelectListItem { Text = sl.FullName_FirstAndLastAndUserName, Value = sl.UserProviderKey }).ToList();
-            return View(model);
         }
 
         [HttpPost]
@@ -80,6 +91,67 @@ namespace RequestorWebMVC.Areas.Reports.Controllers
                 return new PdfSystem1ReportExportActionResult(userNames, Languages.GetText(type), model.Timespan, data, fileName + ".pdf");
             }
             return new CsvSystem1ReportExportActionResult(userNames, Languages.GetText(type), model.Timespan, data, fileName + ".csv");
+        }
+
+        public ActionResult System2()
+        {
+            var model = new System2Model();
+            model.Users = Operators();
+            model.Services = _serviceService.GetAllServicesNotDeleted().OrderBy(or => or.Name).Select(sl => new SelectListItem { Text = sl.Name, Value = sl.Id.ToString() }).ToList();
+            return View(model);
+        }
+
+        [HttpPost]
+        public PartialViewResult System2(System2Model model)
+        {
+            return PartialView("_System2", new System2ResultModel { Data = System2Data(model), GroupType = (System2GroupTypeEnum)model.SelectedGroup });
+        }
+
+        [HttpPost]
+        public JsonResult System2SaveModel(System2Model model)
+        {
+            Session[System2SessionModel] = model;
+            return Json(true);
+        }
+
+        public ActionResult System2File()
+        {
+            var model = Session[System2SessionModel] as System2Model;
+            if (model == null)
+            {
+                return RedirectToAction("System2");
+            }
+
+            var data = System2Data(model);
+            var groupType = (System2GroupTypeEnum)model.SelectedGroup;
+            if (model.FileType == "pdf")
+            {
+                var users = (model.UsersProviderKeys ?? new List<string>()).Select(sl => MembershipR.GetUserByUserProviderKey(sl)?.FullName_FirstAndLastAndUserName).ToList();
+                var services = data.Where(wh => model.SelectedServices != null && model.SelectedServices.Contains(wh.ServiceId)).Select(sl => sl.ServiceName).Distinct().ToList();
+                var customers = data.Where(wh => model.SelectedCustomers != null && model.SelectedCustomers.Contains(wh.CustomerId)).Select(sl => sl.CustomerName).Distinct().ToList();
+                return new PdfSystem2ReportExportActionResult(data, groupType, model.Timespan, model.SelectedTicketTypes ?? new List<int>(), users, services, customers, "System2.pdf");
+            }
+            return new CsvSystem2ReportExportActionResult(data, groupType, "System2.csv");
+        }
+
+        /// <summary>
+        /// The time recorded on the tickets in the period ("from - until", the user's days), of the
+        /// chosen users, services, customers and ticket types (all of a kind without a choice).
+        /// </summary>
+        private List<WorkSheetForTicketResult> System2Data(System2Model model)
+        {
+            var user = MembershipR.GetUser();
+            DateTime? fromUtc = null;
+            DateTime? untilUtc = null;
+            if (!string.IsNullOrEmpty(model.Timespan))
+            {
+                var range = model.Timespan.Split('-');
+                fromUtc = TimeZoneInfo.ConvertTimeToUtc(DateTime.Parse(range[0]), user.TimeZone);
+                untilUtc = TimeZoneInfo.ConvertTimeToUtc(DateTime.Parse(range[1]).AddDays(1), user.TimeZone);
+            }
+
+            return _reportService.WorkSheetForTicket(user.UserProviderKey, model.SelectedSource, fromUtc, untilUtc, model.UsersProviderKeys,
+                model.SelectedServices, model.SelectedCustomers, (model.SelectedTicketTypes ?? new List<int>()).Select(sl => (TicketTypeEnum)sl).ToList());
         }
 
         /// <summary>
