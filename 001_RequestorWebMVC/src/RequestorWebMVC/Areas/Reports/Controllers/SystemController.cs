@@ -10,6 +10,7 @@ using Requestor.Domain.Enumerations;
 using Requestor.Domain.Model.Enumerations;
 using RequestorWebMVC.Areas.Reports.Models;
 using RequestorWebMVC.Models.Attributes;
+using RequestorWebMVC.Models.Shared;
 
 namespace RequestorWebMVC.Areas.Reports.Controllers
 {
@@ -24,16 +25,19 @@ namespace RequestorWebMVC.Areas.Reports.Controllers
     {
         private const string System1SessionModel = "System1Model";
         private const string System2SessionModel = "System2Model";
+        private const string System3SessionModel = "System3Model";
 
         private readonly ITicketService _ticketService;
         private readonly IReportService _reportService;
         private readonly IServiceService _serviceService;
+        private readonly ISatisfactionService _satisfactionService;
 
-        public SystemController(ITicketService ticketService, IReportService reportService, IServiceService serviceService)
+        public SystemController(ITicketService ticketService, IReportService reportService, IServiceService serviceService, ISatisfactionService satisfactionService)
         {
             _ticketService = ticketService;
             _reportService = reportService;
             _serviceService = serviceService;
+            _satisfactionService = satisfactionService;
         }
 
         public ActionResult Index()
@@ -152,6 +156,142 @@ namespace RequestorWebMVC.Areas.Reports.Controllers
 
             return _reportService.WorkSheetForTicket(user.UserProviderKey, model.SelectedSource, fromUtc, untilUtc, model.UsersProviderKeys,
                 model.SelectedServices, model.SelectedCustomers, (model.SelectedTicketTypes ?? new List<int>()).Select(sl => (TicketTypeEnum)sl).ToList());
+        }
+
+        public ActionResult System3()
+        {
+            var model = new System3Model();
+            model.Questions = _satisfactionService.GetAll().Select(sl => new SelectListItem { Text = sl.Question, Value = sl.Id.ToString() }).ToList();
+            model.Operators = Operators();
+            model.Services = _serviceService.GetAllServicesNotDeleted().OrderBy(or => or.Name).Select(sl => new SelectListItem { Text = sl.Name, Value = sl.Id.ToString() }).ToList();
+            return View(model);
+        }
+
+        /// <summary>
+        /// The answers to the chosen questions: how many were and weren't given, their average, the
+        /// NPS of the NPS questions (0-6, 7-8, 9-10 of ten, as the page's legend has them) and the
+        /// CSAT of the CSAT questions (positive from 0.625 up, as SatisfactionService counts it).
+        /// </summary>
+        [HttpPost]
+        public PartialViewResult System3(System3Model model)
+        {
+            var answers = System3Data(model);
+            var completed = answers.Where(wh => wh.IsCompleted);
+            var nps = completed.Where(wh => wh.Satisfaction.MetricsType == SatisfactionMetricsEnum.Nps).Select(sl => sl.Value ?? 0).ToList();
+            var csat = completed.Where(wh => wh.Satisfaction.MetricsType == SatisfactionMetricsEnum.Csat).Select(sl => sl.Value ?? 0).ToList();
+            var questions = answers.Select(sl => sl.Satisfaction).Distinct().ToList();
+
+            var result = new System3ResultModel
+            {
+                LoggedUser = MembershipR.GetUser(),
+                AllOptions = questions.SelectMany(sl => sl.SatisfactionOptions).ToList(),
+                CompletedCount = completed.Count(),
+                UncompletedCount = answers.Count(wh => !wh.IsCompleted),
+                Average = completed.Any() ? completed.Average(av => av.Value ?? 0) : (double?)null,
+                GroupedOptions = completed.GroupBy(gr => new { gr.SatisfactionOptionId, gr.SatisfactionId })
+                    .Select(sl => new System3ResultOptionModel { OptionId = sl.Key.SatisfactionOptionId, SatisfactionId = sl.Key.SatisfactionId, Count = sl.Count() }).ToList(),
+                GroupedPreviousOptions = new List<System3ResultOptionModel>(),
+                SatisfactionAverageNames = questions.Where(wh => wh.MetricsType == SatisfactionMetricsEnum.Average).Select(sl => sl.Question).ToList(),
+                SatisfactionNpsNames = questions.Where(wh => wh.MetricsType == SatisfactionMetricsEnum.Nps).Select(sl => sl.Question).ToList(),
+                SatisfactionCsatNames = questions.Where(wh => wh.MetricsType == SatisfactionMetricsEnum.Csat).Select(sl => sl.Question).ToList(),
+                Nps = new Dictionary<NpsType, int>
+                {
+                    { NpsType.Detractors, nps.Count(ct => Math.Round(ct * 10) <= 6) },
+                    { NpsType.Passives, nps.Count(ct => Math.Round(ct * 10) > 6 && Math.Round(ct * 10) <= 8) },
+                    { NpsType.Promotes, nps.Count(ct => Math.Round(ct * 10) > 8) }
+                },
+                CsatTotal = csat.Count,
+                CsatPositive = csat.Count(ct => ct >= 0.625),
+                SubmittersProviderKeys = model.SubmittersProviderKeys,
+                SelectedServices = model.SelectedServices,
+                SelectedCustomers = model.SelectedCustomers,
+                SelectedQuestions = model.SelectedQuestions,
+                OperatorsProviderKeys = model.OperatorsProviderKeys,
+                Timespan = model.Timespan
+            };
+            if (!nps.Any())
+            {
+                result.Nps.Clear();
+            }
+            return PartialView("_System3", result);
+        }
+
+        /// <summary>
+        /// The rows of the answers' grid (jqGrid), newest first.
+        /// </summary>
+        [HttpPost]
+        public JsonResult ChartData(JqGridViewModel model)
+        {
+            var answers = System3Data(new System3Model()).Where(wh => wh.IsCompleted).OrderByDescending(or => or.CompletedUtc ?? or.CreatedUtc).ToList();
+            var rows = answers.Skip((model.page - 1) * model.rows).Take(model.rows).Select(sl => new
+            {
+                Id = sl.TicketId + "_" + sl.SatisfactionId,
+                sl.Ticket.Subject,
+                TicketREF = sl.TicketId,
+                Submitter = sl.UserProviderKey,
+                Solver = sl.Ticket.SolverKey,
+                Date = (sl.CompletedUtc ?? sl.CreatedUtc).ToString(),
+                sl.SatisfactionOptionId,
+                Comment = sl.Text
+            }).ToList();
+            return Json(new { page = model.page, records = answers.Count, total = (answers.Count - 1) / Math.Max(model.rows, 1) + 1, rows = rows });
+        }
+
+        [HttpPost]
+        public JsonResult System3SaveModel(System3Model model)
+        {
+            Session[System3SessionModel] = model;
+            return Json(true);
+        }
+
+        public ActionResult System3File()
+        {
+            var model = Session[System3SessionModel] as System3Model ?? new System3Model();
+            return new CsvSystem3ReportExportActionResult(System3Data(model).Where(wh => wh.IsCompleted).ToList(), "System3.csv");
+        }
+
+        /// <summary>
+        /// The answers asked in the period ("from - until", the user's days) to the chosen questions,
+        /// on the tickets of the chosen operators, services, submitters and customers (all of a kind
+        /// without a choice).
+        /// </summary>
+        private List<Requestor.Domain.Model.Entities.TicketSatisfaction> System3Data(System3Model model)
+        {
+            var query = _satisfactionService.GetAllTicketSatisfactionsAsQuery();
+            if (!string.IsNullOrEmpty(model.Timespan))
+            {
+                var timeZone = MembershipR.GetUser().TimeZone;
+                var range = model.Timespan.Split('-');
+                var fromUtc = TimeZoneInfo.ConvertTimeToUtc(DateTime.Parse(range[0]), timeZone);
+                var untilUtc = TimeZoneInfo.ConvertTimeToUtc(DateTime.Parse(range[1]).AddDays(1), timeZone);
+                query = query.Where(wh => wh.CreatedUtc >= fromUtc && wh.CreatedUtc < untilUtc);
+            }
+            if (model.SelectedQuestions != null && model.SelectedQuestions.Any())
+            {
+                var ids = model.SelectedQuestions;
+                query = query.Where(wh => ids.Contains(wh.SatisfactionId));
+            }
+            if (model.OperatorsProviderKeys != null && model.OperatorsProviderKeys.Any())
+            {
+                var keys = model.OperatorsProviderKeys;
+                query = query.Where(wh => keys.Contains(wh.Ticket.SolverKey));
+            }
+            if (model.SelectedServices != null && model.SelectedServices.Any())
+            {
+                var ids = model.SelectedServices;
+                query = query.Where(wh => ids.Contains(wh.Ticket.ServiceId));
+            }
+            if (model.SubmittersProviderKeys != null && model.SubmittersProviderKeys.Any())
+            {
+                var keys = model.SubmittersProviderKeys;
+                query = query.Where(wh => keys.Contains(wh.Ticket.SubmitterKey));
+            }
+            if (model.SelectedCustomers != null && model.SelectedCustomers.Any())
+            {
+                var ids = model.SelectedCustomers;
+                query = query.Where(wh => ids.Contains(wh.Ticket.CustomerId));
+            }
+            return query.ToList();
         }
 
         /// <summary>
