@@ -80,9 +80,11 @@ namespace Microsoft.Owin.Host.SystemWeb
             {
                 // Answered by a middleware: its status and headers go out with what it wrote, and
                 // no handler runs after it. The request goes on through the pipeline's later events
-                // (not CompleteRequest, which skips ReleaseRequestState), so its session is released.
+                // (not CompleteRequest, which skips ReleaseRequestState), and the handler that stands
+                // in keeps the session marker of the one it replaces: Mono releases the session
+                // state only for a handler that requires it.
                 environment.ResponseBody.SendHeaders();
-                httpContext.Handler = new AnsweredHandler();
+                httpContext.Handler = httpContext.Handler is System.Web.SessionState.IRequiresSessionState ? new AnsweredSessionHandler() : new AnsweredHandler();
             }
         }
 
@@ -99,6 +101,10 @@ namespace Microsoft.Owin.Host.SystemWeb
             public void ProcessRequest(HttpContext context)
             {
             }
+        }
+
+        private sealed class AnsweredSessionHandler : AnsweredHandler, System.Web.SessionState.IRequiresSessionState
+        {
         }
     }
 }
