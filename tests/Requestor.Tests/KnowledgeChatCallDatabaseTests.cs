@@ -69,18 +69,20 @@ namespace Requestor.Tests
 
                 ChatMemoryStorage.CreateGuestUserSessionIfNeeded(new Requestor.Domain.Model.Chat.ChatGuestUserInfo(guest), profile.Key, sessionId, null, "connection-1", false);
                 ChatMemoryStorage.AddCommonMessage(sessionId, guest, "My printer is on fire").Wait();
+                ChatMemoryStorage.AddCommonMessage(sessionId, guest, "It smells of toner").Wait();
                 DbContextManager.RemoveCurrentThreadDbContext();
 
-                // The message is stored in the background, as the chat hub leaves it.
-                ChatMessage stored = null;
-                for (int i = 0; i < 50 && stored == null; i++)
+                // The messages are stored in the background, as the chat hub leaves them; each under an id of its own.
+                List<ChatMessage> stored = new List<ChatMessage>();
+                for (int i = 0; i < 50 && stored.Count < 2; i++)
                 {
                     Thread.Sleep(200);
-                    stored = IoCWorker.Resolve<IChatService>().GetMessages(sessionId, m => true).ToList().FirstOrDefault();
+                    stored = IoCWorker.Resolve<IChatService>().GetMessages(sessionId, m => true).OrderBy(m => m.Id).ToList();
                     DbContextManager.RemoveCurrentThreadDbContext();
                 }
-                Assert.NotNull(stored);
-                Assert.Contains("My printer is on fire", stored.Text);
+                Assert.Equal(2, stored.Count);
+                Assert.Contains("My printer is on fire", stored[0].Text);
+                Assert.Contains("It smells of toner", stored[1].Text);
                 Assert.Equal(profile.Id, IoCWorker.Resolve<IChatService>().GetChatSession<ChatGuestSession>(sessionId).ChatProfileId);
             }
             finally

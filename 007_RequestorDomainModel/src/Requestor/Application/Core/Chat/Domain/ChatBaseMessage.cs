@@ -19,7 +19,10 @@ namespace Requestor.Domain.Model.Chat
             Type = type;
         }
 
-        public int Id { get; private set; }
+        /// <summary>
+        /// A message made without an id (null) gets the session's next one when the session adds it.
+        /// </summary>
+        public int Id { get; internal set; }
 
         /// <summary>
         /// Writable so ChatGuestSession.ResetWaitingMessage can move a waiting message's date.

@@ -157,7 +157,7 @@ namespace Requestor.Domain.Model.Chat
             // single Changed event.
             var previousWaitingMessage = message.Type.SentByUser() && WaitingMessage != null;
 
-            _messages.Add(message);
+            AddNumberedMessage(message);
 
             if (_firstOperatorMessage == null && message.UserProviderKey != GuestProviderKey && message.Type.SentByUser())
                 _firstOperatorMessage = (ChatTextMessage)message;

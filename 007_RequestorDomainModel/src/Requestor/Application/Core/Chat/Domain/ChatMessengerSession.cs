@@ -21,7 +21,7 @@ namespace Requestor.Domain.Model.Chat
             if (message.Type == ChatMessageType.CommonIncomplete)
                 return;
 
-            _messages.Add(message);
+            AddNumberedMessage(message);
 
             OnMessageAdded(new ChatMessageEventArgs(message));
 

@@ -56,12 +56,22 @@ namespace Requestor.Domain.Model.Chat
         /// </summary>
         public int NextMessageId => _messages.Select(m => m.Id).LastOrDefault() + 1;
 
+        /// <summary>
+        /// Adds a message to the list, giving one made without an id the next id.
+        /// </summary>
+        protected void AddNumberedMessage(ChatBaseMessage message)
+        {
+            if (message.Id == 0)
+                message.Id = NextMessageId;
+            _messages.Add(message);
+        }
+
         public virtual void AddMessage(ChatBaseMessage message)
         {
             if (message.Type == ChatMessageType.CommonIncomplete)
                 return;
 
-            _messages.Add(message);
+            AddNumberedMessage(message);
 
             OnMessageAdded(new ChatMessageEventArgs(message));
         }
