@@ -154,12 +154,12 @@ namespace Requestor.Infrastructure.Repository.EF
 
         public string GetTicketREF(int ticketId)
         {
-            // Only the two columns that TicketREF needs are read; the throwaway Ticket is built to
-            // reuse its formatting.
+            // Only the two columns that TicketREF needs are read (the Id is known); the throwaway
+            // Ticket is built to reuse its formatting.
             var r = dbSet.Where(x => x.Id == ticketId).Select(t => new { t.TicketType, t.TicketTypeIdREF }).FirstOrDefault();
             if (r != null)
             {
-                return new Ticket { TicketType = r.TicketType, TicketTypeIdREF = r.TicketTypeIdREF }.TicketREF;
+                return new Ticket { Id = ticketId, TicketType = r.TicketType, TicketTypeIdREF = r.TicketTypeIdREF }.TicketREF;
             }
 
             return null;

@@ -1515,7 +1515,7 @@ WriteLiteral("\r\n");
             #line 367 "..\..\Views\Tickets\_TicketView.cshtml"
         if (Model.loggedUser.IsOperator)
         {
-            Html.RenderAction("LoadChatSession", new { controller = "", action = "Tickets", ticketId = Model.TicketViewResult.ticket.Id })
+            Html.RenderAction("LoadChatSession", new { controller = "Tickets", ticketId = Model.TicketViewResult.ticket.Id })
 ;
 
 #line default

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Web.Mvc;
 using Requestor.Application.Core.Tickets;
 using Requestor.Application.Core.Users;
 using Requestor.Application.Interfaces;
@@ -10,6 +11,7 @@ using Requestor.Domain.Model.Entities;
 using Requestor.Domain.Model.Enumerations;
 using Requestor.IoC;
 using RequestorWebMVC.Models;
+using RequestorWebMVC.Models.Extensions;
 
 namespace RequestorWebMVC.Controllers
 {
@@ -67,7 +69,8 @@ namespace RequestorWebMVC.Controllers
                 ticket.SubmitterKey != null ? _userDetailService.Get(ticket.SubmitterKey) : null);
 
             model.TicketAccessResult = tresult.access;
-            model.TicketNavigation = ticketNavigation;
+            // The header renders the navigation box for every ticket, opened from the list or not.
+            model.TicketNavigation = ticketNavigation ?? new TicketNavigationModel();
             model.CanEditCustomFields = canEditCustomFields;
             model.EditCustomFields = editCustomFields && canEditCustomFields;
             model.CanEditCustomForms = canEditCustomForms;
@@ -77,6 +80,21 @@ namespace RequestorWebMVC.Controllers
             model.ShowDepartment = ticket.Service?.Parent != null && ticket.Service.Parent.IsDepartment;
             model.TicketApprovals = ticket.TicketApprovals?.ToList() ?? new List<TicketApproval>();
             model.UserTicketRightBoxOrders = _ticketService.GetRightBoxOrder(user.UserProviderKey);
+            model.UserSignatures = _userDetailService.GetUserSignatures(user.UserProviderKey).ToList();
+            if (user.IsOperator)
+                model.PredefinedReplies = IoCWorker.Resolve<IPredefinedReplyService>().GetCategoriesAndAnswerForUser(user.UserProviderKey);
+
+            // Satisfactions: those already given in the ticket (their box) and those an operator
+            // may add by hand (the toolbar).
+            var satisfactionService = IoCWorker.Resolve<ISatisfactionService>();
+            model.SatisfactionsInTicket = satisfactionService.SatisfactionsInTicket(ticket.Id);
+            model.Satisfactions = satisfactionService.GetAllSatisfactions(ticket.Id, ticket.ServiceId);
+            var surveyService = IoCWorker.Resolve<ISurveyService>();
+            model.Surveys = user.IsOperator ? surveyService.AllForManualSend(ticket.ServiceId, ticket.SubmitterKey, ticket.Id) : new List<SurveyWithInformationAboutSending>();
+            model.ExistSurveys = surveyService.AllForTicket(ticket.Id);
+            model.Iframes = IoCWorker.Resolve<IIframeService>().GetIframes(IframeAreaEnum.TicketView, user.UserProviderKey, user.IsOperator, user.FullName, user.Language, ticket);
+            model.TicketTagModel = new TicketViewTagModel { TicketId = ticket.Id, Tags = model.Tags };
+            model.TicketCategories = new TicketCategoriesModel { AllTicketCategories = new List<TicketCategoryModel>(), ReadOnly = readOnly };
 
             // Replying: public answers for everybody with write access, private notes, answers in
             // the name of the submitter and outbound e-mails for operators.
@@ -84,6 +102,10 @@ namespace RequestorWebMVC.Controllers
             model.canAddPrivateMessage = !readOnly && user.IsOperator;
             model.canReplyAsSubmitter = !readOnly && user.IsOperator && ticket.SubmitterKey != user.UserProviderKey;
             model.canReplyViaOutboundEmail = !readOnly && user.IsOperator;
+            // The addresses an outbound e-mail can be sent from: "mailbox id:address", as the
+            // addmessage action splits them.
+            model.MessageViaOutboundEmailServiceMailBoxesAndEmailAddresses = (ticket.Service != null ? _serviceService.GetServiceMailboxEmailAddresses(ticket.Service, true) : new List<EmailAddressWithAlias>())
+                .Select(x => new ExtendedSelectListItem { Value = x.ServiceMailbox.Id + ":" + x.EmailAddress, Text = x.EmailAddress }).ToList();
             model.canCancelTicket = !readOnly && !ticket.Closed && _ticketService.CanCloseTicket(ticket, user.UserProviderKey, true);
             model.canPostponeUntil = !readOnly && availableSteps.Any(x => x.Action == TicketActionEnum.IncidentPostpone || x.Action == TicketActionEnum.ServiceRequestPostpone || x.Action == TicketActionEnum.ProblemPostpone);
 
@@ -92,6 +114,19 @@ namespace RequestorWebMVC.Controllers
             model.IsTaskEnabled = moduleService.IsModuleAvailable(RequestorModuleEnum.Tasks, user.UserProviderKey);
             model.IsProductsEnabled = moduleService.IsModuleAvailable(RequestorModuleEnum.Products, user.UserProviderKey);
             model.IsTrackTimeRecordEnabled = moduleService.IsModuleAvailable(RequestorModuleEnum.TrackTimeRecords, user.UserProviderKey);
+
+            model.ProductsModel = new TicketProductsModel { UserProviderKey = ticket.SubmitterKey, ProductItems = _ticketService.ProductItemsForTicket(ticket.Id) };
+            model.CalendarSchedulerModel = new TicketCalendarSchedulerEventsModel { CalendarsEnabledToAdd = new List<SelectListItem>(), UnavaibleTypes = new List<SelectListItem>(), ReminderTypes = new List<SelectListItem>(), ReminderTimes = new List<SelectListItem>() };
+            model.CallSessions = new TicketCallSessionsModel { TicketId = ticket.Id, TicketCallSessions = new List<TicketCallSessionModel>() };
+
+            model.TicketTaskModel = new TicketTaskModel
+            {
+                TicketId = ticket.Id,
+                Tasks = _taskService.GetForTicket(ticket.Id),
+                UserProviderKey = user.UserProviderKey,
+                IsManager = ticket.IsManager(user.UserProviderKey),
+                ReadOnly = readOnly
+            };
 
             var relatedTickets = _ticketService.GetTicketRelatedTickets(ticket.Id);
             model.TicketRelationModel = new TicketViewRelationModel
@@ -175,7 +210,7 @@ namespace RequestorWebMVC.Controllers
         /// The ticket's custom fields with their values, as the custom fields box shows them
         /// (end users see only the fields visible to them).
         /// </summary>
-        private List<CustomFieldInTicketModel> GetCustomFieldsInTicketModel(int ticketId, MembershipUserR user, bool viewOnly)
+        private List<CustomFieldInTicketModel> GetCustomFieldsInTicketModel(int? ticketId, MembershipUserR user, bool viewOnly)
         {
             var result = new List<CustomFieldInTicketModel>();
             foreach (var cfad in _ticketService.GetCustomFieldsForNewTicket(!user.IsOperator, ticketId))

@@ -122,9 +122,11 @@ namespace RequestorWebMVC.Models
         /// </summary>
         public List<TicketApproval> TicketApprovals;
 
-        public static readonly TicketStateEnum[] TicketStatesPostpone;
-        public static readonly TicketActionEnum[] ActionsPostpone;
-        public static readonly TicketActionEnum[] ActionsCancelPostponement;
+        // The postponed states and the postpone and cancel-postponement actions of the ticket types
+        // that can be postponed.
+        public static readonly TicketStateEnum[] TicketStatesPostpone = { TicketStateEnum.IncidentPostponed, TicketStateEnum.ServiceRequestPostponed, TicketStateEnum.ProblemPostponed };
+        public static readonly TicketActionEnum[] ActionsPostpone = { TicketActionEnum.IncidentPostpone, TicketActionEnum.ServiceRequestPostpone, TicketActionEnum.ProblemPostpone };
+        public static readonly TicketActionEnum[] ActionsCancelPostponement = { TicketActionEnum.IncidentCancelPostponement, TicketActionEnum.ServiceRequestCancelPostponement, TicketActionEnum.ProblemCancelPostponement };
 
         public bool IsCalendarSchedulerEnabled;
         public bool IsTaskEnabled;

@@ -18,11 +18,12 @@ namespace RequestorWebMVC.Models
     }
 
     /// <summary>
-    /// Model handed to the tags box of the ticket screen (_TicketView-Tag); no caller reads a
-    /// member of it, so it has none.
+    /// Model handed to the tags box of the ticket screen (_TicketView-Tag): the ticket's tags.
     /// </summary>
     public class TicketViewTagModel
     {
+        public int TicketId { get; set; }
+        public List<Tag> Tags { get; set; } = new List<Tag>();
     }
 
     /// <summary>
