@@ -295,6 +295,29 @@ namespace RequestorWebMVC.Controllers
         }
 
         /// <summary>
+        /// The values of one of the ticket's priorities for the change-priority dialog: the values
+        /// (simple priority) or the urgencies, impacts, values and matrix (priority matrix), the
+        /// ticket's current ones selected.
+        /// </summary>
+        [HttpPost]
+        [ExtendedAuthorize(Roles = "Operator")]
+        public JsonResult ChangePriorityLoadPriorityValues(int ticketId, int priorityId)
+        {
+            var ticketPriority = _ticketService.GetTicket(ticketId).TicketPriorities.FirstOrDefault(x => x.PriorityId == priorityId);
+            if (ticketPriority == null)
+                return Json(null);
+            var priority = ticketPriority.Priority;
+            return Json(new
+            {
+                PriorityType = priority.PriorityType.ToString(),
+                PriorityValues = priority.PriorityValues.OrderBy(x => x.Index).Select(x => new { x.Id, x.Name, x.Description, x.Color, Selected = x.Id == ticketPriority.PriorityValueId }),
+                PriorityUrgencies = priority.PriorityUrgencies.OrderBy(x => x.Index).Select(x => new { x.Id, x.Name, x.Description, Selected = x.Id == ticketPriority.PriorityUrgencyId }),
+                PriorityImpacts = priority.PriorityImpacts.OrderBy(x => x.Index).Select(x => new { x.Id, x.Name, x.Description, Selected = x.Id == ticketPriority.PriorityImpactId }),
+                PriorityMatrixRecords = priority.PriorityMatrixRecords.Select(x => new { x.PriorityUrgencyId, x.PriorityImpactId, x.PriorityValueId })
+            });
+        }
+
+        /// <summary>
         /// The messages of the chat sessions bound to the ticket, for the ticket page.
         /// </summary>
         [ChildActionOnly]

@@ -179,6 +179,16 @@ namespace RequestorWebMVC.Controllers
                 ClosedUTC = ticket.ClosedUTC
             };
 
+            // The operators of the ticket's service (first and second line) that the workflow's
+            // assignments and the change of operator or specialist offer.
+            Func<TicketTypeEnum, int, Dictionary<string, string>> solvers = (ticketType, supportLine) => ticket.ServiceId == null ? new Dictionary<string, string>()
+                : MembershipR.GetUsersByUserProviderKeys(_serviceService.GetOperatorsIncludingOperatorGroups(ticket.ServiceId.Value, ticketType, supportLine, false)).GroupBy(x => x.UserProviderKey).ToDictionary(x => x.Key, x => x.First().FullName);
+            model.ServiceIncident1stLineSolvers = solvers(TicketTypeEnum.Incident, 1);
+            model.Service2ndLineSolvers = solvers(ticket.TicketType, 2);
+            model.ServiceServiceRequestSolvers = solvers(TicketTypeEnum.ServiceRequest, 1);
+            model.ServiceProblemSolvers = solvers(TicketTypeEnum.Problem, 1);
+            model.ServiceChangeSolvers = solvers(TicketTypeEnum.Change, 1);
+
             var access = tresult.access ?? new TicketAccessResult();
             model.TicketViewUserAccessModel = new TicketViewUserAccessModel
             {
@@ -199,8 +209,10 @@ namespace RequestorWebMVC.Controllers
                 AccessOthersCount = access.others?.Count ?? 0,
                 canChangeOperator = model.canChangeOperator,
                 ChangeOperator_SolverKey = ticket.SolverKey,
+                ChangeOperator_Operators = solvers(ticket.TicketType, 1).Select(x => new SelectListItem { Value = x.Key, Text = x.Value }).ToList(),
                 canChangeSpecialist = model.canChangeSpecialist,
-                ChangeSpecialist_SolverKey = ticket.Escalated2ndLineSupportKey
+                ChangeSpecialist_SolverKey = ticket.Escalated2ndLineSupportKey,
+                ChangeSpecialist_Specialists = solvers(ticket.TicketType, 2).Select(x => new SelectListItem { Value = x.Key, Text = x.Value }).ToList()
             };
 
             return model;
