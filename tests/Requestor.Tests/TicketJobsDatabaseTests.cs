@@ -1,5 +1,9 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
+using Requestor.Application.Core.Tickets;
 using Requestor.Application.Interfaces;
+using Requestor.Domain.Enumerations;
 using Requestor.Domain.Model.Entities;
 using Requestor.Domain.Model.Enumerations;
 using Requestor.Domain.Repository;
@@ -37,6 +41,17 @@ namespace Requestor.Tests
             Assert.Equal(incident.Id, tickets.GetTicketId(incident.TicketREF));
             Assert.Equal(endUserTicket.Id, tickets.GetTicketId(endUserTicket.TicketREF));
             Assert.Equal(endUserTicket.TicketREF, tickets.GetTicketREF(endUserTicket.Id));
+        }
+
+        [Fact]
+        public void ListExport_SortsAsTheListsGridSends()
+        {
+            Insert(TicketTypeEnum.Incident, 9101, "Older");
+            var newest = Insert(TicketTypeEnum.Incident, 9102, "Newest");
+            DbContextManager.RemoveCurrentThreadDbContext();
+
+            var query = IoCWorker.Resolve<ITicketService>().QueryTicketList("operator-key", true, true, false, BaseTicketSetEnum.SuperOperator);
+            Assert.Equal(newest.Id, TicketList.MakeSorting(query, "ticket.Id", true).First().ticket.Id);
         }
     }
 }
