@@ -1,0 +1,85 @@
+using System;
+using System.Linq;
+using System.Web.Mvc;
+using Requestor.Application.Core.Users;
+using Requestor.Application.Interfaces;
+using Requestor.Domain.Model.Enumerations;
+using RequestorWebMVC.Models.Attributes;
+
+namespace RequestorWebMVC.Controllers
+{
+    /// <summary>
+    /// Tasks (the module the menu and the ticket page's tasks box reach): the user's tasks, a task
+    /// added (to a ticket or on its own), marked complete or not, deleted. Written from its callers
+    /// over ITaskService.
+    /// </summary>
+    [ExtendedAuthorize(Roles = "Operator")]
+    [RequestorModuleAuthorize]
+    public class TasksController : Controller
+    {
+        private readonly IUnitOfWork _unitOfWork;
+        private readonly ITaskService _taskService;
+
+        public TasksController(IUnitOfWork unitOfWork, ITaskService taskService)
+        {
+            _unitOfWork = unitOfWork;
+            _taskService = taskService;
+        }
+
+        /// <summary>
+        /// The tasks the user owns or is assigned, open ones first, by due date.
+        /// </summary>
+        public ActionResult Index()
+        {
+            var user = MembershipR.GetUser();
+            var tasks = _taskService.QueryTasks()
+                .Where(x => x.UserProviderKey == user.UserProviderKey || x.AssignedTo == user.UserProviderKey)
+                .OrderBy(x => x.MarkComplete).ThenBy(x => x.DueUTC)
+                .ToList();
+            return View(tasks);
+        }
+
+        /// <summary>
+        /// A new task, owned by the user, assigned to assignedTo (the user when empty); due is in
+        /// the user's time zone. Back to the ticket when it belongs to one.
+        /// </summary>
+        [HttpPost]
+        public ActionResult New(int? ticketId, string name, string description, string assignedTo, DateTime? due, TaskPriorityEnum taskPriority = TaskPriorityEnum.Medium)
+        {
+            var user = MembershipR.GetUser();
+            var assigned = string.IsNullOrEmpty(assignedTo) ? user : MembershipR.GetUserByUserProviderKey(assignedTo) ?? user;
+            if (!string.IsNullOrWhiteSpace(name))
+            {
+                _taskService.AddTask(null, ticketId, name, description, user.UserProviderKey, user.FullName, assigned.UserProviderKey, assigned.FullName,
+                    due == null ? null : (DateTime?)TimeZoneInfo.ConvertTimeToUtc(due.Value, user.TimeZone), null, taskPriority, false, null, null);
+                _unitOfWork.SaveChanges();
+            }
+            return Back(ticketId);
+        }
+
+        [HttpPost]
+        public ActionResult MarkComplete(int id, bool markComplete)
+        {
+            var task = _taskService.Get(id);
+            _taskService.MarkComplete(id, markComplete);
+            _unitOfWork.SaveChanges();
+            return Back(task?.TicketId);
+        }
+
+        [HttpPost]
+        public ActionResult Delete(int id)
+        {
+            var task = _taskService.Get(id);
+            _taskService.DeleteTask(id);
+            _unitOfWork.SaveChanges();
+            return Back(task?.TicketId);
+        }
+
+        private ActionResult Back(int? ticketId)
+        {
+            if (ticketId != null)
+                return RedirectToAction("Show", "Tickets", new { id = Requestor.IoC.IoCWorker.Resolve<ITicketService>().GetTicketREF(ticketId.Value) });
+            return RedirectToAction("Index");
+        }
+    }
+}
