@@ -69,10 +69,10 @@ namespace RequestorWebMVC.Controllers
         [HttpPost]
         public ActionResult Delete(int id)
         {
-            var task = _taskService.Get(id);
+            var ticketId = _taskService.Get(id)?.TicketId;
             _taskService.DeleteTask(id);
             _unitOfWork.SaveChanges();
-            return Back(task?.TicketId);
+            return Back(ticketId);
         }
 
         private ActionResult Back(int? ticketId)
