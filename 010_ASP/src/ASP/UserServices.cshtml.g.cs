@@ -38,7 +38,7 @@ namespace ASP
     
     [System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("RazorGenerator", "2.0.0.0")]
-    [System.Web.WebPages.PageVirtualPathAttribute("~/Account/Views/Account/UserServices.cshtml")]
+    [System.Web.WebPages.PageVirtualPathAttribute("~/Views/Account/_UserServices.cshtml")]
     public class _Page_Views_Account__UserServices_cshtml : System.Web.Mvc.WebViewPage<object>
     {
         public _Page_Views_Account__UserServices_cshtml()

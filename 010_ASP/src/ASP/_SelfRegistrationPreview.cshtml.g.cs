@@ -39,7 +39,7 @@ namespace ASP
     
     [System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("RazorGenerator", "2.0.0.0")]
-    [System.Web.WebPages.PageVirtualPathAttribute("~/Account/Views/Account/_SelfRegistrationPreview.cshtml")]
+    [System.Web.WebPages.PageVirtualPathAttribute("~/Views/Account/_SelfRegistrationPreview.cshtml")]
     public class _Page_Views_Account__SelfRegistrationPreview_cshtml : System.Web.Mvc.WebViewPage<System.Collections.Generic.List<RequestorWebMVC.Models.UserFieldModel>>
     {
         public _Page_Views_Account__SelfRegistrationPreview_cshtml()

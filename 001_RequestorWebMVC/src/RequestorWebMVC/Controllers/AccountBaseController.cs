@@ -188,12 +188,10 @@ namespace RequestorWebMVC.Controllers
                             // Defaults go in first so that a form without a TimeZone or Language
                             // field still gets the configured values. FillUserDetailFromFields
                             // overwrites only what the fields provide.
-                            UserDetail ud = new UserDetail
-                            {
-                                UserProviderKey = createResult.User.UserProviderKey,
-                                Language = RequestorConfig.loadedConfig.DefaultLanguage,
-                                TimeZone = RequestorConfig.loadedConfig.DefaultTimeZone
-                            };
+                            // The details that creating the user wrote, as the unit of work tracks them.
+                            UserDetail ud = _userDetailService.Get(createResult.User.UserProviderKey, true);
+                            ud.Language = RequestorConfig.loadedConfig.DefaultLanguage;
+                            ud.TimeZone = RequestorConfig.loadedConfig.DefaultTimeZone;
 
                             FillUserDetailFromFields(ref ud, model.Fields);
 
@@ -242,7 +240,7 @@ namespace RequestorWebMVC.Controllers
                         _tagService.SetTagsTo(
                             null,
                             user.UserProviderKey,
-                            model.Fields.FirstOrDefault(fr => fr.FieldType == UserFieldTypeEnum.Tags)?.StringValues.Distinct().ToList(),
+                            model.Fields.FirstOrDefault(fr => fr.FieldType == UserFieldTypeEnum.Tags)?.StringValues?.Distinct().ToList(),
                             operatorUser.UserProviderKey,
                             TagTypeEnum.UserAndCompany);
 
@@ -330,19 +328,17 @@ namespace RequestorWebMVC.Controllers
                         if (model.ApproveId != null)
                             this._userDetailService.DeleteUserAwaitingForApproval(model.ApproveId.Value);
 
-                        UserDetail ud = new UserDetail
-                        {
-                            UserProviderKey = newUser.UserProviderKey,
-                            Language = RequestorConfig.loadedConfig.DefaultLanguage,
-                            TimeZone = RequestorConfig.loadedConfig.DefaultTimeZone
-                        };
+                        // The details that creating the user wrote, as the unit of work tracks them.
+                        UserDetail ud = _userDetailService.Get(newUser.UserProviderKey, true);
+                        ud.Language = RequestorConfig.loadedConfig.DefaultLanguage;
+                        ud.TimeZone = RequestorConfig.loadedConfig.DefaultTimeZone;
 
                         FillUserDetailFromFields(ref ud, model.Fields);
 
                         _tagService.SetTagsTo(
                             null,
                             newUser.UserProviderKey,
-                            model.Fields.FirstOrDefault(fr => fr.FieldType == UserFieldTypeEnum.Tags)?.StringValues.Distinct().ToList(),
+                            model.Fields.FirstOrDefault(fr => fr.FieldType == UserFieldTypeEnum.Tags)?.StringValues?.Distinct().ToList(),
                             operatorUser.UserProviderKey,
                             TagTypeEnum.UserAndCompany);
 

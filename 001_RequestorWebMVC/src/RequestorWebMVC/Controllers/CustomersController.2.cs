@@ -251,7 +251,7 @@ namespace RequestorWebMVC.Controllers
 
         /// <summary>
         /// Walks a dotted path such as "Customer.Name" one segment at a time, case-insensitively,
-        /// over public instance properties. Returns false for null, blank or any unknown segment,
+        /// over public instance properties and fields. Returns false for null, blank or any unknown segment,
         /// so only real member chains are accepted.
         /// </summary>
         private static bool IsSortablePropertyPath(Type type, string path)
@@ -263,14 +263,15 @@ namespace RequestorWebMVC.Controllers
 
             foreach (var part in path.Split('.'))
             {
-                var property = type.GetProperty(part.Trim(), BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase);
-                if (property == null)
+                // CustomerAndUsersCount holds its values in fields, the entities in properties.
+                var member = type.GetMember(part.Trim(), MemberTypes.Property | MemberTypes.Field, BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase).FirstOrDefault();
+                if (member == null)
                 {
                     return false;
                 }
                 // Each segment is looked up on the type of the previous one, so "Customer.Name"
                 // checks Name on the Customer property's type, not on the outer element type.
-                type = property.PropertyType;
+                type = member is PropertyInfo property ? property.PropertyType : ((FieldInfo)member).FieldType;
             }
 
             return true;

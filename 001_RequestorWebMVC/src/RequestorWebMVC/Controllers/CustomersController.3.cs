@@ -2,7 +2,7 @@ using ControllerResources;
 using GlobalResources;
 using Requestor.Application.Core;
 using Requestor.Application.Core.Config;
-using Requestor.Application.Core.Tickets;
+using System.Linq.Dynamic.Core;
 using Requestor.Application.Core.Users;
 using Requestor.Application.Interfaces;
 using RequestorWebMVC.Models;

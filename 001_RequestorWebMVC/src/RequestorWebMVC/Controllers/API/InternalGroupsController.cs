@@ -117,7 +117,8 @@ namespace RequestorWebMVC.Controllers.API
             {
                 Color = internalGroup.Color,
                 Description = internalGroup.Description,
-                Name = internalGroup.Name                
+                Name = internalGroup.Name,
+                TimeZone = Requestor.Application.Core.Config.RequestorConfig.loadedConfig.DefaultTimeZone
             };
 
             _internalGroupService.Insert(newInternalGroup);

@@ -40,6 +40,27 @@ namespace RequestorWebMVC.Models.Extensions
         }
 
         /// <summary>
+        /// A drop-down of the items whose options carry the Font Awesome icon class (data-icon, drawn by the page's
+        /// script), headed by an optional default option; enableSearch and width are passed to that script too.
+        /// </summary>
+        public static MvcHtmlString DropDownWithFontAwesomeIconHtml(this HtmlHelper htmlHelper, string iconClass, string name, IEnumerable<ExtendedSelectListItem> selectList, object htmlAttributes, bool enableSearch = true, string defaultOption = null, string width = null, bool defaultOptionDisabled = false)
+        {
+            var items = (selectList ?? Enumerable.Empty<ExtendedSelectListItem>()).ToList();
+            if (defaultOption != null)
+            {
+                items.Insert(0, new ExtendedSelectListItem { Text = defaultOption, Value = string.Empty, Disabled = defaultOptionDisabled });
+            }
+            var attributes = HtmlHelper.AnonymousObjectToHtmlAttributes(htmlAttributes);
+            attributes["data-icon"] = iconClass;
+            attributes["data-enable-search"] = enableSearch ? "true" : "false";
+            if (width != null)
+            {
+                attributes["data-width"] = width;
+            }
+            return SelectInternal(htmlHelper, name, items, null, null, attributes);
+        }
+
+        /// <summary>
         /// One option tag: value, selected, the item's html attributes and its encoded text.
         /// </summary>
         public static string ListItemToOption(ExtendedSelectListItem item)

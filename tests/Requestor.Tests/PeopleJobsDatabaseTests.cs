@@ -1,0 +1,128 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.IO;
+using System.Linq;
+using System.Linq.Dynamic.Core;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Web;
+using System.Web.Configuration;
+using System.Web.Security;
+using Microsoft.AspNet.Identity;
+using Requestor.Application.Core.Log;
+using Requestor.Application.Security;
+using Requestor.Application.Core.Config;
+using Requestor.Application.Core.Roles;
+using Requestor.Application.Core.Users;
+using Requestor.Application.Interfaces;
+using Requestor.Domain.Enumerations;
+using Requestor.Domain.Model.Entities;
+using Requestor.Domain.Model.Enumerations;
+using Requestor.Domain.Repository;
+using Requestor.Infrastructure.Repository.EF;
+using Requestor.IoC;
+using Xunit;
+
+namespace Requestor.Tests
+{
+    // Sets RequestorConfig.loadedConfig, as ServicesTests and WebTests do: not run beside them.
+    [Collection("database")]
+    public class PeopleJobsDatabaseTests
+    {
+        public PeopleJobsDatabaseTests()
+        {
+            // The program's log takes its files' paths from the request when first used: outside a site
+            // they stay empty, and Logs writes nothing (the customers' search index, which has no folder
+            // outside a site either, logs its failure there).
+            HttpContext.Current = new HttpContext(new HttpRequest("", "http://localhost/", ""), new HttpResponse(new StringWriter()));
+            RuntimeHelpers.RunClassConstructor(typeof(Logs).TypeHandle);
+            HttpContext.Current = null;
+            // As the site's start gives them: the database's accounts and the default settings.
+            UserManagers.StorageManagerList = new Dictionary<UserAccountStorageEnum, UserManager<User>> { { UserAccountStorageEnum.SQL, new SQLUserManager() } };
+            RequestorConfig.loadedConfig = new RequestorConfig();
+            // The roles through the program's role provider, as the site's Web.config names it (outside a site
+            // System.Web reads no roleManager section).
+            var provider = (System.Configuration.Provider.ProviderBase)Activator.CreateInstance(typeof(SQLUserManager).Assembly.GetType("Requestor.Application.Security.CustomRoleProvider"));
+            provider.Initialize("CustomRoleProvider", new NameValueCollection());
+            var providers = new RoleProviderCollection { provider };
+            typeof(Roles).GetField("config", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, new RoleManagerSection { Enabled = true, DefaultProvider = "CustomRoleProvider" });
+            typeof(Roles).GetField("providersCollection", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, providers);
+            RolesR.CheckRolesExist();
+            DbContextManager.RemoveCurrentThreadDbContext();
+        }
+
+        [Fact]
+        public void UserFields_AreThisVersionsAndCreatingAnOperatorSucceeds()
+        {
+            var fields = IoCWorker.Resolve<IUserFieldService>().GetAllAsQueryable().ToList();
+            // Registering a user reads these three; no field is of a type this version doesn't handle.
+            Assert.Contains(fields, f => f.FieldType == UserFieldTypeEnum.Email && f.Required);
+            Assert.Contains(fields, f => f.FieldType == UserFieldTypeEnum.UserName);
+            Assert.Contains(fields, f => f.FieldType == UserFieldTypeEnum.Role);
+            Assert.All(fields, f => Assert.True(Enum.IsDefined(typeof(UserFieldTypeEnum), f.FieldType)));
+            Assert.All(IoCWorker.Resolve<ICustomerFieldService>().GetAllAsQueryable().ToList(), f => Assert.True(Enum.IsDefined(typeof(CustomerFieldTypeEnum), f.FieldType)));
+
+            var created = MembershipR.CreateUser("operator27", "Secret-2026op", "operator27@example.com", RolesEnum.Operator, "Olga", "Operator", null, TimeZoneInfo.Utc);
+            Assert.True(created.Succeeded, created.Error);
+            Assert.True(created.User.IsOperator);
+            Assert.Equal("Olga", IoCWorker.Resolve<IUserDetailService>().Get(created.User.UserProviderKey).FirstName);
+            DbContextManager.RemoveCurrentThreadDbContext();
+        }
+
+        [Fact]
+        public void Customer_IsCreatedAndGetsAUser()
+        {
+            var creator = MembershipR.CreateUser("creator27", "Secret-2026cr", "creator27@example.com", RolesEnum.Operator, "Carla", "Creator", null, TimeZoneInfo.Utc).User;
+            var customers = IoCWorker.Resolve<ICustomerService>();
+            var customer = new Customer { Name = "Acme 27", TimeZone = TimeZoneInfo.Utc };
+            customers.Insert(customer, creator.UserProviderKey, ActionInterfaceSourceEnum.Web);
+            IoCWorker.Resolve<IUnitOfWork>().SaveChanges();
+            Assert.True(customer.Id > 0);
+
+            var user = MembershipR.CreateUser("enduser27", "Secret-2026eu", "enduser27@example.com", RolesEnum.EndUser, "Erik", "User", null, TimeZoneInfo.Utc);
+            customers.AddUserToCustomer(user.User.UserProviderKey, customer.Id, creator.UserProviderKey, ActionInterfaceSourceEnum.Web);
+            DbContextManager.RemoveCurrentThreadDbContext();
+
+            var row = IoCWorker.Resolve<ICustomerService>().GetAllWithUsersCount(false, null, null).Single(c => c.Customer.Id == customer.Id);
+            Assert.Equal("Acme 27", row.Customer.Name);
+            Assert.Equal(1, row.UsersCount);
+            DbContextManager.RemoveCurrentThreadDbContext();
+        }
+
+        [Fact]
+        public void OperatorGroup_GetsAMember()
+        {
+            var user = MembershipR.CreateUser("groupmember27", "Secret-2026gm", "groupmember27@example.com", RolesEnum.Operator, "Greta", "Member", null, TimeZoneInfo.Utc);
+            var groups = IoCWorker.Resolve<IOperatorGroupService>();
+            var group = new OperatorGroup { Name = "Second line 27" };
+            groups.Insert(group);
+            groups.SetUserToOperatorGroup(user.User.UserProviderKey, group.Id);
+            DbContextManager.RemoveCurrentThreadDbContext();
+
+            Assert.Equal(new[] { user.User.UserProviderKey }, IoCWorker.Resolve<IOperatorGroupService>().GetAllUsers(group.Id));
+            DbContextManager.RemoveCurrentThreadDbContext();
+        }
+
+        [Fact]
+        public void CustomerList_SortsByTheGridsColumnsBothWays()
+        {
+            var creator = MembershipR.CreateUser("sorter27", "Secret-2026so", "sorter27@example.com", RolesEnum.Operator, "Sam", "Sorter", null, TimeZoneInfo.Utc).User;
+            var customers = IoCWorker.Resolve<ICustomerService>();
+            foreach (var name in new[] { "Sort B 27", "Sort A 27" })
+                customers.Insert(new Customer { Name = name, TimeZone = TimeZoneInfo.Utc }, creator.UserProviderKey, ActionInterfaceSourceEnum.Web);
+            IoCWorker.Resolve<IUnitOfWork>().SaveChanges();
+
+            // The check CustomersData makes of the grid's column before it orders by it.
+            var isSortable = typeof(RequestorWebMVC.Controllers.CustomersController).GetMethod("IsSortablePropertyPath", BindingFlags.NonPublic | BindingFlags.Static);
+            Assert.True((bool)isSortable.Invoke(null, new object[] { typeof(CustomerAndUsersCount), "Customer.Name" }));
+            Assert.True((bool)isSortable.Invoke(null, new object[] { typeof(CustomerAndUsersCount), "UsersCount" }));
+            Assert.False((bool)isSortable.Invoke(null, new object[] { typeof(CustomerAndUsersCount), "Customer.Nothing" }));
+
+            var query = customers.GetAllWithUsersCount(false, null, null).Where(c => c.Customer.Name.StartsWith("Sort "));
+            Assert.Equal(new[] { "Sort A 27", "Sort B 27" }, query.OrderBy("Customer.Name").Select(c => c.Customer.Name).ToArray());
+            Assert.Equal(new[] { "Sort B 27", "Sort A 27" }, query.OrderBy("Customer.Name descending").Select(c => c.Customer.Name).ToArray());
+            DbContextManager.RemoveCurrentThreadDbContext();
+        }
+    }
+}
