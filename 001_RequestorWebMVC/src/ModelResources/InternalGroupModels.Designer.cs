@@ -32,6 +32,18 @@ namespace ModelResources {
             }
         }
 
+        public static string Description {
+            get {
+                return ResourceManager.GetString("Description", resourceCulture);
+            }
+        }
+
+        public static string Name {
+            get {
+                return ResourceManager.GetString("Name", resourceCulture);
+            }
+        }
+
         public static string NameRequired {
             get {
                 return ResourceManager.GetString("NameRequired", resourceCulture);
