@@ -84,5 +84,61 @@ namespace RequestorWebMVC.Controllers
 
             return View(model);
         }
+
+        /// <summary>
+        /// The support centre's sign-in (route SignIn/), where Account sends a user whose new password was
+        /// e-mailed: the sign-in page.
+        /// </summary>
+        [AllowAnonymous]
+        public ActionResult LogOn()
+        {
+            return RedirectToAction("LogOnDefault");
+        }
+
+        /// <summary>
+        /// Account/ResetPassword/{key}: the link of the e-mail that Account/SendPasswordPost sends. While the
+        /// link is valid a new password is set for its user, who then signs in.
+        /// </summary>
+        [AllowAnonymous]
+        public ActionResult ResetPassword(string id)
+        {
+            return View(new UserAccountChangePasswordModel());
+        }
+
+        [HttpPost]
+        [AllowAnonymous]
+        public ActionResult ResetPassword(string id, UserAccountChangePasswordModel model)
+        {
+            ModelState.Remove("CurrentPassword");
+            var userDetailService = Requestor.IoC.IoCWorker.Resolve<Requestor.Application.Interfaces.IUserDetailService>();
+            var link = userDetailService.GetChangePasswordEmailLink(id);
+            if (link == null || link.DateEndValidityUTC < System.DateTime.UtcNow)
+            {
+                ModelState.AddModelError("", "The link is not valid.");
+            }
+            else if (ModelState.IsValid)
+            {
+                MembershipUserR user = MembershipR.GetUser(new DomainUserName(link.Username), UserAccountStorageEnum.SQL);
+                string error;
+                if (model.NewPassword != model.ConfirmPassword)
+                {
+                    ModelState.AddModelError("", ControllerResources.AccountController.PasswordsDoNotMatch);
+                }
+                else if (!PasswordHelper.CheckPasswordPolicy(model.NewPassword, user, out error, true, true))
+                {
+                    ModelState.AddModelError("", error);
+                }
+                else if ((user.User.GetUserManager() as SQLUserManager).ResetPassword(user.User, model.NewPassword).Succeeded)
+                {
+                    userDetailService.DeleteChangePasswordEmailLink(id);
+                    return RedirectToAction("LogOnDefault");
+                }
+                else
+                {
+                    ModelState.AddModelError("", ControllerResources.AccountController.PasswordChangeFailed);
+                }
+            }
+            return View(model);
+        }
     }
 }
