@@ -37,5 +37,35 @@ namespace ModelResources {
                 return ResourceManager.GetString("NameRequired", resourceCulture);
             }
         }
+
+        public static string CustomLayout {
+            get {
+                return ResourceManager.GetString("CustomLayout", resourceCulture);
+            }
+        }
+
+        public static string Description {
+            get {
+                return ResourceManager.GetString("Description", resourceCulture);
+            }
+        }
+
+        public static string Name {
+            get {
+                return ResourceManager.GetString("Name", resourceCulture);
+            }
+        }
+
+        public static string OperatorsOnly {
+            get {
+                return ResourceManager.GetString("OperatorsOnly", resourceCulture);
+            }
+        }
+
+        public static string SetVisibility {
+            get {
+                return ResourceManager.GetString("SetVisibility", resourceCulture);
+            }
+        }
     }
 }

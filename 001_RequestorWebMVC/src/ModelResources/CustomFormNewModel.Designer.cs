@@ -37,5 +37,59 @@ namespace ModelResources {
                 return ResourceManager.GetString("TitleRequired", resourceCulture);
             }
         }
+
+        public static string AddPleaseSelect {
+            get {
+                return ResourceManager.GetString("AddPleaseSelect", resourceCulture);
+            }
+        }
+
+        public static string AllowEditingByOperatorsOnly {
+            get {
+                return ResourceManager.GetString("AllowEditingByOperatorsOnly", resourceCulture);
+            }
+        }
+
+        public static string Description {
+            get {
+                return ResourceManager.GetString("Description", resourceCulture);
+            }
+        }
+
+        public static string NewPage {
+            get {
+                return ResourceManager.GetString("NewPage", resourceCulture);
+            }
+        }
+
+        public static string PlaceHolderText {
+            get {
+                return ResourceManager.GetString("PlaceHolderText", resourceCulture);
+            }
+        }
+
+        public static string RegularExpression {
+            get {
+                return ResourceManager.GetString("RegularExpression", resourceCulture);
+            }
+        }
+
+        public static string Required {
+            get {
+                return ResourceManager.GetString("Required", resourceCulture);
+            }
+        }
+
+        public static string RequiredWhenFinished {
+            get {
+                return ResourceManager.GetString("RequiredWhenFinished", resourceCulture);
+            }
+        }
+
+        public static string Title {
+            get {
+                return ResourceManager.GetString("Title", resourceCulture);
+            }
+        }
     }
 }
