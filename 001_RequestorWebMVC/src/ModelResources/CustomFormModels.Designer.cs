@@ -32,12 +32,6 @@ namespace ModelResources {
             }
         }
 
-        public static string NameRequired {
-            get {
-                return ResourceManager.GetString("NameRequired", resourceCulture);
-            }
-        }
-
         public static string CustomLayout {
             get {
                 return ResourceManager.GetString("CustomLayout", resourceCulture);
@@ -53,6 +47,12 @@ namespace ModelResources {
         public static string Name {
             get {
                 return ResourceManager.GetString("Name", resourceCulture);
+            }
+        }
+
+        public static string NameRequired {
+            get {
+                return ResourceManager.GetString("NameRequired", resourceCulture);
             }
         }
 

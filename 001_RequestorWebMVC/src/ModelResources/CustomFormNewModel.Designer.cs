@@ -32,12 +32,6 @@ namespace ModelResources {
             }
         }
 
-        public static string TitleRequired {
-            get {
-                return ResourceManager.GetString("TitleRequired", resourceCulture);
-            }
-        }
-
         public static string AddPleaseSelect {
             get {
                 return ResourceManager.GetString("AddPleaseSelect", resourceCulture);
@@ -89,6 +83,12 @@ namespace ModelResources {
         public static string Title {
             get {
                 return ResourceManager.GetString("Title", resourceCulture);
+            }
+        }
+
+        public static string TitleRequired {
+            get {
+                return ResourceManager.GetString("TitleRequired", resourceCulture);
             }
         }
     }
