@@ -62,10 +62,9 @@ namespace Requestor.Tests
         [Fact]
         public void Services_CreatesAServiceUnderADepartmentAndEditsIt()
         {
-            var serviceService = IoCWorker.Resolve<IServiceService>();
-            var root = serviceService.GetRootDepartment();
-            var controller = new ServicesController(serviceService, IoCWorker.Resolve<IServiceRepository>(), IoCWorker.Resolve<IUnitOfWork>());
-            var departmentId = RedirectId(controller.Edit(new ServiceModel { ParentId = root.Id, IsDepartment = true, Name = "Sales" }));
+            var controller = new ServicesController(IoCWorker.Resolve<IServiceService>(), IoCWorker.Resolve<IServiceRepository>(), IoCWorker.Resolve<IUnitOfWork>());
+            var topId = RedirectId(controller.Edit(new ServiceModel { IsDepartment = true, Name = "Company" }));
+            var departmentId = RedirectId(controller.Edit(new ServiceModel { ParentId = topId, IsDepartment = true, Name = "Sales" }));
             var serviceId = RedirectId(controller.Edit(new ServiceModel { ParentId = departmentId, InheritsFromDepartment = true, Name = "Quotes" }));
             controller.Edit(new ServiceModel { Id = serviceId, ParentId = departmentId, Name = "Quotes and offers", Description = "Offers" });
             DbContextManager.RemoveCurrentThreadDbContext();
@@ -81,9 +80,9 @@ namespace Requestor.Tests
         [Fact]
         public void Services_AServiceUnderAServiceIsRefused()
         {
-            var serviceService = IoCWorker.Resolve<IServiceService>();
-            var controller = new ServicesController(serviceService, IoCWorker.Resolve<IServiceRepository>(), IoCWorker.Resolve<IUnitOfWork>());
-            var result = controller.Edit(new ServiceModel { ParentId = serviceService.GetMainService().Id, Name = "Nested" });
+            var controller = new ServicesController(IoCWorker.Resolve<IServiceService>(), IoCWorker.Resolve<IServiceRepository>(), IoCWorker.Resolve<IUnitOfWork>());
+            var serviceId = RedirectId(controller.Edit(new ServiceModel { Name = "Printing" }));
+            var result = controller.Edit(new ServiceModel { ParentId = serviceId, Name = "Nested" });
             Assert.IsType<ViewResult>(result);
             Assert.False(controller.ModelState.IsValid);
         }
