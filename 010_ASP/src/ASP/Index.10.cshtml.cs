@@ -1,5 +1,8 @@
 namespace ASP {
     using System;
+    using RequestorWebMVC;
+    using System.Web.Mvc;
+    using System.Web.Mvc.Html;
     
 
     /// <summary>
@@ -99,7 +102,7 @@ WriteLiteral(">\r\n");
             #line 27 "..\..\Areas\Admin\Views\EmailBlackList\Index.cshtml"
 // The create dialog is rendered once, with Block preselected; the Add button clears only the value
 // field, so the action last chosen stays selected between uses.
-Html.RenderPartial("_EmailBlackListItem", new RequestorWebMVC.Models.Administration.EmailBlackListItemModel() { Action = Requestor.Domain.Model.Enumerations.EmailBlackListActionEnum.Block });
+Html.RenderPartial("_EmailBlackListItem", new RequestorWebMVC.Models.Administration.EmailBlackListItemModel() { Action = Requestor.Domain.Model.Enumerations.EmailBlackListActionEnum.BlockEmail });
 
             
             #line default
@@ -331,7 +334,7 @@ WriteLiteral(@"';
 
             
             #line 112 "..\..\Areas\Admin\Views\EmailBlackList\Index.cshtml"
-                       Write(Requestor.Application.Core.Localization.Languages.GetText(Requestor.Domain.Model.Enumerations.EmailBlackListActionEnum.Block));
+                       Write(Requestor.Application.Core.Localization.Languages.GetText(Requestor.Domain.Model.Enumerations.EmailBlackListActionEnum.BlockEmail));
 
             
             #line default
@@ -341,7 +344,7 @@ WriteLiteral("\';\r\n                case 2:\r\n                    return \'");
 
             
             #line 114 "..\..\Areas\Admin\Views\EmailBlackList\Index.cshtml"
-                       Write(Requestor.Application.Core.Localization.Languages.GetText(Requestor.Domain.Model.Enumerations.EmailBlackListActionEnum.Spam));
+                       Write(Requestor.Application.Core.Localization.Languages.GetText(Requestor.Domain.Model.Enumerations.EmailBlackListActionEnum.MarkTicketAsSpam));
 
             
             #line default

@@ -1,5 +1,8 @@
 namespace ASP {
     using System;
+    using RequestorWebMVC;
+    using System.Web.Mvc;
+    using System.Web.Mvc.Html;
     
 
     /// <summary>
@@ -104,7 +107,7 @@ WriteLiteral("                ");
                            
             // Both radio buttons bind to Action, so exactly one value is posted; a model whose
             // Action matches neither enum value renders with no button checked.
-            Write(Html.RadioButtonFor(m => m.Action, Requestor.Domain.Model.Enumerations.EmailBlackListActionEnum.Block));
+            Write(Html.RadioButtonFor(m => m.Action, Requestor.Domain.Model.Enumerations.EmailBlackListActionEnum.BlockEmail));
 
             
             #line default
@@ -122,7 +125,7 @@ WriteLiteral("                ");
             
             #line 26 "..\..\Areas\Admin\Views\EmailBlackList\_EmailBlackListItem.cshtml"
                            
-            Write(Html.RadioButtonFor(m => m.Action, Requestor.Domain.Model.Enumerations.EmailBlackListActionEnum.Spam));
+            Write(Html.RadioButtonFor(m => m.Action, Requestor.Domain.Model.Enumerations.EmailBlackListActionEnum.MarkTicketAsSpam));
 
             
             #line default
