@@ -7,10 +7,10 @@ namespace ASP
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
-    using System.Web.Optimization;
     using System.Web.Routing;
     using System.Web.Security;
     using System.Web.UI;
+    using System.Web.WebPages.Instrumentation;
     using MvcSiteMapProvider.Web.Html;
     using MvcSiteMapProvider.Web.Html.Models;
     using RequestorWebMVC;
@@ -24,14 +24,11 @@ namespace ASP
     using Trirand.Web.Mvc;
     
     #line 4 "..\..\Views\IpBlackList\Index.cshtml"
-    using RequestorWebMVC.Helpers.Extensions;
     
     #line default
     #line hidden
-    using Rotativa.MVC;
     
     #line 3 "..\..\Views\IpBlackList\Index.cshtml"
-    using RequestorWebMVC.Security;
     
     #line default
     #line hidden
@@ -41,7 +38,6 @@ namespace ASP
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
-    using System.Web.Optimization;
     using System.Web.Routing;
     using System.Web.Security;
     using System.Web.UI;
