@@ -8,7 +8,6 @@ namespace ASP
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
-    using System.Web.Optimization;
     using System.Web.Routing;
     using System.Web.Security;
     using System.Web.UI;
@@ -22,13 +21,12 @@ namespace ASP
     using Requestor.Domain.Model.Enumerations;
     
     #line 2 "..\..\Views\LocalResources_RequestorModule\Documents.cshtml"
-    using Requestor.Domain.Model.Models.Entities.Kb;
     
     #line default
     #line hidden
-    using Requestor.Domain.Model.Models.RequestorModule;
     
     #line 3 "..\..\Views\LocalResources_RequestorModule\Documents.cshtml"
+    using RequestorWebMVC;
     using RequestorWebMVC.Models;
     
     #line default
