@@ -14,7 +14,7 @@ using RequestorWebMVC.Models.Attributes;
 namespace RequestorWebMVC.Controllers
 {
     /// <summary>
-    /// The administration: its menu (Views/Administration/Index), the welcome page the install procedure sends the
+    /// The administration: its menu (Views/Administration/Index) and the pages it opens that only link further, the welcome page the install procedure sends the
     /// new administrator to, and the import of administration data, users and tickets from an XML file
     /// (Views/Administration/Import over 002's Import and ImportXml: upload, analysis, check, import, finish).
     /// Written from those views and their callers.
@@ -25,6 +25,32 @@ namespace RequestorWebMVC.Controllers
         private const string SessionImportXml = "AdministrationImportXml";
 
         public ActionResult Index()
+        {
+            return View();
+        }
+
+        // The menu's pages that only link further (010's Emails, IpWhiteList, Security, SingleSignOn, RequestorModules).
+        public ActionResult Emails()
+        {
+            return View();
+        }
+
+        public ActionResult IpWhiteList()
+        {
+            return View();
+        }
+
+        public ActionResult Security()
+        {
+            return View();
+        }
+
+        public ActionResult SingleSignOn()
+        {
+            return View();
+        }
+
+        public ActionResult RequestorModules()
         {
             return View();
         }
