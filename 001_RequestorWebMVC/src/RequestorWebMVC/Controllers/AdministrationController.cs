@@ -29,28 +29,13 @@ namespace RequestorWebMVC.Controllers
             return View();
         }
 
-        // The menu's pages that only link further (010's Emails, IpWhiteList, Security, SingleSignOn, RequestorModules).
+        // The menu's pages that only link further (010's Emails and IpWhiteList).
         public ActionResult Emails()
         {
             return View();
         }
 
         public ActionResult IpWhiteList()
-        {
-            return View();
-        }
-
-        public ActionResult Security()
-        {
-            return View();
-        }
-
-        public ActionResult SingleSignOn()
-        {
-            return View();
-        }
-
-        public ActionResult RequestorModules()
         {
             return View();
         }
