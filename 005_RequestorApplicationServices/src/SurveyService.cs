@@ -954,8 +954,10 @@ namespace Requestor.Application.Services
         public SurveyEvaluation GetSurveyAndQuestions(int id, DateTime? dateFromUtc, DateTime? dateUntilUtc,
             List<int?> services)
         {
-            // A null or empty service list means no service filter at all.
+            // A null or empty service list means no service filter at all. The queries below still
+            // name the list, and EF cannot put a null list into SQL, so a null one becomes empty.
             var serviceIsEmpty = services == null || !services.Any();
+            services = services ?? new List<int?>();
 
             var surveyQuestionIds = _surveyQuestionRepository.Query().Where(wh => wh.SurveyId == id).Select(sl => sl.Id).ToList();
 

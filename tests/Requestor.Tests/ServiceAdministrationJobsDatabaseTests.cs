@@ -92,6 +92,18 @@ namespace Requestor.Tests
         }
 
         [Fact]
+        public void Survey_EvaluationWithoutAChosenServiceCoversAllTickets()
+        {
+            var survey = new Survey { Name = "Evaluated", Title = "Evaluated", Type = SurveyTypeEnum.Form };
+            Service<ISurveyRepository>().Insert(survey);
+            Service<IUnitOfWork>().SaveChanges();
+
+            var evaluation = Service<ISurveyService>().GetSurveyAndQuestions(survey.Id, null, null, null);
+            Assert.Equal(survey.Id, evaluation.Survey.Id);
+            Assert.Equal(0, evaluation.Compeleted + evaluation.Uncompleted);
+        }
+
+        [Fact]
         public void Category_HoldsAFolderWithAnItemAndLosesTheItem()
         {
             var categories = Service<ICategoryService>();
