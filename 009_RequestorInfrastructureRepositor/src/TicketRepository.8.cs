@@ -46,12 +46,12 @@ namespace Requestor.Infrastructure.Repository.EF
 
 
         /// <summary>
-        /// Incidents are looked up by their own Id; other ticket types are looked up by type plus
-        /// TicketTypeIdREF, since that number is only unique within its type.
+        /// Plain tickets are looked up by their own Id, as their TicketREF numbers them; other ticket
+        /// types by type plus TicketTypeIdREF, since that number is only unique within its type.
         /// </summary>
         private Expression<Func<Ticket, bool>> WhereTicketId(TicketTypeEnum ticketType, int ticketTypeIdREF)
         {
-            if (ticketType == TicketTypeEnum.Incident)
+            if (ticketType == TicketTypeEnum.EndUserTicket)
                 return x => x.Id == ticketTypeIdREF;
             else
                 return x => (int)x.TicketType == (int)ticketType && x.TicketTypeIdREF == ticketTypeIdREF;
