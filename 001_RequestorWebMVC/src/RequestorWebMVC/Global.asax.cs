@@ -133,6 +133,8 @@ namespace RequestorWebMVC
             // convention gets to see a navigation path first.
             routingConventions.Insert(0, new Controllers.OData.Extensions.CompositeKeyNavigationRoutingConvention());
 
+            // Microsoft.AspNet.OData 7 refuses every query option that the configuration doesn't enable.
+            config.Count().Filter().OrderBy().Expand().Select().MaxTop(null);
             config.MapODataServiceRoute(
                 routeName: "odata",
                 routePrefix: "odata",
@@ -250,6 +252,8 @@ namespace RequestorWebMVC
             GlobalConfiguration.Configuration.MessageHandlers.Add(new BasicAuthMessageHandler { PrincipalProvider = new RequestorApiPrincipalProvider() });
             ModelBinders.Binders.Add(typeof(TimeZoneInfo), new TimeZoneInfoModelBinder());
             ModelBinders.Binders.Add(typeof(double), new DoubleModelBinder());
+            // Form values read unvalidated where the action or property opts out of request validation.
+            ValueProviderFactories.Factories[ValueProviderFactories.Factories.IndexOf(ValueProviderFactories.Factories.OfType<FormValueProviderFactory>().First())] = new UnvalidatedFormValueProviderFactory();
 
             var directory = new DirectoryInfo(System.Web.Hosting.HostingEnvironment.MapPath("~/App_Data"));
             if (IsThereRequestorConfigOrRegistration())

@@ -1,0 +1,84 @@
+using System;
+using System.ComponentModel.DataAnnotations;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Resources;
+using Requestor.Application.Core.Config;
+using Requestor.Domain.Model.Enumerations;
+using RazorGenerator.Mvc;
+using Xunit;
+
+namespace Requestor.Tests
+{
+    // Sets RequestorConfig.loadedConfig, as ServicesTests and WebTests do: not run beside them.
+    [Collection("RequestorConfig")]
+    public class CrossCuttingTests
+    {
+        [Fact]
+        public void RequestorConfig_NewSettingsAreWrittenAndReadBack()
+        {
+            RequestorConfig saved = RequestorConfig.loadedConfig;
+            string savedFileName = RequestorConfig.configFileName;
+            string file = Path.GetTempFileName();
+            try
+            {
+                RequestorConfig.configFileName = file;
+                Assert.True(new RequestorConfig { BaseUrl = "http://127.0.0.1/" }.Save());
+                RequestorConfig.Load();
+                Assert.Equal("http://127.0.0.1/", RequestorConfig.loadedConfig.BaseUrl);
+                Assert.Equal(TicketMessagesOrderEnum.Ascending, RequestorConfig.loadedConfig.TicketMessagesOrder);
+            }
+            finally
+            {
+                RequestorConfig.configFileName = savedFileName;
+                RequestorConfig.loadedConfig = saved;
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void PrecompiledMvcEngine_FindsACompiledViewWhereItsActionAsksForIt()
+        {
+            // CustomFields/Add and View/AllViews' "_TableViews": their attributes name ~/CustomFields/Add.cshtml and ~/Views/_TableViews.cshtml.
+            var engine = new PrecompiledMvcEngine(typeof(ASP._Page_Views_CustomFields_Add_cshtml).Assembly);
+            Assert.True(engine.Exists("~/Views/CustomFields/Add.cshtml"));
+            Assert.True(engine.Exists("~/Views/View/_TableViews.cshtml"));
+        }
+
+        private static readonly Assembly[] ProgramAssemblies =
+        {
+            typeof(Requestor.Domain.Model.Entities.Localization).Assembly, typeof(RequestorConfig).Assembly,
+            typeof(Requestor.Application.Services.SurveyService).Assembly, typeof(RequestorWebMVC.SharedStuff).Assembly,
+            typeof(ASP._Page_Views_CustomFields_Add_cshtml).Assembly,
+        };
+
+        [Fact]
+        public void ResourceClasses_FindEveryKeyTheyName()
+        {
+            var missing = ProgramAssemblies.SelectMany(a => a.GetTypes())
+                .Where(t => t.GetProperty("ResourceManager", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)?.PropertyType == typeof(ResourceManager))
+                .SelectMany(t => t.GetProperties(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Where(p => p.PropertyType == typeof(string))
+                    .Where(p => { try { return p.GetValue(null) == null; } catch (TargetInvocationException) { return true; } })
+                    .Select(p => t.FullName + "." + p.Name))
+                .ToList();
+            Assert.Empty(missing);
+        }
+
+        [Fact]
+        public void DisplayAndValidationAttributes_FindTheirTextsInTheirResourceType()
+        {
+            var missing = ProgramAssemblies.SelectMany(a => a.GetTypes())
+                .SelectMany(t => t.GetMembers(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                .SelectMany(m => m.GetCustomAttributes(false).Select(a =>
+                    a is DisplayAttribute d && d.ResourceType != null && d.Name != null ? Tuple.Create(d.ResourceType, d.Name)
+                    : a is ValidationAttribute v && v.ErrorMessageResourceType != null ? Tuple.Create(v.ErrorMessageResourceType, v.ErrorMessageResourceName)
+                    : null).Where(x => x != null))
+                .Distinct()
+                .Where(x => x.Item1.GetProperty(x.Item2, BindingFlags.Static | BindingFlags.Public)?.GetValue(null) == null)
+                .Select(x => x.Item1.FullName + "." + x.Item2)
+                .ToList();
+            Assert.Empty(missing);
+        }
+    }
+}
