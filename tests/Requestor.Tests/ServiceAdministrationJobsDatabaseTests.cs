@@ -53,6 +53,8 @@ namespace Requestor.Tests
             Assert.Equal(TimeSpan.FromHours(4), sla.SlaGoals.Single().TimeOut);
             Assert.Equal(calendar.Id, sla.SlaGoals.Single().CalendarId);
             Assert.True(sla.SlaEscalations.Single().EscalateTicketSolver);
+            // Deleted in a context of its own, as SLAs/Delete does in its request (the database cascades to the goals).
+            DbContextManager.RemoveCurrentThreadDbContext();
             Service<ISlaService>().Delete(sla.Id);
             DbContextManager.RemoveCurrentThreadDbContext();
             Assert.DoesNotContain(Service<ISlaService>().GetAll(), s => s.Name == "Gold");
@@ -89,6 +91,18 @@ namespace Requestor.Tests
             Assert.Equal(10, saved.NumberOfStars);
             Assert.True(saved.Required);
             Assert.False(Service<ISurveyService>().QuestionHaveAnyData(survey.Id, question.Id));
+        }
+
+        [Fact]
+        public void Survey_EvaluationWithoutAChosenServiceCoversAllTickets()
+        {
+            var survey = new Survey { Name = "Evaluated", Title = "Evaluated", Type = SurveyTypeEnum.Form };
+            Service<ISurveyRepository>().Insert(survey);
+            Service<IUnitOfWork>().SaveChanges();
+
+            var evaluation = Service<ISurveyService>().GetSurveyAndQuestions(survey.Id, null, null, null);
+            Assert.Equal(survey.Id, evaluation.Survey.Id);
+            Assert.Equal(0, evaluation.Compeleted + evaluation.Uncompleted);
         }
 
         [Fact]
