@@ -10,7 +10,7 @@ namespace Resources
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    public class CallGridFieldTypeEnum {
+    internal class CallGridFieldTypeEnum {
         
         private static global::System.Resources.ResourceManager resourceMan;
         
