@@ -1,0 +1,141 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using Requestor.Application.Core.Config;
+using Requestor.Application.Core.Emails;
+using Requestor.Application.Core.Log;
+using Requestor.Application.Interfaces;
+using Requestor.Application.Security;
+using Microsoft.AspNet.Identity;
+using Requestor.Domain.Model.Entities;
+using Requestor.Domain.Model.Enumerations;
+using Requestor.Domain.Repository;
+using Requestor.Infrastructure.Repository.EF;
+using Requestor.IoC;
+using Xunit;
+
+namespace Requestor.Tests
+{
+    /// <summary>
+    /// Mail out through the local servers of .ci/mail (aiosmtpd, dovecot), started on ports of the
+    /// tests' own: the e-mail queue sent by timer1's EmailCore.SendEmailQueue; and a notification
+    /// e-mail filter deleted with its e-mails.
+    /// </summary>
+    [Collection("database")]
+    public class MailJobsDatabaseTests : IDisposable
+    {
+        private const int SmtpPort = 2825, ImapPort = 2843, Pop3Port = 2810;
+        private static readonly string MailDir = Path.Combine(Path.GetTempPath(), "requestor-mail-tests");
+        private readonly RequestorConfig savedConfig = RequestorConfig.loadedConfig;
+        private readonly Dictionary<UserAccountStorageEnum, UserManager<User>> savedUserManagers = UserManagers.StorageManagerList;
+        private readonly string savedPasswordPolicyFile = PasswordPolicyConfig.configFileName;
+
+        private static void MailServers(string arguments)
+        {
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(dir, ".ci", "mail")))
+                dir = Path.GetDirectoryName(dir);
+            var start = new ProcessStartInfo("bash", "\"" + Path.Combine(dir, ".ci", "mail") + "\" " + arguments) { UseShellExecute = false, RedirectStandardOutput = true };
+            start.EnvironmentVariables["MAIL_DIR"] = MailDir;
+            start.EnvironmentVariables["SMTP_PORT"] = SmtpPort.ToString();
+            start.EnvironmentVariables["IMAP_PORT"] = ImapPort.ToString();
+            start.EnvironmentVariables["POP3_PORT"] = Pop3Port.ToString();
+            using (var process = Process.Start(start))
+            {
+                process.StandardOutput.ReadToEnd();
+                process.WaitForExit();
+                Assert.Equal(0, process.ExitCode);
+            }
+        }
+
+        public MailJobsDatabaseTests()
+        {
+            // Each test starts with empty mailboxes.
+            if (Directory.Exists(Path.Combine(MailDir, "home")))
+                Directory.Delete(Path.Combine(MailDir, "home"), true);
+            MailServers("");
+            // The program's log takes its files' paths from the request when first used: outside a site
+            // they stay empty, and Logs writes nothing (it catches that).
+            System.Web.HttpContext.Current = new System.Web.HttpContext(new System.Web.HttpRequest("", "http://localhost/", ""), new System.Web.HttpResponse(new StringWriter()));
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Logs).TypeHandle);
+            System.Web.HttpContext.Current = null;
+            // As the site's start and settings give them: the database's accounts, the password policy's
+            // file and a folder for the messages' attachments (outside a request App_Data has no path).
+            PasswordPolicyConfig.configFileName = Path.Combine(MailDir, "PasswordPolicyConfig.xml");
+            UserManagers.StorageManagerList = new Dictionary<UserAccountStorageEnum, UserManager<User>> { { UserAccountStorageEnum.SQL, new SQLUserManager() } };
+            RequestorConfig.loadedConfig = new RequestorConfig { EmailFromAddress = "helpdesk@localhost", EmailFromFriendlyName = "Helpdesk", BaseUrl = "http://localhost",
+                TicketMessageAttachmentsFolder = Path.Combine(MailDir, "attachments") };
+            DbContextManager.RemoveCurrentThreadDbContext();
+        }
+
+        public void Dispose()
+        {
+            MailServers("--stop");
+            RequestorConfig.loadedConfig = savedConfig;
+            UserManagers.StorageManagerList = savedUserManagers;
+            PasswordPolicyConfig.configFileName = savedPasswordPolicyFile;
+            DbContextManager.RemoveCurrentThreadDbContext();
+        }
+
+        private static void SetDefaultSmtp(int port)
+        {
+            var smtpServers = IoCWorker.Resolve<ISmtpServerService>();
+            var smtpServer = new SmtpServer { Name = "local " + port, Host = "127.0.0.1", Port = port, Enable = true };
+            smtpServers.Insert(smtpServer);
+            smtpServers.SetDefaultSmtpServer(smtpServer.Id);
+        }
+
+        [Fact]
+        public void SendEmailQueue_SendsTheQueuedMailAndEmptiesTheQueue()
+        {
+            IoCWorker.Resolve<ISchedulerService>().InsertSchedulerLogIfNotExists(new SchedulerLog { SchedulerLogType = SchedulerLogTypeEnum.SendEmailQueue });
+            SetDefaultSmtp(SmtpPort);
+            string to = "queue-" + Guid.NewGuid().ToString("N") + "@localhost";
+            IoCWorker.Resolve<IEmailQueueService>().Insert("Queued mail", "Body of the queued mail", false, to, "Queue");
+
+            EmailCore.SendEmailQueue();
+            DbContextManager.RemoveCurrentThreadDbContext();
+
+            Assert.False(IoCWorker.Resolve<IEmailQueueService>().GetEmailQueue().Any(x => x.Subject == "Queued mail"));
+            string delivered = File.ReadAllText(Directory.GetFiles(Path.Combine(MailDir, "home", to, "Maildir", "new")).Single());
+            Assert.Contains("Body of the queued mail", delivered);
+            Assert.NotNull(IoCWorker.Resolve<ISchedulerService>().GetSchedulerLog(SchedulerLogTypeEnum.SendEmailQueue).LastRunUTC);
+        }
+
+        [Fact]
+        public void SendEmailQueue_AFailedMailKeepsItsErrorAndStaysToBeSentAgain()
+        {
+            SetDefaultSmtp(2899); // nothing listens there
+            IoCWorker.Resolve<IEmailQueueService>().Insert("Undeliverable mail", "Body", false, "nobody@localhost", "Nobody");
+
+            EmailCore.SendEmailQueue();
+            DbContextManager.RemoveCurrentThreadDbContext();
+
+            var item = IoCWorker.Resolve<IEmailQueueService>().GetEmailQueue().Single(x => x.Subject == "Undeliverable mail");
+            Assert.False(item.JustSending);
+            Assert.False(string.IsNullOrEmpty(item.LastErrorMessage));
+            Assert.Contains(IoCWorker.Resolve<IEmailQueueService>().GetEmailsToSend(), x => x.Id == item.Id);
+        }
+
+        [Fact]
+        public void NotificationEmailFilterService_DeletesAFilterWithItsEmails()
+        {
+            var filters = IoCWorker.Resolve<INotificationEmailFilterService>();
+            var filter = new NotificationEmailFilter
+            {
+                Name = "Quiet",
+                NotificationEmailFilterEmails = new List<NotificationEmailFilterEmail> { new NotificationEmailFilterEmail { Email = "quiet@localhost" } },
+                NotificationEmailFilterNotificationResources = new List<NotificationEmailFilterNotificationResource> { new NotificationEmailFilterNotificationResource { Resource = NotificationResourceEnum.TicketCreated } }
+            };
+            filters.Insert(filter, new List<int>());
+            DbContextManager.RemoveCurrentThreadDbContext();
+
+            IoCWorker.Resolve<INotificationEmailFilterService>().Delete(filter.Id);
+            DbContextManager.RemoveCurrentThreadDbContext();
+
+            Assert.Null(IoCWorker.Resolve<INotificationEmailFilterService>().Get(filter.Id));
+        }
+    }
+}
