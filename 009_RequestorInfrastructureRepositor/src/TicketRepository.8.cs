@@ -46,8 +46,8 @@ namespace Requestor.Infrastructure.Repository.EF
 
 
         /// <summary>
-        /// Plain tickets are looked up by their own Id, as their TicketREF numbers them; other ticket
-        /// types by type plus TicketTypeIdREF, since that number is only unique within its type.
+        /// End-user tickets are looked up by their own Id (as TicketREF numbers them); other ticket
+        /// types are looked up by type plus TicketTypeIdREF, since that number is only unique within its type.
         /// </summary>
         private Expression<Func<Ticket, bool>> WhereTicketId(TicketTypeEnum ticketType, int ticketTypeIdREF)
         {
