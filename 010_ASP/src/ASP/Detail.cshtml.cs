@@ -30,11 +30,11 @@ namespace ASP
             return isCategory;
         }
 
-protected global::ASP.global_asax ApplicationInstance
+protected RequestorWebMVC.global_asax ApplicationInstance
 {
     get
     {
-        return ((global::ASP.global_asax)(Context.ApplicationInstance));
+        return ((RequestorWebMVC.global_asax)(Context.ApplicationInstance));
     }
 }
 public override void Execute()
@@ -212,7 +212,7 @@ WriteLiteral(">");
 
 WriteLiteral("</span></a></li>\r\n");
 
- if (CheckParent(Model.Category, Requestor.Domain.Model.Enumerations.InventoryCategoryAndFieldTypeEnum.SW)){
+ if (CheckParent(Model.Category, Requestor.Domain.Model.Enumerations.InventoryCategoryAndFieldTypeEnum.SystemSw)){
 
 WriteLiteral("            <li");
 
@@ -265,7 +265,7 @@ WriteLiteral("</span></a></li>\r\n");
 }
 WriteLiteral("        ");
 
- if (CheckParent(Model.Category, Requestor.Domain.Model.Enumerations.InventoryCategoryAndFieldTypeEnum.Host))
+ if (CheckParent(Model.Category, Requestor.Domain.Model.Enumerations.InventoryCategoryAndFieldTypeEnum.SystemComputers))
         {
 
 WriteLiteral("            <li");

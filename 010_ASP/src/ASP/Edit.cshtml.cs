@@ -9,17 +9,14 @@ namespace ASP
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
-    using System.Web.Optimization;
     using System.Web.Routing;
     using System.Web.Security;
     using System.Web.UI;
     using System.Web.WebPages;
     using MvcSiteMapProvider.Web.Html;
     using Requestor.Application.Security;
-    using Requestor.Application.Security.AuthorizationService;
     using RequestorWebMVC;
     using RequestorWebMVC.App_Start;
-    using RequestorWebMVC.Helpers;
     using RequestorWebMVC.Models;
     using Trirand.Web.Mvc;
     #line 1 "..\..\Areas\Inventory\Views\ConfigurationItem\Edit.cshtml"

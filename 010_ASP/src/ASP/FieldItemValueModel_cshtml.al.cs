@@ -1,12 +1,10 @@
 namespace ASP
 {
     using RequestorLicense;
-    using Requestor.Application.Interfaces.Services;
     using System;
     using System.Data;
     using System.Data.Entity;
     using System.IO;
-    using System.IdentityModel.Tokens;
     using System.Linq;
     using System.Security.Principal;
     using System.Security.Claims;
@@ -15,7 +13,6 @@ namespace ASP
     using System.Web;
     using System.Web.Http;
     using System.Web.Configuration;
-    using System.Web.Optimization;
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
@@ -29,8 +26,6 @@ namespace ASP
     using GlobalResources;
     using LocalResources;
     using Requestor;
-    using Requestor.Plugins.Authentication;
-    using Requestor.Plugins.Parser;
 
     using System.Web.UI.WebControls;
     
@@ -40,23 +35,9 @@ namespace ASP
     
     #line default
     #line hidden
-    using RequestorWebMVC.Application.Core.Areas.Base;
-    using RequestorWebMVC.Areas.Interface;
-    using RequestorWebMVC.Areas.Interface.Controllers;
-    using RequestorWebMVC.Areas.KnowledgeBase;
-    using RequestorWebMVC.Areas.KnowledgeBase.Controllers;
-    using RequestorWebMVC.Areas.KnowledgeBase.Models;
-    using RequestorWebMVC.BackgroundTasks;
     using RequestorWebMVC.Controllers;
-    using RequestorWebMVC.CustomizeForm;
-    using RequestorWebMVC.FlangeForm;
-    using RequestorWebMVC.Helper;
     using RequestorWebMVC.Models;
-    using RequestorWebMVC.MvcSiteMapProvider;
-    using RequestorWebMVC.Tools;
-    using RequestorWebMVC.WidgetHelper;
     using HtmlHelper = System.Web.Mvc.HtmlHelper;
-    using Project.Helpers.Js;
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("RazorGenerator", "2.0.0.0")]
     [System.Web.WebPages.PageVirtualPathAttribute("~/Areas/Inventory/Views/Shared/EditorTemplates/FieldItemValueModel.cshtml")]
@@ -85,11 +66,11 @@ namespace ASP
         public _Page_Areas_Inventory_Views_Shared_EditorTemplates_FieldItemValueModel_cshtml()
         {
         }
-        protected global_asax ApplicationInstance
+        protected RequestorWebMVC.global_asax ApplicationInstance
         {
             get
             {
-                return ((global_asax)(this.Context.ApplicationInstance));
+                return ((RequestorWebMVC.global_asax)(this.Context.ApplicationInstance));
             }
         }
         public override void Execute()
@@ -115,7 +96,7 @@ WriteLiteral(">\r\n");
             
             #line 3 "..\..\Areas\Inventory\Views\Shared\EditorTemplates\FieldItemValueModel.cshtml"
       
-        if (Model.Type == TypeEnum.Product)
+        if (Model.Type == TypeEnum.ProductAndVendor)
         {
 
             
@@ -198,7 +179,7 @@ WriteLiteral(" />\r\n");
             #line 14 "..\..\Areas\Inventory\Views\Shared\EditorTemplates\FieldItemValueModel.cshtml"
          switch (Model.Type)
         {
-            case TypeEnum.Date:
+            case TypeEnum.DateTime:
 
             
             #line default
@@ -278,7 +259,7 @@ WriteLiteral(" />\r\n");
             #line 28 "..\..\Areas\Inventory\Views\Shared\EditorTemplates\FieldItemValueModel.cshtml"
                 break;
 
-            case TypeEnum.Bool:
+            case TypeEnum.Checkbox:
 
             
             #line default
@@ -347,7 +328,7 @@ WriteLiteral(" onchange=\"SetValue(this);\" />\r\n");
             #line 36 "..\..\Areas\Inventory\Views\Shared\EditorTemplates\FieldItemValueModel.cshtml"
                 break;
 
-            case TypeEnum.InventoryFieldItem:
+            case TypeEnum.DropDown:
 
             
             #line default
@@ -490,7 +471,7 @@ WriteLiteral(" />\r\n");
             #line 56 "..\..\Areas\Inventory\Views\Shared\EditorTemplates\FieldItemValueModel.cshtml"
                 break;
 
-            case TypeEnum.MultiText:
+            case TypeEnum.Textarea:
 
             
             #line default
@@ -529,7 +510,7 @@ WriteLiteral("</textarea>\r\n");
             #line 60 "..\..\Areas\Inventory\Views\Shared\EditorTemplates\FieldItemValueModel.cshtml"
                 break;
 
-            case TypeEnum.Product:
+            case TypeEnum.ProductAndVendor:
 
             
             #line default
@@ -602,7 +583,7 @@ WriteLiteral("            </select>\r\n");
             #line 72 "..\..\Areas\Inventory\Views\Shared\EditorTemplates\FieldItemValueModel.cshtml"
                 break;
 
-            case TypeEnum.ImageForKnowledgeBase:
+            case TypeEnum.Attachments:
 
             
             #line default
@@ -700,7 +681,7 @@ WriteLiteral("            <script>\r\n                $(document).ready(function
             
             #line 98 "..\..\Areas\Inventory\Views\Shared\EditorTemplates\FieldItemValueModel.cshtml"
                 break;
-            case TypeEnum.ImageForConfigurationItem:
+            case TypeEnum.Pictures:
 
             
             #line default
@@ -844,7 +825,7 @@ WriteLiteral("    </div>\r\n</div>\r\n\r\n");
 
             
             #line 134 "..\..\Areas\Inventory\Views\Shared\EditorTemplates\FieldItemValueModel.cshtml"
-     if (Model.Type == TypeEnum.Product)
+     if (Model.Type == TypeEnum.ProductAndVendor)
     {
 
             

@@ -98,11 +98,11 @@ namespace ASP
         {
         }
         
-        protected ASP.global_asax ApplicationInstance
+        protected RequestorWebMVC.global_asax ApplicationInstance
         {
             get
             {
-                return ((ASP.global_asax)(Context.ApplicationInstance));
+                return ((RequestorWebMVC.global_asax)(Context.ApplicationInstance));
             }
         }
         
@@ -276,7 +276,7 @@ WriteLiteral(" />\r\n");
 #line 38 "..\..\Areas\Inventory\Views\ConfigurationItem\_ConfigurationItem.cshtml"
            // The editor template gets the same j, so the inputs it writes can use the
            // FieldValues[j] prefix that this hidden Id input uses.
-           Write(Html.EditorFor(f => item, new { j = j}));
+           Write(Html.EditorFor(f => item, new { index = j}));
 
 #line default
 #line hidden

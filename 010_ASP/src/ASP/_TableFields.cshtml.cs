@@ -19,74 +19,15 @@ namespace ASP
     using Newtonsoft.Json.Schema;
     using Trirand.Web.Mvc;
     using Requestor.Application.Core;
-    using Requestor.Application.Core.Interfaces;
-    using Requestor.Application.Core.Mailers;
-    using Requestor.Application.ORC;
-    using Requestor.Application.ORC.DAL;
-    using Requestor.Application.ORC.Helpers;
-    using Requestor.Application.ORC.Models;
-    using Requestor.Application.ORC.Services;
     using Requestor.Application.Security;
-    using Requestor.Core.ActiveDS;
-    using Requestor.Core.FileExplorer;
-    using Requestor.Core.FileExplorer.Formatters;
-    using Requestor.Core.FileExplorer.Models;
-    using Requestor.Core.HelpDesk;
-    using Requestor.Core.HelpDesk.Http;
-    using Requestor.Core.IkProxy;
-    using Requestor.Core.IkProxy.Http;
-    using Requestor.Core.IkProxy.Models;
-    using Requestor.Core.Integrations;
-    using Requestor.Core.IntegrationServices;
-    using Requestor.Core.Notifications;
-    using Requestor.Core.OrionIntegration;
-    using Requestor.Core.QR;
-    using Requestor.Core.QR.HttpClients;
-    using Requestor.Core.QR.Http;
-    using Requestor.Core.Rbac.Helpers;
-    using Requestor.Core.SmsSender;
-    using Requestor.Core.SmsSender.Interfaces;
-    using Requestor.Core.SmsSender.Providers;
-    using Requestor.Core.SmsSender.Providers.CiscoSms;
-    using Requestor.Core.SmsSender.Providers.Twilio;
-    using Requestor.Core.SmsSender.SmsMail;
-    using Requestor.Domain.Entities;
-    using Requestor.Domain.Entities.CloudCosts;
-    using Requestor.Domain.Entities.Establishments;
-    using Requestor.Domain.Entities.Inventory;
-    using Requestor.Domain.Entities.RBAC;
-    using Requestor.Domain.Entities.Report;
-    using Requestor.Domain.Entities.Requests;
-    using Requestor.Domain.Entities.RequestShoppingCart;
-    using Requestor.Domain.Entities.Selfservice;
-    using Requestor.Domain.Entities.Styling;
-    using Requestor.Domain.Entities.TheDevice;
-    using Requestor.Domain.Entities.TheDevice.FilterExpessions;
-    using Requestor.Domain.Entities.UPS;
-    using Requestor.Domain.Entities.Workflows;
     using Requestor.Domain.Enumerations;
-    using Requestor.Domain.Models;
     using Requestor.Domain.Repository;
-    using Requestor.Domain.Repository.Billing;
-    using Requestor.Domain.Repository.Establishments;
-    using Requestor.Domain.Repository.Inventory;
-    using Requestor.Domain.Repository.RBAC;
-    using Requestor.Domain.Repository.Request;
-    using Requestor.Domain.Repository.Selfservice;
-    using Requestor.Domain.Repository.Shopcart;
-    using Requestor.Domain.Repository.TheDevice;
-    using Requestor.Domain.Repository.Workflows;
-    using Requestor.Security;
     using RequestorLicense;
     using RequestorWebMVC.Areas.Inventory.Models;
-    using RequestorWebMVC.Areas.Report.Models;
-    using RequestorWebMVC.Areas.Selfservice.Models.Request;
-    using RequestorWebMVC.Helpers;
     using RequestorWebMVC.Models;
     using global::Resources;
 
     #line 8 "..\..\Areas\Inventory\Views\ConfigurationItem\_TableFields.cshtml"
-    using Requestor.Domain.Entities;
 
 #line default
 #line hidden
@@ -112,11 +53,11 @@ namespace ASP
         {
         }
 
-        protected global_asax ApplicationInstance
+        protected RequestorWebMVC.global_asax ApplicationInstance
         {
             get
             {
-                return ((global_asax)(Context.ApplicationInstance));
+                return ((RequestorWebMVC.global_asax)(Context.ApplicationInstance));
             }
         }
 
