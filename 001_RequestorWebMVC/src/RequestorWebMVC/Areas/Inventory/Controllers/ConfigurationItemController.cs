@@ -87,6 +87,32 @@ namespace RequestorWebMVC.Areas.Inventory.Controllers
         }
 
         /// <summary>
+        /// The relationship types to choose from, each way (the detail's new relationship dialog).
+        /// </summary>
+        public ActionResult GetRelationship()
+        {
+            return PartialView(_inventoryService.GetRelationshipType());
+        }
+
+        /// <summary>
+        /// The items to relate the item to (the dialog after the type is chosen).
+        /// </summary>
+        public ActionResult PartialconfigurationItem()
+        {
+            return PartialView(_inventoryService.GetConfigurationItems(-1));
+        }
+
+        /// <summary>
+        /// Relates the item to another one by the chosen type (posted as JSON by the detail).
+        /// </summary>
+        [HttpPost]
+        public JsonResult AddRelationship(int idOriginal, int toId, int relationshipId, bool relationshipInversion)
+        {
+            _inventoryService.AddRelationship(idOriginal, toId, relationshipId, relationshipInversion);
+            return Json(true);
+        }
+
+        /// <summary>
         /// The item's audit records as the detail's audit grid reads them.
         /// </summary>
         public JsonResult InventoryAudits(int id)
@@ -139,6 +165,13 @@ namespace RequestorWebMVC.Areas.Inventory.Controllers
             {
                 return HttpNotFound();
             }
+            // A list the form posts no value of (no fields, nobody chosen) binds as null.
+            model.FieldValues = model.FieldValues ?? new List<FieldValueModel>();
+            model.Users = model.Users ?? new List<string>();
+            model.TechnicalSupports = model.TechnicalSupports ?? new List<string>();
+            model.SelectedDepartmentIds = model.SelectedDepartmentIds ?? new List<int>();
+            model.SelectedWorkPositionIds = model.SelectedWorkPositionIds ?? new List<int>();
+
             if (!ModelState.IsValid)
             {
                 FillModel(model, item);
