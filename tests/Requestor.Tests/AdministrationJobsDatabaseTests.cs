@@ -1,0 +1,141 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+using System.Web;
+using System.Web.Mvc;
+using System.Web.Routing;
+using Moq;
+using Requestor.Application.Core.Config;
+using Requestor.Application.Core.Import;
+using Requestor.Application.Interfaces;
+using Requestor.Domain.Enumerations;
+using Requestor.Domain.Model.OperationMessages;
+using Requestor.Domain.Repository;
+using Requestor.Infrastructure.Repository.EF;
+using Requestor.IoC;
+using RequestorWebMVC.Areas.Admin.Controllers;
+using RequestorWebMVC.Areas.Admin.Models;
+using RequestorWebMVC.Controllers;
+using RequestorWebMVC.Models;
+using Xunit;
+
+namespace Requestor.Tests
+{
+    /// <summary>
+    /// The administration's jobs (issue 28): chat profiles and their bots, the service editor, custom forms and
+    /// the XML import, through the program's own controllers and services on the migrated database.
+    /// </summary>
+    [Collection("database")]
+    public class AdministrationJobsDatabaseTests
+    {
+        private static int RedirectId(ActionResult result)
+        {
+            return (int)((RedirectToRouteResult)result).RouteValues["id"];
+        }
+
+        [Fact]
+        public void ChatProfiles_CreatesAProfileAndSavesItsBot()
+        {
+            var controller = new ChatProfilesController(IoCWorker.Resolve<IChatService>());
+            var id = RedirectId(controller.Save(0, true, false, "Web chat"));
+            DbContextManager.RemoveCurrentThreadDbContext();
+
+            controller = new ChatProfilesController(IoCWorker.Resolve<IChatService>());
+            var saved = controller.SaveIxlebexConfiguration(new ChatBotIxlebexModel { ChatProfileId = id, Enabled = true, BotName = "Robo", MessageDelay = 2, Url = "http://localhost/bot" });
+            Assert.Contains("Success = True", saved.Data.ToString());
+            DbContextManager.RemoveCurrentThreadDbContext();
+
+            var bot = (ChatBotGetModel)new ChatProfilesController(IoCWorker.Resolve<IChatService>()).ChatProfileBot(id).Model;
+            Assert.Equal("Robo", bot.BotName);
+            Assert.True(bot.IxlebexConfig.Enabled);
+            Assert.Equal("http://localhost/bot", bot.IxlebexConfig.Url);
+        }
+
+        [Fact]
+        public void ChatProfiles_EmptyNameIsRefused()
+        {
+            var controller = new ChatProfilesController(IoCWorker.Resolve<IChatService>());
+            var result = (RedirectToRouteResult)controller.Save(0, true, false, " ");
+            Assert.Equal("New", result.RouteValues["action"]);
+        }
+
+        [Fact]
+        public void Services_CreatesAServiceUnderADepartmentAndEditsIt()
+        {
+            var controller = new ServicesController(IoCWorker.Resolve<IServiceService>(), IoCWorker.Resolve<IServiceRepository>(), IoCWorker.Resolve<IUnitOfWork>());
+            var topId = RedirectId(controller.Edit(new ServiceModel { IsDepartment = true, Name = "Company" }));
+            var departmentId = RedirectId(controller.Edit(new ServiceModel { ParentId = topId, IsDepartment = true, Name = "Sales" }));
+            var serviceId = RedirectId(controller.Edit(new ServiceModel { ParentId = departmentId, InheritsFromDepartment = true, Name = "Quotes" }));
+            controller.Edit(new ServiceModel { Id = serviceId, ParentId = departmentId, Name = "Quotes and offers", Description = "Offers" });
+            DbContextManager.RemoveCurrentThreadDbContext();
+
+            var service = IoCWorker.Resolve<IServiceService>().Get(serviceId);
+            Assert.Equal(departmentId, service.ParentId);
+            Assert.False(service.IsDepartment);
+            Assert.True(service.Parent.IsDepartment);
+            Assert.Equal("Quotes and offers", service.Name);
+            Assert.Equal("Offers", service.Description);
+        }
+
+        [Fact]
+        public void Services_AServiceUnderAServiceIsRefused()
+        {
+            var controller = new ServicesController(IoCWorker.Resolve<IServiceService>(), IoCWorker.Resolve<IServiceRepository>(), IoCWorker.Resolve<IUnitOfWork>());
+            var serviceId = RedirectId(controller.Edit(new ServiceModel { Name = "Printing" }));
+            var result = controller.Edit(new ServiceModel { ParentId = serviceId, Name = "Nested" });
+            Assert.IsType<ViewResult>(result);
+            Assert.False(controller.ModelState.IsValid);
+        }
+
+        [Fact]
+        public void CustomForms_AFormWithTwoFieldsIsBuiltInTheSessionAndSaved()
+        {
+            var session = new Dictionary<string, object>();
+            var sessionState = new Mock<HttpSessionStateBase>();
+            sessionState.Setup(s => s[It.IsAny<string>()]).Returns<string>(k => session.TryGetValue(k, out var v) ? v : null);
+            sessionState.SetupSet(s => s[It.IsAny<string>()] = It.IsAny<object>()).Callback<string, object>((k, v) => session[k] = v);
+            sessionState.Setup(s => s.Remove(It.IsAny<string>())).Callback<string>(k => session.Remove(k));
+            var http = new Mock<HttpContextBase>();
+            http.Setup(h => h.Session).Returns(sessionState.Object);
+            var controller = new CustomFormsController(IoCWorker.Resolve<ICustomFormService>());
+            controller.ControllerContext = new ControllerContext(http.Object, new RouteData(), controller);
+
+            var sessionId = (string)((RedirectToRouteResult)controller.New()).RouteValues["session_id"];
+            controller.AddField(sessionId, new CustomFormNewModel { Title = "Serial number", Type = CustomFieldTypeEnum.Textbox, Required = true });
+            controller.AddField(sessionId, new CustomFormNewModel { Title = "Notes", Type = CustomFieldTypeEnum.MultiLine });
+            Assert.Equal(2, ((CustomFormModel)session["CustomForm" + sessionId]).CustomFormFields.Count);
+            controller.Save(new CustomFormModel { Session_id = sessionId, Name = "Device form" });
+            DbContextManager.RemoveCurrentThreadDbContext();
+
+            var form = IoCWorker.Resolve<ICustomFormService>().GetCustomForms().Single(f => f.Name == "Device form");
+            Assert.Equal(new[] { "Serial number", "Notes" }, form.CustomFormFields.OrderBy(f => f.Index).Select(f => f.Title));
+            Assert.False(session.ContainsKey("CustomForm" + sessionId));
+        }
+
+        [Fact]
+        public void ImportXml_StoresTheAdministrationRowsOfAnXmlFile()
+        {
+            var saved = RequestorConfig.loadedConfig;
+            RequestorConfig.loadedConfig = new RequestorConfig();
+            try
+            {
+                var xml = "<RequestorImport><Customers><Customer><Name>Imported customer</Name></Customer></Customers>"
+                    + "<InternalGroups><InternalGroup><Name>Imported internal group</Name></InternalGroup></InternalGroups>"
+                    + "<OperatorGroups><OperatorGroup><Name>Imported operators</Name></OperatorGroup></OperatorGroups></RequestorImport>";
+                var import = ImportXml.Load(Encoding.UTF8.GetBytes(xml));
+                string errors;
+                Assert.Equal(MessageType.Success, import.CheckDataIntegration(out errors).Type);
+                Assert.Equal(MessageType.Success, import.ImportAdministrationStuff().Type);
+                DbContextManager.RemoveCurrentThreadDbContext();
+
+                Assert.True(IoCWorker.Resolve<ICustomerRepository>().Query().Any(c => c.Name == "Imported customer"));
+                Assert.True(IoCWorker.Resolve<IOperatorGroupRepository>().Query().Any(g => g.Name == "Imported operators"));
+                Assert.True(IoCWorker.Resolve<IInternalGroupRepository>().Query().Any(g => g.Name == "Imported internal group"));
+            }
+            finally
+            {
+                RequestorConfig.loadedConfig = saved;
+            }
+        }
+    }
+}
