@@ -224,6 +224,15 @@ namespace RequestorWebMVC.Areas.Inventory.Controllers
         }
 
         /// <summary>
+        /// The fields of the type chosen in the form (the form's #fields, reloaded on a change of type).
+        /// </summary>
+        [HttpPost]
+        public ActionResult PartialFields(int id)
+        {
+            return PartialView("_Fields", new ConfigurationItemModel { FieldValues = FieldValues(id, null) });
+        }
+
+        /// <summary>
         /// Deletes the item (the grid's delete link) and comes back to the list with the
         /// service's message.
         /// </summary>
@@ -324,14 +333,22 @@ namespace RequestorWebMVC.Areas.Inventory.Controllers
                 .Select(sl => new SelectListItem { Value = sl.key, Text = sl.user.FullName_LastNameFirst })
                 .ToList();
 
-            model.FieldValues = new List<FieldValueModel>();
-            foreach (var category in _inventoryService.GetFieldsForCategoryAndHerParentCategory(item.CategoryId))
+            model.FieldValues = FieldValues(item.CategoryId, item);
+        }
+
+        /// <summary>
+        /// The fields of the type and of its parents, with the item's values where it has them.
+        /// </summary>
+        private List<FieldValueModel> FieldValues(int categoryId, ConfigurationItem item)
+        {
+            var fieldValues = new List<FieldValueModel>();
+            foreach (var category in _inventoryService.GetFieldsForCategoryAndHerParentCategory(categoryId))
             {
                 var fieldValue = new FieldValueModel { Name = category.Name };
                 var index = 0;
                 foreach (var relation in category.Fields.OrderBy(or => or.Index))
                 {
-                    var data = item.Fields.FirstOrDefault(fr => fr.FieldId == relation.InventoryFieldId);
+                    var data = item?.Fields.FirstOrDefault(fr => fr.FieldId == relation.InventoryFieldId);
                     var type = (TypeEnum)relation.Field.Type;
                     fieldValue.Items.Add(new FieldItemValueModel
                     {
@@ -348,12 +365,13 @@ namespace RequestorWebMVC.Areas.Inventory.Controllers
                         ItemId = data?.ValueInt,
                         VendorId = type == TypeEnum.ProductAndVendor ? data?.ValueVendorId ?? -1 : data?.ValueVendorId,
                         Items = relation.Field.Items.ToList(),
-                        ProductsForEdit = type == TypeEnum.ProductAndVendor ? _inventoryService.GetProductsForCategory(item.CategoryId) : new List<InventoryProduct>(),
+                        ProductsForEdit = type == TypeEnum.ProductAndVendor ? _inventoryService.GetProductsForCategory(categoryId) : new List<InventoryProduct>(),
                         Attachments = data?.Attachments?.ToList() ?? new List<ConfigurationItemAttachment>()
                     });
                 }
-                model.FieldValues.Add(fieldValue);
+                fieldValues.Add(fieldValue);
             }
+            return fieldValues;
         }
     }
 }
