@@ -25,11 +25,13 @@ namespace RequestorWebMVC.Areas.Inventory.Controllers
         private readonly IConfigurationItemUserRepository _configurationItemUserRepository;
         private readonly IConfigurationItemTechnicalSupportRepository _configurationItemTechnicalSupportRepository;
         private readonly IUnitOfWork _unitOfWork;
+        private readonly ITicketService _ticketService;
 
         public ConfigurationItemController(IInventoryService inventoryService, ICompanyOrganizationNodeService companyOrganizationNodeService,
             IConfigurationItemUserRepository configurationItemUserRepository, IConfigurationItemTechnicalSupportRepository configurationItemTechnicalSupportRepository,
-            IUnitOfWork unitOfWork)
+            IUnitOfWork unitOfWork, ITicketService ticketService)
         {
+            _ticketService = ticketService;
             _inventoryService = inventoryService;
             _companyOrganizationNodeService = companyOrganizationNodeService;
             _configurationItemUserRepository = configurationItemUserRepository;
@@ -128,6 +130,40 @@ namespace RequestorWebMVC.Areas.Inventory.Controllers
                     sl.Id,
                     AddDateUtc = sl.AddDateUtc.ToString(),
                     sl.Message
+                })
+            }, JsonRequestBehavior.AllowGet);
+        }
+
+        /// <summary>
+        /// The item's tickets that the user may open (the detail's ticket grid, jqGrid); the
+        /// count of all the item's tickets tells the page whether some are hidden.
+        /// </summary>
+        public JsonResult InventoryTickets(int id, int page = 1, int rows = 20)
+        {
+            var user = MembershipR.GetUser();
+            var query = _ticketService.QueryTicketList(user.UserProviderKey, user.IsOperator, user.IsSuperOperator, null)
+                .Where(x => x.ticket.ConfigurationItems.Any(ci => ci.Id == id))
+                .OrderByDescending(x => x.ticket.CreatedUTC);
+            var total = query.Count();
+            var tickets = query.Skip((page - 1) * rows).Take(rows).ToList();
+            return Json(new
+            {
+                total = (total + rows - 1) / rows,
+                page,
+                records = total,
+                totalTicketCount = _inventoryService.GetConfigurationItem(id).Tickets.Count,
+                rows = tickets.Select(x => new
+                {
+                    TicketREF = x.ticket.TicketREF,
+                    CreateDate = TimeZoneInfo.ConvertTimeFromUtc(x.ticket.CreatedUTC, user.TimeZone).ToString("g"),
+                    Subject = x.ticket.Subject,
+                    SolverFullName = x.ticket.SolverFullName,
+                    SolverKey = x.ticket.SolverKey,
+                    SubmitterFullName = x.ticket.SubmitterFullName,
+                    SubmitterKey = x.ticket.SubmitterKey,
+                    TicketTypeText = Requestor.Application.Core.Localization.Languages.GetText(x.ticket.TicketType),
+                    TicketSummaryStateText = Requestor.Application.Core.Localization.Languages.GetText(x.ticket.TicketSummaryState),
+                    CanAccessTicket = true
                 })
             }, JsonRequestBehavior.AllowGet);
         }
