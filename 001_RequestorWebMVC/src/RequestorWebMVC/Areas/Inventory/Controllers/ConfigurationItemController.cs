@@ -284,6 +284,17 @@ namespace RequestorWebMVC.Areas.Inventory.Controllers
         }
 
         /// <summary>
+        /// Deletes an attachment of the item's field (the form's delete link of a file).
+        /// </summary>
+        [HttpPost]
+        public JsonResult DeleteAttachment(int id)
+        {
+            _inventoryService.DeleteAttachment(id);
+            _unitOfWork.SaveChanges();
+            return Json(true);
+        }
+
+        /// <summary>
         /// The vendors of a product, for the form's vendor list.
         /// </summary>
         [HttpPost]
