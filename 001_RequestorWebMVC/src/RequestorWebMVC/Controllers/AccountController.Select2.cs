@@ -90,7 +90,7 @@ namespace RequestorWebMVC.Controllers
                 var result = MembershipR.DeleteUser(user.UserProviderKey, ActionInterfaceSourceEnum.Web, out passedThruTests);
                 SharedStuff.ShowMessage(this, result);
             }
-            return RedirectToAction("Index", "Desktop");
+            return RedirectToAction("Users");
         }
     }
 }
