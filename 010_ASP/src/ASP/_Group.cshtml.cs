@@ -10,9 +10,6 @@ namespace ASP
     using System.Web.Security;
     using System.Web.Routing;
     using MvcSiteMapProvider;
-    using MvcSiteMapProvider.Extensions;
-    using MvcSiteMapProvider.Xml;
-    using SimpleInjector;
     using GlobalResources;
     
     #line 1 "..\..\Areas\Admin\Views\CustomerGroups\_Group.cshtml"
@@ -27,25 +24,21 @@ namespace ASP
     #line hidden
     
     #line 6 "..\..\Areas\Admin\Views\CustomerGroups\_Group.cshtml"
-    using RequestorWebMVC.Classes;
 
     #line default
     #line hidden
     
     #line 5 "..\..\Areas\Admin\Views\CustomerGroups\_Group.cshtml"
-    using RequestorWebMVC.Classes.LocalizationClasses;
 
     #line default
     #line hidden
     
     #line 1 "..\..\Areas\Admin\Views\CustomerGroups\_Group.cshtml"
-    using System.Web.Optimization;
 
     #line default
     #line hidden
     
     #line 2 "..\..\Areas\Admin\Views\CustomerGroups\_Group.cshtml"
-    using Requestor.Filter;
 
     #line default
     #line hidden
@@ -57,24 +50,23 @@ namespace ASP
     #line hidden
     
     #line 8 "..\..\Areas\Admin\Views\CustomerGroups\_Group.cshtml"
-    using RequestorWebMVC.UsersPermissions;
 
     #line default
     #line hidden
     
     #line 11 "..\..\Areas\Admin\Views\CustomerGroups\_Group.cshtml"
-    using RequestorWebMVC.Areas.Admin.App_Resources.Administration.CustomerGroups;
 
     #line default
     #line hidden
     
     #line 9 "..\..\Areas\Admin\Views\CustomerGroups\_Group.cshtml"
-    using RequestorWebMVC.NotificationCenter;
 
     #line default
     #line hidden
     
     #line 10 "..\..\Areas\Admin\Views\CustomerGroups\_Group.cshtml"
+    using System.Web.Mvc.Html;
+    using RequestorWebMVC;
     using RequestorWebMVC.Areas.Admin.Models;
 
     #line default
