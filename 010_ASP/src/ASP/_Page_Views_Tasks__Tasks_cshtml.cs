@@ -2,6 +2,7 @@
 
 namespace ASP
 {
+    using RequestorWebMVC;
     using System.Runtime.CompilerServices;
     using System.Web;
     using System.Web.WebPages;
@@ -10,7 +11,6 @@ namespace ASP
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
-    using System.Web.Optimization;
     using System.Web.Routing;
     
     #line 1 "..\..\Views\_ViewStart.cshtml"

@@ -4,6 +4,7 @@ using System.Web.Mvc;
 using Requestor.Application.Core.Users;
 using Requestor.Application.Interfaces;
 using Requestor.Domain.Model.Enumerations;
+using RequestorWebMVC.Models;
 using RequestorWebMVC.Models.Attributes;
 
 namespace RequestorWebMVC.Controllers
@@ -27,16 +28,45 @@ namespace RequestorWebMVC.Controllers
         }
 
         /// <summary>
-        /// The tasks the user owns or is assigned, open ones first, by due date.
+        /// The user's tasks box (_Tasks): of the chosen source (those the user owns or is assigned
+        /// when none), open ones by due date; the completed ones counted.
         /// </summary>
-        public ActionResult Index()
+        public ActionResult Index(TasksModel model)
+        {
+            return View(LoadTasks(model));
+        }
+
+        /// <summary>
+        /// The completed part of the tasks box, posted by its "include completed" check box.
+        /// </summary>
+        [HttpPost]
+        public ActionResult LoadTasksCompleted(TasksModel model)
+        {
+            return PartialView("_TasksCompleted", LoadTasks(model));
+        }
+
+        private TasksModel LoadTasks(TasksModel model)
         {
             var user = MembershipR.GetUser();
-            var tasks = _taskService.QueryTasks()
-                .Where(x => x.UserProviderKey == user.UserProviderKey || x.AssignedTo == user.UserProviderKey)
-                .OrderBy(x => x.MarkComplete).ThenBy(x => x.DueUTC)
-                .ToList();
-            return View(tasks);
+            var query = _taskService.QueryTasks();
+            switch (model.SourceType)
+            {
+                case TaskSourceEnum.MyTasks:
+                    query = query.Where(x => x.UserProviderKey == user.UserProviderKey);
+                    break;
+                case TaskSourceEnum.AssignedToMe:
+                    query = query.Where(x => x.AssignedTo == user.UserProviderKey);
+                    break;
+                case TaskSourceEnum.Category:
+                    query = query.Where(x => x.TaskCategoryId == model.CategoryId && (x.UserProviderKey == user.UserProviderKey || x.AssignedTo == user.UserProviderKey));
+                    break;
+                default:
+                    query = query.Where(x => x.UserProviderKey == user.UserProviderKey || x.AssignedTo == user.UserProviderKey);
+                    break;
+            }
+            model.Tasks = query.OrderBy(x => x.MarkComplete).ThenBy(x => x.DueUTC).ToList();
+            model.Count = model.Tasks.Count(x => x.MarkComplete);
+            return model;
         }
 
         /// <summary>
