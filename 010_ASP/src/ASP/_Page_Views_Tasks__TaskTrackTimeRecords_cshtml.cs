@@ -2,6 +2,7 @@
 
 namespace ASP
 {
+    using RequestorWebMVC;
     using System;
     using System.Collections.Generic;
     using System.IO;
@@ -14,7 +15,6 @@ namespace ASP
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
-    using System.Web.Optimization;
     using System.Web.Routing;
     
     #line 1 "..\..\Views\_ViewStart.cshtml"

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Web.Mvc;
 using Requestor.Application.Core.Users;
@@ -43,6 +44,17 @@ namespace RequestorWebMVC.Controllers
         public ActionResult LoadTasksCompleted(TasksModel model)
         {
             return PartialView("_TasksCompleted", LoadTasks(model));
+        }
+
+        /// <summary>
+        /// The time records of a task (_TaskTrackTimeRecords), oldest first.
+        /// </summary>
+        public ActionResult TaskTrackTimeRecords(int id)
+        {
+            var task = _taskService.Get(id);
+            var records = task == null ? new List<TaskTrackTimeRecordModel>()
+                : task.TaskTrackTimeRecords.OrderBy(x => x.Id).Select(x => new TaskTrackTimeRecordModel { Id = x.Id, Description = x.Description, DurationInSecond = x.DurationInSeconds }).ToList();
+            return PartialView("_TaskTrackTimeRecords", records);
         }
 
         private TasksModel LoadTasks(TasksModel model)
