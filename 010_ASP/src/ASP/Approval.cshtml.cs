@@ -4,8 +4,6 @@ namespace ASP
 {
     #line hidden
     using System;
-        using System.Data.Linq;
-        using System.Data.Linq.Mapping;
         using System.Linq;
         using System.Linq.Expressions;
         using System.ServiceModel;
@@ -22,41 +20,14 @@ namespace ASP
         using Microsoft.CSharp.RuntimeBinder;
         using Requestor.Application.Core;
         using Requestor.Application.Core.Localization;
-        using Requestor.Application.Core.Managers;
         using Requestor.Application.Interfaces;
         using Requestor.Application.Security;
         using Requestor.Domain.Enumerations;
         using Requestor.Domain.Model;
-        using Requestor.Domain.Model.ADModels;
-        using Requestor.Domain.Model.BSCModels;
         using Requestor.Domain.Model.Enumerations;
         using Requestor.Domain.Repository;
-        using Requestor.Domain.Repository.Module;
-        using Requestor.Domain.Repository.Module.ADModule;
         using Requestor.IoC;
-        using Requestor.REST;
-        using Requestor.Scheduler;
         using RequestorLicense;
-        using RqGlobalResources;
-        using RqWebResources;
-        using RQ.Core;
-        using RQIdentity;
-        using RQManagers;
-        using RQService;
-        using RQSecurityEnum;
-        using RQUtils;
-        using RQWSClient.Model;
-        using RQWSClient.Model.ADModel;
-        using RQWSClient.Model.BSCModel;
-        using RQWSClient.Service;
-        using RQWSClient.Service.ADService;
-        using RQWSClient.Service.BSCService;
-        using RQWSClient.Service.Modules;
-        using RQWSCommon;
-        using RQWSCommon.BSCPostService;
-        using RQWSCommon.Utils;
-        using RQWSServer;
-        using RqWebGUINET;
         
         #line 1 "..\..\Views\ApprovalManagement\Approval.cshtml"
         using RequestorWebMVC.Controllers;
@@ -80,7 +51,6 @@ namespace ASP
     #line default
     #line hidden
     using MvcCheckBoxList.Model;
-    using RQService.Module;
     
     #line 7 "..\..\Views\ApprovalManagement\Approval.cshtml"
     using RequestorWebMVC.Models.Extensions;
@@ -287,7 +257,7 @@ WriteLiteral(">");
 
             
             #line 38 "..\..\Views\ApprovalManagement\Approval.cshtml"
-                                                                                                                                                                     Write(Html.RadioButtonFor(m => m.ApprovalInitiator, (int)ApprovalInitiatorEnum.CustomerFormFieldItem, new { id = "ApprovalInitiatorCustomerFormFieldItem", name = "approvalInitiator" }));
+                                                                                                                                                                     Write(Html.RadioButtonFor(m => m.ApprovalInitiator, (int)ApprovalInitiatorEnum.CustomFormFieldItem, new { id = "ApprovalInitiatorCustomerFormFieldItem", name = "approvalInitiator" }));
 
             
             #line default
@@ -296,7 +266,7 @@ WriteLiteral(" ");
 
             
             #line 38 "..\..\Views\ApprovalManagement\Approval.cshtml"
-                                                                                                                                                                                                                             Write(Requestor.Application.Core.Localization.Languages.GetDisplayName(ApprovalInitiatorEnum.CustomerFormFieldItem));
+                                                                                                                                                                                                                             Write(Requestor.Application.Core.Localization.Languages.GetDisplayName(ApprovalInitiatorEnum.CustomFormFieldItem));
 
             
             #line default
@@ -499,7 +469,7 @@ WriteAttribute("class", Tuple.Create(" class=\"", 4251), Tuple.Create("\"", 4409
             
             #line 67 "..\..\Views\ApprovalManagement\Approval.cshtml"
 , Tuple.Create(Tuple.Create("", 4259), Tuple.Create("customFormFieldItem", 4259), true)
-, Tuple.Create(Tuple.Create(" ", 4278), Tuple.Create<System.Object, System.Int32>((Model.ApprovalInitiator == (int)ApprovalInitiatorEnum.CustomerFormFieldItem ? "" : "hidden")
+, Tuple.Create(Tuple.Create(" ", 4278), Tuple.Create<System.Object, System.Int32>((Model.ApprovalInitiator == (int)ApprovalInitiatorEnum.CustomFormFieldItem ? "" : "hidden")
             
             #line 67 "..\..\Views\ApprovalManagement\Approval.cshtml"
                                                                                                                       , 4279), false)
@@ -535,7 +505,7 @@ WriteAttribute("class", Tuple.Create(" class=\"", 4762), Tuple.Create("\"", 4920
             
             #line 73 "..\..\Views\ApprovalManagement\Approval.cshtml"
 , Tuple.Create(Tuple.Create("", 4770), Tuple.Create("customFormFieldItem", 4770), true)
-, Tuple.Create(Tuple.Create(" ", 4789), Tuple.Create<System.Object, System.Int32>((Model.ApprovalInitiator == (int)ApprovalInitiatorEnum.CustomerFormFieldItem ? "" : "hidden")
+, Tuple.Create(Tuple.Create(" ", 4789), Tuple.Create<System.Object, System.Int32>((Model.ApprovalInitiator == (int)ApprovalInitiatorEnum.CustomFormFieldItem ? "" : "hidden")
             
             #line 73 "..\..\Views\ApprovalManagement\Approval.cshtml"
                                                                                                                       , 4790), false)
@@ -571,7 +541,7 @@ WriteAttribute("class", Tuple.Create(" class=\"", 5291), Tuple.Create("\"", 5449
             
             #line 79 "..\..\Views\ApprovalManagement\Approval.cshtml"
 , Tuple.Create(Tuple.Create("", 5299), Tuple.Create("customFormFieldItem", 5299), true)
-, Tuple.Create(Tuple.Create(" ", 5318), Tuple.Create<System.Object, System.Int32>((Model.ApprovalInitiator == (int)ApprovalInitiatorEnum.CustomerFormFieldItem ? "" : "hidden")
+, Tuple.Create(Tuple.Create(" ", 5318), Tuple.Create<System.Object, System.Int32>((Model.ApprovalInitiator == (int)ApprovalInitiatorEnum.CustomFormFieldItem ? "" : "hidden")
             
             #line 79 "..\..\Views\ApprovalManagement\Approval.cshtml"
                                                                                                                       , 5319), false)
@@ -798,7 +768,7 @@ WriteLiteral("</th>\r\n                <td>\r\n                    <div>\r\n    
                            // ApproveMode radios are bound to enum values, so each posted value is
                            // the enum member name. The script compares this.value with the same
                            // enum names written through Write(ApprovalModeEnum.X).
-                           Write(Html.RadioButtonFor(m => m.ApproveMode, ApprovalModeEnum.AtLeastOn));
+                           Write(Html.RadioButtonFor(m => m.ApproveMode, ApprovalModeEnum.AtLeastOne));
 
             
             #line default
@@ -836,7 +806,7 @@ WriteLiteral("</label>\r\n                    </div>\r\n                    <div
 
             
             #line 120 "..\..\Views\ApprovalManagement\Approval.cshtml"
-                           Write(Html.RadioButtonFor(m => m.ApproveMode, ApprovalModeEnum.MoreThan));
+                           Write(Html.RadioButtonFor(m => m.ApproveMode, ApprovalModeEnum.MoreThanPercentage));
 
             
             #line default
@@ -902,7 +872,7 @@ WriteLiteral("</label>\r\n                    </div>\r\n                    <div
 
             
             #line 126 "..\..\Views\ApprovalManagement\Approval.cshtml"
-                           Write(Html.RadioButtonFor(m => m.ApproveMode, ApprovalModeEnum.SequentialWorkPosition, new { id = "rbSequentialWorkPosition" }));
+                           Write(Html.RadioButtonFor(m => m.ApproveMode, ApprovalModeEnum.SequentialWorkPositions, new { id = "rbSequentialWorkPosition" }));
 
             
             #line default
@@ -1042,7 +1012,7 @@ WriteAttribute("class", Tuple.Create(" class=\"", 11064), Tuple.Create("\"", 113
             
             #line 149 "..\..\Views\ApprovalManagement\Approval.cshtml"
 , Tuple.Create(Tuple.Create("", 11072), Tuple.Create("notSequential", 11072), true)
-, Tuple.Create(Tuple.Create(" ", 11085), Tuple.Create<System.Object, System.Int32>((Model.ApproveMode == ApprovalModeEnum.Sequential || Model.ApproveMode == ApprovalModeEnum.SequentialWorkPosition || Model.ApproveMode == ApprovalModeEnum.SequentialWorkPositionsInConfigurationItemAndWorkPositions ? "hidden" : "")
+, Tuple.Create(Tuple.Create(" ", 11085), Tuple.Create<System.Object, System.Int32>((Model.ApproveMode == ApprovalModeEnum.Sequential || Model.ApproveMode == ApprovalModeEnum.SequentialWorkPositions || Model.ApproveMode == ApprovalModeEnum.SequentialWorkPositionsInConfigurationItemAndWorkPositions ? "hidden" : "")
             
             #line 149 "..\..\Views\ApprovalManagement\Approval.cshtml"
                                                                                                                                                                                                                                                                                                                        , 11086), false)
@@ -1085,7 +1055,7 @@ WriteAttribute("class", Tuple.Create(" class=\"", 11822), Tuple.Create("\"", 121
             
             #line 155 "..\..\Views\ApprovalManagement\Approval.cshtml"
 , Tuple.Create(Tuple.Create("", 11830), Tuple.Create("notSequential", 11830), true)
-, Tuple.Create(Tuple.Create(" ", 11843), Tuple.Create<System.Object, System.Int32>((Model.ApproveMode == ApprovalModeEnum.Sequential || Model.ApproveMode == ApprovalModeEnum.SequentialWorkPosition || Model.ApproveMode == ApprovalModeEnum.SequentialWorkPositionsInConfigurationItemAndWorkPositions ? "hidden" : "")
+, Tuple.Create(Tuple.Create(" ", 11843), Tuple.Create<System.Object, System.Int32>((Model.ApproveMode == ApprovalModeEnum.Sequential || Model.ApproveMode == ApprovalModeEnum.SequentialWorkPositions || Model.ApproveMode == ApprovalModeEnum.SequentialWorkPositionsInConfigurationItemAndWorkPositions ? "hidden" : "")
             
             #line 155 "..\..\Views\ApprovalManagement\Approval.cshtml"
                                                                                                                                                                                                                                                                                                                        , 11844), false)
@@ -1125,7 +1095,7 @@ WriteAttribute("class", Tuple.Create(" class=\"", 12580), Tuple.Create("\"", 128
             
             #line 161 "..\..\Views\ApprovalManagement\Approval.cshtml"
 , Tuple.Create(Tuple.Create("", 12588), Tuple.Create("notSequential", 12588), true)
-, Tuple.Create(Tuple.Create(" ", 12601), Tuple.Create<System.Object, System.Int32>((Model.ApproveMode == ApprovalModeEnum.Sequential || Model.ApproveMode == ApprovalModeEnum.SequentialWorkPosition || Model.ApproveMode == ApprovalModeEnum.SequentialWorkPositionsInConfigurationItemAndWorkPositions ? "hidden" : "")
+, Tuple.Create(Tuple.Create(" ", 12601), Tuple.Create<System.Object, System.Int32>((Model.ApproveMode == ApprovalModeEnum.Sequential || Model.ApproveMode == ApprovalModeEnum.SequentialWorkPositions || Model.ApproveMode == ApprovalModeEnum.SequentialWorkPositionsInConfigurationItemAndWorkPositions ? "hidden" : "")
             
             #line 161 "..\..\Views\ApprovalManagement\Approval.cshtml"
                                                                                                                                                                                                                                                                                                                        , 12602), false)
@@ -1168,7 +1138,7 @@ WriteAttribute("class", Tuple.Create(" class=\"", 13245), Tuple.Create("\"", 134
             
             #line 167 "..\..\Views\ApprovalManagement\Approval.cshtml"
 , Tuple.Create(Tuple.Create("", 13253), Tuple.Create("sequeentialUsers", 13253), true)
-, Tuple.Create(Tuple.Create(" ", 13269), Tuple.Create<System.Object, System.Int32>((Model.ApproveMode == ApprovalModeEnum.SequentialWorkPosition || Model.ApproveMode == ApprovalModeEnum.SequentialWorkPositionsInConfigurationItemAndWorkPositions ? "hidden" : "")
+, Tuple.Create(Tuple.Create(" ", 13269), Tuple.Create<System.Object, System.Int32>((Model.ApproveMode == ApprovalModeEnum.SequentialWorkPositions || Model.ApproveMode == ApprovalModeEnum.SequentialWorkPositionsInConfigurationItemAndWorkPositions ? "hidden" : "")
             
             #line 167 "..\..\Views\ApprovalManagement\Approval.cshtml"
                                                                                                                                                                                                                                           , 13270), false)
@@ -1302,7 +1272,7 @@ WriteAttribute("class", Tuple.Create(" class=\"", 14890), Tuple.Create("\"", 150
             
             #line 181 "..\..\Views\ApprovalManagement\Approval.cshtml"
 , Tuple.Create(Tuple.Create("", 14898), Tuple.Create("info", 14898), true)
-, Tuple.Create(Tuple.Create(" ", 14902), Tuple.Create<System.Object, System.Int32>((Model.ApproveMode != ApprovalModeEnum.SequentialWorkPosition ? "hidden" : "")
+, Tuple.Create(Tuple.Create(" ", 14902), Tuple.Create<System.Object, System.Int32>((Model.ApproveMode != ApprovalModeEnum.SequentialWorkPositions ? "hidden" : "")
             
             #line 181 "..\..\Views\ApprovalManagement\Approval.cshtml"
                                                               , 14903), false)
@@ -1700,7 +1670,7 @@ WriteLiteral("\';\r\n            var sequentialWorkPosition = this.value == \'")
 
             
             #line 306 "..\..\Views\ApprovalManagement\Approval.cshtml"
-                                         Write(ApprovalModeEnum.SequentialWorkPosition);
+                                         Write(ApprovalModeEnum.SequentialWorkPositions);
 
             
             #line default
