@@ -3,6 +3,7 @@
 namespace ASP
 {
     #line hidden
+    using RequestorWebMVC;
     using System;
         using System.Linq;
         using System.Linq.Expressions;
