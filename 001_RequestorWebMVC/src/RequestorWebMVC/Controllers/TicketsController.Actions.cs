@@ -41,6 +41,17 @@ namespace RequestorWebMVC.Controllers
         }
 
         /// <summary>
+        /// The ticket page's box settings (the toolbar's dialog): the user's boxes in this order,
+        /// each shown or not.
+        /// </summary>
+        [HttpPost]
+        public JsonResult RightBoxPositions(List<int> typesInOrder, List<bool> typesShow)
+        {
+            _ticketService.ChangeRightBoxesOrder(typesInOrder, typesShow, MembershipR.GetUser().UserProviderKey);
+            return Json("OK");
+        }
+
+        /// <summary>
         /// The ticket (id: its reference) as a PDF: its head and its messages as the user sees them.
         /// </summary>
         public ActionResult ExportDetail(string id)
