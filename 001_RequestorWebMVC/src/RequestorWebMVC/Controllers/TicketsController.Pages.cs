@@ -33,13 +33,6 @@ namespace RequestorWebMVC.Controllers
             }
             if (model.SelectedDataSource == 0)
                 model.SelectedDataSource = model.ViewId != null ? TicketsTabEnum.View : TicketsTabEnum.All;
-            // The grid sorts by a column of TicketListResult ("ticket.<field>"); newest first when
-            // nothing was chosen.
-            if (string.IsNullOrEmpty(model.SortBy))
-            {
-                model.SortBy = "ticket.Id";
-                model.SortByDesc = true;
-            }
             if (model.PageSize <= 0)
                 model.PageSize = 50;
             if (model.CurrentPage <= 0)

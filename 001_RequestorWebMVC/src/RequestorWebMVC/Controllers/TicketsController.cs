@@ -41,6 +41,13 @@ namespace RequestorWebMVC.Controllers
         /// </summary>
         IQueryable<TicketListResult> MakeQuery(TicketsModel model, out bool isViewComplete, out bool error)
         {
+            // The grid sorts by a column of TicketListResult ("ticket.<field>"); newest first when
+            // nothing was chosen.
+            if (string.IsNullOrEmpty(model.SortBy))
+            {
+                model.SortBy = "ticket.Id";
+                model.SortByDesc = true;
+            }
             isViewComplete = true;
             MembershipUserR user = MembershipR.GetUser();
             // Starts from an empty in-memory list, so callers get an empty result instead of null
