@@ -246,6 +246,9 @@ namespace Requestor.Application.Core.Tickets
             {
                 // Any other key is used directly as a property path. No presence key is added
                 // here, so null placement is left to the database default.
+                // The grid names a ticket's column as the ticket does ("Id"); the list's rows hold
+                // the ticket under "ticket".
+                if (typeof(TicketListResult).GetProperty(sortBy.Split('.')[0]) == null) sortBy = "ticket." + sortBy;
                 if (sortByDesc)
                 {
                     query = query.OrderByDescending(sortBy);
