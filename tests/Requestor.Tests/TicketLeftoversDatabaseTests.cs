@@ -34,4 +34,17 @@ namespace Requestor.Tests
             Assert.Equal(ids.OrderByDescending(x => x), ids);
         }
     }
+
+    /// <summary>
+    /// Predefined replies: the reply dialog posts its editor's HTML as Text.
+    /// </summary>
+    public class PredefinedReplyModelTests
+    {
+        [Fact]
+        public void ReplyText_TakesTheEditorsHtml()
+        {
+            var metadata = System.Web.Mvc.ModelMetadataProviders.Current.GetMetadataForProperty(null, typeof(RequestorWebMVC.Models.AddPredefinedReplyModel), "Text");
+            Assert.False(metadata.RequestValidationEnabled);
+        }
+    }
 }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Web.Mvc;
 
 namespace RequestorWebMVC.Models
 {
@@ -10,6 +11,7 @@ namespace RequestorWebMVC.Models
     {
         public int Id { get; set; }
         public string Name { get; set; }
+        [AllowHtml]
         public string Text { get; set; }
         public int CategoryId { get; set; }
         public int All { get; set; }
