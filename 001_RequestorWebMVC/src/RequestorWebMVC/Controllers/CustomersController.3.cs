@@ -27,7 +27,7 @@ namespace RequestorWebMVC.Controllers
     {
         public JsonResult CustomerUsers(int id, int page, int rows, string sidx, string sord) //jqGrid
         {
-            var gridList = _customerService.UsersQueryable(id).ToList().Select(c =>
+            var users = _customerService.UsersQueryable(id).ToList().Select(c =>
                new { userR = MembershipR.GetUserByUserProviderKey(c.UserProviderKey), userD = _userDetailService.Get(c.UserProviderKey),  CanAccessOthersTickets = c.CanAccessOthersTickets, CanManageOthersTickets = c.CanManageOthersTickets }).Where(c => c.userR != null).Select(ctt =>
                   new
                   {
@@ -46,7 +46,14 @@ namespace RequestorWebMVC.Controllers
                       TwoFactorAuthenticationEnabled = ctt.userR.User.TwoFactorEnabled,
                       CanAccessOthersTickets = ctt.CanAccessOthersTickets,
                       CanManageOthersTickets = ctt.CanManageOthersTickets
-                  }).AsQueryable().OrderBy(sidx + (sord != "asc" ? " descending" : ""));
+                  }).AsQueryable();
+            // No column or one these rows don't have (the customer page's grid names its own, UserFullName first)
+            // sorts by the login, as AgendaTransferLogsData falls back to Id.
+            if (string.IsNullOrEmpty(sidx) || users.ElementType.GetProperty(sidx, System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.IgnoreCase) == null)
+            {
+                sidx = "Login";
+            }
+            var gridList = users.OrderBy(sidx + (sord != "asc" ? " descending" : ""));
             int totalRecords = gridList.Count();
 
             var gridData = gridList.Skip((page - 1) * rows)

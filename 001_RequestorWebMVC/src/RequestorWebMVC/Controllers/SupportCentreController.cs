@@ -4,6 +4,7 @@ using Requestor.Application.Core.Users;
 using Requestor.Application.Security;
 using Requestor.Domain.Model.Enumerations;
 using RequestorWebMVC.Models;
+using System.Linq;
 using System.Web.Mvc;
 
 namespace RequestorWebMVC.Controllers
@@ -139,6 +140,39 @@ namespace RequestorWebMVC.Controllers
                 }
             }
             return View(model);
+        }
+
+        /// <summary>
+        /// Account/EmailVerification/{key}: the link of the e-mail that Account/SendEmailVerification sends. The
+        /// address it was sent to is marked as confirmed on its user (the primary or a secondary address).
+        /// </summary>
+        [AllowAnonymous]
+        public ActionResult EmailVerification(string id)
+        {
+            System.Guid key;
+            var userDetailService = Requestor.IoC.IoCWorker.Resolve<Requestor.Application.Interfaces.IUserDetailService>();
+            var awaiting = System.Guid.TryParse(id, out key) ? userDetailService.UserAwaitingForEmailVerificationQuery().FirstOrDefault(x => x.Key == key) : null;
+            MembershipUserR user = awaiting != null ? MembershipR.GetUserByUserProviderKey(awaiting.UserProviderKey) : null;
+            if (user == null)
+            {
+                SharedStuff.ShowMessage(this, "The link is not valid.", Requestor.Domain.Model.OperationMessages.MessageType.Error);
+                return RedirectToAction("LogOnDefault");
+            }
+            if (string.Equals(user.User.Email, awaiting.Email, System.StringComparison.OrdinalIgnoreCase))
+            {
+                user.User.EmailConfirmed = true;
+            }
+            foreach (var secondaryEmail in user.User.SecondaryEmails)
+            {
+                if (string.Equals(secondaryEmail.Email, awaiting.Email, System.StringComparison.OrdinalIgnoreCase))
+                {
+                    secondaryEmail.EmailConfirmed = true;
+                }
+            }
+            UserManagers.GetUserManager(user.User.AccountStorage).Update(user.User);
+            MembershipR.RefreshUserByUserProviderKey(user.UserProviderKey);
+            SharedStuff.ShowMessage(this, "The e-mail address " + awaiting.Email + " is verified.", Requestor.Domain.Model.OperationMessages.MessageType.Success);
+            return RedirectToAction("LogOnDefault");
         }
     }
 }

@@ -1,0 +1,87 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Web;
+using System.Web.Configuration;
+using System.Web.Mvc;
+using System.Web.Security;
+using Microsoft.AspNet.Identity;
+using Requestor.Application.Core.Config;
+using Requestor.Application.Core.Log;
+using Requestor.Application.Core.Roles;
+using Requestor.Application.Core.Users;
+using Requestor.Application.Interfaces;
+using Requestor.Application.Security;
+using Requestor.Domain.Enumerations;
+using Requestor.Domain.Model.Entities;
+using Requestor.Domain.Model.Enumerations;
+using Requestor.Domain.Repository;
+using Requestor.Infrastructure.Repository.EF;
+using Requestor.IoC;
+using RequestorWebMVC.Controllers;
+using Xunit;
+
+namespace Requestor.Tests
+{
+    // Sets RequestorConfig.loadedConfig, as ServicesTests and WebTests do: not run beside them.
+    [Collection("database")]
+    public class AccountLeftoversDatabaseTests
+    {
+        public AccountLeftoversDatabaseTests()
+        {
+            // As PeopleJobsDatabaseTests: the log outside a site, the database's accounts, the default settings and
+            // the program's role provider.
+            HttpContext.Current = new HttpContext(new HttpRequest("", "http://localhost/", ""), new HttpResponse(new StringWriter()));
+            RuntimeHelpers.RunClassConstructor(typeof(Logs).TypeHandle);
+            HttpContext.Current = null;
+            UserManagers.StorageManagerList = new Dictionary<UserAccountStorageEnum, UserManager<User>> { { UserAccountStorageEnum.SQL, new SQLUserManager() } };
+            RequestorConfig.loadedConfig = new RequestorConfig();
+            var provider = (System.Configuration.Provider.ProviderBase)Activator.CreateInstance(typeof(SQLUserManager).Assembly.GetType("Requestor.Application.Security.CustomRoleProvider"));
+            provider.Initialize("CustomRoleProvider", new NameValueCollection());
+            typeof(Roles).GetField("config", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, new RoleManagerSection { Enabled = true, DefaultProvider = "CustomRoleProvider" });
+            typeof(Roles).GetField("providersCollection", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, new RoleProviderCollection { provider });
+            RolesR.CheckRolesExist();
+            DbContextManager.RemoveCurrentThreadDbContext();
+        }
+
+        [Fact]
+        public void EmailVerificationLink_ConfirmsTheAddressItWasSentTo()
+        {
+            var user = MembershipR.CreateUser("verify27", "Secret-2026ve", "verify27@example.com", RolesEnum.EndUser, "Vera", "Verify", null, TimeZoneInfo.Utc).User;
+            var key = Guid.NewGuid();
+            IoCWorker.Resolve<IUserDetailService>().InsertUserAwaitingForEmailVerification(new UserAwaitingForEmailVerification { Key = key, UserProviderKey = user.UserProviderKey, Email = "verify27@example.com", RegisteredUtc = DateTime.UtcNow });
+            DbContextManager.RemoveCurrentThreadDbContext();
+
+            var result = (RedirectToRouteResult)new SupportCentreController().EmailVerification(key.ToString());
+            Assert.Equal("LogOnDefault", result.RouteValues["action"]);
+            DbContextManager.RemoveCurrentThreadDbContext();
+            Assert.True(DbContextManager.GetDbContext().Users.Single(u => u.Id == user.UserProviderKey).EmailConfirmed);
+            DbContextManager.RemoveCurrentThreadDbContext();
+        }
+
+        [Fact]
+        public void CustomersUsersGrid_WithoutASortColumnListsTheUsers()
+        {
+            var creator = MembershipR.CreateUser("custop27", "Secret-2026co", "custop27@example.com", RolesEnum.Operator, "Cora", "Operator", null, TimeZoneInfo.Utc).User;
+            var customers = IoCWorker.Resolve<ICustomerService>();
+            var customer = new Customer { Name = "Users grid 27", TimeZone = TimeZoneInfo.Utc };
+            customers.Insert(customer, creator.UserProviderKey, ActionInterfaceSourceEnum.Web);
+            IoCWorker.Resolve<IUnitOfWork>().SaveChanges();
+            var user = MembershipR.CreateUser("custuser27", "Secret-2026cu", "custuser27@example.com", RolesEnum.EndUser, "Cyril", "User", null, TimeZoneInfo.Utc).User;
+            customers.AddUserToCustomer(user.UserProviderKey, customer.Id, creator.UserProviderKey, ActionInterfaceSourceEnum.Web);
+            DbContextManager.RemoveCurrentThreadDbContext();
+
+            // No column, as a grid without a sort name asks, and the customer page's own first column.
+            foreach (var sidx in new[] { "", "UserFullName" })
+            {
+                var data = IoCWorker.Resolve<CustomersController>().CustomerUsers(customer.Id, 1, 20, sidx, "asc").Data;
+                Assert.Equal(1, (int)data.GetType().GetProperty("records").GetValue(data));
+            }
+            DbContextManager.RemoveCurrentThreadDbContext();
+        }
+    }
+}
