@@ -13,9 +13,9 @@ namespace ASP {
 
         public _Page_Areas_Admin_Views_AdUserGroups__AdUsersList_cshtml() {
         }
-        protected global_asax ApplicationInstance {
+        protected RequestorWebMVC.global_asax ApplicationInstance {
             get {
-                return ((global_asax)(this.Context.ApplicationInstance));
+                return ((RequestorWebMVC.global_asax)(this.Context.ApplicationInstance));
             }
         }
         public override void Execute() {

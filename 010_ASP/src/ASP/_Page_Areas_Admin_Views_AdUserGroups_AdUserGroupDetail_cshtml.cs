@@ -74,12 +74,12 @@ namespace ASP
         private void WriteHeader()
         {
             WriteLiteral("\r\n\r\n<p>\r\n    <div class=\"right margin-bottom\">\r\n        <span><i class=\"fad fa-users-class\" aria-hidden='true'></i> <a data-toggle='tooltip' href='javascript:SetupAdUserGroupType();'> ");
-            Write(EnumHelper.GetDisplayName(Model.Type));
+            Write(Model.Type.GetDisplayName());
             WriteLiteral("</a></span>\r\n");
 
             // The settings button appears only for typed groups. For a nonspecific group the
             // button is missing, so its click handler in the script binds to nothing.
-            if (Model.Type != AdUserGroupTypeEnum.Nonspecific)
+            if (Model.Type != AdUserGroupTypeEnum.NotSpecified)
             {
                 WriteLiteral("            <a id=\"aAutomaticRoleSettings\" href=\"javascript:void(0);\" class=\"btn btn-default\"><i class=\"fa fa-cog\" aria-hidden=\"true\"></i></a>\r\n");
             }
@@ -91,14 +91,14 @@ namespace ASP
             // No default branch: a type not listed here gets no icon, but its name still shows.
             switch (Model.Type)
             {
-                case AdUserGroupTypeEnum.ITOperator:
-                    WriteTypeIcon(AdUserGroupTypeEnum.ITOperator, "fad fa-user-headset fa-2x");
+                case AdUserGroupTypeEnum.OperatorGroup:
+                    WriteTypeIcon(AdUserGroupTypeEnum.OperatorGroup, "fad fa-user-headset fa-2x");
                     break;
-                case AdUserGroupTypeEnum.Internal:
-                    WriteTypeIcon(AdUserGroupTypeEnum.Internal, "fa fa-user fa-2x");
+                case AdUserGroupTypeEnum.InternalGroup:
+                    WriteTypeIcon(AdUserGroupTypeEnum.InternalGroup, "fa fa-user fa-2x");
                     break;
-                case AdUserGroupTypeEnum.Nonspecific:
-                    WriteTypeIcon(AdUserGroupTypeEnum.Nonspecific, "fa fa-question-circle fa-2x");
+                case AdUserGroupTypeEnum.NotSpecified:
+                    WriteTypeIcon(AdUserGroupTypeEnum.NotSpecified, "fa fa-question-circle fa-2x");
                     break;
             }
 
@@ -109,7 +109,7 @@ namespace ASP
             // Validation status exists only for typed groups. A count of zero uses the success
             // style, and any positive count uses the error style. Both show the same label
             // followed by the count.
-            if (Model.Type != AdUserGroupTypeEnum.Nonspecific)
+            if (Model.Type != AdUserGroupTypeEnum.NotSpecified)
             {
                 if (Model.ErrorsCount > 0)
                 {
@@ -137,7 +137,7 @@ namespace ASP
             // The span's title carries the type's display name, which serves as the icon's
             // tooltip.
             WriteLiteral("                    <span");
-            WriteTitleAttribute(EnumHelper.GetDisplayName(type));
+            WriteTitleAttribute(type.GetDisplayName());
             WriteLiteral("><i class=\"" + iconClass + "\" aria-hidden=\"true\"></i></span>\r\n");
         }
 

@@ -23,7 +23,6 @@ namespace ASP
     using System.Web.SessionState;
     using System.Web.UI;
     using System.Web.UI.HtmlControls;
-    using System.Web.UI.MobileControls;
     using System.Web.UI.WebControls;
     using System.Web.UI.WebControls.WebParts;
     using System.Web.WebPages;
@@ -61,24 +60,22 @@ namespace ASP
     
     #line 1 "..\..\Areas\Admin\Views\AdUserGroups\_AdUserGroupsList.cshtml"
     using LocalResources.Administration;
+    using AdUserGroups = LocalResources.Administration.AdUserGroups;
     
     #line default
     #line hidden
     
     #line 2 "..\..\Areas\Admin\Views\AdUserGroups\_AdUserGroupsList.cshtml"
-    using LocalResources.Administration.Users;
     
     #line default
     #line hidden
     
     #line 3 "..\..\Areas\Admin\Views\AdUserGroups\_AdUserGroupsList.cshtml"
-    using Requestor.Domain.Model.CustomTypes;
     
     #line default
     #line hidden
     
     #line 4 "..\..\Areas\Admin\Views\AdUserGroups\_AdUserGroupsList.cshtml"
-    using Requestor.Domain.Model.Entity;
     
     #line default
     #line hidden
@@ -90,7 +87,6 @@ namespace ASP
     #line hidden
     
     #line 6 "..\..\Areas\Admin\Views\AdUserGroups\_AdUserGroupsList.cshtml"
-    using Requestor.Domain.Model.Xml;
     
     #line default
     #line hidden
@@ -110,7 +106,6 @@ namespace ASP
     using System.Web.Routing;
     using System.Web.Security;
     using System.Web.UI;
-    using Requestor.Domain.Model.Entity;
     using Trirand.Web.Mvc;
     
     #line 8 "..\..\Areas\Admin\Views\AdUserGroups\_AdUserGroupsList.cshtml"
@@ -139,11 +134,11 @@ namespace ASP
         public _Page_Areas_Admin_Views_AdUserGroups__AdUserGroupsList_cshtml()
         {
         }
-        protected ASP.global_asax ApplicationInstance
+        protected RequestorWebMVC.global_asax ApplicationInstance
         {
             get
             {
-                return ((ASP.global_asax)(Context.ApplicationInstance));
+                return ((RequestorWebMVC.global_asax)(Context.ApplicationInstance));
             }
         }
         public override void Execute()
@@ -477,7 +472,7 @@ WriteLiteral(";");
 
             
             #line 97 "..\..\Areas\Admin\Views\AdUserGroups\_AdUserGroupsList.cshtml"
-                                                                                                                                                       Write((int)Requestor.Domain.Model.Enumerations.AdUserGroupTypeEnum.Operator);
+                                                                                                                                                       Write((int)Requestor.Domain.Model.Enumerations.AdUserGroupTypeEnum.OperatorGroup);
 
             
             #line default
@@ -495,7 +490,7 @@ WriteLiteral(";");
 
             
             #line 97 "..\..\Areas\Admin\Views\AdUserGroups\_AdUserGroupsList.cshtml"
-                                                                                                                                                                                                                                                 Write((int)Requestor.Domain.Model.Enumerations.AdUserGroupTypeEnum.AppInternal);
+                                                                                                                                                                                                                                                 Write((int)Requestor.Domain.Model.Enumerations.AdUserGroupTypeEnum.InternalGroup);
 
             
             #line default
@@ -659,7 +654,7 @@ WriteLiteral("\"><i class=\"fa fa-question-circle\" aria-hidden=\"true\"></i></s
 
             
             #line 159 "..\..\Areas\Admin\Views\AdUserGroups\_AdUserGroupsList.cshtml"
-                Write((int)Requestor.Domain.Model.Enumerations.AdUserGroupTypeEnum.Operator);
+                Write((int)Requestor.Domain.Model.Enumerations.AdUserGroupTypeEnum.OperatorGroup);
 
             
             #line default
@@ -668,7 +663,7 @@ WriteLiteral(":\r\n                    actionHtml = \'<span title=\"");
 
             
             #line 160 "..\..\Areas\Admin\Views\AdUserGroups\_AdUserGroupsList.cshtml"
-                                             Write(AdUserGroupTypeEnum.Operator.GetDisplayName());
+                                             Write(AdUserGroupTypeEnum.OperatorGroup.GetDisplayName());
 
             
             #line default
@@ -678,7 +673,7 @@ WriteLiteral("\"><i class=\"fad fa-user-headset\" aria-hidden=\"true\"></i></spa
 
             
             #line 162 "..\..\Areas\Admin\Views\AdUserGroups\_AdUserGroupsList.cshtml"
-                Write((int)Requestor.Domain.Model.Enumerations.AdUserGroupTypeEnum.AppInternal);
+                Write((int)Requestor.Domain.Model.Enumerations.AdUserGroupTypeEnum.InternalGroup);
 
             
             #line default
@@ -687,7 +682,7 @@ WriteLiteral(":\r\n                    actionHtml = \'<span title=\"");
 
             
             #line 163 "..\..\Areas\Admin\Views\AdUserGroups\_AdUserGroupsList.cshtml"
-                                             Write(AdUserGroupTypeEnum.AppInternal.GetDisplayName());
+                                             Write(AdUserGroupTypeEnum.InternalGroup.GetDisplayName());
 
             
             #line default
@@ -714,7 +709,7 @@ WriteLiteral(":\r\n                    $(\'#RbTypeNotSpecified\').prop(\'checked
 
             
             #line 186 "..\..\Areas\Admin\Views\AdUserGroups\_AdUserGroupsList.cshtml"
-                Write((int)Requestor.Domain.Model.Enumerations.AdUserGroupTypeEnum.Operator);
+                Write((int)Requestor.Domain.Model.Enumerations.AdUserGroupTypeEnum.OperatorGroup);
 
             
             #line default
@@ -724,7 +719,7 @@ WriteLiteral(":\r\n                    $(\'#RbTypeOperator\').prop(\'checked\', 
 
             
             #line 189 "..\..\Areas\Admin\Views\AdUserGroups\_AdUserGroupsList.cshtml"
-                Write((int)Requestor.Domain.Model.Enumerations.AdUserGroupTypeEnum.AppInternal);
+                Write((int)Requestor.Domain.Model.Enumerations.AdUserGroupTypeEnum.InternalGroup);
 
             
             #line default
