@@ -123,8 +123,9 @@ namespace RequestorWebMVC.Controllers
             for (int i = 0; i < model.Fields.Count; i++)
             {
                 var field = model.Fields[i];
-                // The role field takes a role, not a column; the others a column or several.
-                if (field.IsRequired && field.FieldType != UserFieldTypeEnum.Role && !field.SelectedHeaderId.HasValue && (field.SelectedHeaderIds == null || !field.SelectedHeaderIds.Any()))
+                // The role field takes a role and the language and time zone fields the defaults, not
+                // a column; the others a column or several.
+                if (field.IsRequired && field.FieldType != UserFieldTypeEnum.Role && field.FieldType != UserFieldTypeEnum.Language && field.FieldType != UserFieldTypeEnum.TimeZone && !field.SelectedHeaderId.HasValue && (field.SelectedHeaderIds == null || !field.SelectedHeaderIds.Any()))
                 {
                     ModelState.AddModelError("Fields[" + i.ToString() + "].SelectedHeaderId", ControllerResources.AccountController.FieldIsRequired);
                 }
