@@ -237,6 +237,27 @@ namespace RequestorWebMVC.Areas.Reports.Controllers
             return Json(new { page = model.page, records = answers.Count, total = (answers.Count - 1) / Math.Max(model.rows, 1) + 1, rows = rows });
         }
 
+        /// <summary>
+        /// Deletes the answer of a grid row, whose id is "ticket id_question id" (ChartData).
+        /// </summary>
+        [HttpPost]
+        public JsonResult DeleteSatisfaction(string id)
+        {
+            var ids = id.Split('_');
+            _satisfactionService.DeleteSatisfactionInTicket(int.Parse(ids[0]), int.Parse(ids[1]));
+            return Json(true);
+        }
+
+        [HttpPost]
+        public JsonResult DeleteSatisfactions(List<string> ids)
+        {
+            foreach (var id in ids)
+            {
+                DeleteSatisfaction(id);
+            }
+            return Json(true);
+        }
+
         [HttpPost]
         public JsonResult System3SaveModel(System3Model model)
         {
