@@ -64,7 +64,7 @@ namespace Requestor.Tests
         }
 
         [Fact]
-        public void CustomersUsersGrid_WithoutASortColumnListsTheUsers()
+        public void CustomersUsersGrid_ListsTheUsersUnderTheGridsColumns()
         {
             var creator = MembershipR.CreateUser("custop27", "Secret-2026co", "custop27@example.com", RolesEnum.Operator, "Cora", "Operator", null, TimeZoneInfo.Utc).User;
             var customers = IoCWorker.Resolve<ICustomerService>();
@@ -75,12 +75,14 @@ namespace Requestor.Tests
             customers.AddUserToCustomer(user.UserProviderKey, customer.Id, creator.UserProviderKey, ActionInterfaceSourceEnum.Web);
             DbContextManager.RemoveCurrentThreadDbContext();
 
-            // No column, as a grid without a sort name asks, and the customer page's own first column.
-            foreach (var sidx in new[] { "", "UserFullName" })
-            {
-                var data = IoCWorker.Resolve<CustomersController>().CustomerUsers(customer.Id, 1, 20, sidx, "asc").Data;
-                Assert.Equal(1, (int)data.GetType().GetProperty("records").GetValue(data));
-            }
+            // No column, as a grid without a sort name asks.
+            var data = IoCWorker.Resolve<CustomersController>().CustomerUsers(customer.Id, 1, 20, "", "asc").Data;
+            Assert.Equal(1, (int)data.GetType().GetProperty("records").GetValue(data));
+            // The customer page's own first column: the row carries the names its grid reads.
+            var grid = IoCWorker.Resolve<CustomersController>().CustomerUsers(customer.Id, 1, 20, "UserFullName", "desc").Data;
+            var row = ((IEnumerable<object>)grid.GetType().GetProperty("rows").GetValue(grid)).Single();
+            Assert.Equal("Cyril User", row.GetType().GetProperty("UserFullName").GetValue(row));
+            Assert.Equal((int)RolesEnum.EndUser, row.GetType().GetProperty("Role").GetValue(row));
             DbContextManager.RemoveCurrentThreadDbContext();
         }
     }

@@ -31,24 +31,28 @@ namespace RequestorWebMVC.Controllers
                new { userR = MembershipR.GetUserByUserProviderKey(c.UserProviderKey), userD = _userDetailService.Get(c.UserProviderKey),  CanAccessOthersTickets = c.CanAccessOthersTickets, CanManageOthersTickets = c.CanManageOthersTickets }).Where(c => c.userR != null).Select(ctt =>
                   new
                   {
-                      Email = ctt.userR.Email,
+                      UserEmail = ctt.userR.Email,
+                      UserFullName = ctt.userR.FullName,
                       Login = ctt.userR.UserName,
                       FirstName = ctt.userR.FirstName,
                       I_IsWindows = ctt.userR.AccountStorage != UserAccountStorageEnum.SQL,
                       I_DateNextTest = ctt.userR.User.LockoutEndDateUtc,
                       LastName = ctt.userR.LastName,
-                      PhoneNumber = ctt.userR.User.PhoneNumber,
+                      UserTelephone = ctt.userR.User.PhoneNumber,
                       Country = ctt.userD.Country,
                       UserProviderKey = ctt.userR.UserProviderKey,
                       TimeZone = ctt.userR.TimeZone,
                       Language = ctt.userR.Language,
                       IsOperator = ctt.userR.IsOperator,
+                      Role = ctt.userR.HighestRoleInt,
+                      IsApproved = ctt.userR.IsApproved,
+                      IsLockedOut = MembershipR.IsLockedOut(ctt.userR.User),
+                      Tags = _tagService.AllTagsQueryable(TagTypeEnum.UserAndCompany).Where(wh => wh.Users.Any(an => an.UserProviderKey == ctt.userR.UserProviderKey)).Select(sl => new { sl.Id, sl.BackgroundColor, sl.BorderColor, sl.Name, sl.TextColor, sl.NameLower }),
                       TwoFactorAuthenticationEnabled = ctt.userR.User.TwoFactorEnabled,
                       CanAccessOthersTickets = ctt.CanAccessOthersTickets,
                       CanManageOthersTickets = ctt.CanManageOthersTickets
                   }).AsQueryable();
-            // No column or one these rows don't have (the customer page's grid names its own, UserFullName first)
-            // sorts by the login, as AgendaTransferLogsData falls back to Id.
+            // No column or one these rows don't have sorts by the login, as AgendaTransferLogsData falls back to Id.
             if (string.IsNullOrEmpty(sidx) || users.ElementType.GetProperty(sidx, System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.IgnoreCase) == null)
             {
                 sidx = "Login";
