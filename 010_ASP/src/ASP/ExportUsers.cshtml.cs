@@ -116,11 +116,11 @@ namespace ASP {
         #line hidden
         public _Page_Views_Account_ExportUsers_cshtml() {
         }
-        protected global_asax ApplicationInstance {
+        protected RequestorWebMVC.global_asax ApplicationInstance {
             get {
                 // The cast throws InvalidCastException if the running application instance is not
                 // a global_asax.
-                return ((global_asax)(Context.ApplicationInstance));
+                return ((RequestorWebMVC.global_asax)(Context.ApplicationInstance));
             }
         }
         public override void Execute() {
