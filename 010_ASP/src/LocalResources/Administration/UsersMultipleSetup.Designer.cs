@@ -32,6 +32,24 @@ namespace LocalResources.Administration {
             }
         }
 
+        public static string ApplyMassAction {
+            get {
+                return ResourceManager.GetString("ApplyMassAction", resourceCulture);
+            }
+        }
+
+        public static string DeleteUsers {
+            get {
+                return ResourceManager.GetString("DeleteUsers", resourceCulture);
+            }
+        }
+
+        public static string DeleteUsersConfirm {
+            get {
+                return ResourceManager.GetString("DeleteUsersConfirm", resourceCulture);
+            }
+        }
+
         public static string DisableUsers {
             get {
                 return ResourceManager.GetString("DisableUsers", resourceCulture);
@@ -53,6 +71,54 @@ namespace LocalResources.Administration {
         public static string EnableUsersConfirm {
             get {
                 return ResourceManager.GetString("EnableUsersConfirm", resourceCulture);
+            }
+        }
+
+        public static string FilterOU {
+            get {
+                return ResourceManager.GetString("FilterOU", resourceCulture);
+            }
+        }
+
+        public static string LoadingError {
+            get {
+                return ResourceManager.GetString("LoadingError", resourceCulture);
+            }
+        }
+
+        public static string SelectUsers {
+            get {
+                return ResourceManager.GetString("SelectUsers", resourceCulture);
+            }
+        }
+
+        public static string SetupCustomer {
+            get {
+                return ResourceManager.GetString("SetupCustomer", resourceCulture);
+            }
+        }
+
+        public static string SetupInternalGroup {
+            get {
+                return ResourceManager.GetString("SetupInternalGroup", resourceCulture);
+            }
+        }
+
+        public static string SetupOperatorGroup {
+            get {
+                return ResourceManager.GetString("SetupOperatorGroup", resourceCulture);
+            }
+        }
+
+        public static string SetupRole {
+            get {
+                return ResourceManager.GetString("SetupRole", resourceCulture);
+            }
+        }
+
+        public static string UsersMultipleSetupTitle {
+            get {
+                return ResourceManager.GetString("UsersMultipleSetupTitle", resourceCulture);
             }
         }
     }
