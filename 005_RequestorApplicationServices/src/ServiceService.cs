@@ -329,13 +329,13 @@ namespace Requestor.Application.Services
             foreach (var op in existingOperators.Where(x => !operators.Contains(x.UserProviderKey)))
                 _serviceOperatorRepository.Delete(op);
             foreach (var key in operators.Distinct().Where(k => !existingOperators.Any(x => x.UserProviderKey == k)))
-                _serviceOperatorRepository.Insert(new ServiceOperator { ServiceId = serviceId, TicketType = ticketType, SupportLine = supportLine, ReadOnly = readOnly, UserProviderKey = key });
+                _serviceOperatorRepository.Insert(new ServiceOperator { ServiceId = serviceId, TicketType = ticketType, SupportLine = supportLine, ReadOnly = readOnly, UserProviderKey = key, Service = _serviceRepository.Get(serviceId) });
 
             var existingGroups = _serviceOperatorGroupRepository.Query().Where(x => x.ServiceId == serviceId && x.TicketType == ticketType && x.SupportLine == supportLine && x.ReadOnly == readOnly).ToList();
             foreach (var group in existingGroups.Where(x => !operatorGroups.Contains(x.OperatorGroupId)))
                 _serviceOperatorGroupRepository.Delete(group);
             foreach (var groupId in operatorGroups.Distinct().Where(g => !existingGroups.Any(x => x.OperatorGroupId == g)))
-                _serviceOperatorGroupRepository.Insert(new ServiceOperatorGroup { ServiceId = serviceId, TicketType = ticketType, SupportLine = supportLine, ReadOnly = readOnly, OperatorGroupId = groupId });
+                _serviceOperatorGroupRepository.Insert(new ServiceOperatorGroup { ServiceId = serviceId, TicketType = ticketType, SupportLine = supportLine, ReadOnly = readOnly, OperatorGroupId = groupId, Service = _serviceRepository.Get(serviceId), OperatorGroup = _operatorGroupRepository.Get(groupId) });
         }
 
         public bool DeleteService(int serviceId, out string error)

@@ -62,10 +62,11 @@ namespace Requestor.Tests
         [Fact]
         public void Services_CreatesAServiceUnderADepartmentAndEditsIt()
         {
-            var controller = new ServicesController(IoCWorker.Resolve<IServiceService>(), IoCWorker.Resolve<IServiceRepository>(), IoCWorker.Resolve<IUnitOfWork>());
+            var controller = new ServicesController(IoCWorker.Resolve<IServiceService>(), IoCWorker.Resolve<IOperatorGroupService>());
             var topId = RedirectId(controller.Edit(new ServiceModel { IsDepartment = true, Name = "Company" }));
             var departmentId = RedirectId(controller.Edit(new ServiceModel { ParentId = topId, IsDepartment = true, Name = "Sales" }));
             var serviceId = RedirectId(controller.Edit(new ServiceModel { ParentId = departmentId, InheritsFromDepartment = true, Name = "Quotes" }));
+            DbContextManager.RemoveCurrentThreadDbContext();
             controller.Edit(new ServiceModel { Id = serviceId, ParentId = departmentId, Name = "Quotes and offers", Description = "Offers" });
             DbContextManager.RemoveCurrentThreadDbContext();
 
@@ -80,7 +81,7 @@ namespace Requestor.Tests
         [Fact]
         public void Services_AServiceUnderAServiceIsRefused()
         {
-            var controller = new ServicesController(IoCWorker.Resolve<IServiceService>(), IoCWorker.Resolve<IServiceRepository>(), IoCWorker.Resolve<IUnitOfWork>());
+            var controller = new ServicesController(IoCWorker.Resolve<IServiceService>(), IoCWorker.Resolve<IOperatorGroupService>());
             var serviceId = RedirectId(controller.Edit(new ServiceModel { Name = "Printing" }));
             var result = controller.Edit(new ServiceModel { ParentId = serviceId, Name = "Nested" });
             Assert.IsType<ViewResult>(result);
