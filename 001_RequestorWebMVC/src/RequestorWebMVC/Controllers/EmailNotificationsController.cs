@@ -1,8 +1,11 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Web.Mvc;
 using Requestor.Application.Core.Config;
+using Requestor.Application.Core.Emails;
+using Requestor.Application.Core.Localization;
 using Requestor.Application.Core.Notifications;
 using Requestor.Application.Interfaces;
 using Requestor.Domain.Model.Enumerations;
@@ -17,7 +20,7 @@ namespace RequestorWebMVC.Controllers
     /// <summary>
     /// The notification templates (the administration menu and Administration/Emails link Index): the list of
     /// notifications, and a notification's subject and body edited per language, service or mailbox (010's
-    /// EmailNotifications/Edit, which also loads a stored template by script). Written from those callers over
+    /// EmailNotifications/Edit, which also loads a stored template or the default one by script). Written from those callers over
     /// IEmailNotificationService.
     /// </summary>
     [ExtendedAuthorize(Roles = "Administrator")]
@@ -84,6 +87,21 @@ namespace RequestorWebMVC.Controllers
                 .Where(w => mailboxId > 0 ? w.ServiceMailboxId == mailboxId : serviceId > 0 ? w.ServiceId == serviceId : w.ServiceId == null && w.ServiceMailboxId == null)
                 .FirstOrDefault();
             return Json(new { Subject = template?.Subject ?? "", Body = template?.Body ?? "" }, JsonRequestBehavior.AllowGet);
+        }
+
+        /// <summary>
+        /// A notification's default subject and body for a language, as the installation seeds them.
+        /// </summary>
+        [HttpPost]
+        public JsonResult LoadDefaultEmailNotification(NotificationResourceEnum name, LanguageEnum lang)
+        {
+            var culture = CultureInfo.CreateSpecificCulture(lang.ToString());
+            var body = Languages.GetText("EmailNotificationsResource", name + "Body", culture);
+            if (RequestorConfig.loadedConfig.EmailNotificationsInHtml)
+            {
+                body = EmailStringUtils.PlainText2Html(body);
+            }
+            return Json(new { Subject = Languages.GetText("EmailNotificationsResource", name + "Subject", culture), Body = body });
         }
 
         private EmailNotificationEditModel Fill(EmailNotificationEditModel model, Requestor.Domain.Model.Entities.EmailNotification notification)
