@@ -40,6 +40,13 @@ namespace RequestorWebMVC.Controllers
             return View();
         }
 
+        // The modules whose access is set on their own pages (the menu's RequestorModules, and the way back from
+        // 010's RequestorModule/Documents).
+        public ActionResult RequestorModules()
+        {
+            return View();
+        }
+
         /// <summary>
         /// "No" stops showing the welcome page, "RemindMeLater" only leaves it for the administration menu.
         /// </summary>
