@@ -27,13 +27,14 @@ namespace Requestor.Application.Services
         /// <summary>
         /// HostingEnvironment.MapPath only resolves a path when the code runs inside a hosted
         /// ASP.NET application. Outside that environment it returns null, which means any fallback
-        /// path below would then be null.
+        /// path below would then be null. Mono's answers null outside a request too (the timers'
+        /// threads): there the folder is found under the application's own path.
         /// </summary>
         private string DEFAULT_ATTACHMENT_FOLDER_DISK
         {
             get
             {
-                return HostingEnvironment.MapPath(DEFAULT_ATTACHMENT_FOLDER_WEB);
+                return HostingEnvironment.MapPath(DEFAULT_ATTACHMENT_FOLDER_WEB) ?? Path.Combine(HttpRuntime.AppDomainAppPath, "App_Data", "Attachments");
             }
         }
         private const string DEFAULT_ATTACHMENT_FOLDER_WEB = "~/App_Data/Attachments";
