@@ -6,6 +6,8 @@ using System.Linq;
 using Requestor.Application.Core.Config;
 using Requestor.Application.Core.Emails;
 using Requestor.Application.Core.Log;
+using Requestor.Application.Core.Roles;
+using Requestor.Application.Core.Users;
 using Requestor.Application.Interfaces;
 using Requestor.Application.Security;
 using Microsoft.AspNet.Identity;
@@ -19,9 +21,10 @@ using Xunit;
 namespace Requestor.Tests
 {
     /// <summary>
-    /// Mail out through the local servers of .ci/mail (aiosmtpd, dovecot), started on ports of the
-    /// tests' own: the e-mail queue sent by timer1's EmailCore.SendEmailQueue; and a notification
-    /// e-mail filter deleted with its e-mails.
+    /// Mail out and in through the local servers of .ci/mail (aiosmtpd, dovecot), started on ports of
+    /// the tests' own: the e-mail queue sent by timer1's EmailCore.SendEmailQueue; a service mailbox
+    /// read by timer2's EmailCore.ReceiveFromMailboxes; and a notification e-mail filter deleted with
+    /// its e-mails.
     /// </summary>
     [Collection("database")]
     public class MailJobsDatabaseTests : IDisposable
@@ -67,6 +70,8 @@ namespace Requestor.Tests
             UserManagers.StorageManagerList = new Dictionary<UserAccountStorageEnum, UserManager<User>> { { UserAccountStorageEnum.SQL, new SQLUserManager() } };
             RequestorConfig.loadedConfig = new RequestorConfig { EmailFromAddress = "helpdesk@localhost", EmailFromFriendlyName = "Helpdesk", BaseUrl = "http://localhost",
                 TicketMessageAttachmentsFolder = Path.Combine(MailDir, "attachments") };
+            // The roles, as the install procedure creates them (the role provider comes from the tests' configuration).
+            RolesR.CheckRolesExist();
             DbContextManager.RemoveCurrentThreadDbContext();
         }
 
@@ -117,6 +122,39 @@ namespace Requestor.Tests
             Assert.False(item.JustSending);
             Assert.False(string.IsNullOrEmpty(item.LastErrorMessage));
             Assert.Contains(IoCWorker.Resolve<IEmailQueueService>().GetEmailsToSend(), x => x.Id == item.Id);
+        }
+
+        private static void Deliver(string from, string to, string subject, string body)
+        {
+            using (var smtp = new System.Net.Mail.SmtpClient("127.0.0.1", SmtpPort))
+                smtp.Send(from, to, subject, body);
+        }
+
+        [Fact]
+        public void ReceiveFromMailboxes_AMailBecomesATicketOfItsSenderAndAReplyItsAnswer()
+        {
+            var service = new Service { Name = "Mail in" };
+            IoCWorker.Resolve<IServiceRepository>().Insert(service);
+            IoCWorker.Resolve<IUnitOfWork>().SaveChanges();
+            IoCWorker.Resolve<IServiceService>().InsertServiceMailbox(new ServiceMailbox { ServiceId = service.Id, Active = true, EmailServerType = EmailServerTypeEnum.IMAP,
+                ServerAddress = "127.0.0.1", Port = ImapPort, Login = "support@localhost", Password = "requestor", EmailAddressFrom = "support@localhost", TicketType = TicketTypeEnum.EndUserTicket });
+            string sender = "customer-" + Guid.NewGuid().ToString("N") + "@localhost";
+            Deliver(sender, "support@localhost", "Printer jammed", "The printer on floor 2 is jammed.");
+
+            EmailCore.ReceiveFromMailboxes();
+            DbContextManager.RemoveCurrentThreadDbContext();
+
+            var ticket = IoCWorker.Resolve<ITicketRepository>().Query().Single(t => t.Subject == "Printer jammed");
+            Assert.Equal(MembershipR.GetUserByEmail(sender).UserProviderKey, ticket.SubmitterKey);
+            Assert.Contains("The printer on floor 2 is jammed.", IoCWorker.Resolve<ITicketUserMessageRepository>().GetTicketUserMessages(ticket.Id).Single().Body);
+
+            // The notification's subject carries [REF]; a reply that keeps it is added to that ticket.
+            Deliver(sender, "support@localhost", "Re: [" + ticket.TicketREF + "] Your ticket was created: Printer jammed", "It is still jammed.");
+            EmailCore.ReceiveFromMailboxes();
+            DbContextManager.RemoveCurrentThreadDbContext();
+
+            Assert.Contains(IoCWorker.Resolve<ITicketUserMessageRepository>().GetTicketUserMessages(ticket.Id), m => m.Body.Contains("It is still jammed."));
+            Assert.Single(IoCWorker.Resolve<ITicketRepository>().Query().Where(t => t.SubmitterKey == ticket.SubmitterKey));
         }
 
         [Fact]
