@@ -21,7 +21,7 @@ namespace EntityFramework.Npgsql
         public override DbCommand CreateCommand()
         {
             var command = prototype.Clone();
-            return resultTypes == null ? (DbCommand)command : new TypedCommand(command, resultTypes);
+            return new TypedCommand(command, resultTypes);
         }
     }
 }

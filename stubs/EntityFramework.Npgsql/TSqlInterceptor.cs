@@ -78,7 +78,7 @@ namespace EntityFramework.Npgsql
         internal static void Translate(DbCommand command)
         {
             var sql = command.CommandText;
-            if (string.IsNullOrWhiteSpace(sql) || command.Connection == null || !(command.Connection is global::Npgsql.NpgsqlConnection))
+            if (string.IsNullOrWhiteSpace(sql) || command.Connection == null || !(command.Connection is StoreConnection || command.Connection is global::Npgsql.NpgsqlConnection))
                 return;
             var key = command.Connection.ConnectionString;
             if (GeneratedSql.IsGenerated(sql))
@@ -106,6 +106,9 @@ namespace EntityFramework.Npgsql
             try
             {
                 translated = TSqlTranslator.Translate(sql, catalog, parameters);
+                var procedure = TSqlTranslator.CalledProcedure(sql);
+                if (procedure != null)
+                    translated += TSqlTranslator.ResultColumns(command, procedure);
             }
             catch (Exception e)
             {

@@ -38,10 +38,85 @@ namespace EntityFramework.Npgsql
             for (int i = 0; i + 5 < tokens.Count; i++)
                 if (tokens[i].Is("OBJECT_ID") && tokens[i + 3].IsSym(",") && tokens[i + 4].Kind == K.Str && !tokens[i + 4].Text.Equals("U", StringComparison.OrdinalIgnoreCase))
                     return "SQL Server catalog";
+            var procedure = IsProcedure(tokens);
             foreach (var check in checks)
-                if (Regex.IsMatch(text, check.Item1, RegexOptions.IgnoreCase | RegexOptions.Singleline))
+                if (!(procedure && (check.Item2 == "EXEC" || check.Item2 == "procedure or function body")) && Regex.IsMatch(text, check.Item1, RegexOptions.IgnoreCase | RegexOptions.Singleline))
                     return check.Item2;
             return null;
+        }
+
+        // Stored procedures: those the program runs are a CREATE or ALTER PROCEDURE whose body is one SELECT on its
+        // parameters, renamed with sp_rename and called with their arguments (EXEC name @a, @b; the first statement of
+        // a batch may leave out EXEC). Each becomes a PostgreSQL function that returns the SELECT's rows.
+
+        /// <summary>A batch that creates, alters, renames or calls a stored procedure of that shape.</summary>
+        internal static bool IsProcedure(List<Tok> tokens)
+        {
+            var t = tokens.Where(x => !x.IsSym(";")).ToList();
+            if (t.Count > 1 && (t[0].Is("CREATE") || t[0].Is("ALTER")) && (t[1].Is("PROCEDURE") || t[1].Is("PROC")))
+                return !t.Any(x => x.Is("DECLARE") || x.Is("IF") || x.Is("WHILE") || x.Is("INSERT") || x.Is("UPDATE") || x.Is("DELETE") || x.Is("EXEC") || x.Is("EXECUTE"));
+            int start = t.Count > 0 && (t[0].Is("EXEC") || t[0].Is("EXECUTE")) ? 1 : 0;
+            if (t.Count == start + 4 && t[start].Is("sp_rename") && t[start + 1].Kind == K.Str && t[start + 2].IsSym(",") && t[start + 3].Kind == K.Str)
+                return true;
+            return ProcedureCall(t, start) != null;
+        }
+
+        /// <summary>The procedure a batch calls, or null.</summary>
+        internal static string CalledProcedure(string sql)
+        {
+            var t = Tokenize(sql).Where(x => !x.IsSym(";")).ToList();
+            if (t.Count == 0 || t[0].Is("CREATE") || t[0].Is("ALTER")) return null;
+            var call = ProcedureCall(t, t[0].Is("EXEC") || t[0].Is("EXECUTE") ? 1 : 0);
+            return call == null ? null : call.Item1;
+        }
+
+        /// <summary>
+        /// The column definition list that a call of a procedure's function gives: the names and types of the
+        /// columns its SELECT returns, asked of PostgreSQL with the parameters as typed nulls.
+        /// </summary>
+        internal static string ResultColumns(DbCommand command, string procedure)
+        {
+            string select, arguments;
+            using (var lookup = command.Connection.CreateCommand())
+            {
+                lookup.Transaction = command.Transaction;
+                lookup.CommandText = "SELECT p.prosrc, oidvectortypes(p.proargtypes) FROM pg_proc p JOIN pg_namespace n ON n.oid = p.pronamespace WHERE n.nspname = 'dbo' AND p.proname = '" + procedure.Replace("'", "''") + "'";
+                using (var reader = lookup.ExecuteReader())
+                {
+                    if (!reader.Read()) return "";
+                    select = Regex.Match(reader.GetString(0), @"\$body\$(.*)\$body\$", RegexOptions.Singleline).Groups[1].Value;
+                    arguments = reader.GetString(1);
+                }
+            }
+            var types = arguments.Split(new[] { ", " }, StringSplitOptions.RemoveEmptyEntries);
+            var columns = new List<string>();
+            using (var probe = command.Connection.CreateCommand())
+            {
+                probe.Transaction = command.Transaction;
+                probe.CommandText = "SELECT * FROM (" + Regex.Replace(select, @"\$(\d+)", m => "CAST(NULL AS " + types[int.Parse(m.Groups[1].Value) - 1] + ")") + ") AS result LIMIT 0";
+                using (var reader = probe.ExecuteReader())
+                    for (int i = 0; i < reader.FieldCount; i++)
+                        columns.Add(NpgsqlProviderServices.QuoteIdentifier(reader.GetName(i)) + " " + reader.GetDataTypeName(i));
+            }
+            return " AS result(" + string.Join(", ", columns) + ")";
+        }
+
+        /// <summary>The procedure's name and the index of its first argument, or null when the batch is no call.</summary>
+        private static Tuple<string, int> ProcedureCall(List<Tok> t, int start)
+        {
+            int i = start;
+            string name = null;
+            while (i < t.Count && (t[i].Kind == K.Ident || t[i].Kind == K.Word && !Translation.IsStatementWord(t[i].Text) && !t[i].Text.StartsWith("sp_", StringComparison.OrdinalIgnoreCase)))
+            {
+                name = t[i++].Text;
+                if (i < t.Count && t[i].IsSym(".")) i++;
+                else break;
+            }
+            if (name == null || i == start) return null;
+            for (int a = i; a < t.Count; a++)
+                if (!((a - i) % 2 == 0 ? t[a].Kind == K.Var : t[a].IsSym(",")))
+                    return null;
+            return start == 0 && i == t.Count ? null : Tuple.Create(name, i);
         }
 
         /// <summary>"SELECT * FROM sys.indexes WHERE name = 'IX' AND object_id = OBJECT_ID('T')": the same question to pg_indexes.</summary>
@@ -267,6 +342,8 @@ namespace EntityFramework.Npgsql
             {
                 tokens = Tokenize(IndexLookups(sql));
                 position = 0;
+                if (IsProcedure(tokens))
+                    return Procedure();
                 procedural = tokens.Any(t => t.Is("DECLARE") || t.Is("WHILE") || t.Is("IF"))
                     || tokens.Any(t => t.Kind == K.Var && !parameters.Contains(t.Text) && !t.Text.StartsWith("@"));
                 var body = new List<string>();
@@ -281,6 +358,67 @@ namespace EntityFramework.Npgsql
                 return "DO $tsql$\nDECLARE\n" + declarations + "BEGIN\n" + string.Concat(body.Select(s => s.Length == 0 ? ""
                     : s.StartsWith("UPDATE") || s.StartsWith("DELETE") ? "BEGIN\n" + s + ";\nEXCEPTION WHEN undefined_column OR undefined_table THEN RAISE WARNING 'passed over: %', SQLERRM;\nEND;\n"
                     : s + ";\n")) + "END\n$tsql$";
+            }
+
+            internal static bool IsStatementWord(string word)
+            {
+                return StatementWords.Contains(word);
+            }
+
+            private string Procedure()
+            {
+                var t = tokens.Where(x => !x.IsSym(";")).ToList();
+                int start = t[0].Is("EXEC") || t[0].Is("EXECUTE") ? 1 : 0;
+                if (t[start].Is("sp_rename"))
+                {
+                    var old = Tokenize(t[start + 1].Text).Last(x => x.Kind == K.Ident || x.Kind == K.Word).Text;
+                    return "ALTER FUNCTION \"dbo\"." + Quote(old) + " RENAME TO " + Quote(t[start + 3].Text);
+                }
+                var call = ProcedureCall(t, start);
+                if (call != null)
+                    return "SELECT * FROM \"dbo\"." + Quote(call.Item1) + "(" + Text(t.Skip(call.Item2).ToList(), false) + ")";
+                // CREATE or ALTER PROCEDURE name (@p type, ...) AS [BEGIN] [SET NOCOUNT ON] SELECT ... [END]
+                int i = 2;
+                string name = null;
+                for (; !t[i].IsSym("(") && t[i].Kind != K.Var && !t[i].Is("AS"); i++)
+                    if (t[i].Kind != K.Sym) name = t[i].Text;
+                var header = new List<Tok>();
+                for (int depth = 0; !(depth == 0 && t[i].Is("AS")); i++)
+                {
+                    if (t[i].IsSym("(")) depth++;
+                    if (t[i].IsSym(")")) depth--;
+                    header.Add(t[i]);
+                }
+                if (header.Count > 0 && header[0].IsSym("(")) header = header.Skip(1).Take(header.Count - 2).ToList();
+                var names = new List<string>();
+                var types = new List<string>();
+                foreach (var part in Split(header, ",").Where(p => p.Count > 0))
+                {
+                    names.Add(part[0].Text);
+                    types.Add(TypeName(part.Skip(1).Where(x => !x.Is("AS")).ToList()));
+                }
+                var body = t.Skip(i + 1).ToList();
+                if (body.Count > 1 && body[0].Is("BEGIN") && body[body.Count - 1].Is("END"))
+                    body = body.Skip(1).Take(body.Count - 2).ToList();
+                // The parameters become the function's: $1, $2, ... The migration that creates a procedure meets a
+                // catalog without the model's later columns (they come with the last migration): a column after '.'
+                // and a column alias keep their case, as on SQL Server.
+                tokens = body.Select((x, n) => x.Kind == K.Var && names.Contains(x.Text, StringComparer.OrdinalIgnoreCase)
+                    ? new Tok(K.Raw, "$" + (names.FindIndex(p => p.Equals(x.Text, StringComparison.OrdinalIgnoreCase)) + 1))
+                    : x.Kind == K.Word && n > 0 && (body[n - 1].IsSym(".") || body[n - 1].Is("AS") && !(n + 1 < body.Count && body[n + 1].IsSym(")"))) ? new Tok(K.Ident, x.Text)
+                    : x).ToList();
+                position = 0;
+                procedural = false;
+                var statements = new List<string>();
+                while (position < tokens.Count)
+                    Node(statements, "");
+                var select = statements.Single(x => x.Length > 0);
+                // The function returns records: the SELECT runs as dynamic SQL, so that the columns it names need to
+                // be there only when it is called (the model's later columns come with the last migration), and
+                // the caller gives the columns (ResultColumns).
+                return (t[0].Is("ALTER") ? "CREATE OR REPLACE" : "CREATE") + " FUNCTION \"dbo\"." + Quote(name) + "(" + string.Join(", ", types)
+                    + ") RETURNS SETOF record LANGUAGE plpgsql AS $procedure$\nBEGIN\nRETURN QUERY EXECUTE $body$" + select + "$body$"
+                    + (types.Count > 0 ? " USING " + string.Join(", ", types.Select((x, n) => "$" + (n + 1))) : "") + ";\nEND\n$procedure$";
             }
 
             private Tok Peek(int offset = 0)

@@ -1,6 +1,6 @@
-// SQL Server's replacement here: a command over an NpgsqlCommand whose readers give each result
-// column as the CLR type EF expects of it (PostgreSQL has no one-byte integer, and Npgsql reads
-// timestamptz as DateTime), read into memory.
+// SQL Server's replacement here: a command over an NpgsqlCommand, on the provider's connection (StoreConnection),
+// taking any provider's parameters; for EF's queries its readers give each result column as the CLR type EF
+// expects of it (PostgreSQL has no one-byte integer, and Npgsql reads timestamptz as DateTime), read into memory.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -15,11 +15,15 @@ namespace EntityFramework.Npgsql
     {
         private readonly NpgsqlCommand inner;
         private readonly Type[] resultTypes;
+        private readonly StoreParameters parameters;
+        private StoreConnection connection;
 
+        /// <summary>resultTypes null: the results as Npgsql reads them.</summary>
         internal TypedCommand(NpgsqlCommand inner, Type[] resultTypes)
         {
             this.inner = inner;
             this.resultTypes = resultTypes;
+            parameters = new StoreParameters(inner.Parameters);
         }
 
         public override string CommandText { get { return inner.CommandText; } set { inner.CommandText = value; } }
@@ -27,8 +31,12 @@ namespace EntityFramework.Npgsql
         public override CommandType CommandType { get { return inner.CommandType; } set { inner.CommandType = value; } }
         public override bool DesignTimeVisible { get { return false; } set { } }
         public override UpdateRowSource UpdatedRowSource { get { return inner.UpdatedRowSource; } set { inner.UpdatedRowSource = value; } }
-        protected override DbConnection DbConnection { get { return inner.Connection; } set { inner.Connection = (NpgsqlConnection)value; } }
-        protected override DbParameterCollection DbParameterCollection { get { return inner.Parameters; } }
+        protected override DbConnection DbConnection
+        {
+            get { return connection ?? (DbConnection)inner.Connection; }
+            set { connection = value as StoreConnection; inner.Connection = connection != null ? connection.Inner : (NpgsqlConnection)value; }
+        }
+        protected override DbParameterCollection DbParameterCollection { get { return parameters; } }
         protected override DbTransaction DbTransaction { get { return inner.Transaction; } set { inner.Transaction = (NpgsqlTransaction)value; } }
 
         public override void Cancel() { inner.Cancel(); }
@@ -39,7 +47,7 @@ namespace EntityFramework.Npgsql
 
         protected override DbDataReader ExecuteDbDataReader(CommandBehavior behavior)
         {
-            return new TypedDataReader(inner.ExecuteReader(behavior), resultTypes);
+            return resultTypes == null ? inner.ExecuteReader(behavior) : new TypedDataReader(inner.ExecuteReader(behavior), resultTypes);
         }
 
         protected override void Dispose(bool disposing)
