@@ -7,9 +7,12 @@ using System.Web.Mvc;
 using System.Xml.Serialization;
 using Requestor.Application.Core.Config;
 using Requestor.Application.Core.Import;
+using Requestor.Application.Core.Localization;
+using Requestor.Domain.Model.Enumerations;
 using Requestor.Domain.Model.OperationMessages;
 using RequestorWebMVC.Models.Administration;
 using RequestorWebMVC.Models.Attributes;
+using RequestorWebMVC.Models.Extensions;
 
 namespace RequestorWebMVC.Controllers
 {
@@ -38,6 +41,68 @@ namespace RequestorWebMVC.Controllers
         public ActionResult IpWhiteList()
         {
             return View();
+        }
+
+        /// <summary>
+        /// The global application settings (the menu's Settings): those of SettingsModel that RequestorConfig keeps,
+        /// saved into App_Data/RequestorConfig.xml.
+        /// </summary>
+        public ActionResult Settings()
+        {
+            var config = RequestorConfig.loadedConfig;
+            return View(FillSettings(new SettingsModel
+            {
+                BaseUrl = config.BaseUrl,
+                DefaultLanguageValue = config.DefaultLanguage.ToString(),
+                AllowEndUserTickets = config.AllowEndUserTickets,
+                AllowIncidents = config.AllowIncidents,
+                AllowServiceRequests = config.AllowServiceRequests,
+                AllowProblems = config.AllowProblems,
+                AllowChanges = config.AllowChanges,
+                PageAfterNewTicketSubmit = config.PageAfterNewTicketSubmit,
+                TicketInvitationEndUserAndSmartUserCanSeeFullUserList = config.TicketInvitationEndUserAndSmartUserCanSeeFullUserList,
+                TicketMessagesOrder = config.TicketMessagesOrder,
+                OpenAddTrackTimeRecordDialogAfterMessageSubmitted = config.OpenAddTrackTimeRecordDialogAfterMessageSubmitted,
+                ShowVoteForTicket = config.ShowVoteForTicket,
+                TicketMessageAllowEdit = config.TicketMessageAllowEdit,
+                TicketMessageAllowDelete = config.TicketMessageAllowDelete,
+                NewReplyCompactMode = config.NewReplyCompactMode
+            }));
+        }
+
+        [HttpPost]
+        public ActionResult Settings(SettingsModel model)
+        {
+            if (!ModelState.IsValid)
+            {
+                return View(FillSettings(model));
+            }
+            var config = RequestorConfig.loadedConfig;
+            config.BaseUrl = model.BaseUrl;
+            config.DefaultLanguage = (LanguageEnum)Enum.Parse(typeof(LanguageEnum), model.DefaultLanguageValue);
+            config.AllowEndUserTickets = model.AllowEndUserTickets;
+            config.AllowIncidents = model.AllowIncidents;
+            config.AllowServiceRequests = model.AllowServiceRequests;
+            config.AllowProblems = model.AllowProblems;
+            config.AllowChanges = model.AllowChanges;
+            config.PageAfterNewTicketSubmit = model.PageAfterNewTicketSubmit;
+            config.TicketInvitationEndUserAndSmartUserCanSeeFullUserList = model.TicketInvitationEndUserAndSmartUserCanSeeFullUserList;
+            config.TicketMessagesOrder = model.TicketMessagesOrder;
+            config.OpenAddTrackTimeRecordDialogAfterMessageSubmitted = model.OpenAddTrackTimeRecordDialogAfterMessageSubmitted;
+            config.ShowVoteForTicket = model.ShowVoteForTicket;
+            config.TicketMessageAllowEdit = model.TicketMessageAllowEdit;
+            config.TicketMessageAllowDelete = model.TicketMessageAllowDelete;
+            config.NewReplyCompactMode = model.NewReplyCompactMode;
+            config.Save(false);
+            SharedStuff.ShowMessage(this, GlobalResources.Global.SuccessfullySaved, MessageType.Success);
+            return RedirectToAction("Settings");
+        }
+
+        private static SettingsModel FillSettings(SettingsModel model)
+        {
+            model.Languages = Enum.GetValues(typeof(LanguageEnum)).Cast<LanguageEnum>()
+                .Select(l => new ExtendedSelectListItem { Value = l.ToString(), Text = l.GetText() }).ToList();
+            return model;
         }
 
         // The modules whose access is set on their own pages (the menu's RequestorModules, and the way back from
