@@ -105,6 +105,28 @@ namespace RequestorWebMVC.Controllers
             return model;
         }
 
+        /// <summary>
+        /// When tickets are archived (the menu's Archive): RequestorConfig's archive settings, which the archive
+        /// scheduler reads, saved into App_Data/RequestorConfig.xml.
+        /// </summary>
+        public ActionResult Archive()
+        {
+            return View(RequestorConfig.loadedConfig.Archive);
+        }
+
+        [HttpPost]
+        public ActionResult Archive(bool active, ArchiveModeEnum archiveMode, int months, int days)
+        {
+            var archive = RequestorConfig.loadedConfig.Archive;
+            archive.Active = active;
+            archive.ArchiveMode = archiveMode;
+            archive.Months = months;
+            archive.Days = days;
+            RequestorConfig.loadedConfig.Save(false);
+            SharedStuff.ShowMessage(this, GlobalResources.Global.SuccessfullySaved, MessageType.Success);
+            return RedirectToAction("Archive");
+        }
+
         // The modules whose access is set on their own pages (the menu's RequestorModules, and the way back from
         // 010's RequestorModule/Documents).
         public ActionResult RequestorModules()
