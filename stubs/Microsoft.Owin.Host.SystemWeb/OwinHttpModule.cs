@@ -1,8 +1,9 @@
 // Stand-in for Microsoft.Owin.Host.SystemWeb: runs the OWIN startup inside System.Web. At the
 // application's start it finds the Startup class (the class "Startup" in the root namespace of an
 // application assembly, with Configuration(IAppBuilder)), calls Configuration once, and then runs
-// the middleware it added on each request, once its session state is acquired, just before its
-// handler. A request that a middleware answers ends there; the others go on to MVC and Web API.
+// the middleware it added on each request, once its handler is mapped and before its session state
+// is acquired, so a long-running answer (a SignalR poll or stream) holds no session lock. A request
+// that a middleware answers ends there; the others go on to MVC and Web API.
 using System;
 using System.Reflection;
 using System.Threading;
@@ -35,7 +36,7 @@ namespace Microsoft.Owin.Host.SystemWeb
             EnsureStarted();
             if (_pipeline != null)
             {
-                context.PostAcquireRequestState += (sender, e) => InvokeAsync((HttpApplication)sender).GetAwaiter().GetResult();
+                context.PostMapRequestHandler += (sender, e) => InvokeAsync((HttpApplication)sender).GetAwaiter().GetResult();
             }
         }
 
@@ -80,11 +81,10 @@ namespace Microsoft.Owin.Host.SystemWeb
             {
                 // Answered by a middleware: its status and headers go out with what it wrote, and
                 // no handler runs after it. The request goes on through the pipeline's later events
-                // (not CompleteRequest, which skips ReleaseRequestState), and the handler that stands
-                // in keeps the session marker of the one it replaces: Mono releases the session
-                // state only for a handler that requires it.
+                // (not CompleteRequest), and the handler that stands in requires no session state,
+                // so none is acquired for it.
                 environment.ResponseBody.SendHeaders();
-                httpContext.Handler = httpContext.Handler is System.Web.SessionState.IRequiresSessionState ? new AnsweredSessionHandler() : new AnsweredHandler();
+                httpContext.Handler = new AnsweredHandler();
             }
         }
 
@@ -101,10 +101,6 @@ namespace Microsoft.Owin.Host.SystemWeb
             public void ProcessRequest(HttpContext context)
             {
             }
-        }
-
-        private sealed class AnsweredSessionHandler : AnsweredHandler, System.Web.SessionState.IRequiresSessionState
-        {
         }
     }
 }
