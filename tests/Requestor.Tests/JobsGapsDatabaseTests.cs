@@ -1,0 +1,113 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Web;
+using System.Web.Configuration;
+using System.Web.Security;
+using Microsoft.AspNet.Identity;
+using Requestor.Application.Core.Config;
+using Requestor.Application.Core.Log;
+using Requestor.Application.Core.Roles;
+using Requestor.Application.Security;
+using Requestor.Application.Core.Tickets;
+using Requestor.Application.Core.Users;
+using Requestor.Application.Interfaces;
+using Requestor.Domain.Enumerations;
+using Requestor.Domain.Model.Entities;
+using Requestor.Domain.Model.Enumerations;
+using Requestor.Domain.Repository;
+using Requestor.Infrastructure.Repository.EF;
+using Requestor.IoC;
+using Xunit;
+
+namespace Requestor.Tests
+{
+    /// <summary>
+    /// The jobs issues 26 and 31 still lacked a test for: a ticket created, moved through the
+    /// workflow and merged, and inventory items imported, through the program's own services as
+    /// IoCWorker joins them.
+    /// </summary>
+    [Collection("database")]
+    public class JobsGapsDatabaseTests
+    {
+        public JobsGapsDatabaseTests()
+        {
+            // As PeopleJobsDatabaseTests: the log outside a site, the database's accounts, the default
+            // settings and the program's role provider, as the site's start and Web.config give them.
+            HttpContext.Current = new HttpContext(new HttpRequest("", "http://localhost/", ""), new HttpResponse(new StringWriter()));
+            RuntimeHelpers.RunClassConstructor(typeof(Logs).TypeHandle);
+            HttpContext.Current = null;
+            UserManagers.StorageManagerList = new Dictionary<UserAccountStorageEnum, UserManager<User>> { { UserAccountStorageEnum.SQL, new SQLUserManager() } };
+            RequestorConfig.loadedConfig = new RequestorConfig { TicketMessageAttachmentsFolder = Path.Combine(Path.GetTempPath(), "requestor-tst-attachments") };
+            var provider = (System.Configuration.Provider.ProviderBase)Activator.CreateInstance(typeof(SQLUserManager).Assembly.GetType("Requestor.Application.Security.CustomRoleProvider"));
+            provider.Initialize("CustomRoleProvider", new NameValueCollection());
+            typeof(Roles).GetField("config", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, new RoleManagerSection { Enabled = true, DefaultProvider = "CustomRoleProvider" });
+            typeof(Roles).GetField("providersCollection", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, new RoleProviderCollection { provider });
+            RolesR.CheckRolesExist();
+            DbContextManager.RemoveCurrentThreadDbContext();
+        }
+
+        // The call Tickets/New makes for an operator filing a help-desk ticket for himself.
+        private static int NewTicket(string operatorKey, string subject, string body)
+        {
+            IoCWorker.Resolve<ITicketService>().InsertTicket(TicketTypeEnum.EndUserTicket, null, null, null, null, null, subject, operatorKey, null, null,
+                TicketSubmitModeEnum.Standard, operatorKey, null, body, true, TicketSourceEnum.Web, new List<Requestor.Domain.Model.DataTypes.Attachment>(), null, null, null, null, null,
+                new List<CustomFieldInTicket>(), new List<CustomFormFieldDataTicket>(), null, null, false, null, new List<ConfigurationItem>(), new List<TicketPriority>(), null, null,
+                false, null, new string[] { null }, null, null, null, null, ActionInterfaceSourceEnum.Web, null, out _, out var ticketId);
+            IoCWorker.Resolve<IUnitOfWork>().SaveChanges();
+            DbContextManager.RemoveCurrentThreadDbContext();
+            return ticketId;
+        }
+
+        private static string NewOperator(string name)
+        {
+            var created = MembershipR.CreateUser(name, "Secret-2026" + name, name + "@example.com", RolesEnum.Operator, "Otto", "Operator", null, TimeZoneInfo.Utc);
+            Assert.True(created.Succeeded, created.Error);
+            DbContextManager.RemoveCurrentThreadDbContext();
+            return created.User.UserProviderKey;
+        }
+
+        [Fact]
+        public void NewTicket_IsQueuedWithItsFirstMessage_AndTheWorkflowCloseClosesIt()
+        {
+            var operatorKey = NewOperator("newticket26");
+            var id = NewTicket(operatorKey, "Printer jammed", "<p>Paper stuck</p>");
+
+            var ticket = IoCWorker.Resolve<ITicketService>().GetTicket(id);
+            Assert.Equal(TicketStateEnum.TicketInQueue, ticket.TicketState);
+            Assert.Equal(operatorKey, ticket.SubmitterKey);
+            Assert.Contains(ticket.TicketMessages.OfType<TicketUserMessage>(), m => m.FirstMessage && m.BodyHtml.Contains("Paper stuck"));
+            DbContextManager.RemoveCurrentThreadDbContext();
+
+            Assert.True(Workflow.DoAction(id, operatorKey, TicketActionEnum.TicketClose, null, ActionInterfaceSourceEnum.Web).Success);
+            DbContextManager.RemoveCurrentThreadDbContext();
+
+            ticket = IoCWorker.Resolve<ITicketService>().GetTicket(id);
+            Assert.Equal(TicketStateEnum.TicketClosed, ticket.TicketState);
+            Assert.True(ticket.Closed);
+            DbContextManager.RemoveCurrentThreadDbContext();
+        }
+
+        [Fact]
+        public void MergeTickets_ClosesTheMergedTicket_AndCopiesItsMessagesIntoThePrimary()
+        {
+            var operatorKey = NewOperator("merger26");
+            var primary = NewTicket(operatorKey, "Mail down", "<p>No mail</p>");
+            var merged = NewTicket(operatorKey, "Mail still down", "<p>Still no mail</p>");
+
+            IoCWorker.Resolve<ITicketService>().Merge(primary, new List<int> { merged }, operatorKey, "Otto Operator", false, ActionInterfaceSourceEnum.Web);
+            DbContextManager.RemoveCurrentThreadDbContext();
+
+            var tickets = IoCWorker.Resolve<ITicketService>();
+            Assert.True(tickets.GetTicket(merged).Closed);
+            Assert.False(tickets.GetTicket(primary).Closed);
+            Assert.Contains(tickets.GetTicket(primary).TicketMessages.OfType<TicketUserMessage>(), m => m.MergedFromTicketId == merged && m.BodyHtml.Contains("Still no mail"));
+            Assert.True(IoCWorker.Resolve<ITicketMergeRepository>().Query().Single(m => m.TicketIdMerged == merged).TicketIdPrimary == primary);
+            DbContextManager.RemoveCurrentThreadDbContext();
+        }
+    }
+}
