@@ -10,6 +10,7 @@ using System.Web.Configuration;
 using System.Web.Security;
 using Microsoft.AspNet.Identity;
 using Requestor.Application.Core.Config;
+using Requestor.Application.Core.Inventory;
 using Requestor.Application.Core.Log;
 using Requestor.Application.Core.Roles;
 using Requestor.Application.Security;
@@ -107,6 +108,51 @@ namespace Requestor.Tests
             Assert.False(tickets.GetTicket(primary).Closed);
             Assert.Contains(tickets.GetTicket(primary).TicketMessages.OfType<TicketUserMessage>(), m => m.MergedFromTicketId == merged && m.BodyHtml.Contains("Still no mail"));
             Assert.True(IoCWorker.Resolve<ITicketMergeRepository>().Query().Single(m => m.TicketIdMerged == merged).TicketIdPrimary == primary);
+            DbContextManager.RemoveCurrentThreadDbContext();
+        }
+
+        [Fact]
+        public void InventoryImport_StoresEachCsvRowAsAnItemWithItsFieldValues()
+        {
+            var serial = new InventoryField { Name = "Serial", Type = InventoryFieldTypeEnum.Text, FieldType = InventoryCategoryAndFieldTypeEnum.Manual };
+            var memory = new InventoryField { Name = "Memory", Type = InventoryFieldTypeEnum.Number, FieldType = InventoryCategoryAndFieldTypeEnum.Manual };
+            var category = new InventoryCategory { Name = "Imported laptops", CategoryType = InventoryCategoryAndFieldTypeEnum.Manual, CreatedUTC = DateTime.UtcNow, LastUpdatedAtUTC = DateTime.UtcNow,
+                Fields = new List<InventoryCategoryRelationInventoryField> { new InventoryCategoryRelationInventoryField { Field = serial, Index = 0 }, new InventoryCategoryRelationInventoryField { Field = memory, Index = 1 } } };
+            IoCWorker.Resolve<IInventoryService>().InsertCategory(category);
+            IoCWorker.Resolve<IUnitOfWork>().SaveChanges();
+            DbContextManager.RemoveCurrentThreadDbContext();
+
+            // The uploaded file lies in the site's App_Data/InventoryImports, found through the request
+            // as on the site (the application's paths as its host gives them).
+            var site = Path.Combine(Path.GetTempPath(), "requestor-tst-site") + "/";
+            Directory.CreateDirectory(Path.Combine(site, "App_Data", "InventoryImports"));
+            var file = Guid.NewGuid().ToString("D") + ".csv";
+            File.WriteAllText(Path.Combine(site, "App_Data", "InventoryImports", file), "Name,Serial,Memory\nLaptop A,SN-A,16\nLaptop B,SN-B,32\n");
+            AppDomain.CurrentDomain.SetData(".appPath", site);
+            AppDomain.CurrentDomain.SetData(".appVPath", "/");
+            HttpContext.Current = new HttpContext(new System.Web.Hosting.SimpleWorkerRequest("", "", new StringWriter()));
+            try
+            {
+                // The last step, ImportNextData: the columns mapped in SelectedColumn, then the batch saved.
+                var result = InventoryImport.SaveData(file, 0, 20, 0, null, null, null, new[] { new SelectedColumnContainer { FieldId = serial.Id, ColumnIndex = 1 }, new SelectedColumnContainer { FieldId = memory.Id, ColumnIndex = 2 } },
+                    category.Id, null, true, ',');
+                IoCWorker.Resolve<IUnitOfWork>().SaveChanges();
+                Assert.Equal(2, result.Inserted);
+            }
+            finally
+            {
+                HttpContext.Current = null;
+                AppDomain.CurrentDomain.SetData(".appPath", null);
+                AppDomain.CurrentDomain.SetData(".appVPath", null);
+            }
+            DbContextManager.RemoveCurrentThreadDbContext();
+
+            var items = IoCWorker.Resolve<IInventoryService>().GetConfigurationItemsAsIQueryable().Where(ci => ci.CategoryId == category.Id).ToList();
+            var laptopB = items.Single(ci => ci.Name == "Laptop B");
+            Assert.Equal(2, items.Count);
+            Assert.Equal(ConfigurationItemFromEnum.Import, laptopB.From);
+            Assert.Equal("SN-B", laptopB.Fields.Single(f => f.FieldId == serial.Id).ValueString);
+            Assert.Equal(32, laptopB.Fields.Single(f => f.FieldId == memory.Id).ValueInt);
             DbContextManager.RemoveCurrentThreadDbContext();
         }
     }
