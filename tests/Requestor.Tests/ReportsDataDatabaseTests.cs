@@ -1,4 +1,7 @@
 using System;
+using System.Collections.Generic;
+using System.Web.Mvc;
+using Requestor.Application.Core.Config;
 using Requestor.Application.Interfaces;
 using Requestor.Domain.Model.Entities;
 using Requestor.Domain.Model.Enumerations;
@@ -6,6 +9,8 @@ using Requestor.Domain.Repository;
 using Requestor.Infrastructure.Repository.EF;
 using Requestor.IoC;
 using RequestorWebMVC.Areas.Reports.Controllers;
+using RequestorWebMVC.Models;
+using DashboardController = RequestorWebMVC.Controllers.DashboardController;
 using Xunit;
 
 namespace Requestor.Tests
@@ -42,6 +47,32 @@ namespace Requestor.Tests
             var after = EscalationsData();
             Assert.Equal(before[0] + 2, after[0]);
             Assert.Equal(before[1] + 1, after[1]);
+        }
+
+        [Fact]
+        public void DashboardSettings_EditorShowsTheWidgetsStoredSettings()
+        {
+            if (RequestorConfig.loadedConfig == null)
+                RequestorConfig.loadedConfig = new RequestorConfig();
+            var dashboardId = IoCWorker.Resolve<IDashboardService>().Create(new Dashboard { Name = "Settings", OwnerKey = "owner", Color = "#000000", LayoutType = DashboardLayoutEnum.TwoColumn, ShareType = DashboardShareEnum.Private },
+                new List<int>(), new List<int>(), new List<int>(), new List<string>());
+            var item = new DashboardItem
+            {
+                DashboardId = dashboardId, Type = DashboardItemEnum.NumberOfMessages, Name = "Messages",
+                Settings = "<NumberOfMessagesSettings><Scale>Day</Scale><TimeFilter><TimeSource>Predefined</TimeSource><TimePeriod>ThisWeek</TimePeriod></TimeFilter></NumberOfMessagesSettings>"
+            };
+            IoCWorker.Resolve<IDashboardItemRepository>().Insert(item);
+            IoCWorker.Resolve<IUnitOfWork>().SaveChanges();
+            DbContextManager.RemoveCurrentThreadDbContext();
+
+            var result = IoCWorker.Resolve<DashboardController>().Settings(item.Id);
+
+            Assert.Equal("_DashboardItemSettings", result.ViewName);
+            var model = (DashboardItemSettingModel)result.Model;
+            Assert.Equal(HistoryTimePeriodType.Day, model.Group);
+            Assert.Equal(TimeSourceType.Predefined, model.TimeSource);
+            Assert.Equal(TimePeriodType.ThisWeek, model.TimePeriod);
+            DbContextManager.RemoveCurrentThreadDbContext();
         }
     }
 }

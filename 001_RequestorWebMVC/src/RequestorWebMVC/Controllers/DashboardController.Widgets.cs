@@ -111,6 +111,73 @@ namespace RequestorWebMVC.Controllers
             return DeserializeSettings<NumberOfUsersAndCustomersInCategorySettings>(settings);
         }
 
+        /// <summary>
+        /// The settings class each widget's reload code reads, by widget type (as FillModel maps them).
+        /// </summary>
+        private static readonly Dictionary<DashboardItemEnum, Type> SettingsTypes = new Dictionary<DashboardItemEnum, Type>
+        {
+            { DashboardItemEnum.NewTicketsBySource, typeof(NewTicketBySourceSettings) },
+            { DashboardItemEnum.CategoryItemsTime, typeof(CategoryItemsTimeSettings) },
+            { DashboardItemEnum.NumberOfMessages, typeof(NumberOfMessagesSettings) },
+            { DashboardItemEnum.AverageTicketMessagesNeededToCloseTicket, typeof(AverageTicketMessagesNeededToCloseSettings) },
+            { DashboardItemEnum.NumberOfUsersAndCustomersInProduct, typeof(NumberOfUsersAndCustomersInProductSettings) },
+            { DashboardItemEnum.NumberOfUsersAndCustomersInCategory, typeof(NumberOfUsersAndCustomersInCategorySettings) }
+        };
+
+        /// <summary>
+        /// The settings editor of one widget, filled from its stored settings.
+        /// </summary>
+        [HttpGet]
+        public PartialViewResult Settings(int id)
+        {
+            var dashboardItem = _dashboardService.GetItem(id);
+            var model = new DashboardItemSettingModel { Id = id, Type = dashboardItem.Type };
+            var type = SettingsTypes[dashboardItem.Type];
+            var settings = string.IsNullOrEmpty(dashboardItem.Settings) ? Activator.CreateInstance(type) : new XmlSerializer(type).Deserialize(new StringReader(dashboardItem.Settings));
+            CopySameNamed(settings, model);
+            CopySameNamed(type.GetProperty("TimeFilter")?.GetValue(settings), model);
+            CopySameNamed(type.GetProperty("TicketFilterModel")?.GetValue(settings), model);
+            return PartialView("_DashboardItemSettings", model);
+        }
+
+        /// <summary>
+        /// Stores the editor's fields as the widget type's settings (XML) and answers the reloaded graph.
+        /// </summary>
+        [HttpPost]
+        public PartialViewResult Settings(DashboardItemSettingModel model)
+        {
+            var type = SettingsTypes[_dashboardService.GetItem(model.Id).Type];
+            var settings = Activator.CreateInstance(type);
+            CopySameNamed(model, settings);
+            CopySameNamed(model, type.GetProperty("TimeFilter")?.GetValue(settings));
+            CopySameNamed(model, type.GetProperty("TicketFilterModel")?.GetValue(settings));
+            var xml = new StringWriter();
+            new XmlSerializer(type).Serialize(xml, settings);
+            _dashboardService.SaveSettings(model.Id, xml.ToString(), MembershipR.GetUser()?.UserProviderKey);
+            return ReloadGraph(model.Id);
+        }
+
+        /// <summary>
+        /// Copies the set members of the same name (Scale is the flat model's Group) and type.
+        /// </summary>
+        private static void CopySameNamed(object from, object to)
+        {
+            if (from == null || to == null)
+            {
+                return;
+            }
+
+            foreach (var target in to.GetType().GetProperties().Where(wh => wh.CanWrite))
+            {
+                var source = from.GetType().GetProperty(target.Name) ?? from.GetType().GetProperty(target.Name == "Scale" ? "Group" : target.Name == "Group" ? "Scale" : target.Name);
+                var value = source?.GetValue(from);
+                if (value != null && (Nullable.GetUnderlyingType(target.PropertyType) ?? target.PropertyType).IsInstanceOfType(value))
+                {
+                    target.SetValue(to, value);
+                }
+            }
+        }
+
         #endregion
 
         #region Filters
