@@ -76,12 +76,12 @@ namespace Requestor.Tests
         public void NewTicket_IsQueuedWithItsFirstMessage_AndTheWorkflowCloseClosesIt()
         {
             var operatorKey = NewOperator("newticket26");
-            var id = NewTicket(operatorKey, "Printer jammed", "<p>Paper stuck</p>");
+            var id = NewTicket(operatorKey, "Scanner offline", "<p>No scans arrive</p>");
 
             var ticket = IoCWorker.Resolve<ITicketService>().GetTicket(id);
             Assert.Equal(TicketStateEnum.TicketInQueue, ticket.TicketState);
             Assert.Equal(operatorKey, ticket.SubmitterKey);
-            Assert.Contains(ticket.TicketMessages.OfType<TicketUserMessage>(), m => m.FirstMessage && m.BodyHtml.Contains("Paper stuck"));
+            Assert.Contains(ticket.TicketMessages.OfType<TicketUserMessage>(), m => m.FirstMessage && m.BodyHtml.Contains("No scans arrive"));
             DbContextManager.RemoveCurrentThreadDbContext();
 
             Assert.True(Workflow.DoAction(id, operatorKey, TicketActionEnum.TicketClose, null, ActionInterfaceSourceEnum.Web).Success);
