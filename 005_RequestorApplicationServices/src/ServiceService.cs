@@ -452,6 +452,14 @@ namespace Requestor.Application.Services
 
         public void DeleteServiceMailbox(int id)
         {
+            // Tickets and the spam log keep their rows without the mailbox; the templates made for
+            // this mailbox go with it.
+            Requestor.IoC.IoCWorker.Resolve<ITicketService>().SetServiceMailboxToNull(id);
+            foreach (var log in Requestor.IoC.IoCWorker.Resolve<IEmailBlackListLogRepository>().Query().Where(x => x.ServiceMailboxId == id).ToList())
+                log.ServiceMailboxId = null;
+            var templateRepository = Requestor.IoC.IoCWorker.Resolve<IEmailNotificationLanguageRepository>();
+            foreach (var template in templateRepository.Query().Where(x => x.ServiceMailboxId == id).ToList())
+                templateRepository.Delete(template);
             _serviceMailboxRepository.Delete(id);
             _unitOfWork.SaveChanges();
         }

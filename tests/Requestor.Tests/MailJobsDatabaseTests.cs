@@ -158,6 +158,26 @@ namespace Requestor.Tests
         }
 
         [Fact]
+        public void DeleteServiceMailbox_AMailboxThatBroughtATicketIsDeletedAndTheTicketStays()
+        {
+            var service = new Service { Name = "Mail in, deleted" };
+            IoCWorker.Resolve<IServiceRepository>().Insert(service);
+            IoCWorker.Resolve<IUnitOfWork>().SaveChanges();
+            var mailbox = new ServiceMailbox { ServiceId = service.Id, Active = true, EmailServerType = EmailServerTypeEnum.IMAP,
+                ServerAddress = "127.0.0.1", Port = ImapPort, Login = "monitors@localhost", Password = "requestor", EmailAddressFrom = "monitors@localhost", TicketType = TicketTypeEnum.EndUserTicket };
+            IoCWorker.Resolve<IServiceService>().InsertServiceMailbox(mailbox);
+            Deliver("customer-" + Guid.NewGuid().ToString("N") + "@localhost", "monitors@localhost", "Monitor flickers", "The monitor flickers.");
+            EmailCore.ReceiveFromMailboxes();
+            DbContextManager.RemoveCurrentThreadDbContext();
+
+            IoCWorker.Resolve<IServiceService>().DeleteServiceMailbox(mailbox.Id);
+            DbContextManager.RemoveCurrentThreadDbContext();
+
+            Assert.Null(IoCWorker.Resolve<IServiceService>().GetServiceMailbox(mailbox.Id));
+            Assert.Null(IoCWorker.Resolve<ITicketRepository>().Query().Single(t => t.Subject == "Monitor flickers").ServiceMailboxId);
+        }
+
+        [Fact]
         public void NotificationEmailFilterService_DeletesAFilterWithItsEmails()
         {
             var filters = IoCWorker.Resolve<INotificationEmailFilterService>();

@@ -8,6 +8,8 @@ using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Web;
 using System.Web.Configuration;
+using System.Web.Mvc;
+using System.Web.Routing;
 using System.Web.Security;
 using Microsoft.AspNet.Identity;
 using Requestor.Application.Core.Log;
@@ -22,6 +24,8 @@ using Requestor.Domain.Model.Enumerations;
 using Requestor.Domain.Repository;
 using Requestor.Infrastructure.Repository.EF;
 using Requestor.IoC;
+using RequestorWebMVC.Controllers;
+using RequestorWebMVC.Models;
 using Xunit;
 
 namespace Requestor.Tests
@@ -123,6 +127,102 @@ namespace Requestor.Tests
             Assert.Equal(new[] { "Sort A 27", "Sort B 27" }, query.OrderBy("Customer.Name").Select(c => c.Customer.Name).ToArray());
             Assert.Equal(new[] { "Sort B 27", "Sort A 27" }, query.OrderBy("Customer.Name descending").Select(c => c.Customer.Name).ToArray());
             DbContextManager.RemoveCurrentThreadDbContext();
+        }
+
+        [Fact]
+        public void CustomersImport_TheEmailColumnChosenOnTheColumnsFormIsImported()
+        {
+            // The uploaded file in the site's App_Data/customer-import-ajax, found through the request as on the site.
+            var site = Path.Combine(Path.GetTempPath(), "requestor-tst-site") + "/";
+            Directory.CreateDirectory(Path.Combine(site, "App_Data", "customer-import-ajax"));
+            var file = Guid.NewGuid().ToString("D") + ".csv";
+            File.WriteAllText(Path.Combine(site, "App_Data", "customer-import-ajax", file), "Name,Email\nImport 36 A,a36@example.com\nImport 36 B,b36@example.com b36x@example.com\n");
+            AppDomain.CurrentDomain.SetData(".appPath", site);
+            AppDomain.CurrentDomain.SetData(".appVPath", "/");
+            HttpContext.Current = new HttpContext(new System.Web.Hosting.SimpleWorkerRequest("", "", new StringWriter()));
+            try
+            {
+                var controller = (CustomersController)IoCWorker.Resolve(typeof(CustomersController));
+                controller.ControllerContext = new ControllerContext(new ContextWithSession(HttpContext.Current), new RouteData(), controller);
+                controller.Session["FileName"] = file; // what GetSeparator keeps of the upload
+                Assert.Equal("SelectColumns", ((RedirectToRouteResult)controller.Import(new CustomerImportModel { HaveHeader = true, MySeparator = "," })).RouteValues["action"]);
+
+                // The columns form as the site renders it, posted with the name and e-mail columns chosen.
+                var html = RenderSiteView("~/Views/Customers/SelectColumns.cshtml", ((ViewResult)controller.SelectColumns()).Model, controller.ControllerContext);
+                var document = new HtmlAgilityPack.HtmlDocument();
+                document.LoadHtml(html);
+                var form = new NameValueCollection();
+                foreach (var input in document.DocumentNode.SelectNodes("//form//input[@type='hidden']"))
+                    form.Add(input.GetAttributeValue("name", ""), input.GetAttributeValue("value", ""));
+                foreach (var select in document.DocumentNode.SelectNodes("//form//select"))
+                {
+                    var fieldType = form[select.GetAttributeValue("name", "").Split('.')[0] + ".FieldType"];
+                    var option = select.SelectNodes("option").FirstOrDefault(o => o.InnerText == (fieldType == "Name" || fieldType == "Email" ? fieldType : ""));
+                    if (option != null)
+                        form.Add(select.GetAttributeValue("name", ""), option.GetAttributeValue("value", ""));
+                }
+                var model = (CustomerSelectedModel)new DefaultModelBinder().BindModel(controller.ControllerContext, new ModelBindingContext
+                {
+                    ModelMetadata = ModelMetadataProviders.Current.GetMetadataForType(null, typeof(CustomerSelectedModel)),
+                    ValueProvider = new NameValueCollectionValueProvider(form, System.Globalization.CultureInfo.InvariantCulture)
+                });
+                Assert.Equal("CheckImportData", ((RedirectToRouteResult)controller.SelectColumns(model)).RouteValues["action"]);
+                Assert.Equal("ok", controller.CheckDataIntegrity().Data);
+                controller.ImportCutomersCount(0, 10);
+            }
+            finally
+            {
+                HttpContext.Current = null;
+                AppDomain.CurrentDomain.SetData(".appPath", null);
+                AppDomain.CurrentDomain.SetData(".appVPath", null);
+            }
+            DbContextManager.RemoveCurrentThreadDbContext();
+
+            var imported = IoCWorker.Resolve<ICustomerService>().GetAllAsQueryable().Single(c => c.Name == "Import 36 B");
+            Assert.Equal(new[] { "b36@example.com", "b36x@example.com" }, imported.Emails.OrderBy(e => e.Index).Select(e => e.Email));
+            DbContextManager.RemoveCurrentThreadDbContext();
+        }
+
+        /// <summary>A view of the site's folder compiled as the site's Razor compiles it, and rendered with the model its action gives.</summary>
+        private static string RenderSiteView(string virtualPath, object model, ControllerContext context)
+        {
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(dir, "001_RequestorWebMVC")))
+                dir = Path.GetDirectoryName(dir);
+            var site = Path.Combine(dir, "001_RequestorWebMVC", "src", "RequestorWebMVC");
+            var path = Path.Combine(site, virtualPath.Substring(2));
+            var host = new System.Web.Mvc.Razor.MvcWebPageRazorHost(virtualPath, path) { DefaultBaseClass = typeof(WebViewPage).FullName };
+            foreach (var add in System.Xml.Linq.XDocument.Load(Path.Combine(site, "Views", "Web.config")).Descendants("namespaces").SelectMany(n => n.Elements("add")))
+                host.NamespaceImports.Add((string)add.Attribute("namespace"));
+            System.Web.Razor.GeneratorResults code;
+            using (var reader = File.OpenText(path))
+                code = new System.Web.Razor.RazorTemplateEngine(host).GenerateCode(reader);
+            var references = new[] { typeof(Microsoft.CSharp.RuntimeBinder.Binder).Assembly }.Concat(AppDomain.CurrentDomain.GetAssemblies())
+                .Where(a => !a.IsDynamic && !string.IsNullOrEmpty(a.Location)).GroupBy(a => a.GetName().Name).Select(g => g.First().Location).ToArray();
+            var compiled = new Microsoft.CSharp.CSharpCodeProvider().CompileAssemblyFromDom(new System.CodeDom.Compiler.CompilerParameters(references) { GenerateInMemory = true }, code.GeneratedCode);
+            Assert.False(compiled.Errors.HasErrors, string.Join("\n", compiled.Errors.Cast<System.CodeDom.Compiler.CompilerError>()));
+            var page = (WebViewPage)Activator.CreateInstance(compiled.CompiledAssembly.GetTypes().Single(t => typeof(WebViewPage).IsAssignableFrom(t)));
+            var writer = new StringWriter();
+            page.VirtualPath = virtualPath;
+            page.ViewContext = new ViewContext(context, new RazorView(context, virtualPath, null, false, null), new ViewDataDictionary(model), new TempDataDictionary(), writer);
+            page.ViewData = page.ViewContext.ViewData;
+            page.InitHelpers();
+            page.ExecutePageHierarchy(new System.Web.WebPages.WebPageContext(context.HttpContext, null, model), writer, null);
+            return writer.ToString();
+        }
+
+        private class ContextWithSession : HttpContextWrapper
+        {
+            private readonly HttpSessionStateBase session = new Session();
+            public ContextWithSession(HttpContext context) : base(context) { }
+            public override HttpSessionStateBase Session => session;
+        }
+
+        private class Session : HttpSessionStateBase
+        {
+            private readonly Dictionary<string, object> values = new Dictionary<string, object>();
+            public override object this[string name] { get => values.TryGetValue(name, out var value) ? value : null; set => values[name] = value; }
+            public override void Add(string name, object value) => values[name] = value;
         }
     }
 }

@@ -19,9 +19,10 @@ namespace RequestorWebMVC
             if (messages == null)
             {
                 messages = new List<OperationMessage>();
-                controller.TempData[MessagesKey] = messages;
             }
             messages.Add(new OperationMessage(message, type));
+            // Stored again: a list read from TempData is dropped at the end of the request.
+            controller.TempData[MessagesKey] = messages;
         }
 
         public static void ShowMessage(this Controller controller, OperationMessage message)

@@ -48,6 +48,16 @@ namespace RequestorWebMVC.Controllers
         }
 
         /// <summary>
+        /// The register-user form for a new user of the customer; it posts to RegisterUser.
+        /// </summary>
+        public ActionResult RegisterUser(int? customerId)
+        {
+            var model = new RegisterUserModel { CustomerId = customerId, ReturnToCustomer = customerId.HasValue };
+            model.FillRegisterUserModel(true);
+            return View("~/Views/Account/RegisterUser.cshtml", model);
+        }
+
+        /// <summary>
         /// Erase a customer
         /// </summary>
         public ActionResult Delete(int id)

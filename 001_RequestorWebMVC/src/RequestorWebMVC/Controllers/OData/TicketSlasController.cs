@@ -12,6 +12,8 @@ namespace RequestorWebMVC.Controllers.OData
     /// <summary>
     /// OData set of the SLAs placed on tickets (read only), keyed by ticket id and SLA id; of a pair's
     /// history only its latest row (QueryMaxHistoryIndex) is listed, as the key expects one row per pair.
+    /// The rows are read in the action: the response is written on another thread, whose context the
+    /// repository's query can't mix with the request's.
     /// </summary>
     [IdentityBasicAuthentication]
     [ApiExplorerSettings(IgnoreApi = true)]
@@ -29,14 +31,14 @@ namespace RequestorWebMVC.Controllers.OData
         [EnableQuery]
         public IQueryable<TicketSlaODataModel> Get()
         {
-            return _ticketSlaRepository.QueryMaxHistoryIndex().AsEnumerable().Select(TicketSlaODataModel.ODataSelector()).AsQueryable();
+            return _ticketSlaRepository.QueryMaxHistoryIndex().ToList().Select(TicketSlaODataModel.ODataSelector()).AsQueryable();
         }
 
         [EnableQuery]
         public SingleResult<TicketSlaODataModel> Get([FromODataUri] int ticketId, [FromODataUri] int slaId)
         {
             return SingleResult.Create(_ticketSlaRepository.QueryMaxHistoryIndex().Where(p => p.TicketId == ticketId && p.SlaId == slaId)
-                .AsEnumerable().Select(TicketSlaODataModel.ODataSelector()).AsQueryable());
+                .ToList().Select(TicketSlaODataModel.ODataSelector()).AsQueryable());
         }
     }
 }
