@@ -3,6 +3,7 @@ using Requestor.Application.Interfaces;
 using Requestor.Domain.Model.Entities;
 using Requestor.Domain.Model.Enumerations;
 using Requestor.Domain.Repository;
+using Requestor.IoC;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -454,10 +455,10 @@ namespace Requestor.Application.Services
         {
             // Tickets and the spam log keep their rows without the mailbox; the templates made for
             // this mailbox go with it.
-            Requestor.IoC.IoCWorker.Resolve<ITicketService>().SetServiceMailboxToNull(id);
-            foreach (var log in Requestor.IoC.IoCWorker.Resolve<IEmailBlackListLogRepository>().Query().Where(x => x.ServiceMailboxId == id).ToList())
+            IoCWorker.Resolve<ITicketService>().SetServiceMailboxToNull(id);
+            foreach (var log in IoCWorker.Resolve<IEmailBlackListLogRepository>().Query().Where(x => x.ServiceMailboxId == id).ToList())
                 log.ServiceMailboxId = null;
-            var templateRepository = Requestor.IoC.IoCWorker.Resolve<IEmailNotificationLanguageRepository>();
+            var templateRepository = IoCWorker.Resolve<IEmailNotificationLanguageRepository>();
             foreach (var template in templateRepository.Query().Where(x => x.ServiceMailboxId == id).ToList())
                 templateRepository.Delete(template);
             _serviceMailboxRepository.Delete(id);
