@@ -307,7 +307,8 @@ namespace Requestor.Application.Interfaces
         /// Deletes all sent surveys for a ticket (and the filled ones).
         /// </summary>
         /// <param name="ticketId"></param>
-        void DeleteSurveysForTicket(int ticketId);
+        /// <param name="allSurveys">Every survey's records, as when the ticket is deleted</param>
+        void DeleteSurveysForTicket(int ticketId, bool allSurveys = false);
 
         /// <summary>
         /// Gets survey data based on id.

@@ -142,6 +142,8 @@ namespace Requestor.Application.Security
                 // that SaveChanges does not fail on a foreign key. Any new relation to User needs
                 // a line here.
                 user.ChatMessengerGroupSessions.Clear();
+                user.Phones.Clear();
+                user.CustomerUsers.Clear();
                 foreach (var created in user.ChatGuestSessions)
                 {
                     created.UserId = null;

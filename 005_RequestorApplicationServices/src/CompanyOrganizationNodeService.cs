@@ -97,7 +97,12 @@ namespace Requestor.Application.Services
             // through this method; the call then does nothing and reports nothing.
             if (_companyOrganizationNodeRepository.Query().Count() > 1) //prevent to delete last access
             {
-                _companyOrganizationNodeRepository.Delete(id);
+                var node = _companyOrganizationNodeRepository.Get(id);
+                // Its users and configuration items' links go with it.
+                node.Users.Clear();
+                node.DepartmentsConfigurationItems.Clear();
+                node.WorkPositionsConfigurationItems.Clear();
+                _companyOrganizationNodeRepository.Delete(node);
                 _unitOfWork.SaveChanges();
             }
         }

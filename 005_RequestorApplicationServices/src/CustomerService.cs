@@ -361,6 +361,10 @@ namespace Requestor.Application.Services
                     _productItemRepository.Delete(pi);
                 }
 
+                // E-mails and phones belong to the customer and go with it.
+                dbCustomer.Emails.Clear();
+                dbCustomer.Phones.Clear();
+
                 // Captured before the delete, because the memberships go away with the customer.
                 List<string> usersToRefresh = dbCustomer.Users.Select(x => x.UserProviderKey).ToList();
 

@@ -138,7 +138,10 @@ namespace Requestor.Application.Services
         /// <param name="id"></param>
         public void DeleteField(int id)
         {
-            _inventoryFieldRepository.Delete(_inventoryFieldRepository.Get(id));
+            var field = _inventoryFieldRepository.Get(id);
+            // The items' values of the field go with it, their chosen items first.
+            field.ConfigurationItems.ToList().ForEach(DeleteConfigurationItemField);
+            _inventoryFieldRepository.Delete(field);
         }
 
         /// <summary>
@@ -419,6 +422,10 @@ namespace Requestor.Application.Services
             // and only reaches the database when a later SaveChanges runs; this method never
             // saves.
             deleteItem.Audits.Clear();
+            // Its relationships and its departments' and work positions' links go with it.
+            deleteItem.ConfigurationItemRelationships.Concat(deleteItem.ConfigurationItemRelationships1).ToList().ForEach(_configurationItemRelationshipRepository.Delete);
+            deleteItem.Departments.Clear();
+            deleteItem.WorkPositions.Clear();
             // An item that still has approvals is refused with an error message and is not removed
             // from the repository. The message lists every approval name, comma separated.
             if (deleteItem.Approvals.Any())

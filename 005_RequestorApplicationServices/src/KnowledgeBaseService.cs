@@ -158,6 +158,8 @@ namespace Requestor.Application.Services
 
         public void DeleteCategory(int id)
         {
+            // The articles whose main category this is go with it.
+            _articleRepository.Query().Where(wh => wh.MainCategoryId == id).Select(sl => sl.Id).ToList().ForEach(DeleteArticle);
             _categoryRepository.Delete(id);
         }
 

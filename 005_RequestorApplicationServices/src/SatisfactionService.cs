@@ -56,6 +56,9 @@ namespace Requestor.Application.Services
         #region Cru
         public void Delete(int id)
         {
+            // The tickets' ratings with this satisfaction go first: the database doesn't cascade them.
+            _ticketMessageSatisfactionRepository.Query().Where(wh => wh.SatisfactionId == id).ToList().ForEach(_ticketMessageSatisfactionRepository.Delete);
+            _ticketSatisfactionRepository.Query().Where(wh => wh.SatisfactionId == id).ToList().ForEach(_ticketSatisfactionRepository.Delete);
             _satisfactionRepository.Delete(id);
             _unitOfWork.SaveChanges();
         }

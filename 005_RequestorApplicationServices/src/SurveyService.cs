@@ -822,11 +822,33 @@ namespace Requestor.Application.Services
         public void DeleteQuestion(int id, int questionId)
         {
             var question = _surveyQuestionRepository.Query().FirstOrDefault(fr => fr.Id == questionId && fr.SurveyId == id);
-            // Stored answers for the question are detached before the question itself is removed.
-            question.SurveyQuestionData.Clear();
-            _surveyQuestionRepository.Delete(question);
+            DeleteQuestion(question);
         
             _unitOfWork.SaveChanges();
+        }
+
+        /// <summary>
+        /// Deletes the question with its stored answers, items and columns, which go first: the database doesn't
+        /// cascade them, since several paths lead from a survey to its answers' rows.
+        /// </summary>
+        private void DeleteQuestion(SurveyQuestion question)
+        {
+            _surveyQuestionItemDataRepository.Query().Where(wh => wh.SurveyQuestionId == question.Id).ToList().ForEach(_surveyQuestionItemDataRepository.Delete);
+            _surveyQuestionDataRepository.Query().Where(wh => wh.SurveyQuestionId == question.Id).ToList().ForEach(_surveyQuestionDataRepository.Delete);
+            _surveyAnswerRepository.Query().Where(wh => wh.SurveyFieldId == question.Id).ToList().ForEach(_surveyAnswerRepository.Delete);
+            _surveyQuestionItemColumnRepository.Query().Where(wh => wh.SurveyQuestionId == question.Id).ToList().ForEach(_surveyQuestionItemColumnRepository.Delete);
+            _surveyQuestionRepository.Delete(question);
+        }
+
+        /// <summary>
+        /// Deletes the survey records with their answers' rows, which go first (see DeleteQuestion).
+        /// </summary>
+        private void DeleteSurveyData(List<SurveyData> surveyData)
+        {
+            var ids = surveyData.Select(sl => sl.Id).ToList();
+            _surveyQuestionItemDataRepository.Query().Where(wh => ids.Contains(wh.SurveyDataId)).ToList().ForEach(_surveyQuestionItemDataRepository.Delete);
+            _surveyQuestionDataRepository.Query().Where(wh => ids.Contains(wh.SurveyDataId)).ToList().ForEach(_surveyQuestionDataRepository.Delete);
+            surveyData.ForEach(_surveyDataRepository.Delete);
         }
 
         /// <summary>
@@ -883,6 +905,8 @@ namespace Requestor.Application.Services
         /// <param name="id">Id of the survey</param>
         public void DeleteSurvey(int id)
         {
+            DeleteSurveyData(_surveyDataRepository.Query().Where(wh => wh.SurveyId == id).ToList());
+            _surveyQuestionRepository.Query().Where(wh => wh.SurveyId == id).ToList().ForEach(DeleteQuestion);
             _surveyRepository.Delete(id);
             _unitOfWork.SaveChanges();
         }
@@ -1055,16 +1079,14 @@ namespace Requestor.Application.Services
         /// Delete all survey for ticket
         /// </summary>
         /// <param name="ticketId">Id of the ticket</param>
-        public void DeleteSurveysForTicket(int ticketId)
+        /// <param name="allSurveys">Every survey's records, as when the ticket is deleted</param>
+        public void DeleteSurveysForTicket(int ticketId, bool allSurveys = false)
         {
             // Only surveys flagged SendAfterReopen lose their records, so the next closure can
             // create and send them again; the others keep their earlier answers and links.
             var surveyData = _surveyDataRepository.Query()
-                .Where(wh => wh.TicketId == ticketId && wh.Survey.SendAfterReopen).ToList();
-            foreach (var data in surveyData)
-            {
-                _surveyDataRepository.Delete(data);
-            }
+                .Where(wh => wh.TicketId == ticketId && (allSurveys || wh.Survey.SendAfterReopen)).ToList();
+            DeleteSurveyData(surveyData);
 
             _unitOfWork.SaveChanges();
         }

@@ -13,6 +13,7 @@ using Requestor.Application.Core.Services;
 using System.Data.Entity;
 
 using Requestor.Application.Core.LuceneStuff;
+using Requestor.IoC;
 
 namespace Requestor.Application.Services
 {
@@ -167,6 +168,13 @@ namespace Requestor.Application.Services
             item.SplitTicketId = null;
           }
 
+
+          // chats linked to the ticket, and its survey records with their answers
+          foreach (var item in _chatSessionInTicketRepository.Query().Where(wh => wh.TicketId == ticketId).ToList())
+          {
+            _chatSessionInTicketRepository.Delete(item);
+          }
+          IoCWorker.Resolve<ISurveyService>().DeleteSurveysForTicket(ticketId, true);
 
           // oops, delete it
           this._ticketRepository.Delete(ticketId);

@@ -95,6 +95,28 @@ namespace Requestor.Tests
         }
 
         [Fact]
+        public void Customer_WithAnEmailAndAPhoneIsDeleted()
+        {
+            var creator = MembershipR.CreateUser("deleter39", "Secret-2026dl", "deleter39@example.com", RolesEnum.Operator, "Dana", "Deleter", null, TimeZoneInfo.Utc).User;
+            var customer = new Customer
+            {
+                Name = "Acme 39",
+                TimeZone = TimeZoneInfo.Utc,
+                Emails = new List<CustomerEmail> { new CustomerEmail { Email = "acme39@example.com" } },
+                Phones = new List<CustomerPhone> { new CustomerPhone { Phone = "+420111000039" } }
+            };
+            IoCWorker.Resolve<ICustomerService>().Insert(customer, creator.UserProviderKey, ActionInterfaceSourceEnum.Web);
+            IoCWorker.Resolve<IUnitOfWork>().SaveChanges();
+            DbContextManager.RemoveCurrentThreadDbContext();
+
+            // In a context of its own, as Customers/Delete does in its request.
+            Assert.True(IoCWorker.Resolve<ICustomerService>().Delete(customer.Id, false, creator.UserProviderKey, ActionInterfaceSourceEnum.Web).Success);
+            DbContextManager.RemoveCurrentThreadDbContext();
+            Assert.Null(IoCWorker.Resolve<ICustomerService>().Get(customer.Id));
+            DbContextManager.RemoveCurrentThreadDbContext();
+        }
+
+        [Fact]
         public void OperatorGroup_GetsAMember()
         {
             var user = MembershipR.CreateUser("groupmember27", "Secret-2026gm", "groupmember27@example.com", RolesEnum.Operator, "Greta", "Member", null, TimeZoneInfo.Utc);

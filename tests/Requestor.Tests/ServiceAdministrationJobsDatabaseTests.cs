@@ -106,6 +106,21 @@ namespace Requestor.Tests
         }
 
         [Fact]
+        public void Survey_WithQuestionsItemsAndColumnsIsDeleted()
+        {
+            var id = Service<ISurveyService>().NewSurvey("Deleted 39", SurveyTypeEnum.Form);
+            Service<ISurveyService>().AddSurveyField(id, SurveyQuestionTypeEnum.Radios);
+            Service<ISurveyService>().AddSurveyField(id, SurveyQuestionTypeEnum.MatrixRadios);
+            DbContextManager.RemoveCurrentThreadDbContext();
+
+            // In a context of its own, as Admin/Surveys/Delete does in its request.
+            Service<ISurveyService>().DeleteSurvey(id);
+            DbContextManager.RemoveCurrentThreadDbContext();
+            Assert.Null(Service<ISurveyRepository>().Get(id));
+            Assert.Empty(Service<ISurveyQuestionRepository>().Query().Where(q => q.SurveyId == id));
+        }
+
+        [Fact]
         public void Category_HoldsAFolderWithAnItemAndLosesTheItem()
         {
             var categories = Service<ICategoryService>();
