@@ -351,7 +351,7 @@ namespace Requestor.Application.Services
                     CalendarSchedulerId = calendarId,
                     SendReminderForEveryone = sendReminderForEveryone,
                     Reminders = reminders,
-                    UniqueId = Guid.NewGuid().ToString() + "@helpdesk.example",
+                    UniqueId = Guid.NewGuid().ToString("N") + "@helpdesk.example", // 49 characters: the column holds 50
                     Tickets = _ticketRepository.Query().Where(wh => ticketIds.Contains(wh.Id)).ToList()
                 };
 

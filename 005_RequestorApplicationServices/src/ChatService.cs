@@ -214,7 +214,7 @@ string color, string buttonBackgroundColor, string buttonColor, string operatorM
         /// <summary>
         /// Removes a profile's dependent rows stage by stage before the profile itself: form
         /// fields, forms with their values, texts, answers, then guest sessions with their
-        /// messages, ticket links and connections. The saves between stages write each stage before
+        /// messages, ticket links and connections, and its bot. The saves between stages write each stage before
         /// the next.
         /// </summary>
         public void Delete(int id)
@@ -271,6 +271,15 @@ string color, string buttonBackgroundColor, string buttonColor, string operatorM
             }
 
             _unitOfWork.SaveChanges();
+
+            // The bot's row is keyed by the profile and doesn't cascade: it is let go first, as
+            // SaveChatBotConfiguration lets an old one go.
+            var chatProfile = _chatProfileRepository.Get(id);
+            if (chatProfile?.BotConfiguration != null)
+            {
+                chatProfile.BotConfiguration = null;
+                _unitOfWork.SaveChanges();
+            }
 
             _chatProfileRepository.Delete(id);
             _unitOfWork.SaveChanges();

@@ -34,7 +34,7 @@ namespace Requestor.Tests
         }
 
         [Fact]
-        public void ChatProfiles_CreatesAProfileAndSavesItsBot()
+        public void ChatProfiles_CreatesAProfileSavesItsBotAndDeletesBoth()
         {
             var controller = new ChatProfilesController(IoCWorker.Resolve<IChatService>());
             var id = RedirectId(controller.Save(0, true, false, "Web chat"));
@@ -49,6 +49,13 @@ namespace Requestor.Tests
             Assert.Equal("Robo", bot.BotName);
             Assert.True(bot.IxlebexConfig.Enabled);
             Assert.Equal("http://localhost/bot", bot.IxlebexConfig.Url);
+            DbContextManager.RemoveCurrentThreadDbContext();
+
+            // The list's delete comes back to the list; the bot's row goes with the profile.
+            var deleted = (RedirectToRouteResult)new ChatProfilesController(IoCWorker.Resolve<IChatService>()).Delete(id);
+            Assert.Equal("Index", deleted.RouteValues["action"]);
+            DbContextManager.RemoveCurrentThreadDbContext();
+            Assert.Null(IoCWorker.Resolve<IChatService>().Get(id));
         }
 
         [Fact]
@@ -89,7 +96,7 @@ namespace Requestor.Tests
         }
 
         [Fact]
-        public void CustomForms_AFormWithTwoFieldsIsBuiltInTheSessionAndSaved()
+        public void CustomForms_AFormWithTwoFieldsIsBuiltInTheSessionSavedAndDeleted()
         {
             var session = new Dictionary<string, object>();
             var sessionState = new Mock<HttpSessionStateBase>();
@@ -98,7 +105,7 @@ namespace Requestor.Tests
             sessionState.Setup(s => s.Remove(It.IsAny<string>())).Callback<string>(k => session.Remove(k));
             var http = new Mock<HttpContextBase>();
             http.Setup(h => h.Session).Returns(sessionState.Object);
-            var controller = new CustomFormsController(IoCWorker.Resolve<ICustomFormService>());
+            var controller = new CustomFormsController(IoCWorker.Resolve<ICustomFormService>(), IoCWorker.Resolve<IUnitOfWork>());
             controller.ControllerContext = new ControllerContext(http.Object, new RouteData(), controller);
 
             var sessionId = (string)((RedirectToRouteResult)controller.New()).RouteValues["session_id"];
@@ -111,6 +118,12 @@ namespace Requestor.Tests
             var form = IoCWorker.Resolve<ICustomFormService>().GetCustomForms().Single(f => f.Name == "Device form");
             Assert.Equal(new[] { "Serial number", "Notes" }, form.CustomFormFields.OrderBy(f => f.Index).Select(f => f.Title));
             Assert.False(session.ContainsKey("CustomForm" + sessionId));
+
+            var fieldIds = form.CustomFormFields.Select(f => f.Id).ToList();
+            controller.Delete(form.Id);
+            DbContextManager.RemoveCurrentThreadDbContext();
+            Assert.DoesNotContain(IoCWorker.Resolve<ICustomFormService>().GetCustomForms(), f => f.Id == form.Id);
+            Assert.All(fieldIds, fieldId => Assert.Null(IoCWorker.Resolve<ICustomFormService>().GetCustomFormField(fieldId)));
         }
 
         [Fact]

@@ -38,6 +38,10 @@ namespace Requestor.Application.Core.Users
             public int? Role { get; set; }
             public int? Language { get; set; }
         }
+
+        /// <summary>
+        /// A separator of '\0' (the import's box left empty) reads CsvHelper's default delimiter, as GetHeader does.
+        /// </summary>
         public ImportXml GetData(string identifierForAsyncAttachments, bool haveHeader,
             int? passwordId,
             AutheticationTypeEnum passwordType,
@@ -58,7 +62,7 @@ namespace Requestor.Application.Core.Users
             if (File.Exists(Path.Combine(ATTACHMENT_AJAX_FOLDER_DISK, identifierForAsyncAttachments)))
             {
                 using (CsvReader csvTable = new CsvReader(new StreamReader(Path.Combine(ATTACHMENT_AJAX_FOLDER_DISK,
-                    identifierForAsyncAttachments)), haveHeader, separator))
+                    identifierForAsyncAttachments)), haveHeader, separator == '\0' ? new CsvHelper.Configuration.Configuration().Delimiter[0] : separator))
                 {
                     while (csvTable.ReadNextRecord())
                     {

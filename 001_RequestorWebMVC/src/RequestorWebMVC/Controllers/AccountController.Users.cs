@@ -54,7 +54,7 @@ namespace RequestorWebMVC.Controllers
             int tagId;
             if (int.TryParse(tagFilter, out tagId))
             {
-                dataRows = dataRows.Where(w => w.Tags.Any(a => a.Id == tagId));
+                dataRows = dataRows.Where(w => w.Tags != null && w.Tags.Any(a => a.Id == tagId));
             }
 
             // Only the row's own columns sort; anything else sorts by user name.

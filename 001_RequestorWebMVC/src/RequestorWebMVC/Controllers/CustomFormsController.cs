@@ -17,10 +17,12 @@ namespace RequestorWebMVC.Controllers
     public class CustomFormsController : Controller
     {
         private readonly ICustomFormService _customFormService;
+        private readonly IUnitOfWork _unitOfWork;
 
-        public CustomFormsController(ICustomFormService customFormService)
+        public CustomFormsController(ICustomFormService customFormService, IUnitOfWork unitOfWork)
         {
             _customFormService = customFormService;
+            _unitOfWork = unitOfWork;
         }
 
         public ActionResult Index()
@@ -108,6 +110,7 @@ namespace RequestorWebMVC.Controllers
         public ActionResult Delete(int id)
         {
             _customFormService.DeleteCustomForm(id);
+            _unitOfWork.SaveChanges();
             SharedStuff.ShowMessage(this, GlobalResources.Global.SuccessfullyDeleted);
             return RedirectToAction("Index");
         }

@@ -29,12 +29,14 @@ namespace RequestorWebMVC.Controllers
         private readonly IEmailNotificationService _emailNotificationService;
         private readonly IServiceService _serviceService;
         private readonly IServiceMailboxRepository _serviceMailboxRepository;
+        private readonly IUnitOfWork _unitOfWork;
 
-        public EmailNotificationsController(IEmailNotificationService emailNotificationService, IServiceService serviceService, IServiceMailboxRepository serviceMailboxRepository)
+        public EmailNotificationsController(IEmailNotificationService emailNotificationService, IServiceService serviceService, IServiceMailboxRepository serviceMailboxRepository, IUnitOfWork unitOfWork)
         {
             _emailNotificationService = emailNotificationService;
             _serviceService = serviceService;
             _serviceMailboxRepository = serviceMailboxRepository;
+            _unitOfWork = unitOfWork;
         }
 
         public ActionResult Index(EmailNotificationTabEnum? tab)
@@ -73,18 +75,21 @@ namespace RequestorWebMVC.Controllers
             }
             _emailNotificationService.InsertOrUpdateEmailNotification(model.Type, model.Language, model.DependsOn,
                 model.MailboxId > 0 ? model.MailboxId : null, model.ServiceId > 0 ? model.ServiceId : null, model.Subject, model.Body);
+            _unitOfWork.SaveChanges();
             SharedStuff.ShowMessage(this, LocalResources.EmailNotifications.Index.EmailNotificationSaved, MessageType.Success);
             return RedirectToAction("Edit", new { type = model.Type, tab, language = model.Language });
         }
 
         /// <summary>
-        /// The stored template of a notification for a language and, when it depends on one, a service or mailbox.
+        /// The stored template of a notification for a language and, when it depends on one, a service or mailbox
+        /// (the names the Edit page's script posts).
         /// </summary>
-        public JsonResult LoadEmailNotification(NotificationResourceEnum type, LanguageEnum language, int? serviceId, int? mailboxId)
+        public JsonResult LoadEmailNotification(NotificationResourceEnum name, LanguageEnum lang, int? serviceId, int? serviceMailboxId, EmailNotificationDependsOnEnum? dependsOn)
         {
             var template = _emailNotificationService.EmailNotificationLanguagesQueryable()
-                .Where(w => w.NotificationResource == type && w.Language == language)
-                .Where(w => mailboxId > 0 ? w.ServiceMailboxId == mailboxId : serviceId > 0 ? w.ServiceId == serviceId : w.ServiceId == null && w.ServiceMailboxId == null)
+                .Where(w => w.NotificationResource == name && w.Language == lang)
+                .Where(w => dependsOn == EmailNotificationDependsOnEnum.ServiceMailbox ? w.ServiceMailboxId == serviceMailboxId
+                    : dependsOn == EmailNotificationDependsOnEnum.Service ? w.ServiceId == serviceId : w.ServiceId == null && w.ServiceMailboxId == null)
                 .FirstOrDefault();
             return Json(new { Subject = template?.Subject ?? "", Body = template?.Body ?? "" }, JsonRequestBehavior.AllowGet);
         }

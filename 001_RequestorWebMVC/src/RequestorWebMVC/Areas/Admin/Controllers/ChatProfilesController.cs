@@ -77,17 +77,19 @@ namespace RequestorWebMVC.Areas.Admin.Controllers
         }
 
         [HttpPost]
-        public JsonResult Delete(int id)
+        public ActionResult Delete(int id)
         {
             _chatService.Delete(id);
-            return Json(new { Success = true });
+            SharedStuff.ShowMessage(this, GlobalResources.Global.SuccessfullyDeleted);
+            return RedirectToAction("Index");
         }
 
         [HttpPost]
-        public JsonResult EnableOrDisable(int id, bool value)
+        public ActionResult EnableOrDisable(int id, bool value)
         {
             _chatService.EnableOrDisable(id, value);
-            return Json(new { Success = true });
+            SharedStuff.ShowMessage(this, GlobalResources.Global.SuccessfullySaved);
+            return RedirectToAction("Index");
         }
 
         public PartialViewResult ChatProfileAutomationTable(int id)

@@ -3,10 +3,12 @@ using System.Linq;
 using System.Linq.Dynamic.Core;
 using System.Web.Mvc;
 using Requestor.Application.Interfaces;
+using Requestor.Domain.Model.Entities;
 using Requestor.Domain.Model.Enumerations;
 using RequestorWebMVC.Areas.Admin.Models;
 using RequestorWebMVC.Models.Administration;
 using RequestorWebMVC.Models.Attributes;
+using RequestorWebMVC.Models.Shared;
 
 namespace RequestorWebMVC.Areas.Admin.Controllers
 {
@@ -30,12 +32,12 @@ namespace RequestorWebMVC.Areas.Admin.Controllers
             return View(new EmailBlackListModel());
         }
 
-        public JsonResult EmailBlackListData(int page, int rows, string sidx, string sord, string Value, EmailBlackListItemTypeEnum? Type, EmailBlackListActionEnum? Action)
+        public JsonResult EmailBlackListData(int page, int rows, string sidx, string sord, string filters, EmailBlackListItemTypeEnum? Type, EmailBlackListActionEnum? Action)
         {
             var query = _emailBlackListService.EmailBlackListItemsQuery();
-            if (!string.IsNullOrEmpty(Value))
+            if (!string.IsNullOrEmpty(filters))
             {
-                query = query.Where(w => w.Value.Contains(Value));
+                query = query.Where(new JqGridFiltersHelper(filters).GetWhereCondition<EmailBlackListItem>());
             }
             if (Type.HasValue)
             {

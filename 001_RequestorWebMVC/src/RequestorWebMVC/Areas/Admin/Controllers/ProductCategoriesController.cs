@@ -100,7 +100,7 @@ namespace RequestorWebMVC.Areas.Admin.Controllers
         public JsonResult Delete(int id)
         {
             _productService.DeleteProductCategory(id);
-            return Json(new { Success = true });
+            return Json(new { Success = true, Message = GlobalResources.Global.SuccessfullyDeleted });
         }
     }
 }

@@ -3,7 +3,9 @@ using System.Linq;
 using System.Linq.Dynamic.Core;
 using System.Web.Mvc;
 using Requestor.Application.Core.Config;
+using Requestor.Application.Core.Users;
 using Requestor.Application.Interfaces;
+using Requestor.Domain.Model.Entities;
 using Requestor.Domain.Model.Enumerations;
 using RequestorWebMVC.Areas.Admin.Models;
 using RequestorWebMVC.Models.Attributes;
@@ -51,10 +53,19 @@ namespace RequestorWebMVC.Areas.Admin.Controllers
             {
                 query = query.Where(w => w.State == State.Value);
             }
-            query = query.OrderBy((string.IsNullOrEmpty(sidx) || sidx == "AutomationEvent" ? "CreatedUtc" : sidx) + (sord == "asc" ? "" : " descending"));
+            // A column of the page that the item has no field for sorts as the default.
+            query = query.OrderBy((sidx == "AutomationEvent" || typeof(WebHookQueueItem).GetProperty(sidx ?? "") == null ? "CreatedUtc" : sidx) + (sord == "asc" ? "" : " descending"));
             var count = query.Count();
+            var timeZone = MembershipR.GetUser().TimeZone;
+            // The scheduler sends an item once, so an item with LastSentUtc was sent one time.
             var result = query.Skip((page - 1) * rows).Take(rows)
-                .Select(s => new { s.Id, s.CreatedUtc, AutomationEvent = s.AutomationEvent.Name, s.Url, s.State, s.LastSentUtc }).ToList();
+                .Select(s => new { s.Id, s.CreatedUtc, s.AutomationEventId, AutomationEvent = s.AutomationEvent.Name, s.Url, s.State, s.LastSentUtc }).ToList()
+                .Select(s => new
+                {
+                    s.Id, s.CreatedUtc, CreateDate = TimeZoneInfo.ConvertTimeFromUtc(s.CreatedUtc, timeZone).ToString(), s.AutomationEventId, s.AutomationEvent, s.Url,
+                    s.State, StateAsString = s.State.ToString(), s.LastSentUtc, SendAttemptsCount = s.LastSentUtc.HasValue ? 1 : 0,
+                    LastSent = s.LastSentUtc.HasValue ? TimeZoneInfo.ConvertTimeFromUtc(s.LastSentUtc.Value, timeZone).ToString() : null
+                }).ToList();
             return Json(new
             {
                 page,
