@@ -174,7 +174,7 @@ namespace RequestorWebMVC.Areas.Admin.Controllers
             var rows1 = logs.Skip((page - 1) * rows).Take(rows).ToList().Select(sl => new { sl.Id, sl.CreatedUtc, Date = TimeZoneInfo.ConvertTimeFromUtc(sl.CreatedUtc, MembershipR.GetUser().TimeZone).ToString(), AutomaticTicketAssignmentName = sl.AutomaticTicketAssignmentName, AutomaticTicketAssignmentId = sl.AutomaticTicketAssignmentId, AutomaticTicketAssignmentIdHasValue = sl.AutomaticTicketAssignmentId.HasValue, TicketId = sl.TicketId, TicketREF = sl.Ticket?.TicketREF, TicketRef = sl.TicketRef, TicketExist = sl.Ticket != null, UserFullName = sl.UserFullName, UserProviderKey = sl.UserProviderKey, UserExist = MembershipR.GetUserByUserProviderKey(sl.UserProviderKey)!=null});
 
 
-            return Json(new { page = page, total = Math.Ceiling((double)logs.Count() / (double)rows), rows = rows1, records = rows1 }, JsonRequestBehavior.AllowGet);
+            return Json(new { page = page, total = Math.Ceiling((double)logs.Count() / (double)rows), rows = rows1, records = logs.Count() }, JsonRequestBehavior.AllowGet);
         }
 
         
