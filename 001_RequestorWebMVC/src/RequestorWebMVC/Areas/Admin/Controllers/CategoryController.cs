@@ -103,6 +103,7 @@ namespace RequestorWebMVC.Areas.Admin.Controllers
                 return RedirectToAction("Edit", "Category", new {area = "Admin", id = id});
             }
 
+            FillModel(model);
             return View(model);
         }
 
@@ -161,6 +162,7 @@ namespace RequestorWebMVC.Areas.Admin.Controllers
                 return Json(true);
             }
 
+            FillModel(model);
             return PartialView("_DialogBasicSettings", model);
         }
 
