@@ -131,6 +131,7 @@ namespace RequestorWebMVC.Areas.Admin.Controllers
                 CustomFieldTitle = model.CustomFieldTitle,
                 Id = model.Id,
                 HintText = model.HintText,
+                Description = model.Descripiton,
                 Required = model.Required,
                 DoNotShow = model.DoNotShow
             }, model.Items?.Where(wh => wh.IsNew).Select(sl => new CustomerFieldItem
