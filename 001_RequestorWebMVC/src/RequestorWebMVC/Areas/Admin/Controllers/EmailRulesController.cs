@@ -240,6 +240,8 @@ namespace RequestorWebMVC.Areas.Admin.Controllers
         /// </summary>
         /// <param name="id">Id of the email rule entity</param>
         /// <returns>RedirectToAction</returns>
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Delete(int id)
         {
             _emailRuleService.Delete(id);
