@@ -93,7 +93,7 @@ namespace RequestorWebMVC.Areas.Admin.Controllers
                 {
                     Id = model.Id,
                     Name = model.Name,
-                    NotificationEmailFilterNotificationResources = model.SelectedNotificationResources.Select(sl => new NotificationEmailFilterNotificationResource() { Resource = (NotificationResourceEnum)sl }).ToList(),
+                    NotificationEmailFilterNotificationResources = model.SelectedNotificationResources?.Select(sl => new NotificationEmailFilterNotificationResource() { Resource = (NotificationResourceEnum)sl }).ToList(),
                     NotificationEmailFilterEmails = model.SelectedEmails.Select(sl => new NotificationEmailFilterEmail() { Email = sl }).ToList(),
                     NotificationEmailFilterEmailDomains = emailDomains.Select(x => new NotificationEmailFilterEmailDomain() { Domain = x }).ToList(),
                 }, model.SelectedMailboxes);
