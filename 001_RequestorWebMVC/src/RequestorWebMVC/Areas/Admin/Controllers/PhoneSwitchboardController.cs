@@ -73,6 +73,7 @@ namespace RequestorWebMVC.Areas.Admin.Controllers
             return Redirect("Fenromex");
         }
 
+        [HttpPost]
         public PartialViewResult AddOrEditLine(string line, string agentId, string userProviderKey)
         {
             if (FENROMEXConfig.loadedConfig.LineHooks.ContainsKey(line))
@@ -94,6 +95,7 @@ namespace RequestorWebMVC.Areas.Admin.Controllers
             }).ToList());
         }
 
+        [HttpPost]
         public PartialViewResult DeleteLine(string line)
         {
             FENROMEXConfig.loadedConfig.LineHooks.Remove(line);
