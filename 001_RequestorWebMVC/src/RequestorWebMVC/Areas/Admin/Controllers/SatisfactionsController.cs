@@ -96,6 +96,7 @@ namespace RequestorWebMVC.Areas.Admin.Controllers
                         options.Add(new SatisfactionOption()
                         {
                             SendNotification = !model.NotitificationOnlyFor || model.SelectedIconsForNotifications.Any(an => an == ic.MyId),
+                            RequireComment = !model.RequeiredCommentForSelectedSatisfaction || model.SelectedIconsRequeiredComment.Any(an => an == ic.MyId),
                             Index = index,
                             Text = ic.Text,
                             Value = index / Convert.ToDouble(ic.Type == 10 ? ic.Type : ic.Type - 1),
@@ -131,6 +132,9 @@ namespace RequestorWebMVC.Areas.Admin.Controllers
                     NotitificationOnlyFor = model.NotitificationOnlyFor,
                     OptionType = (IconTypeEnum)model.NumberOfIcons,
                     TextAfterFilling = model.TextAfterFilling,
+                    RedirectUrl = model.RedirectUrl,
+                    ActionAfterFill = (ActionAfterFillEnum?)model.ActionAfterFill,
+                    RequeiredCommentForSelectedSatisfaction = model.RequeiredCommentForSelectedSatisfaction,
                     DisableLinkForOperator = model.DisableLinkForOperator,
                     MetricsType = model.ShowNps
                         ? SatisfactionMetricsEnum.Nps
