@@ -68,6 +68,10 @@ namespace RequestorWebMVC.Areas.Admin.Controllers
         }
         if (!error)
         {
+          if (!model.SqlAccounts)
+          {
+            model.AzureActiveDirectory = false;
+          }
           // Both e-mail logon and cloud directory sign-in identify users by e-mail, so uniqueness
           // is forced on before the check below.
           if (model.SqlLogOnType == RequestorConfig.AuthentificationModulesConfig.SqlLoginTypeEnum.EmailAndPassword)
