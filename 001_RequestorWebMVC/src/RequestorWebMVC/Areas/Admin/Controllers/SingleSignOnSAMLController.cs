@@ -39,6 +39,7 @@ namespace RequestorWebMVC.Areas.Admin.Controllers
     }
 
     [HttpPost]
+    [ValidateAntiForgeryToken]
     public ActionResult Index(SingleSignOnSAMLModel model)
     {
       if (ModelState.IsValid)
