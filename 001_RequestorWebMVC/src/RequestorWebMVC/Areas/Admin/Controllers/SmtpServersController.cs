@@ -78,6 +78,7 @@ namespace RequestorWebMVC.Areas.Admin.Controllers
         }
 
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult New(SmtpServerModel model)
         {
             CheckModel(model);
@@ -134,6 +135,7 @@ namespace RequestorWebMVC.Areas.Admin.Controllers
         }
 
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Edit(SmtpServerModel model)
         {
             CheckModel(model);
@@ -169,6 +171,8 @@ namespace RequestorWebMVC.Areas.Admin.Controllers
             return View(model);
         }
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Delete(int id)
         {
             _smtpServerService.DeleteSmtpServer(id);
@@ -176,12 +180,16 @@ namespace RequestorWebMVC.Areas.Admin.Controllers
             return RedirectToAction("Index");
         }
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public JsonResult SetDefaultSmtpServer(int smtpServerId)
         {
             _smtpServerService.SetDefaultSmtpServer(smtpServerId);
             return Json(true);
         }
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public JsonResult DisableOrEnable(int id, bool enable)
         {
             _smtpServerService.DisableOrEnableSmtpServer(id, enable);
@@ -355,6 +363,8 @@ namespace RequestorWebMVC.Areas.Admin.Controllers
         }
 
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public JsonResult SetSmtpLogHistoryDays(int days)
         {
             RequestorConfig.loadedConfig.ClearLogsSettings.SmtpHistoryDays = days;
@@ -377,6 +387,7 @@ namespace RequestorWebMVC.Areas.Admin.Controllers
 
         [HttpPost]
         [ValidateInput(false)]
+        [ValidateAntiForgeryToken]
         public ActionResult Options(EmailsOptionsModel model)
         {
             if (ModelState.IsValid)
@@ -490,6 +501,8 @@ namespace RequestorWebMVC.Areas.Admin.Controllers
             });
         }
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult DeleteEmailQueueItem(int id)
         {
             if(_emailQueueService.Delete(id))
