@@ -138,6 +138,17 @@ namespace Requestor.Tests
         }
 
         [Fact]
+        public void Category_NewWithErrors_OffersTheServicesAgain()
+        {
+            var controller = new RequestorWebMVC.Areas.Admin.Controllers.CategoryController(Service<ICategoryService>(), Service<IServiceService>());
+            controller.ModelState.AddModelError("Name", "required");
+
+            var result = Assert.IsType<ViewResult>(controller.New(new RequestorWebMVC.Areas.Admin.Models.BasicSettingsCategoryModel()));
+
+            Assert.NotNull(((RequestorWebMVC.Areas.Admin.Models.BasicSettingsCategoryModel)result.Model).Services);
+        }
+
+        [Fact]
         public void SupportCentre_CategoryMovesToAnotherArea()
         {
             var centre = Service<ISupportCentreService>();
@@ -154,6 +165,25 @@ namespace Requestor.Tests
             var saved = Service<ISupportCentreService>().GetCategory(category.Id);
             Assert.Equal(hardware.Id, saved.SupportCentreAreaId);
             Assert.Equal("Printers", saved.SupportCentreCategoryResources.Single().Name);
+        }
+
+        [Fact]
+        public void SupportCentre_ArticleOpensForEditingInItsOwnCategory()
+        {
+            var centre = Service<ISupportCentreService>();
+            centre.NewArea("Guides", "How-tos", "cs-CZ", null, null);
+            var area = centre.AreasQueryable().ToList().Single(a => a.SupportCentreAreaResources.Any(r => r.Name == "Guides"));
+            centre.NewCategory(area.Id, "cs-CZ", "Accounts", "Sign-in and passwords");
+            centre.NewCategory(area.Id, "cs-CZ", "Networks", "Wi-Fi and VPN");
+            var networks = centre.CategoriesQueryable().ToList().Single(c => c.SupportCentreCategoryResources.Any(r => r.Name == "Networks"));
+            centre.NewArticle(networks.Id, "cs-CZ", "Joining the VPN", "Open the client and sign in.", false, "Admin", null);
+            var article = centre.ArticlesQueryable().ToList().Single(a => a.SupportCentreArticleResources.Any(r => r.Name == "Joining the VPN"));
+            DbContextManager.RemoveCurrentThreadDbContext();
+
+            var model = (RequestorWebMVC.Areas.Admin.Models.SupportCentreArticleModel)((ViewResult)new RequestorWebMVC.Areas.Admin.Controllers.SupportCentreController(Service<ISupportCentreService>()).EditArticle(article.Id)).Model;
+
+            Assert.Equal(networks.Id, model.SelectedCategory);
+            Assert.Equal(networks.Id.ToString(), model.Categories.Single(c => c.Selected).Value);
         }
 
         [Fact]

@@ -340,11 +340,11 @@ namespace RequestorWebMVC.Areas.Admin.Controllers
                 Id = id,
                 Categories = _supportCentreService.CategoriesQueryable().ToList().Select(sl => new SelectListItem
                 {
-                    Selected = sl.Id == id,
+                    Selected = sl.Id == article.SupportCentreCategoryId,
                     Text = sl.SupportCentreCategoryResources.FirstOrDefault().Name,
                     Value = sl.Id.ToString()
                 }).ToList(),
-                SelectedCategory = id,
+                SelectedCategory = article.SupportCentreCategoryId,
                 Description = article.SupportCentreArticleResources.FirstOrDefault()?.Description,
                 Name = article.SupportCentreArticleResources.FirstOrDefault()?.Name,
             };
