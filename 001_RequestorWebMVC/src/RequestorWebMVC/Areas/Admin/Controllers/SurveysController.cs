@@ -387,6 +387,7 @@ namespace RequestorWebMVC.Areas.Admin.Controllers
         }
         
        
+        [HttpPost]
         public ActionResult Delete(int id)
         {
             _surveyService.DeleteSurvey(id);
