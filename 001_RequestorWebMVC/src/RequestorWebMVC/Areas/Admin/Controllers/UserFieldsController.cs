@@ -115,6 +115,7 @@ namespace RequestorWebMVC.Areas.Admin.Controllers
                     Title = sl.Title
                 }).ToList(),
                 CustomFieldTitle = model.CustomFieldTitle,
+                Description = model.Descripiton,
                 Id = model.Id,
                 HintText = model.HintText,
                 Required = model.Required,
