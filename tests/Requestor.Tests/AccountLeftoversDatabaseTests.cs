@@ -85,5 +85,31 @@ namespace Requestor.Tests
             Assert.Equal((int)RolesEnum.EndUser, row.GetType().GetProperty("Role").GetValue(row));
             DbContextManager.RemoveCurrentThreadDbContext();
         }
+
+        [Fact]
+        public void JwtSignOn_RefusesATokenPastItsExpiry()
+        {
+            MembershipR.CreateUser("jwtuser27", "Secret-2026jw", "jwtuser27@example.com", RolesEnum.EndUser, "Jana", "Token", null, TimeZoneInfo.Utc);
+            DbContextManager.RemoveCurrentThreadDbContext();
+            var savedSso = SingleSignOnConfig.loadedConfig;
+            SingleSignOnConfig.loadedConfig = new SingleSignOnConfig { JWTTurnOn = true, JWTSharedSecret = "shared-secret-27", JWTIdentificationData = IdentificationDataEnum.Email };
+            try
+            {
+                Func<string, string> base64Url = text => Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(text)).TrimEnd('=').Replace('+', '-').Replace('/', '_');
+                // Signed as the portal signs it, issued two hours ago and expired an hour ago.
+                var expired = (long)(DateTime.UtcNow.AddHours(-1) - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalSeconds;
+                var unsigned = base64Url("{\"alg\":\"HS256\",\"typ\":\"JWT\"}") + "." + base64Url("{\"sub\":\"jwtuser27@example.com\",\"iat\":" + (expired - 3600) + ",\"exp\":" + expired + "}");
+                var controller = new RequestorWebMVC.Areas.ExternalAccounts.Controllers.SingleSignOnJWTController();
+
+                var result = Assert.IsType<ViewResult>(controller.Index(unsigned + "." + controller.SignToken(unsigned, "shared-secret-27"), null));
+
+                Assert.Equal("JWT Token is expired or not yet valid.", ((RequestorWebMVC.Areas.ExternalAccounts.Models.SingleSignOnJWTModel)result.Model).ErrorMessage);
+            }
+            finally
+            {
+                SingleSignOnConfig.loadedConfig = savedSso;
+                DbContextManager.RemoveCurrentThreadDbContext();
+            }
+        }
     }
 }

@@ -78,6 +78,13 @@ namespace RequestorWebMVC.Areas.ExternalAccounts.Controllers
                                 // Decode
                                 var json = JObject.Parse(GetStringFromBase64(StringEnvelope));
 
+                                var nowSeconds = (long)(DateTime.UtcNow - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalSeconds;
+                                if ((json["exp"] != null && json["exp"].Value<long>() <= nowSeconds) || (json["nbf"] != null && json["nbf"].Value<long>() > nowSeconds))
+                                {
+                                    errorOccured = true;
+                                    model.ErrorMessage = "JWT Token is expired or not yet valid.";
+                                }
+
                                 // Get User
 
                                 var userData = string.Empty;
@@ -120,7 +127,7 @@ namespace RequestorWebMVC.Areas.ExternalAccounts.Controllers
                                         {
                                             AccountController.SetAuthCookie(user.UserName, false, user.UserProviderKey, false);
 
-                                            if (!string.IsNullOrEmpty(returnUrl))
+                                            if (!string.IsNullOrEmpty(returnUrl) && Url.IsLocalUrl(returnUrl))
                                             {
                                                 return Redirect(returnUrl);
                                             }
@@ -191,11 +198,18 @@ namespace RequestorWebMVC.Areas.ExternalAccounts.Controllers
                     HttpWebRequest webRequest = (HttpWebRequest)WebRequest.Create(StringBearerURL);
                     webRequest.Headers.Add("Authorization","Bearer " + token);
                     webRequest.Method = "GET";
-                    using (var streamReader = new StreamReader(webRequest.GetResponse().GetResponseStream()))
+                    try
                     {
-                        var oSerializer = new JavaScriptSerializer();
-                        var sResult = streamReader.ReadToEnd();
-                        return (SSOResponse)oSerializer.Deserialize(sResult, typeof(SSOResponse));
+                        using (var streamReader = new StreamReader(webRequest.GetResponse().GetResponseStream()))
+                        {
+                            var oSerializer = new JavaScriptSerializer();
+                            var sResult = streamReader.ReadToEnd();
+                            return (SSOResponse)oSerializer.Deserialize(sResult, typeof(SSOResponse));
+                        }
+                    }
+                    catch (WebException ex)
+                    {
+                        return new SSOResponse() { success = false, message = ex.Message };
                     }
                 }
                 else
