@@ -60,7 +60,7 @@ namespace RequestorWebMVC.Areas.ExternalAccounts.Controllers
                                     
                                     AccountController.SetAuthCookie(user.UserName, false, user.UserProviderKey, true);
 
-                                    if (!string.IsNullOrEmpty(Request.Form["returnUrl"]))
+                                    if (!string.IsNullOrEmpty(Request.Form["returnUrl"]) && Url.IsLocalUrl(Request.Form["returnUrl"]))
                                     {
                                         return Redirect(Request.Form["returnUrl"]);
                                     }
