@@ -236,6 +236,11 @@ namespace RequestorWebMVC.Areas.Inventory.Controllers
                                                     }
                                                 }
 
+                                                if (select.Selected && select.SelectedVendor)
+                                                {
+                                                    writer.Write(separator);
+                                                }
+
                                                 if (select.SelectedVendor)
                                                 {
                                                     if (field.ValueVendorId != null)
