@@ -197,18 +197,16 @@ WriteLiteral(">");
             
             #line default
             #line hidden
-WriteLiteral("</a>\r\n                    <a");
+WriteLiteral("</a>\r\n                    ");
 
-WriteAttribute("href", Tuple.Create(" href=\"", 1289), Tuple.Create("\"", 1339)
             
             #line 31 "..\..\Areas\Inventory\Views\Impacts\_TableImpact.cshtml"
-, Tuple.Create(Tuple.Create("", 1296), Tuple.Create<System.Object, System.Int32>(Url.Action("Delete", new { id = item.Id})
-, 1296), false)
-);
+ using (Html.BeginForm("Delete", "Impacts", new { id = item.Id }, FormMethod.Post, new { @class = "inline" }))
+{
 
-WriteLiteral(" class=\"deleteLink\"");
-
-WriteLiteral(">");
+#line default
+#line hidden
+WriteLiteral("<input type=\"submit\" value=\"");
 
             
             #line 31 "..\..\Areas\Inventory\Views\Impacts\_TableImpact.cshtml"
@@ -217,7 +215,10 @@ WriteLiteral(">");
             
             #line default
             #line hidden
-WriteLiteral("</a>\r\n                </td>\r\n            </tr>\r\n");
+WriteLiteral("\" />");
+
+}
+WriteLiteral("\r\n                </td>\r\n            </tr>\r\n");
 
             
             #line 34 "..\..\Areas\Inventory\Views\Impacts\_TableImpact.cshtml"

@@ -62,6 +62,7 @@ namespace RequestorWebMVC.Areas.Inventory.Controllers
             return Json("Ok");
         }
 
+        [HttpPost]
         public ActionResult Delete(int id)
         {
             _inventoryService.DeleteImpact(id);
