@@ -54,7 +54,7 @@ namespace RequestorWebMVC.Areas.Inventory.Controllers
                 Id = c.Id,
                 Name = "<a href=\"" + Url.Action("Edit", new {id = c.Id}) + "\" >" + System.Web.HttpUtility.HtmlEncode(c.Name) + "</a>",
                 Category = c.Category.Name,
-                Producer = c.Producer,
+                Producer = System.Web.HttpUtility.HtmlEncode(c.Producer),
                 Actions = ""
             });
 
