@@ -34,10 +34,10 @@ namespace RequestorWebMVC.Areas.Inventory.Controllers
             {
                 Id = c.Id,
                 Name = "<a href=\"" + Url.Action("Edit", new { id = c.Id }) + "\" >" + System.Web.HttpUtility.HtmlEncode(c.Name) + "</a>",
-                ContactPerson = c.ContactPerson,
-                Emails = c.Emails,
-                Telephones = c.Phones,
-                www = c.Web,
+                ContactPerson = System.Web.HttpUtility.HtmlEncode(c.ContactPerson),
+                Emails = System.Web.HttpUtility.HtmlEncode(c.Emails),
+                Telephones = System.Web.HttpUtility.HtmlEncode(c.Phones),
+                www = System.Web.HttpUtility.HtmlEncode(c.Web),
                 Actions = ""
             });
             
