@@ -232,8 +232,8 @@ namespace RequestorWebMVC.Areas.Reports.Controllers
                             {
                                 var tickSource = (TicketSourceEnum) values.GetValue(index);
 
-                                // When the period has no group, this column adds no cells to the
-                                // row.
+                                // When the period has no group, this column adds a zero for each
+                                // cell of the row.
                                 if (groupBy != null)
                                 {
                                     // Each group object must expose a property named
@@ -249,6 +249,10 @@ namespace RequestorWebMVC.Areas.Reports.Controllers
                                         ? groupBy.GetType().GetProperty("TicketSource" + tickSource.ToString()).GetValue(groupBy)
                                             .ToString()
                                         : "0");
+                                }
+                                else
+                                {
+                                    row.Fields.Add("0");
                                 }
                             }
                         }
@@ -271,6 +275,10 @@ namespace RequestorWebMVC.Areas.Reports.Controllers
                                         ? groupBy.GetType().GetProperty("TicketType" + tickType.ToString()).GetValue(groupBy)
                                             .ToString()
                                         : "0");
+                                }
+                                else
+                                {
+                                    row.Fields.Add("0");
                                 }
                             }
                         }
@@ -297,6 +305,10 @@ namespace RequestorWebMVC.Areas.Reports.Controllers
                                             .ToString()
                                         : "0");
                                 }
+                                else
+                                {
+                                    row.Fields.Add("0");
+                                }
                             }
                         }
                         else if (reportColumn.ColumnFieldType ==
@@ -311,6 +323,10 @@ namespace RequestorWebMVC.Areas.Reports.Controllers
                                     ? groupBy.GetType().GetProperty("CustomerIdWithOut").GetValue(groupBy).ToString()
                                     : "0");
                             }
+                            else
+                            {
+                                row.Fields.Add("0");
+                            }
 
                             foreach (var customer in reportModel.AllCustomers)
                             {
@@ -324,6 +340,10 @@ namespace RequestorWebMVC.Areas.Reports.Controllers
                                             .ToString()
                                         : "0");
                                 }
+                                else
+                                {
+                                    row.Fields.Add("0");
+                                }
                             }
                         }
                         else if (reportColumn.ColumnFieldType == ColumnFieldEnum.TicketCountAdd)
@@ -333,6 +353,10 @@ namespace RequestorWebMVC.Areas.Reports.Controllers
                                 row.Fields.Add(groupBy != null
                                     ? groupBy.GetType().GetProperty("TicketCountAdd").GetValue(groupBy).ToString()
                                     : "0");
+                            }
+                            else
+                            {
+                                row.Fields.Add("0");
                             }
                         }
                         else if (reportColumn.ColumnFieldType == ColumnFieldEnum.TicketCountClosed) //закрытые/решенные даты
@@ -346,6 +370,10 @@ namespace RequestorWebMVC.Areas.Reports.Controllers
                                         .ToString()
                                     : "0");
                             }
+                            else
+                            {
+                                row.Fields.Add("0");
+                            }
                         }
                         else if (reportColumn.ColumnFieldType == ColumnFieldEnum.TicketCountSolved)
                         {
@@ -355,6 +383,10 @@ namespace RequestorWebMVC.Areas.Reports.Controllers
                                     ? groupBySolved.GetType().GetProperty("TicketCountSolved").GetValue(groupBySolved)
                                         .ToString()
                                     : "0");
+                            }
+                            else
+                            {
+                                row.Fields.Add("0");
                             }
                         }
                         else if ((int) reportColumn.ColumnFieldType == 301) // Sla в рамках
