@@ -335,7 +335,7 @@ namespace RequestorWebMVC.Areas.Reports.Controllers
                         var lazyYear = fCollection[expGDate];
 
                         if (lazyYear != null && IsSafeSqlName(expGDate))
-                            query += $" WHERE {expGDate} = DATEPART(yyyy,'{lazyYear.Replace("'", "''")}', 101)";
+                            query += $" WHERE {expGDate} = DATEPART(yyyy, CONVERT(datetime, '{lazyYear.Replace("'", "''")}', 101))";
                     }
 
                 }
@@ -503,7 +503,7 @@ namespace RequestorWebMVC.Areas.Reports.Controllers
                         var lazyYear = fCollection[expGDate];
 
                         if (lazyYear != null && IsSafeSqlName(expGDate))
-                            query += $" WHERE {expGDate} = DATEPART(yyyy,'{lazyYear.Replace("'", "''")}', 101)";
+                            query += $" WHERE {expGDate} = DATEPART(yyyy, CONVERT(datetime, '{lazyYear.Replace("'", "''")}', 101))";
                     }
 
                 }
