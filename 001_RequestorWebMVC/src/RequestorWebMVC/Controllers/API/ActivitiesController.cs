@@ -90,9 +90,10 @@ namespace RequestorWebMVC.Controllers.API
             if (!user.IsAdministrator)
                 return BadRequest("Insufficient rights.");
 
-            // The result is used without a null check, so an unknown Id fails while the response
-            // is being built.
+            // An unknown Id yields a not-found response.
             var activity = _activityService.Get(id);
+            if (activity == null)
+                return NotFound();
 
             return Ok(new GetActivityResult
                 {
