@@ -221,6 +221,20 @@ namespace Requestor.Tests
         }
 
         [Fact]
+        public async Task ApiBasicAuthentication_ChallengesATokenOfAnotherScheme()
+        {
+            var request = new HttpRequestMessage(HttpMethod.Get, "http://localhost/api/tickets");
+            request.SetRequestContext(new HttpRequestContext());
+            request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", "eyJhbGciOiJIUzI1NiJ9.e30.c2lnbg");
+            var handler = new BasicAuthMessageHandler { PrincipalProvider = new Mock<IProvidePrincipal>().Object, InnerHandler = new ApiAction() };
+
+            var response = await new HttpMessageInvoker(handler).SendAsync(request, CancellationToken.None);
+
+            Assert.Equal(HttpStatusCode.Unauthorized, response.StatusCode);
+            Assert.Equal("Basic", response.Headers.WwwAuthenticate.Single().Scheme);
+        }
+
+        [Fact]
         public void TwoFactorSetup_TheAuthenticatorsCurrentCodeSignsInAndOthersAreRefused()
         {
             RequestorConfig saved = RequestorConfig.loadedConfig;

@@ -25,7 +25,7 @@ namespace RequestorWebMVC.Controllers.API.BasicAuthentication
         protected override Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken cancellationToken)
         {
             AuthenticationHeaderValue authValue = request.Headers.Authorization;
-            if (authValue != null && !string.IsNullOrWhiteSpace(authValue.Parameter))
+            if (authValue != null && string.Equals(authValue.Scheme, BasicAuthResponseHeaderValue, StringComparison.OrdinalIgnoreCase) && !string.IsNullOrWhiteSpace(authValue.Parameter))
             {
                 var credentials = ParseAuthorizationHeader(authValue.Parameter);
                 if (credentials != null)
@@ -59,7 +59,15 @@ namespace RequestorWebMVC.Controllers.API.BasicAuthentication
         /// </summary>
         private NetworkCredential ParseAuthorizationHeader(string authHeader)
         {
-            string[] credentials = Encoding.UTF8.GetString(Convert.FromBase64String(authHeader)).Split(new[] { ':' }, 2);
+            string[] credentials;
+            try
+            {
+                credentials = Encoding.UTF8.GetString(Convert.FromBase64String(authHeader)).Split(new[] { ':' }, 2);
+            }
+            catch (FormatException)
+            {
+                return null;
+            }
 
             if (credentials.Length != 2 || string.IsNullOrEmpty(credentials[0])) return null;
             string domain = null;
