@@ -29,7 +29,6 @@ public class MobileDeviceController : BaseApiController
         return Ok();
     }
 
-    [AllowAnonymous]
     [HttpPost]
     public IHttpActionResult UnregisterDevice(UnregisterDevicePost device)
     {
