@@ -82,6 +82,8 @@ namespace RequestorWebMVC.Controllers.API
             GetUser();
 
             var project = _trackTimeGroupService.TrackTimeGroupsQueryable().FirstOrDefault(f => f.Id == id);
+            if (project is null)
+                return NotFound();
 
             return Ok(
                 new GetTrackTimeProjectResult
