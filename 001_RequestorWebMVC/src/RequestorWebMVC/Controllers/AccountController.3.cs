@@ -52,6 +52,10 @@ namespace RequestorWebMVC.Controllers
             OperationMessage message = null;
             MembershipUserR muCurrent = MembershipR.GetUserByUserProviderKey(model.UserProviderKey);
             MembershipUserR mu = MembershipR.GetUser();
+            if (!(mu.UserProviderKey == model.UserProviderKey || mu.IsOperator || mu.IsAdministrator))
+            {
+                return new HttpStatusCodeResult(System.Net.HttpStatusCode.Forbidden, "Access denied");
+            }
 
             //Gets if fields are valid
             AreRegistrationFieldsValid(model.Fields, model.UserProviderKey, true, muCurrent.User.AccountStorage == UserAccountStorageEnum.SQL && string.IsNullOrEmpty(muCurrent.User.Email));
@@ -216,7 +220,11 @@ namespace RequestorWebMVC.Controllers
                 if (userCreator.UserProviderKey == userProviderKey || userCreator.IsOperator || userCreator.IsAdministrator)
                 {
                     MembershipUserR user = MembershipR.GetUserByUserProviderKey(userProviderKey);
-                    if (user.User.SecondaryEmails.Select(x => x.Email.Trim().ToLower()).Contains(email.ToLower()))
+                    if (!(user.User.GetUserManager() is SQLUserManager))
+                    {
+                        message = "User account is not a Requestor SQL account.";
+                    }
+                    else if (user.User.SecondaryEmails.Select(x => x.Email.Trim().ToLower()).Contains(email.ToLower()))
                     {
                         (user.User.GetUserManager() as SQLUserManager).SetAsPrimaryEmail(userProviderKey, email);
                         user.User.LastUpdatedUtc = DateTime.UtcNow;
