@@ -369,7 +369,7 @@ namespace RequestorWebMVC.Controllers
                 || (logUser.IsOperator && (selectedUser.IsEndUser || selectedUser.IsSmartUser))
                 )
             {
-                return PartialView("_UserRolesReadOnly", logUser);
+                return PartialView("_UserRolesReadOnly", selectedUser);
             }
 
             return null;
@@ -458,7 +458,8 @@ namespace RequestorWebMVC.Controllers
                 }
                 else if ((model.Role == UserRolesModel.AccountRolesEnum.Administrator
                  || model.Role == UserRolesModel.AccountRolesEnum.SuperOperator
-                 || model.Role == UserRolesModel.AccountRolesEnum.Operator)//only administrator can add as these profiles
+                 || model.Role == UserRolesModel.AccountRolesEnum.Operator//only administrator can add as these profiles
+                 || !(selectedUser.IsEndUser || selectedUser.IsSmartUser))//operators can edit only end users and smart users
                  && !loggedUser.IsAdministrator)
                 {
                     result = new OperationMessage("Access denied.", MessageType.Error);
