@@ -89,6 +89,11 @@ namespace RequestorWebMVC.Controllers
 			MembershipUserR user = MembershipR.GetUserByUserProviderKey(model.UserProviderKey);
 			MembershipUserR loggedUser = MembershipR.GetUser();
 
+			if (!loggedUser.IsAdministrator && !(loggedUser.IsOperator && (user.IsEndUser || user.IsSmartUser)))
+			{
+				ModelState.AddModelError("UserProviderKey", "You have no right to change the user groups.");
+			}
+
 			if (model.SelectedDepartmentIds != null && model.SelectedDepartmentIds.Any())
 			{
 				if (model.SelectedWorkPositionIds == null || !model.SelectedWorkPositionIds.Any())
