@@ -589,7 +589,7 @@ namespace RequestorWebMVC.Controllers
                 catch (Exception ex)
                 {
                     Logs.AddErrorLog("SendPassword Exception: " + ex.Message);
-                    return Json(new { success = true, msg = new OperationMessage(ex.ToString(), MessageType.Error) });
+                    return Json(new { success = true, msg = new OperationMessage(ControllerResources.AccountController.SomeErrorOccured, MessageType.Error) });
                 }
             }
 
