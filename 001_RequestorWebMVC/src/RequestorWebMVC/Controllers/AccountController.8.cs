@@ -348,6 +348,11 @@ namespace RequestorWebMVC.Controllers
             if (model.Id != -1)
             {
                 signature = _userDetailService.GetUserSignature(model.Id);
+                var signatureOwner = MembershipR.GetUserByUserProviderKey(signature.UserId, false);
+                if (!(signature.UserId == loggedUser.UserProviderKey || loggedUser.IsAdministrator || (loggedUser.IsOperator && !signatureOwner.IsOperator)))
+                {
+                    return Json(new OperationMessage("Access denied.", MessageType.Error));
+                }
             }
 
             signature.Title = model.Title;
@@ -416,6 +421,13 @@ namespace RequestorWebMVC.Controllers
         [HttpPost]
         public JsonResult DeactivateTOTPAuthentication(string id)
         {
+            var loggedUser = MembershipR.GetUser();
+            var selectedUser = MembershipR.GetUserByUserProviderKey(id, false);
+            if (!(id == loggedUser.UserProviderKey || loggedUser.IsAdministrator || (loggedUser.IsOperator && !selectedUser.IsOperator)))
+            {
+                return Json(new OperationMessage("Access denied.", MessageType.Error));
+            }
+
             _multiFactorAuthenticationService.DisableTOTPAuthentication(id);
 
             return Json("Ok");           
@@ -424,6 +436,17 @@ namespace RequestorWebMVC.Controllers
         [HttpPost]
         public JsonResult ActivateTOTPAuthentication(string id, string authenticationCode, string encryptedSecretKey)
         {
+            var loggedUser = MembershipR.GetUser();
+            var selectedUser = MembershipR.GetUserByUserProviderKey(id, false);
+            if (!(id == loggedUser.UserProviderKey || loggedUser.IsAdministrator || (loggedUser.IsOperator && !selectedUser.IsOperator)))
+            {
+                return Json(new
+                {
+                    CheckResult = false,
+                    ErrorMessage = "Access denied."
+                });
+            }
+
             string checkResultErrorMessage;
             var checkResult = MultiFactorAuthenticationHelper.CheckTOTPAuthenticationCode(authenticationCode, encryptedSecretKey, out checkResultErrorMessage);
 
