@@ -137,18 +137,21 @@ namespace RequestorWebMVC.Controllers
 			// queries.
 			var userEmail = Requestor.Application.Core.Users.MembershipR.GetUserByUserProviderKey(userProviderKey)?.Email;
 			TableSalesForceModel model = new TableSalesForceModel();
+			if (!ExternalServicesConfig.loadedConfig.SalesForce.Active)
+			{
+				return PartialView("_CustomerSalesForce", model);
+			}
 
 			var auth = new AuthenticationClient();
-			// Every call refreshes the access token and saves config, so a revoked refresh token
-			// makes this throw before any query runs.
+			// Every call while active refreshes the access token and saves config, so a revoked
+			// refresh token makes this throw before any query runs.
 			await auth.TokenRefreshAsync(
 				ExternalServicesConfig.loadedConfig.SalesForce.Key,
 				ExternalServicesConfig.loadedConfig.SalesForce.RefreshToken);
 			ExternalServicesConfig.loadedConfig.SalesForce.ApiVersion = auth.ApiVersion;
 			ExternalServicesConfig.loadedConfig.SalesForce.AccessToken = auth.AccessToken;
 			ExternalServicesConfig.loadedConfig.SalesForce.InstanceUrl = auth.InstanceUrl;
-			// Marks the integration active again after a successful refresh, even if it was logged
-			// out.
+			// Keeps the integration marked active after a successful refresh.
 			ExternalServicesConfig.loadedConfig.SalesForce.Active = true;
 			ExternalServicesConfig.loadedConfig.Save();
 			var client = new ForceClient(
@@ -219,6 +222,10 @@ namespace RequestorWebMVC.Controllers
 			// Looks up the submitter and returns a null email when the key does not match a user.
 			var submitterEmail = Requestor.Application.Core.Users.MembershipR.GetUserByUserProviderKey(submitterKey)?.Email;
 			TableSalesForceModel model = new TableSalesForceModel();
+			if (!ExternalServicesConfig.loadedConfig.SalesForce.Active)
+			{
+				return PartialView("_TableSalesForce", model);
+			}
 
 			var auth = new AuthenticationClient();
 			await auth.TokenRefreshAsync(
