@@ -714,7 +714,6 @@ namespace RequestorWebMVC.Controllers
 			return Json("Ok");
 		}
 
-		[AllowAnonymous]
 		[OutputCache(Duration = 0)]
 		public FileResult GetAttachment(string id, string fileName, string contentType)
 		{
