@@ -140,18 +140,16 @@ namespace RequestorWebMVC.Controllers
                             {
                                 if (!string.IsNullOrEmpty(key))
                                 {
-                                    if (!_tagService.TagNameExists(key, TagTypeEnum.UserAndCompany))
+                                    if (!_tagService.TagNameExists(key.ToLower(), TagTypeEnum.UserAndCompany))
                                     {
                                         _tagService.CreateTag(key, TagTypeEnum.UserAndCompany);
                                     }
                                 }
                             }
 
-                            // Every posted value, including empty strings skipped above, becomes a
-                            // tag row. TagId and Tag are both looked up by NameLower equal to the
-                            // raw value, so a value with capitals matches only if the stored
-                            // lower-case name equals it exactly.
-                            customerDB.CustomerTags = fieldItem.StringValues.Select(sl =>
+                            // Every non-empty posted value becomes a tag row. TagId and Tag are
+                            // both looked up by NameLower equal to the lower-cased value.
+                            customerDB.CustomerTags = fieldItem.StringValues.Where(x => !string.IsNullOrEmpty(x)).Select(x => x.ToLower()).Select(sl =>
                             new CustomerTag
                             {
                                 CreationDateUtc = DateTime.UtcNow,
@@ -447,6 +445,7 @@ namespace RequestorWebMVC.Controllers
             return CustomerAttachments.UploadAttachmentAjax(chunk, name, identifierForAsyncAttachments, inputStream);
         }
 
+        [HttpPost]
         public JsonResult DeleteAttachment(int id)
         {
             var user = MembershipR.GetUser();
@@ -456,7 +455,7 @@ namespace RequestorWebMVC.Controllers
             _customerService.DeleteAttachment(id, RequestorConfig.loadedConfig.Customer.RestrictOperatorsAccessToCustomers, user.UserProviderKey, ActionInterfaceSourceEnum.Web);
             _unitOfWork.SaveChanges();
 
-            // GET is allowed, so this action also answers plain links.
+            // Only POST requests reach this action.
             return Json("Ok", JsonRequestBehavior.AllowGet);
         }
 
