@@ -61,6 +61,58 @@ namespace Requestor.Tests
         }
 
         [Fact]
+        public void DashboardWidget_WeekBucketsAreTitledWithTheirOwnWeek()
+        {
+            var dashboardId = IoCWorker.Resolve<IDashboardService>().Create(new Dashboard { Name = "Weeks", OwnerKey = "owner", Color = "#000000", LayoutType = DashboardLayoutEnum.TwoColumn, ShareType = DashboardShareEnum.Private },
+                new List<int>(), new List<int>(), new List<int>(), new List<string>());
+            var item = new DashboardItem
+            {
+                DashboardId = dashboardId, Type = DashboardItemEnum.CategoryItemsTime, Name = "Categories by week",
+                Settings = "<CategoryItemsTimeSettings><Group>Week</Group><TimeFilter><TimeSource>Predefined</TimeSource><TimePeriod>ThisMonth</TimePeriod></TimeFilter></CategoryItemsTimeSettings>"
+            };
+            IoCWorker.Resolve<IDashboardItemRepository>().Insert(item);
+            IoCWorker.Resolve<IUnitOfWork>().SaveChanges();
+            DbContextManager.RemoveCurrentThreadDbContext();
+
+            var model = (DashboardItemModel)((PartialViewResult)IoCWorker.Resolve<DashboardController>().ReloadGraph(item.Id)).Model;
+
+            Assert.NotEmpty(model.GroupByCategoryItems);
+            foreach (var bucket in model.GroupByCategoryItems)
+            {
+                // Each bucket starts on a Monday and is titled "ISO year/ISO week" of that Monday.
+                Assert.Equal(Requestor.Application.Core.Utils.DateTimeUtils.GetIso8601Year(bucket.DateTime) + "/" + Requestor.Application.Core.Utils.DateTimeUtils.GetIso8601WeekOfYear(bucket.DateTime), bucket.Title);
+            }
+            DbContextManager.RemoveCurrentThreadDbContext();
+        }
+
+        [Fact]
+        public void DashboardWidget_QuarterRowsAreDatedAtTheStartOfTheirQuarter()
+        {
+            NewTicket("Quarter ticket", TicketSourceEnum.Email);
+            var dashboardId = IoCWorker.Resolve<IDashboardService>().Create(new Dashboard { Name = "Quarters", OwnerKey = "owner", Color = "#000000", LayoutType = DashboardLayoutEnum.TwoColumn, ShareType = DashboardShareEnum.Private },
+                new List<int>(), new List<int>(), new List<int>(), new List<string>());
+            var item = new DashboardItem
+            {
+                DashboardId = dashboardId, Type = DashboardItemEnum.AverageTicketMessagesNeededToCloseTicket, Name = "Messages by quarter",
+                Settings = "<AverageTicketMessagesNeededToCloseSettings><Group>Quarter</Group><TimeFilter><TimeSource>Predefined</TimeSource><TimePeriod>ThisYear</TimePeriod></TimeFilter></AverageTicketMessagesNeededToCloseSettings>"
+            };
+            IoCWorker.Resolve<IDashboardItemRepository>().Insert(item);
+            IoCWorker.Resolve<IUnitOfWork>().SaveChanges();
+            DbContextManager.RemoveCurrentThreadDbContext();
+
+            var model = (DashboardItemModel)((PartialViewResult)IoCWorker.Resolve<DashboardController>().ReloadGraph(item.Id)).Model;
+
+            Assert.NotEmpty(model.NewTickets);
+            foreach (var row in model.NewTickets)
+            {
+                // "2026/2Q" is plotted at 1 April 2026.
+                var yearAndQuarter = row.Title.TrimEnd('Q').Split('/');
+                Assert.Equal(new DateTime(int.Parse(yearAndQuarter[0]), int.Parse(yearAndQuarter[1]) * 3 - 2, 1), row.DateTime);
+            }
+            DbContextManager.RemoveCurrentThreadDbContext();
+        }
+
+        [Fact]
         public void GroupedReport_RunsOverTheTicketsQueryAndCountsEachGroup()
         {
             NewTicket("Report ticket", TicketSourceEnum.Api);

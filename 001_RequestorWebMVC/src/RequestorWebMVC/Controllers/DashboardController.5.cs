@@ -235,8 +235,8 @@ namespace RequestorWebMVC.Controllers
                             // key. Days at the turn of the year can belong to the neighbouring ISO
                             // year.
                             int year = DateTimeUtils.GetIso8601Year(from);
-                            var weekItems = weekResults != null ? weekResults.Where(w => w.Key.Year == year && w.Key.Week == lastWeekNumber) : null;
-                            var groupItem = new GroupByCategoryItem() { DateTime = new DateTime(from.Year, from.Month, from.Day, 0, 0, 0), Title = year.ToString() + "/" + lastWeekNumber.ToString() };
+                            var weekItems = weekResults != null ? weekResults.Where(w => w.Key.Year == year && w.Key.Week == weekNumber) : null;
+                            var groupItem = new GroupByCategoryItem() { DateTime = new DateTime(from.Year, from.Month, from.Day, 0, 0, 0), Title = year.ToString() + "/" + weekNumber.ToString() };
                             model.GroupByCategoryItems.Add(groupItem);
                             if (weekItems != null && weekItems.Any())
                             {
