@@ -362,6 +362,7 @@ namespace RequestorWebMVC.Controllers
 
                             model.NewTickets.Add(new GraphRow()
                                                  {
+                                                     DateTime = new DateTime(from.Year, (quarterNumber - 1) * 3 + 1, 1, 0, 0, 0),
                                                      Title = string.Concat(from.Year.ToString(), "/", quarterNumber.ToString(), "Q"),
                                                      Number2 = avarage
                                                  });
