@@ -37,6 +37,7 @@ namespace RequestorWebMVC.Controllers
             return View();
         }
 
+        [ExtendedAuthorize(Roles = "Administrator")]
         public ActionResult SendTestEmail(string id)
         {
             DateTime t0 = DateTime.UtcNow;
