@@ -131,6 +131,25 @@ namespace Requestor.Tests
         }
 
         [Fact]
+        public void InternalGroupMembers_AreFilteredByFullName()
+        {
+            var alice = MembershipR.CreateUser("alice49", "Secret-2026al", "alice49@example.com", RolesEnum.Operator, "Alice", "Member", null, TimeZoneInfo.Utc).User;
+            var bruno = MembershipR.CreateUser("bruno49", "Secret-2026br", "bruno49@example.com", RolesEnum.Operator, "Bruno", "Member", null, TimeZoneInfo.Utc).User;
+            var groups = IoCWorker.Resolve<IInternalGroupService>();
+            var group = new InternalGroup { Name = "Members 49", TimeZone = TimeZoneInfo.Utc };
+            groups.Insert(group);
+            IoCWorker.Resolve<IUnitOfWork>().SaveChanges();
+            groups.AddUser(group.Id, alice.UserProviderKey);
+            groups.AddUser(group.Id, bruno.UserProviderKey);
+            DbContextManager.RemoveCurrentThreadDbContext();
+
+            var controller = new InternalGroupsController(IoCWorker.Resolve<IUnitOfWork>(), IoCWorker.Resolve<IInternalGroupService>(), IoCWorker.Resolve<IUserService>());
+            var data = controller.InternalGroupUsers(1, 20, "UserName", "asc", group.Id, null, "Alice Member", null).Data;
+            Assert.Equal(1, data.GetType().GetProperty("records").GetValue(data));
+            DbContextManager.RemoveCurrentThreadDbContext();
+        }
+
+        [Fact]
         public void CustomerList_SortsByTheGridsColumnsBothWays()
         {
             var creator = MembershipR.CreateUser("sorter27", "Secret-2026so", "sorter27@example.com", RolesEnum.Operator, "Sam", "Sorter", null, TimeZoneInfo.Utc).User;

@@ -198,11 +198,17 @@ namespace RequestorWebMVC.Controllers
 			{
 				sidx = "User.Email";
 			}
-			// FullName is accepted as a filter parameter but never applied. Only UserName and
-			// Email narrow the query.
+			// UserName, FullName and Email narrow the query.
 			if(!String.IsNullOrEmpty(UserName))
 			{
 				queryable = queryable.Where(dt => dt.User.UserName.Contains(UserName));
+			}
+			if(!String.IsNullOrEmpty(FullName))
+			{
+				foreach(string s in FullName.Split(' '))
+				{
+					queryable = queryable.Where(dt => dt.User.UserDetail.FirstName.Contains(s) || dt.User.UserDetail.LastName.Contains(s) || dt.User.UserName.Contains(s));
+				}
 			}
 			if(!String.IsNullOrEmpty(Email))
 			{
