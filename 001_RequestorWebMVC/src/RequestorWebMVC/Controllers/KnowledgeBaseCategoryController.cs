@@ -192,6 +192,7 @@ namespace RequestorWebMVC.Controllers
             return ret;
         }
 
+        [HttpPost]
         public JsonResult DeleteCategory(int id)
         {
             _knowledgeBaseService.DeleteCategory(id);
