@@ -354,8 +354,8 @@ namespace RequestorWebMVC.Controllers
             var jsonDataEnd = new
             {
                 page,
-                total = Math.Ceiling((double)_knowledgeBaseService.GetArticlesForUser(user.IsAdministrator, user.IsOperator, user.UserProviderKey).Where(ar => ar.Categories.Any(an => an.Id == id)).Count() / (double)rows),
-                records = _knowledgeBaseService.GetArticlesForUser(user.IsAdministrator, user.IsOperator, user.UserProviderKey).Where(ar => ar.Categories.Any(an => an.Id == id)).Count(),
+                total = Math.Ceiling((double)_knowledgeBaseService.GetArticlesForUser(user.IsAdministrator, user.IsOperator, user.UserProviderKey).Where(ar => ar.Categories.Any(an => an.Id == id) || ar.MainCategoryId == id).Count() / (double)rows),
+                records = _knowledgeBaseService.GetArticlesForUser(user.IsAdministrator, user.IsOperator, user.UserProviderKey).Where(ar => ar.Categories.Any(an => an.Id == id) || ar.MainCategoryId == id).Count(),
                 rows = jsonData
             };
 
