@@ -114,8 +114,8 @@ namespace ASP
                     Write(Html.ActionLink(GlobalResources.Global.Edit, "Edit", new { id=priority.Priority.Id }));
                     WriteLiteral("\r\n");
                     WriteLiteral("                        ");
-                    // The deleteLink class connects this link to the confirmation script; without
-                    // it, a click would go straight to Delete.
+                    // The deleteLink class connects this link to the confirmation script, which
+                    // posts to Delete; without it, a click would only GET Delete and be refused.
                     Write(Html.ActionLink(GlobalResources.Global.Delete, "Delete", new { id=priority.Priority.Id }, new { @class = "deleteLink" }));
                     WriteLiteral("\r\n                    </td>\r\n                </tr>\r\n");
                 }
@@ -157,7 +157,7 @@ namespace ASP
             // Resource strings become the JavaScript button labels inside double quotes, so a
             // quote in a translation would break the script.
             Write(GlobalResources.Global.YesBig);
-            WriteLiteral("\": function () {\r\n                        window.location.href = targetUrl;\r\n                    },\r\n                    \"");
+            WriteLiteral("\": function () {\r\n                        $('<form method=\"post\"></form>').attr('action', targetUrl).appendTo('body').submit();\r\n                    },\r\n                    \"");
             Write(GlobalResources.Global.NoBig);
             WriteLiteral("\": function () {\r\n                        $(this).dialog(\"close\");\r\n                    }\r\n                }\r\n            });\r\n\r\n            $(\"#dialog-confirm\").dialog(\"open\");\r\n        });\r\n\r\n        InitSortablePriorityRows();\r\n    });\r\n\r\n\r\n    function InitSortablePriorityRows() {\r\n        $(\"#tableBodyOfPriorities\").sortable({\r\n            handle: \".handle\",\r\n            update: function (event, ui) {\r\n                var data = $(this).sortable(\'toArray\', { attribute: \'data-priority-id\' });\r\n\r\n                $.post(\r\n                    RQ_URL + \"/Priority/SortPriorities\",\r\n                    { sortedIds: data },\r\n                    function (data) {\r\n                    },\r\n                    \"json\"\r\n                    )\r\n                    .fail(function (error) { alert(error.responseText); })\r\n                    .done(function () { });\r\n            }\r\n        });\r\n    }\r\n\r\n</script>");
         }

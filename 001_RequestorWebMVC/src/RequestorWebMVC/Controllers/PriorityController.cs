@@ -368,6 +368,7 @@ namespace RequestorWebMVC.Controllers
             return result;
         }
 
+        [HttpPost]
         public ActionResult Delete(int id)
         {
             _priorityService.Delete(id);
