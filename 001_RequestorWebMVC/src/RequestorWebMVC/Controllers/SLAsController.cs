@@ -574,6 +574,7 @@ namespace RequestorWebMVC.Controllers
             return View(model);
         }
 
+        [HttpPost]
         public ActionResult Delete(Int32 id)
         {
             _slaService.Delete(id);
