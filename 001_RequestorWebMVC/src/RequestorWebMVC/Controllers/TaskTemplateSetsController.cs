@@ -388,7 +388,7 @@ namespace RequestorWebMVC.Controllers
 
             if (model.SelectedTicketStates != null)
             {
-                var ticketTypes = model.SelectedTicketTypes.Select(sl => (TicketTypeEnum) sl).ToList();
+                var ticketTypes = (model.SelectedTicketTypes ?? Enumerable.Empty<int>()).Select(sl => (TicketTypeEnum) sl).ToList();
 
                 foreach (var st in model.SelectedTicketStates)
                     ticketTypes.Remove(
