@@ -374,6 +374,8 @@ namespace RequestorWebMVC.Controllers
             return model;
         }
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Delete(int id)
         {
             _ticketSchedulerService.Delete(id);
