@@ -68,10 +68,10 @@ namespace RequestorWebMVC.Controllers
                         {
                             if (_viewService.CheckViewForUser(model.ViewId.Value, user.UserProviderKey))
                             {
-                                // A saved view is queried by its draft when one exists, so unsaved
-                                // rule edits show; the permission check is still made on the saved
-                                // view id.
-                                int viewId = model.DraftId == null ? model.ViewId.Value : model.DraftId.Value;                                
+                                // A saved view is queried by its draft when one exists and the user
+                                // may see it, so unsaved rule edits show; otherwise the saved view
+                                // id is used.
+                                int viewId = model.DraftId != null && _viewService.CheckViewForUser(model.DraftId.Value, user.UserProviderKey) ? model.DraftId.Value : model.ViewId.Value;
                                 isViewComplete = !_viewService.ViewIsNotComplete(viewId);
                                 qr = _ticketService.QueryTicketList(viewId, user.UserProviderKey, user.IsOperator, user.IsSuperOperator, user.TimeZone, model.Archive);
                                 // Leaving the case here skips the draft handling below; a view the
