@@ -455,7 +455,7 @@ namespace RequestorWebMVC.Controllers
                 view.ViewRules = draftView.ViewRules;
             }
 
-            var viewModel = CreatesViewModelForGetViewAndGetViewDraft(user, view, view.UserProviderKey == user.UserProviderKey || user.IsAdministrator || (user.IsAdministrator && view.ViewGroup.AdministratorsCanEdit), view.Title);
+            var viewModel = CreatesViewModelForGetViewAndGetViewDraft(user, view, view.UserProviderKey == user.UserProviderKey || (user.IsAdministrator && view.ViewGroup.AdministratorsCanEdit), view.Title);
 
             return Json(viewModel, JsonRequestBehavior.AllowGet);
         }
