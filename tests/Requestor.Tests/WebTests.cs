@@ -85,7 +85,9 @@ namespace Requestor.Tests
 
             var unknown = Posted("TimeZone.TimeZoneId", "Nowhere/Nothing");
             unknown.ModelName = "TimeZone";
-            Assert.Throws<TimeZoneNotFoundException>(() => binder.BindModel(null, unknown));
+            // An unknown id is a validation error on the field, not a server error.
+            Assert.Null(binder.BindModel(null, unknown));
+            Assert.Single(unknown.ModelState["TimeZone"].Errors);
         }
 
         /// <summary>Runs an MVC result against a response whose body is kept in a string.</summary>

@@ -10,7 +10,13 @@ namespace RequestorWebMVC.CustomModelBinders {
             var vpRes = bindingContext.ValueProvider.GetValue(bindingContext.ModelName + ".TimeZoneId") as ValueProviderResult;
             bindingContext.ModelState.SetModelValue(bindingContext.ModelName, vpRes);
             // Returns null when the field is absent.
-            return vpRes == null ? null : ParseTimeZoneInfo(vpRes.AttemptedValue);
+            if (vpRes == null) return null;
+            try {
+                return ParseTimeZoneInfo(vpRes.AttemptedValue);
+            } catch (Exception ex) {
+                bindingContext.ModelState.AddModelError(bindingContext.ModelName, ex);
+                return null;
+            }
         }
 
         public class TimeZoneModelBinderProvider : IModelBinderProvider {
