@@ -1040,6 +1040,7 @@ namespace RequestorWebMVC
                         Response.ContentType = "application/json";
                         Response.ContentEncoding = System.Text.Encoding.UTF8;
                         Response.Write(@"{ ""Message"": ""IP has been denied for this request."" }");
+                        CompleteRequest();
                     }
                     else
                         HttpContext.Current.Response.Redirect(ipDeniedViewRelativeUrl);
