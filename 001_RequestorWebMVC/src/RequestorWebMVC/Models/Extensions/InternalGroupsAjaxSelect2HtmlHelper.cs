@@ -99,9 +99,9 @@ namespace RequestorWebMVC.Models.Extensions
 
             if (value != null)
             {
-                // Only a generic IList counts as a multi-value model; a model of any other type,
-                // an array included, is matched as one string from ToString.
-                if (value is IList && value.GetType().IsGenericType)
+                // Only a generic IList or an array counts as a multi-value model; a model of any
+                // other type is matched as one string from ToString.
+                if (value is IList && (value.GetType().IsGenericType || value.GetType().IsArray))
                 {
                     selected = ((IList)value).Cast<object>().Select(x => x.ToString()).ToList();
                 }

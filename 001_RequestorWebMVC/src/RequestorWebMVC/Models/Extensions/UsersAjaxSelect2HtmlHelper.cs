@@ -112,7 +112,7 @@ namespace RequestorWebMVC.Models.Extensions
             var currentValuesAsStrList = new List<string>();
             if (currentValues != null)
             {
-                if (currentValues is IList && currentValues.GetType().IsGenericType) // multiple value selected
+                if (currentValues is IList && (currentValues.GetType().IsGenericType || currentValues.GetType().IsArray)) // multiple value selected
                     currentValuesAsStrList = ((IList)currentValues).Cast<object>().Select(x => x.ToString()).ToList();
                 else                                                                // single value selected
                     currentValuesAsStrList.Add(currentValues.ToString());
