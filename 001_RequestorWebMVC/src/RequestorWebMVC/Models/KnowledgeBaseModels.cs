@@ -110,6 +110,7 @@ namespace RequestorWebMVC.Models
 
         private void GetChildern(KbCategory category, int plunge)
         {
+            ParentCategoriesDDL[category.Id] = new string('-', plunge) + category.Name;
             foreach (var chilern in category.Children)
             {
                 plunge += 1;
