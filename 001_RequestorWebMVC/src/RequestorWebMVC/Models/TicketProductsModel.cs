@@ -50,11 +50,20 @@ namespace RequestorWebMVC.Models {
             switch (field.CustomFieldType) {             
                 case CustomFieldTypeEnum.Url:
                     if(field.ProductFieldData?.TextBoxValue?.IndexOf("://") != -1)
-                    return field.ProductFieldData?.TextBoxValue;
+                    return IsAllowedLinkScheme(field.ProductFieldData?.TextBoxValue) ? field.ProductFieldData?.TextBoxValue : "";
                     else 
                         return "//" + field.ProductFieldData?.TextBoxValue;
             }
             return "";
+        }
+
+        private static bool IsAllowedLinkScheme(string value) {
+            if (value == null)
+                return true;
+            Uri uri;
+            string[] schemes = { Uri.UriSchemeHttp, Uri.UriSchemeHttps, Uri.UriSchemeFtp, Uri.UriSchemeFile, Uri.UriSchemeMailto, Uri.UriSchemeNews, Uri.UriSchemeNntp, Uri.UriSchemeGopher };
+            return Uri.TryCreate(value.Trim(), UriKind.Absolute, out uri)
+                && Array.IndexOf(schemes, uri.Scheme) >= 0;
         }
     }
 }
