@@ -1034,7 +1034,7 @@ namespace RequestorWebMVC.Models
                 case TicketRightBoxTypeEnum.Inventory:
                     return moduleService.IsModuleAvailable(RequestorModuleEnum.Inventory, userProviderKey);
                 case TicketRightBoxTypeEnum.Attachments:
-                    return RequestorConfig.loadedConfig.AllowChanges;
+                    return true;
                 default:
                     return true;
             }
