@@ -544,6 +544,7 @@ namespace Requestor.Application.Core.Call
         {
             CallUser resCallUser = null;
             CallUser callUser;
+            lock (_callUsers)
             if (_callUsers.TryGetValue(userProviderKey, out callUser))
             {
                 ICallService callService = IoCWorker.Resolve<ICallService>();
@@ -599,6 +600,7 @@ namespace Requestor.Application.Core.Call
             if (FENROMEXConfig.loadedConfig.LineHooks.TryGetValue(line, out userHook))
             {
                 CallUser callUser;
+                lock (_callUsers)
                 if (_callUsers.TryGetValue(userHook.UserProviderKey, out callUser))
                 {
                     var callSession = callUser.CallSessions?.SingleOrDefault(cs => cs.UniqueId == uniqueId);
@@ -672,10 +674,12 @@ namespace Requestor.Application.Core.Call
         /// </summary>
         public static void ProcessCallSessions(string userProviderKey, IEnumerable<string> uniqueIds)
         {
-            IEnumerable<string> activeCallSessionsUniqueIds =
+            IEnumerable<string> activeCallSessionsUniqueIds;
+            lock (_callUsers)
+                activeCallSessionsUniqueIds =
                 _callUsers.TryGetValue(userProviderKey, out CallUser cu)
                 ?
-                cu.CallSessions?.Where(cs => cs.State != CallSessionStateEnum.Hangup).Select(cs => cs.UniqueId)
+                cu.CallSessions?.Where(cs => cs.State != CallSessionStateEnum.Hangup).Select(cs => cs.UniqueId).ToArray()
                 :
                 null;
             if (activeCallSessionsUniqueIds?.Any() == true)
@@ -737,12 +741,12 @@ namespace Requestor.Application.Core.Call
 
         /// <summary>
         /// Sets the flag on every live session of the agent so that every open tab sees it. An
-        /// agent whose list is still null causes a throw here.
+        /// agent whose list is still null is skipped.
         /// </summary>
         public static void IgnoreCurrentCallSessionsOfUser(string userProviderKey)
         {
             lock (_callUsers)
-                if (_callUsers.TryGetValue(userProviderKey, out CallUser cu))
+                if (_callUsers.TryGetValue(userProviderKey, out CallUser cu) && cu.CallSessions != null)
                     foreach (var cs in cu.CallSessions)
                         // notify all tabs
                         cs.Ignored = true;
