@@ -294,9 +294,8 @@ namespace Requestor.Application.Core.Call
 
 			var callHistoryResult = await ProcessAPIRequestAsync<CallHistoryResult>(RequestType.Get, "calls", queryParams).ConfigureAwait(false);
 
-			// Null-conditional guard: a null result yields null, but a null Items list on a
-			// non-null result throws.
-			if (callHistoryResult?.Items.Any() == true)
+			// Null-conditional guard: a null result or a null Items list yields null.
+			if (callHistoryResult?.Items?.Any() == true)
 				return callHistoryResult.Items.First();
 			else
 				return null;
@@ -391,13 +390,14 @@ namespace Requestor.Application.Core.Call
 			if (lastBearerTokenExpiration < utcNow)
 				await Authorize(line, utcNow).ConfigureAwait(false);
 
-			// The caller owns this stream; it is returned with the position left at the end of the
-			// written data.
+			// The caller owns this stream; it is returned rewound to the start of the written
+			// data.
 			Stream result = new MemoryStream();
 
 			// Uses the bearer token instead of basic authentication; if authorization failed the
 			// token may be stale or null.
 			await ProcessAPIRequestAsync(RequestType.Get, "records/" + uniqueId + "/stream", useBasicAuthentication: false, bearerToken: lastBearerToken, rawOutput: result).ConfigureAwait(false);
+			result.Position = 0;
 
 			return result;
 		}
