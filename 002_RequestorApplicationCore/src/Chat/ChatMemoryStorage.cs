@@ -46,7 +46,7 @@ namespace Requestor.Application.Core.Chat
         //Facebook pages methods
         public static void SetFacebookPage(FacebookPage page)
         {
-            _facebookPagesAccessTokens.AddOrUpdate(page.Id, page, (pid, pat) => pat);
+            _facebookPagesAccessTokens.AddOrUpdate(page.Id, page, (pid, pat) => page);
         }
         public static void DeleteFacebookPage(string pageId)
         {
@@ -580,6 +580,7 @@ namespace Requestor.Application.Core.Chat
                 // The callee's connection is captured before every call state is reset below.
                 // Otherwise the id returned would always be null.
                 var userSessionOfCallee = allUserSessions.SingleWhenOnly(us => us.CallingConnectionId != null && us.User.UserProviderKey != userProviderKey);
+                var calleeCallingConnectionId = userSessionOfCallee?.CallingConnectionId;
 
                 Logs.AddInfoLog($"Chat call ended by {user.FullName}");
                 var dateTime = DateTime.UtcNow;
@@ -608,7 +609,7 @@ namespace Requestor.Application.Core.Chat
                     }
                 });
 
-                return userSessionOfCallee?.CallingConnectionId;
+                return calleeCallingConnectionId;
             }
 
         }
@@ -891,25 +892,27 @@ namespace Requestor.Application.Core.Chat
 
         private static bool ThrottleFacebookIncompleteMessage(string sessionId, DateTime messageDate)
         {
-            // The throttle map is created lazily and is not locked, so it relies on callers not
-            // racing.
-            if (_facebookIncompleteMessageThrottles == null)
-                _facebookIncompleteMessageThrottles = new Dictionary<string, DateTime>();
-
-            if (_facebookIncompleteMessageThrottles.TryGetValue(sessionId, out var until))
+            // The throttle map is created lazily and is accessed under the shared lock.
+            lock (_lockObject)
             {
-                // Typing updates to Facebook go out at most once per 10 seconds per session.
-                // Example: a message at 12:00:03 sets the limit to 12:00:13, and messages before
-                // then are dropped.
-                if (until > messageDate)
-                    return true;
+                if (_facebookIncompleteMessageThrottles == null)
+                    _facebookIncompleteMessageThrottles = new Dictionary<string, DateTime>();
 
-                _facebookIncompleteMessageThrottles[sessionId] = messageDate.AddSeconds(FacebookIncompleteMessageDelay);
+                if (_facebookIncompleteMessageThrottles.TryGetValue(sessionId, out var until))
+                {
+                    // Typing updates to Facebook go out at most once per 10 seconds per session.
+                    // Example: a message at 12:00:03 sets the limit to 12:00:13, and messages before
+                    // then are dropped.
+                    if (until > messageDate)
+                        return true;
+
+                    _facebookIncompleteMessageThrottles[sessionId] = messageDate.AddSeconds(FacebookIncompleteMessageDelay);
+                }
+                else
+                    _facebookIncompleteMessageThrottles.Add(sessionId, messageDate.AddSeconds(FacebookIncompleteMessageDelay));
+
+                return false;
             }
-            else
-                _facebookIncompleteMessageThrottles.Add(sessionId, messageDate.AddSeconds(FacebookIncompleteMessageDelay));
-
-            return false;
         }
 
         public static void AddIncompleteMessage(string sessionId, string userProviderKey, string text, int incompleteMessageLength)
@@ -1184,9 +1187,12 @@ namespace Requestor.Application.Core.Chat
 
         public static IEnumerable<string> GetGuestConnectionsOfChatProfile(Guid chatProfileKey)
         {
-            // Reads the session map without the lock.
-            return _sessions.Values.SelectMany(s => s.GetConnections()).Where(c => c is ChatGuestHostedConnection guestConn && 
-                        guestConn.GuestChatProfileKey == chatProfileKey).Select(c => c.ConnectionId);
+            // Reads the session map under the lock.
+            lock (_lockObject)
+            {
+                return _sessions.Values.SelectMany(s => s.GetConnections()).Where(c => c is ChatGuestHostedConnection guestConn && 
+                        guestConn.GuestChatProfileKey == chatProfileKey).Select(c => c.ConnectionId).ToArray();
+            }
         }
 
         public static void SetFormValues(ChatForm form, string userProviderKey, string sessionId)
