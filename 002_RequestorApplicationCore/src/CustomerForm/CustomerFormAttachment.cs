@@ -79,9 +79,9 @@ namespace Requestor.Application.Core.CustomerForm
                     }
                 }
 
-                // Without checkDuplicity existingTitle stays empty, so this disables every item,
-                // including the ones just added.
-                foreach (CustomFormFieldItem toDisable in fieldItems.Where(cffi => !existingTitle.Contains(cffi.Title)))
+                // With checkDuplicity, items whose titles were not found in the file are disabled;
+                // without it, no item is disabled.
+                foreach (CustomFormFieldItem toDisable in fieldItems.Where(cffi => checkDuplicity && !existingTitle.Contains(cffi.Title)))
                 {
                     toDisable.Disabled = true;
                 }
