@@ -52,6 +52,9 @@ namespace Requestor.Application.Core.Emails.IncomingEmails.MailBox
 
                     bool anyEmailProcessed = false;
 
+                    try
+                    {
+
                     foreach (ImapMessageInfo messageInfo in messageList)
 					{
                         // The message is fetched by its sequence number. Flags and deletes use the
@@ -92,12 +95,16 @@ namespace Requestor.Application.Core.Emails.IncomingEmails.MailBox
                         }
                     }                 
 
+                    }
+                    finally
+                    {
                     // perform final deletion of messages marked as deleted 
                     if (anyEmailProcessed)
                     {
                         // In IMAP, a deleted message is only flagged until it is expunged. Purge
                         // removes the flagged messages in one step.
                         eMail.Purge();
+                    }
                     }
 				}
 				catch (Exception e)
