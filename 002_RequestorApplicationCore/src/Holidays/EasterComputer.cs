@@ -51,8 +51,11 @@ namespace Requestor.Application.Core.Holidays
     {
 
       // Each year is computed once and then served from the cache for the life of the process.
-      if (_easterSundays.ContainsKey(year))
-        return _easterSundays[year];
+      lock (_easterSundays)
+      {
+        if (_easterSundays.ContainsKey(year))
+          return _easterSundays[year];
+      }
 
       int c = (225 - 11 * (year % 19) - 21) % 30 + 21;
 
@@ -71,7 +74,10 @@ namespace Requestor.Application.Core.Holidays
       else
         e = new DateTime(year, 4, mod - 31); // gregorian
 
-      _easterSundays.Add(year, e);
+      lock (_easterSundays)
+      {
+        _easterSundays[year] = e;
+      }
 
       return e;
 
