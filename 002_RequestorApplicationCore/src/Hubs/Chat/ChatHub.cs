@@ -147,7 +147,7 @@ namespace Requestor.Application.Core.Hubs.Chat
                         Logs.AddErrorLog("calendarChatProfiles2: " + ex);
                     }
 
-                    if (calendarChatProfiles != null) await EmitChatProfileOperatorsAvailability(calendarChatProfiles, clients).ConfigureAwait(false);
+                    if (calendarChatProfiles != null) EmitChatProfileOperatorsAvailability(calendarChatProfiles, clients).GetAwaiter().GetResult();
                 }
                 finally
                 {
@@ -436,6 +436,7 @@ namespace Requestor.Application.Core.Hubs.Chat
 
         public void TerminateSession(string sessionId)
         {
+            if (ChatMemoryStorage.GetUserByUserProviderKey(GetChatUserProviderKey())?.GetUserSession(sessionId) == null) return;
             try
             {
                 StartObserving();
@@ -450,6 +451,7 @@ namespace Requestor.Application.Core.Hubs.Chat
 
         public void AddUserSession(string userProviderKey, string sessionId)
         {
+            if (ChatMemoryStorage.GetUserByUserProviderKey(GetChatUserProviderKey())?.GetUserSession(sessionId) == null) return;
             try
             {
                 StartObserving();
