@@ -60,12 +60,18 @@ namespace Requestor.Application.Core.Hubs
 
         public List<T> GetKeys()
         {
-            return _connections.Keys.ToList();
+            lock (_connections)
+            {
+                return _connections.Keys.ToList();
+            }
         }
 
         public List<T> GetKeys(Func<KeyValuePair<T, HashSet<string>>, bool> filter)
         {
-            return _connections.Where(x => filter(x)).Select(x => x.Key).ToList();
+            lock (_connections)
+            {
+                return _connections.Where(x => filter(x)).Select(x => x.Key).ToList();
+            }
         }
 
         public void Remove(T key, string connectionId)
