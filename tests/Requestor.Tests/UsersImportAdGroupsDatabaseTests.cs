@@ -92,6 +92,27 @@ namespace Requestor.Tests
         }
 
         [Fact]
+        public void ImportedUsers_SharingAnEmail_AreRefusedWhenEmailsMustBeUnique()
+        {
+            RequestorConfig.loadedConfig.AuthentificationModules.Sql.RequireUniqueEmail = true;
+            try
+            {
+                var import = ImportFile(
+                    new ImportUser { UserName = "import49a", Password = "Secret-2026ia", FirstName = "Ann", LastName = "Import", Emails = new List<string> { "shared49@example.com" }, RoleEndUser = true },
+                    new ImportUser { UserName = "import49b", Password = "Secret-2026ib", FirstName = "Bob", LastName = "Import", Emails = new List<string> { "shared49@example.com" }, RoleEndUser = true });
+
+                string errors;
+                Assert.NotEqual(MessageType.Success, import.CheckDataIntegration(out errors, ImportTypeEnum.CancelImport, AutheticationTypeEnum.Auto).Type);
+                Assert.Contains("Email is twice in the file.", errors);
+            }
+            finally
+            {
+                RequestorConfig.loadedConfig.AuthentificationModules.Sql.RequireUniqueEmail = false;
+                DbContextManager.RemoveCurrentThreadDbContext();
+            }
+        }
+
+        [Fact]
         public void AdUserGroup_IsSavedWithItsTypeAndRoleSettings()
         {
             var groups = IoCWorker.Resolve<IAdUserGroupService>();

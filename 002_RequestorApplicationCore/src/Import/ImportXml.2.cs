@@ -195,7 +195,10 @@ namespace Requestor.Application.Core.Import
                                     throw new Exception("Email is twice in the file.");
                                 }
 
-                                domainEmails.Add(email);
+                                if (!domainEmails.Add(email) && !string.IsNullOrEmpty(email) && email != user.UserName)
+                                {
+                                    throw new Exception("Email is twice in the file.");
+                                }
                             }
 
                             // Check email format
@@ -305,7 +308,7 @@ namespace Requestor.Application.Core.Import
                             {
                                 if (!string.IsNullOrEmpty(operatorGroupName))
                                 {
-                                    var operatorGroup = OperatorGroups.Exists(x => x.Name == operatorGroupName);
+                                    var operatorGroup = OperatorGroups != null && OperatorGroups.Exists(x => x.Name == operatorGroupName);
                                     if (!operatorGroup)
                                     {
                                         if (!_operatorGroupRepository.Query().Where(x => x.Name == operatorGroupName).Any())
