@@ -189,9 +189,12 @@ namespace Requestor.Application.Core.Import
                 sb.AppendLine("There may be even some more errors.");
 
             else if (service.Children != null)
+            {
                 if (recursionDepthLimit-- > 0)
                     foreach (var childService in service.Children)
                         CheckDataIntegration_Services(childService, ref sb, ref errorsCount, ref recursionDepthLimit);
+                recursionDepthLimit++;
+            }
 
             // This throw sits outside the try, so it is not caught by this node or by any parent.
             // Once any error is counted, the first node to reach this line ends the whole walk,
