@@ -179,8 +179,9 @@ namespace Requestor.Application.Core.Import
             string baseFolder = HostingEnvironment.MapPath("~/App_Data/Imports");
             foreach (ImportTicketMessageAttachment attachment in importedAttachmetns)
             {
-                string filePath = baseFolder + attachment.Path + attachment.FileName;
-                if (File.Exists(filePath))
+                string filePath = Path.GetFullPath(baseFolder + attachment.Path + attachment.FileName);
+                string baseFullPath = Path.GetFullPath(baseFolder).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
+                if (filePath.StartsWith(baseFullPath, StringComparison.OrdinalIgnoreCase) && File.Exists(filePath))
                 {
                     FileInfo fileInfo = new FileInfo(filePath);
                     Attachment att = new Attachment()
