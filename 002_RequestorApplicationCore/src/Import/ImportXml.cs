@@ -268,9 +268,9 @@ namespace Requestor.Application.Core.Import
                                                     if (field.MinLength.HasValue && customer.Fields[field.Id].Length < field.MinLength || field.MaxLength.HasValue && customer.Fields[field.Id].Length > field.MaxLength)
                                                         throw new Exception("The length of id is not between max and min length");
                                                 }
-                                                // This check also runs for empty ids, so two
-                                                // customers with an empty CustomId value are
-                                                // reported as a duplicate.
+                                                // Empty ids are not checked for duplicates, in the
+                                                // file or in the database.
+                                                if (string.IsNullOrEmpty(customer.Fields[field.Id])) break;
                                                 if(customerIds.Contains(customer.Fields[field.Id])) throw new Exception("Id is twice in file");
                                                 customerIds.Add(customer.Fields[field.Id]);
 
