@@ -498,8 +498,8 @@ namespace Requestor.Application.Core.Install
                 _unitOfWork.SaveChanges();
                 Service newrootDepartment=_serviceService.GetRootDepartment();
                
-                // Assigning the parent is done for all services, which includes the root itself.
-                foreach (Service service in _serviceService.GetAllServices())
+                // Assigning the parent is done for all services except the root itself.
+                foreach (Service service in _serviceService.GetAllServices().Where(s => s.Id != newrootDepartment.Id))
                 {
                     service.Parent = newrootDepartment;
                 }
