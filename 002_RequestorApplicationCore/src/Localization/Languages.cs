@@ -57,10 +57,21 @@ namespace Requestor.Application.Core.Localization
             var displayAttribute = enumValue.GetType().GetMember(enumValue.ToString()).First().GetCustomAttributes(false).OfType<DisplayAttribute>().LastOrDefault();
             if (displayAttribute != null)
             {
-                // DisplayAttribute.GetName resolves through the current thread culture, so that
-                // culture is set first; the change stays on the thread after the call.
-                Thread.CurrentThread.CurrentCulture = culture;
-                return displayAttribute.GetName();
+                // DisplayAttribute.GetName resolves through the current thread UI culture, so the
+                // thread cultures are set for the call and restored afterwards.
+                var previousCulture = Thread.CurrentThread.CurrentCulture;
+                var previousUICulture = Thread.CurrentThread.CurrentUICulture;
+                try
+                {
+                    Thread.CurrentThread.CurrentCulture = culture;
+                    Thread.CurrentThread.CurrentUICulture = culture;
+                    return displayAttribute.GetName();
+                }
+                finally
+                {
+                    Thread.CurrentThread.CurrentCulture = previousCulture;
+                    Thread.CurrentThread.CurrentUICulture = previousUICulture;
+                }
             }
             return "CHYBI RESOURCE : The enum does not have display attribute.";
         }
