@@ -125,5 +125,25 @@ namespace Requestor.Tests
                 Directory.Delete(folder, true);
             }
         }
+
+        [Fact]
+        public void Logs_WriteToAppDataWhenFirstUsedOutsideARequest()
+        {
+            // A timer's first log line, with no request: a domain of its own, so the log's paths are worked out afresh.
+            string site = Path.Combine(Path.GetTempPath(), "site-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(site, "App_Data"));
+            AppDomain domain = AppDomain.CreateDomain("logs", null, AppDomain.CurrentDomain.SetupInformation);
+            try
+            {
+                domain.SetData(".appPath", site + Path.DirectorySeparatorChar);
+                domain.DoCallBack(() => Requestor.Application.Core.Log.Logs.AddInfoLog("Timer started"));
+                Assert.Contains("Timer started", File.ReadAllText(Path.Combine(site, "App_Data", "info.log")));
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+                Directory.Delete(site, true);
+            }
+        }
     }
 }

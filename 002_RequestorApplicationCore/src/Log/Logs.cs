@@ -7,6 +7,7 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Web;
+using System.Web.Hosting;
 
 namespace Requestor.Application.Core.Log
 {
@@ -18,20 +19,30 @@ namespace Requestor.Application.Core.Log
         public static string version;
 
         /// <summary>
-        /// These paths are worked out when the class is first used, which needs an active
-        /// HttpContext; first use outside a request throws a type initialization error.
+        /// These paths are worked out when the class is first used, from the hosting
+        /// environment, so no active request is needed.
         /// </summary>
-        private static string errorLogFile = HttpContext.Current.Server.MapPath("~/App_Data/errors.log");
-        private static string infoLogFile = HttpContext.Current.Server.MapPath("~/App_Data/info.log");
-        private static string debugLogFile = HttpContext.Current.Server.MapPath("~/App_Data/debug.log");
-        private static string errorEmailSmtpLogFile = HttpContext.Current.Server.MapPath("~/App_Data/smtp-errors.log");
-        private static string infoEmailSmtpLogFile = HttpContext.Current.Server.MapPath("~/App_Data/smtp-success.log");
-        private static string errorDownloadEmailLogFile = HttpContext.Current.Server.MapPath("~/App_Data/download-email-errors.log");
-        private static string luceneLogFile = HttpContext.Current.Server.MapPath("~/App_Data/lucene.log");
-        private static string apiLogFile = HttpContext.Current.Server.MapPath("~/App_Data/api.log");
-        private static string FENROMEXLogFile = HttpContext.Current.Server.MapPath("~/App_Data/FENROMEX.log");
-        private static string azureLogFile = HttpContext.Current.Server.MapPath("~/App_Data/Azure.log");
-        private static string APIExecutionLogFile = HttpContext.Current.Server.MapPath("~/App_Data/API_Execution.log");
+        private static string errorLogFile = LogFilePath("errors.log");
+        private static string infoLogFile = LogFilePath("info.log");
+        private static string debugLogFile = LogFilePath("debug.log");
+        private static string errorEmailSmtpLogFile = LogFilePath("smtp-errors.log");
+        private static string infoEmailSmtpLogFile = LogFilePath("smtp-success.log");
+        private static string errorDownloadEmailLogFile = LogFilePath("download-email-errors.log");
+        private static string luceneLogFile = LogFilePath("lucene.log");
+        private static string apiLogFile = LogFilePath("api.log");
+        private static string FENROMEXLogFile = LogFilePath("FENROMEX.log");
+        private static string azureLogFile = LogFilePath("Azure.log");
+        private static string APIExecutionLogFile = LogFilePath("API_Execution.log");
+
+        /// <summary>
+        /// Under Mono HostingEnvironment.MapPath answers null outside a request; the file is then
+        /// taken from App_Data under the application's own folder.
+        /// </summary>
+        private static string LogFilePath(string fileName)
+        {
+            string appPath = HttpRuntime.AppDomainAppPath;
+            return HostingEnvironment.MapPath("~/App_Data/" + fileName) ?? (appPath == null ? null : Path.Combine(appPath, "App_Data", fileName));
+        }
 
         /// <summary>
         /// One lock for all log files means only one write happens at a time across every log,
