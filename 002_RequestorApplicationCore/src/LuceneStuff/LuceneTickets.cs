@@ -360,6 +360,7 @@ namespace Requestor.Application.Core.LuceneStuff
                         var iteration = 0;                                  //cislo iterace hledani (s kazdou iteraci se okno zvetsuje)
                         var resultCounter = 0;                              //pocitadlo povolenych nalezenych polozek
                         var skipCount = (pageIndex) * pageSize;             //pocet polozek predchozich stranek, ktere se preskakuji
+                        var seenTicketIds = new List<int>();                //povolene tickety v poradi prvniho vyskytu
 
                         #endregion
 
@@ -444,7 +445,8 @@ namespace Requestor.Application.Core.LuceneStuff
                                     if (isSuperOperator || allowedTicketIdMessageId.Any(x => x.TicketId == ticketId && x.MessageId == messageId))
                                     {
                                         //preskocime polozky predchozich stranek
-                                        if (resultCounter >= skipCount)
+                                        if (!seenTicketIds.Contains(ticketId)) seenTicketIds.Add(ticketId);
+                                        if (seenTicketIds.IndexOf(ticketId) >= skipCount)
                                         {
                                             var res = result.FirstOrDefault(x => x.TicketId == ticketId);
                                             if (res == null)
