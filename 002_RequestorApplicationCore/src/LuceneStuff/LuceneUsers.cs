@@ -277,7 +277,7 @@ namespace Requestor.Application.Core.LuceneStuff
                 UserName = user.UserName,
                 FirstName = user.UserDetail?.FirstName,
                 LastName = user.UserDetail?.LastName,
-                Phones = string.Join(" ", user?.Phones.OrderBy(x => x.Index).Select(x => x.Phone).ToList() ?? new List<string>()),
+                Phones = string.Join(" ", user?.Phones?.OrderBy(x => x.Index).Select(x => x.Phone).ToList() ?? new List<string>()),
                 Emails = string.Join(" ", emails),
                 DisplayName = user.UserDetail?.DisplayName,
                 NoteBesideName = user.UserDetail?.NoteBesideName,
