@@ -91,12 +91,14 @@ namespace Requestor.Application.Core.RemoteWebAPI
         {
             IList<KeyValuePair<string, string>> valuesAsKeyValuePairs = new List<KeyValuePair<string, string>>();
             // Every public instance property becomes one form field holding its ToString text. A
-            // null property value throws, so all properties must be set.
+            // property whose value is null is left out.
             PropertyInfo[] properties = content.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance);
 
             foreach (PropertyInfo propertyInfo in properties)
             {
-                valuesAsKeyValuePairs.Add(new KeyValuePair<string, string>(propertyInfo.Name, propertyInfo.GetValue(content).ToString()));
+                object value = propertyInfo.GetValue(content);
+                if (value != null)
+                    valuesAsKeyValuePairs.Add(new KeyValuePair<string, string>(propertyInfo.Name, value.ToString()));
             }
 
             return new FormUrlEncodedContent(valuesAsKeyValuePairs);
