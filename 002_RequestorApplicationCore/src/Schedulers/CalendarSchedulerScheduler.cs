@@ -9,6 +9,7 @@ using Requestor.IoC;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net;
 using Requestor.Application.Interfaces;
 
 namespace Requestor.Application.Core.Schedulers
@@ -146,10 +147,10 @@ namespace Requestor.Application.Core.Schedulers
                                 subject = subject.Replace("%DATETO%", evnt.AllDay == false ? string.Format("{0:g}", TimeZoneInfo.ConvertTimeFromUtc(evnt.DateToUTC, user.TimeZone)) : string.Format("{0:d}", evnt.DateToUTC));
 
                                 string body = el.Body;
-                                body = body.Replace("%TITLE%", evnt.Title);
-                                body = body.Replace("%CATEGORYNAME%", evnt.CalendarCategory?.Name);
-                                body = body.Replace("%CALENDARNAME%", evnt.Calendar?.Name);
-                                body = body.Replace("%DESCRIPTION%", evnt.Description);
+                                body = body.Replace("%TITLE%", BodyText(evnt.Title));
+                                body = body.Replace("%CATEGORYNAME%", BodyText(evnt.CalendarCategory?.Name));
+                                body = body.Replace("%CALENDARNAME%", BodyText(evnt.Calendar?.Name));
+                                body = body.Replace("%DESCRIPTION%", BodyText(evnt.Description));
                                 body = body.Replace("%DATEFROM%", evnt.AllDay == false ? string.Format("{0:g}", TimeZoneInfo.ConvertTimeFromUtc(evnt.DateFromUTC, user.TimeZone)) : string.Format("{0:d}", evnt.DateFromUTC));
                                 body = body.Replace("%DATETO%", evnt.AllDay == false ? string.Format("{0:g}", TimeZoneInfo.ConvertTimeFromUtc(evnt.DateToUTC, user.TimeZone)) : string.Format("{0:d}", evnt.DateToUTC));
 
@@ -162,7 +163,7 @@ namespace Requestor.Application.Core.Schedulers
 
                                     subject = subject.Replace("%LOCATION%", es.Location);
 
-                                    body = body.Replace("%LOCATION%", es.Location);
+                                    body = body.Replace("%LOCATION%", BodyText(es.Location));
                                 }
                                 else if (evnt is CalendarSchedulerEventUnavailability)
                                 {
@@ -200,6 +201,11 @@ namespace Requestor.Application.Core.Schedulers
             }
 
             return ret;
+        }
+
+        private static string BodyText(string value)
+        {
+            return RequestorConfig.loadedConfig.EmailNotificationsInHtml ? WebUtility.HtmlEncode(value) : value;
         }
 
         private static EmailNotificationLanguage NotificationForUser(EmailNotification notification, MembershipUserR user)
