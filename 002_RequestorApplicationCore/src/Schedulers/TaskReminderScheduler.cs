@@ -49,9 +49,11 @@ namespace Requestor.Application.Core.Schedulers
               // With no notification template, nothing is queued and the task stays unmarked.
               if (notification != null)
               {
-                // Null when no template exists in the user's language, in which case the Subject
-                // read below throws and ends the whole run.
+                // Null when no template exists in the user's language, in which case the task is
+                // skipped and stays unmarked.
                 EmailNotificationLanguage notificationForUser = NotificationForUser(notification, user);
+                if (notificationForUser == null)
+                  continue;
 
                 string subject = notificationForUser.Subject;
                 string body = notificationForUser.Body;
