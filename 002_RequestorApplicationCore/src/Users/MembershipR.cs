@@ -1546,19 +1546,17 @@ namespace Requestor.Application.Core.Users
             // load User Fields mapping
             Dictionary<string, int> userFieldNameList = GetUserFieldsNameList(dc.LDAPDomain);
 
-            DirectoryEntry directoryEntry = new DirectoryEntry(dc.LDAPConnectionString, dc.LDAPUserName, dc.LDAPPassword);
-            DirectorySearcher searcher = new DirectorySearcher(directoryEntry)
-            {
-                PageSize = 1000,
-                Filter = "(&(objectClass=user)(!(objectClass=computer)))"
-            };
-
-            SearchResultCollection sr = searcher.FindAll();
-
             string sam_acc_name = null;
 
             bool hasDisabledUserLocking = false;
 
+            using (DirectoryEntry directoryEntry = new DirectoryEntry(dc.LDAPConnectionString, dc.LDAPUserName, dc.LDAPPassword))
+            using (DirectorySearcher searcher = new DirectorySearcher(directoryEntry)
+            {
+                PageSize = 1000,
+                Filter = "(&(objectClass=user)(!(objectClass=computer)))"
+            })
+            using (SearchResultCollection sr = searcher.FindAll())
             foreach (SearchResult resEnt in sr)
             {
                 try
