@@ -358,14 +358,14 @@ namespace Requestor.Application.Core.Views
                 });
             }
 
-            // Portal options carry the plain enum number as Value, with no ":id" part. The portal
-            // itself is identified only by data-portalid.
+            // Portal options carry "field:id" as Value, like the other per-item groups. The portal
+            // id is also given in data-portalid.
             foreach (var portalItem in IoCWorker.Resolve<IPortalService>().PortalsQueryable().ToList())
             {
                 options.Add(new GroupedSelectListItem
                 {
                     Text = portalItem.Name,
-                    Value = ((int)ViewRuleFieldEnum.Portal).ToString(),
+                    Value = ((int)ViewRuleFieldEnum.Portal) + ":" + portalItem.Id,
                     GroupName = string.Format("{0}", LocalizationRes.Portal),
                     GroupKey = "Portal",
                     HtmlAttributes = new List<HtmlAttribute> { new HtmlAttribute { Name = "data-portalid", Value = portalItem.Id.ToString() } },
