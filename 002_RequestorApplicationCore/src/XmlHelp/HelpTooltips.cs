@@ -45,13 +45,13 @@ namespace Requestor.Application.Core.XmlHelp
             }
             set
             {
-                // Replaces the serialized list; the cache is rebuilt on the next read once the
-                // counts differ.
+                // Replaces the serialized list and the cached dictionary together.
                 TooltipsSer = value.Select(x => new HelpTooltip
                 {
                     Key = x.Key,
                     Value = x.Value
                 }).ToList();
+                TooltipsSearch = new Dictionary<string, string>(value);
             }
         }
 
