@@ -75,8 +75,8 @@ namespace Requestor.Application.Security
                 }
                 else
                 {
-                    user.AccountStorage = UserAccountStorageEnum.AD | UserAccountStorageEnum.InternalDatabase;
-                    this.Update(user);
+                    u.AccountStorage = UserAccountStorageEnum.AD | UserAccountStorageEnum.InternalDatabase;
+                    this.Update(u);
                     return u;
                 }
 
@@ -94,7 +94,7 @@ namespace Requestor.Application.Security
                 return new IdentityResult(new[] { "Current UserStore doesn't implement ADGCUserStore" });
             }
             store.AccessFailedAsync(userId);
-            return new IdentityResult(new string[] { });
+            return IdentityResult.Success;
         }
 
         public PrincipalContext GetADPrincipalContext(string connectionString, string userName = null, string password = null)
