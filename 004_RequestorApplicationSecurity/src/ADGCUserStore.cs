@@ -249,7 +249,7 @@ namespace Requestor.Application.Security
 		{
 			// A missing end date is reported as the current time, which reads as not locked out
 			// from now on.
-			return Task.FromResult(new DateTimeOffset((user.LockoutEndDateUtc ?? DateTime.UtcNow)));
+			return Task.FromResult(new DateTimeOffset(DateTime.SpecifyKind(user.LockoutEndDateUtc ?? DateTime.UtcNow, DateTimeKind.Utc)));
 		}
 
 		public async Task<string> GetPasswordHashAsync(User user)
@@ -258,7 +258,7 @@ namespace Requestor.Application.Security
 			{
 				var u = await dbContext.Users.Where(c => c.Id == user.Id).FirstOrDefaultAsync();
 
-				return u.PasswordHash;
+				return u != null ? u.PasswordHash : null;
 			}
 		}
 
@@ -277,20 +277,20 @@ namespace Requestor.Application.Security
 			{
 				var u = await dbContext.Users.Where(c => c.Id == user.Id).FirstOrDefaultAsync();
 
-				return string.IsNullOrEmpty(u.PasswordHash);
+				return u != null && !string.IsNullOrEmpty(u.PasswordHash);
 			}
 		}
 
 		/// <summary>
-		/// Changes the in-memory count only; nothing is saved here. It returns the value from
-		/// before the increment, e.g. 2 is returned while the user now holds 3.
+		/// Changes the in-memory count only; nothing is saved here. It returns the value after
+		/// the increment, e.g. 3 is returned while the user now holds 3.
 		/// </summary>
 		public Task<int> IncrementAccessFailedCountAsync(User user)
 		{
 			var retVal = user.AccessFailedCount;
 			user.AccessFailedCount = retVal + 1;
 
-			return Task.FromResult(retVal);
+			return Task.FromResult(user.AccessFailedCount);
 		}
 
 		public async Task<bool> IsInRoleAsync(User user, string roleName)
@@ -416,7 +416,24 @@ namespace Requestor.Application.Security
 		public User FindUserByIdInAD(string id)
 		{
 			var u = new User() { Id = id };
-			return this.QueryAD(u, string.Format("(objectGuid={0})", EscapeLdapFilterValue(u.Id)));
+			return this.QueryAD(u, string.Format("(objectGuid={0})", ToLdapGuidFilterValue(u.Id)));
+		}
+
+		private static string ToLdapGuidFilterValue(string id)
+		{
+			Guid guid;
+			if (!Guid.TryParse(id, out guid))
+			{
+				return EscapeLdapFilterValue(id);
+			}
+
+			var sb = new StringBuilder();
+			foreach (byte b in guid.ToByteArray())
+			{
+				sb.AppendFormat("\\{0:x2}", b);
+			}
+
+			return sb.ToString();
 		}
 
 		public User FindUserByUserNameInAD(DomainUserName dun)
@@ -492,7 +509,16 @@ namespace Requestor.Application.Security
 			// FindOne returns the first match only, so a filter that matches several entries
 			// yields one arbitrary user.
 			var searcher = new DirectorySearcher(de) { Filter = queryFilter };
-			var userResult = searcher.FindOne();
+			SearchResult userResult;
+			try
+			{
+				userResult = searcher.FindOne();
+			}
+			finally
+			{
+				searcher.Dispose();
+				de.Dispose();
+			}
 
 			if (userResult == null)
 			{
