@@ -261,7 +261,7 @@ namespace Requestor.Application.Security
         {
             // With no end date stored, the current UTC time is returned, so the lockout reads as
             // already over.
-            return Task.FromResult(new DateTimeOffset(user.LockoutEndDateUtc.HasValue ? user.LockoutEndDateUtc.Value : DateTime.UtcNow));
+            return Task.FromResult(new DateTimeOffset(user.LockoutEndDateUtc.HasValue ? DateTime.SpecifyKind(user.LockoutEndDateUtc.Value, DateTimeKind.Utc) : DateTime.UtcNow));
         }
 
         public async Task<string> GetPasswordHashAsync(User user)
@@ -295,11 +295,11 @@ namespace Requestor.Application.Security
 
         public Task<int> IncrementAccessFailedCountAsync(User user)
         {
-            // Returns the count from before the increment: 2 becomes 3 on the user but 2 is
+            // Returns the count after the increment: 2 becomes 3 on the user and 3 is
             // returned. Only the in-memory user changes; UpdateAsync persists it.
             var failed = user.AccessFailedCount;
             user.AccessFailedCount = failed + 1;
-            return Task.FromResult(failed);
+            return Task.FromResult(user.AccessFailedCount);
         }
 
         public async Task<bool> IsInRoleAsync(User user, string roleName)
