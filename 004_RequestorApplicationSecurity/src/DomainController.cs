@@ -11,7 +11,7 @@ namespace Requestor.Application.Security
             get { return _correctedConnectionString; }
             set
             {
-                var SchemaRegexExtract = new Regex("^LDAPS?:\\/\\/[^\\/]*\\/", RegexOptions.IgnoreCase);
+                var SchemaRegexExtract = new Regex("^LDAPS?:\\/\\/[^\\/]*\\/?", RegexOptions.IgnoreCase);
                 var SchemaRegexExtractScheme = new Regex("^LDAPS?:\\/\\/", RegexOptions.IgnoreCase);
                 var mExtract = SchemaRegexExtract.Match(value);
                 var mExtractScheme = SchemaRegexExtractScheme.Match(value);

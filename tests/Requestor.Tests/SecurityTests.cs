@@ -66,5 +66,18 @@ namespace Requestor.Tests
             Assert.False(DomainUserName.ContainsDomain(@"a\b\c"));
             Assert.Equal("bob", new DomainUserName("", "bob").GetUsernameWithDomain());
         }
+
+        [Fact]
+        public void DomainController_ServerWithoutContainer()
+        {
+            var dc = new DomainController { LDAPConnectionString = "LDAP://dc1.corp.local" };
+            Assert.Equal("dc1.corp.local", dc.Server);
+            Assert.Equal("", dc.Container);
+            Assert.Equal("LDAP://dc1.corp.local/", dc.LDAPConnectionString);
+
+            dc = new DomainController { LDAPConnectionString = "LDAPS://dc1.corp.local/DC=corp,DC=local" };
+            Assert.Equal("dc1.corp.local:636", dc.Server);
+            Assert.Equal("DC=corp,DC=local", dc.Container);
+        }
     }
 }
