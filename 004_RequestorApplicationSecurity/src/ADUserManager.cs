@@ -70,7 +70,7 @@ namespace Requestor.Application.Security
             // count is stored and any store error is not seen here.
             store.AccessFailedAsync(userId);
 
-            return new IdentityResult();
+            return IdentityResult.Success;
         }
 
         public PrincipalContext GetADPrincipalContext(DomainController dc)

@@ -109,7 +109,7 @@ namespace Requestor.Application.Security
             // Not awaited; the result reports success whatever the store later does.
             store.AccessFailedAsync(userId, numberOfAttempts, lockTime);
 
-            return new IdentityResult();
+            return IdentityResult.Success;
         }
 
         public bool IsLockedOut(User user)
@@ -137,7 +137,10 @@ namespace Requestor.Application.Security
 
             // The old primary is kept as a secondary email, so a swap loses no address. Example:
             // primary a@x with secondary b@x becomes primary b@x with secondary a@x.
-            usr.SecondaryEmails.Add(new UserSecondaryEmail { Email = origEmail, EmailConfirmed = origEmailConfirmed, User = usr, UserId = usr.Id });
+            if (origEmail != null)
+            {
+                usr.SecondaryEmails.Add(new UserSecondaryEmail { Email = origEmail, EmailConfirmed = origEmailConfirmed, User = usr, UserId = usr.Id });
+            }
 
             _unitOfWork.SaveChanges();
         }

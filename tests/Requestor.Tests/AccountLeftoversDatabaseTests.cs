@@ -64,6 +64,22 @@ namespace Requestor.Tests
         }
 
         [Fact]
+        public void SetAsPrimaryEmail_AccountWithoutPrimaryTakesTheSecondary()
+        {
+            var user = MembershipR.CreateUser("primary27", "Secret-2026pr", null, RolesEnum.EndUser, "Pia", "Primary", null, TimeZoneInfo.Utc).User;
+            var manager = (SQLUserManager)user.User.GetUserManager();
+            manager.AddSecondaryEmail(user.UserProviderKey, "primary27@example.com");
+            DbContextManager.RemoveCurrentThreadDbContext();
+
+            manager.SetAsPrimaryEmail(user.UserProviderKey, "primary27@example.com");
+            DbContextManager.RemoveCurrentThreadDbContext();
+            var stored = DbContextManager.GetDbContext().Users.Single(u => u.Id == user.UserProviderKey);
+            Assert.Equal("primary27@example.com", stored.Email);
+            Assert.Empty(stored.SecondaryEmails);
+            DbContextManager.RemoveCurrentThreadDbContext();
+        }
+
+        [Fact]
         public void CustomersUsersGrid_ListsTheUsersUnderTheGridsColumns()
         {
             var creator = MembershipR.CreateUser("custop27", "Secret-2026co", "custop27@example.com", RolesEnum.Operator, "Cora", "Operator", null, TimeZoneInfo.Utc).User;
