@@ -280,7 +280,7 @@ namespace Requestor.Application.Security
         {
             // A user with no end date reports the current time, which puts the lockout end at now
             // rather than at a fixed point.
-            return Task.FromResult<DateTimeOffset>(user.LockoutEndDateUtc ?? DateTime.UtcNow);
+            return Task.FromResult<DateTimeOffset>(new DateTimeOffset(DateTime.SpecifyKind(user.LockoutEndDateUtc ?? DateTime.UtcNow, DateTimeKind.Utc)));
         }
 
         public async Task<string> GetPasswordHashAsync(User user)
@@ -317,19 +317,19 @@ namespace Requestor.Application.Security
                     .Where(c => c.Id == user.Id)
                     .FirstOrDefaultAsync();
 
-                // Returns true when the stored hash is null or empty. Throws if no row matches the
+                // Returns true when the stored hash is neither null nor empty. Throws if no row matches the
                 // id.
-                return string.IsNullOrEmpty(empDB.PasswordHash);
+                return !string.IsNullOrEmpty(empDB.PasswordHash);
             }
         }
 
         public Task<int> IncrementAccessFailedCountAsync(User user)
         {
-            // The count from before the increment is returned, and the new value stays on the
+            // The count after the increment is returned, and the new value stays on the
             // in-memory user until it is saved elsewhere.
             int c = user.AccessFailedCount;
             user.AccessFailedCount = c + 1;
-            return Task.FromResult<int>(c);
+            return Task.FromResult<int>(user.AccessFailedCount);
         }
 
         public async Task<bool> IsInRoleAsync(User user, string roleName)
