@@ -52,7 +52,7 @@ namespace Requestor.Application.Services
         {
             var calendars = GetCalendarSchedulers(userProviderKey).Where(wh => calendarIds.Any(an => an == wh.Id)).Select(sl => sl.Id);
             IQueryable<CalendarSchedulerEventUnavailability> query = _calendarSchedulerEventUnavailabilityRepository.Query();
-            query = query.Where(ev => calendars.Contains(ev.CalendarSchedulerId) && ((ev.DateFromUTC >= from && ev.DateFromUTC <= to) || (ev.DateToUTC >= from && ev.DateToUTC <= to)));
+            query = query.Where(ev => calendars.Contains(ev.CalendarSchedulerId) && ev.DateFromUTC <= to && ev.DateToUTC >= from);
             return query;
         }
 
@@ -115,7 +115,7 @@ namespace Requestor.Application.Services
         {
             var calendars = GetCalendarSchedulers(userProviderKey).Where(wh => calendarIds.Any(an => an == wh.Id)).Select(sl => sl.Id);
             var query = _calendarSchedulerEventRepository.Query();
-            query = query.Where(ev => calendars.Contains(ev.CalendarSchedulerId) && ((ev.DateFromUTC >= fromUTC && ev.DateFromUTC <= toUTC) || (ev.DateToUTC >= fromUTC && ev.DateToUTC <= toUTC)));
+            query = query.Where(ev => calendars.Contains(ev.CalendarSchedulerId) && ev.DateFromUTC <= toUTC && ev.DateToUTC >= fromUTC);
             return query.GroupBy(gr => gr.CalendarCategoryId, sl => sl.CalendarCategory).Select(sl => sl.FirstOrDefault());
         }
 
@@ -175,7 +175,7 @@ namespace Requestor.Application.Services
             if (CanEditEventToCalendarScheduler(calendarId, creatorProviderKey))
             {
                 var unavailability = GetEvent(id) as CalendarSchedulerEventUnavailability;
-                if (unavailability != null)
+                if (unavailability != null && CanEditEventToCalendarScheduler(unavailability.CalendarSchedulerId, creatorProviderKey))
                 {
                     unavailability.AllDay = allDay;
                     unavailability.DateFromUTC = startDateWithTimeUTC;
@@ -241,8 +241,10 @@ namespace Requestor.Application.Services
         public IList<CalendarSchedulerEventUnavailability> GetUserUnavailabilityInMonth(string selectedOperator, int month, int year, List<int> calendarIds, string userProviderKey)
         {
             var calendars = GetCalendarSchedulers(userProviderKey).Where(wh => calendarIds.Any(an => an == wh.Id)).Select(sl => sl.Id);
+            var monthStart = new DateTime(year, month, 1);
+            var monthEnd = monthStart.AddMonths(1);
             var query = _calendarSchedulerEventUnavailabilityRepository.Query()
-                .Where(wh => calendars.Contains(wh.CalendarSchedulerId) && wh.UserProviderKey == selectedOperator && ((wh.DateFromUTC.Month == month || wh.DateToUTC.Month == month) && (wh.DateFromUTC.Year == year || wh.DateToUTC.Year == year)));
+                .Where(wh => calendars.Contains(wh.CalendarSchedulerId) && wh.UserProviderKey == selectedOperator && wh.DateFromUTC < monthEnd && wh.DateToUTC >= monthStart);
             return query.ToList();
         }
 
@@ -370,7 +372,7 @@ namespace Requestor.Application.Services
             if (CanEditEventToCalendarScheduler(calendarId, creatorProviderKey))
             {
                 var eventClassic = _calendarSchedulerEventClassicRepository.Get(id);
-                if (eventClassic != null)
+                if (eventClassic != null && CanEditEventToCalendarScheduler(eventClassic.CalendarSchedulerId, creatorProviderKey))
                 {
                     eventClassic.CalendarSchedulerId = calendarId;
                     eventClassic.AllDay = allDay;
@@ -423,7 +425,7 @@ namespace Requestor.Application.Services
         {
             var calendars = GetCalendarSchedulers(userProviderKey).Where(wh => calendarIds.Any(an => an == wh.Id)).Select(sl => sl.Id);
             var query = _calendarSchedulerEventClassicRepository.Query();
-            query = query.Where(ev => calendars.Contains(ev.CalendarSchedulerId) && ((ev.DateFromUTC >= from && ev.DateFromUTC <= to) || (ev.DateToUTC >= from && ev.DateToUTC <= to)));
+            query = query.Where(ev => calendars.Contains(ev.CalendarSchedulerId) && ev.DateFromUTC <= to && ev.DateToUTC >= from);
             return query;
         }
 
@@ -493,8 +495,10 @@ namespace Requestor.Application.Services
         public IQueryable<CalendarCategory> GetCalendarCategories(int month, int year, List<int> calendarIds, string userProviderKey)
         {
             var calendars = GetCalendarSchedulers(userProviderKey).Where(wh => calendarIds.Any(an => an == wh.Id)).Select(sl => sl.Id);
+            var monthStart = new DateTime(year, month, 1);
+            var monthEnd = monthStart.AddMonths(1);
             var query = _calendarSchedulerEventRepository.Query();
-            query = query.Where(ev => calendars.Contains(ev.CalendarSchedulerId) && ((ev.DateFromUTC.Month == month || ev.DateToUTC.Month == month) && (ev.DateFromUTC.Year == year || ev.DateToUTC.Year == year)));
+            query = query.Where(ev => calendars.Contains(ev.CalendarSchedulerId) && ev.DateFromUTC < monthEnd && ev.DateToUTC >= monthStart);
             return query.GroupBy(gr => gr.CalendarCategoryId, sl => sl.CalendarCategory).Select(sl => sl.FirstOrDefault());
         }
 
