@@ -140,7 +140,7 @@ namespace Requestor.Application.Services {
 			// AllDay is checked before holidays, so an all-day working weekday reports working
 			// time even inside a holiday range. Holidays only affect weekdays with interval-based
 			// hours.
-			if (!calendarWeekDay.WorkingDay) return false;
+			if (calendarWeekDay == null || !calendarWeekDay.WorkingDay) return false;
 			if (calendarWeekDay.WorkingDay && calendarWeekDay.AllDay) return true;
 
 			// Compares the local calendar date, not the UTC one, so a holiday is read in the
