@@ -270,10 +270,15 @@ namespace Requestor.Application.Services
             {
                 if (categoryItem.ParentId != parentId)
                 {
+                    var oldSiblings = _categoryItemRepository.Query().Where(wh => wh.ParentId == categoryItem.ParentId && wh.CategoryId == categoryItem.CategoryId && wh.Index > categoryItem.Index).ToList();
+                    foreach (var item in oldSiblings)
+                    {
+                        item.Index--;
+                    }
                     // An item moved to another parent is appended at the end of its new sibling
                     // list. This is computed before ParentId changes, because the max must come
-                    // from the new siblings. The old siblings keep their indexes, so a gap can
-                    // remain where the item left.
+                    // from the new siblings. Later old siblings move up by one, so no gap
+                    // remains where the item left.
                     categoryItem.Index = GetCategoryItemMaxIndex(parentId, categoryItem.CategoryId) + 1;
                 }
                 categoryItem.ParentId = parentId;

@@ -149,6 +149,24 @@ namespace Requestor.Tests
         }
 
         [Fact]
+        public void CategoryItem_MovedIntoAFolder_LeavesNoGapBehind()
+        {
+            var categories = Service<ICategoryService>();
+            var id = categories.SaveCategory(new Category { Name = "Software", ForTickets = true, Services = new List<Service>() });
+            var folder = new CategoryItem { CategoryId = id, Name = "Office", Color = "#FF9900", IsFolder = true };
+            var moved = new CategoryItem { CategoryId = id, Name = "Browser", Color = "#CC0066" };
+            var last = new CategoryItem { CategoryId = id, Name = "Mail", Color = "#0066CC" };
+            categories.AddCategoryItem(folder);
+            categories.AddCategoryItem(moved);
+            categories.AddCategoryItem(last);
+            DbContextManager.RemoveCurrentThreadDbContext();
+
+            Service<ICategoryService>().UpdateCategoryItem(moved.Id, folder.Id, moved.Color, moved.Name);
+            DbContextManager.RemoveCurrentThreadDbContext();
+            Assert.Equal(1, Service<ICategoryService>().GetCategoryItem(last.Id).Index);
+        }
+
+        [Fact]
         public void SupportCentre_CategoryMovesToAnotherArea()
         {
             var centre = Service<ISupportCentreService>();
