@@ -404,7 +404,7 @@ namespace Requestor.Application.Services
             foreach (var id in workPositionsIds)
             {
                 var workPosition = _companyOrganizationNodeRepository.Get(id);
-                var departmentPosition = FindParentDepartment(workPosition);
+                var departmentPosition = workPosition != null ? FindParentDepartment(workPosition) : null;
 
                 if (departmentPosition != null)
                 {
