@@ -27,9 +27,8 @@ namespace Requestor.Application.Services
 
         public void InsertItem(CustomField field)
         {
-            // The next order is the current count plus one, e.g. 3 fields get order 4; after a
-            // delete this can repeat an order already in use.
-            int order = _customFieldRepository.GetAll().Count;
+            // The next order is the highest order in use plus one, or 1 when there are no fields.
+            int order = _customFieldRepository.GetAll().Select(x => x.Order).DefaultIfEmpty(0).Max();
             field.Order = order + 1;
             _customFieldRepository.Insert(field);
         }
@@ -82,9 +81,12 @@ namespace Requestor.Application.Services
                 }
                 else
                 {
-                    // This query's result is discarded, so no ticket selection is changed or
-                    // checked before the option below is deleted.
-                    _customFieldInTicketRepository.Query().Where(x => x.SelectedCustomFieldItemId == dbItem.Id).ToList();
+                    // Ticket selections of this option are removed before the option below is deleted.
+                    List<CustomFieldInTicket> selections = _customFieldInTicketRepository.Query().Where(x => x.SelectedCustomFieldItemId == dbItem.Id).ToList();
+                    foreach (CustomFieldInTicket selection in selections)
+                    {
+                        _customFieldInTicketRepository.Delete(selection);
+                    }
 
                     _customFieldItemRepository.Delete(dbItem);
                 }
