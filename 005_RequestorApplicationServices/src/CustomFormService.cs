@@ -212,6 +212,7 @@ namespace Requestor.Application.Services
             cf.AutomationEventLogs.Clear();
             cf.AutomationEventActions.Clear();
             _customFormRepository.Delete(id);
+            _unitOfWork.SaveChanges();
 
         }
 
@@ -318,7 +319,7 @@ namespace Requestor.Application.Services
 
                             break;
                         case CustomFieldTypeEnum.Time:
-                            if (!cffsitEx.DateValue.HasValue && !string.IsNullOrEmpty(cffsitEx.TextBoxValue))
+                            if (!cffsitEx.IntegerValue.HasValue && !string.IsNullOrEmpty(cffsitEx.TextBoxValue))
                             {
                                 sbMessage.AppendLine(string.Format(Localization.CustomFieldMustBeTime, cff.Title));
                             }
@@ -336,7 +337,7 @@ namespace Requestor.Application.Services
                             // The stored pattern is wrapped in ^ and $, so the whole value must
                             // match, not just a part of it.
                             var regexTextBox = new Regex("^" + cff.RegularExpression + "$");
-                            if (!string.IsNullOrEmpty(cffsitEx.TextBoxValue) && !regexTextBox.IsMatch(cffsitEx.TextBoxValue))
+                            if (!string.IsNullOrEmpty(cff.RegularExpression) && !string.IsNullOrEmpty(cffsitEx.TextBoxValue) && !regexTextBox.IsMatch(cffsitEx.TextBoxValue))
                             {
                                 sbMessage.AppendLine(string.Format(Localization.CustomFieldMustBeRegularValid, cff.Title));
                             }
