@@ -189,6 +189,11 @@ namespace Requestor.Application.Services
             // Only empty groups can be deleted. If the group has items, false is returned and
             // nothing changes.
             if(group.Items.Any()) return false;
+            foreach (DesktopGroup otherGroup in _desktopGroupRepository.Query().Where(x => x.UserProviderKey == userProviderKey && x.Index > group.Index).ToList())
+            {
+                otherGroup.Index--;
+                _desktopGroupRepository.Update(otherGroup);
+            }
             _desktopGroupRepository.Delete(group);
             _unitOfWork.SaveChanges();
             return true;
@@ -305,6 +310,8 @@ namespace Requestor.Application.Services
 
         public DesktopStickyNote NewDesktopStickyNote(int groupId, string userProviderKey)
         {
+            DesktopGroup group = _desktopGroupRepository.Query().FirstOrDefault(fr => fr.Id == groupId && fr.UserProviderKey == userProviderKey);
+            if (group == null) return null;
             DesktopStickyNote item = new DesktopStickyNote()
             {
                 GroupId = groupId,
