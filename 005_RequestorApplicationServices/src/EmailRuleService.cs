@@ -36,9 +36,9 @@ namespace Requestor.Application.Services
 
         public void Insert(EmailRule emailRule)
         {
-            // New rules go to the end of the order: with N rules already stored, the new one gets
-            // Index N, so indexes stay 0..N-1 only while no gaps exist.
-            emailRule.Index = _emailRuleRepository.Query().Count();
+            // New rules go to the end of the order: the new one gets the highest stored Index
+            // plus one, or 0 when no rule is stored.
+            emailRule.Index = (_emailRuleRepository.Query().Max(x => (int?)x.Index) ?? -1) + 1;
             _emailRuleRepository.Insert(emailRule);
             _unitOfWork.SaveChanges();
         }

@@ -57,7 +57,7 @@ namespace Requestor.Application.Services
                 OperatorsOnly = operatorsOnly,
                 Height = height,
                 IframeArea = area,
-                Index = _iframeRepository.Query().Count()
+                Index = (_iframeRepository.Query().Max(x => (int?)x.Index) ?? -1) + 1
             };
             _iframeRepository.Insert(newRecord);
             _unitOfWork.SaveChanges();
@@ -115,11 +115,12 @@ namespace Requestor.Application.Services
             
             for (int i = 0; i < oldIds.Count(); i++)
             {
-                // Only rows whose position changed are marked for update; one SaveChanges at the
+                // Only rows whose Index changes are marked for update; one SaveChanges at the
                 // end writes them all together.
-                if (oldIds[i].Id != ids[i])
+                int newIndex = ids.IndexOf( oldIds[i].Id );
+                if (oldIds[i].Index != newIndex)
                 {
-                    oldIds[i].Index = ids.IndexOf( oldIds[i].Id );
+                    oldIds[i].Index = newIndex;
                     _iframeRepository.Update( oldIds[i] );
                 }
             }
@@ -223,8 +224,8 @@ namespace Requestor.Application.Services
                         });
                     }
                     
-                    urlAdjusted = urlAdjusted.Replace("{{USER_ID}}", userProviderKey);
-                    urlAdjusted = urlAdjusted.Replace("{{USER_FULLNAME}}", userFullname);
+                    urlAdjusted = urlAdjusted.Replace("{{USER_ID}}", HttpUtility.UrlEncode(userProviderKey));
+                    urlAdjusted = urlAdjusted.Replace("{{USER_FULLNAME}}", HttpUtility.UrlEncode(userFullname));
                     urlAdjusted = urlAdjusted.Replace("{{USER_LANGUAGE}}", language.ToString());
 
                     result.Add( new IframeResult{ Iframe = element, ReplacedUrlEncoded = urlAdjusted } );

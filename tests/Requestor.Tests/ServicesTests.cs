@@ -494,6 +494,26 @@ namespace Requestor.Tests
         }
 
         [Fact]
+        public void TicketPageIframes_EncodeTheUsersFullName()
+        {
+            var iframes = new List<Iframe> { new Iframe { Id = 1, Active = true, IframeArea = IframeAreaEnum.TicketView, Url = "https://crm/x?n={{USER_FULLNAME}}" } };
+            var service = new IframeService(null, Rows<IIframeRepository, Iframe>(iframes).Object, null, null);
+
+            var result = service.GetIframes(IframeAreaEnum.TicketView, "olga", true, "Olga Novak", LanguageEnum.en, new Ticket { Id = 42 });
+            Assert.Equal("https://crm/x?n=Olga+Novak", result.Single().ReplacedUrlEncoded);
+        }
+
+        [Fact]
+        public void CustomFormValidation_AcceptsAnyTextWhenNoPatternIsSet()
+        {
+            var field = new CustomFormField { Id = 5, Title = "Asset tag", Type = CustomFieldTypeEnum.RegularExpression };
+            var service = new CustomFormService(null, null, null, null, null, null, null, null, null, null, null, null, null, null, null);
+
+            var result = service.ValidateCustomForms(new List<CustomFormFieldData> { new CustomFormFieldDataTicket { CustomFormFieldId = 5, TextBoxValue = "PC-0042" } }, new List<CustomFormField> { field });
+            Assert.True(result.Success);
+        }
+
+        [Fact]
         public void GroupReport_CountsTicketsOpenAndClosedPerService()
         {
             var network = new Service { Id = 1, Name = "Network" };
@@ -509,6 +529,19 @@ namespace Requestor.Tests
             var rows = reports.GroupReport(tickets, new List<ReportColumn> { byService }, "Key.ServiceName", columns).Cast<object>()
                 .Select(row => string.Join("/", new[] { "Service", "GroupByCount", "GroupByCountOpen", "GroupByCountClose" }.Select(name => row.GetType().GetProperty(name).GetValue(row))));
             Assert.Equal(new[] { "Mail/1/0/1", "Network/3/2/1" }, rows);
+        }
+
+        [Fact]
+        public void GroupReport_ShowsAnSlaColumnListedTwiceOnce()
+        {
+            var network = new Service { Id = 1, Name = "Network" };
+            var tickets = new[] { new TicketListResult { ticket = new Ticket { ServiceId = 1, Service = network, TicketSlas = new List<TicketSla> { new TicketSla { SlaId = 3 } } } } }.AsQueryable();
+            var byService = new ReportColumn { ColumnFieldType = ColumnFieldEnum.Service };
+            var columns = new List<ReportColumn> { byService, new ReportColumn { ColumnFieldTypeValue = "SlaInTimeCount:3" }, new ReportColumn { ColumnFieldTypeValue = "SlaInTimeCount:3" } };
+            var reports = new ReportService(null, null, null, null, null, null, null, null, null, null);
+
+            var row = reports.GroupReport(tickets, new List<ReportColumn> { byService }, "Key.ServiceName", columns).Cast<object>().Single();
+            Assert.NotNull(row.GetType().GetProperty("SlaInTimeCount3"));
         }
     }
 }
