@@ -64,14 +64,17 @@ namespace Requestor.Application.Services
         {
 
             var internalGroup = _internalGroupRepository.Get(id);
-            // Member keys are collected and each user is refreshed before the group is deleted,
-            // while the Users navigation can still be read. Nothing here saves the deletion.
-            foreach (var userProviderKey in internalGroup.Users.Select(x => x.UserProviderKey).ToList())
+            // Member keys are collected before the group is deleted, while the Users navigation
+            // can still be read. Each user is refreshed after the deletion is saved.
+            var userProviderKeys = internalGroup.Users.Select(x => x.UserProviderKey).ToList();
+
+            _internalGroupRepository.Delete(id);
+            _unitOfWork.SaveChanges();
+
+            foreach (var userProviderKey in userProviderKeys)
             {
                 MembershipR.RefreshUserByUserProviderKey(userProviderKey);
             }
-
-            _internalGroupRepository.Delete(id);
         }
 
         public List<string> GetAllUsers(int internalGroupId)
