@@ -76,9 +76,11 @@ namespace Requestor.Application.Services
             var group = _operatorGroupRepository.Get(id);
             // Collect the member keys before deleting, because after the delete the group and its
             // Users can no longer be read.
-            foreach (var userProviderKey in group.Users.Select(x => x.UserProviderKey).ToList())
-                MembershipR.RefreshUserByUserProviderKey(userProviderKey);
+            var userProviderKeys = group.Users.Select(x => x.UserProviderKey).ToList();
             _operatorGroupRepository.Delete(id);
+            _unitOfWork.SaveChanges();
+            foreach (var userProviderKey in userProviderKeys)
+                MembershipR.RefreshUserByUserProviderKey(userProviderKey);
         }
 
         public List<string> GetAllUsers(int operatorGroupId)
