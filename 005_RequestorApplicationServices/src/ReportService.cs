@@ -288,10 +288,9 @@ namespace Requestor.Application.Services
                         // in the parameter array. The alias ends with the SlaId, so two SLAs give
                         // two distinct members, for example SlaInTimeCount3 and SlaInTimeCount7.
                         lineAdd = "Select(it.ticket.TicketSlas.Where(it.SlaId == @" + indexParam + ")) AS SlaInTimeCount" + column.SlaId;
-                        // The text includes the current indexParam, so a repeated column for the
-                        // same SLA produces the same string and is skipped. Its parameter is then
-                        // not added twice.
-                        if (!listHaving.Contains(lineAdd))
+                        // A repeated column for the same SLA has the same alias and is skipped.
+                        // Its parameter is then not added twice.
+                        if (!listHaving.Any(x => x.EndsWith(" AS SlaInTimeCount" + column.SlaId)))
                         {
                             listHaving.Add(lineAdd);
                             indexParam++;
@@ -300,7 +299,7 @@ namespace Requestor.Application.Services
                         break;
                     case ColumnFieldEnum.SlaBreachedCount:
                         lineAdd = "Select(it.ticket.TicketSlas.Where(it.SlaId == @" + indexParam + ")) AS SlaBreachedCount" + column.SlaId;
-                        if (!listHaving.Contains(lineAdd))
+                        if (!listHaving.Any(x => x.EndsWith(" AS SlaBreachedCount" + column.SlaId)))
                         {
                             listHaving.Add(lineAdd);
                             indexParam++;
@@ -627,7 +626,7 @@ namespace Requestor.Application.Services
         public void InsertReportGroup(string name)
         {
             // A new group goes one place after the highest existing index.
-            _reportGroupRepository.Insert(new ReportGroup { Name = name, Index = _reportGroupRepository.Query().Max(mx => mx.Index) + 1 });
+            _reportGroupRepository.Insert(new ReportGroup { Name = name, Index = (_reportGroupRepository.Query().Max(mx => (int?)mx.Index) ?? -1) + 1 });
             _unitOfWork.SaveChanges();
         }
 
@@ -750,7 +749,7 @@ namespace Requestor.Application.Services
 
                     // Interval records are taken only when the start is before the end.
                     // Zero-length and reversed intervals never appear.
-                    listTrackTimeRecordsUntil = queryTrackTimeRecords.Where(x => x.FromUtc < x.UntilUtc && x.FromUtc >= fromUtc && x.UntilUtc <= toUtc)
+                    listTrackTimeRecordsUntil = queryTrackTimeRecords.Where(x => x.FromUtc < x.UntilUtc && x.FromUtc < toUtc && x.UntilUtc > fromUtc)
                         .ToList();
 
                     foreach (var ttr in listTrackTimeRecordsUntil)
@@ -759,7 +758,7 @@ namespace Requestor.Application.Services
 
                         if (ttr.FromUtc.Value < fromUtc.Value)
                         {
-                            durationInSeconds = (long)(ttr.UntilUtc.Value - fromUtc.Value).TotalSeconds;
+                            durationInSeconds = (long)((ttr.UntilUtc.Value > toUtc.Value ? toUtc.Value : ttr.UntilUtc.Value) - fromUtc.Value).TotalSeconds;
                         }
                         else if (ttr.UntilUtc.Value > toUtc.Value)
                         {
