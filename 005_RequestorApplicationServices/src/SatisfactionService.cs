@@ -182,6 +182,8 @@ namespace Requestor.Application.Services
                                 }
                             }
                         }
+                        if (existOptionInNewType == null)
+                            continue;
                         foreach (var ts in option.TicketSatisfactions.Where(wh => wh.SatisfactionOptionId == optionId))
                         {
                             ts.SatisfactionOptionId = existOptionInNewType.Id;
