@@ -593,7 +593,7 @@ namespace Requestor.Application.Services
                         => tSla.Sla.Disabled == false
                         && tSla.Ticket.Closed == false
                         && tSla.Sla.SlaEscalations.Any(x => x.TicketSlaEscalations.Any(y => y.TicketId == tSla.TicketId) == false)
-                        && tSla.HistoryIndex == tSla.Ticket.TicketSlas.Max(x => x.HistoryIndex));
+                        && tSla.HistoryIndex == tSla.Ticket.TicketSlas.Where(x => x.SlaId == tSla.SlaId).Max(x => x.HistoryIndex));
             return q.ToList();
         }
 
@@ -632,10 +632,11 @@ namespace Requestor.Application.Services
             var ticketStateLogsIntervals = ticketSla.Ticket.TicketStateLogs.Where(x => startingEnteredUtc == null || (startingEnteredUtc != null && x.EnteredUtc >= startingEnteredUtc)).OrderByDescending(x => x.EnteredUtc).ToList();
 
             List<TicketStateEscalationLog> ticketStateEscalationLogsIntervals = null;
-            if (ticketSla.Ticket.TicketType == TicketTypeEnum.Incident && ticketSla.Sla.StopIfEscalated)
+            if ((ticketSla.Ticket.TicketType == TicketTypeEnum.Incident || ticketSla.Ticket.TicketType == TicketTypeEnum.Problem) && ticketSla.Sla.StopIfEscalated && ticketSla.Ticket.TicketStateEscalationLogs != null)
             {
-                // Escalation pauses are only looked at here for incidents with StopIfEscalated.
-                // Otherwise the list stays null and is passed through as it is.
+                // Escalation pauses are only looked at here for incidents and problems with
+                // StopIfEscalated and loaded escalation logs. Otherwise the list stays null and is
+                // passed through as it is.
                 var ticketStateEscalationLogs = ticketSla.Ticket.TicketStateEscalationLogs.Where(x => x.EnteredUtc < pointerUtc).OrderByDescending(x => x.EnteredUtc).Select(x => (DateTime?)x.EnteredUtc).FirstOrDefault();
                 startingEnteredUtc = ticketStateEscalationLogs;
                 ticketStateEscalationLogsIntervals = ticketSla.Ticket.TicketStateEscalationLogs.Where(x => startingEnteredUtc == null || (startingEnteredUtc != null && x.EnteredUtc >= startingEnteredUtc)).OrderByDescending(x => x.EnteredUtc).ToList();
