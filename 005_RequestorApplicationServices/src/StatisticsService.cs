@@ -242,10 +242,9 @@ namespace Requestor.Application.Services
                     // several submitter messages in a row are timed from the earliest of them.
                     if (!submitterMessage.HasValue && message.UserProviderKey == message.Ticket.SubmitterKey)
                         submitterMessage = message.CreatedUTC;
-                    // Unlike the submitter time, this is overwritten by every solver message. A
-                    // solver message seen before any submitter message is still held and can close
-                    // the next pair, which gives a negative span.
-                    if (message.UserProviderKey == message.Ticket.SolverKey)
+                    // A solver message is only taken once a submitter message is held, so solver
+                    // messages seen before any submitter message are ignored.
+                    if (submitterMessage.HasValue && message.UserProviderKey == message.Ticket.SolverKey)
                         operatorMessage = message.CreatedUTC;
                     if (submitterMessage.HasValue && operatorMessage.HasValue)
                     {
