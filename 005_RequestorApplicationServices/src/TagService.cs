@@ -123,9 +123,9 @@ namespace Requestor.Application.Services
                     switch (oldTicketTag.Type)
                     {
                         case TagTypeEnum.Ticket:
-                            // The match uses exact Name while TagExists compared NameLower, so a
-                            // name differing only in case can yield null here.
-                            Tag fromTag = _tagRepository.Query().FirstOrDefault(fr => fr.Name == name && fr.Type == oldTicketTag.Type && fr.Id != id);
+                            // The match compares NameLower just as TagExists does, so it finds the
+                            // tag that TagExists saw.
+                            Tag fromTag = _tagRepository.Query().FirstOrDefault(fr => fr.NameLower == name.ToLower() && fr.Type == oldTicketTag.Type && fr.Id != id);
 
                             foreach (TicketTag ticket in oldTicketTag.Tickets.ToList())
                             {
@@ -153,9 +153,9 @@ namespace Requestor.Application.Services
                             // collection is gone once it is removed.
                             var oldUserProviderKeys = oldTicketTag.Users.Select(u => u.UserProviderKey).ToList();
 
-                            // The match uses exact Name while TagExists compared NameLower, so a
-                            // name differing only in case can yield null here.
-                            Tag fromTag2 = _tagRepository.Query().FirstOrDefault(fr => fr.Name == name && fr.Type == oldTicketTag.Type && fr.Id != id);
+                            // The match compares NameLower just as TagExists does, so it finds the
+                            // tag that TagExists saw.
+                            Tag fromTag2 = _tagRepository.Query().FirstOrDefault(fr => fr.NameLower == name.ToLower() && fr.Type == oldTicketTag.Type && fr.Id != id);
 
                             foreach (UserTag user in oldTicketTag.Users)
                             {
@@ -293,7 +293,7 @@ namespace Requestor.Application.Services
 
                         // Only names not already linked are added, so repeating a call leaves the
                         // links unchanged.
-                        foreach (var tag in tags.Where(tg => !ticket.TicketTags.Any(an => an.Tag.NameLower == tg.ToLower())))
+                        foreach (var tag in tags.Where(tg => !ticket.TicketTags.Any(an => an.Tag.NameLower == tg.ToLower())).ToList())
                         {
                             var dbTag = _tagRepository.Query().FirstOrDefault(fr => fr.NameLower == tag.ToLower() && fr.Type == type);
                             if (dbTag == null)
