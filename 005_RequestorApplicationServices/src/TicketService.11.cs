@@ -239,7 +239,7 @@ namespace Requestor.Application.Services
                             }
                             break;
                         case CustomFieldTypeEnum.Time:
-                            if (!cffst.DateValue.HasValue && !string.IsNullOrEmpty(cffst.TextBoxValue))
+                            if (!cffst.IntegerValue.HasValue && !string.IsNullOrEmpty(cffst.TextBoxValue))
                             {
                                 sb.AppendLine(string.Format(Localization.CustomFieldMustBeTime, cff.Title));
                             }
@@ -256,7 +256,7 @@ namespace Requestor.Application.Services
                             // whole value, not just a part of it. Empty values are not checked
                             // against it.
                             var regex = new Regex("^" + cff.RegularExpression + "$");
-                            if (!string.IsNullOrEmpty(cffst.TextBoxValue) && !regex.IsMatch(cffst.TextBoxValue))
+                            if (!string.IsNullOrEmpty(cff.RegularExpression) && !string.IsNullOrEmpty(cffst.TextBoxValue) && !regex.IsMatch(cffst.TextBoxValue))
                             {
                                 sb.AppendLine(string.Format(Localization.CustomFieldMustBeRegularValid, cff.Title));
                             }
