@@ -137,7 +137,7 @@ namespace Requestor.Application.Services
                 }
                 if (ticket != null)
                 {
-                    foreach (var tagToInsert in tags.Where(x => !ticket.TicketTags.Any(an => an.Tag.Name.Equals(x))).ToList())
+                    foreach (var tagToInsert in tags.Where(x => !ticket.TicketTags.Any(an => an.Tag.Name.Equals(x, StringComparison.OrdinalIgnoreCase))).ToList())
                     {
                         count++;
                         var tag = _tagRepository.Query().FirstOrDefault(fr => fr.NameLower == tagToInsert.ToLower() && fr.Type == TagTypeEnum.Ticket);
@@ -205,7 +205,7 @@ namespace Requestor.Application.Services
             }
             if (ticket != null)
             {
-                foreach (TicketTag ticketTag in ticket.TicketTags.Where(x => tags.Any(aa => aa == x.Tag.Name)).ToList())
+                foreach (TicketTag ticketTag in ticket.TicketTags.Where(x => !tags.Any(aa => aa == x.Tag.Name)).ToList())
                 {
                     count++;
                     ticket.TicketTags.Remove(ticketTag);

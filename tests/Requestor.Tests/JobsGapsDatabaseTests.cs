@@ -112,6 +112,19 @@ namespace Requestor.Tests
         }
 
         [Fact]
+        public void SetTags_KeepsOnlyTheTagsOfTheList()
+        {
+            var operatorKey = NewOperator("tagsetter49");
+            var id = NewTicket(operatorKey, "Toner low", "<p>Prints are pale</p>");
+            IoCWorker.Resolve<ITicketService>().AddTagsToTickets(new List<int> { id }, new List<string> { "Printer", "Network" }, operatorKey);
+            DbContextManager.RemoveCurrentThreadDbContext();
+
+            IoCWorker.Resolve<ITicketService>().SetTagsToTicket(id, new List<string> { "Printer" }, operatorKey);
+            DbContextManager.RemoveCurrentThreadDbContext();
+            Assert.Equal(new[] { "Printer" }, IoCWorker.Resolve<ITagService>().TicketTags(id).Select(t => t.Name));
+        }
+
+        [Fact]
         public void InventoryImport_StoresEachCsvRowAsAnItemWithItsFieldValues()
         {
             var serial = new InventoryField { Name = "Serial", Type = InventoryFieldTypeEnum.Text, FieldType = InventoryCategoryAndFieldTypeEnum.Manual };
