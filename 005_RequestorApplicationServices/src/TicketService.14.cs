@@ -430,6 +430,7 @@ namespace Requestor.Application.Services
                     ticket.ProductItems.Remove(productItem);
                 }
                 _unitOfWork.SaveChanges();
+                return new OperationMessage(MessageType.Success);
             }
             return new OperationMessage("The ticket doesn't exist.", MessageType.Error);
 
