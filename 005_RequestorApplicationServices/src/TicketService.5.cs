@@ -248,19 +248,33 @@ namespace Requestor.Application.Services
                 // CreateNew makes this throw IOException if another request created the same file
                 // between the existence check and here. The catch below turns that into a null
                 // result.
-                using (var stream = new FileStream(fullPathArchiveFileName, FileMode.CreateNew, FileAccess.Write, FileShare.None))
-                using (var archive = new ZipArchive(stream, ZipArchiveMode.Create))
+                FileStream stream = null;
+                try
                 {
-                    foreach (var attachment in attachments)
+                    using (stream = new FileStream(fullPathArchiveFileName, FileMode.CreateNew, FileAccess.Write, FileShare.None))
+                    using (var archive = new ZipArchive(stream, ZipArchiveMode.Create))
                     {
-                        // Entries are named by the user-facing file name. Two attachments with the
-                        // same name become two entries with the same name in one zip.
-                        ZipArchiveEntry entry = archive.CreateEntry(attachment.FileName);
-                        using (Stream stream1 = entry.Open())
+                        foreach (var attachment in attachments)
                         {
-                            stream1.Write(attachment.Data, 0, attachment.Data.Length);
+                            // Entries are named by the user-facing file name. Two attachments with the
+                            // same name become two entries with the same name in one zip.
+                            ZipArchiveEntry entry = archive.CreateEntry(attachment.FileName);
+                            using (Stream stream1 = entry.Open())
+                            {
+                                stream1.Write(attachment.Data, 0, attachment.Data.Length);
+                            }
                         }
                     }
+                }
+                catch
+                {
+                    // Only a file this call created is removed, so an incomplete archive is never
+                    // served from the cache later.
+                    if (stream != null)
+                    {
+                        File.Delete(fullPathArchiveFileName);
+                    }
+                    throw;
                 }
 
                 return archiveFileName;
