@@ -26,7 +26,7 @@ namespace Requestor.Application.Services
 
       if (ticket != null)
       {
-        if ((string.IsNullOrEmpty(userProviderKey) && user == null) || user.IsAdministrator || ticket.IsManager(userProviderKey))
+        if ((string.IsNullOrEmpty(userProviderKey) && user == null) || (user != null && user.IsAdministrator) || ticket.IsManager(userProviderKey))
         {
         
 
@@ -244,7 +244,7 @@ namespace Requestor.Application.Services
 
       if (ticket != null)
       {
-        if (force || CanCloseTicket(ticket, user.UserProviderKey, cancellation))
+        if (force || (user != null && CanCloseTicket(ticket, user.UserProviderKey, cancellation)))
         {
           // let's perform the workflow first
           bool tryToPerformWorkFlowAction = force || cancellation ? false : true;
