@@ -241,7 +241,7 @@ namespace Requestor.Application.Services
                 // For example, days 1 to 3 run up to local midnight at the start of day 4.
                 var timespanUntilUtc = TimeZoneInfo.ConvertTimeToUtc(DateTime.Parse(dates[1]).AddDays(1), user.TimeZone);
 
-                trackTimeRecords = trackTimeRecords.Where(wh => wh.DateOfImplementationUtc >= timespanFromUtc && wh.DateOfImplementationUtc <= timespanUntilUtc);
+                trackTimeRecords = trackTimeRecords.Where(wh => wh.DateOfImplementationUtc >= timespanFromUtc && wh.DateOfImplementationUtc < timespanUntilUtc);
             }
 
             if (!string.IsNullOrEmpty(invoiceTimespan))
@@ -250,7 +250,7 @@ namespace Requestor.Application.Services
                 var timespanFromUtc = TimeZoneInfo.ConvertTimeToUtc(DateTime.Parse(dates[0]), user.TimeZone);
                 var timespanUntilUtc = TimeZoneInfo.ConvertTimeToUtc(DateTime.Parse(dates[1]).AddDays(1), user.TimeZone);
 
-                trackTimeRecords = trackTimeRecords.Where(wh => wh.InvoicedDate >= timespanFromUtc && wh.InvoicedDate <= timespanUntilUtc);
+                trackTimeRecords = trackTimeRecords.Where(wh => wh.InvoicedDate >= timespanFromUtc && wh.InvoicedDate < timespanUntilUtc);
             }
 
             return trackTimeRecords;
