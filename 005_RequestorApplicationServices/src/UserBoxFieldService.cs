@@ -33,7 +33,7 @@ namespace Requestor.Application.Services
         {
             // The Any check comes first because Max over an empty sequence throws. With no fields
             // stored the new field gets Index 0.
-            userSimpleRoleDisplayFormField.Index = _submitterBoxFieldRepository.Query().Any() ? _submitterBoxFieldRepository.Query().Max(mx => mx.Index) : 0;
+            userSimpleRoleDisplayFormField.Index = _submitterBoxFieldRepository.Query().Any() ? _submitterBoxFieldRepository.Query().Max(mx => mx.Index) + 1 : 0;
 
             // Loads the customer field by id so the inserted entity carries the navigation object
             // as well as the foreign key. With no id the reference is left as given.
@@ -58,7 +58,7 @@ namespace Requestor.Application.Services
         {
             // Reads the same shared sequence as simple-user fields. An operator field's starting
             // Index therefore depends on fields of both kinds.
-            userOperatorRoleDisplayFormField.Index = _submitterBoxFieldRepository.Query().Any() ? _submitterBoxFieldRepository.Query().Max(mx => mx.Index) : 0;
+            userOperatorRoleDisplayFormField.Index = _submitterBoxFieldRepository.Query().Any() ? _submitterBoxFieldRepository.Query().Max(mx => mx.Index) + 1 : 0;
 
             if (userOperatorRoleDisplayFormField.UserFieldId != null)
             {
