@@ -440,6 +440,13 @@ namespace Requestor.Application.Services
             var user = MembershipR.GetUserByUserProviderKey(userProviderKey);
             var originalView = _viewRepository.Get(id);
 
+            if (viewGroupId.HasValue)
+            {
+                var targetGroup = _viewGroupRepository.Get(viewGroupId.Value);
+                if (targetGroup.UserProviderKey != user.UserProviderKey && (!targetGroup.AdministratorsCanEdit || !user.IsAdministrator))
+                    return false;
+            }
+
             if (originalView.UserProviderKey == user.UserProviderKey || user.IsAdministrator && originalView.ViewGroup.AdministratorsCanEdit || originalView.ViewGroup.UserProviderKey == user.UserProviderKey)
             {
                 View cloneView = new View()
