@@ -127,8 +127,8 @@ namespace Requestor.Domain.Model.Enumerations
 		};
 
 		/// <summary>
-		/// ChangeTesting and ChangeTestFailed are not in this list, so a membership check on it
-		/// returns false for those two states.
+		/// Holds every Change state, including ChangeTesting and ChangeTestFailed, so a membership
+		/// check on it returns true for those two states.
 		/// </summary>
 		public static List<TicketStateEnum> ChangeStates = new List<TicketStateEnum> {
 			TicketStateEnum.ChangeRegistered,
@@ -139,6 +139,8 @@ namespace Requestor.Domain.Model.Enumerations
 			TicketStateEnum.ChangePreparationAccepted,
 			TicketStateEnum.ChangeImplementation,
 			TicketStateEnum.ChangeImplementationDone,
+			TicketStateEnum.ChangeTesting,
+			TicketStateEnum.ChangeTestFailed,
 			TicketStateEnum.ChangeImplementationRejected,
 			TicketStateEnum.ChangeImplementationAccepted,
 			TicketStateEnum.ChangeClosed
