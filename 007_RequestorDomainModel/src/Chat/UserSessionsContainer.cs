@@ -70,9 +70,8 @@ namespace Requestor.Domain.Model.Chat
 		{
 			lock (userSessionsLock)
 			{
-				// Returns the live collection; enumerating it after the lock is released is not
-				// protected by it.
-				return _userSessions.Values;
+				// Returns a snapshot copied under the lock.
+				return _userSessions.Values.ToList();
 			}
 		}
 
