@@ -176,6 +176,24 @@ namespace Requestor.Tests
         }
 
         [Fact]
+        public void TimeOfDay_EqualTimesAreFoundInASet()
+        {
+            var times = new HashSet<TimeOfDay> { new TimeOfDay(8, 0), new TimeOfDay(16, 30) };
+            Assert.True(times.Contains(new TimeOfDay(16, 30)));
+            Assert.False(times.Add(new TimeOfDay(8, 0)));
+        }
+
+        [Fact]
+        public void ChangeStates_HoldEveryChangeState()
+        {
+            // Change states are numbered 5xx, as TicketStateEnum says.
+            foreach (TicketStateEnum state in Enum.GetValues(typeof(TicketStateEnum)))
+            {
+                Assert.True(((int)state / 100 == 5) == TicketStateEnumExtensions.ChangeStates.Contains(state), state.ToString());
+            }
+        }
+
+        [Fact]
         public void TicketScheduler_StoresDayListsWithoutZeros()
         {
             var scheduler = new TicketScheduler { DaysOfWeek = new List<int> { 5, 0, 1, 3 }, DaysInMonth = new List<int> { 32, 1 }, Months = new List<int> { 0 } };

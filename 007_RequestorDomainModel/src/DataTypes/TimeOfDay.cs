@@ -113,7 +113,7 @@ namespace Requestor.Domain.Model.DataTypes
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return Hours * 60 + Minutes;
         }
 
         /// <summary>
