@@ -46,6 +46,7 @@ namespace Requestor.Domain.Model.Entities
             TicketReminders = new HashSet<TicketReminder>();
             TicketOtherRequestorTicketRefs = new HashSet<TicketOtherRequestorTicketRef>();
             TicketReads = new HashSet<TicketRead>();
+            AgendaTransferLogs = new HashSet<AgendaTransferLog>();
             ProductItems = new HashSet<ProductItem>();
         }
 
