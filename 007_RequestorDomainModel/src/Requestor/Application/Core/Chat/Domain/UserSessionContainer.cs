@@ -78,10 +78,10 @@ namespace Requestor.Application.Core.Chat.Domain
         /// </summary>
         /// <returns></returns>
         public virtual IEnumerable<ChatUserSession> GetAllUserSessions() {
-            // The lock covers only reading the reference. The live values collection is returned
-            // and enumerated later without the lock.
+            // The lock covers copying the values. A snapshot list is returned, so the caller can
+            // enumerate it safely.
             lock (userSessionsLock) {
-                return _userSessions.Values;
+                return _userSessions.Values.ToList();
             }
         }
         #endregion
