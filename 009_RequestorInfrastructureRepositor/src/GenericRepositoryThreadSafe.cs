@@ -63,9 +63,10 @@ namespace Requestor.Infrastructure.Repository.EF
             using (var context = new RequestorDBContext())
             {
                 var item = context.Set<T>().Find(id);
-                // The loaded item is removed through a second context of its own; if Find returned
-                // null, the inner call receives null.
-                Delete(item);
+                // The loaded item is removed through the same context; if Find returned null,
+                // Remove receives null and throws.
+                context.Set<T>().Remove(item);
+                context.SaveChanges();
             }
         }
 
