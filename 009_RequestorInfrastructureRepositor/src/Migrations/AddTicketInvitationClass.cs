@@ -6,14 +6,14 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations
     {
         public override void Up()
         {
-            // The explicit name matches EF's default, IX_TicketInvitations_InvitedUserProviderKey,
-            // which Down relies on to locate the index by column.
+            // The explicit name differs from EF's default,
+            // so Down drops the index by this name rather than by column.
             CreateIndex("TicketInvitations", "InvitedUserProviderKey", name: "IX_TicketInvitations_InvitedUserProviderKey");
         }
         
         public override void Down()
         {
-            DropIndex("TicketInvitations", new[] { "InvitedUserProviderKey" });
+            DropIndex("TicketInvitations", "IX_TicketInvitations_InvitedUserProviderKey");
         }
     }
 }
