@@ -199,6 +199,7 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations
 
 
             AddColumn("dbo.TicketMessages", "DeliveredEmailFromFriendlyName", c => c.String(maxLength: 256));
+            Sql("UPDATE dbo.TicketMessages SET DeliveredEmailFrom = LEFT(DeliveredEmailFrom, 254)");
             AlterColumn("dbo.TicketMessages", "DeliveredEmailFrom", c => c.String(maxLength: 254));
             DropColumn("dbo.AutomationEventConditions", "ParentAutomationEventConditionId");
             DropColumn("dbo.AutomationEventConditions", "PriorityId");
@@ -207,6 +208,7 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations
             DropColumn("dbo.AutomationEventConditions", "ConditionOperator");
             DropColumn("dbo.AutomationEventConditions", "ConditionField");
 
+            DropForeignKey("dbo.AutomationEventConditions", "AutomationEventId", "dbo.AutomationEvents");
             RenameTable("dbo.AutomationEventConditions", "AutomationEventConditionsTemp");
 
             CreateTable(
@@ -388,13 +390,13 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations
             DropTable("dbo.UserAutomaticTicketAssignments");
             DropTable("dbo.TicketConditionValues");
             DropTable("dbo.TicketUserMessageEmailAddresses");
+            RenameColumn(table: "dbo.TicketConditions", name: "ParentTicketConditionId", newName: "ParentAutomationEventConditionId");
             DropTable("dbo.TicketConditions");
             DropTable("dbo.Skills");
             DropTable("dbo.UsersSkills");
             DropTable("dbo.AutomaticTicketAssignmentUserAvailabilities");
             DropTable("dbo.AutomaticTicketAssignments");
             AddPrimaryKey("dbo.AutomationEventConditions", "Id");
-            RenameColumn(table: "dbo.TicketConditions", name: "ParentTicketConditionId", newName: "ParentAutomationEventConditionId");
             CreateIndex("dbo.AutomationEventConditionValues", "AutomationEventConditionId");
             CreateIndex("dbo.AutomationEventConditions", "PriorityId");
             CreateIndex("dbo.AutomationEventConditions", "ParentAutomationEventConditionId");
