@@ -156,9 +156,9 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations
                     {
                         Id = c.Int(nullable: false, identity: true),
                         AutomationEventConditionId = c.Int(nullable: false),
-                        StartDateTime = c.Int(),
+                        StartDateTime = c.DateTime(),
                         ResourceId = c.String(),
-                        ResourceType = c.DateTime(),
+                        ResourceType = c.Int(),
                     })
                 .PrimaryKey(t => t.Id)
                 .ForeignKey("dbo.AutomationEventConditions", t => t.AutomationEventConditionId, cascadeDelete: true)
