@@ -133,8 +133,8 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations
   GROUP BY ViewId)");
             Sql("UPDATE dbo.ViewRuleValues SET RuleValueSpecial = 2, RuleValueString = NULL WHERE RuleValueString = 'CURRENT_OPERATORGROUPS'");
             // Runs after the CURRENT_OPERATORGROUPS step. A RuleField 8 value whose string was
-            // cleared there also matches here and ends with 7.
-            Sql("UPDATE dbo.ViewRuleValues SET RuleValueSpecial = 7 WHERE RuleValueString IS NULL AND ViewRuleId IN (SELECT ViewRuleId FROM [dbo].[ViewRules] WHERE RuleField = 8)");
+            // cleared there keeps its special value 2.
+            Sql("UPDATE dbo.ViewRuleValues SET RuleValueSpecial = 7 WHERE RuleValueString IS NULL AND RuleValueSpecial IS NULL AND ViewRuleId IN (SELECT ViewRuleId FROM [dbo].[ViewRules] WHERE RuleField = 8)");
             Sql("UPDATE dbo.ViewRuleValues SET RuleValueSpecial = 7 WHERE RuleValueInt IS NULL AND ViewRuleId IN (SELECT ViewRuleId FROM [dbo].[ViewRules] WHERE RuleField = 5)");
             Sql("UPDATE dbo.ViewRuleValues SET RuleValueSpecial = 7 WHERE RuleValueInt IS NULL AND ViewRuleId IN (SELECT ViewRuleId FROM [dbo].[ViewRules] WHERE RuleField = 15)");
             Sql("UPDATE dbo.ViewRuleValues SET RuleValueSpecial = 7 WHERE RuleValueInt IS NULL AND ViewRuleId IN (SELECT ViewRuleId FROM [dbo].[ViewRules] WHERE RuleField = 7)");
