@@ -114,6 +114,8 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations
             // Required because every event row now needs a discriminator once both event kinds
             // share one table.
             AddColumn("dbo.CalendarSchedulerEvents", "Discriminator", c => c.String(nullable: false, maxLength: 128));
+            // Existing events start as classic events; absence rows are re-marked further down.
+            Sql("UPDATE dbo.CalendarSchedulerEvents SET Discriminator = 'CalendarSchedulerEventClassic' WHERE Discriminator = ''");
             AddColumn("dbo.CalendarSchedulers", "Description", c => c.String());
             AddColumn("dbo.CalendarSchedulers", "UserProviderKey", c => c.String(maxLength: 184, unicode: false));
             AddColumn("dbo.CalendarSchedulers", "Share", c => c.Boolean(nullable: false));
