@@ -34,6 +34,7 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations
             // the foreign key below fails to create. Down does not restore these values.
             Sql(@"UPDATE dbo.CallSessions SET UserProviderKey = NULL WHERE UserProviderKey NOT IN (SELECT Id FROM dbo.AspNetUsers)");
 
+            AlterColumn("dbo.CallSessions", "UserProviderKey", c => c.String(maxLength: 184, unicode: false));
             AddForeignKey("dbo.CallSessions", "UserProviderKey", "dbo.AspNetUsers", "Id");
         }
         
