@@ -37,7 +37,7 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations
                     {
                         UniqueId = c.String(nullable: false, maxLength: 50, unicode: false),
                         Processed = c.Boolean(nullable: false),
-                        RecordingUrl = c.String(maxLength: 20),
+                        RecordingUrl = c.String(),
                         RecordingApiKey = c.String(maxLength: 20),
                         RecordingCustomField = c.String(maxLength: 256),
                         RecordingStatus = c.String(maxLength: 16, unicode: false),
