@@ -19,6 +19,9 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations
         
         public override void Down()
         {
+            Sql($"UPDATE dbo.CallUserBoxFields SET Type = {3} WHERE Type = 2");
+            Sql($"UPDATE dbo.CallUserBoxFields SET Type = {2} WHERE Type = {1000} AND UserSimpleRoleSpecificType = {(int)UserSimpleRoleDisplayFormFieldTypeEnum.CustomerField}");
+            Sql($"UPDATE dbo.CallUserBoxFields SET Type = {4} WHERE Type = {1000} AND UserSimpleRoleSpecificType = {(int)UserSimpleRoleDisplayFormFieldTypeEnum.CustomerGroups}");
             DropColumn("dbo.CallUserBoxFields", "UserSimpleRoleSpecificType");
         }
     }

@@ -64,9 +64,9 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations
             // back into 3.
             Sql("DELETE FROM dbo.UserDisplayFormFields WHERE Discriminator = 'UserOperatorRoleDisplayFormField'");
 
+            Sql($"UPDATE dbo.UserDisplayFormFields SET Type = 3 WHERE Type = {2}");
             Sql($"UPDATE dbo.UserDisplayFormFields SET Type = 2 WHERE Type = {1000} AND UserSimpleRoleSpecificType = {(int)UserSimpleRoleDisplayFormFieldTypeEnum.CustomerField}");
             Sql($"UPDATE dbo.UserDisplayFormFields SET Type = 4 WHERE Type = {1000} AND UserSimpleRoleSpecificType = {(int)UserSimpleRoleDisplayFormFieldTypeEnum.CustomerGroups}");
-            Sql($"UPDATE dbo.UserDisplayFormFields SET Type = 3 WHERE Type = {2}");
 
             DropColumn("dbo.UserDisplayFormFields", "Discriminator");
             DropColumn("dbo.UserDisplayFormFields", "UserSimpleRoleSpecificType");
