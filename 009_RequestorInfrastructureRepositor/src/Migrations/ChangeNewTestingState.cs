@@ -17,6 +17,9 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations
         
         public override void Down()
         {
+            Sql("UPDATE dbo.TicketApprovals SET StartWorkflowPhase = 4444 WHERE StartWorkflowPhase = 4");
+            Sql("UPDATE dbo.TicketApprovals SET StartWorkflowPhase = 4 WHERE StartWorkflowPhase = 3");
+            Sql("UPDATE dbo.TicketApprovals SET StartWorkflowPhase = 3 WHERE StartWorkflowPhase = 4444");
             DropColumn("dbo.Services", "WfDisableChangeTestingState");
         }
     }
