@@ -44,10 +44,10 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations
             // would become type 1 too.
             Sql("UPDATE [dbo].[CompanyOrganizationNodes] SET [Type] = 1");
 
-            Sql("INSERT INTO [dbo].[CompanyOrganizationNodes] ([Title], [Type]) VALUES('%COMPANY%', 2)");
+            Sql("INSERT INTO [dbo].[CompanyOrganizationNodes] ([Title], [Type]) VALUES('%COMPANY%', 2); " +
             // Only former top-level nodes move under the new type 2 root; the title test keeps the
             // root from parenting itself.
-            Sql("UPDATE [dbo].[CompanyOrganizationNodes] SET [ParentId] = SCOPE_IDENTITY() WHERE ParentId IS NULL AND Not(Title = '%COMPANY%')");
+                "UPDATE [dbo].[CompanyOrganizationNodes] SET [ParentId] = SCOPE_IDENTITY() WHERE ParentId IS NULL AND Not(Title = '%COMPANY%')");
         }
         
         public override void Down()
