@@ -44,6 +44,7 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations
                 FROM dbo.ChatProfileCustomFormFields
                 WHILE(@CurrentCustomFormFieldId IS NOT NULL AND @CurrentCustomFormFieldId <= @MaxCustomFormFieldId)
                 BEGIN
+                    SET @CustomFormFieldTitle = NULL
                     SELECT @CustomFormFieldTitle = Title
                     FROM dbo.ChatProfileCustomFormFields WHERE Id = @CurrentCustomFormFieldId
     
@@ -53,7 +54,7 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations
                         VALUES (@CurrentCustomFormFieldId, 'cs', @CustomFormFieldTitle, NULL);
 
                         INSERT INTO dbo.ChatProfileCustomFormFieldLocalizations
-                        VALUES (@CurrentCustomFormFieldId, 'en', 'EN_' + @CustomFormFieldTitle, NULL);
+                        VALUES (@CurrentCustomFormFieldId, 'en', LEFT('EN_' + @CustomFormFieldTitle, 50), NULL);
                     END
 
                     SET @CurrentCustomFormFieldId = @CurrentCustomFormFieldId  + 1
@@ -90,6 +91,7 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations
                 WHERE LangTag LIKE 'cs'
                 WHILE(@CurrentCustomFormFieldId IS NOT NULL AND @CurrentCustomFormFieldId <= @MaxCustomFormFieldId)
                 BEGIN
+                    SET @CustomFormFieldTitle = NULL
                     SELECT @CustomFormFieldTitle = Title
                     FROM dbo.ChatProfileCustomFormFieldLocalizations WHERE ChatProfileCustomFormFieldId = @CurrentCustomFormFieldId AND LangTag LIKE 'cs'
     
