@@ -92,8 +92,8 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations
             // markup from Text in the same update. It has to run while the old Id still identifies
             // rows, before Id is dropped below. GO splits batches because CREATE FUNCTION must
             // open its own batch, and the function is dropped once the loop ends. StripHTML turns
-            // each tag into an XML element whose text starts with '*', then keeps only the
-            // non-empty segments without one, joined by single spaces. For example, '<b>Hi</b>
+            // each tag into a T element and the text between tags into A elements, then keeps only
+            // the non-empty A segments, joined by single spaces. For example, '<b>Hi</b>
             // there' yields 'Hi  there'. Text that fails to cast to XML comes back unchanged.
             // Messages with equal Date get an arbitrary relative order. PRINT reports progress as
             // counter/total sessions.
@@ -108,15 +108,14 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations
  
                     DECLARE @STRING NVARCHAR(MAX)
                     Declare @Xml AS XML
-                    SET @Xml = TRY_CAST(('<A>'+ REPLACE(REPLACE(REPLACE(REPLACE(@HTML_STRING
-                        ,'<','@*'),'>','!'),'@','</A><A>'),'!','</A><A>') +'</A>') AS XML);
+                    SET @Xml = TRY_CAST(('<A>'+ REPLACE(REPLACE(@HTML_STRING
+                        ,'<','</A><T>'),'>','</T><A>') +'</A>') AS XML);
  
                     IF (@Xml IS NOT NULL)
                     BEGIN    
                         WITH CTE AS (SELECT A.value('.', 'NVARCHAR(MAX)') [A] 
-                             FROM @Xml.nodes('A') AS FN(A) WHERE CHARINDEX('*',
-                             A.value('.', 'NVARCHAR(MAX)'))=0 
-                             AND ISNULL(A.value('.', 'NVARCHAR(max)'),'')<>'')
+                             FROM @Xml.nodes('A') AS FN(A)
+                             WHERE ISNULL(A.value('.', 'NVARCHAR(max)'),'')<>'')
  
                         SELECT @STRING=STUFF((SELECT ' ' + [A] FROM CTE FOR XML PATH('')),1,1,'')
                     END
