@@ -82,6 +82,7 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations
                         SET @MessageCursor = CURSOR FOR
                         SELECT Type, Date, SenderProviderKey
                         FROM dbo.ChatMessages WHERE SessionId LIKE @CurrentSessionId
+                        ORDER BY Date
  
                         OPEN @MessageCursor
                         FETCH NEXT FROM @MessageCursor INTO @CurrentMessageType, @CurrentMessageDate, @CurrentMessageSenderProviderKey
