@@ -267,7 +267,7 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations
                         Title = c.String(nullable: false, maxLength: 256),
                         Disabled = c.Boolean(nullable: false),
                         UserProviderKey = c.String(maxLength: 184, unicode: false),
-                        Ord = c.Int(nullable: false),
+                        Order = c.Int(nullable: false),
                         ShowOnTicketDetail = c.Boolean(nullable: false),
                     })
                 .PrimaryKey(t => t.AutomationId);
@@ -294,8 +294,9 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations
             DropForeignKey("dbo.AutomationEventSchedulerRuns", "AutomationEventId", "dbo.AutomationEvents");
             DropIndex("dbo.AutomationEventSchedulerRuns", new[] { "AutomationEventId" });
             DropIndex("dbo.AutomationEventSchedulerRuns", new[] { "TicketId" });
-            // The scheduler run history and the ValueSpecialValue column are lost on rollback.
+            // The scheduler run history and the ValueSpecialValue and IsPlaintText columns are lost on rollback.
             DropColumn("dbo.TicketConditionValues", "ValueSpecialValue");
+            DropColumn("dbo.AutomationEventActions", "IsPlaintText");
             DropTable("dbo.AutomationEventSchedulerRuns");
             // These indexes back the foreign keys added below.
             CreateIndex("dbo.AutomationRuns", "AutomationId");
