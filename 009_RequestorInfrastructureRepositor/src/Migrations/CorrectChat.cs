@@ -55,7 +55,6 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations
                         Email = c.String(maxLength: 256),
                     })
                 .PrimaryKey(t => new { t.ChatSessionId, t.OperatorProviderKey })
-                .ForeignKey("dbo.ChatSessions", t => t.ChatSessionId, cascadeDelete: true)
                 .Index(t => t.ChatSessionId);
             
             AddColumn("dbo.ChatSessions", "GuestId", c => c.String(maxLength: 256));
@@ -77,6 +76,7 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations
             CreateIndex("dbo.ChatMessages", "SessionId");
             CreateIndex("dbo.ChatSessionInTickets", "ChatSessionId");
             AddForeignKey("dbo.ChatSessions", "ChatProfileId", "dbo.ChatProfiles", "Id", cascadeDelete: true);
+            AddForeignKey("dbo.ChatSessionOperators", "ChatSessionId", "dbo.ChatSessions", "Id", cascadeDelete: true);
             AddForeignKey("dbo.ChatFormCustomValues", "ChatFormId", "dbo.ChatForms", "SessionId");
             AddForeignKey("dbo.ChatForms", "SessionId", "dbo.ChatSessions", "Id");
             AddForeignKey("dbo.ChatMessages", "SessionId", "dbo.ChatSessions", "Id");
