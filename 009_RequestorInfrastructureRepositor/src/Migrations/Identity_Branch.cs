@@ -244,7 +244,7 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations {
             DropForeignKey("dbo.AspNetUserClaims", "User_Id", "dbo.AspNetUsers");
             DropForeignKey("dbo.AspNetUserLogins", "UserId", "dbo.AspNetUsers");
             DropForeignKey("dbo.AspNetUserRoles", "UserId", "dbo.AspNetUsers");
-            DropIndex("dbo.AspNetUserRoles", new[] { "UserId" });
+            Sql("IF EXISTS (SELECT 1 FROM sys.indexes WHERE name = 'IX_UserId' AND object_id = OBJECT_ID('dbo.AspNetUserRoles')) DROP INDEX [IX_UserId] ON [dbo].[AspNetUserRoles]");
             DropIndex("dbo.AspNetUserClaims", new[] { "User_Id" });
             DropIndex("dbo.AspNetUserLogins", new[] { "UserId" });
             DropPrimaryKey("dbo.AspNetUserRoles");
@@ -271,28 +271,28 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations {
         {
             DropForeignKey("dbo.AspNetUserRoles", "UserId", "dbo.AspNetUsers");
             DropForeignKey("dbo.AspNetUserLogins", "UserId", "dbo.AspNetUsers");
-            DropForeignKey("dbo.AspNetUserClaims", "UserId", "dbo.AspNetUsers");
+            DropForeignKey("dbo.AspNetUserClaims", "User_Id", "dbo.AspNetUsers");
             DropForeignKey("dbo.UserDetails", "UserProviderKey", "dbo.AspNetUsers");
             DropIndex("dbo.AspNetUserLogins", new[] { "UserId" });
-            DropIndex("dbo.AspNetUserClaims", new[] { "UserId" });
+            DropIndex("dbo.AspNetUserClaims", new[] { "User_Id" });
             DropIndex("dbo.UserDetails", new[] { "UserProviderKey" });
             DropIndex("dbo.AspNetUserRoles", new[] { "UserId" });
             DropPrimaryKey("dbo.AspNetUserLogins");
             DropPrimaryKey("dbo.AspNetUsers");
             DropPrimaryKey("dbo.AspNetUserRoles");
             AlterColumn("dbo.AspNetUserLogins", "UserId", c => c.String(nullable: false, maxLength: 128));
-            AlterColumn("dbo.AspNetUserClaims", "UserId", c => c.String(nullable: false, maxLength: 128));
+            AlterColumn("dbo.AspNetUserClaims", "User_Id", c => c.String(nullable: false, maxLength: 128));
             AlterColumn("dbo.AspNetUsers", "Id", c => c.String(nullable: false, maxLength: 128));
             AlterColumn("dbo.AspNetUserRoles", "UserId", c => c.String(nullable: false, maxLength: 128));
             AddPrimaryKey("dbo.AspNetUserLogins", new[] { "LoginProvider", "ProviderKey", "UserId" });
             AddPrimaryKey("dbo.AspNetUsers", "Id");
             AddPrimaryKey("dbo.AspNetUserRoles", new[] { "UserId", "RoleId" });
             CreateIndex("dbo.AspNetUserLogins", "UserId");
-            CreateIndex("dbo.AspNetUserClaims", "UserId");
+            CreateIndex("dbo.AspNetUserClaims", "User_Id");
             CreateIndex("dbo.AspNetUserRoles", "UserId");
             AddForeignKey("dbo.AspNetUserRoles", "UserId", "dbo.AspNetUsers", "Id", cascadeDelete: true);
             AddForeignKey("dbo.AspNetUserLogins", "UserId", "dbo.AspNetUsers", "Id", cascadeDelete: true);
-            AddForeignKey("dbo.AspNetUserClaims", "UserId", "dbo.AspNetUsers", "Id", cascadeDelete: true);
+            AddForeignKey("dbo.AspNetUserClaims", "User_Id", "dbo.AspNetUsers", "Id", cascadeDelete: true);
         }
 
         private void UserDetailTimeZoneValueNotRequired_Up()
