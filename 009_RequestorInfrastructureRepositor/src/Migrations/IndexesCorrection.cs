@@ -101,14 +101,15 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations
         
         /// <summary>
         /// DropIndex with a column array names the index "IX_" plus the columns joined by "_", so {
-        /// "RoleId" } drops IX_RoleId. These drops carry no existence check. Each index must exist
+        /// "RoleId" } drops IX_RoleId. These drops, apart from IX_TicketId on TicketMessages, carry
+        /// no existence check. Each index must exist
         /// when Down runs, or SQL Server raises an error and the rollback stops. Indexes that
         /// existed before Up, and were skipped by its guard, are dropped here too. The order is the
         /// reverse of Up, but no drop depends on another.
         /// </summary>
         public override void Down()
         {
-            DropIndex("dbo.TicketMessages", new[] { "IX_TicketId" });
+            Sql("IF EXISTS (SELECT * FROM sys.indexes WHERE name = 'IX_TicketId' AND object_id = OBJECT_ID('TicketMessages') ) begin DROP INDEX[IX_TicketId] ON[dbo].[TicketMessages]; end");
             DropIndex("dbo.ServiceCustomers", new[] { "Customer_Id" });
             DropIndex("dbo.ServiceCustomers", new[] { "Service_Id" });
             DropIndex("dbo.UsersInRoles", new[] { "RoleId" });
@@ -140,7 +141,7 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations
             DropIndex("dbo.TrackTimeRecords", new[] { "TicketId" });
             DropIndex("dbo.TicketUserMessageReads", new[] { "Id" });
             DropIndex("dbo.TicketUserMessageAttachments", new[] { "TicketUserMessageId" });
-            DropIndex("dbo.TicketMessages", new[] { "TicketId" });
+            Sql("IF EXISTS (SELECT * FROM sys.indexes WHERE name = 'IX_TicketId' AND object_id = OBJECT_ID('TicketMessages') ) begin DROP INDEX[IX_TicketId] ON[dbo].[TicketMessages]; end");
             DropIndex("dbo.TicketInvitations", new[] { "TicketId" });
             DropIndex("dbo.TaskTrackTimeRecords", new[] { "TaskId" });
             DropIndex("dbo.Tasks", new[] { "TicketId" });
