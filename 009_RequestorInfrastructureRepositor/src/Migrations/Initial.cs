@@ -6,8 +6,7 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations
     {
         public override void Up()
         {
-            // The explicit name equals EF's default for this column, so Down can find the index by
-            // column alone.
+            // Down drops the index by this explicit name.
             CreateIndex("Notifications", "ToUserProviderKey", name: "IX_Notifications_ToUserProviderKey");
 
             // CI_AI collation makes comparisons on Subject and Body ignore both case and accents.
@@ -17,7 +16,7 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations
         
         public override void Down()
         {
-            DropIndex("Notifications", new[] { "ToUserProviderKey" });
+            DropIndex("Notifications", "IX_Notifications_ToUserProviderKey");
         }
     }
 }
