@@ -54,7 +54,7 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations
                         Address2 = c.String(maxLength: 256),
                         City = c.String(maxLength: 256),
                         State = c.String(maxLength: 16),
-                        Zip = c.String(maxLength: 3),
+                        Zip = c.String(),
                         PrimaryPhone = c.String(),
                         PrimaryEmail = c.String(),
                     })
