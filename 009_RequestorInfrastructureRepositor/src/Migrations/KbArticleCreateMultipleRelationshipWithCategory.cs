@@ -35,6 +35,7 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations
         public override void Down()
         {
             this.AddColumn("dbo.KbArticles", "CategoryId", c => c.Int(nullable: false));
+            this.Sql("Update a Set a.CategoryId = l.CategoryId FROM dbo.KbArticles a INNER JOIN (Select KbArticle_Id, MIN(KbCategory_Id) AS CategoryId FROM dbo.KbCategoryKbArticles GROUP BY KbArticle_Id) l ON l.KbArticle_Id = a.Id");
             this.DropForeignKey("dbo.KbCategoryKbArticles", "KbArticle_Id", "dbo.KbArticles");
             this.DropForeignKey("dbo.KbCategoryKbArticles", "KbCategory_Id", "dbo.KbCategories");
             this.DropIndex("dbo.KbCategoryKbArticles", new[] { "KbArticle_Id" });
