@@ -48,7 +48,7 @@ SET MainCategoryId = (SELECT [KbCategory_Id]
       INNER JOIN [dbo].[KbArticles] a ON a.Id = w.KbArticle_Id
 	  WHERE w.KbCategory_Id = a.MainCategoryId");
             Sql(@"UPDATE a
-   SET a.[InheritsFromParentDocument] = 0
+   SET a.[InheritsFromParentDocument] = 1
    FROM  [dbo].[KbArticles] a 
  INNER JOIN [dbo].[KbCategories] c ON c.Id = a.MainCategoryId
  WHERE c.OperatorsOnly = 1 AND a.OperatorsOnly = c.OperatorsOnly AND c.RestrictVisibility = 0");
