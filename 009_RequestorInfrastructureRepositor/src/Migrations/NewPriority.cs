@@ -451,10 +451,27 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations {
 
 		/// <inheritdoc />
 		public override void Down() {
+			RevertPriorityConditions("SlaGoalConditions", "ConditionField", "ConditionOperator", "IntValue");
+			RevertPriorityConditions("ViewRules", "RuleField", "RuleOperator", "RuleValueInt");
+			RevertPriorityConditions("ReportConditions", "Field", "Operator", "ValueInt");
+			RevertPriorityConditions("AutomationConditions", "AutomationField", "AutomationOperator", "IntValue");
 			Reports_Automations_Down();
 			ViewsAndPriority_Down();
 			SlaAndPriority_Down();
 			NewPriority_Down();
+		}
+
+		void RevertPriorityConditions(string table, string field, string op, string value) {
+			Sql(string.Format(@"
+                UPDATE c
+                SET c.[{1}] = 4,
+                    c.[{2}] = CASE c.[{2}] WHEN 6 THEN 3 WHEN 5 THEN 4 ELSE c.[{2}] END,
+                    c.[{3}] = 5 - v.[Index]
+                FROM [{0}] c
+                INNER JOIN [PriorityValues] v ON v.[Id] = c.[{3}] AND v.[PriorityId] = c.[PriorityId]
+                WHERE c.[{1}] = 103 AND v.[Index] BETWEEN 0 AND 4
+                AND v.[PriorityId] = (SELECT MIN([Id]) FROM [Priorities])
+            ", table, field, op, value));
 		}
 
 		string IMigrationMetadata.Id {
