@@ -144,41 +144,46 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations
 	                        SELECT @slaId, 0, [CalendarId], [ResolutionTimeInMinutes] * 60, 0 FROM [dbo].[SlaResolutionOLDs] WHERE SlaId = @slaIdOld AND TicketTypeValue = 2 AND PriorityValue = 1
 
 	                        INSERT [dbo].[SlaGoalConditions] ([SlaId], [SlaGoalIndex], [IsAND], [Index], [ConditionField], ConditionOperator, IntValue) 
-	                        VALUES (@slaId, 0, 1, 0, 1, 1, 2), (@slaId, 0, 1, 1, 4, 1, 1)
+	                        SELECT SlaId, [Index], 1, 0, 1, 1, 2 FROM [dbo].[SlaGoals] WHERE SlaId = @slaId AND [Index] = 0 UNION ALL
+	                        SELECT SlaId, [Index], 1, 1, 4, 1, 1 FROM [dbo].[SlaGoals] WHERE SlaId = @slaId AND [Index] = 0
 
 	                        INSERT [dbo].[SlaGoals] ([SlaId], [Index], [CalendarId], TimeOutInSeconds, AllRemainingIssues) 
 	                        SELECT @slaId, 1, [CalendarId], [ResolutionTimeInMinutes] * 60, 0 FROM [dbo].[SlaResolutionOLDs] WHERE SlaId = @slaIdOld AND TicketTypeValue = 2 AND PriorityValue = 2
 
 	                        INSERT [dbo].[SlaGoalConditions] ([SlaId], [SlaGoalIndex], [IsAND], [Index], [ConditionField], ConditionOperator, IntValue) 
-	                        VALUES (@slaId, 1, 1, 0, 1, 1, 2), (@slaId, 1, 1, 1, 4, 1, 2)
+	                        SELECT SlaId, [Index], 1, 0, 1, 1, 2 FROM [dbo].[SlaGoals] WHERE SlaId = @slaId AND [Index] = 1 UNION ALL
+	                        SELECT SlaId, [Index], 1, 1, 4, 1, 2 FROM [dbo].[SlaGoals] WHERE SlaId = @slaId AND [Index] = 1
 
 	                        INSERT [dbo].[SlaGoals] ([SlaId], [Index], [CalendarId], TimeOutInSeconds, AllRemainingIssues) 
 	                        SELECT @slaId, 2, [CalendarId], [ResolutionTimeInMinutes] * 60, 0 FROM [dbo].[SlaResolutionOLDs] WHERE SlaId = @slaIdOld AND TicketTypeValue = 2 AND PriorityValue = 3
 
 	                        INSERT [dbo].[SlaGoalConditions] ([SlaId], [SlaGoalIndex], [IsAND], [Index], [ConditionField], ConditionOperator, IntValue) 
-	                        VALUES (@slaId, 2, 1, 0, 1, 1, 2), (@slaId, 2, 1, 1, 4, 1, 3)
+	                        SELECT SlaId, [Index], 1, 0, 1, 1, 2 FROM [dbo].[SlaGoals] WHERE SlaId = @slaId AND [Index] = 2 UNION ALL
+	                        SELECT SlaId, [Index], 1, 1, 4, 1, 3 FROM [dbo].[SlaGoals] WHERE SlaId = @slaId AND [Index] = 2
 
 	                        INSERT [dbo].[SlaGoals] ([SlaId], [Index], [CalendarId], TimeOutInSeconds, AllRemainingIssues) 
 	                        SELECT @slaId, 3, [CalendarId], [ResolutionTimeInMinutes] * 60, 0 FROM [dbo].[SlaResolutionOLDs] WHERE SlaId = @slaIdOld AND TicketTypeValue = 2 AND PriorityValue = 4
 
 	                        INSERT [dbo].[SlaGoalConditions] ([SlaId], [SlaGoalIndex], [IsAND], [Index], [ConditionField], ConditionOperator, IntValue) 
-	                        VALUES (@slaId, 3, 1, 0, 1, 1, 2), (@slaId, 3, 1, 1, 4, 1, 4)
+	                        SELECT SlaId, [Index], 1, 0, 1, 1, 2 FROM [dbo].[SlaGoals] WHERE SlaId = @slaId AND [Index] = 3 UNION ALL
+	                        SELECT SlaId, [Index], 1, 1, 4, 1, 4 FROM [dbo].[SlaGoals] WHERE SlaId = @slaId AND [Index] = 3
 
 	                        INSERT [dbo].[SlaGoals] ([SlaId], [Index], [CalendarId], TimeOutInSeconds, AllRemainingIssues) 
 	                        SELECT @slaId, 4, [CalendarId], [ResolutionTimeInMinutes] * 60, 0 FROM [dbo].[SlaResolutionOLDs] WHERE SlaId = @slaIdOld AND TicketTypeValue = 2 AND PriorityValue = 5
 
 	                        INSERT [dbo].[SlaGoalConditions] ([SlaId], [SlaGoalIndex], [IsAND], [Index], [ConditionField], ConditionOperator, IntValue) 
-	                        VALUES (@slaId, 4, 1, 0, 1, 1, 2), (@slaId, 4, 1, 1, 4, 1, 5)
+	                        SELECT SlaId, [Index], 1, 0, 1, 1, 2 FROM [dbo].[SlaGoals] WHERE SlaId = @slaId AND [Index] = 4 UNION ALL
+	                        SELECT SlaId, [Index], 1, 1, 4, 1, 5 FROM [dbo].[SlaGoals] WHERE SlaId = @slaId AND [Index] = 4
 	
 	                        INSERT [dbo].[SlaGoals] ([SlaId], [Index], [CalendarId], TimeOutInSeconds, AllRemainingIssues) 
 	                        SELECT @slaId, 5, [CalendarId], [ResolutionTimeInMinutes] * 60, 0 FROM [dbo].[SlaResolutionOLDs] WHERE SlaId = @slaIdOld AND TicketTypeValue = 3 AND PriorityValue = 3
 
 	                        INSERT [dbo].[SlaGoalConditions] ([SlaId], [SlaGoalIndex], [IsAND], [Index], [ConditionField], ConditionOperator, IntValue) 
-	                        VALUES (@slaId, 5, 1, 0, 1, 1, 3)
+	                        SELECT SlaId, [Index], 1, 0, 1, 1, 3 FROM [dbo].[SlaGoals] WHERE SlaId = @slaId AND [Index] = 5
 
 
 	                        DECLARE @nextindex int
-	                        SET @nextindex = (SELECT COUNT(*) FROM [dbo].[SlaGoals] WHERE SlaId = @slaId)
+	                        SET @nextindex = (SELECT ISNULL(MAX([Index]) + 1, 0) FROM [dbo].[SlaGoals] WHERE SlaId = @slaId)
 
 	                        DECLARE @calendarId int
 	                        SET @calendarId = (SELECT TOP 1 Id FROM [dbo].[Calendars])
@@ -196,12 +201,7 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations
 	                        IF (@customerId IS NOT NULL)
 	                        BEGIN
 		                        INSERT [dbo].[SlaGoalConditions] ([SlaId], [SlaGoalIndex], [IsAND], [Index], [ConditionField], ConditionOperator, IntValue) 
-		                        VALUES (@slaId, 0, 1, @condIndex, 7, 1, @customerId), 
-			                           (@slaId, 1, 1, @condIndex, 7, 1, @customerId), 
-			                           (@slaId, 2, 1, @condIndex, 7, 1, @customerId),
-			                           (@slaId, 3, 1, @condIndex, 7, 1, @customerId),
-			                           (@slaId, 4, 1, @condIndex, 7, 1, @customerId),
-			                           (@slaId, 5, 1, @condIndex, 7, 1, @customerId)
+		                        SELECT SlaId, [Index], 1, @condIndex, 7, 1, @customerId FROM [dbo].[SlaGoals] WHERE SlaId = @slaId AND AllRemainingIssues = 0
 		
 		                        SET @condIndex = @condIndex + 1
 	                        END
@@ -212,12 +212,7 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations
 	                        IF (@serviceId IS NOT NULL)
 	                        BEGIN
 		                        INSERT [dbo].[SlaGoalConditions] ([SlaId], [SlaGoalIndex], [IsAND], [Index], [ConditionField], ConditionOperator, IntValue) 
-		                        VALUES (@slaId, 0, 1, @condIndex, 5, 1, @serviceId), 
-			                           (@slaId, 1, 1, @condIndex, 5, 1, @serviceId), 
-			                           (@slaId, 2, 1, @condIndex, 5, 1, @serviceId),
-			                           (@slaId, 3, 1, @condIndex, 5, 1, @serviceId),
-			                           (@slaId, 4, 1, @condIndex, 5, 1, @serviceId),
-			                           (@slaId, 5, 1, @condIndex, 5, 1, @serviceId)
+		                        SELECT SlaId, [Index], 1, @condIndex, 5, 1, @serviceId FROM [dbo].[SlaGoals] WHERE SlaId = @slaId AND AllRemainingIssues = 0
 
 		                        SET @condIndex = @condIndex + 1
 	                        END
