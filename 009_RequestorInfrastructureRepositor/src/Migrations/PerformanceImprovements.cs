@@ -8,8 +8,8 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations
         public override void Up()
         {
             // Indexes on the key columns go first because SQL Server will not alter a column an
-            // index depends on. The invitation index comes back below as a composite.
-            DropIndex("dbo.TicketInvitations", "IX_TicketInvitations_InvitedUserProviderKey_TicketId");
+            // index depends on. The single-column invitation index stays (PerformanceImprovements2
+            // drops it); the composite below is new.
             DropIndex("dbo.Tickets", "IX_SubmitterKey");
             DropIndex("dbo.Tickets", "IX_SolverKey");
             DropIndex("dbo.Tickets", "IX_SubmitterFullName");
@@ -40,16 +40,13 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations
             DropIndex("dbo.Tickets", "IX_SolverKey");
             DropIndex("dbo.Tickets", "IX_SubmitterFullName");
             DropIndex("dbo.Tickets", "IX_SolverFullName");
-            // Widening back to 256 keeps all data. The invitation index returns below in
-            // single-column form.
+            // Widening back to 256 keeps all data.
             AlterColumn("dbo.Tickets", "RfcUserProviderKey", c => c.String(maxLength: 256));
             AlterColumn("dbo.Tickets", "ResolutionUserProviderKey", c => c.String(maxLength: 256));
             AlterColumn("dbo.Tickets", "Incident2ndLineSupportKey", c => c.String(maxLength: 256));
             AlterColumn("dbo.Tickets", "OperatorKey", c => c.String(maxLength: 256));
             AlterColumn("dbo.Tickets", "SolverKey", c => c.String(maxLength: 256));
             AlterColumn("dbo.Tickets", "SubmitterKey", c => c.String(nullable: false, maxLength: 256));
-            CreateIndex("dbo.TicketInvitations", "InvitedUserProviderKey", name: "IX_TicketInvitations_InvitedUserProviderKey");
-            CreateIndex("dbo.Tickets", new[] { "TicketType", "TicketTypeIdREF" }, unique: true, name: "IX_Tickets_TicketType_TicketTypeIdREF");
             CreateIndex("dbo.Tickets", "SubmitterKey");
             CreateIndex("dbo.Tickets", "SolverKey");
             CreateIndex("dbo.Tickets", "SubmitterFullName");
