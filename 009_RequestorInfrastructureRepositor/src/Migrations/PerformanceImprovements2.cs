@@ -93,6 +93,7 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations
         /// </summary>
         public override void Down()
         {
+            DropIndex("dbo.TicketInvitations", "IX_TicketInvitations_InvitedUserProviderKey_TicketId");
             DropIndex("Notifications", "IX_Notifications_ToUserProviderKey");
             DropForeignKey("dbo.UserEmailNotifications", "UserProviderKey", "dbo.UserDetails");
             DropIndex("dbo.UserEmailNotifications", new[] { "UserProviderKey" });
