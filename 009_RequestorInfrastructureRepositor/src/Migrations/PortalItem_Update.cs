@@ -23,6 +23,7 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations
                 .Index(t => t.PortalGroup_Id);
             
             this.AddColumn("dbo.PortalItems", "Index", c => c.Int(nullable: false));
+            this.Sql("INSERT INTO dbo.PortalItemPortalGroups (PortalItem_Id, PortalGroup_Id) SELECT Id, PortalGroupId FROM dbo.PortalItems WHERE PortalGroupId IS NOT NULL");
             this.DropColumn("dbo.PortalItems", "PortalGroupId");
         }
         
