@@ -37,6 +37,8 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations
         public override void Down()
         {
             AddColumn("dbo.ServiceMailboxes", "EmailRule_Id", c => c.Int());
+            // Copy the data back from the EmailRuleServiceMailboxes table
+            Sql("UPDATE m SET m.EmailRule_Id = (SELECT MIN(r.EmailRule_Id) FROM dbo.EmailRuleServiceMailboxes r WHERE r.ServiceMailbox_Id = m.Id) FROM dbo.ServiceMailboxes m");
             DropForeignKey("dbo.EmailRuleServiceMailboxes", "ServiceMailbox_Id", "dbo.ServiceMailboxes");
             DropForeignKey("dbo.EmailRuleServiceMailboxes", "EmailRule_Id", "dbo.EmailRules");
             DropIndex("dbo.EmailRuleServiceMailboxes", new[] { "ServiceMailbox_Id" });
