@@ -6,7 +6,9 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations
     {
         public override void Up()
         {
-            AddColumn("dbo.ReportColumns", "CategoryId", c => c.Int(nullable: false));
+            // Nullable, as the model maps it: only a Categories column names a category, and
+            // existing columns keep none.
+            AddColumn("dbo.ReportColumns", "CategoryId", c => c.Int());
             CreateIndex("dbo.ReportColumns", "CategoryId");
             // The index is built before the foreign key. Deleting a category also deletes its
             // report columns.
