@@ -21,8 +21,7 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations
             
             AddColumn("dbo.Reports", "ReportGroupId", c => c.Int());
 
-            Sql("INSERT INTO dbo.ReportGroups ([Name],[Index]) VALUES ('Report', 0)", false);
-            Sql("UPDATE dbo.Reports SET ReportGroupId = SCOPE_IDENTITY() WHERE ReportGroupId IS NULL", false);
+            Sql("INSERT INTO dbo.ReportGroups ([Name],[Index]) VALUES ('Report', 0); UPDATE dbo.Reports SET ReportGroupId = SCOPE_IDENTITY() WHERE ReportGroupId IS NULL", false);
 
             AlterColumn("dbo.Reports", "ReportGroupId", c => c.Int(nullable: false));
 
