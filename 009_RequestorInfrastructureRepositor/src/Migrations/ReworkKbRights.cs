@@ -127,6 +127,10 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations
             DropPrimaryKey("dbo.FolderOperatorGroups");
             DropPrimaryKey("dbo.InternalGroupKbCategories");
             DropPrimaryKey("dbo.DashboardInternalGroups");
+            Sql("UPDATE dbo.KbCategories SET OperatorsOnly = 1 WHERE Visibility = 2");
+            Sql("UPDATE dbo.KbArticles SET OperatorsOnly = 1 WHERE Visibility = 2");
+            Sql("UPDATE dbo.KbCategories SET RestrictVisibility = 1 WHERE Visibility = 3");
+            Sql("UPDATE dbo.KbArticles SET RestrictVisibility = 1 WHERE Visibility = 3");
             DropColumn("dbo.KbArticles", "Visibility");
             DropColumn("dbo.KbCategories", "Visibility");
             DropTable("dbo.KbArticleCustomers");
