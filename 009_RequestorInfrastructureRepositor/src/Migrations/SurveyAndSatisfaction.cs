@@ -236,6 +236,7 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations
                 .ForeignKey("dbo.SurveyQuestionItemColumns", t => t.SurveyQuestionItemColumnId, cascadeDelete: false)
                 .ForeignKey("dbo.SurveyQuestionItems", t => t.SurveyQuestionItemId, cascadeDelete: false)
                 .Index(t => t.SurveyQuestionId)
+                .Index(t => new { t.SurveyQuestionId, t.SurveyDataId })
                 .Index(t => t.SurveyDataId)
                 .Index(t => t.SurveyQuestionItemId)
                 .Index(t => t.SurveyQuestionItemColumnId);
