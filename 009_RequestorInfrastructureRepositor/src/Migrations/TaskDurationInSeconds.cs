@@ -31,10 +31,10 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations
         {
             AddColumn("dbo.TaskTrackTimeRecords", "DurationInSeconds", c => c.Long(nullable: false));
             AddColumn("dbo.TrackTimeRecords", "DurationInSeconds", c => c.Long(nullable: false));
-            // Runs after the AddColumn calls, where existing rows received 0. Only hours and
-            // minutes are counted, so 01:30:45 becomes 5400. Rows already nonzero are left alone.
-            Sql(@"UPDATE dbo.TaskTrackTimeRecords SET [DurationInSeconds] = (datepart(HOUR,Duration) * 3600 + datepart(MINUTE,Duration) * 60) WHERE DurationInSeconds = 0");
-            Sql(@"UPDATE dbo.TrackTimeRecords SET [DurationInSeconds] = (datepart(HOUR,Duration) * 3600 + datepart(MINUTE,Duration) * 60) WHERE DurationInSeconds = 0");
+            // Runs after the AddColumn calls, where existing rows received 0. Hours,
+            // minutes and seconds are counted, so 01:30:45 becomes 5445. Rows already nonzero are left alone.
+            Sql(@"UPDATE dbo.TaskTrackTimeRecords SET [DurationInSeconds] = (datepart(HOUR,Duration) * 3600 + datepart(MINUTE,Duration) * 60 + datepart(SECOND,Duration)) WHERE DurationInSeconds = 0");
+            Sql(@"UPDATE dbo.TrackTimeRecords SET [DurationInSeconds] = (datepart(HOUR,Duration) * 3600 + datepart(MINUTE,Duration) * 60 + datepart(SECOND,Duration)) WHERE DurationInSeconds = 0");
         }
         
         public override void Down()
