@@ -50,8 +50,8 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations
             CreateIndex("dbo.TrackTimeRecords", "ApprovedChangedByUserProviderKey");
             CreateIndex("dbo.TrackTimeRecords", "AssignedToUserProviderKey");
             CreateIndex("dbo.TrackTimeRecords", "CreatedByUserProviderKey");
-            // Cascade delete comes back only here, matching the constraint Up replaced.
-            AddForeignKey("dbo.TrackTimeRecords", "ApprovedChangedByUserProviderKey", "dbo.AspNetUsers", "Id", cascadeDelete: true);
+            // No cascade delete here either, matching the constraint Up replaced.
+            AddForeignKey("dbo.TrackTimeRecords", "ApprovedChangedByUserProviderKey", "dbo.AspNetUsers", "Id");
         }
     }
 }

@@ -218,9 +218,9 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations
             CreateIndex("dbo.TrackTimeRecords", "ApprovedChangedByUserProviderKey");
             // Deleting an activity deletes all of its time records.
             AddForeignKey("dbo.TrackTimeRecords", "ActivityId", "dbo.Activities", "Id", cascadeDelete: true);
-            // Cascade delete here means that deleting a user deletes the records whose approval
-            // state that user last changed.
-            AddForeignKey("dbo.TrackTimeRecords", "ApprovedChangedByUserProviderKey", "dbo.AspNetUsers", "Id", cascadeDelete: true);
+            // There is no cascade delete here, so deleting a user does not delete the records whose
+            // approval state that user last changed.
+            AddForeignKey("dbo.TrackTimeRecords", "ApprovedChangedByUserProviderKey", "dbo.AspNetUsers", "Id");
             AddForeignKey("dbo.TrackTimeRecords", "CustomerId", "dbo.Customers", "Id");
             AddForeignKey("dbo.TrackTimeRecords", "LastUpdatedByUserProviderKey", "dbo.AspNetUsers", "Id");
             AddForeignKey("dbo.TrackTimeRecords", "TrackTimeGroupId", "dbo.TrackTimeGroups", "Id");
