@@ -18,7 +18,7 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations
                 c => new
                     {
                         Id = c.Int(nullable: false, identity: true),
-                        UserId = c.String(nullable: false, maxLength: 184),
+                        UserId = c.String(maxLength: 184),
                         Title = c.String(maxLength: 256),
                         SignatureText = c.String(),
                         AutomaticUse = c.Boolean(nullable: false),
