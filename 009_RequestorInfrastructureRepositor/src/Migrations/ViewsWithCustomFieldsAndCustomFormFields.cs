@@ -9,8 +9,8 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations
         {
             AddColumn("dbo.ViewRules", "RuleValueDecimal", c => c.Double());
             AddColumn("dbo.ViewRules", "RuleValueBoolean", c => c.Boolean());
-            AddColumn("dbo.ViewRules", "CustomFieldId", c => c.Int(nullable: false));
-            AddColumn("dbo.ViewRules", "CustomFormFieldId", c => c.Int(nullable: false));
+            AddColumn("dbo.ViewRules", "CustomFieldId", c => c.Int());
+            AddColumn("dbo.ViewRules", "CustomFormFieldId", c => c.Int());
             // Without cascade, deleting a custom field or custom form field that a rule still
             // references is refused rather than deleting the rule.
             AddForeignKey("dbo.ViewRules", "CustomFieldId", "dbo.CustomFields", "Id", cascadeDelete: false);
