@@ -26,8 +26,7 @@ namespace Requestor.Infrastructure.Repository.EF
         {
 
 
-            // The explicit transaction lets the conflict handling below still commit after a
-            // failed save.
+            // The explicit transaction is rolled back when the save fails with a conflict.
             using (var tran = ObjectContext.Database.BeginTransaction())
             {
 
@@ -55,10 +54,8 @@ namespace Requestor.Infrastructure.Repository.EF
                         context.Detach(entity);
                     }
 
-                    // Marks all tracked changes as saved, so pending changes on other entities are
-                    // also treated as saved even though the failed SaveChanges did not write them.
-                    context.AcceptAllChanges();
-                    tran.Commit();
+                    // Pending changes were not written; report the conflict to the caller.
+                    throw;
                 }
                 
             }
