@@ -432,6 +432,9 @@ namespace Requestor.Infrastructure.Repository.EF
 				// Only one of the fixed strings in AllowedIsolationLevels can reach this SQL text,
 				// because the same normalized value was just matched against that list. For
 				// example, " snapshot " becomes "SET TRANSACTION ISOLATION LEVEL SNAPSHOT;".
+				// The connection is opened here and stays open for the context's lifetime, so the
+				// setting applies to every later command of this context.
+				Database.Connection.Open();
 				Database.ExecuteSqlCommand(String.Format("SET TRANSACTION ISOLATION LEVEL {0};", RequestorDBContext.TransactionIsolationLevel.Trim().ToUpperInvariant()));
 			}
 		}
