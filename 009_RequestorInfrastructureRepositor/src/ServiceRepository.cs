@@ -163,7 +163,7 @@ namespace Requestor.Infrastructure.Repository.EF
                 Incident2ndLineSupportNoLimit = r.Service.TicketTypeSupportLineParams.Any(x => x.TicketType == TicketTypeEnum.Incident && x.SupportLine == 2 && !x.LimitedAccess),
                 Incident2ndLineSupportIndividual = r.Service.Operators.Any(x => x.TicketType == TicketTypeEnum.Incident && x.SupportLine == 2 && !x.ReadOnly && x.UserProviderKey == r.User.Id),
                 Incident2ndLineSupportOperatorGroups = r.Service.ServiceOperatorGroups.Where(x => x.TicketType == TicketTypeEnum.Incident && x.SupportLine == 2 && !x.ReadOnly && x.OperatorGroup.Users.Any(y => y.UserProviderKey == r.User.Id)).ToList(),
-                Incident1stLineSupportReadonlyAccessMode = r.Service.TicketTypeSupportLineParams.Where(x => x.TicketType == TicketTypeEnum.Incident && x.SupportLine == 1).FirstOrDefault().ReadOnlyAccessMode,
+                Incident1stLineSupportReadonlyAccessMode = r.Service.TicketTypeSupportLineParams.Where(x => x.TicketType == TicketTypeEnum.Incident && x.SupportLine == 1).FirstOrDefault()?.ReadOnlyAccessMode ?? TicketReadOnlyAccessModeEnum.NoOthers,
                 Incident1stLineSupportReadonlyIndividual = r.Service.Operators.Any(x => x.TicketType == TicketTypeEnum.Incident && x.SupportLine == 1 && x.ReadOnly && x.UserProviderKey == r.User.Id),
                 Incident1stLineSupportReadonlyOperatorGroups = r.Service.ServiceOperatorGroups.Where(x => x.TicketType == TicketTypeEnum.Incident && x.SupportLine == 1 && x.ReadOnly && x.OperatorGroup.Users.Any(y => y.UserProviderKey == r.User.Id)).ToList(),
 
@@ -174,7 +174,7 @@ namespace Requestor.Infrastructure.Repository.EF
                 ServiceRequest2ndLineSupportNoLimit = r.Service.TicketTypeSupportLineParams.Any(x => x.TicketType == TicketTypeEnum.ServiceRequest && x.SupportLine == 2 && !x.LimitedAccess),
                 ServiceRequest2ndLineSupportIndividual = r.Service.Operators.Any(x => x.TicketType == TicketTypeEnum.ServiceRequest && x.SupportLine == 2 && !x.ReadOnly && x.UserProviderKey == r.User.Id),
                 ServiceRequest2ndLineSupportOperatorGroups = r.Service.ServiceOperatorGroups.Where(x => x.TicketType == TicketTypeEnum.ServiceRequest && x.SupportLine == 2 && !x.ReadOnly && x.OperatorGroup.Users.Any(y => y.UserProviderKey == r.User.Id)).ToList(),
-                ServiceRequest1stLineSupportReadonlyAccessMode = r.Service.TicketTypeSupportLineParams.Where(x => x.TicketType == TicketTypeEnum.ServiceRequest && x.SupportLine == 1).FirstOrDefault().ReadOnlyAccessMode,
+                ServiceRequest1stLineSupportReadonlyAccessMode = r.Service.TicketTypeSupportLineParams.Where(x => x.TicketType == TicketTypeEnum.ServiceRequest && x.SupportLine == 1).FirstOrDefault()?.ReadOnlyAccessMode ?? TicketReadOnlyAccessModeEnum.NoOthers,
                 ServiceRequest1stLineSupportReadonlyIndividual = r.Service.Operators.Any(x => x.TicketType == TicketTypeEnum.ServiceRequest && x.SupportLine == 1 && x.ReadOnly && x.UserProviderKey == r.User.Id),
                 ServiceRequest1stLineSupportReadonlyOperatorGroups = r.Service.ServiceOperatorGroups.Where(x => x.TicketType == TicketTypeEnum.ServiceRequest && x.SupportLine == 1 && x.ReadOnly && x.OperatorGroup.Users.Any(y => y.UserProviderKey == r.User.Id)).ToList(),
 
@@ -488,7 +488,7 @@ namespace Requestor.Infrastructure.Repository.EF
                 Incident2ndLineSupportEnabled = r.Service.IncidentEnableEscalation,
                 Incident2ndLineSupportNoLimit = r.Service.TicketTypeSupportLineParams.Any(x => x.TicketType == TicketTypeEnum.Incident && x.SupportLine == 2 && !x.LimitedAccess),
                 Incident2ndLineSupportOperatorGroup = r.Service.ServiceOperatorGroups.Any(x => x.TicketType == TicketTypeEnum.Incident && x.SupportLine == 2 && !x.ReadOnly && x.OperatorGroup.Id == r.OperatorGroup.Id),
-                Incident1stLineSupportReadonlyAccessMode = r.Service.TicketTypeSupportLineParams.Where(x => x.TicketType == TicketTypeEnum.Incident && x.SupportLine == 1).FirstOrDefault().ReadOnlyAccessMode,
+                Incident1stLineSupportReadonlyAccessMode = r.Service.TicketTypeSupportLineParams.Where(x => x.TicketType == TicketTypeEnum.Incident && x.SupportLine == 1).FirstOrDefault()?.ReadOnlyAccessMode ?? TicketReadOnlyAccessModeEnum.NoOthers,
                 
                 Incident1stLineSupportReadonlyOperatorGroup = r.Service.ServiceOperatorGroups.Any(x => x.TicketType == TicketTypeEnum.Incident && x.SupportLine == 1 && x.ReadOnly && x.OperatorGroup.Id == r.OperatorGroup.Id),
                 
@@ -497,7 +497,7 @@ namespace Requestor.Infrastructure.Repository.EF
                 ServiceRequest2ndLineSupportEnabled = r.Service.ServiceRequestEnableEscalation,
                 ServiceRequest2ndLineSupportNoLimit = r.Service.TicketTypeSupportLineParams.Any(x => x.TicketType == TicketTypeEnum.ServiceRequest && x.SupportLine == 2 && !x.LimitedAccess),
                 ServiceRequest2ndLineSupportOperatorGroup = r.Service.ServiceOperatorGroups.Any(x => x.TicketType == TicketTypeEnum.ServiceRequest && x.SupportLine == 2 && !x.ReadOnly && x.OperatorGroup.Id == r.OperatorGroup.Id),
-                ServiceRequest1stLineSupportReadonlyAccessMode = r.Service.TicketTypeSupportLineParams.Where(x => x.TicketType == TicketTypeEnum.ServiceRequest && x.SupportLine == 1).FirstOrDefault().ReadOnlyAccessMode,
+                ServiceRequest1stLineSupportReadonlyAccessMode = r.Service.TicketTypeSupportLineParams.Where(x => x.TicketType == TicketTypeEnum.ServiceRequest && x.SupportLine == 1).FirstOrDefault()?.ReadOnlyAccessMode ?? TicketReadOnlyAccessModeEnum.NoOthers,
                 ServiceRequest1stLineSupportReadonlyOperatorGroup = r.Service.ServiceOperatorGroups.Any(x => x.TicketType == TicketTypeEnum.ServiceRequest && x.SupportLine == 1 && x.ReadOnly && x.OperatorGroup.Id == r.OperatorGroup.Id),
                 
                 ProblemSupportNoLimit = r.Service.TicketTypeSupportLineParams.Any(x => x.TicketType == TicketTypeEnum.Problem && x.SupportLine == 1 && !x.LimitedAccess),

@@ -3,6 +3,7 @@ using System.Web.Mvc;
 using Requestor.Application.Interfaces;
 using Requestor.Domain.Model.Entities;
 using Requestor.Domain.Model.Enumerations;
+using Requestor.Domain.Repository;
 using Requestor.Infrastructure.Repository.EF;
 using Requestor.IoC;
 using RequestorWebMVC.Areas.Admin.Controllers;
@@ -41,6 +42,21 @@ namespace Requestor.Tests
             var edited = (ServiceModel)((ViewResult)new ServicesController(services, IoCWorker.Resolve<IOperatorGroupService>()).Edit(serviceId)).Model;
             Assert.True(edited.Incident1stLineSupportLimitedAccess);
             Assert.Equal(new[] { group.Id }, edited.OperatorGroupsIncident1stLineSupportSelected.Select(g => g.Id));
+        }
+
+        [Fact]
+        public void Services_TheOperatorGroupsGridShowsAServiceWithoutSupportLineSettings()
+        {
+            var group = new OperatorGroup { Name = "Night shift" };
+            IoCWorker.Resolve<IOperatorGroupService>().Insert(group);
+            // Inserted as the mail jobs insert theirs: no support line settings, so no read-only mode.
+            var service = new Service { Name = "Plain service" };
+            IoCWorker.Resolve<IServiceRepository>().Insert(service);
+            IoCWorker.Resolve<IUnitOfWork>().SaveChanges();
+            DbContextManager.RemoveCurrentThreadDbContext();
+
+            var row = IoCWorker.Resolve<IServiceService>().OperatorGroupsServicesList(10, service.Id, group.Id).Single();
+            Assert.Equal(TicketReadOnlyAccessModeEnum.NoOthers, row.Incident1stLineSupportReadonlyAccessMode);
         }
     }
 }
