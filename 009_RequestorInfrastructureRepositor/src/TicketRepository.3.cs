@@ -62,7 +62,10 @@ namespace Requestor.Infrastructure.Repository.EF
                 Expression<Func<TicketListResult, bool>> viewRuleExpression = CreatePredicateFromTree(viewRules, userProviderKey, userTimeZoneInfo, ref ctList, ref hasGroupBy);
                 // AsExpandable and Expand inline the composed sub-expressions so Entity Framework
                 // can translate the predicate to SQL.
-                tickets = tickets.AsExpandable().Where(viewRuleExpression.Expand());
+                if (hasGroupBy)
+                    tickets = tickets.AsEnumerable().AsQueryable().Where(viewRuleExpression.Expand());
+                else
+                    tickets = tickets.AsExpandable().Where(viewRuleExpression.Expand());
             }
             return tickets;
         }
