@@ -33,9 +33,9 @@ namespace Requestor.Infrastructure.Repository.EF
         /// <returns></returns>
         public IQueryable<TicketListResult> QueryForReport(List<ViewRule> viewRules, string userProviderKey, bool isOperator, bool isSuperOperator, TimeZoneInfo userTimeZoneInfo)
         {
-            _ticketMessageRepository.WhereTicketMessagesUserCanSee(userProviderKey, isOperator, isSuperOperator);
+            var ticketsUserCanSee = dbSet.Where(WhereRights(userProviderKey, isOperator, isSuperOperator));
 
-            var query = (from m in dbSet
+            var query = (from m in ticketsUserCanSee
                          select new TicketListResult
                          {
                              ticket = m,

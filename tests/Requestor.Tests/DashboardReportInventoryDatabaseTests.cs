@@ -113,6 +113,19 @@ namespace Requestor.Tests
         }
 
         [Fact]
+        public void Report_RunsOverTheTicketsTheUserMaySee()
+        {
+            var ticket = NewTicket("Nobody's ticket", TicketSourceEnum.Email);
+            DbContextManager.RemoveCurrentThreadDbContext();
+            var tickets = IoCWorker.Resolve<ITicketService>();
+
+            Assert.True(tickets.QueryForReport(new List<ViewRule>(), "admin", true, true, TimeZoneInfo.Utc).Any(x => x.ticket.Id == ticket.Id));
+            // An end user who neither submitted nor was invited to the ticket doesn't see it.
+            Assert.False(tickets.QueryForReport(new List<ViewRule>(), "report-end-user", false, false, TimeZoneInfo.Utc).Any(x => x.ticket.Id == ticket.Id));
+            DbContextManager.RemoveCurrentThreadDbContext();
+        }
+
+        [Fact]
         public void GroupedReport_RunsOverTheTicketsQueryAndCountsEachGroup()
         {
             NewTicket("Report ticket", TicketSourceEnum.Api);
