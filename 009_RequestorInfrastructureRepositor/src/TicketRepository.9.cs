@@ -143,13 +143,13 @@ namespace Requestor.Infrastructure.Repository.EF
         }
 
         /// <summary>
-        /// Returns 0, not null, when no ticket matches, because FirstOrDefault runs on a
-        /// non-nullable int.
+        /// Returns null when no ticket matches, because FirstOrDefault runs on a
+        /// nullable int.
         /// </summary>
         public int? GetTicketId(TicketTypeEnum ticketType, int ticketTypeIdREF)
         {
             var wi = WhereTicketId(ticketType, ticketTypeIdREF);
-            return dbSet.Where(wi).Select(t => t.Id).FirstOrDefault();
+            return dbSet.Where(wi).Select(t => (int?)t.Id).FirstOrDefault();
         }
 
         public string GetTicketREF(int ticketId)

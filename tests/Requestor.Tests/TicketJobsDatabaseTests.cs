@@ -41,6 +41,8 @@ namespace Requestor.Tests
             Assert.Equal(incident.Id, tickets.GetTicketId(incident.TicketREF));
             Assert.Equal(endUserTicket.Id, tickets.GetTicketId(endUserTicket.TicketREF));
             Assert.Equal(endUserTicket.TicketREF, tickets.GetTicketREF(endUserTicket.Id));
+            // A reference no ticket has gives no id, so the ticket screen says it doesn't exist.
+            Assert.Null(tickets.GetTicketId("CHG-999999"));
         }
 
         [Fact]
