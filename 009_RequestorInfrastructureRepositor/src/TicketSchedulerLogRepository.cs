@@ -6,14 +6,14 @@ namespace Requestor.Infrastructure.Repository.EF
     public class TicketSchedulerLogRepository : GenericRepository<TicketSchedulerLog>, ITicketSchedulerLogRepository
     {
         /// <summary>
-        /// The entry is queued through the base Insert, and SaveChanges is then called on the
-        /// context created here.
+        /// The entry is added to the context created here, and SaveChanges is then called on
+        /// that same context.
         /// </summary>
         public void InsertTicketSchedulerLog(TicketSchedulerLog log)
         {
             using (RequestorDBContext context = new RequestorDBContext())
             {
-                Insert(log);
+                context.Set<TicketSchedulerLog>().Add(log);
                 context.SaveChanges();
             }
 
