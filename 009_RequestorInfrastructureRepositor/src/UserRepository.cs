@@ -204,9 +204,8 @@ UPDATE dbo.AspNetUsers SET Id = @newId, UserName = @userName, Domain = @domain W
 UPDATE dbo.AspNetUserRoles SET UserId = @newId WHERE UserId = @oldMembershipGuid"
 );
 
-                // The AspNetUsers statements are only appended here and are sent by the call
-                // inside this block. With a null adSid, nothing runs, not even the rename of the
-                // user row.
+                // The AspNetUsers statements are always sent by the call after this block. With a
+                // null adSid, only the user row and its role links are rewritten.
                 if (adSid != null) //pokud je null tak tento __tenant_ nema zakaznika nebo adresar, takze nema smysl, aby se kod spoustel, tabulky nejsou, nebo maji vsechny hodnoty nevyplnene
                 {
                     // Every column that holds a user key gets its own UPDATE. A table with several
@@ -327,16 +326,16 @@ UPDATE dbo.UserPhones SET UserId = @newId WHERE UserId = @oldId
 UPDATE dbo.UserSecondaryEmails SET UserId = @newId WHERE UserId = @oldId
 UPDATE dbo.UsersSkills SET UserId = @newId WHERE UserId = @oldId
 ");
-                    // EF6 runs ExecuteSqlCommand inside a transaction by default, so a failure in
-                    // any statement rolls back the whole batch. The user is then not left half
-                    // moved.
-                    context.Database.ExecuteSqlCommand(sql.ToString(),
-                        new SqlParameter("@oldMembershipGuid", membershipGuid),
-                        new SqlParameter("@oldId", adSid),
-                        new SqlParameter("@newId", adGuid),
-                        new SqlParameter("@userName", userName),
-                        new SqlParameter("@domain", domain));
                 }
+                // EF6 runs ExecuteSqlCommand inside a transaction by default, so a failure in
+                // any statement rolls back the whole batch. The user is then not left half
+                // moved.
+                context.Database.ExecuteSqlCommand(sql.ToString(),
+                    new SqlParameter("@oldMembershipGuid", membershipGuid),
+                    new SqlParameter("@oldId", (object)adSid ?? System.DBNull.Value),
+                    new SqlParameter("@newId", adGuid),
+                    new SqlParameter("@userName", userName),
+                    new SqlParameter("@domain", domain));
                 #endregion
             }
         }
@@ -477,9 +476,15 @@ ALTER TABLE dbo.UsersSkills WITH CHECK CHECK CONSTRAINT ALL
                 // oldGuid is passed as both the membership key and the referencing key. Here the
                 // login row and all data rows are matched on the same old value, and the
                 // null-adSid guard passes whenever oldGuid is not null.
-                FinishMigrationMembershipActiveDirectoryUser(oldGuid, oldGuid, newGuid, user.UserName, user.Domain);
-                // If the rewrite throws, this line is skipped and constraints stay disabled.
-                FinishMigrationMembershipLockDataIntegrityTables();
+                try
+                {
+                    FinishMigrationMembershipActiveDirectoryUser(oldGuid, oldGuid, newGuid, user.UserName, user.Domain);
+                }
+                finally
+                {
+                    // Runs even if the rewrite throws, so constraints are switched back on.
+                    FinishMigrationMembershipLockDataIntegrityTables();
+                }
 
                 // true only means the user was found. The outcome of the rewrite and of the
                 // constraint check is reported only through exceptions.
