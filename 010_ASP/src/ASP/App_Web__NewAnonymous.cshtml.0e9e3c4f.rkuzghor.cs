@@ -548,7 +548,7 @@ WriteLiteral(">\r\n        <div>\r\n");
 
             
             #line 98 "..\..\Views\Tickets\_NewAnonymous.cshtml"
-            if (CustomPagesConfig.loadedConfig.NewUserRegistration.NewUserCaptcha && RequestorConfig.loadedConfig.Captcha.Type == CaptchaTypeEnum.ReCaptchaInvisible)
+            if (!Request.IsAuthenticated && CustomPagesConfig.loadedConfig.LogOnPage.Captcha && RequestorConfig.loadedConfig.Captcha.Type == CaptchaTypeEnum.ReCaptchaInvisible)
             {
 
             
@@ -640,7 +640,7 @@ WriteLiteral("\r\n");
 
             
             #line 111 "..\..\Views\Tickets\_NewAnonymous.cshtml"
-    if (CustomPagesConfig.loadedConfig.NewUserRegistration.NewUserCaptcha && RequestorConfig.loadedConfig.Captcha.Type == CaptchaTypeEnum.ReCaptchaInvisible)
+    if (!Request.IsAuthenticated && CustomPagesConfig.loadedConfig.LogOnPage.Captcha && RequestorConfig.loadedConfig.Captcha.Type == CaptchaTypeEnum.ReCaptchaInvisible)
     {
 
             
