@@ -680,7 +680,7 @@ Write(Html.Raw("[Date.UTC(" +
                                                           row.DateTime.Hour + "," +
                                                           row.DateTime.Minute + "," +
                                                           row.DateTime.Second + ")," +
-                                                          (row.Number2.HasValue ? row.Number2.ToString() : "null") + "],"));
+                                                          (row.Number2.HasValue ? row.Number2.Value.ToString(CultureInfo.InvariantCulture) : "null") + "],"));
 
             
             #line default
@@ -782,7 +782,7 @@ Write(Html.Raw("[Date.UTC(" +
                                                     row.DateTime.Hour + "," +
                                                     row.DateTime.Minute + "," +
                                                     row.DateTime.Second + ")," +
-                                                    (row.Number1.HasValue ? row.Number1.ToString() : "null") + "]," ));
+                                                    (row.Number1.HasValue ? row.Number1.Value.ToString(CultureInfo.InvariantCulture) : "null") + "]," ));
 
             
             #line default
@@ -881,7 +881,7 @@ Write(Html.Raw("[Date.UTC(" +
                                                     row.DateTime.Hour + "," +
                                                     row.DateTime.Minute + "," +
                                                     row.DateTime.Second + ")," +
-                                                    (row.Number5.HasValue ? row.Number5.ToString() : "null") + "]," ));
+                                                    (row.Number5.HasValue ? row.Number5.Value.ToString(CultureInfo.InvariantCulture) : "null") + "]," ));
 
             
             #line default
