@@ -299,8 +299,8 @@ WriteLiteral("</label>\r\n                    </div>\r\n                </td>\r\
 "        <tr");
 
 // This ticket-type row gets the class typeAndService. It is hidden unless the initiator is
-// TypeAndService. The class name is only a marker; the script shown here never toggles this row
-// when the initiator radio changes.
+// TypeAndService. The script shown here toggles this row by that class when the initiator radio
+// changes.
 WriteAttribute("class", Tuple.Create(" class=\"", 2661), Tuple.Create("\"", 2809)
             
             #line 45 "..\..\Views\ApprovalManagement\Approval.cshtml"
@@ -403,15 +403,14 @@ WriteLiteral(" ");
 WriteLiteral("</label>\r\n                    </div>\r\n                </td>\r\n            </tr>" +
 "\r\n            <tr");
 
-// The services row carries both the typeAndService and inventoryConfigurationItem classes. Its
-// visibility is still decided by the TypeAndService test alone, so the inventoryConfigurationItem
-// initiator renders it hidden.
+// The services row carries both the typeAndService and inventoryConfigurationItem classes. It is
+// shown for either of those two initiators.
 WriteAttribute("class", Tuple.Create(" class=\"", 3657), Tuple.Create("\"", 3832)
             
             #line 61 "..\..\Views\ApprovalManagement\Approval.cshtml"
 , Tuple.Create(Tuple.Create("", 3665), Tuple.Create("typeAndService", 3665), true)
 , Tuple.Create(Tuple.Create(" ", 3679), Tuple.Create("inventoryConfigurationItem", 3680), true)
-, Tuple.Create(Tuple.Create(" ", 3706), Tuple.Create<System.Object, System.Int32>((Model.ApprovalInitiator == (int)ApprovalInitiatorEnum.TypeAndService ? "" : "hidden")
+, Tuple.Create(Tuple.Create(" ", 3706), Tuple.Create<System.Object, System.Int32>((Model.ApprovalInitiator == (int)ApprovalInitiatorEnum.TypeAndService || Model.ApprovalInitiator == (int)ApprovalInitiatorEnum.InventoryConfigurationItem ? "" : "hidden")
             
             #line 61 "..\..\Views\ApprovalManagement\Approval.cshtml"
                                                                                                                                                               , 3707), false)
@@ -567,10 +566,10 @@ WriteLiteral("                    ");
 
             
             #line 82 "..\..\Views\ApprovalManagement\Approval.cshtml"
-               // This is DropDownListFor with multiple="multiple" instead of ListBoxFor. The field
+               // This is ListBoxFor with multiple="multiple". The field
                // is rendered as a multi-select and the placeholder text is passed through
                // data_placeholder for searchable100.
-               Write(Html.DropDownListFor(m => m.CustomFormFieldItemIds, Model.CustomFormFieldItems, new { @class = "searchable100", multiple = "multiple", data_placeholder = GlobalResources.Global.PleaseSelect }));
+               Write(Html.ListBoxFor(m => m.CustomFormFieldItemIds, Model.CustomFormFieldItems, new { @class = "searchable100", multiple = "multiple", data_placeholder = GlobalResources.Global.PleaseSelect }));
 
             
             #line default
@@ -1609,7 +1608,7 @@ WriteLiteral(@""",
 
 
         $('input[name=""Ap" +
-"provalInitiator\"]:radio').change(function () {\r\n            if(this.value" +
+"provalInitiator\"]:radio').change(function () {\r\n            $('tr.typeAndService, tr.customFormFieldItem, tr.inventoryConfigurationItem').addClass('hidden');\r\n            $(this.id == 'ApprovalInitiatorTypeAndService' ? 'tr.typeAndService' : this.id == 'ApprovalInitiatorCustomerFormFieldItem' ? 'tr.customFormFieldItem' : 'tr.inventoryConfigurationItem').removeClass('hidden');\r\n            if(this.value" +
 @" == '");
 
             
