@@ -591,7 +591,7 @@ namespace ASP {
 "ata.success) {\r\n                    ids = [];\r\n                    selectedIds = [];\r\n  " +
 "                  $(\'#jqGridUsers\').trigger(\"reloadGrid\");\r\n                } else {\r\n      " +
 "              ShowError(data.message);\r\n                }\r\n            },\r\n            er" +
-"ror: function (error) { alert(error.responseText); },\r\n        }).done(function () {\r\n   " +
+"ror: function (error) { alert(error.responseText); },\r\n        }).always(function () {\r\n   " +
 "         OnAjaxComplete();\r\n        });\r\n    }\r\n\r\n    function approveOrReject(ids, app" +
 "rove) {\r\n        OnAjaxBegin();\r\n\r\n        $.ajax({\r\n            url: RQ_URL + \"/A" +
 "ccount/ApproveOrReject\",\r\n            type: \"POST\",\r\n            data: JSON.stringif" +
@@ -601,7 +601,7 @@ namespace ASP {
 "ata.success) {\r\n                    ids = [];\r\n                    selectedIds = [];\r\n  " +
 "                  $(\'#jqGridUsers\').trigger(\"reloadGrid\");\r\n                } else {\r\n      " +
 "              ShowError(data.message);\r\n                }\r\n            },\r\n            er" +
-"ror: function (error) { alert(error.responseText); },\r\n        }).done(function () {\r\n   " +
+"ror: function (error) { alert(error.responseText); },\r\n        }).always(function () {\r\n   " +
 "         OnAjaxComplete();\r\n        });\r\n    }\r\n\r\n    function deleteDataMultipleActio" +
 "n() {\r\n        deleteApprovalItems(selectedIds);\r\n    }\r\n\r\n    function approveOrReje" +
 "ctMultipleAction(approve) {\r\n        approveOrReject(selectedIds, approve);\r\n    }\r\n\r\n  " +
