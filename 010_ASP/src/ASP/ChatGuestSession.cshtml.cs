@@ -114,8 +114,9 @@ public override void Execute() {
         { "guestMode", true }
     };
 
-    var appCulture = LocalResources.Chat._ChatSession.Culture;
-    LocalResources.Chat._ChatSession.Culture = Requestor.Application.Core.Localization.Languages.GetUsersCultureInfo(Request);
+    var appCulture = System.Threading.Thread.CurrentThread.CurrentUICulture;
+    System.Threading.Thread.CurrentThread.CurrentUICulture = Requestor.Application.Core.Localization.Languages.GetUsersCultureInfo(Request);
+    try {
     bool mobileDeviceRequest = Request.Browser["IsMobileDevice"] == "true";
 
 #line default
@@ -775,12 +776,14 @@ WriteLiteral(";\r\n        }\r\n\r\n        form.chat-form {\r\n            bord
 WriteLiteral("\r\n");
 
 #line 301 "..\..\Views\Chat\ChatGuestSession.cshtml"
-  LocalResources.Chat._ChatSession.Culture = appCulture; 
 
 #line default
 #line hidden
 WriteLiteral("\r\n");
 
+    } finally {
+  System.Threading.Thread.CurrentThread.CurrentUICulture = appCulture; 
+    }
 }
 }
 }
