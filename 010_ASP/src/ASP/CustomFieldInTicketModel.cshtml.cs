@@ -418,7 +418,7 @@ WriteLiteral("\").rules(\"add\", { regex: \"^");
 
             
             #line 93 "..\..\Views\Shared\EditorTemplates\CustomFieldInTicketModel.cshtml"
-                                                                                           Write(Model.CustomFieldDefinition.RegularExpression);
+                                                                                           Write(Html.Raw(HttpUtility.JavaScriptStringEncode(Model.CustomFieldDefinition.RegularExpression)));
 
             
             #line default

@@ -281,7 +281,7 @@ Write(Model.ControlId);
 // "[A-Z]{3}" becomes "^[A-Z]{3}$".
 WriteLiteral("\").rules(\"add\", { regex: \"^");
 
-Write(Model.CustomFormFieldDefinition.RegularExpression);
+Write(Html.Raw(HttpUtility.JavaScriptStringEncode(Model.CustomFormFieldDefinition.RegularExpression)));
 
 WriteLiteral("$\" });\r\n                            });\r\n                        </script>\r\n");
                     }
