@@ -306,9 +306,9 @@ WriteLiteral("\r\n    </button>\r\n");
 // These functions tick or untick every checkbox input on the whole page, not only those inside
 // ExportForm. They rely on jQuery being loaded as $, and their names must match the onclick
 // handlers on the two links above.
-WriteLiteral("\r\n\r\n<script>\r\n    function SelectAll() {\r\n        $(\"input[type=\'checkbox\']\").attr(\'che" +
+WriteLiteral("\r\n\r\n<script>\r\n    function SelectAll() {\r\n        $(\"input[type=\'checkbox\']\").prop(\'che" +
 "cked\', true);\r\n    }\r\n\r\n    function UnselectAll() {\r\n        $(\"input[type=\'chec" +
-"kbox\']\").attr(\'checked\', false);\r\n    }\r\n</script>");
+"kbox\']\").prop(\'checked\', false);\r\n    }\r\n</script>");
 
         }
     }
