@@ -296,8 +296,8 @@ WriteLiteral(@""": function () {
 // mailto links, and domains stay plain text.
 WriteLiteral(";  \r\n\r\n        function formatEmail(cellValue, options, rowObject) {\r\n            if (r" +
 "owObject.Type == emailBlackListItemTypeEnum_EmailAddressInt)\r\n                r" +
-"eturn \'<a href=\"mailto:\' + cellValue + \'\">\' + cellValue + \'</a>\';\r\n            e" +
-"lse\r\n                return cellValue;\r\n        }\r\n\r\n        function formatEmail" +
+"eturn \'<a href=\"mailto:\' + $.jgrid.htmlEncode(cellValue) + \'\">\' + $.jgrid.htmlEncode(cellValue) + \'</a>\';\r\n            e" +
+"lse\r\n                return $.jgrid.htmlEncode(cellValue);\r\n        }\r\n\r\n        function formatEmail" +
 "BlackListItemTypeEnum(cellValue, options, rowObject) {\r\n            switch (c" +
 "ellValue)\r\n            {\r\n                case 1:\r\n                    re" +
 "turn \'");
