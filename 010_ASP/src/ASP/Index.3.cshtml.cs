@@ -419,10 +419,11 @@ WriteLiteral("\' href=\'\" + RQ_URL + \"/OperatorGroups/OperatorGroupServices/\"
     }
 
     function operatorGroupNameFormatter(cellValue, options, rowObject) {
+        var enc = function (s) { return String(s == null ? '' : s).replace(/&/g, '&amp;').replace(/</g, '&lt;').replace(/>/g, '&gt;').replace(/""/g, '&quot;').replace(/'/g, '&#39;'); };
         var nameLinkHtml = '';
         if (rowObject.Type == 'AD') nameLinkHtml = ""<i class='fab fa-windows fa-fw' "";
         else if (rowObject.Type == 'RQ') nameLinkHtml = ""<i class='fas fa-users fa-fw' "";
-        nameLinkHtml += ""style='color: "" + rowObject.Color + ""'></i> <a href='");
+        nameLinkHtml += ""style='color: "" + enc(rowObject.Color) + ""'></i> <a href='");
 
 #line 161 "..\..\Views\OperatorGroups\Index.cshtml"
                                                                                  Write(Url.Action("Edit"));
@@ -430,7 +431,7 @@ WriteLiteral("\' href=\'\" + RQ_URL + \"/OperatorGroups/OperatorGroupServices/\"
 #line default
 #line hidden
 
-WriteLiteral(@"/"" + rowObject.Id + ""' >""+cellValue+""</a>"";
+WriteLiteral(@"/"" + enc(rowObject.Id) + ""' >""+enc(cellValue)+""</a>"";
         return nameLinkHtml;
     }
 
