@@ -278,7 +278,7 @@ WriteLiteral(">\r\n\r\n    </div>\r\n</div>\r\n<script");
 
 WriteLiteral(" type=\"text/javascript\"");
 
-WriteLiteral(">\r\n    var alertSave = false;\r\n    var serviceId;\r\n    var categoryItemId;\r\n    $(doc" +
+WriteLiteral(">\r\n    var alertSave = false;\r\n    var serviceId;\r\n    var categoryId;\r\n    var categoryItemId;\r\n    $(doc" +
 "ument).ready(function () {\r\n        serviceId = $(\"#SelectedService\").val();\r\n   " +
 "     reloadServiceData();\r\n\r\n        $(\"#dialog-form\").dialog({\r\n            auto" +
 "Open: false,\r\n            width: 450,\r\n            modal: true,\r\n            buttons:" +
@@ -296,7 +296,12 @@ WriteLiteral(@""": function () {
                     serviceId = $(""#SelectedService"").val();
                     $(""#ServiceRelationship"").empty();
                     $(""#ServiceRelationship"").html('<div class=""loading-32""></div>');
-                    $(""#ServiceRelationship"").load(RQ_URL + ""/ManageShowForService/ServiceRelationship/"" + $(""#SelectedService"").val());
+                    alertSave = false;
+                    if ($(""#Categories"").is("":checked"") && ($(""#SelectedCategoryItem"").length == 0 || $(""#SelectedCategory"").val() != categoryId)) {
+                        reloadCategoryItems();
+                    } else {
+                        reloadServiceData();
+                    }
                 },
                 """);
 
@@ -382,6 +387,7 @@ WriteLiteral(@"');
             $(""#dialog-form"").dialog('open');
         }
         else {
+            categoryId = $(""#SelectedCategory"").val();
             $(""#categoryItem"").empty();
             $(""#categoryItem"").html('<div class=""loading-32""></div>');
             $(""#categoryItem"").load(RQ_URL + ""/ManageShowForService/GetCategoryItems/"" + $(""#SelectedCategory"").val(), function () {
