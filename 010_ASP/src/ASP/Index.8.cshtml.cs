@@ -492,7 +492,7 @@ WriteLiteral(@"</center>"",
 // reloads.
 WriteLiteral("\",\r\n                    click: function () {\r\n\r\n                        OnAjaxBeg" +
 "in();\r\n                        $.ajax({\r\n                            url: RQ_URL" +
-" + \'/IpBlackList/DeleteRanges\',\r\n                            data: {\r\n         " +
+" + \'/Admin/IpBlackList/DeleteRanges\',\r\n                            data: {\r\n         " +
 "                       selectedIds: selectedIds,\r\n                            },\r\n " +
 "                           type: \"POST\",\r\n                            error: func" +
 "tion (error) { alert(error.responseText); },\r\n                            complete:" +
