@@ -1976,11 +1976,11 @@ WriteLiteral(@"' + ""/"" + $(""#ParentId"").val());
         //});
 
         $(""#dialog-form .listboxItems option"").each(function (index, element) {
-            $(actualEditElement).find("".inventoryValue"").append(""<input type='hidden' class='value' data-id='0' data-checked='"" + $(this).data('checked') + ""' value='"" + $(this).data('title') + ""' />"");
+            $(actualEditElement).find("".inventoryValue"").append($(""<input type='hidden' class='value' data-id='0' />"").attr({ ""data-checked"": String($(this).data('checked')), value: String($(this).data('title')) }));
             //arr.push({ Id: parseInt($(this).val()), Title: $(this).data('title'), DefaultValueBoolean: $(this).data('checked'), Index: i++ });
         })
         $(""#dialog-form .listboxItemsId option"").each(function (index, element) {
-            $(actualEditElement).find("".inventoryValue"").append(""<input type='hidden' class='id' data-id='0' data-checked='"" + $(this).data('checked') + ""' value='"" + $(this).data('title') + ""' />"");
+            $(actualEditElement).find("".inventoryValue"").append($(""<input type='hidden' class='id' data-id='0' />"").attr({ ""data-checked"": String($(this).data('checked')), value: String($(this).data('title')) }));
             //arr.push({ Id: parseInt($(this).val()), Title: $(this).data('title'), DefaultValueBoolean: $(this).data('checked'), Index: i++ });
         })
 
