@@ -231,6 +231,8 @@ WriteLiteral("            <input");
 
 WriteLiteral(" type=\"number\"");
 
+WriteLiteral(" step=\"any\"");
+
 WriteAttribute("name", Tuple.Create(" name=\"", 1221), Tuple.Create("\"", 1287)
 , Tuple.Create(Tuple.Create("", 1228), Tuple.Create("FieldValues[", 1228), true)
 , Tuple.Create(Tuple.Create("", 1240), Tuple.Create<System.Object, System.Int32>(ViewData["index"]

@@ -238,6 +238,8 @@ WriteLiteral("            <input");
 
 WriteLiteral(" type=\"number\"");
 
+WriteLiteral(" step=\"any\"");
+
 WriteAttribute("name", Tuple.Create(" name=\"", 1276), Tuple.Create("\"", 1342)
 , Tuple.Create(Tuple.Create("", 1283), Tuple.Create("FieldValues[", 1283), true)
 , 
