@@ -362,10 +362,11 @@ namespace ASP {
             
             #line default
             #line hidden
-            // The .deleteLink handler binds only to links present when the page is ready. The
+            // The .deleteLink click is delegated through #tableOfFields, so links from a reloaded
+            // table are handled too. The
             // confirm dialog's buttons are replaced on every click, so Yes always goes to the link
             // just clicked. Navigation, not AJAX, performs the delete.
-            WriteLiteral("\', { fieldType: fieldType }, function () {\r\n                $(\"#dialogFieldProperties\").dialog(\'close\');\r\n                $(\"#dialogFieldProperties\").dialog(\'open\'); //recenter\r\n            });\r\n        });\r\n\r\n        $(\".deleteLink\").click(function (e) {\r\n            e.preventDefault();\r\n            var targetUrl = $(this).attr(\"href\");\r\n\r\n            $(\"#dialog-confirm\").dialog({\r\n                buttons: {\r\n                    \"");
+            WriteLiteral("\', { fieldType: fieldType }, function () {\r\n                $(\"#dialogFieldProperties\").dialog(\'close\');\r\n                $(\"#dialogFieldProperties\").dialog(\'open\'); //recenter\r\n            });\r\n        });\r\n\r\n        $(\"#tableOfFields\").on(\'click\', \'.deleteLink\', function (e) {\r\n            e.preventDefault();\r\n            var targetUrl = $(this).attr(\"href\");\r\n\r\n            $(\"#dialog-confirm\").dialog({\r\n                buttons: {\r\n                    \"");
             
             #line 109 "..\..\Areas\Inventory\Views\CustomFieldsManager\Index.cshtml"
                  Write(GlobalResources.Global.YesBig);
