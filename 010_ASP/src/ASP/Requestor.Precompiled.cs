@@ -452,7 +452,7 @@ WriteLiteral(" for=\"DialogGalsabexApiUserPassword\"");
 WriteLiteral(">Heslo</label>\r\n                </td>\r\n                <td>\r\n                    <in" +
 "put");
 
-WriteLiteral(" type=\"text\"");
+WriteLiteral(" type=\"password\"");
 
 WriteLiteral(" id=\"DialogGalsabexApiUserPassword\"");
 
