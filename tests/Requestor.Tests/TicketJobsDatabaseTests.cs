@@ -1,7 +1,13 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Web;
+using System.Web.Mvc;
+using System.Web.Routing;
+using Requestor.Application.Core.Config;
 using Requestor.Application.Core.Tickets;
+using Requestor.Application.Core.Users;
 using Requestor.Application.Interfaces;
 using Requestor.Domain.Enumerations;
 using Requestor.Domain.Model.Entities;
@@ -54,6 +60,45 @@ namespace Requestor.Tests
 
             var query = IoCWorker.Resolve<ITicketService>().QueryTicketList("operator-key", true, true, false, BaseTicketSetEnum.SuperOperator);
             Assert.Equal(newest.Id, TicketList.MakeSorting(query, "ticket.Id", true).First().ticket.Id);
+        }
+
+        [Fact]
+        public void ApprovalBox_AFinishedRoundOffersTheApproverNoVote()
+        {
+            // A round finished without the signed-in approver's vote shows "no response", not the Approve/Reject buttons.
+            if (RequestorConfig.loadedConfig == null)
+                RequestorConfig.loadedConfig = new RequestorConfig();
+            var key = "approver51-" + Guid.NewGuid().ToString("N");
+            var context = DbContextManager.GetDbContext();
+            context.Set<User>().Add(new User { Id = key, UserName = key, UserDetail = new UserDetail { FirstName = "Ann", LastName = "Approver", TimeZoneValue = "UTC" } });
+            context.SaveChanges();
+            DbContextManager.RemoveCurrentThreadDbContext();
+
+            var model = new RequestorWebMVC.Models.TicketViewModel { TicketType = TicketTypeEnum.Incident, loggedUser = MembershipR.GetUserByUserProviderKey(key) };
+            model.TicketApprovals = new List<TicketApproval> { new TicketApproval { Name = "Budget", Finished = true, Approved = true, TicketApprovalItems = new List<TicketApprovalItem> {
+                new TicketApprovalItemApproving { ApproveMode = ApprovalModeEnum.AtLeastOne, Users = new List<TicketApprovalItemApprovingUser> { new TicketApprovalItemApprovingUser { UserProviderKey = key, CreatedUTC = DateTime.UtcNow } } } } } };
+            AppDomain.CurrentDomain.SetData(".appPath", Path.GetTempPath());
+            AppDomain.CurrentDomain.SetData(".appVPath", "/");
+            HttpContext.Current = new HttpContext(new System.Web.Hosting.SimpleWorkerRequest("", "", new StringWriter()));
+            try
+            {
+                var page = new ASP._Page_Views_Tickets__TicketView_Approval_cshtml();
+                var writer = new StringWriter();
+                var controllerContext = new ControllerContext { HttpContext = new HttpContextWrapper(HttpContext.Current), RouteData = new RouteData() };
+                page.ViewContext = new ViewContext(controllerContext, new RazorView(controllerContext, "~/Views/Tickets/_TicketView_Approval.cshtml", null, false, null), new ViewDataDictionary<RequestorWebMVC.Models.TicketViewModel>(model), new TempDataDictionary(), writer);
+                page.ViewData = (ViewDataDictionary<RequestorWebMVC.Models.TicketViewModel>)page.ViewContext.ViewData;
+                page.InitHelpers();
+                page.ExecutePageHierarchy(new System.Web.WebPages.WebPageContext(controllerContext.HttpContext, null, model), writer, null);
+
+                Assert.Contains("icon no_response", writer.ToString());
+                Assert.DoesNotContain("data-approve=", writer.ToString());
+            }
+            finally
+            {
+                HttpContext.Current = null;
+                AppDomain.CurrentDomain.SetData(".appPath", null);
+                AppDomain.CurrentDomain.SetData(".appVPath", null);
+            }
         }
     }
 }

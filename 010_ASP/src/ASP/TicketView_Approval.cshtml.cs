@@ -538,6 +538,7 @@ WriteLiteral("</span>                                            \r\n");
                                     {
                                         #region aktualni uzivatel a neschvalovany tiket
                                         if (taiau.mur.UserProviderKey == Model.loggedUser.UserProviderKey
+                                            && !tickApproval.Finished
                                             && (!tickApprItemApproving.IsSequential
                                             || (actualUserOk && !tickApproval.Finished)))
                                         {
