@@ -923,9 +923,9 @@ WriteLiteral("                                            ");
             
             #line 202 "..\..\Views\Dashboard\_AverageFirstAssignTime.cshtml"
                                    // In Range mode the value is written with plain ToString()
-                                   // under the current culture. In datetime mode it is written
+                                   // under the invariant culture. In datetime mode it is written
                                    // with a fixed format under the invariant culture.
-                                   Write(Html.Raw(item.Number2.ToString() + ","));
+                                   Write(Html.Raw(item.Number2.Value.ToString(System.Globalization.CultureInfo.InvariantCulture) + ","));
 
             
             #line default
@@ -1097,7 +1097,7 @@ WriteLiteral("                                            ");
 
             
             #line 229 "..\..\Views\Dashboard\_AverageFirstAssignTime.cshtml"
-                                   Write(Html.Raw(item.Number1.ToString() + ","));
+                                   Write(Html.Raw(item.Number1.Value.ToString(System.Globalization.CultureInfo.InvariantCulture) + ","));
 
             
             #line default
@@ -1253,7 +1253,7 @@ WriteLiteral("                            ");
 
             
             #line 256 "..\..\Views\Dashboard\_AverageFirstAssignTime.cshtml"
-                                   Write(Html.Raw(item.Number4.ToString() + ","));
+                                   Write(Html.Raw(item.Number4.Value.ToString(System.Globalization.CultureInfo.InvariantCulture) + ","));
 
             
             #line default
