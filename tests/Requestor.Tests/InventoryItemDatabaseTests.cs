@@ -1,7 +1,14 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.IO;
 using System.Linq;
+using System.Text;
+using System.Web;
 using System.Web.Mvc;
+using System.Web.Routing;
+using Moq;
 using Requestor.Application.Core.Config;
 using Requestor.Application.Interfaces;
 using Requestor.Domain.Model.Entities;
@@ -79,6 +86,66 @@ namespace Requestor.Tests
             DbContextManager.RemoveCurrentThreadDbContext();
 
             Assert.Null(IoCWorker.Resolve<IInventoryService>().GetConfigurationItemsAsIQueryable().FirstOrDefault(fr => fr.Id == item.Id));
+            DbContextManager.RemoveCurrentThreadDbContext();
+        }
+
+        [Fact]
+        public void Export_EachCategoryOfANestedCategoryPostsItsOwnColumns()
+        {
+            // Computers > Laptops > Ultrabooks, one field each; the export form of Ultrabooks lists all three categories.
+            var inventory = IoCWorker.Resolve<IInventoryService>();
+            InventoryCategory parent = null;
+            foreach (var name in new[] { "Computers", "Laptops", "Ultrabooks" })
+            {
+                var category = new InventoryCategory { Name = name, Parent = parent, CategoryType = InventoryCategoryAndFieldTypeEnum.Manual, CreatedUTC = DateTime.UtcNow, LastUpdatedAtUTC = DateTime.UtcNow };
+                category.Fields = new List<InventoryCategoryRelationInventoryField> { new InventoryCategoryRelationInventoryField { Index = 0,
+                    Field = new InventoryField { Name = name + " serial", Type = InventoryFieldTypeEnum.Text, FieldType = InventoryCategoryAndFieldTypeEnum.Manual } } };
+                inventory.InsertCategory(category);
+                parent = category;
+            }
+            IoCWorker.Resolve<IUnitOfWork>().SaveChanges();
+            DbContextManager.RemoveCurrentThreadDbContext();
+
+            var controller = IoCWorker.Resolve<ExportController>();
+            var partial = controller.LoadCategoryFields(parent.Id);
+            var routeData = new RouteData();
+            routeData.Values["controller"] = "Export";
+            routeData.DataTokens["area"] = "Inventory";
+            var output = new StringWriter();
+            var http = new Mock<HttpContextBase> { DefaultValue = DefaultValue.Mock };
+            http.Setup(h => h.Items).Returns(new Hashtable());
+            http.Setup(h => h.Request.Cookies).Returns(new HttpCookieCollection());
+            http.Setup(h => h.Response.Cookies).Returns(new HttpCookieCollection());
+            http.Setup(h => h.Response.Output).Returns(output);
+            controller.ControllerContext = new ControllerContext(http.Object, routeData, controller);
+            // The site's view engine alone, as the page's partials find it.
+            var engines = ViewEngines.Engines.ToList();
+            ViewEngines.Engines.Clear();
+            ViewEngines.Engines.Add(new RazorGenerator.Mvc.PrecompiledMvcEngine(typeof(ASP._Page_Areas_Inventory_Views_Export__CategoryFields_cshtml).Assembly));
+            try
+            {
+                partial.ExecuteResult(controller.ControllerContext);
+            }
+            finally
+            {
+                ViewEngines.Engines.Clear();
+                engines.ForEach(ViewEngines.Engines.Add);
+            }
+
+            // The form posted with every box ticked, as the browser sends it, and bound as the export's POST binds it.
+            var document = new HtmlAgilityPack.HtmlDocument();
+            document.LoadHtml(output.ToString());
+            var form = new NameValueCollection();
+            foreach (var input in document.DocumentNode.SelectNodes("//input"))
+                form.Add(input.GetAttributeValue("name", ""), input.GetAttributeValue("type", "") == "checkbox" ? "true" : input.GetAttributeValue("value", ""));
+            var model = (ExportModel)new DefaultModelBinder().BindModel(controller.ControllerContext, new ModelBindingContext
+            {
+                ModelMetadata = ModelMetadataProviders.Current.GetMetadataForType(null, typeof(ExportModel)),
+                ValueProvider = new NameValueCollectionValueProvider(form, System.Globalization.CultureInfo.InvariantCulture)
+            });
+            model.CategoryId = parent.Id;
+            var csv = Encoding.UTF8.GetString(((FileContentResult)controller.Index(model)).FileContents).TrimStart('\uFEFF');
+            Assert.Equal("\"Computers serial\";\"Laptops serial\";\"Ultrabooks serial\"", csv.Split('\r', '\n')[0]);
             DbContextManager.RemoveCurrentThreadDbContext();
         }
     }

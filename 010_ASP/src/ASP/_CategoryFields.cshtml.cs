@@ -64,10 +64,12 @@ Write(Html.Partial("_CategoryFields",Model.Parent, new ViewDataDictionary {{"ind
             #line 8 "..\..\Areas\Inventory\Views\Export\_CategoryFields.cshtml"
                                                                                              
     // This changes this page's ViewData only and does not touch the local index. Convert.ToInt32
-    // of a null entry gives 0, so a missing entry becomes 1. For example, a caller passing 2 to a
+    // of a null entry gives 0, so a missing entry becomes the number of parents. For example, a caller passing 2 to a
     // category that has a parent renders the parent with 2, then uses 3 for this category's own
     // fields.
-    ViewData["index"] = (Convert.ToInt32(ViewData["index"]) + 1);
+    int depth = 0;
+    for (var p = Model.Parent; p != null; p = p.Parent) depth++;
+    ViewData["index"] = (Convert.ToInt32(ViewData["index"]) + depth);
 }
 
             
