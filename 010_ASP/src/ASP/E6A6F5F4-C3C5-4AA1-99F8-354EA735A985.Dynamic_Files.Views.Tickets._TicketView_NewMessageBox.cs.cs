@@ -2025,7 +2025,7 @@ WriteLiteral(@"',
                 },
                 cache: true,
             },
-            escapeMarkup: function (markup) { return markup; },
+            escapeMarkup: function (markup) { return typeof markup !== 'string' ? markup : markup.replace(/[&<>'""]/g, function (c) { return '&#' + c.charCodeAt(0) + ';'; }); },
         });
 
         //$('.select2-search__field').css('width', '100%');

@@ -554,7 +554,7 @@ WriteLiteral(@""",
                 },
                 cache: true,
             },
-            escapeMarkup: function (markup) { return markup; },
+            escapeMarkup: function (markup) { return typeof markup !== 'string' ? markup : markup.replace(/[&<>'""]/g, function (c) { return '&#' + c.charCodeAt(0) + ';'; }); },
         });
 
         $(""#selectedUsers"").select2({
