@@ -77,9 +77,8 @@ namespace ASP
                 }//else if
                 else if (item.Name == "SubmitterKey")
                 {
-                    // Unlike the other id branches, this one calls ToString on SubmitterFullName
-                    // without a null fallback.
-                    string key = groupItem.GetType().GetProperty("SubmitterFullName").GetValue(groupItem).ToString();
+                    // A null SubmitterFullName is converted to an empty label part.
+                    string key = Convert.ToString(groupItem.GetType().GetProperty("SubmitterFullName").GetValue(groupItem));
                     namesStr = joinStrings(namesStr, key);
                 }//else if
                 else if (item.Name == "SolverKey")
@@ -345,11 +344,10 @@ namespace ASP
 
 #line 73 "..\..\..\..\Areas\Reports\Views\Custom\_GraphShow.cshtml"
                      // A horizontal bar chart grows with the number of groups: 30 px per group
-                     // plus 200 px, so 10 groups give 500 px. Timeline reports use the group count
-                     // itself as the pixel height. All other types use a fixed 400 px.
+                     // plus 200 px, so 10 groups give 500 px, timeline reports too. All other
+                     // types use a fixed 400 px.
                      Write(Html.Raw(Model.Report.ReportGraphType == ReportGraphTypeEnum.HorizontalBar ?
-                       "style='min-width: 310px;height:" + ((this.Model.Report.ReportType == ReportTypeEnum.TicketTimelineNormal) ?
-                       this.Model.TicketsGroupList.Count.ToString() : (this.Model.TicketsGroupList.Count * 30 + 200).ToString()) + "px; margin: 0 auto'" : "style='min-width: 310px;height:400px; margin: 0 auto'"));
+                       "style='min-width: 310px;height:" + (this.Model.TicketsGroupList.Count * 30 + 200).ToString() + "px; margin: 0 auto'" : "style='min-width: 310px;height:400px; margin: 0 auto'"));
 
 #line default
 #line hidden
