@@ -85,7 +85,7 @@ namespace ASP
 					// Groups whose value is zero add no slice, so they never appear in the pie.
 					if (count != 0)
 					{
-						group = count.ToString();
+						group = count.ToString(System.Globalization.CultureInfo.InvariantCulture);
 						// Each slice is written as ['label',value], and every slice, the last one
 						// included, ends with a comma.
 						addName += group + "],";
