@@ -613,7 +613,7 @@ WriteLiteral("</center>\', name: \"actions\", width: 60, fixed: true, formatter:
 "        });\r\n\r\n        emptyDataDiv.insertAfter($(\"#jqGridAdUserGroups\").parent());\r\n\r\n" +
 "        $(\"#jqGridAdUserGroups\").jqGrid(\'filterToolbar\');\r\n\r\n" +
 "        function formatLinkToDetail(cellValue, options, rowObject){\r\n" +
-"            var html = \"<a href=\'\" + RQ_URL + \"/Admin/AdUserGroups/AdUserGroupDetail/\" + rowObject.Id + \"\'>\" + cellValue + \"</a>\";\r\n" +
+"            var html = \"<a href=\'\" + RQ_URL + \"/Admin/AdUserGroups/AdUserGroupDetail/\" + rowObject.Id + \"\'>\" + $(\'<div/>\').text(cellValue).html() + \"</a>\";\r\n" +
 "            return html;\r\n        }\r\n\r\n\r\n\r\n" +
 "        function formatActions(cellValue, options, rowObject) {\r\n" +
 "            var actionHtml = \"<a data-toggle=\'tooltip\' class=\'setupAdUserGroupTypeLink black\' title=\'");
