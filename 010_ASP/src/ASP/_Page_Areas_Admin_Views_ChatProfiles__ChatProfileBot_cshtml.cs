@@ -299,8 +299,7 @@ namespace ASP
                 "            }\r\n" +
                 "\r\n" +
                 "            if (imageFileChanged) {\r\n" +
-                "                var files = $(\"#botImageFile\").prop(\"files\");\r\n" +
-                "                formData.append(\"Image\", files.length === 1 ? files[0] : new File([], \"empty.txt\", {\r\n" +
+                "                formData.append(\"Image\", selectedImageFile ? selectedImageFile : new File([], \"empty.txt\", {\r\n" +
                 "                    type: \"text/plain\",\r\n" +
                 "                }));\r\n" +
                 "            }\r\n" +
@@ -351,6 +350,7 @@ namespace ASP
                 "        //------- upload image --------\r\n" +
                 "\r\n" +
                 "        var imageFileChanged = false;\r\n" +
+                "        var selectedImageFile = null;\r\n" +
                 "        $(\"#dialog-upload-icon\").dialog({\r\n" +
                 "            autoOpen: false,\r\n" +
                 "            resizable: false,\r\n" +
@@ -386,6 +386,7 @@ namespace ASP
                 "                            $(\"#bot-image > .timeline-badge > i\").hide();\r\n" +
                 "                            $(\"#btResetUserIcon\").show();\r\n" +
                 "                            $(\"#dialog-upload-icon\").dialog(\"close\");\r\n" +
+                "                            selectedImageFile = file;\r\n" +
                 "                            imageFileChanged = true;\r\n" +
                 "                        });\r\n" +
                 "                        reader.readAsDataURL(file);\r\n" +
@@ -406,6 +407,7 @@ namespace ASP
                 "            $(\"#bot-image > .timeline-badge > i\").show();\r\n" +
                 "            $(\"#btResetUserIcon\").hide();\r\n" +
                 "            $(\"#botImageFile\").val(\"\");\r\n" +
+                "            selectedImageFile = null;\r\n" +
                 "            $(\"#dialog-upload-icon\").dialog(\"close\");\r\n" +
                 "            imageFileChanged = true;\r\n" +
                 "        });\r\n" +
