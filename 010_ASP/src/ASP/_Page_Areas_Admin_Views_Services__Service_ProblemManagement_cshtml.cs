@@ -805,7 +805,7 @@ WriteLiteral("            ");
 
             
             #line 107 "..\..\Areas\Admin\Views\Services\_Service_ProblemManagement.cshtml"
-       Write(Html.TextBoxFor(m => m.AllowReactivateProblemsDays, new { @class = "spinner spinner-days input-text radius", maxlength = "4", size = "4", disabled = (!Model.AllowReactivateProblems).ToString() }));
+       Write(Html.TextBoxFor(m => m.AllowReactivateProblemsDays, !Model.AllowReactivateProblems ? (object)new { @class = "spinner spinner-days input-text radius", maxlength = "4", size = "4", disabled = "disabled" } : new { @class = "spinner spinner-days input-text radius", maxlength = "4", size = "4" }));
 
             
             #line default
