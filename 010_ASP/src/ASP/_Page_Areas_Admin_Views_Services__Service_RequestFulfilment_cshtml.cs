@@ -1310,7 +1310,7 @@ WriteLiteral("            ");
 
             
             #line 249 "C:\Users\developer\Documents\source\repos\Requestor\RequestorWebMVC\Areas\Admin\Views\Services\_Service_RequestFulfilment.cshtml"
-       Write(Html.TextBoxFor(m => m.AllowReactivateServiceRequestsDays, new { @class = "spinner spinner-days input-text radius", @maxlength = "4", @size = "4", disabled = (!Model.AllowReactivateServiceRequests).ToString() }));
+       Write(Html.TextBoxFor(m => m.AllowReactivateServiceRequestsDays, !Model.AllowReactivateServiceRequests ? (object)new { @class = "spinner spinner-days input-text radius", @maxlength = "4", @size = "4", disabled = "disabled" } : new { @class = "spinner spinner-days input-text radius", @maxlength = "4", @size = "4" }));
 
 #line default
 #line hidden
