@@ -57,6 +57,16 @@ namespace ASP
                 return ((global_asax)(this.Context.ApplicationInstance));
             }
         }
+        private static object SafeHref(object value)
+        {
+            var url = Convert.ToString(value) ?? string.Empty;
+            var check = new string(url.Where(c => !char.IsWhiteSpace(c) && !char.IsControl(c)).ToArray());
+            var colon = check.IndexOf(':');
+            if (colon < 0 || check.IndexOfAny(new[] { '/', '?', '#' }, 0, colon) >= 0)
+                return url;
+            var scheme = check.Substring(0, colon);
+            return scheme.Equals("http", StringComparison.OrdinalIgnoreCase) || scheme.Equals("https", StringComparison.OrdinalIgnoreCase) ? url : "#";
+        }
         public override void Execute()
         {
 WriteLiteral("\r\n");
@@ -131,7 +141,7 @@ WriteLiteral(":</strong>\r\n");
 WriteLiteral("                            <a");
 
 WriteAttribute("href", Tuple.Create(" href=\"", 928), Tuple.Create("\"", 941)
-, Tuple.Create(Tuple.Create("", 935), Tuple.Create<System.Object, System.Int32>(value
+, Tuple.Create(Tuple.Create("", 935), Tuple.Create<System.Object, System.Int32>(SafeHref(value)
 , 935), false)
 );
 
@@ -308,7 +318,7 @@ WriteLiteral(":</strong>\r\n");
 WriteLiteral("                            <a");
 
 WriteAttribute("href", Tuple.Create(" href=\"", 2341), Tuple.Create("\"", 2354)
-, Tuple.Create(Tuple.Create("", 2348), Tuple.Create<System.Object, System.Int32>(value
+, Tuple.Create(Tuple.Create("", 2348), Tuple.Create<System.Object, System.Int32>(SafeHref(value)
 , 2348), false)
 );
 
@@ -485,7 +495,7 @@ WriteLiteral(":</strong>\r\n");
 WriteLiteral("                            <a");
 
 WriteAttribute("href", Tuple.Create(" href=\"", 3729), Tuple.Create("\"", 3742)
-, Tuple.Create(Tuple.Create("", 3736), Tuple.Create<System.Object, System.Int32>(value
+, Tuple.Create(Tuple.Create("", 3736), Tuple.Create<System.Object, System.Int32>(SafeHref(value)
 , 3736), false)
 );
 
