@@ -101,7 +101,7 @@ namespace ASP
                 // The text is HTML-encoded on the server so that quotes and markup cannot end the
                 // JavaScript string literal. It is decoded again on the client through the
                 // htmlDecode helper that defineHelpers adds.
-                Write(Html.Raw(HttpUtility.HtmlEncode(Model.Texts.HighlighterText)));
+                Write(Html.Raw(HttpUtility.JavaScriptStringEncode(HttpUtility.HtmlEncode(Model.Texts.HighlighterText))));
 
                 WriteLiteral("\".htmlDecode()\r\n                                        })\r\n                                    ]\r\n                                }),\r\n                                makeSVG('svg', {\r\n                                    'class': 'chat-highlighter-triangle',\r\n                                    html: makeSVG('polygon', {\r\n                                        points: \"9,0 0,0 0,17\",\r\n                                        'class': 'chat-highlighter-triangle'\r\n                                    })\r\n                                })\r\n                            ]\r\n                        })\r\n                    });\r\n                }\r\n            ");
                 WriteLiteral("\r\n");
@@ -162,11 +162,11 @@ namespace ASP
             // text is used only when both canReceiveNewGuests and isAcceptedByAnybody are falsy.
             WriteLiteral("').text();\r\n                var parsedHtml = jQueryLocal(jQueryLocal.parseHTML(html));\r\n                parsedHtml.attr('id', 'RQIconContainer');\r\n                var iconContainer = parsedHtml[0];\r\n                iconContainer.onclick = toggleChatFrame;\r\n                return iconContainer;\r\n            }\r\n\r\n            var initialButtonContainer = true;\r\n            function actualizeTitle() {\r\n\r\n                jQueryLocal('#RQTextTitle').text((!canReceiveNewGuests && !isAcceptedByAnybody) ?\r\n                    \"");
 
-            Write(Html.Raw(HttpUtility.HtmlEncode(Model.Texts.ChatButtonOffline)));
+            Write(Html.Raw(HttpUtility.JavaScriptStringEncode(HttpUtility.HtmlEncode(Model.Texts.ChatButtonOffline))));
 
             WriteLiteral("\".htmlDecode() : \"");
 
-            Write(Html.Raw(HttpUtility.HtmlEncode(Model.Texts.ChatButton)));
+            Write(Html.Raw(HttpUtility.JavaScriptStringEncode(HttpUtility.HtmlEncode(Model.Texts.ChatButton))));
 
             WriteLiteral("\".htmlDecode());\r\n\r\n                if (initialButtonContainer) {\r\n                    initialButtonContainer = false;\r\n                    if (jQueryLocal('#RQChatFrame').is(\":visible\") === false) {\r\n                        jQueryLocal(\"#RQButtonContainer\").show();\r\n");
 

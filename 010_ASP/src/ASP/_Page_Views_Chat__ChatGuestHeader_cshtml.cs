@@ -70,7 +70,7 @@ WriteLiteral(" data-bind=\"text: !chatProfileOperatorsAvailability.canReceiveNew
 
 
 #line 2 "..\..\Views\Chat\_ChatGuestHeader.cshtml"
-                                                                                                                                                 Write(HttpUtility.HtmlEncode(Model.Texts.ChatButtonOffline));
+                                                                                                                                                 Write(HttpUtility.JavaScriptStringEncode(HttpUtility.HtmlEncode(Model.Texts.ChatButtonOffline)));
 
 #line default
 #line hidden
@@ -79,7 +79,7 @@ WriteLiteral("\'.htmlDecode() : \'");
 
 
 #line 2 "..\..\Views\Chat\_ChatGuestHeader.cshtml"
-                                                                                                                                                                                      Write(HttpUtility.HtmlEncode(Model.Texts.ChatWindow));
+                                                                                                                                                                                      Write(HttpUtility.JavaScriptStringEncode(HttpUtility.HtmlEncode(Model.Texts.ChatWindow)));
 
 #line default
 #line hidden
