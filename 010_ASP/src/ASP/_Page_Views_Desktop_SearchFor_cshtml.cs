@@ -794,7 +794,7 @@ WriteLiteral(" id=\"tab_h\">\r\n            <div id=\"divSearchForGalsabexPackag
             WriteLiteral("            ");
             
             #line 184 "..\..\Views\Desktop\SearchFor.cshtml"
-       WriteLiteral("\r\n                initJqGalsabexPackages();\r\n            ");
+       WriteLiteral("\r\n                initGalsabexPackages();\r\n            ");
             
             #line default
 #line hidden
