@@ -392,7 +392,7 @@ WriteLiteral(@" window.location.protocol.startsWith(""file""),
                                             initResult.initCallback();
                                             internalChatSessionViewModels.forEach(function (internalChatSessionViewModel) {
                                                 internalChatSessionViewModel" +
-                    ".init(null, chatSummaryViewModel.getChatHub());\r\n                                            });\r\n                                        },\r\n                                        queryString: initResult.queryString\r\n                                    });\r\n                                });\r\n                            }\r\n                        });\r\n                    })\r\n                );\r\n                ");
+                    ".init(null, chatSummaryViewModel.getChatHub());\r\n                                            });\r\n                                        },\r\n                                        queryString: initResult.queryString\r\n                                    });\r\n                                });\r\n                            } else {\r\n                                resolve(chatSummaryViewModel.init());\r\n                            }\r\n                        }).fail(function () {\r\n                            resolve(chatSummaryViewModel.init());\r\n                        });\r\n                    })\r\n                );\r\n                ");
 
 WriteLiteral("\r\n");
 
