@@ -371,7 +371,7 @@ WriteLiteral("\r\n            </div>\r\n        </td>\r\n    </tr>\r\n</table>\r
 
             
             #line 74 "..\..\Views\Tasks\_TaskTrackTimeRecords.cshtml"
-                                          Write(StringUtils.TimeSpan2Text(TimeSpan.FromSeconds(Model.Sum(sm=>sm.DurationInSecond)), true));
+                                          Write(StringUtils.TimeSpan2Text(TimeSpan.FromSeconds((Model ?? new List<TaskTrackTimeRecordModel>()).Sum(sm=>sm.DurationInSecond)), true));
 
             
             #line default
