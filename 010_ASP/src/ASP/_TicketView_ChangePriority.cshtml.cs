@@ -325,9 +325,11 @@ WriteLiteral("></div>\r\n\r\n<script>\r\n    $(document).ready(function () {\r\n
 "\n        }\r\n\r\n    }\r\n\r\n    function formatSelect2Priority(item) {\r\n        var originalO" +
 "ption = item.element;\r\n        var originalText = item.text;\r\n        var originalTitle = " +
 "$(originalOption).attr(\'title\');\r\n        var hasTitle = typeof originalTitle !== typeof u" +
-"ndefined && originalTitle !== false;\r\n        return \"<div\" + (hasTitle ? \" title=\\\"\" + orig" +
-"inalTitle + \"\\\"\" : \"\") + \"><div class=\\\"select2-option-priority\\\" style=\\\"background-col" +
-"or: \" + $(originalOption).data(\'color\') + \"\\\"></div>\" + originalText + \"</div>\";\r\n    }" +
+"ndefined && originalTitle !== false;\r\n        var outerDiv = $(document.createElement(\'div\'));\r\n" +
+"        if (hasTitle) { outerDiv.attr(\'title\', originalTitle); }\r\n" +
+"        var iconDiv = $(document.createElement(\'div\')).addClass(\'select2-option-priority\').css(\'background-color\', $(originalOption).data(\'color\'));\r\n" +
+"        outerDiv.append(iconDiv).append(document.createTextNode(originalText));\r\n" +
+"        return outerDiv.prop(\'outerHTML\');\r\n    }" +
 "\r\n\r\n    var matrixRecords = {};\r\n\r\n\r\n</script>");
 
         }
