@@ -785,7 +785,7 @@ WriteLiteral("\',\r\n            {\r\n                customerId: $(\'#ddlSubmit
 "ets/LoadChangeSubmitterOrCustomerDialog\',\r\n        {\r\n            ticketId: ticket" +
 "Id,\r\n        },\r\n        function (data) {\r\n            $(\'#cbSubmitterChange-Bind" +
 "Customer\').prop(\'checked\', data.BindCustomer);\r\n\r\n            BindToCustomer(data" +
-".BindCustomer);\r\n\r\n            $(\'#ddlSubmitterChange-Customers\').empty();\r\n\r\n      " +
+".BindCustomer);\r\n\r\n            $(\'#ddlSubmitterChange-Customers\').off(\'change.submitterChange\').empty();\r\n\r\n      " +
 "      $(data.Customers).each(function () {\r\n                ticketCustomer = this" +
 ".Id;\r\n                $(document.createElement(\'option\'))\r\n                .attr(" +
 "\'value\', this.Id)\r\n                .text(this.Name)\r\n                .appendTo($(\'#dd" +
@@ -799,7 +799,7 @@ WriteLiteral("\',\r\n            {\r\n                customerId: $(\'#ddlSubmit
 // the selected values. A value can be set only once its option exists. The three saved values at
 // the end are what later company changes compare against.
 WriteLiteral(@"
-            $('#ddlSubmitterChange-Customers').change(function () {
+            $('#ddlSubmitterChange-Customers').on('change.submitterChange', function () {
                 LoadSubmitters_CustomerUsers();
             });
 
