@@ -563,9 +563,9 @@ WriteLiteral("\').add(minutes, \"minutes\");\r\n        $(\".js-postpone-time-la
 "valid-error\").show();\r\n                        } else {\r\n                     " +
 "       var selectedDate = $(\"#TicketPostponeDialogDate\").datepicker(\'getDate\');\r" +
 "\n                            var now = new Date();\r\n                            v" +
-"ar time = $(\'#TicketPostponeDialogTime\').timepicker(\'getTime\', new Date()).split" +
-"(\':\');\r\n                            selectedDate.setHours(time[0]);\r\n             " +
-"               selectedDate.setMinutes(time[1]);\r\n\r\n                            i" +
+"ar time = $(\'#TicketPostponeDialogTime\').timepicker(\'getTime\', new Date());" +
+"\r\n                            selectedDate.setHours(time.getHours());\r\n             " +
+"               selectedDate.setMinutes(time.getMinutes());\r\n\r\n                            i" +
 "f (now > selectedDate) {\r\n                                $(\"#dialog-postponed-un" +
 "til-set-time .valid-error\").show();\r\n                            } else {\r\n      " +
 "                          if (postponeDialog) {\r\n                                 " +
