@@ -2172,11 +2172,10 @@ WriteLiteral("\": function () {\r\n                                    $(this).d
             #line hidden
             
             #line 531 "..\..\Views\Tickets\_Toolbar.cshtml"
-             // The change-time dialog and its script exist only when canChangeCreationDateTime is
-             // true. The start-solving and solved menu items use the same aChangeTicketTime class
-             // and depend on this dialog, so with those rights but without this one, their click
-             // has no handler.
-             if (Model.canChangeCreationDateTime)
+             // The change-time dialog and its script exist when any of the three time-change rights
+             // is true. The created, start-solving and solved menu items use the same
+             // aChangeTicketTime class and depend on this dialog for their click handler.
+             if (Model.canChangeCreationDateTime || Model.canChangeStartSolvingDateTime || Model.canChangeResolutionDateTime)
             { 
             
             #line default
