@@ -271,7 +271,7 @@ WriteLiteral("                    ");
 // A multiple select, so jQuery val() returns an array of the selected values. The selected
 // mailboxes are sent with the save whether or not automatic use is checked.
 Write(Html.DropDownList("ddlServiceMailboxes", Model.ServiceMailboxes, new
-                { @class="select2-100 form-control", multiple="multiple", id = LocalResources.Account._UserSignatures.AllMailboxes}));
+                { @class="select2-100 form-control", multiple="multiple", id = "ddlServiceMailboxes"}));
 
 WriteLiteral("\r\n                </div>\r\n            </div>\r\n        </div>\r\n    </form>\r\n</div>\r\n\r\n");
 
