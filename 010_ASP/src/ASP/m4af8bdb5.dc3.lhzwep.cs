@@ -454,7 +454,7 @@ WriteLiteral("\', name: \'Sent\', width: 13, formatter: formatSent, search: true
 // searchOperators) so that a filters property is posted. defaultSearch "cn" makes the free-text
 // columns match on "contains".
 WriteLiteral("\', name: \'Error\', width: 45, search: true },\r\n            ],\r\n            shrinkToF" +
-"it: true,\r\n            sortname: \'CreatedUtc\',\r\n            sortorder: \"desc\",\r\n        " +
+"it: true,\r\n            autoencode: true,\r\n            sortname: \'CreatedUtc\',\r\n            sortorder: \"desc\",\r\n        " +
 "    autowidth: true,\r\n            height: \'auto\',\r\n            width: \'auto\',\r\n         " +
 "   rowNum: 20,\r\n            scrollOffset: 0,\r\n            rowList: [20, 50, 100],\r\n      " +
 "      loadComplete: function (data) {\r\n                initBsTooltip();\r\n              " +
@@ -568,7 +568,7 @@ WriteLiteral(@": function () {
 
     function formatSmtpServer(cellValue, options, rowObject) {
         if (rowObject.SmtpServerId != null) {
-            return '<a href=""Edit/' + rowObject.SmtpServerId + '"">' + rowObject.SmtpServerName + ' </a>';
+            return '<a href=""Edit/' + rowObject.SmtpServerId + '"">' + $.jgrid.htmlEncode(rowObject.SmtpServerName) + ' </a>';
         }
         else {
             return '-'; //smazane
