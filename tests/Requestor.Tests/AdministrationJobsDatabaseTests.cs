@@ -22,7 +22,7 @@ using Xunit;
 namespace Requestor.Tests
 {
     /// <summary>
-    /// The administration's jobs (issue 28): chat profiles and their bots, the service editor, custom forms and
+    /// The administration's jobs: chat profiles and their bots, the service editor, custom forms and
     /// the XML import, through the program's own controllers and services on the migrated database.
     /// </summary>
     [Collection("database")]

@@ -11,7 +11,7 @@ using Xunit;
 namespace Requestor.Tests
 {
     /// <summary>
-    /// Skills and customer groups (issue 27): the Admin controllers written from 010's views, over the program's
+    /// Skills and customer groups: the Admin controllers of 010's views, over the program's
     /// own services on the migrated database.
     /// </summary>
     [Collection("database")]

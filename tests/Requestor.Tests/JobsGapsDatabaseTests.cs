@@ -28,9 +28,8 @@ using Xunit;
 namespace Requestor.Tests
 {
     /// <summary>
-    /// The jobs issues 26 and 31 still lacked a test for: a ticket created, moved through the
-    /// workflow and merged, and inventory items imported, through the program's own services as
-    /// IoCWorker joins them.
+    /// A ticket created, moved through the workflow and merged, and inventory items imported, through the
+    /// program's own services as IoCWorker joins them.
     /// </summary>
     [Collection("database")]
     public class JobsGapsDatabaseTests

@@ -16,7 +16,7 @@ using Xunit;
 namespace Requestor.Tests
 {
     /// <summary>
-    /// The report partials' data (issue 31): the Reports area's data actions over the program's
+    /// The report partials' data: the Reports area's data actions over the program's
     /// ticket service on the migrated database.
     /// </summary>
     [Collection("database")]

@@ -16,7 +16,7 @@ using Xunit;
 namespace Requestor.Tests
 {
     /// <summary>
-    /// The administration's jobs whose pages the views of issue 28 (item 3) open: each saved and read back
+    /// The administration's jobs whose pages the service editor's views open: each saved and read back
     /// through the program's own services, as the pages' actions call them.
     /// </summary>
     [Collection("database")]

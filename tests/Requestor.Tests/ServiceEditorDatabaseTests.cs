@@ -13,7 +13,7 @@ using Xunit;
 namespace Requestor.Tests
 {
     /// <summary>
-    /// The service editor (issue 28): a service created under a department and saved with an operator group on
+    /// The service editor: a service created under a department and saved with an operator group on
     /// its incidents' first line, through the editor's controller and IServiceService.Update on the migrated
     /// database.
     /// </summary>

@@ -20,7 +20,7 @@ using Xunit;
 namespace Requestor.Tests
 {
     /// <summary>
-    /// The ticket jobs (issue 26) through the program's own services, as IoCWorker joins them, on the
+    /// The ticket jobs through the program's own services, as IoCWorker joins them, on the
     /// migrated database.
     /// </summary>
     [Collection("database")]

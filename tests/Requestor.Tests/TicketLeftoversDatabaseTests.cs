@@ -13,7 +13,7 @@ using Xunit;
 namespace Requestor.Tests
 {
     /// <summary>
-    /// What was left of the ticket jobs (issue 26) through the program's own services, as IoCWorker
+    /// The ticket list's export and the reply dialog through the program's own services, as IoCWorker
     /// joins them, on the migrated database.
     /// </summary>
     [Collection("database")]

@@ -13,8 +13,8 @@ using Xunit;
 namespace Requestor.Tests
 {
     /// <summary>
-    /// The ticket's tasks and their time records, and the ticket page's box order (issue 26's
-    /// leftovers), through the program's own services as IoCWorker joins them.
+    /// The ticket's tasks and their time records, and the ticket page's box order, through the program's own
+    /// services as IoCWorker joins them.
     /// </summary>
     [Collection("database")]
     public class TicketTasksDatabaseTests
