@@ -17,7 +17,7 @@ namespace Requestor.Tests
     /// joins them, on the migrated database.
     /// </summary>
     [Collection("database")]
-    public class TicketLeftoversDatabaseTests
+    public class TicketExportAndReplyDatabaseTests
     {
         [Fact]
         public void ListExport_SortsByTheIdTheGridSends()

@@ -29,9 +29,9 @@ namespace Requestor.Tests
 {
     // Sets RequestorConfig.loadedConfig, as ServicesTests and WebTests do: not run beside them.
     [Collection("database")]
-    public class AccountLeftoversDatabaseTests
+    public class AccountEmailsGridAndSignOnDatabaseTests
     {
-        public AccountLeftoversDatabaseTests()
+        public AccountEmailsGridAndSignOnDatabaseTests()
         {
             // As PeopleJobsDatabaseTests: the log outside a site, the database's accounts, the default settings and
             // the program's role provider.

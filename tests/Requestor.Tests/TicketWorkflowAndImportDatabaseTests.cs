@@ -32,9 +32,9 @@ namespace Requestor.Tests
     /// program's own services as IoCWorker joins them.
     /// </summary>
     [Collection("database")]
-    public class JobsGapsDatabaseTests
+    public class TicketWorkflowAndImportDatabaseTests
     {
-        public JobsGapsDatabaseTests()
+        public TicketWorkflowAndImportDatabaseTests()
         {
             // As PeopleJobsDatabaseTests: the log outside a site, the database's accounts, the default
             // settings and the program's role provider, as the site's start and Web.config give them.
