@@ -7,7 +7,7 @@ namespace ASP
 
     /// <summary>
     /// The page body of the site layout (~/Views/Shared/_Layout.cshtml), whose markup is not in the
-    /// first commit (only its helper members, in _Layout.cshtml.cs, are): it checks the licence of the
+    /// first commit (only its helper members, in _Page_Views_Shared__Layout_cshtml.cs, are): it checks the licence of the
     /// signed-in user, then writes the page around the view, with the title the view sets
     /// (ViewBag.Title), the messages kept for the user (TempData["OperationMessages"]) and the "head"
     /// and "vmhead" sections the views define.
