@@ -1,6 +1,0 @@
-namespace RequestorWebMVC.Controllers
-{
-    public partial class AccountController : AccountBaseController
-    {
-    }
-}
