@@ -7,7 +7,7 @@ namespace RequestorWebMVC.Controllers
 {
     /// <summary>
     /// Approval management (the administration menu's entry): the approvals, each deleted from the
-    /// list. Written from its callers over IApprovalService.
+    /// list, through IApprovalService.
     /// </summary>
     [ExtendedAuthorize(Roles = "Administrator")]
     public class ApprovalManagementController : Controller

@@ -13,8 +13,8 @@ namespace RequestorWebMVC.Controllers
     /// The public sign-in pages the routes of Global.asax point at: LogOn/ shows the sign-in form,
     /// which posts to Account/LogOn, and Account/LogOnChangePassword is where Account/LogOn sends a
     /// database user whose password breaks the password policy or has expired; the new password is
-    /// set there and the user is then signed in. The other pages these routes name are not in the
-    /// first commit.
+    /// set there and the user is then signed in. The other pages these routes name have no action
+    /// here.
     /// </summary>
     public class SupportCentreController : Controller
     {

@@ -12,8 +12,7 @@ namespace RequestorWebMVC.Controllers
 {
     /// <summary>
     /// Tasks (the module the menu and the ticket page's tasks box reach): the user's tasks, a task
-    /// added (to a ticket or on its own), marked complete or not, deleted. Written from its callers
-    /// over ITaskService.
+    /// added (to a ticket or on its own), marked complete or not, deleted, through ITaskService.
     /// </summary>
     [ExtendedAuthorize(Roles = "Operator")]
     [RequestorModuleAuthorize]

@@ -8,8 +8,7 @@ namespace RequestorWebMVC.Controllers
 {
     /// <summary>
     /// Track-time records (the module the menu, the administration and the ticket page's time box
-    /// reach): the records the user may see, newest first. Written from its callers over
-    /// ITrackTimeRecordService.
+    /// reach): the records the user may see, newest first, through ITrackTimeRecordService.
     /// </summary>
     [ExtendedAuthorize(Roles = "Operator")]
     [RequestorModuleAuthorize]

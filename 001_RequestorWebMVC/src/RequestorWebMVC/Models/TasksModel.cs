@@ -7,7 +7,7 @@ namespace RequestorWebMVC.Models
     /// <summary>
     /// The tasks box (Tasks/_Tasks): the open tasks of the chosen source, and the completed ones,
     /// whose count always shows and whose table shows when IncludeCompleted is posted
-    /// (LoadTasksCompleted). Written from the callers in 010's _Tasks and _TasksCompleted views.
+    /// (LoadTasksCompleted). 010's _Tasks and _TasksCompleted views read it.
     /// </summary>
     public class TasksModel
     {
