@@ -389,7 +389,7 @@ namespace RequestorWebMVC.Areas.Reports.Controllers
                                 row.Fields.Add("0");
                             }
                         }
-                        else if ((int) reportColumn.ColumnFieldType == 301) // Sla в рамках
+                        else if (reportColumn.ColumnFieldType == ColumnFieldEnum.SlaInTimeCount) // Sla в рамках
                         {
                             // Reads a list of TicketSla sequences from "SlaInTimeCount" plus the
                             // SLA id, flattens it, and counts the entries for which HasTimeLeft is
@@ -401,7 +401,7 @@ namespace RequestorWebMVC.Areas.Reports.Controllers
                                     .ToString()
                                 : "0");
                         }
-                        else if ((int) reportColumn.ColumnFieldType == 302) // Sla не в рамках
+                        else if (reportColumn.ColumnFieldType == ColumnFieldEnum.SlaBreachedCount) // Sla не в рамках
                         {
                             // Reads "SlaBreachedCount" plus the SLA id, flattens it, and counts
                             // the entries for which HasTimeLeft is true.
