@@ -428,7 +428,7 @@ namespace Requestor.Application.Core.Import
 
             // This limit of 100 is passed by ref to the recursive check, so that check may change
             // it while walking the tree.
-            var maxSpecificSettingsJsonLength = 100;
+            var recursionDepthLimit = 100;
 
             if (RootService != null)
             {
@@ -441,7 +441,7 @@ namespace Requestor.Application.Core.Import
                 }
                 else
                 {
-                    CheckDataIntegration_Services(RootService, ref errors, ref errorsCount, ref maxSpecificSettingsJsonLength);
+                    CheckDataIntegration_Services(RootService, ref errors, ref errorsCount, ref recursionDepthLimit);
                 }
             }
 
