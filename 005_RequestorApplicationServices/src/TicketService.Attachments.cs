@@ -377,7 +377,7 @@ namespace Requestor.Application.Services
                         {
                             FileNameGuid = guid,
                             FileName = attachment.FileName?.Truncate(256, false),
-                            ContentLength = (int)attachment.ContentLength,
+                            ContentLength = attachment.ContentLength,
                             ContentType = !string.IsNullOrEmpty(attachment.ContentType) ? attachment.ContentType : "application/octet-stream",
                             IsImage = attachment.ContentType?.StartsWith("image/") ?? false,
                             TicketUserMessage = message,

@@ -111,7 +111,7 @@ namespace Requestor.Application.Services /* DO NOT CHANGE */
                     attachments.Add(new Domain.Model.DataTypes.Attachment
                     {
                         ContentId = resource.ContentId,
-                        ContentLength = (int)resource.ContentLength,
+                        ContentLength = resource.ContentLength,
                         ContentType = resource.ContentType,
                         Data = resource.Data,
                         Embedded = resource.Embedded,

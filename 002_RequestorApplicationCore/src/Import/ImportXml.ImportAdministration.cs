@@ -109,7 +109,7 @@ namespace Requestor.Application.Core.Import
                             var kbArticleAttachment = new KbArticleAttachment
                             {
                                 ArticleId = article.Id,
-                                ContentLength = (int)attachment.ContentLength,
+                                ContentLength = attachment.ContentLength,
                                 ContentType = attachment.ContentType,
                                 IsImage = attachment.ContentType?.StartsWith("image/") ?? false,
                                 FileName = attachment.FileName,
