@@ -29,12 +29,12 @@
                             // whose source matches none of the six columns.
                             Id = customer.Id,
                             Customer = customer.Name,
-                            Web = this.context.Tickets.Where(whereClause).Where(t => t.CustomerId == customer.Id && (int)t.TicketSource == (int)TicketSourceEnum.Web).Count(),
-                            Email = this.context.Tickets.Where(whereClause).Where(t => t.CustomerId == customer.Id && (int)t.TicketSource == (int)TicketSourceEnum.Email).Count(),
-                            OperatorPhoneCall = this.context.Tickets.Where(whereClause).Where(t => t.CustomerId == customer.Id && (int)t.TicketSource == (int)TicketSourceEnum.OperatorPhoneCall).Count(),
-                            OperatorEmail = this.context.Tickets.Where(whereClause).Where(t => t.CustomerId == customer.Id && (int)t.TicketSource == (int)TicketSourceEnum.OperatorEmail).Count(),
-                            OperatorPersonally = this.context.Tickets.Where(whereClause).Where(t => t.CustomerId == customer.Id && (int)t.TicketSource == (int)TicketSourceEnum.OperatorPersonally).Count(),
-                            Portal = this.context.Tickets.Where(whereClause).Where(t => t.CustomerId == customer.Id && (int)t.TicketSource == (int)TicketSourceEnum.Portal).Count(),
+                            Web = this.context.Tickets.Where(whereClause).Where(t => t.CustomerId == customer.Id && t.TicketSource == TicketSourceEnum.Web).Count(),
+                            Email = this.context.Tickets.Where(whereClause).Where(t => t.CustomerId == customer.Id && t.TicketSource == TicketSourceEnum.Email).Count(),
+                            OperatorPhoneCall = this.context.Tickets.Where(whereClause).Where(t => t.CustomerId == customer.Id && t.TicketSource == TicketSourceEnum.OperatorPhoneCall).Count(),
+                            OperatorEmail = this.context.Tickets.Where(whereClause).Where(t => t.CustomerId == customer.Id && t.TicketSource == TicketSourceEnum.OperatorEmail).Count(),
+                            OperatorPersonally = this.context.Tickets.Where(whereClause).Where(t => t.CustomerId == customer.Id && t.TicketSource == TicketSourceEnum.OperatorPersonally).Count(),
+                            Portal = this.context.Tickets.Where(whereClause).Where(t => t.CustomerId == customer.Id && t.TicketSource == TicketSourceEnum.Portal).Count(),
                             Total = this.context.Tickets.Where(whereClause).Where(t => t.CustomerId == customer.Id).Count()
                         };
 

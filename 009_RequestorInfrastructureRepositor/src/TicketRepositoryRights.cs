@@ -54,7 +54,7 @@ namespace Requestor.Infrastructure.Repository.EF
             if (ticketType == TicketTypeEnum.EndUserTicket)
                 return x => x.Id == ticketTypeIdREF;
             else
-                return x => (int)x.TicketType == (int)ticketType && x.TicketTypeIdREF == ticketTypeIdREF;
+                return x => x.TicketType == ticketType && x.TicketTypeIdREF == ticketTypeIdREF;
         }
 
 

@@ -50,7 +50,7 @@ namespace Requestor.Infrastructure.Repository.EF
 
 			//FILTER ARCHIVED
 			if (archived.HasValue)
-				results = results.Where(x => ((Ticket)x.ticket).Archived == archived);
+				results = results.Where(x => x.ticket.Archived == archived);
 
 			// Nothing has run yet, so callers can still add filters or paging.
 			return results;
