@@ -308,9 +308,7 @@ namespace Requestor.Application.Services
                     return null;
                 }
 
-                var file = new FileStream(fullPathArchiveFileName, FileMode.Open, FileAccess.Read, FileShare.Read);
-
-                return file;
+                return new FileStream(fullPathArchiveFileName, FileMode.Open, FileAccess.Read, FileShare.Read);
             }
             catch (Exception ex)
             {

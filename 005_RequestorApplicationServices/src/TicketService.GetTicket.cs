@@ -177,8 +177,7 @@ namespace Requestor.Application.Services /* DO NOT CHANGE */
             Domain.Model.OperationMessages.OperationMessage result = TicketREF2TicketTypeAndIdREF(ticketREF, out ticketType, out ticketTypeIdREF);
             if (result.Success)
             {
-                Ticket ticket = _ticketRepository.GetTicket(ticketType, ticketTypeIdREF, userProviderKey, isOperator, isSuperOperator);
-                return ticket;
+                return _ticketRepository.GetTicket(ticketType, ticketTypeIdREF, userProviderKey, isOperator, isSuperOperator);
             }
             throw new Exception(result.Message);
         }

@@ -345,15 +345,13 @@ namespace Requestor.Application.Services
         {
             // This returns the distinct submitter names sorted by the database. A null name is not
             // filtered out and would appear in the list.
-            List<string> fullNames = _ticketRepository.Query().Select(x => x.SubmitterFullName).Distinct().OrderBy(x => x).ToList();
-            return fullNames;
+            return _ticketRepository.Query().Select(x => x.SubmitterFullName).Distinct().OrderBy(x => x).ToList();
         }
 
         public List<string> GetSolverFullNamesFromTickets()
         {
             // Tickets with no solver are left out, so only names that are set are listed.
-            List<string> fullNames = _ticketRepository.Query().Where(x => x.SolverFullName != null).Select(x => x.SolverFullName).Distinct().OrderBy(x => x).ToList();
-            return fullNames;
+            return _ticketRepository.Query().Where(x => x.SolverFullName != null).Select(x => x.SolverFullName).Distinct().OrderBy(x => x).ToList();
         }
 
 

@@ -428,8 +428,7 @@ namespace Requestor.Infrastructure.Repository.EF
         {
             // A ticket is skipped when this event has already run on it. It is also skipped when
             // an event with a lower Index that stops other rules has already run on it.
-            var query = Query().Where(wh => !wh.Archived && ! wh.AutomationEventSchedulerRuns.Any(an => an.AutomationEventId == automationEvent.Id || (an.AutomationEvent.StopProcessingOtherRules && an.AutomationEvent.Index < automationEvent.Index)));
-            return query;
+            return Query().Where(wh => !wh.Archived && ! wh.AutomationEventSchedulerRuns.Any(an => an.AutomationEventId == automationEvent.Id || (an.AutomationEvent.StopProcessingOtherRules && an.AutomationEvent.Index < automationEvent.Index)));
         }
 
 
