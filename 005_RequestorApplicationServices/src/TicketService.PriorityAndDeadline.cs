@@ -154,7 +154,7 @@ namespace Requestor.Application.Services
         {
             // This overload is for received e-mail. Both bodies are passed as given and outbound
             // sending is off.
-            return InsertUserMessage(ticketId, submitterKey, submitterFullName, submitterNoteBesideName, operatorKey, subject, bodyPlaintext, bodyHtml, html, firstMessage, isPrivate, isForwarded, isMobileDevice, source, attachments, deliveredEmailUniqueId, deliveredEmailFrom, deliveredEmailTo, deliveredEmailReplyTo, deliveredEmailCC, deliveredEmailBcc, false, null, null, null, null, null, actionInterfaceSource, exceptConnectionId); ;
+            return InsertUserMessage(ticketId, submitterKey, submitterFullName, submitterNoteBesideName, operatorKey, subject, bodyPlaintext, bodyHtml, html, firstMessage, isPrivate, isForwarded, isMobileDevice, source, attachments, deliveredEmailUniqueId, deliveredEmailFrom, deliveredEmailTo, deliveredEmailReplyTo, deliveredEmailCC, deliveredEmailBcc, false, null, null, null, null, null, actionInterfaceSource, exceptConnectionId);
         }
 
         /// <summary>

@@ -46,7 +46,7 @@ namespace Requestor.Infrastructure.Repository.EF
 				votesCount = t.TicketVotes.Count(),
 				products = t.ProductItems.Select(s => s.Product).Select(s => new ProductForTicketListResult() { Id = s.Id, Name = s.Name, Color = s.Color, FontIcon = s.FontIcon, HasImage = s.Image != null }).Distinct().ToList(),
 				productsCategories = t.ProductItems.Where(w => w.Product.ProductCategoryId.HasValue).Select(s => new ProductCategoryForTicketListResult() { Id = s.Product.ProductCategoryId, Name = s.Product.ProductCategory.Name, Color = s.Product.ProductCategory.Color }).Distinct().ToList()
-			}); ;
+			});
 
 			//FILTER ARCHIVED
 			if (archived.HasValue)
