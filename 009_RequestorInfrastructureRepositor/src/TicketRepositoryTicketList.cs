@@ -29,7 +29,7 @@ namespace Requestor.Infrastructure.Repository.EF
 			var qBaseTicketQuery = this.dbSet.AsNoTracking().Select(t => t).Where(whereRights);
 
 			// Related tickets count every outgoing link, but incoming links only when RelationType
-			// is 2. Private sticky notes count only for their owner, and public ones only for
+			// is TreeRelation. Private sticky notes count only for their owner, and public ones only for
 			// operators. Attachments skip private messages, and embedded ones count only on
 			// non-HTML messages.
 			var results = qBaseTicketQuery.Select(t => new Domain.Model.DataTypes.TicketListResult()
