@@ -26,7 +26,7 @@ namespace Requestor.Domain.Model.Entities
         /// The same varchar(184) user key is used across the ticket entities, so values must be no
         /// longer than 184 characters.
         /// </summary>
-        [Required, MaxLength(184)]
+        [Required, MaxLength(AppLimit.MaxAdUserNameOrSidLength)]
         [Column(TypeName = "varchar")]
         public string UserProviderKey { get; set; }
         public string UserFullName { get; set; }
@@ -34,7 +34,7 @@ namespace Requestor.Domain.Model.Entities
         /// <summary>
         /// Null when the task is assigned to no one.
         /// </summary>
-        [MaxLength(184)]
+        [MaxLength(AppLimit.MaxAdUserNameOrSidLength)]
         [Column(TypeName = "varchar")]
         public string AssignedTo { get; set; }
         public string AssignedToFullName { get; set; }

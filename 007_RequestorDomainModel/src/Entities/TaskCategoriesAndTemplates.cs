@@ -21,12 +21,12 @@ namespace Requestor.Domain.Model.Entities
         /// Varchar of 184 keeps the key narrow enough to be indexed and used in composite keys.
         /// </summary>
         [Column(TypeName = "varchar")]
-        [MaxLength(184)] // working with email addresses
+        [MaxLength(AppLimit.MaxAdUserNameOrSidLength)] // working with email addresses
         public string UserProviderKey { get; set; }
 
         public bool Share { get; set; }
 
-        [MaxLength(32)]
+        [MaxLength(AppLimit.MaxColorLength)]
         public string Color { get; set; }
 
         public Enumerations.TaskCategoryShareTypeEnum? ShareType { get; set; }
@@ -50,7 +50,7 @@ namespace Requestor.Domain.Model.Entities
     {
         [Key]
         [Column(Order = 0, TypeName = "varchar")]
-        [MaxLength(184)] // working with email addresses
+        [MaxLength(AppLimit.MaxAdUserNameOrSidLength)] // working with email addresses
         public string UserProviderKey { get; set; }
 
         [Key]
@@ -68,7 +68,7 @@ namespace Requestor.Domain.Model.Entities
     {
         [Key]
         [Column(Order = 0, TypeName = "varchar")]
-        [MaxLength(184)] // working with email addresses
+        [MaxLength(AppLimit.MaxAdUserNameOrSidLength)] // working with email addresses
         public string UserProviderKey { get; set; }
         
         [Key]
@@ -102,14 +102,14 @@ namespace Requestor.Domain.Model.Entities
 
         public Enumerations.TicketActionSpecialValueEnum? UserSpecialValue { get; set; }
 
-        [MaxLength(184)] // working with email addresses
+        [MaxLength(AppLimit.MaxAdUserNameOrSidLength)] // working with email addresses
         [Column(TypeName = "varchar")]
         [Index]
         public string UserProviderKey { get; set; }
 
         public Enumerations.TicketActionSpecialValueEnum? AssignedSpecialValue { get; set; }
 
-        [MaxLength(184)] // working with email addresses
+        [MaxLength(AppLimit.MaxAdUserNameOrSidLength)] // working with email addresses
         [Column(TypeName = "varchar")]
         [Index]
         public string AssignedTo { get; set; }
