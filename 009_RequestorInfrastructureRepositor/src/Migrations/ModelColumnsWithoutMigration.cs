@@ -5,8 +5,8 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations
     using System.Resources;
 
     /// <summary>
-    /// The columns that the model maps and that none of the first commit's migrations adds (the migrations that
-    /// added them are not in the first commit), so that a database built by the migrations holds the model.
+    /// The columns that the model maps and that none of the migrations here adds (the migrations that
+    /// added them are missing), so that a database built by the migrations holds the model.
     /// </summary>
     public sealed class ModelColumnsWithoutMigration : DbMigration, IMigrationMetadata
     {
@@ -701,7 +701,7 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations
             AddColumn("dbo.WebHookQueueItems", "Authentication", c => c.Boolean(nullable: false));
             AddColumn("dbo.WebHookQueueItems", "UserName", c => c.String());
             AddColumn("dbo.WebHookQueueItems", "Password", c => c.String());
-            // The columns that the model maps as nullable and that the first commit's migrations leave NOT NULL.
+            // The columns that the model maps as nullable and that the migrations here leave NOT NULL.
             AlterColumn("dbo.Activities", "DefaultTimeInMinutes", c => c.Long());
             AlterColumn("dbo.Audits", "ConfigurationItemId", c => c.Int());
             AlterColumn("dbo.AutomationEventActions", "ContentType", c => c.Int());
@@ -727,8 +727,8 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations
             AlterColumn("dbo.TicketSchedulers", "Term", c => c.Long());
             AlterColumn("dbo.ViewRules", "CustomFieldId", c => c.Int());
             AlterColumn("dbo.ViewRules", "CustomFormFieldId", c => c.Int());
-            // The columns that the first commit's migrations make NOT NULL and that the model no longer maps (the
-            // migrations that dropped them are not in the first commit): nullable, so that the model's rows can be inserted.
+            // The columns that the migrations here make NOT NULL and that the model no longer maps (the
+            // migrations that dropped them are missing): nullable, so that the model's rows can be inserted.
             AlterColumn("dbo.AdUserGroups", "CreateUsers", c => c.Boolean());
             AlterColumn("dbo.AdUserGroups", "IsValid", c => c.Int());
             AlterColumn("dbo.AdUserGroups", "OnlyActiveUsers", c => c.Boolean());

@@ -1,4 +1,4 @@
-// Written from the properties its callers read (the models and views); the strings are in TrackTimeGroupModels.resx beside it.
+// The strings are in TrackTimeGroupModels.resx beside it.
 namespace ModelResources.Administration {
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "16.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]

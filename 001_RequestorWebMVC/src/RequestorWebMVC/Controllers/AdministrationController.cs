@@ -20,7 +20,6 @@ namespace RequestorWebMVC.Controllers
     /// The administration: its menu (Views/Administration/Index) and the pages it opens that only link further, the welcome page the install procedure sends the
     /// new administrator to, and the import of administration data, users and tickets from an XML file
     /// (Views/Administration/Import over 002's Import and ImportXml: upload, analysis, check, import, finish).
-    /// Written from those views and their callers.
     /// </summary>
     [ExtendedAuthorize(Roles = "Administrator")]
     public class AdministrationController : Controller

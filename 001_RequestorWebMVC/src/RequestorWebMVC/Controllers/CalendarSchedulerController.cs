@@ -14,7 +14,7 @@ namespace RequestorWebMVC.Controllers
     /// <summary>
     /// The scheduler's calendars (the administration menu and the layout link Index): the calendars the user sees
     /// (010's _CalendarSchedulersTable), one added by name and one deleted; an event of the ticket page's calendar
-    /// box added, changed or deleted. Written from those callers over
+    /// box added, changed or deleted, over
     /// ICalendarSchedulerService.
     /// </summary>
     [ExtendedAuthorize(Roles = "Operator")]

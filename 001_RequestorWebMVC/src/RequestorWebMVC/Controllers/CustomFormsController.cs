@@ -11,7 +11,7 @@ namespace RequestorWebMVC.Controllers
     /// <summary>
     /// The custom forms (Administration/Index links Index): a new form is built in the session under
     /// "CustomForm" + its session id, where ManageShowForService's preview reads it, its fields are added there,
-    /// and it is saved through ICustomFormService; a form is deleted. Written from those callers.
+    /// and it is saved through ICustomFormService; a form is deleted.
     /// </summary>
     [ExtendedAuthorize(Roles = "Administrator")]
     public class CustomFormsController : Controller

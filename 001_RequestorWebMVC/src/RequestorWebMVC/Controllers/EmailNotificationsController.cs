@@ -20,7 +20,7 @@ namespace RequestorWebMVC.Controllers
     /// <summary>
     /// The notification templates (the administration menu and Administration/Emails link Index): the list of
     /// notifications, and a notification's subject and body edited per language, service or mailbox (010's
-    /// EmailNotifications/Edit, which also loads a stored template or the default one by script). Written from those callers over
+    /// EmailNotifications/Edit, which also loads a stored template or the default one by script), over
     /// IEmailNotificationService.
     /// </summary>
     [ExtendedAuthorize(Roles = "Administrator")]

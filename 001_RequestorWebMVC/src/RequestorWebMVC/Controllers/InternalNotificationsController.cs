@@ -14,7 +14,7 @@ namespace RequestorWebMVC.Controllers
     /// <summary>
     /// The internal notifications (the administration menu links Index): the list, a notification added or edited
     /// (the fields of 010's _DialogInternalNotificationNewAndEdit: title, text, start, end, shown on the sign-in
-    /// page, shared with everyone) and deleted. Written from those callers over IInternalNotificationService.
+    /// page, shared with everyone) and deleted, over IInternalNotificationService.
     /// </summary>
     [ExtendedAuthorize(Roles = "Administrator")]
     public class InternalNotificationsController : Controller

@@ -13,7 +13,7 @@ namespace RequestorWebMVC.Controllers
     /// <summary>
     /// Who may use the documents, dashboards and reports modules (linked from their pages): the module switched on
     /// and opened to operator groups, internal groups, customers and users (010's RequestorModule/Documents and
-    /// _AllUsersBase). Written from those callers over IRequestorModuleService.
+    /// _AllUsersBase), over IRequestorModuleService.
     /// </summary>
     [ExtendedAuthorize(Roles = "Administrator")]
     public class RequestorModuleController : Controller

@@ -2,7 +2,7 @@ namespace RequestorWebMVC.Models
 {
     /// <summary>
     /// What the chat widget shows of the profile's chat bot (ChatProfileBotConfiguration): the welcome text
-    /// above the entry form. Written from the views that read it.
+    /// above the entry form.
     /// </summary>
     public class ChatBotModel
     {

@@ -4,7 +4,7 @@ namespace RequestorWebMVC.Models
 {
     /// <summary>
     /// The rules of the password policy, one sentence each, as the _PasswordPolicyRules partial lists them
-    /// beside a password box. Written from the views that use it.
+    /// beside a password box.
     /// </summary>
     public class PasswordPolicyRulesModel
     {

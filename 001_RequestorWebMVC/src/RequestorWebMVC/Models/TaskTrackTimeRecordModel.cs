@@ -4,7 +4,6 @@ namespace RequestorWebMVC.Models
 {
     /// <summary>
     /// A time record of a task as the task's time list (Tasks/_TaskTrackTimeRecords) shows it.
-    /// Written from that view's callers.
     /// </summary>
     public class TaskTrackTimeRecordModel
     {

@@ -1,4 +1,4 @@
-// Written from the properties its callers read (the views); the strings are in _UserInfo.resx beside it.
+// The strings are in _UserInfo.resx beside it.
 namespace LocalResources.Account {
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "16.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]

@@ -1,4 +1,4 @@
-// Written from the properties its callers read (the views); the strings are in _Tickets_ChangeSolver.resx beside it.
+// The strings are in _Tickets_ChangeSolver.resx beside it.
 namespace LocalResources.Tickets {
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "16.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]

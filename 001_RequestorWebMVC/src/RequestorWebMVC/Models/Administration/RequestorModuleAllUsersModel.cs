@@ -8,7 +8,7 @@ namespace RequestorWebMVC.Models.Administration
     /// <summary>
     /// Who may use a module (010's RequestorModule/_AllUsersBase): the module, whether it is on, whether all operators, smart users and end users may use it, and, with
     /// individual access, the operator groups, internal groups, customers and users it is open to; the lists
-    /// offer the choices, the ids are what the form posts. Written from that view.
+    /// offer the choices, the ids are what the form posts.
     /// </summary>
     public class RequestorModuleAllUsersModel
     {

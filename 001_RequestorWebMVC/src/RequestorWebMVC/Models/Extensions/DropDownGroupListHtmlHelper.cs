@@ -11,7 +11,7 @@ namespace RequestorWebMVC.Models.Extensions
 {
     /// <summary>
     /// Select element whose options are grouped (optgroup) by GroupKey under the heading GroupName, each option
-    /// carrying its own HtmlAttributes. Written from the views that call it.
+    /// carrying its own HtmlAttributes.
     /// </summary>
     public static class DropDownGroupListHtmlHelper
     {

@@ -8,7 +8,7 @@ namespace RequestorWebMVC.Models.Extensions
 {
     /// <summary>
     /// Select element over a dictionary of value and text (key = option value, value = option text), in the
-    /// dictionary's order. Written from the views that call it.
+    /// dictionary's order.
     /// </summary>
     public static class DropDownListHtmlHelper
     {

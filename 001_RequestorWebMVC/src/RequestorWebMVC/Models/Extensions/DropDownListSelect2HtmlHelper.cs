@@ -10,7 +10,7 @@ namespace RequestorWebMVC.Models.Extensions
 {
     /// <summary>
     /// A select element for the model's property over the given items, turned into a Select2 box (as
-    /// the Ajax Select2 helpers beside it, without the Ajax source). Written from the views that call it.
+    /// the Ajax Select2 helpers beside it, without the Ajax source).
     /// </summary>
     public static class DropDownListSelect2HtmlHelper
     {

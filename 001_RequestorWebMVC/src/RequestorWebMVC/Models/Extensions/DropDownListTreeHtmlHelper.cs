@@ -11,7 +11,7 @@ namespace RequestorWebMVC.Models.Extensions
 {
     /// <summary>
     /// Select element over a tree of items (categories, locations, departments, work positions): each level is
-    /// indented under its parent. Written from the views that call it.
+    /// indented under its parent.
     /// </summary>
     public static class DropDownListTreeHtmlHelper
     {

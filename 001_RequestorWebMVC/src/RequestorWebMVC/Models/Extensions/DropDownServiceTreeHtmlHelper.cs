@@ -13,7 +13,7 @@ namespace RequestorWebMVC.Models.Extensions
 {
     /// <summary>
     /// Select element over the flat service tree (ServiceTreeDropDownListItem: Depth gives the indent level,
-    /// IsDepartment marks the folders). Written from the views that call it.
+    /// IsDepartment marks the folders).
     /// </summary>
     public static class DropDownServiceTreeHtmlHelper
     {

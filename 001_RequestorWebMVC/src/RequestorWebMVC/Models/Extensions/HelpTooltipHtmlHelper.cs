@@ -6,7 +6,7 @@ namespace RequestorWebMVC.Models.Extensions
 {
     /// <summary>
     /// The help icon of a form field: its text comes from the help tooltips (HelpTooltipManager, ~/HelpTooltip/{language})
-    /// under the given key; a key without text in the current language writes nothing. Written from the views that call it.
+    /// under the given key; a key without text in the current language writes nothing.
     /// </summary>
     public static class HelpTooltipHtmlHelper
     {

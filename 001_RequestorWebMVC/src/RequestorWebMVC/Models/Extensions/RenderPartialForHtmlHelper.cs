@@ -7,7 +7,7 @@ namespace RequestorWebMVC.Models.Extensions
 {
     /// <summary>
     /// Renders a partial view for a part of the model, with the field prefix of that part, so that the partial's
-    /// inputs bind back to the same property on post. Written from the views that call it.
+    /// inputs bind back to the same property on post.
     /// </summary>
     public static class RenderPartialForHtmlHelper
     {

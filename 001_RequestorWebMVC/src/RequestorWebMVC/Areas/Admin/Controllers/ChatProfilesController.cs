@@ -13,7 +13,7 @@ namespace RequestorWebMVC.Areas.Admin.Controllers
     /// <summary>
     /// The chat profiles of the administration (Administration/Index links Index): a profile is created, renamed,
     /// enabled, deleted; its automations (_ChatProfileAutomationTable) are switched, cloned and deleted, and its bot
-    /// (_ChatProfileBot) is saved. Written from those views' calls over IChatService.
+    /// (_ChatProfileBot) is saved, over IChatService.
     /// </summary>
     [ExtendedAuthorize(Roles = "Administrator")]
     public class ChatProfilesController : Controller

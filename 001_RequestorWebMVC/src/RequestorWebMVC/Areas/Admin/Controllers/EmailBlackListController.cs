@@ -14,8 +14,8 @@ namespace RequestorWebMVC.Areas.Admin.Controllers
 {
     /// <summary>
     /// The e-mail black list (the administration menu links Index): its grid's rows and an item created,
-    /// edited in its dialog (_EmailBlackListItem) and deleted, each answering the service's message. Written from
-    /// 010's EmailBlackList views over IEmailBlackListService.
+    /// edited in its dialog (_EmailBlackListItem) and deleted, each answering the service's message. Used by
+    /// 010's EmailBlackList views, over IEmailBlackListService.
     /// </summary>
     [ExtendedAuthorize(Roles = "Administrator")]
     public class EmailBlackListController : Controller

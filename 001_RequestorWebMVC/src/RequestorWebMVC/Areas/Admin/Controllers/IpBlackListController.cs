@@ -15,8 +15,8 @@ namespace RequestorWebMVC.Areas.Admin.Controllers
     /// <summary>
     /// The IP black list (the administration menu links Index): the list switched on and off, a range added from
     /// the page's form, the grid's rows, a range deleted from its row and several from the grid. The loaded
-    /// IpBlackListConfig is saved after each change, which rebuilds its tree from the stored ranges. Written from
-    /// 010's IpBlackList/Index over IIpBlackListService.
+    /// IpBlackListConfig is saved after each change, which rebuilds its tree from the stored ranges. Used by
+    /// 010's IpBlackList/Index, over IIpBlackListService.
     /// </summary>
     [ExtendedAuthorize(Roles = "Administrator")]
     public class IpBlackListController : Controller

@@ -10,7 +10,7 @@ using RequestorWebMVC.Models.Shared;
 namespace RequestorWebMVC.Areas.Admin.Controllers
 {
     /// <summary>
-    /// The product categories of the administration, written from 010's Index of the area
+    /// The product categories of the administration, for 010's Index of the area
     /// (Areas/Admin/Views/ProductCategories/Index: its list, New, Edit and Delete) and the category
     /// models (NewProductCategoryModel, EditProductCategoryModel, ProductCategoryListRow) over
     /// IProductService.

@@ -15,7 +15,7 @@ namespace RequestorWebMVC.Areas.Admin.Controllers
     /// The service editor: the tree of departments and services (Index, linked from the administration menu), a
     /// department or a service created under a department and edited with the operator groups of its support lines (Edit, linked from the user and
     /// operator group services pages), and the operator groups of the services (OperatorGroups, linked from the
-    /// operator groups page, with the partials its filters post). Written from those callers over IServiceService.
+    /// operator groups page, with the partials its filters post), over IServiceService.
     /// </summary>
     [ExtendedAuthorize(Roles = "Administrator")]
     public class ServicesController : Controller

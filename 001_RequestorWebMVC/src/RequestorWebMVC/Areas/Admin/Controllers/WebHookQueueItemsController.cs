@@ -14,7 +14,7 @@ namespace RequestorWebMVC.Areas.Admin.Controllers
 {
     /// <summary>
     /// The queue of webhooks the automations send (010's WebHookQueueItems/Index): its grid's rows, a queued item
-    /// deleted from its row's link, and the days the sent items are kept. Written from that view over
+    /// deleted from its row's link, and the days the sent items are kept, over
     /// IWebHookQueueItemService, as AutomationEvents keeps its log's days.
     /// </summary>
     [ExtendedAuthorize(Roles = "Administrator")]

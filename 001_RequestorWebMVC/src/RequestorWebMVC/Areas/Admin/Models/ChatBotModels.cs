@@ -4,7 +4,7 @@ namespace RequestorWebMVC.Areas.Admin.Models
 {
     /// <summary>
     /// The bot settings common to every provider, as the bot dialog (_ChatProfileBot) shows them and posts them
-    /// (nested names cut to their last part) to ChatProfiles/SaveBotConfiguration. Written from that view.
+    /// (nested names cut to their last part) to ChatProfiles/SaveBotConfiguration.
     /// </summary>
     public class ChatBotBasicModel
     {

@@ -2,7 +2,7 @@ namespace RequestorWebMVC.Areas.Admin.Models
 {
     /// <summary>
     /// The IP black list's page (010's IpBlackList/Index): the switch, the range the form adds and the address the
-    /// page shows the administrator (so as not to lock themselves out). Written from that view.
+    /// page shows the administrator (so as not to lock themselves out).
     /// </summary>
     public class IpBlackListModel
     {

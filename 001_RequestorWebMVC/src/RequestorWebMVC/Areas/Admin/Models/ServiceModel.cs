@@ -4,8 +4,8 @@ using Requestor.Domain.Model.Entities;
 namespace RequestorWebMVC.Areas.Admin.Models
 {
     /// <summary>
-    /// A department or a service as the service editor (Services/Edit) shows and posts it. Written from the
-    /// editor's views (010 _Service: Id, IsDepartment, InheritsFromDepartment, RootDepartment, the Enable*Management
+    /// A department or a service as the service editor (Services/Edit) shows and posts it, as the
+    /// editor's views read it (010 _Service: Id, IsDepartment, InheritsFromDepartment, RootDepartment, the Enable*Management
     /// switches; its tabs: the support lines' LimitedAccess and the operator groups as OperatorGroups, the
     /// OperatorGroups…Selected items checked and the OperatorGroups…SelectedPost ids posted) with the members the
     /// editor's pages use.

@@ -15,7 +15,7 @@ using RequestorWebMVC.Models.Shared;
 namespace RequestorWebMVC.Areas.Reports.Controllers
 {
     /// <summary>
-    /// The system reports, written from 010's views of the area (System/Index, _System1) and the
+    /// The system reports, for 010's views of the area (System/Index, _System1) and the
     /// report models and exports beside them: the list of reports and the summary of tickets (by
     /// ticket type, service and state), shown and exported to PDF or CSV.
     /// </summary>
