@@ -9,7 +9,7 @@ namespace ASP {
         /// labels in formatRole. Adding a role here adds it to both, so the filter and the cell
         /// rendering stay in step.
         /// </summary>
-        private static readonly RolesEnum[] RoleOrder = { (RolesEnum)1, (RolesEnum)4, (RolesEnum)2, (RolesEnum)3, (RolesEnum)0 };
+        private static readonly RolesEnum[] RoleOrder = { RolesEnum.EndUser, RolesEnum.SmartUser, RolesEnum.Operator, RolesEnum.SuperOperator, RolesEnum.Administrator };
 
         public _Page_Areas_Admin_Views_AdUserGroups__AdUsersList_cshtml() {
         }
