@@ -103,7 +103,7 @@ namespace RequestorWebMVC.Controllers
                         {
                             DateTime = new DateTime(from.Year, from.Month, from.Day, from.Hour, 0, 0),
                             Title = $"{from.ToShortDateString()} {from.Hour} H",
-                            Number2 = t != null ? (double)t : (double?)null
+                            Number2 = t
                         });
                         from = from.AddHours(1);
                     }
@@ -146,7 +146,7 @@ namespace RequestorWebMVC.Controllers
                         {
                             DateTime = new DateTime(from.Year, from.Month, from.Day, 0, 0, 0),
                             Title = $"{from.ToShortDateString()}",
-                            Number2 = t != null ? (double)t : (double?)null
+                            Number2 = t
                         });
                         from = from.AddDays(1);
                     }
@@ -204,7 +204,7 @@ namespace RequestorWebMVC.Controllers
                             {
                                 DateTime = new DateTime(from.Year, from.Month, from.Day, 0, 0, 0),
                                 Title = $"{year}/{weekNumber}",
-                                Number2 = t != null ? (double)t : (double?)null
+                                Number2 = t
                             });
                             lastWeekNumber = fromWeekNumber;
                         }
@@ -246,7 +246,7 @@ namespace RequestorWebMVC.Controllers
                         {
                             DateTime = new DateTime(from.Year, from.Month, 1, 0, 0, 0),
                             Title = $"{from.Year}, {from.Month}",
-                            Number2 = t != null ? (double)t : (double?)null
+                            Number2 = t
                         });
                         from = from.AddMonths(1);
                     }
@@ -290,7 +290,7 @@ namespace RequestorWebMVC.Controllers
                             model.NewTickets.Add(new GraphRow
                             {
                                 Title = $"{from.Year}/{quarterNumber}Q",
-                                Number2 = t != null ? (double)t : (double?)null
+                                Number2 = t
                             });
                             lastQuarterNumber = quarterNumber;
                         }
@@ -330,7 +330,7 @@ namespace RequestorWebMVC.Controllers
                         {
                             DateTime = new DateTime(from.Year, 1, 1, 0, 0, 0),
                             Title = $"{from.Year}",
-                            Number2 = t != null ? (double)t : (double?)null
+                            Number2 = t
                         });
                         from = from.AddYears(1);
                     }
