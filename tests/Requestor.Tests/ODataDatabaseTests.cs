@@ -76,7 +76,8 @@ namespace Requestor.Tests
         public void CompositeAndIntKeys_FindTheirRowsAndNavigate()
         {
             var ticket = NewTicket("OData composite");
-            var priority = new Priority { Name = "OData priority", PriorityType = PriorityTypeEnum.PriorityMatrix };
+            // Disabled, so that the scheme, which has no urgencies or impacts, is offered to no new ticket.
+            var priority = new Priority { Name = "OData priority", PriorityType = PriorityTypeEnum.PriorityMatrix, Disabled = true };
             IoCWorker.Resolve<IPriorityRepository>().Insert(priority);
             IoCWorker.Resolve<IUnitOfWork>().SaveChanges();
             IoCWorker.Resolve<ITicketPriorityRepository>().Insert(new TicketPriority { TicketId = ticket.Id, PriorityId = priority.Id });
