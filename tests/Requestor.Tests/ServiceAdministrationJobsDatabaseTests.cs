@@ -53,8 +53,10 @@ namespace Requestor.Tests
             Assert.Equal(TimeSpan.FromHours(4), sla.SlaGoals.Single().TimeOut);
             Assert.Equal(calendar.Id, sla.SlaGoals.Single().CalendarId);
             Assert.True(sla.SlaEscalations.Single().EscalateTicketSolver);
-            // Deleted in a context of its own, as SLAs/Delete does in its request (the database cascades to the goals).
+            // Deleted in a context of its own, as SLAs/Delete does in its request (the database cascades to the goals),
+            // once the insert's background refresh of the open tickets' SLAs is done, as it is by a later request.
             DbContextManager.RemoveCurrentThreadDbContext();
+            ((System.Threading.Tasks.Task)typeof(Requestor.Application.Services.SlaService).GetField("_task", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null))?.Wait();
             Service<ISlaService>().Delete(sla.Id);
             DbContextManager.RemoveCurrentThreadDbContext();
             Assert.DoesNotContain(Service<ISlaService>().GetAll(), s => s.Name == "Gold");
