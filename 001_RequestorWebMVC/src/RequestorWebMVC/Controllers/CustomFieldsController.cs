@@ -380,6 +380,8 @@ namespace RequestorWebMVC.Controllers
             }
         }
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Deactivate(int id)
         {
             _customFieldService.SetActivity(id, false);
@@ -387,6 +389,8 @@ namespace RequestorWebMVC.Controllers
             return RedirectToAction("Index");
         }
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Activate(int id)
         {
             _customFieldService.SetActivity(id, true);
@@ -394,11 +398,13 @@ namespace RequestorWebMVC.Controllers
             return RedirectToAction("Index");
         }
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public JsonResult Swap(int from, int to)
         {
             _customFieldService.Swap(from, to);
             _unitOfWork.SaveChanges();
-            return Json("Ok", JsonRequestBehavior.AllowGet);
+            return Json("Ok");
         }
 
         #region Private Functions
