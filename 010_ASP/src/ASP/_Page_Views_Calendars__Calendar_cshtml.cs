@@ -1219,7 +1219,11 @@ WriteLiteral("></span>");
             
             #line default
             #line hidden
-WriteLiteral("</p>\r\n</div>\r\n\r\n<script");
+WriteLiteral("</p>\r\n");
+
+Write(Html.AntiForgeryToken());
+
+WriteLiteral("\r\n</div>\r\n\r\n<script");
 
 WriteLiteral(" type=\"text/javascript\"");
 
@@ -1703,9 +1707,9 @@ WriteLiteral("\", name: \"actions\", width: 80, fixed: true, formatter: formatAc
             #line hidden
 WriteLiteral("\": function () {\r\n                                        $.ajax({\r\n           " +
 "                                 url: targetUrl,\r\n                                   " +
-"         type: \"GET\",\r\n                                            dataType: \"json" +
-"\",\r\n                                            contentType: \"application/json; char" +
-"set=utf-8\",\r\n                                            error: function (error) { ale" +
+"         type: \"POST\",\r\n                                            dataType: \"json" +
+"\",\r\n                                            data: { __RequestVerificationToken: $(\"#dialogConfirmHolidayDeletion input[name=__RequestVerificationToken]\").val() }" +
+",\r\n                                            error: function (error) { ale" +
 "rt(error.responseText); },\r\n                                            success: func" +
 "tion (data) {\r\n                                                if (data.success) {" +
 "\r\n                                                    HideError();\r\n                  " +

@@ -352,12 +352,13 @@ namespace RequestorWebMVC.Controllers
         }
 
         [ExtendedAuthorize(Roles = "Administrator")]
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public JsonResult DeleteHoliday(int id)
         {
             _calendarService.DeleteHoliday(id);
             _unitOfWork.SaveChanges();
-            // AllowGet is required because MVC refuses to return JSON to a GET request without it.
-            return Json(new { success = true, message = GlobalResources.Global.SuccessfullyDeleted }, JsonRequestBehavior.AllowGet);
+            return Json(new { success = true, message = GlobalResources.Global.SuccessfullyDeleted });
         }
 
         [ExtendedAuthorize(Roles = "Administrator")]
