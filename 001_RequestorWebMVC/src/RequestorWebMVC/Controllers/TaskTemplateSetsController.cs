@@ -286,6 +286,8 @@ namespace RequestorWebMVC.Controllers
             return PartialView("_TicketState", states);
         }
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Delete(int id)
         {
             _taskTemplateSet.Delete(id);
