@@ -64,7 +64,7 @@ namespace ASP
     
     /// <summary>
     /// Renders the internal groups list page: a jqGrid fed as JSON from InternalGroupData, plus a
-    /// jQuery UI dialog that confirms every delete before the browser follows the link.
+    /// jQuery UI dialog that confirms every delete before a hidden form posts it with its token.
     /// </summary>
     public class _Page_Views_InternalGroups_Index_cshtml : System.Web.Mvc.WebViewPage<RequestorWebMVC.Models.InternalGroupsModel>
     {
@@ -372,7 +372,14 @@ WriteLiteral("></span>");
             
             #line default
             #line hidden
-WriteLiteral("</p>\r\n</div>\r\n\r\n<script");
+WriteLiteral("</p>\r\n</div>\r\n\r\n");
+
+ using (Html.BeginForm("Delete", "InternalGroups", FormMethod.Post, new { id = "deleteForm" }))
+{
+Write(Html.AntiForgeryToken());
+}
+
+WriteLiteral("\r\n<script");
 
 WriteLiteral(" type=\"text/javascript\"");
 
@@ -392,9 +399,9 @@ WriteLiteral(">\r\n    $(document).ready(function () {\r\n        $(\"#dialog-co
             
             #line default
             #line hidden
-// Confirming navigates with a GET to the delete URL; only declining or closing the dialog leaves
-// the page unchanged.
-WriteLiteral("\": function () {\r\n                        window.location.href = targetUrl;\r\n      " +
+// Confirming posts the hidden form, with its token, to the delete URL; only declining or closing
+// the dialog leaves the page unchanged.
+WriteLiteral("\": function () {\r\n                        $(\"#deleteForm\").attr(\"action\", targetUrl).submit();\r\n      " +
 "              },\r\n                    \"");
 
             

@@ -293,10 +293,11 @@ namespace RequestorWebMVC.Controllers
 		}
 
 		[ExtendedAuthorize(Roles = "Administrator")]
+		[HttpPost]
+		[ValidateAntiForgeryToken]
 		public ActionResult Delete(int id)
 		{
-			// This is a GET action that deletes immediately. The group id comes straight from the
-			// route.
+			// The group id comes straight from the route.
 			_internalGroupService.Delete(id);
 			_unitOfWork.SaveChanges();
 			SharedStuff.ShowMessage(this, ControllerResources.InternalGroupsController.InternalGroupDeleted, MessageType.Success);
