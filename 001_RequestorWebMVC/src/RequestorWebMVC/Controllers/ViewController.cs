@@ -535,6 +535,8 @@ namespace RequestorWebMVC.Controllers
         }
 
         [ExtendedAuthorize(Roles = "Operator,Administrator")]
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public JsonResult DeleteView(int id)
         {
             var user = MembershipR.GetUser();
@@ -543,7 +545,7 @@ namespace RequestorWebMVC.Controllers
             if (view.UserProviderKey == user.UserProviderKey || (user.IsAdministrator && view.ViewGroup.AdministratorsCanEdit) || view.ViewGroup.UserProviderKey == user.UserProviderKey)
             {
                 _viewService.DeleteItem(id);
-                return Json(true, JsonRequestBehavior.AllowGet);
+                return Json(true);
             }
 
             return Json(false);
