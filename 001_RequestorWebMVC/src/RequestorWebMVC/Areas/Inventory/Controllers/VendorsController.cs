@@ -124,6 +124,8 @@ namespace RequestorWebMVC.Areas.Inventory.Controllers
             return View(model);
         }
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Delete(int id)
         {
             _inventoryService.DeleteVendor(id);
