@@ -123,6 +123,8 @@ namespace RequestorWebMVC.Areas.Admin.Controllers
             }
         }
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Delete(int id)
         {
             _notificationEmailFilterService.Delete(id);
