@@ -292,6 +292,8 @@ namespace RequestorWebMVC.Areas.Admin.Controllers
 
         #region DeleteCategory
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult DeleteCategory(int id)
         {
             _categoryService.DeleteCategory(id);
