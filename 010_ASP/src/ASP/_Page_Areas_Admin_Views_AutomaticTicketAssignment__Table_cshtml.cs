@@ -290,7 +290,14 @@ WriteLiteral("</td>\r\n            </tr>\r\n");
             
             #line default
             #line hidden
-WriteLiteral("    </tbody>\r\n</table>\r\n\r\n\r\n<script");
+WriteLiteral("    </tbody>\r\n</table>\r\n\r\n");
+
+using (Html.BeginForm("Delete", "AutomaticTicketAssignment", FormMethod.Post, new { id = "deleteForm" }))
+{
+Write(Html.AntiForgeryToken());
+}
+
+WriteLiteral("\r\n\r\n<script");
 
 WriteLiteral(" type=\"text/javascript\"");
 
@@ -323,9 +330,9 @@ WriteLiteral(">\r\n    $(document).ready(function () {\r\n        $(\"#dialog-co
             
             #line default
             #line hidden
-// Yes navigates with GET to the link's Delete URL. The buttons are reassigned on every click, so
-// each click deletes the link that was clicked.
-WriteLiteral("\": function () {\r\n                        window.location.href = targetUrl;\r\n" +
+// Yes posts the hidden form, with its token, to the link's Delete URL. The buttons are reassigned
+// on every click, so each click deletes the link that was clicked.
+WriteLiteral("\": function () {\r\n                        $(\"#deleteForm\").attr(\"action\", targetUrl).submit();\r\n" +
 "                    },\r\n                    \"");
 
             

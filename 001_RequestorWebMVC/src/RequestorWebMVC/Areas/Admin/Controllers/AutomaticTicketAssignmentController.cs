@@ -269,6 +269,8 @@ namespace RequestorWebMVC.Areas.Admin.Controllers
         
         #endregion
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Delete(int id)
         {
             _automaticTicketAssignmentService.DeleteAutomaticTicketAssignment(id);
