@@ -55,6 +55,8 @@ namespace RequestorWebMVC.Areas.Inventory.Controllers
             return View(model);
         }
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Delete(int id)
         {
             _inventoryService.DeleteCategory(id);
