@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Specialized;
 using System.ComponentModel.DataAnnotations;
 using System.IO;
 using System.Linq;
@@ -7,6 +8,10 @@ using System.Resources;
 using Requestor.Application.Core.Config;
 using Requestor.Domain.Model.Enumerations;
 using RazorGenerator.Mvc;
+using System.Web;
+using System.Web.Mvc;
+using System.Web.Routing;
+using Moq;
 using Xunit;
 
 namespace Requestor.Tests
@@ -93,6 +98,39 @@ namespace Requestor.Tests
                 Assert.Contains(cz.Holidays, h => h.Start.Day == 28 && h.Start.Month == 10);
                 Assert.True(cz.Easter.Friday && cz.Easter.Monday);
             }
+        }
+
+        [Theory]
+        [InlineData(typeof(RequestorWebMVC.Controllers.CustomFieldsController), "Swap")]
+        [InlineData(typeof(RequestorWebMVC.Controllers.CustomFieldsController), "Activate")]
+        [InlineData(typeof(RequestorWebMVC.Controllers.CustomFieldsController), "Deactivate")]
+        [InlineData(typeof(RequestorWebMVC.Controllers.CalendarsController), "DeleteHoliday")]
+        [InlineData(typeof(RequestorWebMVC.Controllers.TaskTemplateSetsController), "Delete")]
+        [InlineData(typeof(RequestorWebMVC.Controllers.InternalGroupsController), "Delete")]
+        [InlineData(typeof(RequestorWebMVC.Controllers.ViewController), "DeleteView")]
+        [InlineData(typeof(RequestorWebMVC.Areas.Inventory.Controllers.VendorsController), "Delete")]
+        [InlineData(typeof(RequestorWebMVC.Areas.Inventory.Controllers.InventoryAdministrationController), "Delete")]
+        [InlineData(typeof(RequestorWebMVC.Areas.Admin.Controllers.NotificationEmailFilterController), "Delete")]
+        [InlineData(typeof(RequestorWebMVC.Areas.Admin.Controllers.CategoryController), "DeleteCategory")]
+        [InlineData(typeof(RequestorWebMVC.Areas.Admin.Controllers.AutomaticTicketAssignmentController), "Delete")]
+        public void StateChangingActions_AnswerOnlyAPostThatCarriesTheAntiForgeryToken(Type controllerType, string action)
+        {
+            // MVC's own action selection, as a request to the action's URL reaches it: a GET (a link or an image on another site) finds no action.
+            ActionDescriptor Find(string method)
+            {
+                var request = new Mock<HttpRequestBase>();
+                request.Setup(r => r.HttpMethod).Returns(method);
+                request.Setup(r => r.Headers).Returns(new NameValueCollection());
+                request.Setup(r => r.Form).Returns(new NameValueCollection());
+                request.Setup(r => r.QueryString).Returns(new NameValueCollection());
+                var httpContext = new Mock<HttpContextBase>();
+                httpContext.Setup(c => c.Request).Returns(request.Object);
+                var controller = (ControllerBase)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(controllerType);
+                return new ReflectedControllerDescriptor(controllerType).FindAction(new ControllerContext(httpContext.Object, new RouteData(), controller), action);
+            }
+
+            Assert.Null(Find("GET"));
+            Assert.NotEmpty(Find("POST").GetFilterAttributes(true).OfType<ValidateAntiForgeryTokenAttribute>());
         }
     }
 }
