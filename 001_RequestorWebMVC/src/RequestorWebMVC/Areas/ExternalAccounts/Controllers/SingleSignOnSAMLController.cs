@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Web;
 using System.Web.Mvc;
@@ -36,7 +37,7 @@ namespace RequestorWebMVC.Areas.ExternalAccounts.Controllers
                     try
                     {
                         RequestorWebMVC.Areas.ExternalAccounts.Controllers.SingleSignOnSAMLController.Response SAMLResponse = new RequestorWebMVC.Areas.ExternalAccounts.Controllers.SingleSignOnSAMLController.Response(Certificate, Request.Form["SAMLResponse"]);
-                        if (SAMLResponse.IsValid())
+                        if (SAMLResponse.IsValid(Requestor.Application.Core.Config.SingleSignOnConfig.loadedConfig.SAMLIdentificator, Requestor.Application.Core.Config.SingleSignOnConfig.loadedConfig.GetSAMLEndPoint()))
                         {
                             string userData = SAMLResponse.GetNameID();
                             if (!string.IsNullOrEmpty(userData))
@@ -182,6 +183,8 @@ namespace RequestorWebMVC.Areas.ExternalAccounts.Controllers
             protected XmlDocument _xmlDoc;
             protected readonly X509Certificate2 _certificate;
             protected XmlNamespaceManager _xmlNameSpaceManager;
+            // The IDs of the assertions already taken, each kept until its NotOnOrAfter: an assertion is taken once.
+            private static readonly Dictionary<string, DateTime> _usedAssertionIds = new Dictionary<string, DateTime>();
 
             private static byte[] StringToByteArray(string st)
             {
@@ -232,8 +235,9 @@ namespace RequestorWebMVC.Areas.ExternalAccounts.Controllers
                 this.LoadXml(encoding.GetString(Convert.FromBase64String(response)));
             }
 
-            // Determine if the document contains a valid signature
-            public bool IsValid()
+            // Determine if the document contains a valid signature, and an unexpired assertion not taken
+            // before, for this service provider (audience) at this endpoint (recipient)
+            public bool IsValid(string audience, string recipient)
             {
 
                 XmlNodeList nodeList = _xmlDoc.SelectNodes("//ds:Signature", _xmlNameSpaceManager);
@@ -247,7 +251,7 @@ namespace RequestorWebMVC.Areas.ExternalAccounts.Controllers
 
                 signedXml.LoadXml((XmlElement)nodeList[0]);  // Load the first <signature> node.
                 // Check the signature and return the result.
-                return ValidateSignatureReference(signedXml) && signedXml.CheckSignature(_certificate, true) && !IsExpired();
+                return ValidateSignatureReference(signedXml) && signedXml.CheckSignature(_certificate, true) && !IsExpired() && IsForServiceProvider(audience, recipient) && !IsReplayed();
             }
 
             private bool ValidateSignatureReference(SignedXml signedXml)
@@ -270,15 +274,44 @@ namespace RequestorWebMVC.Areas.ExternalAccounts.Controllers
                 return true;
             }
 
+            // An assertion without NotOnOrAfter counts as expired.
             private bool IsExpired()
             {
-                DateTime expiration = DateTime.MaxValue;
+                DateTime expiration = DateTime.MinValue;
                 var node = _xmlDoc.SelectSingleNode("/samlp:Response/saml:Assertion[1]/saml:Subject/saml:SubjectConfirmation/saml:SubjectConfirmationData", _xmlNameSpaceManager);
                 if (node != null && node.Attributes["NotOnOrAfter"] != null)
                 {
                     DateTime.TryParse(node.Attributes["NotOnOrAfter"].Value, out expiration);
                 }
                 return DateTime.UtcNow > expiration.ToUniversalTime();
+            }
+
+            // As the SAML 2.0 Web Browser SSO profile asks: each audience restriction of the assertion names this
+            // service provider, and the bearer confirmation names this endpoint as its recipient.
+            private bool IsForServiceProvider(string audience, string recipient)
+            {
+                var restrictions = _xmlDoc.SelectNodes("/samlp:Response/saml:Assertion[1]/saml:Conditions/saml:AudienceRestriction", _xmlNameSpaceManager).Cast<XmlNode>().ToList();
+                var node = _xmlDoc.SelectSingleNode("/samlp:Response/saml:Assertion[1]/saml:Subject/saml:SubjectConfirmation/saml:SubjectConfirmationData", _xmlNameSpaceManager);
+                return restrictions.Count > 0
+                    && restrictions.All(r => r.SelectNodes("saml:Audience", _xmlNameSpaceManager).Cast<XmlNode>().Any(a => a.InnerText.Trim() == audience))
+                    && node?.Attributes["Recipient"]?.Value == recipient;
+            }
+
+            // Remembers the assertion's ID until its NotOnOrAfter (IsExpired has read it); true for an ID taken before.
+            private bool IsReplayed()
+            {
+                var id = _xmlDoc.SelectSingleNode("/samlp:Response/saml:Assertion[1]/@ID", _xmlNameSpaceManager)?.Value;
+                var node = _xmlDoc.SelectSingleNode("/samlp:Response/saml:Assertion[1]/saml:Subject/saml:SubjectConfirmation/saml:SubjectConfirmationData", _xmlNameSpaceManager);
+                DateTime expiration = DateTime.Parse(node.Attributes["NotOnOrAfter"].Value).ToUniversalTime();
+                lock (_usedAssertionIds)
+                {
+                    foreach (var used in _usedAssertionIds.Where(x => x.Value < DateTime.UtcNow).Select(x => x.Key).ToList())
+                        _usedAssertionIds.Remove(used);
+                    if (id == null || _usedAssertionIds.ContainsKey(id))
+                        return true;
+                    _usedAssertionIds.Add(id, expiration);
+                    return false;
+                }
             }
 
             public string GetNameID()
