@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Web;
 using Microsoft.AspNet.Identity;
 using Requestor.Application.Core.Config;
 using Requestor.Application.Core.Holidays;
@@ -143,6 +144,32 @@ namespace Requestor.Tests
             {
                 AppDomain.Unload(domain);
                 Directory.Delete(site, true);
+            }
+        }
+
+        // A request as the host hands it over: the address connected from and the client's X-Forwarded-For header.
+        private class ClientRequest : System.Web.Hosting.SimpleWorkerRequest
+        {
+            private readonly string _remoteAddress, _forwardedFor;
+            public ClientRequest(string remoteAddress, string forwardedFor) : base("", "", new StringWriter()) { _remoteAddress = remoteAddress; _forwardedFor = forwardedFor; }
+            public override string GetRemoteAddress() => _remoteAddress;
+            public override string MapPath(string path) => path;
+            public override string[][] GetUnknownRequestHeaders() => new[] { new[] { "X-Forwarded-For", _forwardedFor } };
+        }
+
+        [Fact]
+        public void CurrentIpAddress_IsTheForwardedOneOnlyFromAProxyOnThisMachine()
+        {
+            try
+            {
+                HttpContext.Current = new HttpContext(new ClientRequest("192.0.2.7", "10.1.2.3"));
+                Assert.Equal("192.0.2.7", IpAddressUtils.GetCurrentIpAddress());
+                HttpContext.Current = new HttpContext(new ClientRequest("127.0.0.1", "10.9.9.9, 10.1.2.3"));
+                Assert.Equal("10.1.2.3", IpAddressUtils.GetCurrentIpAddress());
+            }
+            finally
+            {
+                HttpContext.Current = null;
             }
         }
     }

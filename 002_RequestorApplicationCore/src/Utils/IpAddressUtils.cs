@@ -189,14 +189,16 @@ namespace Requestor.Application.Core.Utils
         #region "check ip address list"
 
         /// <summary>
-        /// Get current IP tcp address
+        /// Get current IP tcp address: the X-Forwarded-For address only when a proxy on this machine (a loopback
+        /// REMOTE_ADDR) passed the request on, as any other client may send that header itself
         /// </summary>
         /// <returns></returns>
         public static string GetCurrentIpAddress()
         {
             string sIpAddress = System.Web.HttpContext.Current.Request.ServerVariables["HTTP_X_FORWARDED_FOR"];
+            System.Net.IPAddress remoteAddress;
 
-            if (string.IsNullOrEmpty(sIpAddress))
+            if (string.IsNullOrEmpty(sIpAddress) || !System.Net.IPAddress.TryParse(System.Web.HttpContext.Current.Request.ServerVariables["REMOTE_ADDR"], out remoteAddress) || !System.Net.IPAddress.IsLoopback(remoteAddress))
             {
                 sIpAddress = System.Web.HttpContext.Current.Request.ServerVariables["REMOTE_ADDR"];
             }
