@@ -191,6 +191,8 @@ namespace RequestorWebMVC.Controllers
         }
 
         [ExtendedAuthorize(Roles = "Administrator")]
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Delete(int id)
         {
             var calendar = _calendarService.Get(id);
