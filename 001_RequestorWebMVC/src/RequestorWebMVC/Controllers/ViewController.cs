@@ -552,6 +552,8 @@ namespace RequestorWebMVC.Controllers
         }
 
         [ExtendedAuthorize(Roles = "Operator,Administrator")]
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public JsonResult DeleteViewGroup(int id)
         {
             var user = MembershipR.GetUser();
@@ -561,7 +563,7 @@ namespace RequestorWebMVC.Controllers
             if (vg.UserProviderKey == user.UserProviderKey || (user.IsAdministrator && vg.AdministratorsCanEdit))
             {
                 _viewService.DeleteViewGroup(id);
-                return Json(true, JsonRequestBehavior.AllowGet);
+                return Json(true);
             }
 
             return Json(false);
