@@ -279,6 +279,8 @@ namespace RequestorWebMVC.Areas.Admin.Controllers
 
         #region DeleteCategoryItem
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult DeleteCategoryItem(int id)
         {
             // Returns the owning category's id so the redirect can reopen that category's edit
