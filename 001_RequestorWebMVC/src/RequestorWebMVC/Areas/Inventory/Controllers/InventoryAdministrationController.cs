@@ -211,6 +211,8 @@ namespace RequestorWebMVC.Areas.Inventory.Controllers
             return Json(new { success = false, message = "Soubor je povinný" });
         }
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public JsonResult DeleteIcon(int id)
         {
             _inventoryService.DeletePhoto(id);
