@@ -104,14 +104,18 @@ namespace Requestor.Tests
         [InlineData(typeof(RequestorWebMVC.Controllers.CustomFieldsController), "Swap")]
         [InlineData(typeof(RequestorWebMVC.Controllers.CustomFieldsController), "Activate")]
         [InlineData(typeof(RequestorWebMVC.Controllers.CustomFieldsController), "Deactivate")]
+        [InlineData(typeof(RequestorWebMVC.Controllers.CalendarsController), "Delete")]
         [InlineData(typeof(RequestorWebMVC.Controllers.CalendarsController), "DeleteHoliday")]
         [InlineData(typeof(RequestorWebMVC.Controllers.TaskTemplateSetsController), "Delete")]
         [InlineData(typeof(RequestorWebMVC.Controllers.InternalGroupsController), "Delete")]
         [InlineData(typeof(RequestorWebMVC.Controllers.ViewController), "DeleteView")]
+        [InlineData(typeof(RequestorWebMVC.Controllers.ViewController), "DeleteViewGroup")]
         [InlineData(typeof(RequestorWebMVC.Areas.Inventory.Controllers.VendorsController), "Delete")]
         [InlineData(typeof(RequestorWebMVC.Areas.Inventory.Controllers.InventoryAdministrationController), "Delete")]
+        [InlineData(typeof(RequestorWebMVC.Areas.Inventory.Controllers.InventoryAdministrationController), "DeleteIcon")]
         [InlineData(typeof(RequestorWebMVC.Areas.Admin.Controllers.NotificationEmailFilterController), "Delete")]
         [InlineData(typeof(RequestorWebMVC.Areas.Admin.Controllers.CategoryController), "DeleteCategory")]
+        [InlineData(typeof(RequestorWebMVC.Areas.Admin.Controllers.CategoryController), "DeleteCategoryItem")]
         [InlineData(typeof(RequestorWebMVC.Areas.Admin.Controllers.AutomaticTicketAssignmentController), "Delete")]
         public void StateChangingActions_AnswerOnlyAPostThatCarriesTheAntiForgeryToken(Type controllerType, string action)
         {
