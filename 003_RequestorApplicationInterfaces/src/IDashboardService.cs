@@ -35,9 +35,10 @@ namespace Requestor.Application.Interfaces
         Dashboard Get(string id);
         DashboardItem AddItem(int dashboardId, int type, int positionInLayout, int positionInCell, string name, string userProviderKey);
         /// <summary>
-        /// The order of the ids gives the item positions within one layout cell.
+        /// The order of the ids gives the item positions within one layout cell. Only items of the
+        /// user's own dashboards are moved, or any for an administrator.
         /// </summary>
-        void SetPositions(List<int> ids, int positionInLayout);
+        void SetPositions(List<int> ids, int positionInLayout, string userProviderKey);
         void DeleteItem(int id, string userProviderKey);
         DashboardItem GetItem(int id);
         /// <summary>

@@ -308,12 +308,15 @@ namespace Requestor.Application.Services
             return null;
         }
 
-        public void SetPositions(List<int> ids, int positionInLayout)
+        public void SetPositions(List<int> ids, int positionInLayout, string userProviderKey)
         {
+            var getUser = GetUser(userProviderKey);
             int position = 0;
             foreach (var id in ids)
             {
                 var itemDB = _dashboardItemRepository.Get(id);
+                if (itemDB.Dashboard.OwnerKey != userProviderKey && getUser?.IsAdministrator != true)
+                    continue;
                 itemDB.PositionInLayout = positionInLayout;
                 itemDB.PositionInCell = position;
                 _unitOfWork.SaveChanges();

@@ -1,9 +1,22 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Security.Principal;
+using System.Web;
+using System.Web.Configuration;
 using System.Web.Mvc;
+using System.Web.Security;
+using Microsoft.AspNet.Identity;
 using Requestor.Application.Core.Config;
+using Requestor.Application.Core.Log;
+using Requestor.Application.Core.Roles;
+using Requestor.Application.Core.Users;
 using Requestor.Application.Interfaces;
+using Requestor.Application.Security;
 using Requestor.Domain.Model.Entities;
 using Requestor.Domain.Model.Enumerations;
 using Requestor.Domain.Repository;
@@ -20,12 +33,61 @@ namespace Requestor.Tests
     /// services and controllers.
     /// </summary>
     [Collection("database")]
-    public class DashboardReportInventoryDatabaseTests
+    public class DashboardReportInventoryDatabaseTests : IDisposable
     {
         public DashboardReportInventoryDatabaseTests()
         {
             if (RequestorConfig.loadedConfig == null)
                 RequestorConfig.loadedConfig = new RequestorConfig();
+            SetUpAccounts();
+        }
+
+        public void Dispose()
+        {
+            SignOut();
+        }
+
+        /// <summary>
+        /// As PeopleJobsDatabaseTests: the log outside a site, the database's accounts and the program's role provider.
+        /// </summary>
+        internal static void SetUpAccounts()
+        {
+            HttpContext.Current = new HttpContext(new HttpRequest("", "http://localhost/", ""), new HttpResponse(new StringWriter()));
+            RuntimeHelpers.RunClassConstructor(typeof(Logs).TypeHandle);
+            HttpContext.Current = null;
+            UserManagers.StorageManagerList = new Dictionary<UserAccountStorageEnum, UserManager<User>> { { UserAccountStorageEnum.SQL, new SQLUserManager() } };
+            var provider = (System.Configuration.Provider.ProviderBase)Activator.CreateInstance(typeof(SQLUserManager).Assembly.GetType("Requestor.Application.Security.CustomRoleProvider"));
+            provider.Initialize("CustomRoleProvider", new NameValueCollection());
+            typeof(Roles).GetField("config", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, new RoleManagerSection { Enabled = true, DefaultProvider = "CustomRoleProvider" });
+            typeof(Roles).GetField("providersCollection", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, new RoleProviderCollection { provider });
+            RolesR.CheckRolesExist();
+            DbContextManager.RemoveCurrentThreadDbContext();
+        }
+
+        /// <summary>
+        /// The requests that follow come signed in as the user, with the site's forms cookie (outside a site
+        /// FormsAuthentication needs the site's paths).
+        /// </summary>
+        internal static void SignIn(string userName, string userProviderKey)
+        {
+            AppDomain.CurrentDomain.SetData(".appPath", Path.GetTempPath());
+            AppDomain.CurrentDomain.SetData(".appVPath", "/");
+            HttpContext.Current = new HttpContext(new System.Web.Hosting.SimpleWorkerRequest("", "", new StringWriter())) { User = new GenericPrincipal(new GenericIdentity(userName, "Forms"), new string[0]), Handler = new DefaultHttpHandler() };
+            HttpContext.Current.Request.Cookies.Add(new HttpCookie(FormsAuthentication.FormsCookieName, FormsAuthentication.Encrypt(new FormsAuthenticationTicket(1, userName, DateTime.Now, DateTime.Now.AddHours(1), false, UserIdentityHelper.GetUserData(userProviderKey)))));
+        }
+
+        internal static void SignOut()
+        {
+            HttpContext.Current = null;
+            AppDomain.CurrentDomain.SetData(".appPath", null);
+            AppDomain.CurrentDomain.SetData(".appVPath", null);
+        }
+
+        private static string SignedInNewUser(string userName)
+        {
+            var key = MembershipR.CreateUser(userName, "Secret-2026db", null, RolesEnum.EndUser, "Dana", "Board", null, TimeZoneInfo.Utc).User.UserProviderKey;
+            SignIn(userName, key);
+            return key;
         }
 
         private static Ticket NewTicket(string subject, TicketSourceEnum source)
@@ -40,7 +102,7 @@ namespace Requestor.Tests
         public void DashboardWidget_ReloadGraph_CountsTodaysTicketsBySource()
         {
             NewTicket("Widget ticket", TicketSourceEnum.Chat);
-            var dashboardId = IoCWorker.Resolve<IDashboardService>().Create(new Dashboard { Name = "Ops", OwnerKey = "owner", Color = "#000000", LayoutType = DashboardLayoutEnum.TwoColumn, ShareType = DashboardShareEnum.Private },
+            var dashboardId = IoCWorker.Resolve<IDashboardService>().Create(new Dashboard { Name = "Ops", OwnerKey = SignedInNewUser("widgetowner1"), Color = "#000000", LayoutType = DashboardLayoutEnum.TwoColumn, ShareType = DashboardShareEnum.Private },
                 new List<int>(), new List<int>(), new List<int>(), new List<string>());
             var item = new DashboardItem
             {
@@ -63,7 +125,7 @@ namespace Requestor.Tests
         [Fact]
         public void DashboardWidget_WeekBucketsAreTitledWithTheirOwnWeek()
         {
-            var dashboardId = IoCWorker.Resolve<IDashboardService>().Create(new Dashboard { Name = "Weeks", OwnerKey = "owner", Color = "#000000", LayoutType = DashboardLayoutEnum.TwoColumn, ShareType = DashboardShareEnum.Private },
+            var dashboardId = IoCWorker.Resolve<IDashboardService>().Create(new Dashboard { Name = "Weeks", OwnerKey = SignedInNewUser("widgetowner2"), Color = "#000000", LayoutType = DashboardLayoutEnum.TwoColumn, ShareType = DashboardShareEnum.Private },
                 new List<int>(), new List<int>(), new List<int>(), new List<string>());
             var item = new DashboardItem
             {
@@ -89,7 +151,7 @@ namespace Requestor.Tests
         public void DashboardWidget_QuarterRowsAreDatedAtTheStartOfTheirQuarter()
         {
             NewTicket("Quarter ticket", TicketSourceEnum.Email);
-            var dashboardId = IoCWorker.Resolve<IDashboardService>().Create(new Dashboard { Name = "Quarters", OwnerKey = "owner", Color = "#000000", LayoutType = DashboardLayoutEnum.TwoColumn, ShareType = DashboardShareEnum.Private },
+            var dashboardId = IoCWorker.Resolve<IDashboardService>().Create(new Dashboard { Name = "Quarters", OwnerKey = SignedInNewUser("widgetowner3"), Color = "#000000", LayoutType = DashboardLayoutEnum.TwoColumn, ShareType = DashboardShareEnum.Private },
                 new List<int>(), new List<int>(), new List<int>(), new List<string>());
             var item = new DashboardItem
             {
@@ -109,6 +171,44 @@ namespace Requestor.Tests
                 var yearAndQuarter = row.Title.TrimEnd('Q').Split('/');
                 Assert.Equal(new DateTime(int.Parse(yearAndQuarter[0]), int.Parse(yearAndQuarter[1]) * 3 - 2, 1), row.DateTime);
             }
+            DbContextManager.RemoveCurrentThreadDbContext();
+        }
+
+        [Fact]
+        public void DashboardItems_MoveForTheirOwnerOnlyAndReloadForThoseTheDashboardIsShownTo()
+        {
+            var viewer = MembershipR.CreateUser("boardviewer", "Secret-2026db", null, RolesEnum.EndUser, "Vic", "Viewer", null, TimeZoneInfo.Utc).User.UserProviderKey;
+            var owner = SignedInNewUser("boardowner");
+            var privateId = IoCWorker.Resolve<IDashboardService>().Create(new Dashboard { Name = "Private", OwnerKey = owner, Color = "#000000", LayoutType = DashboardLayoutEnum.TwoColumn, ShareType = DashboardShareEnum.Private },
+                new List<int>(), new List<int>(), new List<int>(), new List<string>());
+            var sharedId = IoCWorker.Resolve<IDashboardService>().Create(new Dashboard { Name = "Shared", OwnerKey = owner, Color = "#000000", LayoutType = DashboardLayoutEnum.TwoColumn, ShareType = DashboardShareEnum.Sharing, RestrictVisibility = true, UniqueEnable = true, UniqueId = "board-unique-id" },
+                new List<int>(), new List<int>(), new List<int>(), new List<string> { viewer });
+            var privateItem = new DashboardItem { DashboardId = privateId, Type = DashboardItemEnum.NewTicketsBySource, Name = "Private graph" };
+            var sharedItem = new DashboardItem { DashboardId = sharedId, Type = DashboardItemEnum.NewTicketsBySource, Name = "Shared graph" };
+            IoCWorker.Resolve<IDashboardItemRepository>().Insert(privateItem);
+            IoCWorker.Resolve<IDashboardItemRepository>().Insert(sharedItem);
+            IoCWorker.Resolve<IUnitOfWork>().SaveChanges();
+            DbContextManager.RemoveCurrentThreadDbContext();
+
+            // Another user's move leaves the item where it was; the owner's moves it.
+            IoCWorker.Resolve<IDashboardService>().SetPositions(new List<int> { privateItem.Id }, 1, viewer);
+            DbContextManager.RemoveCurrentThreadDbContext();
+            Assert.Equal(0, IoCWorker.Resolve<IDashboardService>().GetItem(privateItem.Id).PositionInLayout);
+            IoCWorker.Resolve<IDashboardService>().SetPositions(new List<int> { privateItem.Id }, 1, owner);
+            DbContextManager.RemoveCurrentThreadDbContext();
+            Assert.Equal(1, IoCWorker.Resolve<IDashboardService>().GetItem(privateItem.Id).PositionInLayout);
+            DbContextManager.RemoveCurrentThreadDbContext();
+
+            // The owner reloads both graphs; the user the dashboard is shared with, and a visitor who is not signed
+            // in (by its unique id), the shared one only.
+            Assert.Equal("_Graph", IoCWorker.Resolve<DashboardController>().ReloadGraph(privateItem.Id).ViewName);
+            Assert.Equal("_Graph", IoCWorker.Resolve<DashboardController>().ReloadGraph(sharedItem.Id).ViewName);
+            SignIn("boardviewer", viewer);
+            Assert.Equal("_Graph", IoCWorker.Resolve<DashboardController>().ReloadGraph(sharedItem.Id).ViewName);
+            Assert.Equal(404, Assert.Throws<HttpException>(() => IoCWorker.Resolve<DashboardController>().ReloadGraph(privateItem.Id)).GetHttpCode());
+            SignOut();
+            Assert.Equal("_Graph", IoCWorker.Resolve<DashboardController>().ReloadGraph(sharedItem.Id).ViewName);
+            Assert.Equal(404, Assert.Throws<HttpException>(() => IoCWorker.Resolve<DashboardController>().ReloadGraph(privateItem.Id)).GetHttpCode());
             DbContextManager.RemoveCurrentThreadDbContext();
         }
 

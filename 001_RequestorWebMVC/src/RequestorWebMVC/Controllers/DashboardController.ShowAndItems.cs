@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Web;
 using System.Web.Mvc;
 using Newtonsoft.Json;
 using Requestor.Application.Core.Config;
@@ -129,9 +130,11 @@ namespace RequestorWebMVC.Controllers
             return View();
         }
 
+        [HttpPost]
         public JsonResult ChangePositions(List<int> ids,int positionInLayout)
         {
-            _dashboardService.SetPositions(ids, positionInLayout);
+            var user = RequestorAppUser.MembershipR.GetUser();
+            _dashboardService.SetPositions(ids, positionInLayout, user?.UserProviderKey);
             return Json(true);
         }
 
@@ -147,6 +150,15 @@ namespace RequestorWebMVC.Controllers
         public PartialViewResult ReloadGraph(int id)
         {
             var dashboardItem = _dashboardService.GetItem(id);
+            var user = RequestorAppUser.MembershipR.GetUser();
+
+            // As the dashboard's own pages: shared by its unique id, or seen by the signed-in user.
+            if (dashboardItem == null
+                || ((string.IsNullOrEmpty(dashboardItem.Dashboard.UniqueId) || _dashboardService.Get(dashboardItem.Dashboard.UniqueId) == null)
+                    && (user == null || _dashboardService.GetIncludeSharedDashboard(user.UserProviderKey, dashboardItem.DashboardId) == null)))
+            {
+                throw new HttpException(404, "Not found");
+            }
             
             var itemModel = FillModel(dashboardItem, false);
             
