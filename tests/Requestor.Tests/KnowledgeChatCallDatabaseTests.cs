@@ -4,6 +4,8 @@ using System.Linq;
 using System.Threading;
 using Microsoft.AspNet.Identity;
 using Requestor.Application.Core.Chat;
+using Requestor.Application.Core.Roles;
+using Requestor.Application.Core.Users;
 using Requestor.Application.Interfaces;
 using Requestor.Application.Security;
 using Requestor.Domain.Model.Entities;
@@ -11,12 +13,13 @@ using Requestor.Domain.Model.Enumerations;
 using Requestor.Domain.Repository;
 using Requestor.Infrastructure.Repository.EF;
 using Requestor.IoC;
+using RequestorWebMVC.Controllers;
 using Xunit;
 
 namespace Requestor.Tests
 {
     /// <summary>
-    /// The knowledge base, the chat and the calls on PostgreSQL, through the program's services and stores.
+    /// The knowledge base, the documents, the chat and the calls on PostgreSQL, through the program's services and stores.
     /// </summary>
     [Collection("database")]
     public class KnowledgeChatCallDatabaseTests
@@ -53,6 +56,47 @@ namespace Requestor.Tests
             Assert.Contains(knowledgeBase.SearchForArticles(true, true, new List<int>(), "Cartridge", "admin").ToList(), a => a.Id == article.Id);
             Assert.Contains(knowledgeBase.SearchForArticles(false, false, new List<int> { article.Id }, "nothing", "someone").ToList(), a => a.Id == article.Id);
             Assert.Empty(knowledgeBase.SearchForArticles(true, true, new List<int>(), "Stapler", "admin").ToList());
+        }
+
+        [Fact]
+        public void Documents_AFolderWithoutTheUsersRuleIsNeitherListedNorDeleted()
+        {
+            DashboardReportInventoryDatabaseTests.SetUpAccounts();
+            var reader = MembershipR.CreateUser("docreader", "Secret-2026dr", null, RolesEnum.EndUser, "Dora", "Reader", null, TimeZoneInfo.Utc).User.UserProviderKey;
+            var documents = IoCWorker.Resolve<IDocumentService>();
+            var restricted = new Folder { Name = "Board papers", RestrictVisibility = true };
+            var open = new Folder { Name = "Handbooks" };
+            documents.Insert(restricted);
+            documents.Insert(open);
+            var minutes = new Document { FolderId = restricted.Id, FileName = "minutes.txt", DateAddUTC = DateTime.UtcNow, UserProviderKey = reader, Source = DocumentSourceEnum.Link, SourceUrl = "http://intranet/minutes" };
+            var handbook = new Document { FolderId = open.Id, FileName = "handbook.txt", DateAddUTC = DateTime.UtcNow, UserProviderKey = reader, Source = DocumentSourceEnum.Link, SourceUrl = "http://intranet/handbook" };
+            documents.InsertDocument(minutes);
+            documents.InsertDocument(handbook);
+            DbContextManager.RemoveCurrentThreadDbContext();
+
+            DashboardReportInventoryDatabaseTests.SignIn("docreader", reader);
+            try
+            {
+                var controller = IoCWorker.Resolve<DocumentController>();
+                var list = controller.DocumentsData(1, 10, "FileName", "asc", open.Id, null).Data;
+                Assert.Equal(1, list.GetType().GetProperty("item3").GetValue(list));
+                Assert.Throws<Exception>(() => controller.DocumentsData(1, 10, "FileName", "asc", restricted.Id, null));
+                Assert.Throws<Exception>(() => controller.Delete(minutes.Id));
+                Assert.Throws<Exception>(() => controller.DeleteDocument(minutes.Id));
+                Assert.Throws<Exception>(() => controller.DeleteFolder(restricted.Id));
+                controller.Delete(handbook.Id);
+            }
+            finally
+            {
+                DashboardReportInventoryDatabaseTests.SignOut();
+            }
+            DbContextManager.RemoveCurrentThreadDbContext();
+
+            documents = IoCWorker.Resolve<IDocumentService>();
+            Assert.NotNull(documents.GetDocument(minutes.Id));
+            Assert.NotNull(documents.Get(restricted.Id));
+            Assert.Null(documents.GetDocument(handbook.Id));
+            DbContextManager.RemoveCurrentThreadDbContext();
         }
 
         [Fact]

@@ -96,6 +96,9 @@ namespace RequestorWebMVC.Controllers
         /// <returns>Json "Ok" if have no problem</returns>
         public JsonResult GetFileAndSave(string identifierForAsyncAttachments, int id)
         {
+            if (!MembershipR.GetUser().CheckRuleAndParentRule(_documentService.Get(id)))
+                throw new Exception("I don't have rule for edit the document.");
+
             List<FileInfo> files = DocumentAttachment.GetFiles(identifierForAsyncAttachments);
             foreach (FileInfo item in files)
             {
@@ -124,6 +127,9 @@ namespace RequestorWebMVC.Controllers
         /// <returns>Json(true)</returns>
         public JsonResult Delete(int id)
         {
+            if (!MembershipR.GetUser().CheckRuleAndParentRule(_documentService.GetDocument(id).Folder))
+                throw new Exception("I don't have rule for edit the document.");
+
             _documentService.DeleteDocument(id);
             return Json(true);
         }
@@ -345,6 +351,8 @@ namespace RequestorWebMVC.Controllers
             if (model.Id != null)
             {
                 newDocument = _documentService.Get(model.Id.Value);
+                if (!MembershipR.GetUser().CheckRuleAndParentRule(newDocument))
+                    throw new Exception("I don't have rule for that folder.");
             }
             newDocument.Description = model.Description;
             newDocument.InheritsFromParentDocument = model.InheritsFromParentDocument;
@@ -519,6 +527,9 @@ namespace RequestorWebMVC.Controllers
             if (id != null)
             {
                 Folder folder = _documentService.Get(id.Value);
+                if (!MembershipR.GetUser().CheckRuleAndParentRule(folder))
+                    throw new Exception("I don't have rule for that folder.");
+
                 model.Customers =
                     folder.Customers.Select(
                         s => new ExtendedSelectListItem { Value = s.Id.ToString(), Text = s.Name, Selected = true })
@@ -573,7 +584,11 @@ namespace RequestorWebMVC.Controllers
         [HttpPost]
         public JsonResult DeleteDocument(int id)
         {
-            String fileName = _documentService.GetDocument(id).RealFileName;
+            Document document = _documentService.GetDocument(id);
+            if (!MembershipR.GetUser().CheckRuleAndParentRule(document.Folder))
+                throw new Exception("I don't have rule for edit the document.");
+
+            String fileName = document.RealFileName;
             DocumentAttachment.DeleteFile(fileName);
             _documentService.DeleteDocument(id);
             return Json("Ok");
@@ -589,6 +604,9 @@ namespace RequestorWebMVC.Controllers
         public JsonResult DeleteFolder(int id)
         {
             Folder folder = _documentService.Get(id);
+            if (!MembershipR.GetUser().CheckRuleAndParentRule(folder))
+                throw new Exception("I don't have rule for that folder.");
+
             if (folder.Documents != null && folder.Documents.Count>0)
             {
                 List<Document> docs = folder.Documents.ToList();
@@ -615,6 +633,9 @@ namespace RequestorWebMVC.Controllers
         public JsonResult DocumentsData(int page, int rows, string sidx, string sord, int folderId, string FileName)
         {
             MembershipUserR user = MembershipR.GetUser();
+            if (!user.CheckRule(_documentService.Get(folderId)))
+                throw new Exception("I don't have rule for that folder.");
+
             var docs = _documentService.GetDocuments(folderId);
             
             if (!String.IsNullOrEmpty(FileName))
