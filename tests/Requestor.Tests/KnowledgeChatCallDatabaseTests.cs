@@ -79,7 +79,9 @@ namespace Requestor.Tests
             {
                 var controller = IoCWorker.Resolve<DocumentController>();
                 var list = controller.DocumentsData(1, 10, "FileName", "asc", open.Id, null).Data;
-                Assert.Equal(1, list.GetType().GetProperty("item3").GetValue(list));
+                Assert.Equal(1, list.GetType().GetProperty("records").GetValue(list));
+                var row = ((System.Collections.IEnumerable)list.GetType().GetProperty("rows").GetValue(list)).Cast<object>().Single();
+                Assert.Equal("handbook.txt", row.GetType().GetProperty("FileName").GetValue(row));
                 Assert.Throws<Exception>(() => controller.DocumentsData(1, 10, "FileName", "asc", restricted.Id, null));
                 Assert.Throws<Exception>(() => controller.Delete(minutes.Id));
                 Assert.Throws<Exception>(() => controller.DeleteDocument(minutes.Id));

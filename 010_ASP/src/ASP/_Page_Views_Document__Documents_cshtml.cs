@@ -891,12 +891,12 @@ WriteLiteral(@";
 
             
             #line 140 "..\..\Views\Document\_Documents.cshtml"
-                 Write(Url.Action("DocumentsData", new { id = Model.FolderId }));
+                 Write(Url.Action("DocumentsData", new { folderId = Model.FolderId }));
 
             
             #line default
             #line hidden
-WriteLiteral("',\r\n                mtype: \"GET\",\r\n                styleUI: \'Bootstrap\',\r\n  " +
+WriteLiteral("',\r\n                mtype: \"POST\",\r\n                styleUI: \'Bootstrap\',\r\n  " +
 "              datatype: \"json\",\r\n                autoescape: true,\r\n             " +
 "   colModel: [\r\n                  { label: \'");
 

@@ -656,30 +656,30 @@ namespace RequestorWebMVC.Controllers
                 .ToList()
                 .Select(sl => new
                 {
-                    item1 = sl.Id,
-                    item2 = sl.ContentLength,
-                    item3 = sl.ContentType,
-                    item4 = sl.Description ?? "",
-                    item5 = sl.FolderId,
-                    item6 = sl.FileName,
-                    item7 = sl.RealFileName,
-                    item8 = sl.UserProviderKey,
-                    item9 = MembershipR.GetUserByUserProviderKey(sl.UserProviderKey)?.FullName,
-                    item10 = TimeZoneInfo.ConvertTimeFromUtc(sl.DateAddUTC,user.TimeZone).ToString(),
-                    item11 = GetImagePath(sl, Path.GetExtension(sl.RealFileName)),
-                    item12 = String.Format("{0:o}", TimeZoneInfo.ConvertTimeFromUtc(sl.DateAddUTC, user.TimeZone).Date),
-                    item13 = TimeZoneInfo.ConvertTimeFromUtc(sl.DateAddUTC, user.TimeZone).Hour + ":" + TimeZoneInfo.ConvertTimeFromUtc(sl.DateAddUTC, user.TimeZone).Minute,
-                    item14 = (int)sl.Source,
-                    item15 = sl.Image != null,
-                    item16 = sl.SourceUrl
+                    Id = sl.Id,
+                    ContentLength = sl.ContentLength,
+                    ContentType = sl.ContentType,
+                    Description = sl.Description ?? "",
+                    FolderId = sl.FolderId,
+                    FileName = sl.FileName,
+                    RealFileName = sl.RealFileName,
+                    UserProviderKey = sl.UserProviderKey,
+                    FullName = MembershipR.GetUserByUserProviderKey(sl.UserProviderKey)?.FullName,
+                    Date = TimeZoneInfo.ConvertTimeFromUtc(sl.DateAddUTC,user.TimeZone).ToString(),
+                    ImagePath = GetImagePath(sl, Path.GetExtension(sl.RealFileName)),
+                    DateForEdit = String.Format("{0:o}", TimeZoneInfo.ConvertTimeFromUtc(sl.DateAddUTC, user.TimeZone).Date),
+                    TimeForEdit = TimeZoneInfo.ConvertTimeFromUtc(sl.DateAddUTC, user.TimeZone).Hour + ":" + TimeZoneInfo.ConvertTimeFromUtc(sl.DateAddUTC, user.TimeZone).Minute,
+                    Source = (int)sl.Source,
+                    HasIcon = sl.Image != null,
+                    SourceUrl = sl.SourceUrl
                 });
 
             var jsonData = new
             {
-                item1 = page,
-                item2 = Math.Ceiling((double)total / rows),
-                item3 = total,
-                item4 = data
+                page = page,
+                total = Math.Ceiling((double)total / rows),
+                records = total,
+                rows = data
             };
 
             return Json(jsonData, JsonRequestBehavior.DenyGet);
