@@ -1,12 +1,19 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Text;
 using System.Web;
+using System.Web.Mvc;
+using System.Web.Routing;
 using Microsoft.AspNet.Identity;
+using Moq;
 using Requestor.Application.Core.Config;
+using Requestor.Application.Core.Export;
 using Requestor.Application.Core.Holidays;
 using Requestor.Application.Core.Utils;
 using Requestor.Application.Security;
+using Requestor.Domain.Enumerations;
 using Requestor.Domain.Model.Entities;
 using Requestor.Domain.Model.Enumerations;
 using Xunit;
@@ -155,6 +162,36 @@ namespace Requestor.Tests
             public override string GetRemoteAddress() => _remoteAddress;
             public override string MapPath(string path) => path;
             public override string[][] GetUnknownRequestHeaders() => new[] { new[] { "X-Forwarded-For", _forwardedFor } };
+        }
+
+        [Fact]
+        public void CsvUserDetail_EachValueStandsUnderItsTitle()
+        {
+            // A user with a role, an unset text field before a set number field: Account/CsvUserDetail's file.
+            var user = new User { UserName = "jnovak", Email = "jan@example.com", Phones = new List<UserPhone>(), SecondaryEmails = new List<UserSecondaryEmail>(),
+                UserFieldData = new List<UserFieldData>
+                {
+                    new UserFieldData { UserField = new UserField { CustomFieldType = CustomFieldTypeEnum.Textbox, CustomFieldTitle = "Nickname" } },
+                    new UserFieldData { UserField = new UserField { CustomFieldType = CustomFieldTypeEnum.Numeric, CustomFieldTitle = "Shoe size" }, LongValue = 44 },
+                } };
+            user.Roles.Add(new RequestorUserRole { Role = new RequestorRole("Operator", null) });
+            var detail = new UserDetail { FirstName = "Jan", User = user, TimeZoneValue = "UTC" };
+
+            var body = new MemoryStream();
+            var response = new Mock<HttpResponseBase>();
+            response.Setup(r => r.OutputStream).Returns(body);
+            var http = new Mock<HttpContextBase>();
+            http.Setup(h => h.Response).Returns(response.Object);
+            new CsvUserDetailResult(detail, "UserDetail.csv", ';').ExecuteResult(new ControllerContext(http.Object, new RouteData(), new Mock<ControllerBase>().Object));
+
+            var lines = Encoding.UTF8.GetString(body.ToArray()).TrimStart('\uFEFF').Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
+            var titles = lines[0].Split(';');
+            var values = lines[1].Split(';');
+            Assert.Equal(titles.Length, values.Length);
+            var cells = titles.Zip(values, (t, v) => new { t, v }).ToDictionary(c => c.t, c => c.v);
+            Assert.Equal("\"jnovak\"", cells[LocalizationRes.UserName]);
+            Assert.Equal("\"Operator\"", cells[LocalizationRes.Roles]);
+            Assert.Equal("44", cells["\"Shoe size\""]);
         }
 
         [Fact]

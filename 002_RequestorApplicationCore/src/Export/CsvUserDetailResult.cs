@@ -121,6 +121,12 @@ namespace Requestor.Application.Core.Export
                 streamWriter.Write(_separator);
             }
 
+            if (_userDetail.User.Roles.Any())
+            {
+                streamWriter.Write(LocalizationRes.Roles);
+                streamWriter.Write(_separator);
+            }
+
             // Custom field titles go through WriteValue, so they are quoted and escaped.
             foreach (UserFieldData fd in _fieldData)
             {
@@ -253,12 +259,14 @@ namespace Requestor.Application.Core.Export
                         {
                             // "d" is the current culture's short date pattern.
                             WriteValue(streamWriter, fd.DateValue?.ToString("d"));
+                            streamWriter.Write(_separator);
                         }
                         break;
                     case CustomFieldTypeEnum.DropDown:
                         if (fd.UserFieldItemId != null)
                         {
                             WriteValue(streamWriter, fd.UserFieldItem?.Title);
+                            streamWriter.Write(_separator);
                         }
                         break;
                     case CustomFieldTypeEnum.Decimal:
@@ -266,7 +274,7 @@ namespace Requestor.Application.Core.Export
                         {
                             // Goes out unquoted, as a number in the current culture's format.
                             WriteValue(streamWriter, fd.DoubleValue);
-
+                            streamWriter.Write(_separator);
                         }
                         break;
                     case CustomFieldTypeEnum.CheckBox:
@@ -275,14 +283,14 @@ namespace Requestor.Application.Core.Export
                             // The bool is written as text, so the cell holds "True" or "False" in
                             // quotes, not the localized yes/no used for products.
                             WriteValue(streamWriter, fd.CheckBoxValue);
-
+                            streamWriter.Write(_separator);
                         }
                         break;
                     case CustomFieldTypeEnum.Numeric:
                         if (fd.LongValue != null)
                         {
                             WriteValue(streamWriter, fd.LongValue);
-
+                            streamWriter.Write(_separator);
                         }
                         break;
                     case CustomFieldTypeEnum.Textbox:
@@ -290,11 +298,10 @@ namespace Requestor.Application.Core.Export
                         if (!string.IsNullOrEmpty(fd.TextBoxValue))
                         {
                             WriteValue(streamWriter, fd.TextBoxValue);
-
+                            streamWriter.Write(_separator);
                         }
                         break;
                 }
-                streamWriter.Write(_separator);
             }
             streamWriter.WriteLine();
         }
