@@ -10,6 +10,7 @@ using Microsoft.AspNet.Identity;
 using Moq;
 using Requestor.Application.Core.Config;
 using Requestor.Application.Core.Export;
+using Requestor.Application.Core.Tickets;
 using Requestor.Application.Core.Holidays;
 using Requestor.Application.Core.Utils;
 using Requestor.Application.Security;
@@ -192,6 +193,23 @@ namespace Requestor.Tests
             Assert.Equal("\"jnovak\"", cells[LocalizationRes.UserName]);
             Assert.Equal("\"Operator\"", cells[LocalizationRes.Roles]);
             Assert.Equal("44", cells["\"Shoe size\""]);
+        }
+
+        [Fact]
+        public void PriorityCondition_LowerAndHigherThanCompareTheValuesIndex()
+        {
+            // The seeded priority's values run from "Very low" (Index 0) to "Critical" (Index 4);
+            // an automation's condition "Priority is less than / greater than Medium".
+            var priority = new Priority { Id = 1, PriorityType = PriorityTypeEnum.SimplePriority, PriorityValues = new List<PriorityValue>() };
+            for (int i = 0; i < 5; i++)
+                priority.PriorityValues.Add(new PriorityValue { Id = 10 + i, Index = i, Priority = priority });
+            Func<int, Ticket> ticket = index => new Ticket { TicketPriorities = new List<TicketPriority> { new TicketPriority { PriorityId = 1, Priority = priority, PriorityValue = priority.PriorityValues.Single(v => v.Index == index) } } };
+            Func<TicketConditionOperatorEnum, int[]> matching = op => new[] { 0, 1, 2, 3, 4 }.Where(index => TicketConditionStuff.CreatePredicateFromTree(new List<TicketCondition> {
+                new AutomationEventCondition { ConditionField = TicketConditionFieldEnum.Priority, ConditionOperator = op, PriorityId = 1,
+                    TicketConditionValues = new List<TicketConditionValue> { new TicketConditionValue { ValueInt = 12 } } } }).Compile()(ticket(index))).ToArray();
+
+            Assert.Equal(new[] { 0, 1 }, matching(TicketConditionOperatorEnum.IsLessThan));
+            Assert.Equal(new[] { 3, 4 }, matching(TicketConditionOperatorEnum.IsGreaterThan));
         }
 
         [Fact]

@@ -336,7 +336,7 @@ namespace Requestor.Application.Core.Tickets
                             // PriorityValues keeps out values that belong to another priority, so
                             // FirstOrDefault below always finds one.
                             function = andOrOr(function, x => x.TicketPriorities.Any(y => y.PriorityId == condition.PriorityId && y.Priority.PriorityValues.Any(z => z.Id == value.ValueInt) &&
-                                (((y.Priority.PriorityType == PriorityTypeEnum.SimplePriority && y.PriorityValue != null && y.PriorityValue.Index > y.Priority.PriorityValues.FirstOrDefault(z => z.Id == value.ValueInt).Index) ||
+                                (((y.Priority.PriorityType == PriorityTypeEnum.SimplePriority && y.PriorityValue != null && y.PriorityValue.Index < y.Priority.PriorityValues.FirstOrDefault(z => z.Id == value.ValueInt).Index) ||
                                 (y.Priority.PriorityType == PriorityTypeEnum.PriorityMatrix && y.Priority.PriorityMatrixRecords.Any(z => z.PriorityUrgencyId == y.PriorityUrgencyId && z.PriorityImpactId == y.PriorityImpactId) && y.Priority.PriorityMatrixRecords.FirstOrDefault(z => z.PriorityUrgencyId == y.PriorityUrgencyId && z.PriorityImpactId == y.PriorityImpactId).PriorityValue.Index < y.Priority.PriorityValues.FirstOrDefault(z => z.Id == value.ValueInt).Index)))));
                         }
                         else if (condition.ConditionOperator == TicketConditionOperatorEnum.IsGreaterThan)
