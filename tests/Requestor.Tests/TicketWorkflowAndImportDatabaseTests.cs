@@ -93,6 +93,35 @@ namespace Requestor.Tests
         }
 
         [Fact]
+        public void Solve_AnEmailTicketWhoseMailboxIsGoneCanStillBeSolvedAndClosed()
+        {
+            // E-mail tickets whose service mailbox was deleted (DeleteServiceMailbox leaves ServiceMailboxId
+            // null), filed by an end user and worked on by their solver.
+            var solverKey = NewOperator("solver57");
+            var requester = MembershipR.CreateUser("requester57", "Secret-2026requester57", "requester57@example.com", RolesEnum.EndUser, "Rita", "Requester", null, TimeZoneInfo.Utc);
+            Assert.True(requester.Succeeded, requester.Error);
+            var service = new Service { Name = "Mailbox gone" };
+            IoCWorker.Resolve<IServiceRepository>().Insert(service);
+            Func<TicketTypeEnum, TicketStateEnum, Ticket> emailTicket = (type, state) => new Ticket { Subject = "Printer on fire", TicketType = type, TicketState = state, TicketSource = TicketSourceEnum.Email,
+                EmailBehavior = true, Service = service, SubmitterKey = requester.User.UserProviderKey, SolverKey = solverKey, CreatedUTC = DateTime.UtcNow };
+            var incident = emailTicket(TicketTypeEnum.Incident, TicketStateEnum.IncidentAnalyzed);
+            var request = emailTicket(TicketTypeEnum.ServiceRequest, TicketStateEnum.ServiceRequestAnalyzed);
+            IoCWorker.Resolve<ITicketRepository>().Insert(incident);
+            IoCWorker.Resolve<ITicketRepository>().Insert(request);
+            IoCWorker.Resolve<IUnitOfWork>().SaveChanges();
+            DbContextManager.RemoveCurrentThreadDbContext();
+
+            // A shielded requestor can't accept a solution, so plain Solve gives way to Solve and close.
+            var actions = Workflow.GetAvailablePartialSteps(incident.Id, solverKey).Select(s => s.Action).ToList();
+            Assert.DoesNotContain(TicketActionEnum.IncidentFinishSolution, actions);
+            Assert.Contains(TicketActionEnum.IncidentFinishSolutionAndClose, actions);
+            actions = Workflow.GetAvailablePartialSteps(request.Id, solverKey).Select(s => s.Action).ToList();
+            Assert.DoesNotContain(TicketActionEnum.ServiceRequestFinishSolution, actions);
+            Assert.Contains(TicketActionEnum.ServiceRequestFinishSolutionAndClose, actions);
+            DbContextManager.RemoveCurrentThreadDbContext();
+        }
+
+        [Fact]
         public void MergeTickets_ClosesTheMergedTicket_AndCopiesItsMessagesIntoThePrimary()
         {
             var operatorKey = NewOperator("merger26");

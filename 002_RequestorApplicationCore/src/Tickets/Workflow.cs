@@ -635,7 +635,7 @@ namespace Requestor.Application.Core.Tickets
                         if ((ticket.SolverKey != userProviderKey && (ticket.Escalated2ndLineSupportKey != userProviderKey || ticket.Service == null || !ticket.Service.IncidentSpecialistCanControlWorkflow))
                             || (!ticket.Service.WfDisableIncidentFinishSolutionAction 
                                 && ur2 != null 
-                                    && !(ticket.EmailBehavior && ticket.ServiceMailbox != null && ticket.ServiceMailbox.ShieldTheRequestor && !ur2.IsOperator && !approvalService.ShoudBeApproved(ticket.Id, ApprovalStartWorkflowPhaseEnum.Resolution)) 
+                                    && !(ticket.EmailBehavior && (ticket.ServiceMailbox == null || ticket.ServiceMailbox.ShieldTheRequestor) && !ur2.IsOperator && !approvalService.ShoudBeApproved(ticket.Id, ApprovalStartWorkflowPhaseEnum.Resolution)) 
                                         && !(ticket.TicketSource == TicketSourceEnum.Portal && CustomPagesConfig.loadedConfig.LogOnPage.ShieldTheRequestor && !ur2.IsOperator)))
                             continue;
                         availableList.Add(ps);
@@ -893,7 +893,7 @@ namespace Requestor.Application.Core.Tickets
                             || (ticket.SolverKey != userProviderKey && (ticket.Escalated2ndLineSupportKey != userProviderKey || ticket.Service == null || !ticket.Service.ServiceRequestSpecialistCanControlWorkflow))
                             || (!ticket.Service.WfDisableServiceRequestFinishSolutionAction
                                 && ur4 != null
-                                    && !(ticket.EmailBehavior && ticket.ServiceMailbox != null && ticket.ServiceMailbox.ShieldTheRequestor && !ur4.IsOperator && !approvalService.ShoudBeApproved(ticket.Id, ApprovalStartWorkflowPhaseEnum.Resolution))
+                                    && !(ticket.EmailBehavior && (ticket.ServiceMailbox == null || ticket.ServiceMailbox.ShieldTheRequestor) && !ur4.IsOperator && !approvalService.ShoudBeApproved(ticket.Id, ApprovalStartWorkflowPhaseEnum.Resolution))
                                         && !(ticket.TicketSource == TicketSourceEnum.Portal && CustomPagesConfig.loadedConfig.LogOnPage.ShieldTheRequestor && !ur4.IsOperator)))
                             continue;
                         availableList.Add(ps);
