@@ -7,6 +7,7 @@ using Requestor.Domain.Model.Enumerations;
 using Requestor.Application.Core.Roles;
 using Requestor.Application.Security;
 using Xunit;
+using Chat = Requestor.Domain.Model.Chat;
 
 namespace Requestor.Tests
 {
@@ -239,6 +240,24 @@ namespace Requestor.Tests
             Assert.Equal(RolesEnum.EndUser, highest(new[] { "EndUser" }));
             Assert.Null(highest(new[] { "administrator", "Guest" }));
             Assert.Null(User.GetHighestRole(null));
+        }
+
+        [Fact]
+        public void ChatUserSession_RemembersWhetherTheLastConnectionWasLeftOnPurpose()
+        {
+            // The hub's disconnect: ChatMemoryStorage.RemoveConnection takes the user's connection away.
+            var user = new Chat.ChatAuthenticatedUser("operator-key", "Otto Operator");
+            var session = new Chat.ChatSession("session-1");
+            var userSession = user.AddConnection(new Chat.ChatAuthenticatedConnection("connection-1", "operator-key", "session-1"), session, (u, s) => new Chat.ChatUserSession(u, s));
+
+            user.RemoveConnection(new Chat.ChatAuthenticatedConnection("connection-1", "operator-key", "session-1"), false);
+            Assert.False(userSession.IsActive);
+            Assert.False(userSession.IsInactiveDeliberately);
+            Assert.False(user.IsInactiveDeliberately);
+
+            user.AddConnection(new Chat.ChatAuthenticatedConnection("connection-2", "operator-key", "session-1"), session, (u, s) => new Chat.ChatUserSession(u, s));
+            user.RemoveConnection(new Chat.ChatAuthenticatedConnection("connection-2", "operator-key", "session-1"), true);
+            Assert.True(userSession.IsInactiveDeliberately);
         }
 
         [Fact]

@@ -58,11 +58,12 @@ namespace Requestor.Domain.Model.Chat
 		}
 
 		/// <summary>
-		/// Any change in the user's activity is recorded as deliberate for this session.
+		/// A change in the user's activity is recorded for this session as deliberate or not, as
+		/// the user's own change was.
 		/// </summary>
 		private void ChatUserSession_IsActiveChanged(object sender, EventArgs e)
 		{
-			_isInactiveDeliberately = true;
+			_isInactiveDeliberately = User.IsInactiveDeliberately;
 			OnIsActiveChanged();
 		}
 
