@@ -117,6 +117,9 @@ namespace Requestor.Tests
         [InlineData(typeof(RequestorWebMVC.Areas.Admin.Controllers.CategoryController), "DeleteCategory")]
         [InlineData(typeof(RequestorWebMVC.Areas.Admin.Controllers.CategoryController), "DeleteCategoryItem")]
         [InlineData(typeof(RequestorWebMVC.Areas.Admin.Controllers.AutomaticTicketAssignmentController), "Delete")]
+        [InlineData(typeof(RequestorWebMVC.Controllers.CustomersController), "Delete")]
+        [InlineData(typeof(RequestorWebMVC.Controllers.CustomersController), "Disable")]
+        [InlineData(typeof(RequestorWebMVC.Controllers.CustomersController), "Enable")]
         public void StateChangingActions_AnswerOnlyAPostThatCarriesTheAntiForgeryToken(Type controllerType, string action)
         {
             // MVC's own action selection, as a request to the action's URL reaches it: a GET (a link or an image on another site) finds no action.

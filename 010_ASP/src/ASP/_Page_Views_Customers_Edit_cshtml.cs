@@ -304,8 +304,8 @@ WriteLiteral("></li>\r\n                <li>\r\n");
             
             #line 840 "Compiled/Views/Customers/Edit/_Page_Views_Customers_Edit_cshtml.cshtml"
                      // Exactly one of the two links is rendered, Disable for an active customer
-                     // and Enable for a disabled one. Both are plain GET links carrying the
-                     // customer id.
+                     // and Enable for a disabled one. Each posts the hidden form below, with its
+                     // token, to its URL carrying the customer id.
                      if(!Model.Disabled) {
 
             
@@ -322,6 +322,8 @@ WriteAttribute("href", Tuple.Create(" href=\"", 2138), Tuple.Create("\"", 2190)
             #line hidden
 , 2145), false)
 );
+
+WriteLiteral(" onclick=\"$('#customerStateForm').attr('action', this.href).submit(); return false;\"");
 
 WriteLiteral("><i");
 
@@ -359,6 +361,8 @@ WriteAttribute("href", Tuple.Create(" href=\"", 2308), Tuple.Create("\"", 2359)
 , 2315), false)
 );
 
+WriteLiteral(" onclick=\"$('#customerStateForm').attr('action', this.href).submit(); return false;\"");
+
 WriteLiteral("><i");
 
 WriteLiteral(" class=\"fa fa-play\"");
@@ -381,7 +385,14 @@ WriteLiteral("</a>");
             
             #line default
             #line hidden
-WriteLiteral("                </li>\r\n            </ul>\r\n        </div>\r\n    </div>\r\n    <div");
+WriteLiteral("                </li>\r\n            </ul>\r\n        </div>\r\n    </div>\r\n");
+
+using (Html.BeginForm("Disable", "Customers", FormMethod.Post, new { id = "customerStateForm" }))
+{
+Write(Html.AntiForgeryToken());
+}
+
+WriteLiteral("    <div");
 
 WriteLiteral(" id=\"customerLogo\"");
 

@@ -60,6 +60,8 @@ namespace RequestorWebMVC.Controllers
         /// <summary>
         /// Erase a customer
         /// </summary>
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Delete(int id)
         {              
             if (_customerService.Get(id).Tickets.Count > 0)
@@ -583,10 +585,12 @@ namespace RequestorWebMVC.Controllers
         }
 
         /// <summary>
-        /// Get method for the disable action.
+        /// Post method for the disable action.
         /// </summary>
         /// <param name="id">ID of Customer</param>
         /// <returns>Redirect to edit action with customerModel object</returns>
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Disable(int id)
         {
             DisableOrEnableCustomer(id, true);
@@ -594,10 +598,12 @@ namespace RequestorWebMVC.Controllers
         }
 
         /// <summary>
-        /// Get method for the enable action. 
+        /// Post method for the enable action. 
         /// </summary>
         /// <param name="id">ID of Customer</param>
         /// <returns>Redirect to edit action with customerModel object</returns>
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Enable(int id)
         {
             DisableOrEnableCustomer(id, false);
