@@ -61,6 +61,8 @@ namespace Requestor.Tests
         [Fact]
         public void Documents_AFolderWithoutTheUsersRuleIsNeitherListedNorDeleted()
         {
+            if (Requestor.Application.Core.Config.RequestorConfig.loadedConfig == null)
+                Requestor.Application.Core.Config.RequestorConfig.loadedConfig = new Requestor.Application.Core.Config.RequestorConfig();
             DashboardReportInventoryDatabaseTests.SetUpAccounts();
             var reader = MembershipR.CreateUser("docreader", "Secret-2026dr", null, RolesEnum.EndUser, "Dora", "Reader", null, TimeZoneInfo.Utc).User.UserProviderKey;
             var documents = IoCWorker.Resolve<IDocumentService>();
@@ -86,6 +88,11 @@ namespace Requestor.Tests
                 Assert.Throws<Exception>(() => controller.Delete(minutes.Id));
                 Assert.Throws<Exception>(() => controller.DeleteDocument(minutes.Id));
                 Assert.Throws<Exception>(() => controller.DeleteFolder(restricted.Id));
+                Assert.Throws<Exception>(() => controller.NewFolder(new RequestorWebMVC.Models.FolderModel { Id = restricted.Id, Name = "Renamed", ParentId = -1 }));
+                Assert.Throws<Exception>(() => controller.SaveDropBoxFile(restricted.Id, "agenda.txt", 10, "http://cloud/agenda", "http://cloud/icon.png"));
+                Assert.Throws<Exception>(() => controller.SaveOneDriveFile(restricted.Id, "agenda.txt", 10, "http://cloud/agenda", "http://cloud/icon.png"));
+                Assert.Throws<Exception>(() => controller.SaveGooglDriveFile(restricted.Id, "agenda.txt", "g-agenda", 10, "text/plain", "http://cloud/agenda", "http://cloud/icon.png"));
+                controller.SaveDropBoxFile(open.Id, "agenda.txt", 10, "http://cloud/agenda", "http://cloud/icon.png");
                 controller.Delete(handbook.Id);
             }
             finally
@@ -97,6 +104,9 @@ namespace Requestor.Tests
             documents = IoCWorker.Resolve<IDocumentService>();
             Assert.NotNull(documents.GetDocument(minutes.Id));
             Assert.NotNull(documents.Get(restricted.Id));
+            Assert.Equal("Board papers", documents.Get(restricted.Id).Name);
+            Assert.Equal(new[] { "minutes.txt" }, documents.GetDocuments(restricted.Id).Select(d => d.FileName).ToArray());
+            Assert.Equal(new[] { "agenda.txt" }, documents.GetDocuments(open.Id).Select(d => d.FileName).ToArray());
             Assert.Null(documents.GetDocument(handbook.Id));
             DbContextManager.RemoveCurrentThreadDbContext();
         }

@@ -930,6 +930,9 @@ namespace RequestorWebMVC.Controllers
         public JsonResult SaveGooglDriveFile(int folderId, string fileName, string fileId, int contentLength, string mimeType, string url, string iconUrl)
         {
             MembershipUserR user = MembershipR.GetUser();
+            if (!user.CheckRuleAndParentRule(_documentService.Get(folderId)))
+                throw new Exception("I don't have rule for edit the document.");
+
             _documentService.InsertDocument(new Document
                 {
                     DateAddUTC = DateTime.UtcNow,
@@ -959,6 +962,9 @@ namespace RequestorWebMVC.Controllers
         public JsonResult SaveOneDriveFile(int folderId, string fileName, int contentLength, string url, string iconUrl)
         {
             MembershipUserR user = MembershipR.GetUser();
+            if (!user.CheckRuleAndParentRule(_documentService.Get(folderId)))
+                throw new Exception("I don't have rule for edit the document.");
+
             _documentService.InsertDocument(new Document
                 {
                     DateAddUTC = DateTime.UtcNow,
@@ -986,6 +992,9 @@ namespace RequestorWebMVC.Controllers
         public JsonResult SaveDropBoxFile(int folderId, string fileName, int contentLength, string url, string iconUrl)
         {
             MembershipUserR user = MembershipR.GetUser();
+            if (!user.CheckRuleAndParentRule(_documentService.Get(folderId)))
+                throw new Exception("I don't have rule for edit the document.");
+
             _documentService.InsertDocument(new Document
                 {
                     DateAddUTC = DateTime.UtcNow,
