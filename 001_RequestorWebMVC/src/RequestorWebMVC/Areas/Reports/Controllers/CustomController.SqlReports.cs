@@ -172,6 +172,8 @@ namespace RequestorWebMVC.Areas.Reports.Controllers
         /// Approves or declines a definition. Only the exact, case-sensitive text "DECLINE"
         /// declines. Any other value, including null, approves.
         /// </summary>
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Approval(int id, string approvemode)
         {
             //Get the ReportDefinition
