@@ -336,11 +336,10 @@ namespace Requestor.Application.Services
 							toNotify = ticketApprovalItemApproving.Users.Select(x => x.UserProviderKey).ToList();
 
 						var membershipUsers = MembershipR.GetUsersByUserProviderKeys(toNotify);
-						// The loop variable is unused. The whole toNotify list is passed on each
-						// pass, so the call repeats once per membership user found.
+						// Each membership user found is invited once.
 						foreach (var u in membershipUsers)
 						{
-							NotificationCore.AddNotifications(NotificationResourceEnum.TicketApprovalVoteInvitation, toNotify, ticket, true, true);
+							NotificationCore.AddNotifications(NotificationResourceEnum.TicketApprovalVoteInvitation, u.UserProviderKey, ticket, true, true);
 						}
 					}
 				}

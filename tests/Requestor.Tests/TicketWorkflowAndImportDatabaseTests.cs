@@ -122,6 +122,30 @@ namespace Requestor.Tests
         }
 
         [Fact]
+        public void ApprovalRound_InvitesEachOfItsApproversOnce()
+        {
+            var approvers = new List<string> { NewOperator("approver39a"), NewOperator("approver39b") };
+            var id = NewTicket(NewOperator("requester39"), "New laptop", "<p>For the new colleague</p>");
+            var service = new Service { Name = "Hardware 39" };
+            IoCWorker.Resolve<IServiceRepository>().Insert(service);
+            var ticket = IoCWorker.Resolve<ITicketService>().GetTicket(id);
+            ticket.Service = service;
+            ticket.TicketType = TicketTypeEnum.Change;
+            IoCWorker.Resolve<IUnitOfWork>().SaveChanges();
+            IoCWorker.Resolve<IApprovalService>().InsertApproval(new Approval { Name = "Hardware 39", Changes = true, Testing = true }, new List<int> { service.Id },
+                new ApprovalItemApproving { ApproveMode = ApprovalModeEnum.AtLeastOne }, null, null, null, approvers, null, null);
+            DbContextManager.RemoveCurrentThreadDbContext();
+
+            IoCWorker.Resolve<IApprovalService>().InitiateTicketApprovals(IoCWorker.Resolve<ITicketService>().GetTicket(id), ApprovalStartWorkflowPhaseEnum.Testing);
+            DbContextManager.RemoveCurrentThreadDbContext();
+
+            var invited = IoCWorker.Resolve<INotificationRepository>().Query()
+                .Where(n => n.TicketId == id && n.Resource == NotificationResourceEnum.TicketApprovalVoteInvitation).Select(n => n.ToUserProviderKey).ToList();
+            Assert.Equal(approvers.OrderBy(k => k), invited.OrderBy(k => k));
+            DbContextManager.RemoveCurrentThreadDbContext();
+        }
+
+        [Fact]
         public void MergeTickets_ClosesTheMergedTicket_AndCopiesItsMessagesIntoThePrimary()
         {
             var operatorKey = NewOperator("merger26");
