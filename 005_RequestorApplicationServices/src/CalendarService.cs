@@ -137,17 +137,16 @@ namespace Requestor.Application.Services {
 			Domain.Model.Entities.Calendar calendarTmp = LoadCalendarCache(calendar.Id);
 			CalendarWeekDay calendarWeekDay = calendarTmp.CalendarWeekDays.FirstOrDefault(x => x.DayOfWeek == dayOfWeek);
 
-			// AllDay is checked before holidays, so an all-day working weekday reports working
-			// time even inside a holiday range. Holidays only affect weekdays with interval-based
-			// hours.
+			// Holidays are checked before AllDay, so a holiday is not working time on an all-day
+			// working weekday either.
 			if (calendarWeekDay == null || !calendarWeekDay.WorkingDay) return false;
-			if (calendarWeekDay.WorkingDay && calendarWeekDay.AllDay) return true;
 
 			// Compares the local calendar date, not the UTC one, so a holiday is read in the
 			// calendar's time zone. FromDate and UntilDate are both inclusive.
 			if (calendarTmp.CalendarHolidays.Any(h => h.FromDate <= pointer.Date && pointer.Date <= h.UntilDate)) {
 				return false;
 			}
+			if (calendarWeekDay.WorkingDay && calendarWeekDay.AllDay) return true;
 
 			if (calendarWeekDay.WorkingDay && !calendarWeekDay.AllDay) {
 				// Seconds are dropped, so 09:59:45 local is tested as 09:59.

@@ -76,6 +76,8 @@ namespace Requestor.Tests
             // Friday 2027-01-08 is an all-day working day, Sunday 2027-01-10 is not a working day.
             Assert.True(Service<ICalendarService>().IsWorkingTime(new DateTime(2027, 1, 8, 23, 0, 0, DateTimeKind.Utc), calendar.Id));
             Assert.False(Service<ICalendarService>().IsWorkingTime(new DateTime(2027, 1, 10, 12, 0, 0, DateTimeKind.Utc), calendar.Id));
+            // New Year falls on a Friday: the holiday counts though the day works all day.
+            Assert.False(Service<ICalendarService>().IsWorkingTime(new DateTime(2027, 1, 1, 12, 0, 0, DateTimeKind.Utc), calendar.Id));
         }
 
         [Fact]
