@@ -750,7 +750,7 @@ namespace Requestor.Application.Services
 
             _customerDescriptionRepository.Update(description);
 
-            LastUpdatedRefresh(description.Customer, whoDidItUserProviderKey, actionInterfaceSource);
+            LastUpdatedRefresh(customer, whoDidItUserProviderKey, actionInterfaceSource);
         }
 
         public void DeleteDescription(int id, bool restrictOperatorsAccessToCustomers, string whoDidItUserProviderKey, ActionInterfaceSourceEnum actionInterfaceSource)
