@@ -186,16 +186,18 @@ namespace Requestor.Application.Services
 
         public int AddProductItemToProduct(ProductItem productItem, string creatorProviderKey)
         {
-            // Runs before the insert and is skipped for customer items with no user key.
-            if (!string.IsNullOrEmpty(productItem.UserProviderKey))
-            {
-                MembershipR.RefreshUserByUserProviderKey(productItem.UserProviderKey);
-            }
             productItem.CreatedByUserProviderKey = creatorProviderKey;
             productItem.CreatedUtc = DateTime.UtcNow;
 
             _productItemRepository.Insert(productItem);
             _unitOfWork.SaveChanges();
+
+            // Runs after the save, so the refresh reads the new item, and is skipped for customer
+            // items with no user key.
+            if (!string.IsNullOrEmpty(productItem.UserProviderKey))
+            {
+                MembershipR.RefreshUserByUserProviderKey(productItem.UserProviderKey);
+            }
 
             return productItem.Id;
         }

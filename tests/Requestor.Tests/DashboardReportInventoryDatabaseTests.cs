@@ -244,5 +244,21 @@ namespace Requestor.Tests
             Assert.True((int)facebook.GroupByCount >= 1);
             DbContextManager.RemoveCurrentThreadDbContext();
         }
+
+        [Fact]
+        public void ProductItem_AssignedToAUser_IsInTheUsersRefreshedData()
+        {
+            var owner = MembershipR.CreateUser("productowner44", "Secret-2026db", null, RolesEnum.EndUser, "Pia", "Owner", null, TimeZoneInfo.Utc).User.UserProviderKey;
+            var products = IoCWorker.Resolve<IProductService>();
+            var productId = products.CreateProduct("Docking station", "DS-44", null, null, "fa-laptop", true, null, null, System.Drawing.Imaging.ImageFormat.Png);
+            DbContextManager.RemoveCurrentThreadDbContext();
+            Assert.False(MembershipR.GetUserByUserProviderKey(owner).HasProduct);
+
+            IoCWorker.Resolve<IProductService>().AddProductItemToProduct(new ProductItem { ProductId = productId, UserProviderKey = owner }, owner);
+            DbContextManager.RemoveCurrentThreadDbContext();
+
+            Assert.True(MembershipR.GetUserByUserProviderKey(owner).HasProduct);
+            DbContextManager.RemoveCurrentThreadDbContext();
+        }
     }
 }
