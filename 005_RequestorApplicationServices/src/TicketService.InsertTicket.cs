@@ -398,8 +398,10 @@ namespace Requestor.Application.Services
                                 assignAction = TicketActionEnum.ChangeAssign;
                             }
                             break;
-                        // EndUserTicket reaches this default and throws when a solver key and service
-                        // are given.
+                        // A help-desk ticket has no assign action: it keeps the solver key it was
+                        // created with.
+                        case TicketTypeEnum.EndUserTicket:
+                            break;
                         default:
                             throw new System.Exception("New Ticket - operator assign - model.TicketType - missing case value.");
                     }

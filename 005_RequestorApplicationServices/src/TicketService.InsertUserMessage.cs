@@ -251,7 +251,7 @@ namespace Requestor.Application.Services /* DO NOT CHANGE */
                         {
                             // The ticket's submitter, or any end user or smart user, may complete
                             // the step. Other operators' messages never advance the workflow.
-                            if (submitterKey == ticketUserMessage.Ticket.SubmitterKey || user.IsEndUser || user.IsSmartUser)
+                            if (submitterKey == ticketUserMessage.Ticket.SubmitterKey || (user != null && (user.IsEndUser || user.IsSmartUser)))
                             {
                                 Requestor.Application.Core.Tickets.Workflow.DoAction(ticketUserMessage.TicketId, submitterKey, TicketActionEnum.IncidentComplete, null, actionInterfaceSource);
                             }
@@ -265,7 +265,7 @@ namespace Requestor.Application.Services /* DO NOT CHANGE */
                     {
                         if (ticketUserMessage.Ticket.Service.WfDoServiceRequestCompleteActionBySubmittersMessage || ticketUserMessage.Source == TicketUserMessageSourceEnum.Email)
                         {
-                            if (submitterKey == ticketUserMessage.Ticket.SubmitterKey || user.IsEndUser || user.IsSmartUser)
+                            if (submitterKey == ticketUserMessage.Ticket.SubmitterKey || (user != null && (user.IsEndUser || user.IsSmartUser)))
                             {
                                 Requestor.Application.Core.Tickets.Workflow.DoAction(ticketUserMessage.TicketId, submitterKey, TicketActionEnum.ServiceRequestComplete, null, actionInterfaceSource);
                             }
@@ -279,7 +279,7 @@ namespace Requestor.Application.Services /* DO NOT CHANGE */
                     {
                         if (ticketUserMessage.Ticket.Service.WfDoIncidentCancelPostponementActionBySubmittersMessage)
                         {
-                            if (submitterKey == ticketUserMessage.Ticket.SubmitterKey || user.IsEndUser || user.IsSmartUser)
+                            if (submitterKey == ticketUserMessage.Ticket.SubmitterKey || (user != null && (user.IsEndUser || user.IsSmartUser)))
                             {
                                 Requestor.Application.Core.Tickets.Workflow.DoAction(ticketUserMessage.TicketId, submitterKey, TicketActionEnum.IncidentCancelPostponement, null, actionInterfaceSource);
                             }
@@ -293,7 +293,7 @@ namespace Requestor.Application.Services /* DO NOT CHANGE */
                     {
                         if (ticketUserMessage.Ticket.Service.WfDoServiceRequestCancelPostponementActionBySubmittersMessage)
                         {
-                            if (submitterKey == ticketUserMessage.Ticket.SubmitterKey || user.IsEndUser || user.IsSmartUser)
+                            if (submitterKey == ticketUserMessage.Ticket.SubmitterKey || (user != null && (user.IsEndUser || user.IsSmartUser)))
                             {
                                 Requestor.Application.Core.Tickets.Workflow.DoAction(ticketUserMessage.TicketId, submitterKey, TicketActionEnum.ServiceRequestCancelPostponement, null, actionInterfaceSource);
                             }

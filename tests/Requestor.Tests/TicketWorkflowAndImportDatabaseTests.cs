@@ -52,9 +52,9 @@ namespace Requestor.Tests
         }
 
         // The call Tickets/New makes for an operator filing a help-desk ticket for himself.
-        private static int NewTicket(string operatorKey, string subject, string body)
+        private static int NewTicket(string operatorKey, string subject, string body, int? serviceId = null, string solverKey = null)
         {
-            IoCWorker.Resolve<ITicketService>().InsertTicket(TicketTypeEnum.EndUserTicket, null, null, null, null, null, subject, operatorKey, null, null,
+            IoCWorker.Resolve<ITicketService>().InsertTicket(TicketTypeEnum.EndUserTicket, null, serviceId, null, null, null, subject, operatorKey, null, solverKey,
                 TicketSubmitModeEnum.Standard, operatorKey, null, body, true, TicketSourceEnum.Web, new List<Requestor.Domain.Model.DataTypes.Attachment>(), null, null, null, null, null,
                 new List<CustomFieldInTicket>(), new List<CustomFormFieldDataTicket>(), null, null, false, null, new List<ConfigurationItem>(), new List<TicketPriority>(), null, null,
                 false, null, new string[] { null }, null, null, null, null, ActionInterfaceSourceEnum.Web, null, out _, out var ticketId);
@@ -89,6 +89,44 @@ namespace Requestor.Tests
             ticket = IoCWorker.Resolve<ITicketService>().GetTicket(id);
             Assert.Equal(TicketStateEnum.TicketClosed, ticket.TicketState);
             Assert.True(ticket.Closed);
+            DbContextManager.RemoveCurrentThreadDbContext();
+
+            // Filed with a service and "close immediately", Tickets/New passes the operator as solver, then closes it.
+            var service = new Service { Name = "Scanners" };
+            IoCWorker.Resolve<IServiceRepository>().Insert(service);
+            IoCWorker.Resolve<IUnitOfWork>().SaveChanges();
+            id = NewTicket(operatorKey, "Scanner offline again", "<p>Still no scans</p>", service.Id, operatorKey);
+            IoCWorker.Resolve<ITicketService>().CloseTicket(id, operatorKey, ActionInterfaceSourceEnum.Web);
+            DbContextManager.RemoveCurrentThreadDbContext();
+
+            ticket = IoCWorker.Resolve<ITicketService>().GetTicket(id);
+            Assert.Equal(operatorKey, ticket.SolverKey);
+            Assert.True(ticket.Closed);
+            DbContextManager.RemoveCurrentThreadDbContext();
+        }
+
+        [Fact]
+        public void UserMessage_OnAWaitingTicketFromAnAuthorWithoutAnAccount_IsStoredAndLeavesTheTicketWaiting()
+        {
+            var operatorKey = NewOperator("waiting46");
+            var service = new Service { Name = "Plotters" };
+            IoCWorker.Resolve<IServiceRepository>().Insert(service);
+            IoCWorker.Resolve<IUnitOfWork>().SaveChanges();
+            var id = NewTicket(operatorKey, "Plotter waits for paper", "<p>No paper</p>", service.Id);
+            var suspended = IoCWorker.Resolve<ITicketRepository>().Get(id);
+            suspended.TicketType = TicketTypeEnum.Incident;
+            suspended.TicketState = TicketStateEnum.IncidentSuspended;
+            IoCWorker.Resolve<IUnitOfWork>().SaveChanges();
+            DbContextManager.RemoveCurrentThreadDbContext();
+
+            // A mailed answer whose author's key names no account.
+            var messageId = IoCWorker.Resolve<ITicketService>().InsertUserMessage(id, "no-account-46", "Paper Supplier", null, null, "Re: paper", "Paper is on its way", null, false,
+                false, false, false, false, TicketUserMessageSourceEnum.Email, null, null, null, null, null, null, null, ActionInterfaceSourceEnum.Email);
+            DbContextManager.RemoveCurrentThreadDbContext();
+
+            var ticket = IoCWorker.Resolve<ITicketService>().GetTicket(id);
+            Assert.Equal(TicketStateEnum.IncidentSuspended, ticket.TicketState);
+            Assert.Contains(ticket.TicketMessages.OfType<TicketUserMessage>(), m => m.Id == messageId && m.Body.Contains("Paper is on its way"));
             DbContextManager.RemoveCurrentThreadDbContext();
         }
 
