@@ -63,6 +63,45 @@ namespace Requestor.Tests
         }
 
         [Fact]
+        public void Migrations_RollBackPastEmailNotificationLanguageServiceAndAddServiceLayout()
+        {
+            // A database of its own, brought up to EmailNotificationLanguage_Service and rolled back to before AddServiceLayout.
+            var connectionString = new NpgsqlConnectionStringBuilder(System.Configuration.ConfigurationManager.ConnectionStrings["Requestor.Infrastructure.Repository.EF.RequestorDBContext"].ConnectionString);
+            connectionString.Database += "_rollback";
+            using (var server = new NpgsqlConnection(new NpgsqlConnectionStringBuilder(connectionString.ConnectionString) { Database = "postgres", Pooling = false }.ConnectionString))
+            {
+                server.Open();
+                using (var drop = new NpgsqlCommand("DROP DATABASE IF EXISTS \"" + connectionString.Database + "\"", server))
+                    drop.ExecuteNonQuery();
+            }
+            var migrator = new DbMigrator(new DbMigrationsConfiguration<RequestorDBContext>
+            {
+                MigrationsAssembly = typeof(RequestorDBContext).Assembly,
+                MigrationsNamespace = "Requestor.Infrastructure.Repository.EF.Migrations",
+                ContextKey = "Requestor.Infrastructure.Repository.EF.Migrations.Configuration",
+                TargetDatabase = new System.Data.Entity.Infrastructure.DbConnectionInfo(connectionString.ConnectionString, "Npgsql"),
+            });
+            migrator.Update("201506021052129_EmailNotificationLanguage_Service");
+            Func<string, string> constraints = table =>
+            {
+                using (var connection = new NpgsqlConnection(connectionString.ConnectionString))
+                using (var query = new NpgsqlCommand("SELECT string_agg(pg_get_constraintdef(oid), '; ') FROM pg_constraint WHERE conrelid = @table::regclass", connection))
+                {
+                    connection.Open();
+                    query.Parameters.AddWithValue("table", table);
+                    return query.ExecuteScalar() as string;
+                }
+            };
+
+            // Each rollback gives the tables back their keys of before.
+            migrator.Update("201505281049132_MobileDeviceGeneralNotificationTypes");
+            Assert.Contains("PRIMARY KEY (\"NotificationResourceValue\", \"LanguageValue\")", constraints("dbo.\"EmailNotificationLanguages\""));
+            migrator.Update("201412081453090_TicketSchedulerUpdate1");
+            Assert.Equal("201412081453090_TicketSchedulerUpdate1", migrator.GetDatabaseMigrations().Max());
+            Assert.Contains("FOREIGN KEY (\"ServiceId\") REFERENCES dbo.\"Services\"(\"Id\") ON DELETE CASCADE", constraints("dbo.\"CustomFormServices\""));
+        }
+
+        [Fact]
         public void TicketRepository_SavesATicketAndReadsItBack()
         {
             var tickets = IoCWorker.Resolve<ITicketRepository>();

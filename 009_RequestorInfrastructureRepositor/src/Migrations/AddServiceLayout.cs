@@ -40,8 +40,8 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations
             DropForeignKey("dbo.CustomFormServiceLayouts", "ServiceId", "dbo.ServiceLayouts");
             DropIndex("dbo.ServiceLayouts", new[] { "ServiceId" });
             DropTable("dbo.ServiceLayouts");
-            AddForeignKey("dbo.CustomFormServices", "ServiceId", "dbo.Services", "Id", cascadeDelete: true);
             RenameTable(name: "dbo.CustomFormServiceLayouts", newName: "CustomFormServices");
+            AddForeignKey("dbo.CustomFormServices", "ServiceId", "dbo.Services", "Id", cascadeDelete: true);
         }
     }
 }

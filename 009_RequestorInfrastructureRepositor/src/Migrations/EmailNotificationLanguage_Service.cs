@@ -45,9 +45,9 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations
             DropColumn("dbo.EmailNotificationLanguages", "ServiceId");
             DropColumn("dbo.EmailNotificationLanguages", "Id");
             AddPrimaryKey("dbo.EmailNotifications", "NotificationResourceValue");
-            AddPrimaryKey("dbo.EmailNotificationLanguages", new[] { "NotificationResourceValue", "LanguageValue" });
             DropIndex("dbo.EmailNotificationLanguages", "IX_NotificationResource");
             RenameColumn(table: "dbo.EmailNotificationLanguages", name: "NotificationResource", newName: "NotificationResourceValue");
+            AddPrimaryKey("dbo.EmailNotificationLanguages", new[] { "NotificationResourceValue", "LanguageValue" });
             // Re-added only after the rename has freed this column name.
             AddColumn("dbo.EmailNotificationLanguages", "NotificationResource", c => c.Int(nullable: false));
             AddForeignKey("dbo.EmailNotificationLanguages", "NotificationResourceValue", "dbo.EmailNotifications", "NotificationResourceValue", cascadeDelete: true);
