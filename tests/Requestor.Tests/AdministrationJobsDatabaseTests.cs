@@ -127,6 +127,32 @@ namespace Requestor.Tests
         }
 
         [Fact]
+        public void AutomationEvents_AWebhookSentByPostKeepsItsBodyAndContentType()
+        {
+            var controller = IoCWorker.Resolve<AutomationEventsController>();
+            controller.New(new AutomationEventModel
+            {
+                Name = "Tell the CRM",
+                SelectedEvents = new[] { Requestor.Domain.Model.Enumerations.AutomationEventSourceEnum.CreateNewTicket },
+                Actions = new List<AutomationEventActionModel> { new AutomationEventActionModel
+                {
+                    AutomationEventAction = Requestor.Domain.Model.Enumerations.AutomationEventActionEnum.SendWebhook,
+                    UrlValue = "http://crm.local/hook",
+                    RequestFormatMethod = (int)Requestor.Domain.Model.Enumerations.FormMethodEnum.Post,
+                    RequestContentType = (int)Requestor.Domain.Model.Enumerations.ContentTypeEnum.Json,
+                    TextValue = "{\"subject\":\"new ticket\"}"
+                } }
+            });
+            DbContextManager.RemoveCurrentThreadDbContext();
+
+            var action = IoCWorker.Resolve<IAutomationEventService>().GetAll().Single(a => a.Name == "Tell the CRM").Actions.Single();
+            Assert.Equal(Requestor.Domain.Model.Enumerations.FormMethodEnum.Post, action.FormMethod);
+            Assert.Equal("{\"subject\":\"new ticket\"}", action.Text);
+            Assert.Equal(Requestor.Domain.Model.Enumerations.ContentTypeEnum.Json, action.ContentType);
+            DbContextManager.RemoveCurrentThreadDbContext();
+        }
+
+        [Fact]
         public void ImportXml_StoresTheAdministrationRowsOfAnXmlFile()
         {
             var saved = RequestorConfig.loadedConfig;

@@ -286,9 +286,9 @@ namespace RequestorWebMVC.Areas.Admin.Models
                         Password = automationEventActionModel.Password,
                         Authentication = automationEventActionModel.Authentication,
                         Url = automationEventActionModel.UrlValue,
-                        Text = (FormMethodEnum?)automationEventActionModel.RequestFormatMethod == FormMethodEnum.Get ? automationEventActionModel.TextValue : "",
+                        Text = (FormMethodEnum?)automationEventActionModel.RequestFormatMethod == FormMethodEnum.Post ? automationEventActionModel.TextValue : "",
                         FormMethod = (FormMethodEnum?)automationEventActionModel.RequestFormatMethod,
-                        ContentType = (FormMethodEnum?)automationEventActionModel.RequestFormatMethod == FormMethodEnum.Get ? (ContentTypeEnum?)automationEventActionModel.RequestContentType : null,
+                        ContentType = (FormMethodEnum?)automationEventActionModel.RequestFormatMethod == FormMethodEnum.Post ? (ContentTypeEnum?)automationEventActionModel.RequestContentType : null,
                         DenyIfApi = automationEventActionModel.DenyIfApi
                     };
 
