@@ -184,6 +184,43 @@ namespace Requestor.Tests
         }
 
         [Fact]
+        public void NewTicket_ThroughAPortalItemTakesItsServiceWhenTheFormChoseNone()
+        {
+            var operatorKey = NewOperator("portalfiler26");
+            var service = IoCWorker.Resolve<IServiceService>().Create(null, null, false, false, false, "Laptops", null);
+            var portals = IoCWorker.Resolve<IPortalService>();
+            var portalId = portals.InsertPortal("Self-service", null, "#000000", new List<LanguageEnum>());
+            portals.AddPortalItem("Broken laptop", null, TicketTypeEnum.Incident, service.Id, portalId, "#000000", null, null, null, null, null);
+            var portalItemId = IoCWorker.Resolve<IPortalItemRepository>().Query().Single(p => p.PortalId == portalId).Id;
+            DbContextManager.RemoveCurrentThreadDbContext();
+
+            DashboardReportInventoryDatabaseTests.SignIn("portalfiler26", operatorKey);
+            try
+            {
+                var controller = IoCWorker.Resolve<RequestorWebMVC.Controllers.TicketsController>();
+                var http = new Moq.Mock<HttpContextBase>();
+                http.Setup(h => h.Request.Browser.IsMobileDevice).Returns(false);
+                controller.ControllerContext = new System.Web.Mvc.ControllerContext(http.Object, new System.Web.Routing.RouteData(), controller);
+                var result = (System.Web.Mvc.RedirectToRouteResult)controller.New(new RequestorWebMVC.Models.NewTicketModel
+                {
+                    TicketType = TicketTypeEnum.Incident, HiddenPortalItemId = portalItemId, Subject = "Laptop does not start",
+                    MessageHidden = "<p>Black screen</p>", SubmitterKey = operatorKey
+                }, null);
+                Assert.NotEqual("New", result.RouteValues["action"]);
+            }
+            finally
+            {
+                DashboardReportInventoryDatabaseTests.SignOut();
+            }
+            DbContextManager.RemoveCurrentThreadDbContext();
+
+            var ticket = IoCWorker.Resolve<ITicketRepository>().Query().Single(t => t.Subject == "Laptop does not start");
+            Assert.Equal(service.Id, ticket.ServiceId);
+            Assert.Equal(portalItemId, ticket.PortalItemId);
+            DbContextManager.RemoveCurrentThreadDbContext();
+        }
+
+        [Fact]
         public void MergeTickets_ClosesTheMergedTicket_AndCopiesItsMessagesIntoThePrimary()
         {
             var operatorKey = NewOperator("merger26");

@@ -128,7 +128,7 @@ namespace RequestorWebMVC.Controllers
             // a portal item supplies one further down.
             if (model.TicketType == TicketTypeEnum.EndUserTicket)
                 ModelState.Remove("ServiceId");
-            else if (!model.ServiceId.HasValue)
+            else if (!model.ServiceId.HasValue && model.HiddenPortalItemId == null)
                 ModelState.AddModelError("", ControllerResources.TicketsController.ServiceRequired);
 
             if (model.Categories != null)
@@ -160,6 +160,7 @@ namespace RequestorWebMVC.Controllers
                 if (portalItem != null)
                 {
                     model.ServiceId = portalItem.ServiceId;
+                    ModelState.Remove("ServiceId");
                 }
             }
 
