@@ -161,6 +161,7 @@ namespace RequestorWebMVC.Models
                 if (cffad.customFormFieldDataTicket != null 
                     && !(cffad.customFormFieldDataTicket.DecimalValue == null && 
                          cffad.customFormFieldDataTicket.IntegerValue == null &&
+                         cffad.customFormFieldDataTicket.DateValue == null &&
                          cffad.customFormFieldDataTicket.SelectedCustomFormFieldItemId == null &&
                          cffad.customFormFieldDataTicket.TextBoxValue == null &&
                          cffad.customFormFieldDataTicket.CheckBoxValue == null &&
