@@ -4,6 +4,7 @@ using System.Linq;
 using System.Threading;
 using Microsoft.AspNet.Identity;
 using Requestor.Application.Core.Chat;
+using Requestor.Application.Core.Config;
 using Requestor.Application.Core.Roles;
 using Requestor.Application.Core.Users;
 using Requestor.Application.Interfaces;
@@ -162,6 +163,48 @@ namespace Requestor.Tests
             Assert.Equal(new[] { ticketId }, calls.GetRelatedTickets(uniqueId).Select(r => r.TicketId).ToArray());
             Assert.Contains(calls.GetCallSessionsAsQueryable(ticketId), r => r.CallSessionId == uniqueId);
             Assert.Equal("+420123456789", calls.GetCallSession(uniqueId).From);
+        }
+
+        [Fact]
+        public void Call_TheOperatorsNumberDecimalAndDateFieldsAreSaved()
+        {
+            if (RequestorConfig.loadedConfig == null)
+                RequestorConfig.loadedConfig = new RequestorConfig();
+            DashboardReportInventoryDatabaseTests.SetUpAccounts();
+            var operatorKey = MembershipR.CreateUser("calloperator", "Secret-2026cf", null, RolesEnum.Operator, "Carl", "Fields", null, TimeZoneInfo.Utc).User.UserProviderKey;
+            var calls = IoCWorker.Resolve<ICallService>();
+            var numberField = calls.AddCallFieldType(Requestor.Domain.Enumerations.CustomFieldTypeEnum.Numeric, 0, "Order number");
+            var decimalField = calls.AddCallFieldType(Requestor.Domain.Enumerations.CustomFieldTypeEnum.Decimal, 1, "Amount");
+            var dateField = calls.AddCallFieldType(Requestor.Domain.Enumerations.CustomFieldTypeEnum.Date, 2, "Delivery date");
+            var uniqueId = "pbx-" + Guid.NewGuid().ToString("N");
+            calls.InsertRingingInfoOfSession(uniqueId, "+420987654321", null, DateTime.UtcNow, true);
+            DbContextManager.RemoveCurrentThreadDbContext();
+
+            DashboardReportInventoryDatabaseTests.SignIn("calloperator", operatorKey);
+            try
+            {
+                IoCWorker.Resolve<CallController>().SaveCallFields(new RequestorWebMVC.Models.CallDetailModel
+                {
+                    CallSessionId = uniqueId,
+                    CallFields = new List<RequestorWebMVC.Models.CallFieldDataModel>
+                    {
+                        new RequestorWebMVC.Models.CallFieldDataModel { Id = numberField, LongValue = 4711 },
+                        new RequestorWebMVC.Models.CallFieldDataModel { Id = decimalField, StringValue = 12.5.ToString() },
+                        new RequestorWebMVC.Models.CallFieldDataModel { Id = dateField, DateValue = new DateTime(2026, 3, 4) },
+                    }
+                });
+            }
+            finally
+            {
+                DashboardReportInventoryDatabaseTests.SignOut();
+            }
+            DbContextManager.RemoveCurrentThreadDbContext();
+
+            var stored = IoCWorker.Resolve<ICallService>().GetCallSession(uniqueId).CallFieldData.ToDictionary(d => d.CallFieldId, d => d.TextBoxValue);
+            Assert.Equal("4711", stored[numberField]);
+            Assert.Equal(12.5.ToString(), stored[decimalField]);
+            Assert.Equal(new DateTime(2026, 3, 4).ToShortDateString(), stored[dateField]);
+            DbContextManager.RemoveCurrentThreadDbContext();
         }
     }
 }

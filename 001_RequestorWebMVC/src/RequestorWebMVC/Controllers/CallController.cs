@@ -125,7 +125,8 @@ namespace RequestorWebMVC.Controllers
 					CallFieldId = sl.Id,
 					CallSessionUniqueId = model.CallSessionId,
 					CheckBoxValue = sl.BoolValue,
-					TextBoxValue = sl.StringValue,
+					// Number, decimal and date values are stored as text: the entity has no columns of their own.
+					TextBoxValue = sl.StringValue ?? sl.LongValue?.ToString() ?? sl.DoubleValue?.ToString() ?? sl.DateValue?.ToShortDateString(),
 					CallFieldItemId = sl.SelectedItem
 				}).ToList());
 			}
