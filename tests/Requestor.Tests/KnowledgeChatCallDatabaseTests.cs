@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
+using System.Web;
+using Moq;
 using Microsoft.AspNet.Identity;
 using Requestor.Application.Core.Chat;
 using Requestor.Application.Core.Config;
@@ -15,6 +17,7 @@ using Requestor.Domain.Repository;
 using Requestor.Infrastructure.Repository.EF;
 using Requestor.IoC;
 using RequestorWebMVC.Controllers;
+using RequestorWebMVC.Views.Chat;
 using Xunit;
 
 namespace Requestor.Tests
@@ -147,6 +150,32 @@ namespace Requestor.Tests
             {
                 UserManagers.StorageManagerList = savedManagers;
             }
+        }
+
+        [Fact]
+        public void Chat_EachProfileGetsTheOpeningHoursOfItsOwnCalendar()
+        {
+            var chatService = IoCWorker.Resolve<IChatService>();
+            var calendarService = IoCWorker.Resolve<ICalendarService>();
+            var calendar = new Calendar { Name = "Closed today", Color = "#FF9900", TimeZone = TimeZoneInfo.Utc };
+            calendarService.Insert(calendar);
+            IoCWorker.Resolve<IUnitOfWork>().SaveChanges();
+            // Every day but today is an all-day working day: the chat is closed now and opens at midnight.
+            for (var day = 0; day < 7; day++)
+                calendarService.SetCalendarWeekDay(calendar.Id, day, day != (int)DateTime.UtcNow.DayOfWeek, true, null);
+            IoCWorker.Resolve<IUnitOfWork>().SaveChanges();
+            var withoutCalendar = chatService.SaveCalendar(true, 0, false, "Chat without calendar", null, false);
+            var closedToday = chatService.SaveCalendar(true, 0, false, "Chat closed today", calendar.Id, true);
+            DbContextManager.RemoveCurrentThreadDbContext();
+
+            var request = new Mock<HttpRequestBase>();
+            request.Setup(r => r.UserLanguages).Returns(new[] { "en" });
+            chatService = IoCWorker.Resolve<IChatService>();
+            calendarService = IoCWorker.Resolve<ICalendarService>();
+            // Asked within the same minute, one after the other.
+            Assert.Null(ChatHelp.GetTextsByUserLanguage(request.Object, chatService.Get(withoutCalendar.Id), chatService, calendarService).OpeningHoursInfo);
+            Assert.Equal("Opening hours info", ChatHelp.GetTextsByUserLanguage(request.Object, chatService.Get(closedToday.Id), chatService, calendarService).OpeningHoursInfo);
+            DbContextManager.RemoveCurrentThreadDbContext();
         }
 
         [Fact]

@@ -135,18 +135,20 @@ namespace RequestorWebMVC.Views.Chat {
         private static readonly object _latestOpeningHoursInfoLock = new object();
         private static DateTime _latestOpeningHoursInfoDate = DateTime.MinValue;
         private static string _latestOpeningHoursInfoValue = null;
+        private static string _latestOpeningHoursInfoKey = null;
         /// <summary>
-        /// Result is cached for one minute in static fields shared by all profiles and callers, so
-        /// within that minute chatProfile and originalText do not affect the value returned.
+        /// The latest result is cached for one minute in static fields and reused only for the
+        /// same profile, original text and culture.
         /// Returns null when calendar info is off, there is no calendar, chat is open now, or no
         /// opening is found.
         /// </summary>
         private static string GetFilledOpeningHoursInfoText(ChatProfile chatProfile, ICalendarService calendarService, string originalText) {
             var nowDateTime = DateTime.UtcNow;
+            var cacheKey = chatProfile.Id + "|" + System.Globalization.CultureInfo.CurrentCulture.Name + "|" + originalText;
             lock(_latestOpeningHoursInfoLock) {
                 // The lock only guards reading the cache; concurrent callers may both recompute
                 // after it expires.
-                if(nowDateTime < _latestOpeningHoursInfoDate)
+                if(nowDateTime < _latestOpeningHoursInfoDate && cacheKey == _latestOpeningHoursInfoKey)
                     return _latestOpeningHoursInfoValue;
             }
             string returnValue = null;
@@ -205,6 +207,7 @@ namespace RequestorWebMVC.Views.Chat {
                 // The cache expires one minute after this computation, whatever the outcome.
                 _latestOpeningHoursInfoDate = nowDateTime.AddMinutes(1);
                 _latestOpeningHoursInfoValue = returnValue;
+                _latestOpeningHoursInfoKey = cacheKey;
             }
             return returnValue;
         }
