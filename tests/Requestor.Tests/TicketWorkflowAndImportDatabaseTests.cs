@@ -115,6 +115,7 @@ namespace Requestor.Tests
             var id = NewTicket(operatorKey, "Plotter waits for paper", "<p>No paper</p>", service.Id);
             var suspended = IoCWorker.Resolve<ITicketRepository>().Get(id);
             suspended.TicketType = TicketTypeEnum.Incident;
+            suspended.TicketTypeIdREF = IoCWorker.Resolve<ITicketCounterRepository>().GetNewCounter(TicketTypeEnum.Incident);
             suspended.TicketState = TicketStateEnum.IncidentSuspended;
             IoCWorker.Resolve<IUnitOfWork>().SaveChanges();
             DbContextManager.RemoveCurrentThreadDbContext();
@@ -140,7 +141,7 @@ namespace Requestor.Tests
             Assert.True(requester.Succeeded, requester.Error);
             var service = new Service { Name = "Mailbox gone" };
             IoCWorker.Resolve<IServiceRepository>().Insert(service);
-            Func<TicketTypeEnum, TicketStateEnum, Ticket> emailTicket = (type, state) => new Ticket { Subject = "Printer on fire", TicketType = type, TicketState = state, TicketSource = TicketSourceEnum.Email,
+            Func<TicketTypeEnum, TicketStateEnum, Ticket> emailTicket = (type, state) => new Ticket { Subject = "Printer on fire", TicketType = type, TicketTypeIdREF = IoCWorker.Resolve<ITicketCounterRepository>().GetNewCounter(type), TicketState = state, TicketSource = TicketSourceEnum.Email,
                 EmailBehavior = true, Service = service, SubmitterKey = requester.User.UserProviderKey, SolverKey = solverKey, CreatedUTC = DateTime.UtcNow };
             var incident = emailTicket(TicketTypeEnum.Incident, TicketStateEnum.IncidentAnalyzed);
             var request = emailTicket(TicketTypeEnum.ServiceRequest, TicketStateEnum.ServiceRequestAnalyzed);
@@ -169,6 +170,7 @@ namespace Requestor.Tests
             var ticket = IoCWorker.Resolve<ITicketService>().GetTicket(id);
             ticket.Service = service;
             ticket.TicketType = TicketTypeEnum.Change;
+            ticket.TicketTypeIdREF = IoCWorker.Resolve<ITicketCounterRepository>().GetNewCounter(TicketTypeEnum.Change);
             IoCWorker.Resolve<IUnitOfWork>().SaveChanges();
             IoCWorker.Resolve<IApprovalService>().InsertApproval(new Approval { Name = "Hardware 39", Changes = true, Testing = true }, new List<int> { service.Id },
                 new ApprovalItemApproving { ApproveMode = ApprovalModeEnum.AtLeastOne }, null, null, null, approvers, null, null);
