@@ -37,8 +37,6 @@ namespace Requestor.Tests
     {
         public DashboardReportInventoryDatabaseTests()
         {
-            if (RequestorConfig.loadedConfig == null)
-                RequestorConfig.loadedConfig = new RequestorConfig();
             SetUpAccounts();
         }
 
@@ -48,10 +46,12 @@ namespace Requestor.Tests
         }
 
         /// <summary>
-        /// As PeopleJobsDatabaseTests: the log outside a site, the database's accounts and the program's role provider.
+        /// As PeopleJobsDatabaseTests: the program's settings, the log outside a site, the database's accounts and the program's role provider.
         /// </summary>
         internal static void SetUpAccounts()
         {
+            if (RequestorConfig.loadedConfig == null)
+                RequestorConfig.loadedConfig = new RequestorConfig();
             HttpContext.Current = new HttpContext(new HttpRequest("", "http://localhost/", ""), new HttpResponse(new StringWriter()));
             RuntimeHelpers.RunClassConstructor(typeof(Logs).TypeHandle);
             HttpContext.Current = null;

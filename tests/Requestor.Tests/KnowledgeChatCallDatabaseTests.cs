@@ -6,7 +6,6 @@ using System.Web;
 using Moq;
 using Microsoft.AspNet.Identity;
 using Requestor.Application.Core.Chat;
-using Requestor.Application.Core.Config;
 using Requestor.Application.Core.Roles;
 using Requestor.Application.Core.Users;
 using Requestor.Application.Interfaces;
@@ -65,8 +64,6 @@ namespace Requestor.Tests
         [Fact]
         public void Documents_AFolderWithoutTheUsersRuleIsNeitherListedNorDeleted()
         {
-            if (Requestor.Application.Core.Config.RequestorConfig.loadedConfig == null)
-                Requestor.Application.Core.Config.RequestorConfig.loadedConfig = new Requestor.Application.Core.Config.RequestorConfig();
             DashboardReportInventoryDatabaseTests.SetUpAccounts();
             var reader = MembershipR.CreateUser("docreader", "Secret-2026dr", null, RolesEnum.EndUser, "Dora", "Reader", null, TimeZoneInfo.Utc).User.UserProviderKey;
             var documents = IoCWorker.Resolve<IDocumentService>();
@@ -197,8 +194,6 @@ namespace Requestor.Tests
         [Fact]
         public void Call_TheOperatorsNumberDecimalAndDateFieldsAreSaved()
         {
-            if (RequestorConfig.loadedConfig == null)
-                RequestorConfig.loadedConfig = new RequestorConfig();
             DashboardReportInventoryDatabaseTests.SetUpAccounts();
             var operatorKey = MembershipR.CreateUser("calloperator", "Secret-2026cf", null, RolesEnum.Operator, "Carl", "Fields", null, TimeZoneInfo.Utc).User.UserProviderKey;
             var calls = IoCWorker.Resolve<ICallService>();
