@@ -124,6 +124,26 @@ namespace Requestor.Tests
             Assert.Contains(IoCWorker.Resolve<IEmailQueueService>().GetEmailsToSend(), x => x.Id == item.Id);
         }
 
+        [Fact]
+        public void EmailQueueGrid_SearchesTheRecipientsColumn()
+        {
+            string to = "grid-" + Guid.NewGuid().ToString("N") + "@localhost";
+            IoCWorker.Resolve<IEmailQueueService>().Insert("Queued for the grid", "Body", false, to, "Grid");
+            DashboardReportInventoryDatabaseTests.SetUpAccounts();
+            DashboardReportInventoryDatabaseTests.SignIn("queueadmin", MembershipR.CreateUser("queueadmin", "Secret-2026qa", null, RolesEnum.Administrator, "Quinn", "Queue", null, TimeZoneInfo.Utc).User.UserProviderKey);
+            try
+            {
+                // The grid's toolbar names the row's column (ToAddresses), not the queue's (EmailsTo).
+                var data = IoCWorker.Resolve<RequestorWebMVC.Areas.Admin.Controllers.SmtpServersController>().SmtpEmailQueue(new RequestorWebMVC.Models.Shared.JqGridViewModel { page = 1, rows = 10, sidx = "Id", sord = "asc", _search = true,
+                    filters = "{\"groupOp\":\"AND\",\"rules\":[{\"field\":\"ToAddresses\",\"op\":\"eq\",\"data\":\"" + to + "\"}]}" }).Data;
+                Assert.Equal(1, (int)data.GetType().GetProperty("records").GetValue(data));
+            }
+            finally
+            {
+                DashboardReportInventoryDatabaseTests.SignOut();
+            }
+        }
+
         private static void Deliver(string from, string to, string subject, string body)
         {
             using (var smtp = new System.Net.Mail.SmtpClient("127.0.0.1", SmtpPort))

@@ -455,7 +455,12 @@ namespace RequestorWebMVC.Areas.Admin.Controllers
             //Filtering
             if (model._search)
             {
-                var whereCondition = new JqGridFiltersHelper(model.filters).GetWhereCondition<GridSmtpEmailQueueRow>();
+                // The grid names its columns as GridSmtpEmailQueueRow does; the query runs on EmailQueueItem.
+                var filter = new System.Web.Script.Serialization.JavaScriptSerializer().Deserialize<JqGridFiltersHelper.FilterModel>(model.filters);
+                var entityFields = new Dictionary<string, string> { { "From", "FromAddress" }, { "ToAddresses", "EmailsTo" }, { "Error", "LastErrorMessage" }, { "ErrorCode", "LastErrorSmtpStatusCode" } };
+                foreach (var rule in filter?.rules ?? new List<JqGridFiltersHelper.RuleModel>())
+                    rule.field = rule.field != null && entityFields.ContainsKey(rule.field) ? entityFields[rule.field] : rule.field;
+                var whereCondition = new JqGridFiltersHelper(new System.Web.Script.Serialization.JavaScriptSerializer().Serialize(filter)).GetWhereCondition<EmailQueueItem>();
                 emailQueueQuery = emailQueueQuery.Where(whereCondition);
             }
 
