@@ -90,6 +90,47 @@ namespace Requestor.Tests
         }
 
         [Fact]
+        public void CustomFieldsManager_AListFieldSavedWithoutValuesLosesItsItems()
+        {
+            var name = "Colour " + Guid.NewGuid().ToString("N");
+            var type = (int)InventoryFieldTypeEnum.DropDown;
+            IoCWorker.Resolve<CustomFieldsManagerController>().New(new CustomFieldModel { Name = name, Type = type, Values = new List<ValueModel> { new ValueModel { Title = "Red" } } });
+            DbContextManager.RemoveCurrentThreadDbContext();
+            var id = IoCWorker.Resolve<IInventoryService>().GetInventoryFields().Single(f => f.Name == name).Id;
+
+            // Every value removed: the form posts no Values.
+            IoCWorker.Resolve<CustomFieldsManagerController>().Edit(new CustomFieldModel { Id = id, Name = name, Type = type });
+            DbContextManager.RemoveCurrentThreadDbContext();
+
+            Assert.Empty(IoCWorker.Resolve<IInventoryService>().GetInventoryField(id).Items);
+            DbContextManager.RemoveCurrentThreadDbContext();
+        }
+
+        [Fact]
+        public void CategoryEdit_KeepsTheNewOrderOfSharedFieldsAndEmptiesAList()
+        {
+            var inventory = IoCWorker.Resolve<IInventoryService>();
+            var category = new InventoryCategory { Name = "Phones", CategoryType = InventoryCategoryAndFieldTypeEnum.Manual, CreatedUTC = DateTime.UtcNow, LastUpdatedAtUTC = DateTime.UtcNow,
+                Fields = new[] { "IMEI", "Carrier", "Colour" }.Select((n, i) => new InventoryCategoryRelationInventoryField { Index = i, Field = new InventoryField { Name = n, Shared = i < 2,
+                    Type = i < 2 ? InventoryFieldTypeEnum.Text : InventoryFieldTypeEnum.DropDown, FieldType = InventoryCategoryAndFieldTypeEnum.Manual, Items = i < 2 ? null : new List<InventoryFieldItem> { new InventoryFieldItem { Value = "Red" } } } }).ToList() };
+            inventory.InsertCategory(category);
+            IoCWorker.Resolve<IUnitOfWork>().SaveChanges();
+            DbContextManager.RemoveCurrentThreadDbContext();
+
+            var model = (InventoryCategoryModel)((ViewResult)IoCWorker.Resolve<InventoryAdministrationController>().Edit(category.Id)).Model;
+            model.CustomFields.Reverse();
+            model.CustomFields[0].Values = null; // the list's every value removed
+            DbContextManager.RemoveCurrentThreadDbContext();
+            IoCWorker.Resolve<InventoryAdministrationController>().Edit(model);
+            DbContextManager.RemoveCurrentThreadDbContext();
+
+            var stored = IoCWorker.Resolve<IInventoryService>().Get(category.Id).Fields.OrderBy(f => f.Index).Select(f => f.Field).ToList();
+            Assert.Equal(new[] { "Colour", "Carrier", "IMEI" }, stored.Select(f => f.Name));
+            Assert.Empty(stored[0].Items);
+            DbContextManager.RemoveCurrentThreadDbContext();
+        }
+
+        [Fact]
         public void Export_EachCategoryOfANestedCategoryPostsItsOwnColumns()
         {
             // Computers > Laptops > Ultrabooks, one field each; the export form of Ultrabooks lists all three categories.

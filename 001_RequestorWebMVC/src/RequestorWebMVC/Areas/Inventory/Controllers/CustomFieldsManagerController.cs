@@ -115,6 +115,11 @@ namespace RequestorWebMVC.Areas.Inventory.Controllers
                     }
                 }
             }
+            else
+            {
+                // No values posted, or no longer a list: the stored values go.
+                inventoryField.Items.ToList().ForEach(r => _inventoryService.DeleteFieldItem(r.Id));
+            }
             _inventoryService.EditField(inventoryField);
             _unitOfWork.SaveChanges();
 

@@ -328,6 +328,7 @@ namespace RequestorWebMVC.Areas.Inventory.Controllers
                         if (field.TypeField == TypeEnum.Custom)
                         {
                             relation.Field.Required = field.Required;
+                            relation.Index = index;
                         }
                         else
                         {
@@ -338,14 +339,14 @@ namespace RequestorWebMVC.Areas.Inventory.Controllers
                             if (field.TypeField == TypeEnum.DropDown)
                             {
                                 int i = 0;
-                                relation.Field.Items.Where(wh => !field.Values.Any(an => an.Id == wh.Id))
+                                relation.Field.Items.Where(wh => field.Values == null || !field.Values.Any(an => an.Id == wh.Id))
                                     .ToList()
                                     .ForEach(r =>
                                     {
                                         _inventoryService.DeleteItem(r.Id);
                                     });
 
-                                foreach (var value in field.Values)
+                                foreach (var value in field.Values ?? new System.Collections.Generic.List<Items>())
                                 {
                                     if (value.Id == 0)
                                     {
