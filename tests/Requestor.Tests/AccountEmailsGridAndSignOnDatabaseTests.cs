@@ -103,6 +103,31 @@ namespace Requestor.Tests
         }
 
         [Fact]
+        public void RegisterUser_TheFormOpensWithTheRoleFieldHidden()
+        {
+            Action<bool> showRole = show =>
+            {
+                IoCWorker.Resolve<IUserFieldRepository>().Query().Single(f => f.FieldType == UserFieldTypeEnum.Role).ShowInRegistrationForm = show;
+                IoCWorker.Resolve<IUnitOfWork>().SaveChanges();
+                DbContextManager.RemoveCurrentThreadDbContext();
+            };
+            var admin = MembershipR.CreateUser("regadmin59", "Secret-2026ra", null, RolesEnum.Administrator, "Rita", "Register", null, TimeZoneInfo.Utc).User;
+            showRole(false);
+            DashboardReportInventoryDatabaseTests.SignIn("regadmin59", admin.UserProviderKey);
+            try
+            {
+                // Opened from an internal group's page, which presets the group and its role.
+                var model = (RequestorWebMVC.Models.RegisterUserModel)((ViewResult)IoCWorker.Resolve<AccountController>().RegisterUser(null, 1, null)).Model;
+                Assert.DoesNotContain(model.Fields, f => f.FieldType == UserFieldTypeEnum.Role);
+            }
+            finally
+            {
+                DashboardReportInventoryDatabaseTests.SignOut();
+                showRole(true);
+            }
+        }
+
+        [Fact]
         public void JwtSignOn_RefusesATokenPastItsExpiry()
         {
             MembershipR.CreateUser("jwtuser27", "Secret-2026jw", "jwtuser27@example.com", RolesEnum.EndUser, "Jana", "Token", null, TimeZoneInfo.Utc);

@@ -649,16 +649,19 @@ namespace RequestorWebMVC.Controllers
             // The group parameters are applied after the approval data, so they replace its
             // internal groups and set the role to Approver or Operator. When both are given,
             // operatorgroup wins the role.
+            // A form without the role field (hidden by the settings) keeps no role to set.
             if (internalgroup.HasValue)
             {
                 model.InternalGroupIds = new List<int> { internalgroup.Value };
-                model.Fields.FirstOrDefault(x => x.FieldType == UserFieldTypeEnum.Role).SelectedItem = (int)Requestor.Application.Core.Roles.RolesEnum.SmartUser;
+                if (model.Fields.Any(x => x.FieldType == UserFieldTypeEnum.Role))
+                    model.Fields.FirstOrDefault(x => x.FieldType == UserFieldTypeEnum.Role).SelectedItem = (int)Requestor.Application.Core.Roles.RolesEnum.SmartUser;
             }
 
             if (operatorgroup.HasValue)
             {
                 model.OperatorGroupIds = new List<int> { operatorgroup.Value };
-                model.Fields.FirstOrDefault(x => x.FieldType == UserFieldTypeEnum.Role).SelectedItem = (int)Requestor.Application.Core.Roles.RolesEnum.Operator;
+                if (model.Fields.Any(x => x.FieldType == UserFieldTypeEnum.Role))
+                    model.Fields.FirstOrDefault(x => x.FieldType == UserFieldTypeEnum.Role).SelectedItem = (int)Requestor.Application.Core.Roles.RolesEnum.Operator;
             }
 
 

@@ -144,25 +144,28 @@ namespace RequestorWebMVC.Models
             }
 
 
-            // FirstOrDefault returns null when no shown registration field has type Role, and
-            // the next line then throws.
+            // FirstOrDefault returns null when no shown registration field has type Role; the
+            // role's list and default are then left out.
             var roleField = this.Fields.FirstOrDefault(fr => fr.FieldType == Requestor.Domain.Model.Enumerations.UserFieldTypeEnum.Role);
-            roleField.Items = new List<SelectListItem>() { 
-                    new SelectListItem() { Text = Requestor.Application.Core.Localization.Languages.GetText(Requestor.Application.Core.Roles.RolesEnum.EndUser), Value = ((int)Requestor.Application.Core.Roles.RolesEnum.EndUser).ToString() },
-                    new SelectListItem() { Text = Requestor.Application.Core.Localization.Languages.GetText(Requestor.Application.Core.Roles.RolesEnum.SmartUser), Value = ((int)Requestor.Application.Core.Roles.RolesEnum.SmartUser).ToString() }
-                };
-
-            // With no customer preset the role defaults to EndUser; with a customer it defaults to
-            // SmartUser.
-            roleField.SelectedItem = this.CustomerId == null ? (int)Requestor.Application.Core.Roles.RolesEnum.EndUser : (int)Requestor.Application.Core.Roles.RolesEnum.SmartUser;
-
-            // Only administrators, and only when the form is not restricted to customers, can also
-            // assign Operator, Administrator and SuperOperator.
-            if (user.IsAdministrator && !showAsCustomerOnly)
+            if (roleField != null)
             {
-                roleField.Items.Add(new SelectListItem() { Text = Requestor.Application.Core.Localization.Languages.GetText(Requestor.Application.Core.Roles.RolesEnum.Operator), Value = ((int)Requestor.Application.Core.Roles.RolesEnum.Operator).ToString() });
-                roleField.Items.Add(new SelectListItem() { Text = Requestor.Application.Core.Localization.Languages.GetText(Requestor.Application.Core.Roles.RolesEnum.Administrator), Value = ((int)Requestor.Application.Core.Roles.RolesEnum.Administrator).ToString() });
-                roleField.Items.Add(new SelectListItem() { Text = Requestor.Application.Core.Localization.Languages.GetText(Requestor.Application.Core.Roles.RolesEnum.SuperOperator), Value = ((int)Requestor.Application.Core.Roles.RolesEnum.SuperOperator).ToString() });
+                roleField.Items = new List<SelectListItem>() { 
+                        new SelectListItem() { Text = Requestor.Application.Core.Localization.Languages.GetText(Requestor.Application.Core.Roles.RolesEnum.EndUser), Value = ((int)Requestor.Application.Core.Roles.RolesEnum.EndUser).ToString() },
+                        new SelectListItem() { Text = Requestor.Application.Core.Localization.Languages.GetText(Requestor.Application.Core.Roles.RolesEnum.SmartUser), Value = ((int)Requestor.Application.Core.Roles.RolesEnum.SmartUser).ToString() }
+                    };
+
+                // With no customer preset the role defaults to EndUser; with a customer it defaults to
+                // SmartUser.
+                roleField.SelectedItem = this.CustomerId == null ? (int)Requestor.Application.Core.Roles.RolesEnum.EndUser : (int)Requestor.Application.Core.Roles.RolesEnum.SmartUser;
+
+                // Only administrators, and only when the form is not restricted to customers, can also
+                // assign Operator, Administrator and SuperOperator.
+                if (user.IsAdministrator && !showAsCustomerOnly)
+                {
+                    roleField.Items.Add(new SelectListItem() { Text = Requestor.Application.Core.Localization.Languages.GetText(Requestor.Application.Core.Roles.RolesEnum.Operator), Value = ((int)Requestor.Application.Core.Roles.RolesEnum.Operator).ToString() });
+                    roleField.Items.Add(new SelectListItem() { Text = Requestor.Application.Core.Localization.Languages.GetText(Requestor.Application.Core.Roles.RolesEnum.Administrator), Value = ((int)Requestor.Application.Core.Roles.RolesEnum.Administrator).ToString() });
+                    roleField.Items.Add(new SelectListItem() { Text = Requestor.Application.Core.Localization.Languages.GetText(Requestor.Application.Core.Roles.RolesEnum.SuperOperator), Value = ((int)Requestor.Application.Core.Roles.RolesEnum.SuperOperator).ToString() });
+                }
             }
 
             if (this.CustomerId != null)
