@@ -163,6 +163,9 @@ namespace Requestor.Tests
             IoCWorker.Resolve<IUnitOfWork>().SaveChanges();
             var withoutCalendar = chatService.SaveCalendar(true, 0, false, "Chat without calendar", null, false);
             var closedToday = chatService.SaveCalendar(true, 0, false, "Chat closed today", calendar.Id, true);
+            // Texts of its own in "iv" (the invariant culture's tag, which has no default texts), the opening hours left blank.
+            var ownTexts = chatService.SaveCalendar(true, 0, false, "Chat with texts without defaults", calendar.Id, true);
+            chatService.SaveTexts(false, ownTexts.Id, false, "iv", ownTexts.Name, "Chat", null, null, null, null, null, null, null, null, null, null, null, null, null, null);
             DbContextManager.RemoveCurrentThreadDbContext();
 
             var request = new Mock<HttpRequestBase>();
@@ -172,6 +175,8 @@ namespace Requestor.Tests
             // Asked within the same minute, one after the other.
             Assert.Null(ChatHelp.GetTextsByUserLanguage(request.Object, chatService.Get(withoutCalendar.Id), chatService, calendarService).OpeningHoursInfo);
             Assert.Equal("Opening hours info", ChatHelp.GetTextsByUserLanguage(request.Object, chatService.Get(closedToday.Id), chatService, calendarService).OpeningHoursInfo);
+            // A request without a language takes the invariant culture; the blank is filled from "en".
+            Assert.Equal("Opening hours info", ChatHelp.GetTextsByUserLanguage(new Mock<HttpRequestBase>().Object, chatService.Get(ownTexts.Id), chatService, calendarService).OpeningHoursInfo);
             DbContextManager.RemoveCurrentThreadDbContext();
         }
 

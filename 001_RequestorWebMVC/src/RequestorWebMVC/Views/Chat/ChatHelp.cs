@@ -139,8 +139,8 @@ namespace RequestorWebMVC.Views.Chat {
         /// <summary>
         /// The latest result is cached for one minute in static fields and reused only for the
         /// same profile, original text and culture.
-        /// Returns null when calendar info is off, there is no calendar, chat is open now, or no
-        /// opening is found.
+        /// Returns null when calendar info is off, there is no calendar, chat is open now, no
+        /// opening is found, or the text is null (a language without default texts).
         /// </summary>
         private static string GetFilledOpeningHoursInfoText(ChatProfile chatProfile, ICalendarService calendarService, string originalText) {
             var nowDateTime = DateTime.UtcNow;
@@ -196,7 +196,7 @@ namespace RequestorWebMVC.Views.Chat {
                             var firstWorkingIntervalEndsAt = new DateTime(currentDateTime.Year, currentDateTime.Month, currentDateTime.Day, (int)firstWorkingInterval.TillHours, firstWorkingInterval.TillMinutes, 0);
                             // The same day shows only the time; a later day shows short date and
                             // time, both in the current culture.
-                            returnValue = originalText.Replace("{open}", movedToNextDay ? firstWorkingIntervalStartsAt.ToString("g") : firstWorkingIntervalStartsAt.ToShortTimeString())
+                            returnValue = originalText?.Replace("{open}", movedToNextDay ? firstWorkingIntervalStartsAt.ToString("g") : firstWorkingIntervalStartsAt.ToShortTimeString())
                                 .Replace("{close}", movedToNextDay ? firstWorkingIntervalEndsAt.ToString("g") : firstWorkingIntervalEndsAt.ToShortTimeString());
                             break;
                         }
