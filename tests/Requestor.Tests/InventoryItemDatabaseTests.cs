@@ -50,6 +50,48 @@ namespace Requestor.Tests
             return item;
         }
 
+        /// <summary>A compiled view rendered with its model as its action renders it (its layout left out).</summary>
+        internal static string Rendered(WebViewPage page, object model)
+        {
+            AppDomain.CurrentDomain.SetData(".appPath", Path.GetTempPath());
+            AppDomain.CurrentDomain.SetData(".appVPath", "/");
+            HttpContext.Current = new HttpContext(new System.Web.Hosting.SimpleWorkerRequest("View", "", new StringWriter()));
+            try
+            {
+                var writer = new StringWriter();
+                var context = new ControllerContext { HttpContext = new HttpContextWrapper(HttpContext.Current), RouteData = new RouteData() };
+                page.ViewContext = new ViewContext(context, new RazorView(context, "~/View.cshtml", null, false, null), new ViewDataDictionary(model), new TempDataDictionary(), writer);
+                page.ViewData = page.ViewContext.ViewData;
+                page.InitHelpers();
+                page.ExecutePageHierarchy(new System.Web.WebPages.WebPageContext(context.HttpContext, null, model), writer, null);
+                return writer.ToString();
+            }
+            finally
+            {
+                HttpContext.Current = null;
+                AppDomain.CurrentDomain.SetData(".appPath", null);
+                AppDomain.CurrentDomain.SetData(".appVPath", null);
+            }
+        }
+
+        /// <summary>The form of the HTML posted as a browser posts it (checked boxes, selected options), bound as the action binds T.</summary>
+        internal static T Posted<T>(string html)
+        {
+            var document = new HtmlAgilityPack.HtmlDocument();
+            document.LoadHtml(html);
+            var form = new NameValueCollection();
+            foreach (var field in document.DocumentNode.SelectNodes("//input[@name] | //select[@name]"))
+                if (field.Name == "select")
+                    form.Add(field.GetAttributeValue("name", ""), (field.SelectSingleNode(".//option[@selected]") ?? field.SelectSingleNode(".//option"))?.GetAttributeValue("value", ""));
+                else if (field.GetAttributeValue("type", "") != "checkbox" || field.Attributes["checked"] != null)
+                    form.Add(field.GetAttributeValue("name", ""), field.GetAttributeValue("value", ""));
+            return (T)new DefaultModelBinder().BindModel(new ControllerContext(), new ModelBindingContext
+            {
+                ModelMetadata = ModelMetadataProviders.Current.GetMetadataForType(null, typeof(T)),
+                ValueProvider = new NameValueCollectionValueProvider(form, System.Globalization.CultureInfo.InvariantCulture)
+            });
+        }
+
         [Fact]
         public void ConfigurationItem_DetailAndEdit_ShowAndStoreTheItemsFieldValues()
         {
@@ -188,6 +230,23 @@ namespace Requestor.Tests
             var csv = Encoding.UTF8.GetString(((FileContentResult)controller.Index(model)).FileContents).TrimStart('\uFEFF');
             Assert.Equal("\"Computers serial\";\"Laptops serial\";\"Ultrabooks serial\"", csv.Split('\r', '\n')[0]);
             DbContextManager.RemoveCurrentThreadDbContext();
+        }
+
+        [Fact]
+        public void ImportSelectedColumn_ACategoryWithoutFieldsLeavesNoGapInThePostedCategories()
+        {
+            var field = new InventoryCategoryRelationInventoryField { InventoryFieldId = 7, Field = new InventoryField { Name = "Serial", Type = InventoryFieldTypeEnum.Text } };
+            var model = new InventorySelectedColumnModel
+            {
+                CategoryId = 2,
+                Categories = new List<InventoryCategory> { new InventoryCategory { Id = 1, Name = "Computers", Fields = new List<InventoryCategoryRelationInventoryField>() },
+                    new InventoryCategory { Id = 2, Name = "Laptops", Fields = new List<InventoryCategoryRelationInventoryField> { field } } },
+                HeaderTexts = new List<SelectListItem> { new SelectListItem { Value = "-1", Text = "" }, new SelectListItem { Value = "0", Text = "SN", Selected = true } }
+            };
+
+            var posted = Posted<InventorySelectedColumnModel>(Rendered(new ASP._Page_Areas_Inventory_Views_Import_SelectedColumn_cshtml(), model));
+
+            Assert.Equal("2:7:0", string.Join(",", posted.CategoriesSettings.SelectMany(c => c.Columns.Select(f => c.CategoryId + ":" + f.FieldId + ":" + f.Value))));
         }
     }
 }

@@ -487,8 +487,8 @@ WriteLiteral("></div>\r\n");
             #line 69 "..\..\Areas\Inventory\Views\Import\SelectedColumn.cshtml"
                     j++;
                 }
+                i++;
             }
-            i++;
         }
 
             
