@@ -11,6 +11,7 @@ using Requestor.IoC;
 using RequestorWebMVC.Areas.Reports.Controllers;
 using RequestorWebMVC.Models;
 using DashboardController = RequestorWebMVC.Controllers.DashboardController;
+using System.Linq;
 using Xunit;
 
 namespace Requestor.Tests
@@ -73,6 +74,17 @@ namespace Requestor.Tests
             Assert.Equal(TimeSourceType.Predefined, model.TimeSource);
             Assert.Equal(TimePeriodType.ThisWeek, model.TimePeriod);
             DbContextManager.RemoveCurrentThreadDbContext();
+        }
+
+        [Fact]
+        public void TableOfColumns_EachRowPostsBackToItsOwnReportColumn()
+        {
+            var model = new ReportModel { ReportColumns = { new ReportColumn { ColumnFieldType = ColumnFieldEnum.Subject }, new ReportColumn { ColumnFieldType = ColumnFieldEnum.Created, ShowCount = true } } };
+
+            var posted = InventoryItemDatabaseTests.Posted<ReportModel>(InventoryItemDatabaseTests.Rendered(new ASP._Page_Areas_Reports_Views_Custom__TableOfColumns_cshtml(), model));
+            DbContextManager.RemoveCurrentThreadDbContext();
+
+            Assert.Equal("1:False,6:True", string.Join(",", posted.ReportColumns.Select(c => c.ColumnFieldTypeValue + ":" + c.ShowCount)));
         }
     }
 }

@@ -81,7 +81,7 @@ WriteLiteral("                            ");
                    // Every drop-down gets a fresh GUID as its id, so the id is unique across rows
                    // and differs on every render. Scripts should find the drop-down by its
                    // dropDownColumn class, not by its id.
-                   Write(Html.DropDownGroupListFor(x => column.ColumnFieldTypeValue, Model.GetColumnFieldTypes(column, (Requestor.Domain.Model.Enumerations.ReportTypeEnum)Model.ReportType), new { @class = "dropDownColumn", id = Guid.NewGuid().ToString() }));
+                   Write(Html.DropDownGroupListFor(x => x.ReportColumns[index - 1].ColumnFieldTypeValue, Model.GetColumnFieldTypes(column, (Requestor.Domain.Model.Enumerations.ReportTypeEnum)Model.ReportType), new { @class = "dropDownColumn", id = Guid.NewGuid().ToString() }));
 
             
             #line default
@@ -118,9 +118,9 @@ WriteLiteral("                        ");
 
             
             #line 14 "..\..\Areas\Reports\Views\Custom\_TableOfColumns.cshtml"
-               // Every row's checkbox is bound through the same loop variable, so the fields share
-               // the name column.ShowCount. On submit the rows are told apart only by their order.
-               Write(Html.CheckBoxFor(x => column.ShowCount, new { @id = "cbShowCount_" + index, @class = "checkBoxCount" }));
+               // Every row's fields are named by the row's position in ReportColumns
+               // (ReportColumns[0].ShowCount, ...), so they bind back to the report's column list.
+               Write(Html.CheckBoxFor(x => x.ReportColumns[index - 1].ShowCount, new { @id = "cbShowCount_" + index, @class = "checkBoxCount" }));
 
             
             #line default
@@ -149,7 +149,7 @@ WriteLiteral("                        ");
 
             
             #line 15 "..\..\Areas\Reports\Views\Custom\_TableOfColumns.cshtml"
-                   Write(Html.CheckBoxFor(x => column.ShowSum, new { @id = "cbShowSum_" + index, @class = "checkBoxSum" }));
+                   Write(Html.CheckBoxFor(x => x.ReportColumns[index - 1].ShowSum, new { @id = "cbShowSum_" + index, @class = "checkBoxSum" }));
 
             
             #line default
@@ -177,7 +177,7 @@ WriteLiteral("                        ");
 
             
             #line 16 "..\..\Areas\Reports\Views\Custom\_TableOfColumns.cshtml"
-                   Write(Html.CheckBoxFor(x => column.ShowAvg, new { @id = "cbShowAvg_" + index, @class = "checkBoxAvg" }));
+                   Write(Html.CheckBoxFor(x => x.ReportColumns[index - 1].ShowAvg, new { @id = "cbShowAvg_" + index, @class = "checkBoxAvg" }));
 
             
             #line default
