@@ -17,6 +17,7 @@ using RequestorWebMVC.Areas.Admin.Controllers;
 using RequestorWebMVC.Areas.Admin.Models;
 using RequestorWebMVC.Controllers;
 using RequestorWebMVC.Models;
+using Requestor.Domain.Model.Enumerations;
 using Xunit;
 
 namespace Requestor.Tests
@@ -176,6 +177,27 @@ namespace Requestor.Tests
             {
                 RequestorConfig.loadedConfig = saved;
             }
+        }
+
+        private class EmailNotificationEditBody : ASP._Page_Views_EmailNotifications_Edit_cshtml
+        {
+            public override string Layout { get { return null; } set { } }
+        }
+
+        [Fact]
+        public void EmailNotificationEdit_WithNoDependencyShowsTheServiceOfTheCheckedServiceOption()
+        {
+            if (RequestorConfig.loadedConfig == null)
+                RequestorConfig.loadedConfig = new RequestorConfig();
+            var model = (EmailNotificationEditModel)((ViewResult)IoCWorker.Resolve<EmailNotificationsController>().Edit(NotificationResourceEnum.TicketMessageEdited)).Model;
+            DbContextManager.RemoveCurrentThreadDbContext();
+            var document = new HtmlAgilityPack.HtmlDocument();
+            document.LoadHtml(InventoryItemDatabaseTests.Rendered(new EmailNotificationEditBody(), model));
+            DbContextManager.RemoveCurrentThreadDbContext();
+
+            Assert.Null(model.DependsOn);
+            Assert.NotNull(document.DocumentNode.SelectSingleNode("//input[@type='radio'][@value='Service'][@checked]"));
+            Assert.DoesNotContain("hidden", document.DocumentNode.SelectSingleNode("//select[@id='ddlServices']/ancestor::div[contains(@class,'form-group')][1]").GetAttributeValue("class", ""));
         }
     }
 }

@@ -227,7 +227,7 @@ WriteLiteral("            <div");
 
 WriteAttribute("class", Tuple.Create(" class=\"", 1918), Tuple.Create("\"", 2013)
 , Tuple.Create(Tuple.Create("", 1926), Tuple.Create("form-group", 1926), true)
-, Tuple.Create(Tuple.Create(" ", 1936), Tuple.Create<System.Object, System.Int32>(Model.DependsOn != EmailNotificationDependsOnEnum.Service ? "hidden" : "", 1937), false)
+, Tuple.Create(Tuple.Create(" ", 1936), Tuple.Create<System.Object, System.Int32>((Model.DependsOn ?? EmailNotificationDependsOnEnum.Service) != EmailNotificationDependsOnEnum.Service ? "hidden" : "", 1937), false)
 );
 
 WriteLiteral(">\r\n");
