@@ -499,11 +499,12 @@ WriteLiteral("\').add(minutes, \"minutes\");\r\n        $(\".js-reminder-time-la
 "HH:mm\"));\r\n            $(value).data(\"date\", now.format(\"L\"));\r\n        });\r\n  " +
 "      var time = $.cookie(\"ReminderTomorrowTime\");\r\n        if (time == undefined)" +
 "\r\n            time = \"09:00\";\r\n        $(\"#dialog-reminder-tomorrow .timepicker\"" +
-").val(time);\r\n        $(\".js-reminder.js-tomorrow .js-reminder-time\").text(time.format" +
+").val(time);\r\n        time = moment.utc(time, \"HH:mm\");\r\n        $(\".js-reminder.js-tomorrow .js-reminder-time\").text(time.format" +
 "(\"LT\"));\r\n        $.each($(\".js-reminder.js-tomorrow\"), function (index, value) {" +
 "\r\n            $(value).data(\"time\", time.format(\"HH:mm\"));\r\n        });\r\n       " +
 " time = $.cookie(\"ReminderNextWeekTime\");\r\n        if (time == undefined)\r\n          " +
 "  time = \"09:00\";\r\n        $(\"#dialog-reminder-next-week .timepicker\").val(time);\r\n" +
+"        time = moment.utc(time, \"HH:mm\");\r\n" +
 "        $(\".js-reminder:not(.js-later):not(.js-tomorrow) .js-reminder-time\").text(time" +
 ".format(\"LT\"));\r\n        $.each($(\".js-reminder:not(.js-later):not(.js-tomorrow)\"), " +
 "function (index, value) {\r\n            $(value).data(\"time\", time.format(\"HH:mm\"))" +
