@@ -479,10 +479,13 @@ namespace Requestor.Application.Services
 			}
 
 			// When neither branch matched, ready stays null. The round then stays unfinished,
-			// Approved stays false and no decision time is set.
-			ticketApproval.Finished = ready != null;
-			ticketApproval.Approved = ready != null ? ready.Value : false;
-			ticketApproval.ApprovedOrNotUTC = ready != null ? DateTime.UtcNow : (DateTime?)null;
+			// Approved stays false and no decision time is set. A finished round keeps its outcome.
+			if (!wasFinished)
+			{
+				ticketApproval.Finished = ready != null;
+				ticketApproval.Approved = ready != null ? ready.Value : false;
+				ticketApproval.ApprovedOrNotUTC = ready != null ? DateTime.UtcNow : (DateTime?)null;
+			}
 
 			_unitOfWork.SaveChanges();
 

@@ -454,6 +454,9 @@ namespace Requestor.Tests
             service.TicketApproveVote("b", 1, false, ActionInterfaceSourceEnum.Web);
             Assert.True(all.Finished);
             Assert.False(all.Approved);
+            // A later vote does not reopen the finished round.
+            service.TicketApproveVote("b", 1, true, ActionInterfaceSourceEnum.Web);
+            Assert.True(all.Finished);
 
             // At least one: declined only once everybody has refused.
             var any = round(ApprovalModeEnum.AtLeastOne, 0);
