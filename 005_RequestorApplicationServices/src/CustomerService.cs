@@ -451,14 +451,15 @@ namespace Requestor.Application.Services
         public void SetUserToCustomer(string userProviderKey, int customerId, bool canAccessOthersTickets, bool canManageOthersTickets, string whoDidItUserProviderKey, ActionInterfaceSourceEnum actionInterfaceSource)
         {
             // SetUserToCustomers replaces all of the user's memberships with this single customer.
-            // The rights are then applied only when they are true, because a fresh membership
-            // starts without them.
+            // The rights are then applied when they are true, or when the user was a member already
+            // (a kept membership keeps its rights); a fresh membership starts without them.
+            bool wasMember = _customerUserRepository.Query().Any(cu => cu.UserProviderKey == userProviderKey && cu.CustomerId == customerId);
             SetUserToCustomers(userProviderKey, new List<int>() { customerId }, customerId, whoDidItUserProviderKey, actionInterfaceSource);
-            if (canAccessOthersTickets)
+            if (canAccessOthersTickets || wasMember)
             {
                 ChangeAccessOthersTickets(userProviderKey, customerId, canAccessOthersTickets, actionInterfaceSource);
             }
-            if (canManageOthersTickets)
+            if (canManageOthersTickets || wasMember)
             {
                 ChangeManageOthersTickets(userProviderKey, customerId, canManageOthersTickets, actionInterfaceSource);    
             }

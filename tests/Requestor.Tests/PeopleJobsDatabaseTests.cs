@@ -92,6 +92,14 @@ namespace Requestor.Tests
             Assert.Equal("Acme 27", row.Customer.Name);
             Assert.Equal(1, row.UsersCount);
             DbContextManager.RemoveCurrentThreadDbContext();
+
+            // Set to the same customer again without rights, the user loses those granted before.
+            customers = IoCWorker.Resolve<ICustomerService>();
+            customers.ChangeAccessOthersTickets(user.User.UserProviderKey, customer.Id, true, ActionInterfaceSourceEnum.Web);
+            customers.SetUserToCustomer(user.User.UserProviderKey, customer.Id, false, false, creator.UserProviderKey, ActionInterfaceSourceEnum.Web);
+            DbContextManager.RemoveCurrentThreadDbContext();
+            Assert.False(IoCWorker.Resolve<ICustomerService>().UsersQueryable(customer.Id).Single().CanAccessOthersTickets);
+            DbContextManager.RemoveCurrentThreadDbContext();
         }
 
         [Fact]
