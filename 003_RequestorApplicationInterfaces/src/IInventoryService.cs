@@ -48,8 +48,8 @@ namespace Requestor.Application.Interfaces
         void DeleteConfigurationItemFieldItem(ConfigurationItemFieldItem deleteItem);
         void DeleteConfigurationItemField(ConfigurationItemField deleteItem);
         /// <summary>
-        /// Both overloads return an OperationMessage. The other deletes in this contract return
-        /// nothing.
+        /// Both overloads return an OperationMessage, as DeleteCategory does. The other deletes in
+        /// this contract return nothing.
         /// </summary>
         OperationMessage DeleteConfigurationItem(ConfigurationItem deleteItem);
         OperationMessage DeleteConfigurationItem(int id);
@@ -118,7 +118,7 @@ namespace Requestor.Application.Interfaces
         void InsertProductAndVendorRelationship(InventoryProductAndVendorRelationship insert);
         void UpdateProductAndVendorRelationship(InventoryProductAndVendorRelationship update);
 
-        void DeleteCategory(int id);
+        OperationMessage DeleteCategory(int id);
 
         /// <summary>
         /// The format travels separately from the Image. GetPhoto hands it back through an out

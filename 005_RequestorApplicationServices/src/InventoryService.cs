@@ -989,11 +989,11 @@ namespace Requestor.Application.Services
         /// delete category
         /// </summary>
         /// <param name="id"></param>
-        public void DeleteCategory(int id)
+        public OperationMessage DeleteCategory(int id)
         {
             // Children go first: products, then configuration items (each with its fields and
             // field items), then the category-to-field links, and the category last. All of it is
-            // saved together by the single SaveChanges at the end.
+            // saved together by the single SaveChanges at the end, or nothing when an item is refused.
             var category = _inventoryCategoryRepository.Get(id);
             foreach (var item in category.Products.ToList())
             {
@@ -1001,9 +1001,13 @@ namespace Requestor.Application.Services
             }
             foreach (var item in category.Values.ToList())
             {
-                // The message returned for each item is not read here. An item with approvals
-                // stays in place while its category is still deleted below.
-                DeleteConfigurationItem(item);
+                // An item with approvals is refused; then the category stays too, and nothing is
+                // saved: its message is returned.
+                var message = DeleteConfigurationItem(item);
+                if (!message.Success)
+                {
+                    return message;
+                }
             }
             foreach (var item in category.Fields.ToList())
             {
@@ -1012,6 +1016,7 @@ namespace Requestor.Application.Services
 
             _inventoryCategoryRepository.Delete(category);
             _unitOfWork.SaveChanges();
+            return new OperationMessage("Kategorie byla smazána.", Domain.Model.OperationMessages.MessageType.Success);
         }
 
         /// <summary>

@@ -173,6 +173,21 @@ namespace Requestor.Tests
         }
 
         [Fact]
+        public void Category_HoldingAnItemWithAnApprovalIsKeptWithTheItem()
+        {
+            var item = NewItem("Laptop 75");
+            IoCWorker.Resolve<IApprovalRepository>().Insert(new Approval { Name = "Laptops 75",
+                ConfigurationItems = new List<ConfigurationItem> { IoCWorker.Resolve<IInventoryService>().GetConfigurationItem(item.Id) } });
+            IoCWorker.Resolve<IUnitOfWork>().SaveChanges();
+            DbContextManager.RemoveCurrentThreadDbContext();
+
+            IoCWorker.Resolve<IInventoryService>().DeleteCategory(item.CategoryId);
+            DbContextManager.RemoveCurrentThreadDbContext();
+            Assert.Equal("SN-1", IoCWorker.Resolve<IInventoryService>().GetConfigurationItem(item.Id).Fields.Single().ValueString);
+            DbContextManager.RemoveCurrentThreadDbContext();
+        }
+
+        [Fact]
         public void Export_EachCategoryOfANestedCategoryPostsItsOwnColumns()
         {
             // Computers > Laptops > Ultrabooks, one field each; the export form of Ultrabooks lists all three categories.

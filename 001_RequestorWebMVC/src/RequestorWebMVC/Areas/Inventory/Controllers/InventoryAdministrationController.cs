@@ -59,9 +59,9 @@ namespace RequestorWebMVC.Areas.Inventory.Controllers
         [ValidateAntiForgeryToken]
         public ActionResult Delete(int id)
         {
-            _inventoryService.DeleteCategory(id);
+            var message = _inventoryService.DeleteCategory(id);
 
-            SharedStuff.ShowMessage(this, "Kategorie byla smazána.", MessageType.Success);
+            this.ShowMessage(message);
 
             return RedirectToAction("Index");
         }
