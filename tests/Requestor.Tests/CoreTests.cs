@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Web;
+using System.Web.Hosting;
 using System.Web.Mvc;
 using System.Web.Routing;
 using Microsoft.AspNet.Identity;
@@ -193,6 +194,47 @@ namespace Requestor.Tests
             Assert.Equal("\"jnovak\"", cells[LocalizationRes.UserName]);
             Assert.Equal("\"Operator\"", cells[LocalizationRes.Roles]);
             Assert.Equal("44", cells["\"Shoe size\""]);
+        }
+
+        // Runs action in a domain of its own whose site folder is a new temporary one, in a request there, so
+        // HostingEnvironment.MapPath maps "~/" into it; returns what the action left in the domain's data "result".
+        private static object InSite(CrossAppDomainDelegate action)
+        {
+            string site = Path.Combine(Path.GetTempPath(), "site-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(site);
+            AppDomain domain = AppDomain.CreateDomain("site", null, AppDomain.CurrentDomain.SetupInformation);
+            try
+            {
+                domain.SetData(".appPath", site + Path.DirectorySeparatorChar);
+                domain.SetData(".appVPath", "/");
+                domain.DoCallBack(() => HttpContext.Current = new HttpContext(new System.Web.Hosting.SimpleWorkerRequest("", "", new StringWriter())));
+                domain.DoCallBack(action);
+                return domain.GetData("result");
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+                Directory.Delete(site, true);
+            }
+        }
+
+        private class CsvUpload : Requestor.Application.Core.UploadHelper.BaseFileAttachment
+        {
+            public CsvUpload() { ATTACHMENT_AJAX_FOLDER_WEB = "~/"; }
+        }
+
+        [Fact]
+        public void CsvHeader_IsReadAndTheFileIsClosedAgain()
+        {
+            // The import's column step reads the uploaded file's titles; the file can be written or removed afterwards.
+            Assert.Equal("Name,City", InSite(() =>
+            {
+                string file = HostingEnvironment.MapPath("~/customers.csv");
+                File.WriteAllText(file, "Name;City\nAcme;Brno\n");
+                string titles = string.Join(",", new CsvUpload().GetHeader("customers.csv", true, ';'));
+                new FileStream(file, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
+                AppDomain.CurrentDomain.SetData("result", titles);
+            }));
         }
 
         [Fact]

@@ -223,13 +223,15 @@ namespace Requestor.Application.Core.UploadHelper
             string filePath = GetPathInFolder(ATTACHMENT_AJAX_FOLDER_DISK, fileName);
             if (System.IO.File.Exists(filePath))
             {
-                CsvReader csvReaderInput = new CsvReader(separator.ToString() == "\0" || string.IsNullOrEmpty(separator.ToString()) ? new CsvParser(new StreamReader(filePath), new CsvHelper.Configuration.Configuration())
-                    : new CsvParser(new StreamReader(filePath), new CsvHelper.Configuration.Configuration { Delimiter = separator.ToString() }));
-                csvReaderInput.Read();
-                if (csvReaderInput.Configuration.HasHeaderRecord)
+                using (CsvReader csvReaderInput = new CsvReader(separator.ToString() == "\0" || string.IsNullOrEmpty(separator.ToString()) ? new CsvParser(new StreamReader(filePath), new CsvHelper.Configuration.Configuration())
+                    : new CsvParser(new StreamReader(filePath), new CsvHelper.Configuration.Configuration { Delimiter = separator.ToString() })))
                 {
-                    csvReaderInput.ReadHeader();
-                    header = csvReaderInput.Context.HeaderRecord.ToList();
+                    csvReaderInput.Read();
+                    if (csvReaderInput.Configuration.HasHeaderRecord)
+                    {
+                        csvReaderInput.ReadHeader();
+                        header = csvReaderInput.Context.HeaderRecord.ToList();
+                    }
                 }
             }
             return header;
