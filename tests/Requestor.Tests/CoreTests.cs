@@ -13,6 +13,7 @@ using Requestor.Application.Core.Config;
 using Requestor.Application.Core.Export;
 using Requestor.Application.Core.Tickets;
 using Requestor.Application.Core.Holidays;
+using Requestor.Application.Core.LuceneStuff;
 using Requestor.Application.Core.Utils;
 using Requestor.Application.Security;
 using Requestor.Domain.Enumerations;
@@ -234,6 +235,22 @@ namespace Requestor.Tests
                 string titles = string.Join(",", new CsvUpload().GetHeader("customers.csv", true, ';'));
                 new FileStream(file, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
                 AppDomain.CurrentDomain.SetData("result", titles);
+            }));
+        }
+
+        [Fact]
+        public void LuceneIndexes_EqualHitsGoByWholeName_AndAnUpdatedNoteIsFoundLikeAnAddedOne()
+        {
+            // Two customers whose names' words sort the other way round than the names; a sticky note with a hyphen.
+            Assert.Equal("1,2 True", InSite(() =>
+            {
+                LuceneCustomers.AddCustomer(new Customer { Id = 1, Name = "Zeta Acme Alpha" });
+                LuceneCustomers.AddCustomer(new Customer { Id = 2, Name = "Beta Acme" });
+                int total;
+                string order = string.Join(",", LuceneCustomers.Search("acme", 0, 10, null, out total).Select(c => c.CustomerId));
+                LuceneTicketStickyNote.AddTicketStickyNote(new TicketStickyNote { Id = 7, Text = "Call the printer-vendor" });
+                LuceneTicketStickyNote.UpdateTicketStickyNote(new TicketStickyNote { Id = 7, Text = "Call the printer-vendor today" });
+                AppDomain.CurrentDomain.SetData("result", order + " " + LuceneTicketStickyNote.Search("printer-vendor").ContainsKey(7));
             }));
         }
 

@@ -127,6 +127,10 @@ namespace Requestor.Application.Core.LuceneStuff
                     Field.Store.NO, Field.Index.ANALYZED));
                 document.Add(new Field("NameOriginal", c.Name,
                                    Field.Store.YES, Field.Index.ANALYZED));
+                // The whole name as one term, for sorting: the analyzed copies hold one term per
+                // word, and sorting on them orders by a single word of the name.
+                document.Add(new Field("NameSort", c.Name,
+                                   Field.Store.NO, Field.Index.NOT_ANALYZED));
             }
 
             if (c.Description != null)
@@ -368,12 +372,12 @@ namespace Requestor.Application.Core.LuceneStuff
                         query.Add(queryNormalized, Occur.SHOULD);
                         query.Add(queryOriginal, Occur.SHOULD);
                         // Sorting is by score first. Documents with equal scores are ordered by
-                        // NameOriginal, descending.
+                        // the whole name (NameSort), descending.
                         Sort sort = new Sort(
                                 new SortField[]
                                 {
                                         SortField.FIELD_SCORE, //Sort by relevance
-                                        new SortField("NameOriginal", SortFieldType.STRING, true)   //Sort by Name
+                                        new SortField("NameSort", SortFieldType.STRING, true)   //Sort by Name
                                 }
                             );
                         // Scores are tracked even though a Sort is given, so ScoreDocs[i].Score

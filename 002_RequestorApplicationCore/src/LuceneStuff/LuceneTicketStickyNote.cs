@@ -114,8 +114,9 @@ namespace Requestor.Application.Core.LuceneStuff
                 if (update)
                 {
                     // UpdateDocument deletes every document whose Id term matches and then adds
-                    // the new one, so the Id term must stay NOT_ANALYZED to match exactly.
-                    writer.UpdateDocument(new Term("Id", note.Id.ToString()), GetTicketStickyNoteAsDocument(note), new StandardAnalyzer(Lucene.Net.Util.LuceneVersion.LUCENE_30));
+                    // the new one, so the Id term must stay NOT_ANALYZED to match exactly. The
+                    // body goes through the writer's analyzer, as on add and in Search.
+                    writer.UpdateDocument(new Term("Id", note.Id.ToString()), GetTicketStickyNoteAsDocument(note));
                 }
                 else
                 {
