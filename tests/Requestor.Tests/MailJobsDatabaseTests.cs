@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using Requestor.Application.Core.Config;
 using Requestor.Application.Core.Emails;
+using Requestor.Application.Core.Emails.IncomingEmails;
 using Requestor.Application.Core.Log;
 using Requestor.Application.Core.Roles;
 using Requestor.Application.Core.Users;
@@ -195,6 +196,34 @@ namespace Requestor.Tests
 
             Assert.Null(IoCWorker.Resolve<IServiceService>().GetServiceMailbox(mailbox.Id));
             Assert.Null(IoCWorker.Resolve<ITicketRepository>().Query().Single(t => t.Subject == "Monitor flickers").ServiceMailboxId);
+        }
+
+        [Fact]
+        public void MailboxRule_ANegatedConditionWithTwoValuesPassesOnlyWhenNoValueMatches()
+        {
+            // "Subject does not contain invoice or order": ignore the rest (a rule of every mailbox; its log names one).
+            var service = new Service { Name = "Mail rules" };
+            IoCWorker.Resolve<IServiceRepository>().Insert(service);
+            IoCWorker.Resolve<IUnitOfWork>().SaveChanges();
+            var mailbox = new ServiceMailbox { ServiceId = service.Id, Active = false, EmailServerType = EmailServerTypeEnum.IMAP, ServerAddress = "127.0.0.1", Port = ImapPort, Login = "rules@localhost", Password = "requestor", EmailAddressFrom = "rules@localhost", TicketType = TicketTypeEnum.EndUserTicket };
+            IoCWorker.Resolve<IServiceService>().InsertServiceMailbox(mailbox);
+            var rules = IoCWorker.Resolve<IEmailRuleService>();
+            var rule = new EmailRule { Name = "Not invoices", ActionIgnoreEmail = true, Conditions = new List<EmailRuleCondition> { new EmailRuleCondition {
+                ConditionField = EmailRuleConditionFieldEnum.Subject, ConditionOperator = EmailRuleConditionOperatorEnum.DoesNotContain,
+                EmailRuleConditionValues = new List<EmailRuleConditionValue> { new EmailRuleConditionValue { ValueString = "invoice" }, new EmailRuleConditionValue { ValueString = "order" } } } } };
+            rules.Insert(rule);
+            DbContextManager.RemoveCurrentThreadDbContext();
+            try
+            {
+                bool reject;
+                Assert.False(CheckMailboxConditions.IgnoreEmail(mailbox.Id, new Rebex.Mail.MailMessage { Subject = "Invoice 12" }, out reject));
+                Assert.True(CheckMailboxConditions.IgnoreEmail(mailbox.Id, new Rebex.Mail.MailMessage { Subject = "Lunch" }, out reject));
+            }
+            finally
+            {
+                IoCWorker.Resolve<IEmailRuleService>().Delete(rule.Id);
+                DbContextManager.RemoveCurrentThreadDbContext();
+            }
         }
 
         [Fact]

@@ -272,15 +272,17 @@ namespace Requestor.Application.Core.Emails.IncomingEmails
         }
 
         /// <summary>
-        /// Builds the test for one condition. It starts from false and ORs in one clause per value,
-        /// so the condition passes if any value satisfies the operator. With no values, or with an
-        /// operator the field does not handle, the condition is false.
+        /// Builds the test for one condition. It ORs in one clause per value, so the condition
+        /// passes if any value satisfies the operator; the negated operators (IsNot,
+        /// DoesNotContain) AND their clauses, so they pass only if no value matches. With no values,
+        /// or with an operator the field does not handle, the condition is false.
         /// </summary>
         private static Expression<Func<MailMessage, bool>> PreparePredicate(EmailRuleCondition condition)
         {
-            // The seed must be false. A true seed would make every OR chain pass whatever the
+            // The first clause starts the chain, whether ORed or ANDed; with no clause the
+            // default false applies. A true start would make every OR chain pass whatever the
             // values.
-            var exp = PredicateBuilder.New<MailMessage>(x => false);
+            var exp = PredicateBuilder.New<MailMessage>(false);
 
             switch (condition.ConditionField)
             {
@@ -297,10 +299,9 @@ namespace Requestor.Application.Core.Emails.IncomingEmails
                         }
                         else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.IsNot)
                         {
-                            // The negated operators are ORed per value too. With values "A" and
-                            // "B", "not equal" is true unless the subject equals both at once, so
-                            // in practice it passes for any subject.
-                            exp = exp.Or(x => !x.Subject.Equals(value.ValueString, StringComparison.InvariantCultureIgnoreCase));
+                            // The negated operators are ANDed per value. With values "A" and
+                            // "B", "not equal" is true only if the subject equals neither.
+                            exp = exp.And(x => !x.Subject.Equals(value.ValueString, StringComparison.InvariantCultureIgnoreCase));
                         }
                         else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.Contains)
                         {
@@ -308,7 +309,7 @@ namespace Requestor.Application.Core.Emails.IncomingEmails
                         }
                         else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.DoesNotContain)
                         {
-                            exp = exp.Or(x => !x.Subject.Contains(value.ValueString, StringComparison.InvariantCultureIgnoreCase));
+                            exp = exp.And(x => !x.Subject.Contains(value.ValueString, StringComparison.InvariantCultureIgnoreCase));
                         }
                         else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.BeginsWith)
                         {
@@ -332,7 +333,7 @@ namespace Requestor.Application.Core.Emails.IncomingEmails
                         }
                         else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.IsNot)
                         {
-                            exp = exp.Or(x => !x.BodyText.Equals(value.ValueString, StringComparison.InvariantCultureIgnoreCase));
+                            exp = exp.And(x => !x.BodyText.Equals(value.ValueString, StringComparison.InvariantCultureIgnoreCase));
                         }
                         else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.Contains)
                         {
@@ -340,7 +341,7 @@ namespace Requestor.Application.Core.Emails.IncomingEmails
                         }
                         else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.DoesNotContain)
                         {
-                            exp = exp.Or(x => !x.BodyText.Contains(value.ValueString, StringComparison.InvariantCultureIgnoreCase));
+                            exp = exp.And(x => !x.BodyText.Contains(value.ValueString, StringComparison.InvariantCultureIgnoreCase));
                         }
                         else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.BeginsWith)
                         {
@@ -365,7 +366,7 @@ namespace Requestor.Application.Core.Emails.IncomingEmails
                         }
                         else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.IsNot)
                         {
-                            exp = exp.Or(x => !HttpUtility.HtmlDecode(x.BodyHtml).Equals(value.ValueString, StringComparison.InvariantCultureIgnoreCase));
+                            exp = exp.And(x => !HttpUtility.HtmlDecode(x.BodyHtml).Equals(value.ValueString, StringComparison.InvariantCultureIgnoreCase));
                         }
                         else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.Contains)
                         {
@@ -373,7 +374,7 @@ namespace Requestor.Application.Core.Emails.IncomingEmails
                         }
                         else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.DoesNotContain)
                         {
-                            exp = exp.Or(x => !HttpUtility.HtmlDecode(x.BodyHtml).Contains(value.ValueString, StringComparison.InvariantCultureIgnoreCase));
+                            exp = exp.And(x => !HttpUtility.HtmlDecode(x.BodyHtml).Contains(value.ValueString, StringComparison.InvariantCultureIgnoreCase));
                         }
                         else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.BeginsWith)
                         {
@@ -399,7 +400,7 @@ namespace Requestor.Application.Core.Emails.IncomingEmails
                         }
                         else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.IsNot)
                         {
-                            exp = exp.Or(x => !(x.HasBodyHtml ? HttpUtility.HtmlDecode(x.BodyHtml) : x.BodyText).Equals(value.ValueString, StringComparison.InvariantCultureIgnoreCase));
+                            exp = exp.And(x => !(x.HasBodyHtml ? HttpUtility.HtmlDecode(x.BodyHtml) : x.BodyText).Equals(value.ValueString, StringComparison.InvariantCultureIgnoreCase));
                         }
                         else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.Contains)
                         {
@@ -407,7 +408,7 @@ namespace Requestor.Application.Core.Emails.IncomingEmails
                         }
                         else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.DoesNotContain)
                         {
-                            exp = exp.Or(x => !(x.HasBodyHtml ? HttpUtility.HtmlDecode(x.BodyHtml) : x.BodyText).Contains(value.ValueString, StringComparison.InvariantCultureIgnoreCase));
+                            exp = exp.And(x => !(x.HasBodyHtml ? HttpUtility.HtmlDecode(x.BodyHtml) : x.BodyText).Contains(value.ValueString, StringComparison.InvariantCultureIgnoreCase));
                         }
                         else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.BeginsWith)
                         {
@@ -433,7 +434,7 @@ namespace Requestor.Application.Core.Emails.IncomingEmails
                         else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.IsNot)
                         {
                             // The negated form needs no sender at all to match the value.
-                            exp = exp.Or(x => !x.From.Any(an => an.DisplayName.Equals(value.ValueString, StringComparison.InvariantCultureIgnoreCase)));
+                            exp = exp.And(x => !x.From.Any(an => an.DisplayName.Equals(value.ValueString, StringComparison.InvariantCultureIgnoreCase)));
                         }
                         else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.Contains)
                         {
@@ -441,7 +442,7 @@ namespace Requestor.Application.Core.Emails.IncomingEmails
                         }
                         else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.DoesNotContain)
                         {
-                            exp = exp.Or(x => !x.From.Any(an => an.DisplayName.Contains(value.ValueString, StringComparison.InvariantCultureIgnoreCase)));
+                            exp = exp.And(x => !x.From.Any(an => an.DisplayName.Contains(value.ValueString, StringComparison.InvariantCultureIgnoreCase)));
                         }
                         else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.BeginsWith)
                         {
@@ -463,7 +464,7 @@ namespace Requestor.Application.Core.Emails.IncomingEmails
                         }
                         else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.IsNot)
                         {
-                            exp = exp.Or(x => !x.From.Any(an => an.Address.Equals(value.ValueString, StringComparison.InvariantCultureIgnoreCase)));
+                            exp = exp.And(x => !x.From.Any(an => an.Address.Equals(value.ValueString, StringComparison.InvariantCultureIgnoreCase)));
                         }
                         else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.Contains)
                         {
@@ -471,7 +472,7 @@ namespace Requestor.Application.Core.Emails.IncomingEmails
                         }
                         else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.DoesNotContain)
                         {
-                            exp = exp.Or(x => !x.From.Any(an => an.Address.Contains(value.ValueString, StringComparison.InvariantCultureIgnoreCase)));
+                            exp = exp.And(x => !x.From.Any(an => an.Address.Contains(value.ValueString, StringComparison.InvariantCultureIgnoreCase)));
                         }
                         else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.BeginsWith)
                         {
@@ -494,7 +495,7 @@ namespace Requestor.Application.Core.Emails.IncomingEmails
                         }
                         else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.IsNot)
                         {
-                            exp = exp.Or(x => !x.Bcc.Any(an => an.Address.Equals(value.ValueString, StringComparison.InvariantCultureIgnoreCase)));
+                            exp = exp.And(x => !x.Bcc.Any(an => an.Address.Equals(value.ValueString, StringComparison.InvariantCultureIgnoreCase)));
                         }
                         else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.Contains)
                         {
@@ -502,7 +503,7 @@ namespace Requestor.Application.Core.Emails.IncomingEmails
                         }
                         else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.DoesNotContain)
                         {
-                            exp = exp.Or(x => !x.Bcc.Any(an => an.Address.Contains(value.ValueString, StringComparison.InvariantCultureIgnoreCase)));
+                            exp = exp.And(x => !x.Bcc.Any(an => an.Address.Contains(value.ValueString, StringComparison.InvariantCultureIgnoreCase)));
                         }
                         else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.BeginsWith)
                         {
@@ -524,7 +525,7 @@ namespace Requestor.Application.Core.Emails.IncomingEmails
                         }
                         else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.IsNot)
                         {
-                            exp = exp.Or(x => !x.CC.Any(an => an.Address.Equals(value.ValueString, StringComparison.InvariantCultureIgnoreCase)));
+                            exp = exp.And(x => !x.CC.Any(an => an.Address.Equals(value.ValueString, StringComparison.InvariantCultureIgnoreCase)));
                         }
                         else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.Contains)
                         {
@@ -532,7 +533,7 @@ namespace Requestor.Application.Core.Emails.IncomingEmails
                         }
                         else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.DoesNotContain)
                         {
-                            exp = exp.Or(x => !x.CC.Any(an => an.Address.Contains(value.ValueString, StringComparison.InvariantCultureIgnoreCase)));
+                            exp = exp.And(x => !x.CC.Any(an => an.Address.Contains(value.ValueString, StringComparison.InvariantCultureIgnoreCase)));
                         }
                         else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.BeginsWith)
                         {
@@ -555,7 +556,7 @@ namespace Requestor.Application.Core.Emails.IncomingEmails
                         }
                         else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.IsNot)
                         {
-                            exp = exp.Or(x => !x.To.Any(an => an.DisplayName.Equals(value.ValueString, StringComparison.InvariantCultureIgnoreCase)));
+                            exp = exp.And(x => !x.To.Any(an => an.DisplayName.Equals(value.ValueString, StringComparison.InvariantCultureIgnoreCase)));
                         }
                         else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.Contains)
                         {
@@ -563,7 +564,7 @@ namespace Requestor.Application.Core.Emails.IncomingEmails
                         }
                         else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.DoesNotContain)
                         {
-                            exp = exp.Or(x => !x.To.Any(an => an.DisplayName.Contains(value.ValueString, StringComparison.InvariantCultureIgnoreCase)));
+                            exp = exp.And(x => !x.To.Any(an => an.DisplayName.Contains(value.ValueString, StringComparison.InvariantCultureIgnoreCase)));
                         }
                         else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.BeginsWith)
                         {
@@ -585,7 +586,7 @@ namespace Requestor.Application.Core.Emails.IncomingEmails
                         }
                         else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.IsNot)
                         {
-                            exp = exp.Or(x => !x.To.Any(an => an.Address.Equals(value.ValueString, StringComparison.InvariantCultureIgnoreCase)));
+                            exp = exp.And(x => !x.To.Any(an => an.Address.Equals(value.ValueString, StringComparison.InvariantCultureIgnoreCase)));
                         }
                         else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.Contains)
                         {
@@ -593,7 +594,7 @@ namespace Requestor.Application.Core.Emails.IncomingEmails
                         }
                         else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.DoesNotContain)
                         {
-                            exp = exp.Or(x => !x.To.Any(an => an.Address.Contains(value.ValueString, StringComparison.InvariantCultureIgnoreCase)));
+                            exp = exp.And(x => !x.To.Any(an => an.Address.Contains(value.ValueString, StringComparison.InvariantCultureIgnoreCase)));
                         }
                         else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.BeginsWith)
                         {
@@ -615,7 +616,7 @@ namespace Requestor.Application.Core.Emails.IncomingEmails
                         }
                         else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.IsNot)
                         {
-                            exp = exp.Or(x => !x.Attachments.Any(an => an.FileName.Equals(value.ValueString, StringComparison.InvariantCultureIgnoreCase)));
+                            exp = exp.And(x => !x.Attachments.Any(an => an.FileName.Equals(value.ValueString, StringComparison.InvariantCultureIgnoreCase)));
                         }
                         else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.Contains)
                         {
@@ -623,7 +624,7 @@ namespace Requestor.Application.Core.Emails.IncomingEmails
                         }
                         else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.DoesNotContain)
                         {
-                            exp = exp.Or(x => !x.Attachments.Any(an => an.FileName.Contains(value.ValueString, StringComparison.InvariantCultureIgnoreCase)));
+                            exp = exp.And(x => !x.Attachments.Any(an => an.FileName.Contains(value.ValueString, StringComparison.InvariantCultureIgnoreCase)));
                         }
                         else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.BeginsWith)
                         {
@@ -650,7 +651,7 @@ namespace Requestor.Application.Core.Emails.IncomingEmails
                         }
                         else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.IsNot)
                         {
-                            exp = exp.Or(x => x.Attachments.Sum(sm => sm.ContentMessage.ToByteArray().Length) != value.ValueLong);
+                            exp = exp.And(x => x.Attachments.Sum(sm => sm.ContentMessage.ToByteArray().Length) != value.ValueLong);
                         }
                         else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.IsGreaterThan)
                         {
@@ -672,7 +673,7 @@ namespace Requestor.Application.Core.Emails.IncomingEmails
                         }
                         else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.IsNot)
                         {
-                            exp = exp.Or(x => x.Attachments.All(sm => sm.ContentMessage.ToByteArray().Length != value.ValueLong));
+                            exp = exp.And(x => x.Attachments.All(sm => sm.ContentMessage.ToByteArray().Length != value.ValueLong));
                         }
                         else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.IsGreaterThan)
                         {
@@ -697,7 +698,7 @@ namespace Requestor.Application.Core.Emails.IncomingEmails
                         }
                         else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.IsNot)
                         {
-                            exp = exp.Or(x => x.Attachments.Count != value.ValueLong);
+                            exp = exp.And(x => x.Attachments.Count != value.ValueLong);
                         }
                         else if (condition.ConditionOperator == EmailRuleConditionOperatorEnum.IsGreaterThan)
                         {
