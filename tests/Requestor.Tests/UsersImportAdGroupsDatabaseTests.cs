@@ -113,6 +113,27 @@ namespace Requestor.Tests
         }
 
         [Fact]
+        public void ImportedUser_ListFieldTakesTheItemOfItsOwnField()
+        {
+            // Two list fields given the same value: the second user's value becomes an item of its own field.
+            var fields = IoCWorker.Resolve<IUserFieldService>();
+            int size = fields.AddType(Requestor.Domain.Enumerations.CustomFieldTypeEnum.DropDown, 100, "Size 69"), shirt = fields.AddType(Requestor.Domain.Enumerations.CustomFieldTypeEnum.DropDown, 101, "Shirt 69");
+            DbContextManager.RemoveCurrentThreadDbContext();
+            var import = ImportFile(
+                new ImportUser { UserName = "import69a", Password = "Secret-2026ia", Emails = new List<string> { "import69a@example.com" }, RoleEndUser = true, Fields = new Dictionary<int, string> { { size, "Large 69" } } },
+                new ImportUser { UserName = "import69b", Password = "Secret-2026ib", Emails = new List<string> { "import69b@example.com" }, RoleEndUser = true, Fields = new Dictionary<int, string> { { shirt, "Large 69" } } });
+
+            var emails = new List<UserContainer>();
+            Assert.Equal(2, import.Import_Users(0, 10, true, ref emails, ImportTypeEnum.CancelImport, AutheticationTypeEnum.Auto));
+            DbContextManager.RemoveCurrentThreadDbContext();
+
+            fields = IoCWorker.Resolve<IUserFieldService>();
+            var data = fields.GetUserFieldData(MembershipR.GetUser("import69b", UserAccountStorageEnum.SQL).UserProviderKey, shirt);
+            Assert.Equal(shirt, fields.GetFieldItem(data.UserFieldItemId.Value).UserFieldId);
+            DbContextManager.RemoveCurrentThreadDbContext();
+        }
+
+        [Fact]
         public void AdUserGroup_IsSavedWithItsTypeAndRoleSettings()
         {
             var groups = IoCWorker.Resolve<IAdUserGroupService>();

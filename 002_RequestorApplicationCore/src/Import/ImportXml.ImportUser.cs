@@ -233,10 +233,9 @@ namespace Requestor.Application.Core.Import
 
                         case CustomFieldTypeEnum.DropDown:
                             {
-                                // The item is looked up by title alone, across all fields, so a
-                                // title that already exists under another field is reused with
-                                // that field's item id.
-                                var szFr = _userFieldItemRepository.Query().FirstOrDefault(fr => fr.Title == f.Value);
+                                // The item is looked up by title within this field; a title
+                                // that is new to the field adds an item to it.
+                                var szFr = _userFieldItemRepository.Query().FirstOrDefault(fr => fr.Title == f.Value && fr.UserFieldId == f.Key);
 
                                 if (szFr == null)
                                 {
@@ -392,7 +391,7 @@ namespace Requestor.Application.Core.Import
 
                     case CustomFieldTypeEnum.DropDown:
                         {
-                            var szFr = _userFieldItemRepository.Query().FirstOrDefault(fr => fr.Title == f.Value);
+                            var szFr = _userFieldItemRepository.Query().FirstOrDefault(fr => fr.Title == f.Value && fr.UserFieldId == f.Key);
 
                             if (szFr == null)
                             {
