@@ -14,7 +14,7 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations
                 "dbo.MobileDevicePushNotificationTypes",
                 c => new
                     {
-                        MobileDeviceId = c.String(nullable: false, maxLength: 256),
+                        MobileDeviceId = c.String(nullable: false, maxLength: 256, unicode: false),
                         Platform = c.Int(nullable: false),
                         GeneralNotificationType = c.Int(nullable: false),
                     })
