@@ -65,7 +65,7 @@ namespace Requestor.Tests
         [Fact]
         public void Migrations_RollBackPastEmailNotificationLanguageServiceAndAddServiceLayout()
         {
-            // A database of its own, brought up to EmailNotificationLanguage_Service and rolled back to before AddServiceLayout.
+            // A database of its own, brought up to EmailNotificationLanguage_Service and rolled back to before AddServiceLayout; then up to TicketAccessRightsFinal and back.
             var connectionString = new NpgsqlConnectionStringBuilder(System.Configuration.ConfigurationManager.ConnectionStrings["Requestor.Infrastructure.Repository.EF.RequestorDBContext"].ConnectionString);
             connectionString.Database += "_rollback";
             using (var server = new NpgsqlConnection(new NpgsqlConnectionStringBuilder(connectionString.ConnectionString) { Database = "postgres", Pooling = false }.ConnectionString))
@@ -99,6 +99,18 @@ namespace Requestor.Tests
             migrator.Update("201412081453090_TicketSchedulerUpdate1");
             Assert.Equal("201412081453090_TicketSchedulerUpdate1", migrator.GetDatabaseMigrations().Max());
             Assert.Contains("FOREIGN KEY (\"ServiceId\") REFERENCES dbo.\"Services\"(\"Id\") ON DELETE CASCADE", constraints("dbo.\"CustomFormServices\""));
+
+            // Rolling TicketAccessRightsFinal back gives TicketAccessRights the columns and user index it had before.
+            migrator.Update("201609020852049_TicketAccessRightsFinal");
+            migrator.Update("201608231446060_ServiceMailboxPrepareReplyAllRecipients");
+            using (var connection = new NpgsqlConnection(connectionString.ConnectionString))
+            using (var query = new NpgsqlCommand("SELECT (SELECT string_agg(column_name || ' ' || data_type, '; ' ORDER BY column_name) FROM information_schema.columns WHERE table_schema = 'dbo' AND table_name = 'TicketAccessRights') || '; ' || (SELECT string_agg(indexdef, '; ') FROM pg_indexes WHERE schemaname = 'dbo' AND tablename = 'TicketAccessRights')", connection))
+            {
+                connection.Open();
+                var schema = (string)query.ExecuteScalar();
+                Assert.StartsWith("Access integer; BaseTicketSet boolean; TicketId integer; UserProviderKey character varying;", schema);
+                Assert.Contains("(\"UserProviderKey\")", schema);
+            }
         }
 
         [Fact]

@@ -46,11 +46,12 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations
                     {
                         UserProviderKey = c.String(nullable: false, maxLength: 184),
                         TicketId = c.Int(nullable: false),
-                        BaseTicketSet = c.Int(nullable: false),
-                        AccessLevel = c.Boolean(nullable: false),
+                        Access = c.Int(nullable: false),
+                        BaseTicketSet = c.Boolean(nullable: false),
                     })
                 .PrimaryKey(t => new { t.UserProviderKey, t.TicketId, t.BaseTicketSet })
                 .ForeignKey("dbo.Tickets", t => t.TicketId, cascadeDelete: true)
+                .Index(t => t.UserProviderKey)
                 .Index(t => t.TicketId);
             
         }
