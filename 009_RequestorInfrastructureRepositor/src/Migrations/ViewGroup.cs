@@ -145,7 +145,7 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations
             #endregion
             #region delete in tables ViewUsers
 
-            Sql(@"DELETE vu FROM dbo.ViewUsers vu INNER JOIN dbo.Views v ON v.ViewId = vu.ViewId WHERE v.ShareType = 1");
+            Sql(@"DELETE vu FROM dbo.ViewUsers vu INNER JOIN dbo.Views v ON v.ViewId = vu.ViewId WHERE v.Draft = 1 OR v.ShareType = 1");
 
             #endregion
             #region set ModifiedDateUtc
@@ -193,7 +193,7 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations
                     ISNULL ((STUFF((SELECT ';' + CONVERT(VARCHAR(MAX), dbo.ViewInternalGroups.InternalGroup_Id) FROM dbo.ViewInternalGroups WHERE dbo.Views.ViewId = dbo.ViewInternalGroups.View_ViewId FOR XML PATH('')), 1,1, '')), -1) AS SharedInternalGroupIds,
                     ISNULL ((STUFF((SELECT ';' + CONVERT(VARCHAR(MAX), dbo.ViewOperatorGroups.OperatorGroup_Id) FROM dbo.ViewOperatorGroups WHERE dbo.Views.ViewId = dbo.ViewOperatorGroups.View_ViewId FOR XML PATH('')), 1,1, '')), -1) AS SharedOperatorGroupIds
                 FROM dbo.Views 
-                WHERE NOT ShareType = 1) v
+                WHERE NOT ShareType = 1 AND Draft = 0) v
 				GROUP BY ShareType, UserProviderKey, SharedUserProviderKeys, SharedCustomerIds, SharedInternalGroupIds, SharedOperatorGroupIds, ShowOnDesktopDefault
                 ORDER BY Count(*) DESC
 
@@ -217,7 +217,7 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations
                         ISNULL ((STUFF((SELECT ';' + CONVERT(VARCHAR(MAX), dbo.ViewInternalGroups.InternalGroup_Id) FROM dbo.ViewInternalGroups WHERE dbo.Views.ViewId = dbo.ViewInternalGroups.View_ViewId FOR XML PATH('')), 1,1, '')), -1) AS SharedInternalGroupIds,
                         ISNULL ((STUFF((SELECT ';' + CONVERT(VARCHAR(MAX), dbo.ViewOperatorGroups.OperatorGroup_Id) FROM dbo.ViewOperatorGroups WHERE dbo.Views.ViewId = dbo.ViewOperatorGroups.View_ViewId FOR XML PATH('')), 1,1, '')), -1) AS SharedOperatorGroupIds
                     FROM dbo.Views 
-                    WHERE NOT ShareType = 1) AS v
+                    WHERE NOT ShareType = 1 AND Draft = 0) AS v
                     WHERE v.ShareType = @ShareType AND v.UserProviderKey = @UserProviderKey AND v.SharedUserProviderKeys = @SharedUserProviderKeys AND
                         v.SharedCustomerIds = @SharedCustomerIds AND v.SharedInternalGroupIds = @SharedInternalGroupIds AND v.SharedOperatorGroupIds = @SharedOperatorGroupIds AND
                         v.ShowOnDesktopDefault = @ShowOnDesktopDefault);
@@ -252,7 +252,7 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations
 
             // jsou to soukrome skupiny bez uzivatele, preda se pohledum/skupinam defaultni barva
 
-            Sql(@"DELETE v FROM dbo.Views v LEFT JOIN dbo.AspNetUsers ON dbo.AspNetUsers.Id = v.UserProviderKey WHERE dbo.AspNetUsers.Id IS NULL AND ShareType = 1");
+            Sql(@"DELETE v FROM dbo.Views v LEFT JOIN dbo.AspNetUsers ON dbo.AspNetUsers.Id = v.UserProviderKey WHERE dbo.AspNetUsers.Id IS NULL AND (Draft = 1 OR ShareType = 1)");
             Sql(@"DELETE v FROM dbo.ViewGroups v LEFT JOIN dbo.AspNetUsers ON dbo.AspNetUsers.Id = v.UserProviderKey WHERE dbo.AspNetUsers.Id IS NULL AND ShareType = 1");
 
             #endregion
