@@ -456,11 +456,13 @@ namespace RequestorWebMVC.Areas.Admin.Controllers
             if (model._search)
             {
                 // The grid names its columns as GridSmtpEmailQueueRow does; the query runs on EmailQueueItem.
-                var filter = new System.Web.Script.Serialization.JavaScriptSerializer().Deserialize<JqGridFiltersHelper.FilterModel>(model.filters);
+                var serializer = new System.Web.Script.Serialization.JavaScriptSerializer();
+                var filter = serializer.Deserialize<JqGridFiltersHelper.FilterModel>(model.filters);
                 var entityFields = new Dictionary<string, string> { { "From", "FromAddress" }, { "ToAddresses", "EmailsTo" }, { "Error", "LastErrorMessage" }, { "ErrorCode", "LastErrorSmtpStatusCode" } };
                 foreach (var rule in filter?.rules ?? new List<JqGridFiltersHelper.RuleModel>())
-                    rule.field = rule.field != null && entityFields.ContainsKey(rule.field) ? entityFields[rule.field] : rule.field;
-                var whereCondition = new JqGridFiltersHelper(new System.Web.Script.Serialization.JavaScriptSerializer().Serialize(filter)).GetWhereCondition<EmailQueueItem>();
+                    if (entityFields.TryGetValue(rule.field ?? "", out var entityField))
+                        rule.field = entityField;
+                var whereCondition = new JqGridFiltersHelper(serializer.Serialize(filter)).GetWhereCondition<EmailQueueItem>();
                 emailQueueQuery = emailQueueQuery.Where(whereCondition);
             }
 
