@@ -650,8 +650,8 @@ namespace Requestor.Application.Security
 		public Task<bool> IsLockedOutAsync(string userId)
 		{
 			// Lock state comes live from the directory, not from the database row. An id not found
-			// in the directory leads to a null result being dereferenced.
-			return Task.FromResult<bool>(this.FindUserByIdInAD(userId).IsLockedOut);
+			// in the directory is not locked out.
+			return Task.FromResult<bool>(this.FindUserByIdInAD(userId)?.IsLockedOut == true);
 		}
 
 		#endregion
