@@ -866,7 +866,8 @@ namespace Requestor.Application.Services
         {
             List<CustomerGridColumn> result = _customerGridColumnRepository.Query().Where(wh => wh.UserProviderKey == userProviderKey).OrderBy(or => or.Index).ToList();
 
-            var customColumnTypes = _customerGridColumnRepository.Query().Where(wh => wh.CustomerFieldId != null && wh.FieldType == CustomerGridFieldTypeEnum.Custom).Select(sl => sl.CustomerField.CustomFieldType.Value);
+            // The ids of the custom fields this user already has a column for.
+            var customColumnTypes = result.Where(wh => wh.CustomerFieldId != null && wh.FieldType == CustomerGridFieldTypeEnum.Custom).Select(sl => sl.CustomerFieldId.Value).ToList();
             
             // Every non-custom column type the user lacks is appended as hidden, after the current
             // highest index. Example: with a max index of 4, the next one added gets 5.
@@ -886,8 +887,8 @@ namespace Requestor.Application.Services
                 }
             }
 
-            // Custom fields that have no grid column yet are appended as hidden in the same way.
-            foreach (var tf in _customerFieldRepository.Query().Where(wh => wh.FieldType == CustomerFieldTypeEnum.Custom && customColumnTypes.Contains(wh.CustomFieldType.Value) == false).ToList())
+            // Custom fields the user has no column for are appended as hidden in the same way.
+            foreach (var tf in _customerFieldRepository.Query().Where(wh => wh.FieldType == CustomerFieldTypeEnum.Custom && customColumnTypes.Contains(wh.Id) == false).ToList())
             {
                 result.Add(new CustomerGridColumn()
                 {

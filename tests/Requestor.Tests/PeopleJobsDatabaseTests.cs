@@ -179,6 +179,23 @@ namespace Requestor.Tests
         }
 
         [Fact]
+        public void CustomerGridColumnSettings_OfferEachCustomFieldTheUserHasNoColumnFor()
+        {
+            var fields = IoCWorker.Resolve<ICustomerFieldService>();
+            int first = fields.AddType(CustomFieldTypeEnum.Textbox, 50, "Text A 82"), second = fields.AddType(CustomFieldTypeEnum.Textbox, 51, "Text B 82");
+            // Another user has a column for the second field; this user one for the first (of the same kind) only.
+            var customers = IoCWorker.Resolve<ICustomerService>();
+            customers.SetColumnsOrder(new List<int> { (int)CustomerGridFieldTypeEnum.Custom }, new List<int?> { second }, new List<bool> { true }, "other-user-82");
+            customers.SetColumnsOrder(new List<int> { (int)CustomerGridFieldTypeEnum.Custom }, new List<int?> { first }, new List<bool> { true }, "user-82");
+            DbContextManager.RemoveCurrentThreadDbContext();
+
+            var columns = IoCWorker.Resolve<ICustomerService>().ColumnsForUserAndSettings("user-82");
+            Assert.Single(columns, c => (c.CustomerFieldId ?? c.CustomerField?.Id) == first);
+            Assert.Single(columns, c => (c.CustomerFieldId ?? c.CustomerField?.Id) == second && !c.Show);
+            DbContextManager.RemoveCurrentThreadDbContext();
+        }
+
+        [Fact]
         public void CustomersImport_TheEmailColumnChosenOnTheColumnsFormIsImported()
         {
             // The uploaded file in the site's App_Data/customer-import-ajax, found through the request as on the site.
