@@ -1240,8 +1240,7 @@ namespace Requestor.Application.Services
             customer.LastUpdatedUtc = DateTime.UtcNow;
             customer.LastUpdatedByUserProviderKey = whoDidItUserProviderKey;
 
-            // All of these updates fire automation events with the customer-user modification
-            // source.
+            // All of these updates fire automation events with the customer-updated source.
             AutomationEventActionCore.CheckAndRunAutomationEvents(customer, AutomationEventSourceEnum.CustomerUpdated, actionInterfaceSource);
         }
 
