@@ -164,7 +164,7 @@ namespace Requestor.Application.Services
                 CustomerName = customer.Name,
             });
 
-            AutomationEventActionCore.CheckAndRunAutomationEvents(customer, AutomationEventSourceEnum.CustomerUpdated, actionInterfaceSource);
+            AutomationEventActionCore.CheckAndRunAutomationEvents(customer, AutomationEventSourceEnum.CustomerCreated, actionInterfaceSource);
         }
 
         public void Update(Customer customer, string userProviderKey, ActionInterfaceSourceEnum actionInterfaceSource)

@@ -78,11 +78,16 @@ namespace Requestor.Tests
         public void Customer_IsCreatedAndGetsAUser()
         {
             var creator = MembershipR.CreateUser("creator27", "Secret-2026cr", "creator27@example.com", RolesEnum.Operator, "Carla", "Creator", null, TimeZoneInfo.Utc).User;
+            // A rule on "customer created" sends a webhook for the new customer.
+            var rule = new AutomationEvent { Name = "Customer created 27", Area = AutomationEventAreaTypeEnum.Customer, Sources = new List<AutomationEventSource> { new AutomationEventSource { Event = AutomationEventSourceEnum.CustomerCreated } },
+                Actions = new List<AutomationEventAction> { new AutomationEventAction { ActionType = AutomationEventActionEnum.SendWebhook, Url = "http://crm.local/{{ID}}", Text = "{{NAME}}", FormMethod = FormMethodEnum.Post } } };
+            IoCWorker.Resolve<IAutomationEventService>().Save(rule, true);
             var customers = IoCWorker.Resolve<ICustomerService>();
             var customer = new Customer { Name = "Acme 27", TimeZone = TimeZoneInfo.Utc };
             customers.Insert(customer, creator.UserProviderKey, ActionInterfaceSourceEnum.Web);
             IoCWorker.Resolve<IUnitOfWork>().SaveChanges();
             Assert.True(customer.Id > 0);
+            Assert.Contains(IoCWorker.Resolve<IWebHookQueueItemService>().WebHookQueueItemQueryable().Where(w => w.AutomationEventId == rule.Id).ToList(), w => w.Url == "http://crm.local/" + customer.Id);
 
             var user = MembershipR.CreateUser("enduser27", "Secret-2026eu", "enduser27@example.com", RolesEnum.EndUser, "Erik", "User", null, TimeZoneInfo.Utc);
             customers.AddUserToCustomer(user.User.UserProviderKey, customer.Id, creator.UserProviderKey, ActionInterfaceSourceEnum.Web);
