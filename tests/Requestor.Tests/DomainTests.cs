@@ -258,6 +258,12 @@ namespace Requestor.Tests
             user.AddConnection(new Chat.ChatAuthenticatedConnection("connection-2", "operator-key", "session-1"), session, (u, s) => new Chat.ChatUserSession(u, s));
             user.RemoveConnection(new Chat.ChatAuthenticatedConnection("connection-2", "operator-key", "session-1"), true);
             Assert.True(userSession.IsInactiveDeliberately);
+
+            // Two sessions of the user whose hashes collide stay apart.
+            var ids = Enumerable.Range(0, 300000).Select(i => "session-" + i).GroupBy(id => Chat.ChatUserSession.ComputeHash("operator-key", id)).First(g => g.Count() > 1).ToList();
+            user.AddConnection(new Chat.ChatAuthenticatedConnection("connection-3", "operator-key", ids[0]), new Chat.ChatSession(ids[0]), (u, s) => new Chat.ChatUserSession(u, s));
+            Assert.Equal(ids[1], user.AddConnection(new Chat.ChatAuthenticatedConnection("connection-4", "operator-key", ids[1]), new Chat.ChatSession(ids[1]), (u, s) => new Chat.ChatUserSession(u, s)).Session.SessionId);
+            Assert.Equal(ids[0], user.GetUserSession(ids[0]).Session.SessionId);
         }
 
         [Fact]

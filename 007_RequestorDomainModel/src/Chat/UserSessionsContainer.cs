@@ -38,13 +38,11 @@ namespace Requestor.Domain.Model.Chat
 				throw new ArgumentNullException();
 			}
 
-			// Sessions are stored by the combined hash of user key and session id, not by the pair
-			// itself.
-			var hash = ChatUserSession.ComputeHash(userProviderKey, sessionId);
+			var key = (userProviderKey, sessionId);
 			ChatUserSession chatUserSession;
 			lock (userSessionsLock)
 			{
-				_userSessions.TryGetValue(hash, out chatUserSession);
+				_userSessions.TryGetValue(key, out chatUserSession);
 			}
 			return chatUserSession;
 		}
@@ -108,15 +106,15 @@ namespace Requestor.Domain.Model.Chat
 		protected ChatUserSession AddConnection(ChatConnection connection, ChatUser user, ChatSession session, Func<ChatUser, ChatSession, ChatUserSession> userSessionFactory)
 		{
 			ChatUserSession chatUserSession;
-			var hash = ChatUserSession.ComputeHash(user.UserProviderKey, session.SessionId);
+			var key = (user.UserProviderKey, session.SessionId);
 			bool becomesActive;
 			lock (userSessionsLock)
 			{
 				var wasActive = IsActive;
-				if (!_userSessions.TryGetValue(hash, out chatUserSession))
+				if (!_userSessions.TryGetValue(key, out chatUserSession))
 				{
 					chatUserSession = userSessionFactory(user, session);
-					_userSessions.Add(hash, chatUserSession);
+					_userSessions.Add(key, chatUserSession);
 				}
 				chatUserSession.AddConnection(connection);
 				becomesActive = IsActive != wasActive;
@@ -135,11 +133,11 @@ namespace Requestor.Domain.Model.Chat
 			{
 				var wasActive = IsActive;
 				ChatUserSession existingUserSession;
-				// An already stored session with the same hash is kept and the given one is
-				// ignored.
-				if (!_userSessions.TryGetValue(userSession.GetHashCode(), out existingUserSession))
+				// An already stored session of the same user and session is kept and the given one
+				// is ignored.
+				if (!_userSessions.TryGetValue((userSession.User.UserProviderKey, userSession.Session.SessionId), out existingUserSession))
 				{
-					_userSessions.Add(userSession.GetHashCode(), userSession);
+					_userSessions.Add((userSession.User.UserProviderKey, userSession.Session.SessionId), userSession);
 				}
 				becomesActive = IsActive != wasActive;
 			}
@@ -154,19 +152,19 @@ namespace Requestor.Domain.Model.Chat
 			lock (userSessionsLock)
 			{
 				// Removes without changing activity state or raising an event.
-				_userSessions.Remove(ChatUserSession.ComputeHash(userProviderKey, sessionId));
+				_userSessions.Remove((userProviderKey, sessionId));
 			}
 		}
 
 		protected void RemoveConnection(ChatConnection connection, string userProviderKey, string sessionId, bool deliberately)
 		{
 			bool becomesActive;
-			var hash = ChatUserSession.ComputeHash(userProviderKey, sessionId);
+			var key = (userProviderKey, sessionId);
 			lock (userSessionsLock)
 			{
 				ChatUserSession chatUserSession;
 				var wasActive = IsActive;
-				if (_userSessions.TryGetValue(hash, out chatUserSession))
+				if (_userSessions.TryGetValue(key, out chatUserSession))
 				{
 					chatUserSession.RemoveConnection(connection, deliberately);
 				}
@@ -191,9 +189,9 @@ namespace Requestor.Domain.Model.Chat
 		}
 
 		/// <summary>
-		/// Keyed by hash, so two pairs with colliding hashes would share one slot.
+		/// Keyed by the pair of user key and session id.
 		/// </summary>
-		protected IDictionary<int, ChatUserSession> _userSessions = new SortedList<int, ChatUserSession>();
+		protected IDictionary<(string, string), ChatUserSession> _userSessions = new Dictionary<(string, string), ChatUserSession>();
 
 		/// <summary>
 		/// Static, so every container of every type shares one lock.

@@ -18,7 +18,7 @@ namespace Requestor.Application.Core.Chat.Domain
         event EventHandler IsActiveChanged;
     }
     /// <summary>
-    /// Holds user sessions keyed only by ComputeHash of the user key and session id. IsActive is
+    /// Holds user sessions keyed by the pair of user key and session id. IsActive is
     /// recomputed under the lock before and after each change, and IsActiveChanged is raised
     /// outside the lock.
     /// </summary>
@@ -36,12 +36,12 @@ namespace Requestor.Application.Core.Chat.Domain
                 throw new ArgumentNullException();
             }
 
-            int hash = ChatUserSession.ComputeHash(userProviderKey, sessionId);
+            var key = (userProviderKey, sessionId);
 
             ChatUserSession userSession;
 
             lock (userSessionsLock) {
-                _userSessions.TryGetValue(hash, out userSession);
+                _userSessions.TryGetValue(key, out userSession);
             }
             return userSession;
         }
@@ -116,17 +116,17 @@ namespace Requestor.Application.Core.Chat.Domain
 
             bool isActiveChanged = false;
 
-            int hash = ChatUserSession.ComputeHash(user.UserProviderKey, session.SessionId);
+            var key = (user.UserProviderKey, session.SessionId);
 
             lock (userSessionsLock) {
                 var wasActive = IsActive;
 
                 // The factory runs only for a pair that is not yet present, and it runs inside the
                 // shared lock.
-                if (!_userSessions.TryGetValue(hash, out userSession)) {
+                if (!_userSessions.TryGetValue(key, out userSession)) {
                     userSession = userSessionFactory(user, session);
 
-                    _userSessions.Add(hash, userSession);
+                    _userSessions.Add(key, userSession);
                 }
 
                 userSession.AddConnection(connection);
@@ -156,10 +156,10 @@ namespace Requestor.Application.Core.Chat.Domain
 
                 ChatUserSession existUserSession;
 
-                // An existing entry with the same hash is kept and the new instance is ignored, so
-                // the caller's object may not be the stored one.
-                if (!_userSessions.TryGetValue(userSession.GetHashCode(), out existUserSession)) {
-                    _userSessions.Add(userSession.GetHashCode(), userSession);
+                // An existing entry of the same user and session is kept and the new instance is
+                // ignored, so the caller's object may not be the stored one.
+                if (!_userSessions.TryGetValue((userSession.User.UserProviderKey, userSession.Session.SessionId), out existUserSession)) {
+                    _userSessions.Add((userSession.User.UserProviderKey, userSession.Session.SessionId), userSession);
                 }
 
                 isActiveChanged = IsActive != wasActive;
@@ -174,20 +174,20 @@ namespace Requestor.Application.Core.Chat.Domain
             lock (userSessionsLock) {
                 // Removes without disposing the session, so its event subscriptions remain in
                 // place.
-                _userSessions.Remove(ChatUserSession.ComputeHash(userProviderKey, sessionId));
+                _userSessions.Remove((userProviderKey, sessionId));
             }
         }
 
         protected void RemoveConnection(ChatConnection connection, string userProviderKey, string sessionId, bool deliberately) {
             bool isActiveChanged = false;
 
-            int hash = ChatUserSession.ComputeHash(userProviderKey, sessionId);
+            var key = (userProviderKey, sessionId);
 
             lock (userSessionsLock) {
                 ChatUserSession userSession;
 
                 var wasActive = IsActive;
-                if (_userSessions.TryGetValue(hash, out userSession)) {
+                if (_userSessions.TryGetValue(key, out userSession)) {
                     userSession.RemoveConnection(connection, deliberately);
                 }
                 isActiveChanged = IsActive != wasActive;
@@ -208,7 +208,7 @@ namespace Requestor.Application.Core.Chat.Domain
         /// session into its user's IsActive reenter the same lock on the same thread.
         /// </summary>
         private static readonly object userSessionsLock = new object();
-        protected IDictionary<int, ChatUserSession> _userSessions = new SortedList<int, ChatUserSession>();
+        protected IDictionary<(string, string), ChatUserSession> _userSessions = new Dictionary<(string, string), ChatUserSession>();
         protected bool _isInactiveDeliberately = false;
     }
 }
