@@ -145,8 +145,11 @@ namespace Requestor.Tests
                 EmailBehavior = true, Service = service, SubmitterKey = requester.User.UserProviderKey, SolverKey = solverKey, CreatedUTC = DateTime.UtcNow };
             var incident = emailTicket(TicketTypeEnum.Incident, TicketStateEnum.IncidentAnalyzed);
             var request = emailTicket(TicketTypeEnum.ServiceRequest, TicketStateEnum.ServiceRequestAnalyzed);
+            var noService = emailTicket(TicketTypeEnum.Incident, TicketStateEnum.IncidentAnalyzed);
+            noService.Service = null;
             IoCWorker.Resolve<ITicketRepository>().Insert(incident);
             IoCWorker.Resolve<ITicketRepository>().Insert(request);
+            IoCWorker.Resolve<ITicketRepository>().Insert(noService);
             IoCWorker.Resolve<IUnitOfWork>().SaveChanges();
             DbContextManager.RemoveCurrentThreadDbContext();
 
@@ -157,6 +160,10 @@ namespace Requestor.Tests
             actions = Workflow.GetAvailablePartialSteps(request.Id, solverKey).Select(s => s.Action).ToList();
             Assert.DoesNotContain(TicketActionEnum.ServiceRequestFinishSolution, actions);
             Assert.Contains(TicketActionEnum.ServiceRequestFinishSolutionAndClose, actions);
+            // An incident without a service offers neither, as a service request without one.
+            actions = Workflow.GetAvailablePartialSteps(noService.Id, solverKey).Select(s => s.Action).ToList();
+            Assert.DoesNotContain(TicketActionEnum.IncidentFinishSolution, actions);
+            Assert.DoesNotContain(TicketActionEnum.IncidentFinishSolutionAndClose, actions);
             DbContextManager.RemoveCurrentThreadDbContext();
         }
 

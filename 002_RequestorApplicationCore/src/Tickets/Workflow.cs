@@ -603,10 +603,10 @@ namespace Requestor.Application.Core.Tickets
                     case TicketActionEnum.IncidentFinishSolution:
                     case TicketActionEnum.IncidentFinishSolutionFromSuspended:
                         // The submitter's account is needed to tell whether the submitter is an
-                        // operator. A missing account hides the Solve actions.
+                        // operator. A missing account or service hides the Solve actions.
                         MembershipUserR ur1 = MembershipR.GetUserByUserProviderKey(ticket.SubmitterKey);
 
-                        if (ur1 == null)
+                        if (ur1 == null || ticket.Service == null)
                             continue;
                         if (ticket.SolverKey != userProviderKey && (ticket.Escalated2ndLineSupportKey != userProviderKey || ticket.Service == null || !ticket.Service.IncidentSpecialistCanControlWorkflow))
                             continue;
@@ -632,7 +632,7 @@ namespace Requestor.Application.Core.Tickets
                         // SolveAndClose is offered roughly where plain Solve is not. The same
                         // solver or specialist rights apply, but it is hidden when the finish step
                         // is enabled and the submitter can take part normally.
-                        if ((ticket.SolverKey != userProviderKey && (ticket.Escalated2ndLineSupportKey != userProviderKey || ticket.Service == null || !ticket.Service.IncidentSpecialistCanControlWorkflow))
+                        if (ticket.Service == null || (ticket.SolverKey != userProviderKey && (ticket.Escalated2ndLineSupportKey != userProviderKey || ticket.Service == null || !ticket.Service.IncidentSpecialistCanControlWorkflow))
                             || (!ticket.Service.WfDisableIncidentFinishSolutionAction 
                                 && ur2 != null 
                                     && !(ticket.EmailBehavior && (ticket.ServiceMailbox == null || ticket.ServiceMailbox.ShieldTheRequestor) && !ur2.IsOperator && !approvalService.ShoudBeApproved(ticket.Id, ApprovalStartWorkflowPhaseEnum.Resolution)) 
