@@ -165,6 +165,13 @@ namespace Requestor.Tests
             Assert.DoesNotContain(TicketActionEnum.IncidentFinishSolution, actions);
             Assert.DoesNotContain(TicketActionEnum.IncidentFinishSolutionAndClose, actions);
             DbContextManager.RemoveCurrentThreadDbContext();
+            // Its solver can still suspend it and record the supplied information, which resumes work at once.
+            Assert.True(Workflow.DoAction(noService.Id, solverKey, TicketActionEnum.IncidentSuspend, null, ActionInterfaceSourceEnum.Web).Success);
+            DbContextManager.RemoveCurrentThreadDbContext();
+            Assert.True(Workflow.DoAction(noService.Id, solverKey, TicketActionEnum.IncidentComplete, null, ActionInterfaceSourceEnum.Web).Success);
+            DbContextManager.RemoveCurrentThreadDbContext();
+            Assert.Equal(TicketStateEnum.IncidentAnalyzed, IoCWorker.Resolve<ITicketService>().GetTicket(noService.Id).TicketState);
+            DbContextManager.RemoveCurrentThreadDbContext();
         }
 
         [Fact]

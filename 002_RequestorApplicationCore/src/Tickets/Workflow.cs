@@ -1759,7 +1759,7 @@ namespace Requestor.Application.Core.Tickets
                         // The Implemented approval round only starts when testing is enabled.
                         // Otherwise the chained PassChangeTest below moves the change on at once,
                         // and an approval round here would have no Testing state to block.
-                        if (!ticket.Service.WfDisableChangeTestingState)
+                        if (ticket.Service?.WfDisableChangeTestingState != true)
                         {
                             approvalService.InitiateTicketApprovals(ticket, ApprovalStartWorkflowPhaseEnum.Testing);
                         }
@@ -1837,7 +1837,7 @@ namespace Requestor.Application.Core.Tickets
                     case TicketActionEnum.IncidentAssign:
                     case TicketActionEnum.IncidentAssignByATA:
                     case TicketActionEnum.IncidentAssignByAutomation:
-                        if (ticket.Service.WfDisableIncidentAssignedState)
+                        if (ticket.Service?.WfDisableIncidentAssignedState == true)
                         {
                             // This auto-accepts when the service skips the Assigned state. It
                             // passes forceRight so the new solver's rights are not checked, and
@@ -1852,7 +1852,7 @@ namespace Requestor.Application.Core.Tickets
                         break;
                     case TicketActionEnum.IncidentTakeFromQueue:
                     case TicketActionEnum.IncidentConfirmAssigning:
-                        if (ticket.Service.WfDisableIncidentConfirmedState)
+                        if (ticket.Service?.WfDisableIncidentConfirmedState == true)
                         {
                             DoAction(ticketId, userProviderKey, TicketActionEnum.IncidentAnalyze, null, actionInterfaceSource,
                                 forceRight: true, skipMode: true);
@@ -1863,7 +1863,7 @@ namespace Requestor.Application.Core.Tickets
                         // Information supplied by the solver, or any supply on a service without
                         // the Completed step, resumes work at once. The ticket then never rests in
                         // InformationSupplied.
-                        if (ticket.Service.WfDisableIncidentCompletedState || userProviderKey == ticket.SolverKey)
+                        if (ticket.Service?.WfDisableIncidentCompletedState == true || userProviderKey == ticket.SolverKey)
                         {
                             DoAction(ticketId, userProviderKey, TicketActionEnum.IncidentConfirmCompletion, null, actionInterfaceSource,
                                 forceRight: true, skipMode: true);
@@ -1875,7 +1875,7 @@ namespace Requestor.Application.Core.Tickets
                         // ticket in the same request. CloseIncident may return a warning about
                         // unclosed subtickets, and that result is discarded here, so the ticket
                         // can remain in SolutionAccepted.
-                        if (ticket.Service.WfDisableIncidentAcceptedState)
+                        if (ticket.Service?.WfDisableIncidentAcceptedState == true)
                         {
                             DoAction(ticketId, userProviderKey, TicketActionEnum.IncidentClose, null, actionInterfaceSource,
                                 forceRight: true, skipMode: true);
@@ -1885,7 +1885,7 @@ namespace Requestor.Application.Core.Tickets
                     case TicketActionEnum.ServiceRequestAssign:
                     case TicketActionEnum.ServiceRequestAssignByATA:
                     case TicketActionEnum.ServiceRequestAssignByAutomation:
-                        if (ticket.Service.WfDisableServiceRequestAssignedState)
+                        if (ticket.Service?.WfDisableServiceRequestAssignedState == true)
                         {
                             DoAction(ticketId, userProviderKey, TicketActionEnum.ServiceRequestConfirmAssigning, null, actionInterfaceSource,
                                 forceRight: true, skipMode: true);
@@ -1894,7 +1894,7 @@ namespace Requestor.Application.Core.Tickets
                         break;
                     case TicketActionEnum.ServiceRequestTakeFromQueue:
                     case TicketActionEnum.ServiceRequestConfirmAssigning:
-                        if (ticket.Service.WfDisableServiceRequestConfirmedState)
+                        if (ticket.Service?.WfDisableServiceRequestConfirmedState == true)
                         {
                             DoAction(ticketId, userProviderKey, TicketActionEnum.ServiceRequestAnalyze, null, actionInterfaceSource,
                                 forceRight: true, skipMode: true);
@@ -1902,7 +1902,7 @@ namespace Requestor.Application.Core.Tickets
                         }
                         break;
                     case TicketActionEnum.ServiceRequestComplete:
-                        if (ticket.Service.WfDisableServiceRequestCompletedState || userProviderKey == ticket.SolverKey)
+                        if (ticket.Service?.WfDisableServiceRequestCompletedState == true || userProviderKey == ticket.SolverKey)
                         {
                             DoAction(ticketId, userProviderKey, TicketActionEnum.ServiceRequestConfirmCompletion, null, actionInterfaceSource,
                                 forceRight: true, skipMode: true);
@@ -1910,7 +1910,7 @@ namespace Requestor.Application.Core.Tickets
                         }
                         break;
                     case TicketActionEnum.ServiceRequestAcceptSolution:
-                        if (ticket.Service.WfDisableServiceRequestAcceptedState)
+                        if (ticket.Service?.WfDisableServiceRequestAcceptedState == true)
                         {
                             DoAction(ticketId, userProviderKey, TicketActionEnum.ServiceRequestClose, null, actionInterfaceSource,
                                 forceRight: true, skipMode: true);
@@ -1920,7 +1920,7 @@ namespace Requestor.Application.Core.Tickets
                     case TicketActionEnum.ChangeAssign:
                     case TicketActionEnum.ChangeTakeFromQueue:
                     case TicketActionEnum.ChangeAssignByAutomation:
-                        if (ticket.Service.WfDisableChangeAssignedState)
+                        if (ticket.Service?.WfDisableChangeAssignedState == true)
                         {
                             // Standard changes, and services that disable the preparation action,
                             // go straight to implementation. This must match the rules in
@@ -1938,7 +1938,7 @@ namespace Requestor.Application.Core.Tickets
                         }
                         break;
                     case TicketActionEnum.ChangeFinishImplementation:
-                        if (ticket.Service.WfDisableChangeTestingState)
+                        if (ticket.Service?.WfDisableChangeTestingState == true)
                         {
                             // When the Testing state is disabled, submitting for testing
                             // immediately passes the test. That records MarkedAsSolvedUTC, starts
