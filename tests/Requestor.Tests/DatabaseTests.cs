@@ -99,6 +99,8 @@ namespace Requestor.Tests
             migrator.Update("201412081453090_TicketSchedulerUpdate1");
             Assert.Equal("201412081453090_TicketSchedulerUpdate1", migrator.GetDatabaseMigrations().Max());
             Assert.Contains("FOREIGN KEY (\"ServiceId\") REFERENCES dbo.\"Services\"(\"Id\") ON DELETE CASCADE", constraints("dbo.\"CustomFormServices\""));
+            migrator.Update("201404011148475_TicketFilters");
+            Assert.Contains("PRIMARY KEY (\"Customer_Id\", \"Service_Id\")", constraints("dbo.\"CustomerServices\""));
 
             // Rolling TicketAccessRightsFinal back gives TicketAccessRights the columns and user index it had before.
             migrator.Update("201609020852049_TicketAccessRightsFinal");

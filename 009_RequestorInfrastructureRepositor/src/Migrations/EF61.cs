@@ -24,10 +24,10 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations
             DropForeignKey("dbo.TicketUserMessageAttachments", "TicketUserMessageId", "dbo.TicketUserMessages");
             DropForeignKey("dbo.TicketUserMessageReads", "Id", "dbo.TicketUserMessages");
             DropPrimaryKey("dbo.ServiceCustomers");
+            RenameTable(name: "dbo.ServiceCustomers", newName: "CustomerServices");
             AddPrimaryKey("dbo.CustomerServices", new[] { "Customer_Id", "Service_Id" });
             AddForeignKey("dbo.TicketUserMessageAttachments", "TicketUserMessageId", "dbo.TicketUserMessages", "Id", cascadeDelete: true);
             AddForeignKey("dbo.TicketUserMessageReads", "Id", "dbo.TicketUserMessages", "Id", cascadeDelete: true);
-            RenameTable(name: "dbo.ServiceCustomers", newName: "CustomerServices");
         }
 
         #region -- Properties --
