@@ -113,6 +113,16 @@ namespace Requestor.Tests
                 Assert.StartsWith("Access integer; BaseTicketSet boolean; TicketId integer; UserProviderKey character varying;", schema);
                 Assert.Contains("(\"UserProviderKey\")", schema);
             }
+
+            // Rolling MigratingMembeshipActiveDirectoryUsersMilestone2 back puts back the ticket user indexes it dropped.
+            migrator.Update("201805090755264_MigratingMembeshipActiveDirectoryUsersMilestone2");
+            migrator.Update("201804131436070_CallDashboardPanels");
+            using (var connection = new NpgsqlConnection(connectionString.ConnectionString))
+            using (var query = new NpgsqlCommand("SELECT count(*) FROM pg_indexes WHERE schemaname = 'dbo' AND tablename = 'Tickets' AND (indexdef LIKE '%(\"SubmitterKey\")' OR indexdef LIKE '%(\"SolverKey\")')", connection))
+            {
+                connection.Open();
+                Assert.Equal(2L, query.ExecuteScalar());
+            }
         }
 
         [Fact]

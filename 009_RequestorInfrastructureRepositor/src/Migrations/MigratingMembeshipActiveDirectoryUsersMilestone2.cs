@@ -55,7 +55,9 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations
         }
         
         /// <summary>
-        /// Only the constraints are undone. Deleted rows and cleared keys are not brought back.
+        /// Only the constraints are undone: the indexes and links that Up dropped are put back as they were,
+        /// the group links without cascade. Deleted rows and cleared keys are not brought back; a ticket
+        /// without submitter gets the empty key, so the submitter link stays off.
         /// </summary>
         public override void Down()
         {
@@ -67,12 +69,21 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations
             DropIndex("dbo.Tickets", new[] { "SolverKey" });
             DropForeignKey("dbo.Tickets", "SubmitterKey", "dbo.AspNetUsers");
             DropForeignKey("dbo.Tickets", "SolverKey", "dbo.AspNetUsers");
-            DropIndex("dbo.CustomerUsers", new[] { "UserProviderKey" });
+            CreateIndex("dbo.CustomerUsers", "UserProviderKey");
             DropForeignKey("dbo.CustomerUsers", "UserProviderKey", "dbo.AspNetUsers");
 
             Sql(@"UPDATE[dbo].[Tickets]
                    SET[SubmitterKey] = '00000000-0000-0000-0000-000000000000'
                  WHERE SubmitterKey IS NULL");
+
+            CreateIndex("dbo.Tickets", "SubmitterKey");
+            CreateIndex("dbo.Tickets", "SolverKey");
+            CreateIndex("dbo.InternalGroupUsers", "UserProviderKey");
+            CreateIndex("dbo.OperatorGroupUsers", "UserProviderKey");
+            AddForeignKey("dbo.Tickets", "SolverKey", "dbo.AspNetUsers", "Id");
+            AddForeignKey("dbo.CustomerUsers", "UserProviderKey", "dbo.AspNetUsers", "Id");
+            AddForeignKey("dbo.InternalGroupUsers", "UserProviderKey", "dbo.AspNetUsers", "Id");
+            AddForeignKey("dbo.OperatorGroupUsers", "UserProviderKey", "dbo.AspNetUsers", "Id");
         }
     }
 }
