@@ -161,7 +161,7 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations
             #endregion
             #region add ViewGroup ONLYME
 
-                        Sql(@"UPDATE dbo.Views SET ViewGroupId = (SELECT TOP(1) Id FROM dbo.ViewGroups WHERE dbo.ViewGroups.UserProviderKey = dbo.Views.UserProviderKey AND IsMain = 1) 
+                        Sql(@"UPDATE dbo.Views SET ViewGroupId = (SELECT TOP(1) Id FROM dbo.ViewGroups WHERE (dbo.ViewGroups.UserProviderKey = dbo.Views.UserProviderKey OR dbo.ViewGroups.UserProviderKey IS NULL AND dbo.Views.UserProviderKey IS NULL) AND IsMain = 1) 
                 WHERE Draft = 1 OR ShareType = 1");
 
             #endregion
@@ -218,7 +218,7 @@ namespace Requestor.Infrastructure.Repository.EF.Migrations
                         ISNULL ((STUFF((SELECT ';' + CONVERT(VARCHAR(MAX), dbo.ViewOperatorGroups.OperatorGroup_Id) FROM dbo.ViewOperatorGroups WHERE dbo.Views.ViewId = dbo.ViewOperatorGroups.View_ViewId FOR XML PATH('')), 1,1, '')), -1) AS SharedOperatorGroupIds
                     FROM dbo.Views 
                     WHERE NOT ShareType = 1 AND Draft = 0) AS v
-                    WHERE v.ShareType = @ShareType AND v.UserProviderKey = @UserProviderKey AND v.SharedUserProviderKeys = @SharedUserProviderKeys AND
+                    WHERE v.ShareType = @ShareType AND (v.UserProviderKey = @UserProviderKey OR v.UserProviderKey IS NULL AND @UserProviderKey IS NULL) AND v.SharedUserProviderKeys = @SharedUserProviderKeys AND
                         v.SharedCustomerIds = @SharedCustomerIds AND v.SharedInternalGroupIds = @SharedInternalGroupIds AND v.SharedOperatorGroupIds = @SharedOperatorGroupIds AND
                         v.ShowOnDesktopDefault = @ShowOnDesktopDefault);
                     
